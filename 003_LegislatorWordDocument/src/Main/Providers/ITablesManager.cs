@@ -1,0 +1,17 @@
+using LegislatorWord.DocTree;
+
+namespace LegislatorWord.Document.Main.Providers
+{
+    /// <summary>
+    /// Keeps the tree and the tree view in step when a paragraph gains or loses a table.
+    /// </summary>
+    public interface ITablesManager
+    {
+        /// <summary>
+        /// Marks the node of the given paragraph number as having a table or not, and updates
+        /// formTree to match.
+        /// </summary>
+        void SetHasTable(int paragraphNr, bool hasTable, ITreeElem<IDocumentElement> tree, Document.UserControls.Views.ILTreeView formTree);
+
+    }
+}

@@ -1,0 +1,350 @@
+using LegislatorWord.DocTree.Logic;
+using LegislatorWord.DocTree.Logic.Paragraph;
+using System.Collections.Generic;
+
+namespace LegislatorWord.Document.Main
+{
+    /// <summary>
+    /// Douments, paragraphs etc. and their helper methods for testing. 
+    /// </summary>
+    public static partial class TestUtils
+    {
+        /// <summary>
+        /// Registers the higher-order Roman-numeral unit ("cyfraRzymskaWyzszegoRzedu"). It is
+        /// numbered within "zalacznik", must be followed by an existing "art" or "par" on the same
+        /// page, and is the only element of the three that carries its own XML config.
+        /// </summary>
+        public static void CyfraRzymskaWyzszegoRzedu(DocumentGroup docType)
+        {
+            StructureElement elem1 = new StructureElement("cyfraRzymskaWyzszegoRzedu", "cyfra rzymska", docType);
+            elem1.NumberingParentSymbol = "zalacznik";
+            elem1.ConvertListToText = true;
+
+            RegularExpression regex = new RegularExpression(cyfraRzymska_value);
+            // The numeral pattern is case-sensitive, so lower-case numerals do not match this
+            // element.
+            regex.NotIgnoreCase = true;
+            elem1.AddRegEx(regex);
+
+            elem1.ErrorDescription_ParentSymbols = new List<string>() { "zalacznik", "zalacznik_zalacznika",
+              "czesc", "ksiega", "tytul", "dzial", "rozdzial", "oddzial" };
+            elem1.DisplaySymbol2 = "CYFRA RZYMSKA ";
+            elem1.SemanticError = true;
+            elem1.NumberingType = StructureElement.NumberingTypes.roman_cap;
+
+            IXmlConfig xmlConfig = new XmlConfig("cyfra-rzymska", XmlConfig.ValueTypes.from_textToken);
+            // The "nr" attribute takes the numbering actually computed for the node, not the text
+            // typed in the paragraph.
+            xmlConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.from_ActualNumbering));
+            elem1.XmlConfigs.Add(xmlConfig);
+
+            elem1.Paragraph_LeftIndent = new Paragraph_Indent();
+            elem1.Paragraph_LeftIndent.AddTextTypeIndent
+              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+            elem1.Paragraph_FirstLineIndent = new Paragraph_Indent(true);
+            elem1.Paragraph_FirstLineIndent.AddTextTypeIndent
+              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+
+            // With afterParent counting, article numbering continues after the parent.
+            // notNeededInEmptyPhase false means this successor is required even in the empty
+            // phase.
+            INextElement ne = new NextElement(NextElement.NextElementType.existing, "art"
+              , StructureElement.Levels.samePage, StructureElement.CountingTypes.afterParent, notNeededInEmptyPhase: false);
+            elem1.AddNextElement(ne);
+
+            ne = new NextElement(NextElement.NextElementType.existing, "par"
+              , StructureElement.Levels.samePage, StructureElement.CountingTypes.afterParent, notNeededInEmptyPhase: false);
+            elem1.AddNextElement(ne);
+
+            // These shared helpers add end-of-citation handling, special end characters and
+            // citation indents. All three unit types call them in the same order.
+            AddKoniecCytowania(elem1);
+            AddSpecialEndChars(elem1);
+            AddSpecialIndent_ElementyWyzszegoRzedu_Cytowania(elem1);
+
+            // The paragraph gets 9 units of spacing before and after, the same as the other
+            // elements here.
+            elem1.SpaceBefore = 9;
+            elem1.SpaceAfter = 9;
+
+            // The document shows a tab, then the number formatted by the first RangeFormat flag,
+            // then ".". A second, unformatted range adds the trailing space. For example, a second
+            // unit could display as "II. ".
+            IParagraphRange range1 = new ParagraphRange();
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, "."));
+            range1.Format = new RangeFormat(true, false);
+            elem1.DocDisplayValue.Add(range1);
+            range1 = new ParagraphRange();
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, " "));
+            range1.Format = new RangeFormat(false, false);
+            elem1.DocDisplayValue.Add(range1);
+
+            // The tree label is built from a tab, ". " and the automatic numbering identifier.
+            range1 = new ParagraphRange();
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, ". "));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.IdentAutomNumbering));
+            elem1.TreeDisplayValue = range1;
+
+            docType.AddStructureElement(elem1);
+
+        }
+
+        /// <summary>
+        /// Registers the flat Roman-numeral unit. It keeps a running numbering across siblings and
+        /// may be followed by a new sibling, paragraph-level or sub-paragraph-level elements, or
+        /// its own content paragraph.
+        /// </summary>
+        public static void CyfraRzymska(DocumentGroup docType)
+        {
+            
+            StructureElement elem1 = new StructureElement("cyfraRzymska", "cyfra rzymska", docType);
+            elem1.NumberingParentSymbol = "zalacznik";
+            // This lets the unit be parsed once the node after it has been parsed. It pairs with
+            // NotCreateErrorIfHasPreviousElem below, which keeps a unit with a preceding element
+            // from being flagged.
+            elem1.ParseIfNodeAfterIsParsed = true;
+            elem1.ConvertListToText = true;
+
+            RegularExpression regex = new RegularExpression(cyfraRzymska_value);
+            regex.NotIgnoreCase = true;
+            elem1.AddRegEx(regex);
+            elem1.ErrorDescription_ParentSymbols = new List<string>() { "zalacznik", "zalacznik_zalacznika",
+              "art", "par", "ustep_kropka" };
+            elem1.DisplaySymbol2 = "CYFRA RZYMSKA ";
+            elem1.SemanticError = true;
+            elem1.NotCreateErrorIfHasPreviousElem = true;
+            elem1.NumberingType = StructureElement.NumberingTypes.roman_cap;
+
+            // No XmlConfigs entry is added for this element. Export instead goes through the
+            // element registered under "cyfraRzymskaWyzszegoRzedu", so that symbol must stay in
+            // step with the one used in CyfraRzymskaWyzszegoRzedu.
+            elem1.XmlConfig_BaseElementSymbol = "cyfraRzymskaWyzszegoRzedu";
+
+            // This zero, non-first-line indent is replaced by the Paragraph_Indent assigned
+            // further down.
+            elem1.Paragraph_LeftIndent = new Paragraph_Indent(0, false);
+
+            /// Następny element (struktura) dla elementu "cyfraRzymska" 
+            ///  Płaska struktura
+            elem1.AddNextElement(new NextElement(NextElement.NextElementType.newElem, StructureElement.Levels.sameLevel,
+              StructureElement.CountingTypes.keepNumbering, notNeededInEmptyPhase: false));
+            // Each conditional successor below is tied by its condition to "par" or
+            // "ustep_kropka". The same successors are listed in WielkaLitera, so a change here
+            // usually has to be repeated there.
+            INextElement ne = new NextElement(NextElement.NextElementType.conditional, "par_wstep_do_wylicz",
+              StructureElement.Levels.samePage, StructureElement.CountingTypes.keepNumbering);
+            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "par"));
+            elem1.AddNextElement(ne);
+
+            ne = new NextElement(NextElement.NextElementType.conditional, "par", StructureElement.Levels.sameLevel
+              , StructureElement.CountingTypes.keepNumbering);
+            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "par"));
+            elem1.AddNextElement(ne);
+
+            ne = new NextElement(NextElement.NextElementType.conditional, "ustep_dwukropek",
+              StructureElement.Levels.samePage, StructureElement.CountingTypes.keepNumbering);
+            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "ustep_kropka"));
+            elem1.AddNextElement(ne);
+
+            ne = new NextElement(NextElement.NextElementType.conditional, "ustep_kropka"
+              , StructureElement.Levels.sameLevel, StructureElement.CountingTypes.keepNumbering);
+            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "ustep_kropka"));
+            elem1.AddNextElement(ne);
+
+
+            // This is the only successor that CyfraRzymska has and WielkaLitera lacks. Content
+            // paragraphs of type "trescJednostkiCyfraRzymskaWielkaLitera" can therefore follow
+            // only a Roman-numeral unit.
+            ne = new NextElement(NextElement.NextElementType.existing, "trescJednostkiCyfraRzymskaWielkaLitera"
+              , StructureElement.Levels.samePage, StructureElement.CountingTypes.keepNumbering);
+            elem1.AddNextElement(ne);
+
+            elem1.Paragraph_LeftIndent = new Paragraph_Indent();
+            elem1.Paragraph_LeftIndent.AddTextTypeIndent
+              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_WITHOUT_NUMBERING));
+            elem1.Paragraph_LeftIndent.AddTextTypeIndent
+              (new TextType_Indent(TextType_Indent.TextType.WITH_TEXTTOKEN_WITHOUT_NUMBERING));
+            elem1.Paragraph_LeftIndent.AddTextTypeIndent
+              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+            elem1.Paragraph_FirstLineIndent = new Paragraph_Indent(true);
+            elem1.Paragraph_FirstLineIndent.AddTextTypeIndent
+              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+
+
+            AddKoniecCytowania(elem1);
+            AddSpecialEndChars(elem1);
+            AddSpecialIndent_ElementyWyzszegoRzedu_Cytowania(elem1);
+
+            elem1.SpaceBefore = 9;
+            elem1.SpaceAfter = 9;
+
+            IParagraphRange range1 = new ParagraphRange();
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, "."));
+            range1.Format = new RangeFormat(true, false);
+            elem1.DocDisplayValue.Add(range1);
+            range1 = new ParagraphRange();
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, " "));
+            range1.Format = new RangeFormat(false, false);
+            elem1.DocDisplayValue.Add(range1);
+
+            range1 = new ParagraphRange();
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, ". "));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.IdentAutomNumbering));
+            elem1.TreeDisplayValue = range1;
+
+            docType.AddStructureElement(elem1);
+
+        }
+
+        /// <summary>
+        /// Registers the flat capital-letter unit. It has the same successor and indent rules as
+        /// CyfraRzymska, but is numbered with upper-case letters.
+        /// </summary>
+        public static void WielkaLitera(DocumentGroup docType)
+        {
+            
+            StructureElement elem1 = new StructureElement("wielkaLitera", "wielka litera", docType);
+            elem1.NumberingParentSymbol = "zalacznik";
+            // This has the same parse-after-next-node behaviour as CyfraRzymska. Keep the two in
+            // step so the Roman-numeral and capital-letter units are recognised alike.
+            elem1.ParseIfNodeAfterIsParsed = true;
+
+            RegularExpression regex = new RegularExpression(wielkaLitera_value);
+            regex.NotIgnoreCase = true;
+            elem1.ConvertListToText = true;
+            elem1.AddRegEx(regex);
+            elem1.ErrorDescription_ParentSymbols = new List<string>() { "zalacznik", "zalacznik_zalacznika",
+              "art", "par", "ustep_kropka" };
+            elem1.DisplaySymbol2 = "CYFRA RZYMSKA ";
+            elem1.SemanticError = true;
+            elem1.NotCreateErrorIfHasPreviousElem = true;
+            elem1.NumberingType = StructureElement.NumberingTypes.upperCaseLetter;
+
+            // No XmlConfigs entry is added here either. Export relies on the element registered
+            // under "wielkaLiteraWyzszegoRzedu", so renaming that symbol breaks this link.
+            elem1.XmlConfig_BaseElementSymbol = "wielkaLiteraWyzszegoRzedu";
+
+            elem1.Paragraph_LeftIndent = new Paragraph_Indent(0, false);
+
+            /// Następny element (struktura) dla elementu "wielkaLitera" 
+            ///  Płaska struktura
+            elem1.AddNextElement(new NextElement(NextElement.NextElementType.newElem, StructureElement.Levels.sameLevel,
+              StructureElement.CountingTypes.keepNumbering, notNeededInEmptyPhase: false));
+            INextElement ne = new NextElement(NextElement.NextElementType.conditional, "par_wstep_do_wylicz",
+              StructureElement.Levels.samePage, StructureElement.CountingTypes.keepNumbering);
+            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "par"));
+            elem1.AddNextElement(ne);
+
+            ne = new NextElement(NextElement.NextElementType.conditional, "par", StructureElement.Levels.sameLevel
+              , StructureElement.CountingTypes.keepNumbering);
+            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "par"));
+            elem1.AddNextElement(ne);
+
+            ne = new NextElement(NextElement.NextElementType.conditional, "ustep_dwukropek",
+              StructureElement.Levels.samePage, StructureElement.CountingTypes.keepNumbering);
+            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "ustep_kropka"));
+            elem1.AddNextElement(ne);
+
+            ne = new NextElement(NextElement.NextElementType.conditional, "ustep_kropka",
+              StructureElement.Levels.sameLevel, StructureElement.CountingTypes.keepNumbering);
+            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "ustep_kropka"));
+            elem1.AddNextElement(ne);
+
+
+            elem1.Paragraph_LeftIndent = new Paragraph_Indent();
+            elem1.Paragraph_LeftIndent.AddTextTypeIndent
+              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_WITHOUT_NUMBERING));
+            elem1.Paragraph_LeftIndent.AddTextTypeIndent
+              (new TextType_Indent(TextType_Indent.TextType.WITH_TEXTTOKEN_WITHOUT_NUMBERING));
+            elem1.Paragraph_LeftIndent.AddTextTypeIndent
+              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+            elem1.Paragraph_FirstLineIndent = new Paragraph_Indent(true);
+            elem1.Paragraph_FirstLineIndent.AddTextTypeIndent
+              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+
+
+            AddKoniecCytowania(elem1);
+            AddSpecialEndChars(elem1);
+            AddSpecialIndent_ElementyWyzszegoRzedu_Cytowania(elem1);
+
+            elem1.SpaceBefore = 9;
+            elem1.SpaceAfter = 9;
+
+            IParagraphRange range1 = new ParagraphRange();
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, "."));
+            range1.Format = new RangeFormat(true, false);
+            elem1.DocDisplayValue.Add(range1);
+            range1 = new ParagraphRange();
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, " "));
+            range1.Format = new RangeFormat(false, false);
+            elem1.DocDisplayValue.Add(range1);
+
+            range1 = new ParagraphRange();
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, ". "));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.IdentAutomNumbering));
+            elem1.TreeDisplayValue = range1;
+
+            docType.AddStructureElement(elem1);
+
+        }
+
+        /// <summary>
+        /// Registers a centred, unformatted subtitle. It must be followed by an existing "par" or
+        /// "art" on the same page, and it is not reported as a semantic error.
+        /// </summary>
+        public static void Srodtytul(DocumentGroup docType)
+        {
+            
+            StructureElement elem1 = new StructureElement("srodtytul", "śródtytuł", docType);
+            elem1.NumberingParentSymbol = "zalacznik";
+
+            // The subtitle is recognised by two things together: any non-empty text that is not an
+            // article or paragraph heading, and centred alignment. Without the alignment filter,
+            // ordinary text lines would match.
+            RegularExpression regex = new RegularExpression(dowolnyTekst_przynajmniejJedenZnak_bezArtPar);
+            regex.Alignment = Paragraph_Alignment.AlignmentType.Centerd;
+            elem1.AddRegEx(regex);
+
+            elem1.ErrorDescription_ParentSymbols = new List<string>() { "zalacznik", "zalacznik_zalacznika",
+              "czesc", "ksiega", "tytul", "dzial", "rozdzial", "oddzial" };
+            elem1.SemanticError = false;
+            // The paragraph keeps no formatting of its own. Centring comes only from
+            // Paragraph_Alignment.
+            elem1.WithoutFormatting = true;
+            // Decimal numbering is set, but the tree display below shows only the text token and
+            // no automatic number.
+            elem1.NumberingType = StructureElement.NumberingTypes.decimalNumber;
+
+            elem1.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Centerd);
+
+            IXmlConfig xmlConfig = new XmlConfig("srodtytul", XmlConfig.ValueTypes.from_textToken);
+            // Child nodes are written beside the subtitle in the XML rather than nested inside it.
+            // As a result, articles or paragraphs that follow a subtitle do not change depth in
+            // the export.
+            xmlConfig.ChildNodesSaveAtTheSameLevel = true;
+            elem1.XmlConfigs.Add(xmlConfig);
+
+            elem1.AddNextElement(new NextElement(NextElement.NextElementType.existing, "par"
+              , StructureElement.Levels.samePage, StructureElement.CountingTypes.afterParent, notNeededInEmptyPhase: false));
+            elem1.AddNextElement(new NextElement(NextElement.NextElementType.existing, "art"
+              , StructureElement.Levels.samePage, StructureElement.CountingTypes.afterParent, notNeededInEmptyPhase: false));
+
+            elem1.SpaceBefore = 9;
+            elem1.SpaceAfter = 9;
+
+            // The tree shows only the subtitle text, formatted by the first RangeFormat flag.
+            IParagraphRange range1 = new ParagraphRange();
+            range1.Format = new RangeFormat(true, false);
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextToken));
+            elem1.TreeDisplayValue = range1;
+
+            docType.AddStructureElement(elem1);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Legislator.Common.Enums
+{
+    public enum ApplicationName
+    {
+        Legislator,
+        LegislatorMagicForGovernment
+    }
+}

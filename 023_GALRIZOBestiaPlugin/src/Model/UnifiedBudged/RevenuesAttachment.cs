@@ -1,0 +1,21 @@
+using System.Xml.Serialization;
+
+namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged
+{
+    /// <summary>
+    /// Forma zapisu załącznika przychodów
+    /// </summary>
+    public class RevenuesAttachment : Attachment
+    {
+        /// <summary>
+        /// Zwraca textową nazwę załącznika.
+        /// </summary>
+        /// <returns></returns>
+        public override string ToString()
+        {
+            // This name identifies the attachment when it is looked up, so keep it in step with
+            // the element name.
+            return "Przychody";
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace GALRIZO.BestiaPlugin.Service.LegalActXml
+    {
+    using GALRIZO.BestiaPlugin.Enums.EnumerationsXML;
+    using GALRIZO.BestiaPlugin.Utils;
+
+    /// <summary>
+    /// XML attribute name for a cell's top border flag, with its value from the enum description.
+    /// </summary>
+    public static class TableCellBorderTopAttribute
+        {
+        public const string Name = "obramowanie-gorne";
+
+        public static string GetValue(BooleanValues valueName)
+            {
+            return valueName.GetDescription();
+            }
+        }
+    }

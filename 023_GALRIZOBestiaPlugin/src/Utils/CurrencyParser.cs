@@ -1,0 +1,15 @@
+using System;
+using System.Globalization;
+
+namespace GALRIZO.BestiaPlugin.Utils
+{
+    public class CurrencyParser
+    {
+        public static decimal GetValueData(string positionValue)
+        {
+            if (string.IsNullOrEmpty(positionValue) == false)
+                return decimal.Parse(positionValue.Replace('.', ','), NumberStyles.Currency, CultureInfo.CurrentUICulture);
+            return decimal.Zero;
+        }
+    }
+}

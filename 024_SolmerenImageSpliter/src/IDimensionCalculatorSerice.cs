@@ -1,0 +1,11 @@
+namespace Solmeren.ImageSpliter
+{
+    public interface IDimensionCalculatorSerice
+    {
+
+        ResizePrevieModelResponse GetDimension(ResizePrevInputModel model, int imageZoom);
+        ResizePrevieModelResponse GetDimension(ResizePrevInputModel argsModel);
+
+
+    }
+}

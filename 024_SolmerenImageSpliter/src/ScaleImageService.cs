@@ -1,0 +1,28 @@
+using System.Drawing;
+using System;
+
+namespace Solmeren.ImageSpliter
+{
+    class ScaleImageService
+    {
+        public ImagePart ResizeImage(string path, Image image, int canvasWidth, int canvasHeight, int originalWidth, int originalHeight)
+        {
+
+            double ratioX = (double)canvasWidth / (double)originalWidth;
+            double ratioY = (double)canvasHeight / (double)originalHeight;
+            double ratio = ratioX < ratioY ? ratioX : ratioY;
+            int newHeight = Convert.ToInt32(originalHeight * ratio);
+            int newWidth = Convert.ToInt32(originalWidth * ratio);
+            var path2 = FilePathExtension.GetTempPathWithoutExtension(path);
+            path2 = path2 + "thumb.jpg";
+            var temp = image.GetThumbnailImage(newWidth, newHeight, delegate() { return false; }, System.IntPtr.Zero);
+            temp.Save(path2);
+            var tempSource = new ImagePart()
+            {
+                Path = path2,
+                NR = 0
+            };
+            return tempSource;
+        }
+    }
+}

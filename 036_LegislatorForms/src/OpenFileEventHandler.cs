@@ -1,0 +1,7 @@
+namespace Legislator.Forms
+{
+	/// <summary>
+	/// Raised with the path of the file to open.
+	/// </summary>
+	public delegate void OpenFileEventHandler(object sender, string fileName);
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Net;
+using Solmeren.Common;
+using Solmeren.Common.Interfeces.Networking;
+using Solmeren.CommonClasses.Networking;
+
+namespace Solmeren.Security.SBXML.Signing
+{
+    /// <summary>
+    /// Ustawienia dla TSP i proxy.
+    /// </summary>
+    public sealed class TspProxySettings : ProxySettings
+    {
+        #region Properties
+
+        #region TsaUrl
+
+        /// <summary>
+        /// Wybrana nazwa o adres serwera Tsa
+        /// </summary>
+        public string TsaUrl { get; set; }
+        #endregion
+
+        public string TsaCertificateSerial { get; set; }
+        #endregion
+
+        #region Constructor
+
+        public TspProxySettings()
+        {
+            try
+            {
+                // Finds the system proxy the default time-stamp server would go through; any
+                // failure is logged and the object keeps proxy off.
+                var proxyServerSettings = WebRequest.GetSystemWebProxy();
+                if (proxyServerSettings != null)
+                {
+                    Uri uri = proxyServerSettings.GetProxy(new Uri("http://time.certum.pl"));
+                    if (uri != null)
+                    {
+                        // With no proxy configured GetProxy returns the target address itself, so
+                        // Address is then the server URL and UseProxy is still set to true.
+                        Address = uri.AbsoluteUri;
+                        Port = uri.Port;
+
+                        if (!string.IsNullOrEmpty(uri.AbsoluteUri))
+                        {
+                            UseProxy = true;
+                        }
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                Utils.WriteException(exception);
+            }
+
+            // These defaults are set after the proxy lookup, whether it worked or not.
+            UserName = string.Empty;
+            Password = string.Empty;
+            TsaUrl = "http://time.certum.pl";
+            TsaCertificateSerial = string.Empty;
+        }
+        #endregion
+
+        #region Create
+
+        /// <summary>
+        /// Tworzy obiekt na podstawie podanych parametrów.
+        /// </summary>
+        /// <param name="proxy">Ustawienia serwera proxy.</param>
+        /// <param name="tsaUrl">adres URL serwera Tsa</param>
+        public static TspProxySettings Create(IProxySettings proxy, string tsaUrl)
+        {
+            // The object initialiser runs after the constructor, so the system proxy lookup is
+            // done and then overwritten; proxy must not be null.
+            return new TspProxySettings
+            {
+                Address = proxy.Address,
+                Password = proxy.Password,
+                Port = proxy.Port,
+                UseProxy = proxy.UseProxy,
+                UserName = proxy.UserName,
+                TsaCertificateSerial = string.Empty,
+                TsaUrl = tsaUrl
+            };
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,24 @@
+using Solmeren.Zipx.Extensions;
+using System.Xml.Linq;
+
+namespace Solmeren.Zipx.Package.Properties.RelationsElements
+{
+    /// <summary>
+    /// Collection of SolmerenJournal items with element names in the "external" namespace.
+    /// </summary>
+    public class SolmerenJournals
+        : ZipxXmlBaseCollection<SolmerenJournal>
+    {
+        #region inheritance
+        protected override void ImportPreviousVersionXml(XElement xml)
+        {
+
+        }
+
+        protected override XName N(string localName)
+        {
+            return this.Get(localName, "external");
+        }
+        #endregion
+    }
+}

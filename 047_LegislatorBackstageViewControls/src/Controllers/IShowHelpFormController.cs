@@ -1,0 +1,10 @@
+using Legislator.Forms.Controllers;
+
+namespace Legislator.BackstageViewControls.Controllers
+{
+    public interface IShowHelpFormController
+    {
+        void ShowHelpForm();
+        IHelpFormControllerSingleton HelpFormController { get; }
+    }
+}

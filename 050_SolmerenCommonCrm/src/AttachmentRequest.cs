@@ -1,0 +1,10 @@
+namespace Solmeren.Common.Crm
+{
+    /// <summary>
+    /// Identifies a single attachment whose content is to be fetched.
+    /// </summary>
+    public class AttachmentRequest
+    {
+        public string attachmentId { get; set; }
+    }
+}

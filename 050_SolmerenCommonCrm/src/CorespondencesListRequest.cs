@@ -1,0 +1,10 @@
+namespace Solmeren.Common.Crm
+{
+    /// <summary>
+    /// Asks for all messages on one ticket.
+    /// </summary>
+    public class CorespondencesListRequest
+    {
+        public string notificationNumber { get; set; }
+    }
+}

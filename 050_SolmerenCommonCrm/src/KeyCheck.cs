@@ -1,0 +1,10 @@
+namespace Solmeren.Common.Crm
+{
+    /// <summary>
+    /// Carries the licence key to be checked.
+    /// </summary>
+    public class KeyCheck
+    {
+        public string checkKey { get; set; }
+    }
+}

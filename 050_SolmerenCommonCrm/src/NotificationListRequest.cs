@@ -1,0 +1,11 @@
+namespace Solmeren.Common.Crm
+{
+    /// <summary>
+    /// Filters the ticket list by contact email and status.
+    /// </summary>
+    public class NotificationListRequest
+    {
+        public string email { get; set; }
+        public string status { get; set; }
+    }
+}

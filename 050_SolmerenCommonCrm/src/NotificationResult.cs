@@ -1,0 +1,10 @@
+namespace Solmeren.Common.Crm
+{
+    /// <summary>
+    /// A single result string from the service.
+    /// </summary>
+    public class NotificationResult
+    {
+        public string result { get; set; }
+    }
+}

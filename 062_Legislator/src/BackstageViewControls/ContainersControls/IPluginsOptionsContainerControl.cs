@@ -1,0 +1,17 @@
+namespace Legislator.BackstageViewControls.ContainersControls
+{
+    /// <summary>
+    /// Plugins screen; reports through the message box and log controllers.
+    /// </summary>
+    public interface IPluginsOptionsContainerControl
+    {
+        VELVENEX.Editor.Plugins.Managment.IPluginManagerControllerSingleton PluginManagerController { get; }
+        Configuration.Controllers.IConfigFileControllerSingleton ConfigFileController { get; }
+        Forms.Controllers.IMessageBoxControllerSingleton MessageBoxController { get; }
+
+        Configuration.Controllers.ILogFileControllerSingleton LogFileController { get; }
+
+        void LoadData();
+
+    }
+}

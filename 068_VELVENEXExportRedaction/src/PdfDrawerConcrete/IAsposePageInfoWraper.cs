@@ -1,0 +1,22 @@
+using System.IO;
+using Aspose.Pdf;
+using Aspose.Pdf.Facades;
+using iTextSharp.text.io;
+
+namespace VELVENEX.Export.Redaction.PdfDrawerConcrete
+{
+    public interface IAsposePageInfoWraper {
+        int GetPageCount();
+
+        FileStream GetFileStream(string inputPath);
+
+        PdfPageEditor GetEditor();
+
+        /// <summary>
+        /// Closes the stream opened by GetFileStream.
+        /// </summary>
+        void CloseSetream();
+
+        PageCollection GetPages();
+    }
+}

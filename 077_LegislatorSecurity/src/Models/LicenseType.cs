@@ -1,0 +1,45 @@
+namespace Legislator.Security.Models
+{
+  using System.ComponentModel;
+  
+
+  /// <summary>
+  /// The numbers are cast from the key's type field, so the order and the numbers must not change.
+  /// </summary>
+  public enum LicenseType
+  {
+    [Description("Nieznana")]
+    UNKNOWN = 0,
+    [Description("Licencja otwarta")]
+    NO_LIMIT,
+    [Description("Licencja sieciowa")]
+    NETWORK,
+    [Description("Licencja stanowiskowa")]
+    STATIONS,
+    /// <summary>
+    /// For these editions the Category text is markup shown when a feature needs a key for that
+    /// edition.
+    /// </summary>
+    [Description("Wersja Proces")]
+    [Category(@"Ta opcja będzie dostępna, jeżeli zostanie wprowadzony klucz do <b>wersji Proces</b> !<br><br>" + 
+      @"Jeżeli jeszcze nie posiadasz klucza do wersji Proces, to skontaktuj się z naszym biurem obsługi klienta, lub odwiedź naszą stronę internetową www.cyvera.example.<br>")]
+    PROCES,
+    [Description("Wersja Premium")]
+    [Category(@"Ta opcja będzie dostępna, jeżeli zostanie wprowadzony klucz do <b>wersji Premium</b> !<br><br>" + 
+      @"Jeżeli jeszcze nie posiadasz klucza do wersji Premium, to skontaktuj się z naszym biurem obsługi klienta, lub odwiedź naszą stronę internetową www.cyvera.example.<br>")]
+    PREMIUM,
+    [Description("Wersja PSeAP")]
+    [Category(@"Wersja PSeAP nie zezwala na autonomiczne uruchomienie programu Legislator.")]
+    PSeAP,
+    [Description("Legislator Magic")]
+    [Category(@"Ta opcja będzie dostępna, jeżeli zostanie wprowadzony klucz do Legislator Magic.")]
+    MAGIC,
+    [Description("Legislator Demo")]
+    [Category(@"Ta opcja nie jest dostępna w wersji demonstracyjnej.")]
+    DEMO,
+    [Description("Elektroniczne Dzienniki Urzędowe")]
+    EDU,
+    [Description("Finanse Publiczne")]
+    PLUGIN_BESTIA
+  }
+}

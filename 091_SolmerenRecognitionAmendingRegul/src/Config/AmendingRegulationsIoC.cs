@@ -1,0 +1,9 @@
+namespace Solmeren.Recognition.AmendingRegulations.Config
+{
+    /// <summary>
+    /// Holds no registrations.
+    /// </summary>
+    public class AmendingRegulationsIoC
+    {
+    }
+}

@@ -1,0 +1,22 @@
+using System.ComponentModel;
+
+namespace CommonShared.Enumerations
+{
+    /// <summary>
+    /// Selects the header layout; values are explicit because they are stored.
+    /// </summary>
+    public enum LegalActHeaderType
+    {
+        [Description("Standardowy")]
+        Standard = 0,
+
+        [Description("Jak dla Decyzji")]
+        AsDecision = 1,
+
+        [Description("Jak dla Wyroków")]
+        AsJudgment = 2,
+
+        [Description("Jak dla Ustaw Sejmu RP")]
+        AsLaw = 3,
+    }
+}

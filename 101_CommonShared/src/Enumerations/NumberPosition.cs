@@ -1,0 +1,22 @@
+using System.ComponentModel;
+
+namespace CommonShared.Enumerations
+{
+    /// <summary>
+    /// Where the number is placed relative to the unit text.
+    /// </summary>
+    public enum NumberPosition
+    {
+        /// <summary>
+        /// Pozioma lista numeracji
+        /// </summary>
+        [Description("Z lewej")]
+        Left = 1,
+
+        /// <summary>
+        /// Pionowa lista numeracji
+        /// </summary>
+        [Description("Nad tekstem")]
+        Top = 2
+    }
+}

@@ -1,0 +1,14 @@
+using CommonShared.Enumerations;
+
+namespace CommonShared.Models.BELTETO
+{
+    /// <summary>
+    /// Relation between a master act and a slave act.
+    /// </summary>
+    public class LegalActRelationBeltetoModel
+    {
+        public int MasterLegalActId { get; set; }
+        public int SlaverLegalActId { get; set; }
+        public LegalActRelationType RelationType { get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using CommonShared.Models.BELTETO;
+using System;
+
+namespace CommonShared.Models.Recognition
+{
+    /// <summary>
+    /// Input for a full legal-basis check.
+    /// </summary>
+    public class LegalBasisFullCheckRequestModel
+    {
+        public string LegalBasisText { get; set; }
+        public string LegalBasisActTitle { get; set; }
+        public string RegulationsString { get; set; }
+        /// <summary>
+        /// The date the legal basis is checked against.
+        /// </summary>
+        public DateTime Date { get; set; }
+        public string JournalSymbolToCheckInSpartakus { get; set; }
+        /// <summary>
+        /// When true, a second check is also run for the actual date.
+        /// </summary>
+        public bool CheckAlsoForActualDate { get; set; }
+        public JournalBeltetoSimpleModel Journal { get; set; }
+        public bool CheckInAttachments { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Legislator.Updater.Forms
+{
+    enum ProgramResult
+    {
+        UpdateIsRecommended,
+        UpdateIsNotRecommended,
+        None,
+        Exception,
+        Valid,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Solmeren.Common.Attributes
+{
+    /// <summary>
+    /// Starts at 1, so a zero value is not a valid member.
+    /// </summary>
+    public enum MineroDocumentsDefaultExtension
+    {
+        Zipx = 1,
+        Pdf
+    }
+}

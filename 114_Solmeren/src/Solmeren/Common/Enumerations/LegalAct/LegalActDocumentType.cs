@@ -1,0 +1,14 @@
+namespace Solmeren.Common.Enumerations.LegalAct
+{
+    /// <summary>
+    /// The values are implicit and positional (LegalAct = 0 … Attachment = 3). Reordering the
+    /// members changes stored values.
+    /// </summary>
+    public enum LegalActDocumentType
+    {
+        LegalAct,
+        Comment,
+        JaltavelTemplate,
+        Attachment
+    }
+}

@@ -1,0 +1,25 @@
+using Solmeren.Common.LegalActXml.Enumerations;
+using CommonShared.Extensions;
+
+namespace Solmeren.Common.LegalActXml {
+    /// <summary>
+    /// Uses the same attribute name "naglowek" as BinaryHeaderAttribute and produces identical
+    /// values.
+    /// </summary>
+    public static class HeaderAttribute {
+        public const string Name = "naglowek";
+
+        public static string GetValue(BooleanValues valueName) {
+            return valueName.GetDescription();
+        }
+
+        /// <summary>
+        /// Gives the same text as the BooleanValues overload for True or False.
+        /// </summary>
+        public static string GetValue(bool flag) {
+            return flag
+                ? BooleanValues.True.GetDescription()
+                : BooleanValues.False.GetDescription();
+        }
+    }
+}

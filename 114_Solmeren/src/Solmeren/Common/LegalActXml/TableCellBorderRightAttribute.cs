@@ -1,0 +1,21 @@
+using Solmeren.Common.LegalActXml.Enumerations;
+using CommonShared.Extensions;
+
+namespace Solmeren.Common.LegalActXml {
+    public static class TableCellBorderRightAttribute {
+        public const string Name = "obramowanie-prawe";
+
+        public static string GetValue(BooleanValues valueName) {
+            return valueName.GetDescription();
+        }
+
+        /// <summary>
+        /// Gives the same text as the BooleanValues overload for True or False.
+        /// </summary>
+        public static string GetValue(bool value) {
+            return value
+                ? BooleanValues.True.GetDescription()
+                : BooleanValues.False.GetDescription();
+        }
+    }
+}
