@@ -1,0 +1,288 @@
+// Stand-in for DevExpress XtraEditors forms, containers and plain controls (not served): XtraForm is a Form,
+// XtraUserControl a UserControl, LabelControl a Label, SimpleButton a Button, PanelControl a Panel, GroupControl a
+// captioned panel, XtraScrollableControl a scrolling panel, SplitContainerControl a SplitContainer, XtraMessageBox a MessageBox.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors
+{
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum LineLocation { Default, Top, Center, Bottom, Left, Right }
+    public enum LabelLineOrientation { Default, Horizontal, Vertical }
+    public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
+    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+    public enum DropDownArrowStyle { Default, Show, Hide, SplitButton }
+
+    public class XtraForm : Form
+    {
+        public XtraForm() { LookAndFeel = new UserLookAndFeel(this); }
+        public UserLookAndFeel LookAndFeel { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    public class XtraUserControl : UserControl
+    {
+        public XtraUserControl() { LookAndFeel = new UserLookAndFeel(this); Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
+        public UserLookAndFeel LookAndFeel { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    /// <summary>A label; with a visible line it draws a rule beside its text, as a separator.</summary>
+    public class LabelControl : Label
+    {
+        private LabelAutoSizeMode autoSizeMode;
+
+        public LabelControl()
+        {
+            AutoSize = true;
+            Appearance.Changed += (s, e) => OnAppearanceChanged();
+            LookAndFeel = new UserLookAndFeel(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; }
+        public bool AllowHtmlString { get; set; }
+        public bool LineVisible { get; set; }
+        public LineLocation LineLocation { get; set; }
+        public LabelLineOrientation LineOrientation { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+
+        public new LabelAutoSizeMode AutoSizeMode
+        {
+            get => autoSizeMode;
+            set { autoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; }
+        }
+
+        private void OnAppearanceChanged()
+        {
+            Appearance.ApplyTo(this);
+            if (Appearance.Image != null) { Image = Appearance.Image; ImageAlign = Appearance.ImageAlign == 0 ? ContentAlignment.MiddleLeft : Appearance.ImageAlign; }
+            TextAlign = Appearance.TextOptions.ToContentAlignment(ContentAlignment.TopLeft);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!LineVisible) return;
+            using (var pen = new Pen(SystemColors.ControlDark))
+            {
+                var r = ClientRectangle;
+                if (LineOrientation == LabelLineOrientation.Vertical) { e.Graphics.DrawLine(pen, r.Width / 2, 0, r.Width / 2, r.Height); return; }
+                var textWidth = string.IsNullOrEmpty(Text) ? 0 : TextRenderer.MeasureText(Text, Font).Width + 4;
+                int y = LineLocation == LineLocation.Top ? 1 : LineLocation == LineLocation.Bottom ? r.Height - 2 : r.Height / 2;
+                e.Graphics.DrawLine(pen, LineLocation == LineLocation.Top || LineLocation == LineLocation.Bottom ? 0 : textWidth, y, r.Width, y);
+            }
+        }
+    }
+
+    public class HyperlinkClickEventArgs : EventArgs
+    {
+        public string Link { get; set; }
+        public string Text { get; set; }
+        public MouseEventArgs MouseArgs { get; set; }
+    }
+
+    public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
+
+    /// <summary>A label whose text is a link; a click raises HyperlinkClick.</summary>
+    public class HyperlinkLabelControl : LabelControl
+    {
+        public HyperlinkLabelControl() { ForeColor = Color.Blue; Font = new Font(Font, FontStyle.Underline); }
+        public event HyperlinkClickEventHandler HyperlinkClick;
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Text = Text, Link = Text });
+        }
+    }
+
+    public class SimpleButton : Button
+    {
+        public SimpleButton()
+        {
+            UseVisualStyleBackColor = true;
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+            LookAndFeel = new UserLookAndFeel(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; }
+        public SuperToolTip SuperTip { get; set; }
+        public DefaultBoolean AllowHtmlDraw { get; set; }
+        public bool AllowFocus { get => TabStop; set => TabStop = value; }
+
+        public ImageLocation ImageLocation
+        {
+            get => imageLocation;
+            set
+            {
+                imageLocation = value;
+                ImageAlign = value == ImageLocation.MiddleCenter ? ContentAlignment.MiddleCenter : value == ImageLocation.TopCenter ? ContentAlignment.TopCenter : ContentAlignment.MiddleLeft;
+                TextImageRelation = value == ImageLocation.TopCenter ? TextImageRelation.ImageAboveText : value == ImageLocation.MiddleCenter ? TextImageRelation.Overlay : TextImageRelation.ImageBeforeText;
+            }
+        }
+        private ImageLocation imageLocation;
+
+        public int ImageToTextIndent { get; set; }
+        public ImageAlignToText ImageToTextAlignment { get; set; }
+    }
+
+    /// <summary>A button that opens its drop-down menu (a popup menu of the bars) under it.</summary>
+    public class DropDownButton : SimpleButton
+    {
+        public DropDownArrowStyle DropDownArrowStyle { get; set; }
+        public IDXDropDownControl DropDownControl { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (DropDownControl != null && DropDownArrowStyle != DropDownArrowStyle.SplitButton) { DropDownControl.Show(this, new Point(0, Height)); return; }
+            base.OnClick(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (DropDownArrowStyle == DropDownArrowStyle.Hide) return;
+            int x = Width - 12, y = Height / 2 - 2;
+            e.Graphics.FillPolygon(SystemBrushes.ControlText, new[] { new Point(x, y), new Point(x + 7, y), new Point(x + 3, y + 4) });
+        }
+    }
+
+    /// <summary>What a drop-down button opens.</summary>
+    public interface IDXDropDownControl
+    {
+        void Show(Control owner, Point location);
+    }
+
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        private BorderStyles borderStyle;
+
+        public PanelControl()
+        {
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+            LookAndFeel = new UserLookAndFeel(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; }
+
+        public new BorderStyles BorderStyle
+        {
+            get => borderStyle;
+            set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+        }
+
+        public virtual void BeginInit() { }
+        public virtual void EndInit() { }
+    }
+
+    /// <summary>A panel with its caption drawn in a band at its top.</summary>
+    public class GroupControl : PanelControl
+    {
+        private bool showCaption = true;
+
+        public GroupControl()
+        {
+            ResizeRedraw = true;
+            UpdatePadding();
+        }
+
+        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+        public bool ShowCaption { get => showCaption; set { showCaption = value; UpdatePadding(); Invalidate(); } }
+
+        [Browsable(true), EditorBrowsable(EditorBrowsableState.Always)]
+        public override string Text { get => base.Text; set { base.Text = value; Invalidate(); } }
+
+        private void UpdatePadding() => Padding = new Padding(2, showCaption ? Font.Height + 6 : 2, 2, 2);
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!showCaption) return;
+            var band = new Rectangle(0, 0, Width, Font.Height + 4);
+            using (var brush = new SolidBrush(AppearanceCaption.BackColor.IsEmpty ? SystemColors.ControlLight : AppearanceCaption.BackColor))
+                e.Graphics.FillRectangle(brush, band);
+            TextRenderer.DrawText(e.Graphics, Text, AppearanceCaption.HasFont ? AppearanceCaption.Font : Font, new Point(4, 2),
+                AppearanceCaption.ForeColor.IsEmpty ? ForeColor : AppearanceCaption.ForeColor);
+        }
+    }
+
+    public class XtraScrollableControl : ScrollableControl
+    {
+        public XtraScrollableControl()
+        {
+            AutoScroll = true;
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+            LookAndFeel = new UserLookAndFeel(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public UserLookAndFeel LookAndFeel { get; }
+        public bool AllowTouchScroll { get; set; }
+    }
+
+    public class SplitGroupPanel : Panel
+    {
+        public bool ShowCaption { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    /// <summary>Two panels with a splitter between them.</summary>
+    public class SplitContainerControl : Control, ISupportInitialize
+    {
+        private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
+
+        public SplitContainerControl()
+        {
+            Panel1 = new SplitGroupPanel { Dock = DockStyle.Fill };
+            Panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
+            split.Panel1.Controls.Add(Panel1);
+            split.Panel2.Controls.Add(Panel2);
+            Controls.Add(split);
+        }
+
+        public SplitGroupPanel Panel1 { get; }
+        public SplitGroupPanel Panel2 { get; }
+        public bool Horizontal { get => split.Orientation == Orientation.Vertical; set => split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
+        public int SplitterPosition { get => split.SplitterDistance; set { if (value > 0) split.SplitterDistance = value; } }
+        public bool IsSplitterFixed { get => split.IsSplitterFixed; set => split.IsSplitterFixed = value; }
+        public SplitFixedPanel FixedPanel { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
+    public enum SplitFixedPanel { None, Panel1, Panel2 }
+
+    public static class XtraMessageBox
+    {
+        public static DialogResult Show(string text) => MessageBox.Show(text);
+        public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
+        public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, text);
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
+    }
+}
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2 }
+
+    /// <summary>An error provider that takes an error type beside the text.</summary>
+    public class DXErrorProvider : ErrorProvider
+    {
+        public DXErrorProvider() { }
+        public DXErrorProvider(IContainer container) : base(container) { }
+        public void SetError(Control control, string text, ErrorType type) => SetError(control, text);
+        public bool HasErrors { get; private set; }
+        public void ClearErrors() => Clear();
+    }
+}
