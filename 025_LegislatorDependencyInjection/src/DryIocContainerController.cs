@@ -53,8 +53,8 @@ namespace Legislator.DependencyInjection
                 {
                     if (reg.Service != null && reg.Implementation != null)
                     {
-                        // DryIoc's default rules throw when the same service is registered twice,
-                        // so scanning two assemblies that both export one interface fails here.
+                        // Registering the same service and implementation again keeps the first
+                        // registration, so scanning one assembly twice leaves the container working.
                         Container.Register(reg.Service, reg.Implementation, (reg.Singleton) ? Reuse.Singleton : Reuse.Transient);
                     }
                 });
