@@ -1,3 +1,4 @@
+using System;
 using VELVENEX.Editor.Plugins.Core.API;
 using System.IO;
 

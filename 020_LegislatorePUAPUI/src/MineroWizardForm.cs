@@ -487,7 +487,7 @@ namespace Legislator.ePUAP.UI
             // Each preparation gets a fresh folder named by a generated id under the temp
             // directory. Later steps use EpuapControllerSingleton.TempPath, so that path must be
             // set before the package, preview and sending steps run.
-            var uppTempPath = Path.Combine(OfficeMailboxController.ConfigFileController.TempDirectory, CommonShared.StringExtensions.GenerateId(string.Empty), "epuap");
+            var uppTempPath = Path.Combine(OfficeMailboxController.ConfigFileController.TempDirectory, CommonSharedStringExtensions.GenerateId(string.Empty), "epuap");
             uppTempPath.DirectoryCreate();
             EpuapControllerSingleton.TempPath = uppTempPath;
 
@@ -621,7 +621,7 @@ namespace Legislator.ePUAP.UI
                     GenerateRequestPdf();
                     // The preview is saved under a generated name in the temp directory, so
                     // repeated previews do not collide.
-                    var pdfFileName = Path.Combine(MessageBoxController.LogFileController.ConfigFileController.TempDirectory, CommonShared.StringExtensions.GenerateId(string.Empty) + ".pdf");
+                    var pdfFileName = Path.Combine(MessageBoxController.LogFileController.ConfigFileController.TempDirectory, CommonSharedStringExtensions.GenerateId(string.Empty) + ".pdf");
                     pdfViewer.SaveDocument(pdfFileName);
                     Process.Start(pdfFileName);
                 }
@@ -629,7 +629,7 @@ namespace Legislator.ePUAP.UI
             else
             {
                 GenerateRequestPdf();
-                var pdfFileName = Path.Combine(MessageBoxController.LogFileController.ConfigFileController.TempDirectory, CommonShared.StringExtensions.GenerateId(string.Empty) + ".pdf");
+                var pdfFileName = Path.Combine(MessageBoxController.LogFileController.ConfigFileController.TempDirectory, CommonSharedStringExtensions.GenerateId(string.Empty) + ".pdf");
                 pdfViewer.SaveDocument(pdfFileName);
                 Process.Start(pdfFileName);
             }

@@ -1269,7 +1269,7 @@ namespace Solmeren.Zipx
         {
             try
             {
-                Directory.DirectoryFilesDelete();
+                Directory.DirectoryDeleteFiles();
                 Directory.DirectoryDelete();
                 return true;
             }

@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Recognition.DocumentFragment.Interfaces;
 using Solmeren.Recognition.DocumentFragment.Patterns;
 using Solmeren.Recognition.Shared.Exceptions;

@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Licensing.Extensions;
 
 namespace Solmeren.Licensing

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using VELVENEX.Editor.Excel.Forms;
 using VELVENEX.Editor.Excel.Properties;

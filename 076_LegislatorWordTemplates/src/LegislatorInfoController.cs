@@ -1,3 +1,4 @@
+using System;
 using VELVENEX.Editor.Plugins.Core.API;
 using VELVENEX.Editor.Word.API;
 using LegislatorWord.Configuration;

@@ -135,10 +135,10 @@ namespace CommonShared
         {
             // Any text that does not start with "M" after trimming, including null or empty text,
             // is treated as Dziennik Ustaw.
-            JournalType jt = JournalType.DziennikUstaw;
+            JournalType jt = JournalType.DzU;
             if (journalText != null && journalText.Trim().StartsWith("M"))
             {
-                jt = JournalType.DziennikMinisterstwa;
+                jt = JournalType.MP;
             }
             year = 0;
             number = null;
@@ -153,7 +153,7 @@ namespace CommonShared
                 {
                     //Rok
                     //Dz.U. 1990 nr 43 poz. 75 - nie ma roku
-                    year = !string.IsNullOrEmpty(journalText.GetNextWordAfter("z")) ? int.Parse(journalText.GetNextWordAfter("z")) : int.Parse(journalText.GetNextWordAfter(jt == JournalType.DziennikUstaw ? "Dz.U." : "M.P."));
+                    year = !string.IsNullOrEmpty(journalText.GetNextWordAfter("z")) ? int.Parse(journalText.GetNextWordAfter("z")) : int.Parse(journalText.GetNextWordAfter(jt == JournalType.DzU ? "Dz.U." : "M.P."));
                     if (year == 0)
                     {
                         // This is a last attempt for the "MP" prefix without dots, which is

@@ -1,6 +1,6 @@
 using System;
 
-namespace Legislator.Attributes
+namespace Solmeren.Common.Attributes
 {
     /// <summary>
     /// Class-level counterpart of PropertyVisibility; the flag is fixed once the constructor sets

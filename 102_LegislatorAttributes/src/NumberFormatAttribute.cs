@@ -3,7 +3,7 @@ using System.Linq;
 using CommonShared;
 using Legislator.Attributes.Enumerations;
 
-namespace Legislator.Attributes
+namespace Solmeren.Common.Attributes
 {
     /// <summary>
     /// What this attribute does: defines how a number is formatted:

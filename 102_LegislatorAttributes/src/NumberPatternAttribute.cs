@@ -4,7 +4,7 @@ using System.Linq;
 using CommonShared;
 using Legislator.Attributes.Enumerations;
 
-namespace Legislator.Attributes
+namespace Solmeren.Common.Attributes
 {
     /// <summary>
     /// What this attribute is for: holds regex patterns used to validate a declaration property.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Legislator.Attributes
+namespace Solmeren.Common.Attributes
 {
     /// <summary>
     /// What this attribute does: suppresses automatic document generation for tagged property

@@ -1,4 +1,5 @@
 using Legislator.Attributes;
+using Solmeren.Common.Attributes;
 using Legislator.Enumerations.Attributes;
 using System.ComponentModel;
 

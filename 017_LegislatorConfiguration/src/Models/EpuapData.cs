@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Common;
 using Solmeren.OfficeMailbox.Common;
 using Solmeren.OfficeMailbox.Services;

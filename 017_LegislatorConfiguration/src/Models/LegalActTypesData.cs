@@ -1,3 +1,4 @@
+using System;
 using CommonShared;
 using Newtonsoft.Json;
 using System.Xml.Linq;

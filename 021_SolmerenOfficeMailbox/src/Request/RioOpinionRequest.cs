@@ -1,3 +1,4 @@
+using System;
 using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
 using Solmeren.OfficeMailbox.Request.Content;
 using Solmeren.OfficeMailbox.Request.Meta;

@@ -62,7 +62,7 @@ namespace Solmeren.OfficeMailbox.Request
         private void AddZipAttachment(ILegalActInfo legalAct, string path)
         {
             //Dla załączników typu ZIP... wyciągam info z zawartości do ZAŁĄCZNIKA
-            var tempDir = Path.Combine(Path.GetTempPath(), StringExtensions.GenerateId());
+            var tempDir = Path.Combine(Path.GetTempPath(), CommonSharedStringExtensions.GenerateId());
             if (!Directory.Exists(tempDir))
                 Directory.CreateDirectory(tempDir);
             ArchiveHelper.ExtractArchive(path, tempDir);
@@ -79,7 +79,7 @@ namespace Solmeren.OfficeMailbox.Request
                         legalActId = actDescription.Id;
                     if (legalActId == string.Empty)
                     {
-                        legalActId = StringExtensions.GenerateId();
+                        legalActId = CommonSharedStringExtensions.GenerateId();
                     }
                     var ccc = legalAct.GetFileName(legalAct.MainFile);
                     XAttachment xAttachmentZip = new XAttachment

@@ -336,13 +336,13 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
                 if (style.IsRoman) {
                     return number.ArabicToRoman();
                 } else if (style.IsLetter) {
-                    return number.ArabicToLetter(true);
+                    return number.ConvertDecString(true);
                 }
             } else {
                 if (style.IsRoman) {
                     return number.ArabicToRoman();
                 } else if (style.IsLetter) {
-                    return number.ArabicToLetter(true);
+                    return number.ConvertDecString(true);
                 }
             }
 

@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Office.Interop.Word;
 using System.Drawing;
 

@@ -1,3 +1,4 @@
+using System;
 using CommonShared;
 using System.Text.RegularExpressions;
 

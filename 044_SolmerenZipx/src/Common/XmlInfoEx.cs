@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using CommonShared;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using System;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.Commands;
 

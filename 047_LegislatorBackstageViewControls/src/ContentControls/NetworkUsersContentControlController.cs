@@ -1,3 +1,4 @@
+using System;
 using Legislator.BackstageViewControls.ContainersControls;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;

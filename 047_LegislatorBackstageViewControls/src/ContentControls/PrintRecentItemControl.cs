@@ -1,3 +1,4 @@
+using System;
 namespace Legislator.BackstageViewControls.ContentControls
 {
     using BackstageViewControls.Controllers;

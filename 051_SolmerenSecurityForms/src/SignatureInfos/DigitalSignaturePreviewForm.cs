@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Common.Extensions;
 using System.IO;
 using System.Windows.Forms;

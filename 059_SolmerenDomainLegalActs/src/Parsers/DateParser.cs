@@ -53,7 +53,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
             {
                 // A value that parses as an integer is taken as an OLE Automation day number; -1
                 // from FastToInt means not numeric.
-                var dateAsNumber = date.FastToInt();
+                var dateAsNumber = date.FastToInteger();
                 if ( dateAsNumber != -1)
                 {
                     // The resulting date depends on the OLE Automation day count, where day 1

@@ -452,9 +452,9 @@ namespace Solmeren.Domain.LegalActs.Parsers
         /// </summary>
         private DateTime? GetDate(string day, string month, string year)
         {
-            var iDay = day.FastToInt();
-            var iYear = year.FastToInt();
-            var iMonth = month.FastToInt();
+            var iDay = day.FastToInteger();
+            var iYear = year.FastToInteger();
+            var iMonth = month.FastToInteger();
 
             Month? m = null;
             if (!string.IsNullOrEmpty(month))

@@ -1,3 +1,4 @@
+using System;
 using Solmeren.ProjectsCommon;
 using Solmeren.ProjectsCommon.Sute;
 using Solmeren.Zipx;
@@ -31,10 +32,10 @@ namespace VELVENEX.Export.Redaction.PDF
         /// </summary>
         public FileInfo GeneratePdfFromZipxFile(IRedactionSettings settings, string tempFolder, string filePath)
         {
-            DirectoryInfo diTempAttachment = new DirectoryInfo(Path.Combine(tempFolder, StringExtensions.GenerateId()));
+            DirectoryInfo diTempAttachment = new DirectoryInfo(Path.Combine(tempFolder, CommonSharedStringExtensions.GenerateId()));
             diTempAttachment.Create();
             
-            string pdfTargetFileName = Path.Combine(diTempAttachment.FullName, string.Format("zalacznik_zipx{0}.pdf", StringExtensions.GenerateId()));
+            string pdfTargetFileName = Path.Combine(diTempAttachment.FullName, string.Format("zalacznik_zipx{0}.pdf", CommonSharedStringExtensions.GenerateId()));
 
             using (IZipxFileController fZipx = ZipxFileController.Open(filePath))
             {

@@ -1,3 +1,4 @@
+using System;
 namespace VELVENEX.Export.Redaction.Word
 {
     using System.IO;

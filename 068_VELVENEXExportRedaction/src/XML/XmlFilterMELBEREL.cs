@@ -134,7 +134,7 @@ namespace VELVENEX.Export.Redaction.XML
             XElement container = Xml.GetChildElement("zalaczniki");
             if (container.IsNull())
             {
-                container = new XElement(XName.Get("zalaczniki", Xml.Name.NamespaceName), new XAttribute("id", CommonShared.StringExtensions.GenerateId()));
+                container = new XElement(XName.Get("zalaczniki", Xml.Name.NamespaceName), new XAttribute("id", CommonSharedStringExtensions.GenerateId()));
                 Xml.Add(container);
             }
             return container;
@@ -181,7 +181,7 @@ namespace VELVENEX.Export.Redaction.XML
 
                                 if (wyspa.Attribute("typ").Value() == "xhtml")
                                 {
-                                    string islandHtmlFileName = Path.Combine(tempFolder, string.Format("{0}.docx", CommonShared.StringExtensions.GenerateId()));
+                                    string islandHtmlFileName = Path.Combine(tempFolder, string.Format("{0}.docx", CommonSharedStringExtensions.GenerateId()));
                                     string xhtml = string.Empty;
                                     // The inner XML of every "wyspa" child of the part is joined
                                     // into a single HTML string.

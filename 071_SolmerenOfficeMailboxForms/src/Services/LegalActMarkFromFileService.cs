@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using System.Windows.Forms;
 using Solmeren.Zipx;

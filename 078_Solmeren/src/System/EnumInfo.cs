@@ -22,7 +22,7 @@ namespace System
         {
           // Value is boxed and cast to Enum; for a struct that is not an enum the cast gives null
           // and any resulting exception becomes an empty string.
-          return EnumExtensions.GetDescription((object)Value as Enum);
+          return CommonShared.Extensions.EnumExtensions.GetDescription((object)Value as Enum);
         }
         catch
         {
@@ -37,7 +37,7 @@ namespace System
       {
         try
         {
-          return EnumExtensions.GetCategory((object)Value as Enum);
+          return CommonShared.Extensions.EnumExtensions.GetCategory((object)Value as Enum);
         }
         catch
         {

@@ -1,3 +1,4 @@
+using System;
 using VELVENEX.Editor.Word.Magic;
 using LegislatorWord.Common.Configuration;
 using System.Collections.Generic;

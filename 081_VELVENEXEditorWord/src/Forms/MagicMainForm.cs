@@ -1,3 +1,4 @@
+using System;
 using VELVENEX.Editor.Word.Controls;
 using VELVENEX.UI.ExternalResources;
 using Microsoft.Win32;

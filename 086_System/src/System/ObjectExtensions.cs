@@ -35,51 +35,6 @@ namespace System
             return false;
         }
 
-        /// <summary>
-        /// Metoda zwraca wartość logiczną obiektu
-        /// </summary>
-        public static bool ToBool(this object o)
-        {
-            try
-            {
-                if (o.IsNotNull())
-                {
-                    var str = o.ToString().ToLower();
-                    // Only "true", "1" and "tak" count as true, in any case. Anything else, and
-                    // null, gives false.
-                    return (str == "true" || str == "1" || str == "tak");
-                }
-            }
-            catch
-            {
-                // ignored
-            }
-            return false;
-
-        }
-        /// <summary>
-        /// Metoda zwraca wartość liczbową obiektu. W przypadku nie powodzenia metoda zwraca wartość 0
-        /// </summary>
-        public static int ToInt(this object o)
-        {
-            if (o.IsNotNull())
-            {
-                // Strings go through the string overload, which returns 0 on failure.
-                if(o is string)
-                    return (o as string).ToInt();
-            }
-            try
-            {
-                // Convert.ToInt32 rounds non-integers to even (2.5 gives 2) and returns 0 for
-                // null. Values that are out of range or can't be converted fall through to 0.
-                return Convert.ToInt32(o);
-            }
-            catch
-            {
-                // ignored
-            }
-            return 0;
-        }
 
         /// <summary>
         /// Zwraca kolekcję, z której uczyniono niepowtarzalność wskazaną przez parametr <paramref name="keySelector"/>

@@ -9,7 +9,7 @@ using System.Text;
 
 namespace System
 {
-    public static class StringExtensions
+    public static partial class StringExtensions
     {
         public static string RemoveInvalidXmlChars(this string text)
         {

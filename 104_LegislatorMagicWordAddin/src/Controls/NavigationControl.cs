@@ -1389,11 +1389,11 @@ namespace Legislator.Magic.WordAddin.Controls
                 var legislatorIdProperty = ReadDocumentProperty("Legislator ID");
                 if (legislatorIdProperty.IsNotNull())
                 {
-                    customDocumentProperties["Legislator ID"].Value = StringExtensions.GenerateId();
+                    customDocumentProperties["Legislator ID"].Value = CommonSharedStringExtensions.GenerateId();
                 }
                 else
                 {
-                    customDocumentProperties.Add("Legislator ID", false, Microsoft.Office.Core.MsoDocProperties.msoPropertyTypeString, StringExtensions.GenerateId(), Type.Missing);
+                    customDocumentProperties.Add("Legislator ID", false, Microsoft.Office.Core.MsoDocProperties.msoPropertyTypeString, CommonSharedStringExtensions.GenerateId(), Type.Missing);
                 }
             }
             catch { }
@@ -1636,7 +1636,7 @@ namespace Legislator.Magic.WordAddin.Controls
             };
             // File.WriteAllText does not create directories. The "Legislator" folder under the
             // temp path must already exist. Files written here are not deleted by this method.
-            var tempPath = Path.Combine(Path.Combine(Path.GetTempPath(), "Legislator"), StringExtensions.GenerateId() + ".json");
+            var tempPath = Path.Combine(Path.Combine(Path.GetTempPath(), "Legislator"), CommonSharedStringExtensions.GenerateId() + ".json");
             var json = JsonConvert.SerializeObject(parameters);
             File.WriteAllText(tempPath, json, Encoding.UTF8);
 

@@ -4,6 +4,7 @@ using CommonShared.Extensions;
 using CommonShared.Model;
 using Legislator.Attributes;
 using Legislator.Attributes.Enumerations;
+using Solmeren.Common.Attributes;
 using Legislator.Common;
 using Legislator.Common.Extensions;
 using Legislator.Enumerations;

@@ -1,4 +1,5 @@
 using Legislator.Attributes;
+using Solmeren.Common.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
@@ -63,7 +64,7 @@ namespace Legislator.Enumerations.Extensions
             return string.Empty;
         }
 
-        public Legislator.Attributes.NumberFormatAttribute GetNumberFormat(T value)
+        public Solmeren.Common.Attributes.NumberFormatAttribute GetNumberFormat(T value)
         {
             var results = (NumberFormatAttribute[])value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(NumberFormatAttribute), false);
             if (results.Length > 0)
@@ -134,7 +135,7 @@ namespace Legislator.Enumerations.Extensions
             return false;
         }
 
-        public Legislator.Attributes.NumberPatternAttribute GetNumberPatternAttribute(T value)
+        public Solmeren.Common.Attributes.NumberPatternAttribute GetNumberPatternAttribute(T value)
         {
             var results = (NumberPatternAttribute[])value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(NumberPatternAttribute), false);
             if (results.Length > 0)

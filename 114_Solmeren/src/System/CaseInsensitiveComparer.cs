@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Solmeren.Common.Helpers;
 
 namespace System
 {

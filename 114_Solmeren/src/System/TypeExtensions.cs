@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using Solmeren.Common.Attributes;
-using Solmeren.Common.Helpers;
 using CommonShared;
 using CommonShared.Extensions;
 using PropertyVisibilityAttribute = Solmeren.Common.Attributes.PropertyVisibilityAttribute;

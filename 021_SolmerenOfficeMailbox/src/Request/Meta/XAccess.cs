@@ -1,3 +1,4 @@
+using System;
 namespace Solmeren.OfficeMailbox.Request.Meta
 {
     using System.Collections.Generic;

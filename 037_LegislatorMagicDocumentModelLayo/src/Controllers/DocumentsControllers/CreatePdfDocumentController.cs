@@ -85,7 +85,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
                 int rangeStart = 0;
 
                 String zipxFilePath = string.Empty;
-                String dir = pdfFilePath.DirectoryGetName();
+                String dir = pdfFilePath.GetDirectory();
 
                 using (GetLegislatorInfoController legislatorController = new GetLegislatorInfoController())
                 {

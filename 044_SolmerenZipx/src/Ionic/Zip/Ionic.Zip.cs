@@ -320,7 +320,7 @@ namespace Ionic.Zip
 
         public static void CreateArchive(string zipFilePath, string dirToCompress, bool overwrite)
         {
-            String tmpZipFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(zipFilePath), CommonShared.StringExtensions.GenerateId() + ".tmp");
+            String tmpZipFilePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(zipFilePath), CommonSharedStringExtensions.GenerateId() + ".tmp");
             try
             {
                 if (String.IsNullOrEmpty(zipFilePath))

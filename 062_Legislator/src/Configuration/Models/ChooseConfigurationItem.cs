@@ -1,3 +1,4 @@
+using System;
 using Legislator.Startup;
 
 namespace Legislator.Configuration.Models

@@ -1,3 +1,4 @@
+using System;
 using Solmeren.CommonClasses.Extensions;
 using VELVENEX.Export.Redaction.Models;
 using System.Drawing;

@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Domain.Services.Loggers;
 using Solmeren.Zipx.Common;
 using Solmeren.Zipx.Package.Properties.MarkElements;

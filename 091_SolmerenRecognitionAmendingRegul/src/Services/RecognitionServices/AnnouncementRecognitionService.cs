@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Recognition.AmendingRegulations.Interfaces.RecognitionServices;
 using Solmeren.Recognition.Services.Interfaces;
 using Solmeren.Recognition.Services.Services;

@@ -1,3 +1,4 @@
+using System;
 using CommonShared.Enumerations;
 
 namespace CommonShared.Models.BELTETO

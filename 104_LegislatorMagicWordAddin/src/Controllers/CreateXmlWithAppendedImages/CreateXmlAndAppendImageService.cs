@@ -1,3 +1,4 @@
+using System;
 using System.Xml.Linq;
 using Legislator.Magic.Document.Model;
 using Legislator.Magic.Document.Model.Controllers;

@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using DevExpress.XtraBars;
 using Legislator.Configuration.Controllers;

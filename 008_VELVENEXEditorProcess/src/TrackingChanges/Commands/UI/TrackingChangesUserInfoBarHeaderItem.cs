@@ -1,3 +1,4 @@
+using System;
 namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI {
     using Solmeren.Common.Extensions;
     using Solmeren.WindowsForms.ControlLibrary;

@@ -1,3 +1,4 @@
+using System;
 using Solmeren.Zipx.Legislator.Base;
 using Solmeren.Zipx.Library;
 using Solmeren.Zipx.Properties;

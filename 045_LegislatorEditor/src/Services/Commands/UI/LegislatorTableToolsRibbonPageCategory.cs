@@ -1,3 +1,4 @@
+using System;
 using DevExpress.XtraBars.Commands.Ribbon;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.Commands;

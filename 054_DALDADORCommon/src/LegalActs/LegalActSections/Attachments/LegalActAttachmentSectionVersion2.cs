@@ -1,3 +1,4 @@
+using System;
 using DALDADOR.Common.LegalActs.Model;
 using CommonShared.Common.Extensions;
 using CommonShared.Extensions;

@@ -20,52 +20,52 @@ namespace Solmeren.Common.Attributes
                 string dbName = string.Empty;
                 switch (Voivodeship)
                 {
-                    case CommonShared.Enumerations.Voivodeship.DUW:
+                    case CommonShared.Enumerations.Voivodeship.DOLNOSLASKIE:
                         dbName = "epoczta3_duw";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.KUW:
+                    case CommonShared.Enumerations.Voivodeship.KUJAWSKO_POMORSKIE:
                         dbName = "epoczta3_kuw";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWL:
+                    case CommonShared.Enumerations.Voivodeship.LODZKIE:
                         dbName = "epoczta3_uwl";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.LUB:
+                    case CommonShared.Enumerations.Voivodeship.LUBELSKIE:
                         dbName = "epoczta3_lub";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.LUW:
+                    case CommonShared.Enumerations.Voivodeship.LUBUSKIE:
                         dbName = "epoczta3_luw";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWM:
+                    case CommonShared.Enumerations.Voivodeship.MALOPOLSKIE:
                         dbName = "epoczta3_uwm";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.MUW:
+                    case CommonShared.Enumerations.Voivodeship.MAZOWIECKIE:
                         dbName = "epoczta3_muw";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.OUW:
+                    case CommonShared.Enumerations.Voivodeship.OPOLSKIE:
                         dbName = "epoczta3_ouw";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.PUW:
+                    case CommonShared.Enumerations.Voivodeship.PODKARPACKIE:
                         dbName = "epoczta3_puw";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWB:
+                    case CommonShared.Enumerations.Voivodeship.PODLASKIE:
                         dbName = "epoczta3_uwb";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWP:
+                    case CommonShared.Enumerations.Voivodeship.POMORSKIE:
                         dbName = "epoczta3_uwp";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWK:
+                    case CommonShared.Enumerations.Voivodeship.SLASKIE:
                         dbName = "epoczta3_uwk";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.SUW:
+                    case CommonShared.Enumerations.Voivodeship.SWIETOKRZYSKIE:
                         dbName = "epoczta3_suw";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWO:
+                    case CommonShared.Enumerations.Voivodeship.WARMINSKO_MAZURSKIE:
                         dbName = "epoczta3_uwo";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWW:
+                    case CommonShared.Enumerations.Voivodeship.WIELKOPOLSKIE:
                         dbName = "epoczta3_uww";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.ZUW:
+                    case CommonShared.Enumerations.Voivodeship.ZACHODNIOPOMORSKIE:
                         dbName = "epoczta3_zuw";
                         break;
                 }
@@ -85,56 +85,52 @@ namespace Solmeren.Common.Attributes
                 string city = string.Empty;
                 switch (Voivodeship)
                 {
-                    case CommonShared.Enumerations.Voivodeship.DUW:
+                    case CommonShared.Enumerations.Voivodeship.DOLNOSLASKIE:
                         city = "Wrocław";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.KUW:
+                    case CommonShared.Enumerations.Voivodeship.KUJAWSKO_POMORSKIE:
                         city = "Bydgoszcz";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWL:
+                    case CommonShared.Enumerations.Voivodeship.LODZKIE:
                         city = "Łódź";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.LUB:
+                    case CommonShared.Enumerations.Voivodeship.LUBELSKIE:
                         city = "Lublin";
                         break;
-                    // LUW maps to Gorzów Wielkopolski, so the seat city cannot be inferred from
-                    // the symbol alone.
-                    case CommonShared.Enumerations.Voivodeship.LUW:
+                    case CommonShared.Enumerations.Voivodeship.LUBUSKIE:
                         city = "Gorzów Wielkopolski";
                         break;
-                    // UWM maps to Kraków and UWO to Olsztyn below, so symbol letters do not follow
-                    // city names.
-                    case CommonShared.Enumerations.Voivodeship.UWM:
+                    case CommonShared.Enumerations.Voivodeship.MALOPOLSKIE:
                         city = "Kraków";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.MUW:
+                    case CommonShared.Enumerations.Voivodeship.MAZOWIECKIE:
                         city = "Warszawa";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.OUW:
+                    case CommonShared.Enumerations.Voivodeship.OPOLSKIE:
                         city = "Opole";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.PUW:
+                    case CommonShared.Enumerations.Voivodeship.PODKARPACKIE:
                         city = "Rzeszów";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWB:
+                    case CommonShared.Enumerations.Voivodeship.PODLASKIE:
                         city = "Białystok";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWP:
+                    case CommonShared.Enumerations.Voivodeship.POMORSKIE:
                         city = "Gdańsk";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWK:
+                    case CommonShared.Enumerations.Voivodeship.SLASKIE:
                         city = "Katowice";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.SUW:
+                    case CommonShared.Enumerations.Voivodeship.SWIETOKRZYSKIE:
                         city = "Kielce";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWO:
+                    case CommonShared.Enumerations.Voivodeship.WARMINSKO_MAZURSKIE:
                         city = "Olsztyn";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWW:
+                    case CommonShared.Enumerations.Voivodeship.WIELKOPOLSKIE:
                         city = "Poznań";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.ZUW:
+                    case CommonShared.Enumerations.Voivodeship.ZACHODNIOPOMORSKIE:
                         city = "Szczecin";
                         break;
                     // Default keeps the capital as seat for any value not matched above, so
@@ -159,53 +155,52 @@ namespace Solmeren.Common.Attributes
                 string stateName;
                 switch (Voivodeship)
                 {
-                    case CommonShared.Enumerations.Voivodeship.UWB:
+                    case CommonShared.Enumerations.Voivodeship.PODLASKIE:
                         stateName = "Podlaski";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.KUW:
+                    case CommonShared.Enumerations.Voivodeship.KUJAWSKO_POMORSKIE:
                         stateName = "Kujawsko Pomorski";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.DUW:
+                    case CommonShared.Enumerations.Voivodeship.DOLNOSLASKIE:
                         stateName = "Dolnośląski";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWL:
+                    case CommonShared.Enumerations.Voivodeship.LODZKIE:
                         stateName = "Łódźki";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.LUW:
+                    case CommonShared.Enumerations.Voivodeship.LUBUSKIE:
                         stateName = "Lubuski";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWP:
+                    case CommonShared.Enumerations.Voivodeship.POMORSKIE:
                         stateName = "Pomorski";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWM:
+                    case CommonShared.Enumerations.Voivodeship.MALOPOLSKIE:
                         stateName = "Małopolski";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.LUB:
+                    case CommonShared.Enumerations.Voivodeship.LUBELSKIE:
                         stateName = "Lubelski";
                         break;
-                    // UWO is Warmiński Mazurski here, while UWM above is Małopolski.
-                    case CommonShared.Enumerations.Voivodeship.UWO:
+                    case CommonShared.Enumerations.Voivodeship.WARMINSKO_MAZURSKIE:
                         stateName = "Warmiński Mazurski";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.OUW:
+                    case CommonShared.Enumerations.Voivodeship.OPOLSKIE:
                         stateName = "Opolski";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWW:
+                    case CommonShared.Enumerations.Voivodeship.WIELKOPOLSKIE:
                         stateName = "Wielkopolski";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.PUW:
+                    case CommonShared.Enumerations.Voivodeship.PODKARPACKIE:
                         stateName = "Podkarpacki";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.UWK:
+                    case CommonShared.Enumerations.Voivodeship.SLASKIE:
                         stateName = "Śląski";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.SUW:
+                    case CommonShared.Enumerations.Voivodeship.SWIETOKRZYSKIE:
                         stateName = "Świętokrzyski";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.MUW:
+                    case CommonShared.Enumerations.Voivodeship.MAZOWIECKIE:
                         stateName = "Mazowiecki";
                         break;
-                    case CommonShared.Enumerations.Voivodeship.ZUW:
+                    case CommonShared.Enumerations.Voivodeship.ZACHODNIOPOMORSKIE:
                         stateName = "Zachodniopomorski";
                         break;
                     // Unlisted values give an empty region name, matching DatabaseName rather than

@@ -292,7 +292,7 @@ namespace Solmeren.Common.Extensions
         {
             if (month >= 1 && month <= 12)
             {
-                return ((Month)month).GetGenetiveName().ToLower();
+                return ((Month)month).GetGenitiveName().ToLower();
             }
             else
             {

@@ -271,7 +271,7 @@ namespace Solmeren.Common.Extensions
         {
             foreach (NumberPatternAttribute attr in (NumberPatternAttribute[])value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(NumberPatternAttribute), false))
             {
-                return attr.Pattern;
+                return attr.Patterns.FirstOrDefault();
             }
             return string.Empty;
         }

@@ -921,7 +921,7 @@ namespace System.Xml.Linq
             {
                 var xmlClean = x.ToString();
                 if (stringToRemove != null)
-                    xmlClean.RemoveEx(stringToRemove);
+                    xmlClean.Remove(stringToRemove);
 
                 return XElement.Parse(xmlClean.Trim());
             }

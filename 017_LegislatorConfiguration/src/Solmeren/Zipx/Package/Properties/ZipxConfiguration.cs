@@ -1,3 +1,4 @@
+using System;
 using CommonShared;
 using Solmeren.Zipx.Package.Properties.Formatting;
 using Legislator.Configuration.Controllers;

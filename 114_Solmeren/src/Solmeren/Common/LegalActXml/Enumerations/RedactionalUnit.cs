@@ -19,37 +19,37 @@ namespace Solmeren.Common.LegalActXml.Enumerations
         /// title-case or all-caps word is accepted, and whitespace must follow it.
         /// </summary>
         [Description("Część")]
-        [ElementName("czesc", TextAlignment.Centered)]
+        [ElementName("czesc", TextAlignment.Center)]
         [NumberPattern(@"^(Część|CZĘŚĆ)\s+(?<numer>M{0,4}(CM|CD|D?C{0,3})(XC|XL|L?X{0,3})(IX|IV|V?I{0,3})(([0-9]+)([a-z]+)?)?)(\.)?")]
         [NumberFormat(IsPrefixDefault = true, Postfix = ".", IsRoman = true, AmendmentName = "Część", AmendmentShortName = "części")]
         Czesc = 0,
 
         [Description("Księga")]
-        [ElementName("ksiega", TextAlignment.Centered)]
+        [ElementName("ksiega", TextAlignment.Center)]
         [NumberPattern(@"^(Księga|KSIĘGA)\s+(?<numer>M{0,4}(CM|CD|D?C{0,3})(XC|XL|L?X{0,3})(IX|IV|V?I{0,3})(([0-9]+)([a-z]+)?)?)(\.)?")]
         [NumberFormat(IsPrefixDefault = true, Postfix = ".", IsRoman = true, AmendmentName = "Księga", AmendmentShortName = "księdze")]
         Ksiega = 1,
 
         [Description("Tytuł")]
-        [ElementName("tyt", TextAlignment.Centered)]
+        [ElementName("tyt", TextAlignment.Center)]
         [NumberPattern(@"^(Tytuł|TYTUŁ)\s+(?<numer>M{0,4}(CM|CD|D?C{0,3})(XC|XL|L?X{0,3})(IX|IV|V?I{0,3})(([0-9]+)([a-z]+)?)?)(\.)?")]
         [NumberFormat(IsPrefixDefault = true, Postfix = ".", IsRoman = true, AmendmentName = "Tytuł", AmendmentShortName = "tyt.")]
         Tytul = 2,
 
         [Description("Dział")]
-        [ElementName("dzial", TextAlignment.Centered)]
+        [ElementName("dzial", TextAlignment.Center)]
         [NumberPattern(@"^(Dział|DZIAŁ)\s+(?<numer>M{0,4}(CM|CD|D?C{0,3})(XC|XL|L?X{0,3})(IX|IV|V?I{0,3})(([0-9]+)([a-z]+)?)?)(\.)?")]
         [NumberFormat(IsPrefixDefault = true, Postfix = ".", IsRoman = true, AmendmentName = "Dział", AmendmentShortName = "dziale")]
         Dzial = 3,
 
         [Description("Oddział")]
-        [ElementName("oddzial", TextAlignment.Centered)]
+        [ElementName("oddzial", TextAlignment.Center)]
         [NumberPattern(@"^(Oddział|ODDZIAŁ)\s+(?<numer>M{0,4}(CM|CD|D?C{0,3})(XC|XL|L?X{0,3})(IX|IV|V?I{0,3})(([0-9]+)([a-z]+)?)?)(\.)?")]
         [NumberFormat(IsPrefixDefault = true, Postfix = ".", AmendmentName = "Oddział", AmendmentShortName = "oddziale")]
         Oddzial = 4,
 
         [Description("Rozdział")]
-        [ElementName("rozdzial", TextAlignment.Centered)]
+        [ElementName("rozdzial", TextAlignment.Center)]
         [NumberPattern(@"^(Rozdział|ROZDZIAŁ)\s+(?<numer>M{0,4}(CM|CD|D?C{0,3})(XC|XL|L?X{0,3})(IX|IV|V?I{0,3})(([0-9]+)([a-z]+)?)?)(\.)?")]
         [NumberFormat(IsPrefixDefault = true, Postfix = ".", AmendmentName = "Rozdział", AmendmentShortName = "rozdz.")]
         Rozdzial = 5,

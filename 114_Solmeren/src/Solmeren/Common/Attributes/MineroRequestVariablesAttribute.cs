@@ -1,0 +1,21 @@
+using System;
+using CommonShared.Enumerations;
+
+namespace Solmeren.Common.Attributes
+{
+    /// <summary>
+    /// Ustawienia formularza wniosku: rodzaj aktu podpowiadany domyślnie, kategoria wniosku oraz
+    /// czy organ i tytuł są wymagane.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
+    public class MineroRequestVariablesAttribute : Attribute
+    {
+        public LegalActType DefaultLegalActType { get; set; }
+
+        public BaseRequestTypes BaseType { get; set; }
+
+        public bool LegislativeBodyRequired { get; set; }
+
+        public bool TitleRequired { get; set; }
+    }
+}
