@@ -80,7 +80,7 @@ namespace Solmeren.Spartakus.XmlServices
             int localArticleNumber; int.TryParse(articleId, out localArticleNumber);
             package.ArticleId = localArticleNumber;
 
-            // A missing package size becomes Small, but a present, unrecognised value throws,
+            // A missing package size becomes Short, but a present, unrecognised value throws,
             // which aborts the whole package.
             var metaFileSize = GetAttributeValue(articleXml, META_FILE_SIZE);
             package.MetaFileSize = GetMetaFileSize(metaFileSize);
@@ -216,10 +216,10 @@ namespace Solmeren.Spartakus.XmlServices
             {
                 if (metaFileSize == null)
                 {
-                    return MetaFileSize.Small;
+                    return MetaFileSize.Short;
                 }
 
-                // Case-insensitive: "small" and "SMALL" both map to MetaFileSize.Small.
+                // Case-insensitive: "short" and "SHORT" both map to MetaFileSize.Short.
                 var result = (MetaFileSize)Enum.Parse(typeof(MetaFileSize), metaFileSize, true);
 
                 return result;
@@ -245,16 +245,16 @@ namespace Solmeren.Spartakus.XmlServices
                 }
                 catch
                 {
-                    // "Correction" is mapped to Patch by exact, case-sensitive comparison, and
+                    // "Correction" is mapped to Rectification by exact, case-sensitive comparison, and
                     // only after the enum parse has failed.
                     if (type == "Correction")
                     {
-                        return LegalActRelationType.Patch;
+                        return LegalActRelationType.Rectification;
                     }
                     else
                     {
                         // One invalid relation type aborts the whole package, unlike legal act
-                        // types, which fall back to UnknownType.
+                        // types, which fall back to none.
                         throw new Exception("Typ relacji jest niepoprawny");
                     }
 
@@ -324,7 +324,7 @@ namespace Solmeren.Spartakus.XmlServices
         }
 
         /// <summary>
-        /// Empty, missing or unrecognised type names map to UnknownType instead of failing.
+        /// Empty, missing or unrecognised type names map to none instead of failing.
         /// </summary>
         private LegalActType GetMarkType(XElement markXml)
         {
@@ -341,12 +341,12 @@ namespace Solmeren.Spartakus.XmlServices
                 }
                 catch
                 {
-                    return LegalActType.UnknownType;
+                    return LegalActType.none;
                 }
             }
             else
             {
-                return LegalActType.UnknownType;
+                return LegalActType.none;
             }
         }
 

@@ -343,7 +343,7 @@ namespace CommonShared.BrameBex.Services.BeltetoSolmeren
 		public async Task<List<LegalActUnitBeltetoModel>> FullCheckUnit(HttpClient client, JournalBeltetoModel journal, LegalActUnitBeltetoModel unitModel, DateTime documentDate)
 		{
 			var multplyUnitType = _beltetoBrameBexUnitsService.GetMultiplyUnitType(unitModel);
-			if (multplyUnitType != LegalActUnitType.NONE)
+			if (multplyUnitType != LegalActUnitType.None)
 			{
 				return await _beltetoBrameBexUnitsService.CheckUnitsOfMultiplyValue(client, unitModel, multplyUnitType, journal, documentDate);
 			}

@@ -99,7 +99,7 @@ namespace CommonShared.BrameBex.Services.BeltetoSolmeren
             if (unit.SubParagraphUnit.IsNotNull())
             {
                 if (unit.SubParagraphUnit.Contains("-") || unit.SubParagraphUnit.Contains("–"))
-                    return LegalActUnitType.Subparagraph;
+                    return LegalActUnitType.SubParagraph;
             }
             if (unit.PointUnit.IsNotNull())
             {
@@ -174,7 +174,7 @@ namespace CommonShared.BrameBex.Services.BeltetoSolmeren
                 case LegalActUnitType.Paragraph:
                     clone.ParagraphUnit = v;
                     break;
-                case LegalActUnitType.Subparagraph:
+                case LegalActUnitType.SubParagraph:
                     clone.SubParagraphUnit = v;
                     break;
                 case LegalActUnitType.Point:
@@ -203,7 +203,7 @@ namespace CommonShared.BrameBex.Services.BeltetoSolmeren
                     return unit.ArticleUnit;
                 case LegalActUnitType.Paragraph:
                     return unit.ParagraphUnit;
-                case LegalActUnitType.Subparagraph:
+                case LegalActUnitType.SubParagraph:
                     return unit.SubParagraphUnit;
                 case LegalActUnitType.Point:
                     return unit.PointUnit;
@@ -253,7 +253,7 @@ namespace CommonShared.BrameBex.Services.BeltetoSolmeren
                             case LegalActUnitType.Paragraph:
                                 paragraphNr = valueToCheck;
                                 break;
-                            case LegalActUnitType.Subparagraph:
+                            case LegalActUnitType.SubParagraph:
                                 subParagraphNr = valueToCheck;
                                 break;
                             case LegalActUnitType.Point:
@@ -265,8 +265,8 @@ namespace CommonShared.BrameBex.Services.BeltetoSolmeren
                         checkedResult = await CheckUnitFromBelteto(client, journal, attachmentNr, articleNr, paragraphNr, subParagraphNr, pointNr, string.Empty, documentDate, false);
                         if (checkedResult != null)
                         {
-                            if (checkedResult.Status != LegalActUnitStatus.NotExist
-                                && checkedResult.Status != LegalActUnitStatus.NotUpToDate)
+                            if (checkedResult.Status != LegalActUnitStatus.NotExists
+                                && checkedResult.Status != LegalActUnitStatus.NotValid)
                             {
                                 values.Add(valueToCheck);
                             }
@@ -367,8 +367,8 @@ namespace CommonShared.BrameBex.Services.BeltetoSolmeren
         }
         /// <summary>
         /// Builds the unit from the original with only the level of type replaced by valueToCheck.
-        /// A result counts as present only when it is non-null and is neither NotExist nor
-        /// NotUpToDate; otherwise null is returned.
+        /// A result counts as present only when it is non-null and is neither NotExists nor
+        /// NotValid; otherwise null is returned.
         /// </summary>
         private async Task<LegalActUnitBaseBeltetoModel> CheckUnitExistAndGetValue(LegalActUnitType type, LegalActUnitBeltetoModel unit, string valueToCheck, HttpClient client, JournalBeltetoModel journal, DateTime documentDate)
         {
@@ -386,7 +386,7 @@ namespace CommonShared.BrameBex.Services.BeltetoSolmeren
                 case LegalActUnitType.Paragraph:
                     paragraphNr = valueToCheck;
                     break;
-                case LegalActUnitType.Subparagraph:
+                case LegalActUnitType.SubParagraph:
                     subParagraphNr = valueToCheck;
                     break;
                 case LegalActUnitType.Point:
@@ -398,8 +398,8 @@ namespace CommonShared.BrameBex.Services.BeltetoSolmeren
             }
             var checkResult = await CheckUnitFromBelteto(client, journal, attachmentNr, articleNr, paragraphNr, subParagraphNr, pointNr, letterUnit, documentDate, false);
             if (checkResult != null 
-                && checkResult.Status != LegalActUnitStatus.NotExist 
-                && checkResult.Status != LegalActUnitStatus.NotUpToDate)
+                && checkResult.Status != LegalActUnitStatus.NotExists 
+                && checkResult.Status != LegalActUnitStatus.NotValid)
             {                
                 return checkResult;
             }
