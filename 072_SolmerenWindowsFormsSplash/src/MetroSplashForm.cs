@@ -32,7 +32,7 @@ namespace Solmeren.WindowsForms.Splash
         {
             // The disabled flag is read here, so calls made before Initialize see it as false and
             // go through.
-            SplashDisabled = Common.Utils.IsSplashDisabled();
+            SplashDisabled = WaitForm.IsDisabled();
 
             if (!SplashDisabled)
             {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Solmeren.WindowsForms.Splash.Extensions
 {
-  internal static class Extensions
+  public static partial class Extensions
   {
     /// <summary>
     /// Returns all child controls that correspond to the given type
@@ -123,24 +123,6 @@ namespace Solmeren.WindowsForms.Splash.Extensions
       return call(isi);
     }
 
-    /// <summary>
-    /// Safe Extension Method to Invoke any Object that Implement Iyntronize Invoke.
-    /// Object will be invoked carefully by property invoke required.
-    /// Function Will be void Type.
-    /// </summary>
-    /// <param name="isi">Object.</param>
-    /// <param name="call">Action deleggate</param>
-    public static void SafeInvoke<T>(this T isi, Action<T> call) where T : ISynchronizeInvoke
-    {
-      if (isi.InvokeRequired)
-      {
-        // When marshaling is needed, this returns before the call runs; only same-thread calls
-        // finish before the method returns.
-        var result = isi.BeginInvoke(call, new object[] { isi });
-        return;
-      }
-      call(isi);
-    }
     #endregion
 
     public static string GetDateName(this DateTime date, string datePrefix)

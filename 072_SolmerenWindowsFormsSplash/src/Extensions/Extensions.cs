@@ -8,7 +8,7 @@ using System.Xml.Linq;
 namespace Solmeren.WindowsForms.Splash.Extensions
 {
     /// <summary> Extensions. </summary>
-    public static class Extensions
+    public static partial class Extensions
     {
 
         /// <summary>   A System.Windows.Forms.Form extension method that safe invoke. </summary>

@@ -406,6 +406,17 @@ internal class ApplicationStartsForm : Form
     }
 
     /// <summary>
+    /// The ClickOnce version, or null when the program was not installed by ClickOnce. It stands in
+    /// its own method so that a runtime without ClickOnce (Mono's System.Deployment is empty) fails
+    /// inside the caller's try instead of in the constructor.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    private static Version GetClickOnceVersion()
+    {
+        return ApplicationDeployment.IsNetworkDeployed ? ApplicationDeployment.CurrentDeployment.CurrentVersion : null;
+    }
+
+    /// <summary>
     /// Any failure reading the shell icon falls back to the embedded favicon.
     /// </summary>
     private Icon GetProgramIcon()
@@ -458,9 +469,9 @@ internal class ApplicationStartsForm : Form
         var v = Assembly.GetEntryAssembly().GetName().Version;
         try
         {
-            if (ApplicationDeployment.IsNetworkDeployed)
+            var iv = GetClickOnceVersion();
+            if (iv != null)
             {
-                var iv = ApplicationDeployment.CurrentDeployment.CurrentVersion;
                 // The deployment version is shown only when it differs from the entry assembly
                 // version. Otherwise only the "ClickOnce " prefix is written.
                 if (v.ToString() != iv.ToString())

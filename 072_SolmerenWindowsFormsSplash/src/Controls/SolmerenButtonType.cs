@@ -1,0 +1,12 @@
+namespace Solmeren.WindowsForms.Splash.Controls
+{
+    /// <summary>
+    /// Wygląd przycisku SolmerenButton.
+    /// </summary>
+    public enum SolmerenButtonType
+    {
+        Standard,
+        Selected,
+        Decorator
+    }
+}
