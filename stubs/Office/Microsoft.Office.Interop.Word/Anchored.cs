@@ -116,6 +116,8 @@ namespace Microsoft.Office.Interop.Word
     {
         public string Name { get; internal set; }
         public Range Range => GetRange();
+        public new int Start { get => base.Start; internal set => base.Start = value; }
+        public new int End { get => base.End; internal set => base.End = value; }
         public bool Empty => Start == End;
         public void Delete() => Story.Remove(this);
         public void Select() => Range.Select();
@@ -500,4 +502,7 @@ namespace Microsoft.Office.Interop.Word
     }
 
     public class Shapes : ShapeRange { }
+
+    /// <summary>A floating shape; the model keeps none, so ShapeRange is always empty.</summary>
+    public class Shape { public Range Anchor => null; }
 }

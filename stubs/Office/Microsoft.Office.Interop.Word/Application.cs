@@ -33,8 +33,12 @@ namespace Microsoft.Office.Interop.Word
         Document active;
         readonly Document scratch;
 
+        /// <summary>The Word last started in this process.</summary>
+        internal static Application Running;
+
         public Application()
         {
+            Running = this;
             Documents = new Documents(this);
             scratch = new Document(this);
             Selection = new Selection(this, scratch.Main);
@@ -109,6 +113,7 @@ namespace Microsoft.Office.Interop.Word
             Quit_Event?.Invoke();
         }
         public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) => Quit(SaveChanges, OriginalFormat, RouteDocument);
+        public void Quit(ref object SaveChanges) => Quit(SaveChanges);
 
         public event ApplicationEvents4_DocumentChangeEventHandler DocumentChange;
         public event ApplicationEvents4_DocumentOpenEventHandler DocumentOpen;

@@ -33,6 +33,14 @@ namespace Microsoft.Office.Interop.Word
         internal bool saved = true;
         internal string password;
 
+        /// <summary>A new document in the running Word (the last Application made), as `new Document()` gives.</summary>
+        public Document() : this(Application.Running ?? new Application())
+        {
+            attachedTemplate = Application.NormalTemplate;
+            Application.Documents.list.Add(this);
+            Application.Opened(this, true, true);
+        }
+
         internal Document(Application app)
         {
             Application = app;
@@ -87,7 +95,7 @@ namespace Microsoft.Office.Interop.Word
 
         public Range Content => new Range(Main, 0, Main.Length);
         public Range Range(object Start = null, object End = null)
-            => new Range(Main, Start is int s ? s : 0, End is int e ? e : Main.Length);
+            => new Range(Main, Start is int s ? s : 0, End is int e ? e : Start is int s2 ? s2 : Main.Length);
         public Range Range(ref object Start, ref object End) => Range(Start, End);
 
         public Paragraphs Paragraphs => new Paragraphs(Main, 0, Main.Length);
@@ -204,6 +212,7 @@ namespace Microsoft.Office.Interop.Word
             Application.Documents.Remove(this);
         }
         public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) => Close(SaveChanges, OriginalFormat, RouteDocument);
+        public void Close(ref object SaveChanges) => Close(SaveChanges);
 
         public void UpdateStyles() { }
         public void Repaginate() { }

@@ -50,6 +50,25 @@ namespace Microsoft.Office.Interop.Word
             return c;
         }
         public void WholeStory() => SetRange(0, Story.Length);
+
+        /// <summary>Takes the selected text back to its paragraph style: direct character formatting goes.</summary>
+        public void ClearFormatting() { ClearCharacterDirectFormatting(); ClearParagraphDirectFormatting(); }
+        public void ClearCharacterDirectFormatting() => Story.SetChars(Start, End, c => { var n = new CharFmt(); c.Bold = n.Bold; c.Italic = n.Italic; c.Underline = n.Underline; c.AllCaps = n.AllCaps; c.Size = n.Size; c.Name = n.Name; c.Color = n.Color; c.HighlightColorIndex = n.HighlightColorIndex; });
+        public void ClearParagraphDirectFormatting()
+        {
+            foreach (var p in Story.ParagraphsIn(Start, End))
+            {
+                var s = p.Style?.ParaFormat ?? new ParaFmt();
+                p.Alignment = s.Alignment; p.LeftIndent = s.LeftIndent; p.RightIndent = s.RightIndent; p.FirstLineIndent = s.FirstLineIndent;
+                p.SpaceBefore = s.SpaceBefore; p.SpaceAfter = s.SpaceAfter; p.LineSpacing = s.LineSpacing; p.LineSpacingRule = s.LineSpacingRule;
+            }
+        }
+        /// <summary>Also sets the paragraphs back to the Normal style.</summary>
+        public void ClearParagraphAllFormatting()
+        {
+            foreach (var p in Story.ParagraphsIn(Start, End)) p.Style = Story.Doc.Styles.Normal;
+            ClearParagraphDirectFormatting();
+        }
     }
 
     /// <summary>The members of Paragraph that are reached both as a property and through its accessor method.</summary>
@@ -94,6 +113,8 @@ namespace Microsoft.Office.Interop.Word
             if (m >= Story.Length) return null;
             return new Paragraph(Story, Story.Paras[Story.MarkAtOrAfter(m)]);
         }
+        public Paragraph Next(ref object Count) => Next(Count);
+        public Paragraph Previous(ref object Count) => Previous(Count);
         public Paragraph Previous(object Count = null)
         {
             int s = Story.ParagraphStart(MarkIndex);
@@ -195,6 +216,8 @@ namespace Microsoft.Office.Interop.Word
         public int PageBreakBefore { get => Get(m => m.PageBreakBefore, 9999999); set => Set(m => m.PageBreakBefore = value); }
         public int WidowControl { get => Get(m => m.WidowControl, 9999999); set => Set(m => m.WidowControl = value); }
         public WdOutlineLevel OutlineLevel { get => Get(m => m.OutlineLevel, (WdOutlineLevel)9999999); set => Set(m => m.OutlineLevel = value); }
+        public int Hyphenation { get => Get(m => m.Hyphenation, 9999999); set => Set(m => m.Hyphenation = value); }
+        public int MirrorIndents { get => Get(m => m.MirrorIndents, 9999999); set => Set(m => m.MirrorIndents = value); }
         public int SpaceBeforeAuto { get; set; }
         public int SpaceAfterAuto { get; set; }
         public TabStops TabStops { get; } = new TabStops();
@@ -243,6 +266,10 @@ namespace Microsoft.Office.Interop.Word
         public float Size { get => Get(c => c.Size, 9999999f); set => Set(c => c.Size = value); }
         public string Name { get => Get(c => c.Name, ""); set => Set(c => c.Name = value); }
         public WdColor Color { get => Get(c => c.Color, (WdColor)9999999); set => Set(c => c.Color = value); }
+        public float Spacing { get => Get(c => c.Spacing, 9999999f); set => Set(c => c.Spacing = value); }
+        public Shading Shading => new Shading();
+        public float Kerning { get => Get(c => c.Kerning, 9999999f); set => Set(c => c.Kerning = value); }
+        public int Position { get => Get(c => c.Position, 9999999); set => Set(c => c.Position = value); }
         public WdColorIndex ColorIndex { get => Color == WdColor.wdColorAutomatic ? WdColorIndex.wdAuto : WdColorIndex.wdBlack; set { } }
 
         internal void CopyTo(Font to)

@@ -12,7 +12,8 @@ namespace Microsoft.Office.Interop.Word
     {
         public int Bold, Italic, AllCaps, SmallCaps, Hidden, Superscript, Subscript, StrikeThrough;
         public WdUnderline Underline;
-        public float Size = 12;
+        public float Size = 12, Spacing, Kerning;
+        public int Position;
         public string Name = "Times New Roman";
         public WdColor Color = WdColor.wdColorAutomatic;
         public WdColorIndex HighlightColorIndex = WdColorIndex.wdNoHighlight;
@@ -26,7 +27,7 @@ namespace Microsoft.Office.Interop.Word
         public WdParagraphAlignment Alignment = WdParagraphAlignment.wdAlignParagraphLeft;
         public float LeftIndent, RightIndent, FirstLineIndent, SpaceBefore, SpaceAfter, LineSpacing = 12;
         public WdLineSpacing LineSpacingRule = WdLineSpacing.wdLineSpaceSingle;
-        public int KeepTogether, KeepWithNext, PageBreakBefore, WidowControl = -1;
+        public int KeepTogether, KeepWithNext, PageBreakBefore, WidowControl = -1, Hyphenation = -1, MirrorIndents;
         public WdOutlineLevel OutlineLevel = WdOutlineLevel.wdOutlineLevelBodyText;
         public string ListString = "";
         public int Id = ++lastId;

@@ -23,6 +23,7 @@ namespace Microsoft.Office.Interop.Word
         public bool QuickStyle { get; set; }
         public bool UnhideWhenUsed { get; set; }
         public bool Locked { get; set; }
+        public bool NoSpaceBetweenParagraphsOfSameStyle { get; set; }
         public bool AutomaticallyUpdate { get; set; }
         public string Description => NameLocal;
         public dynamic BaseStyle { get; set; } = "";
