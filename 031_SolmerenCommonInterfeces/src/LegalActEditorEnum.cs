@@ -29,7 +29,13 @@ namespace Solmeren.Common.Interfeces
         Temp,
         [Description("Plik pochodzi z systemu eNadzór")]
         [Category("eNadzór")]
-        eNadzor
+        eNadzor,
+        [Description("Plik pochodzi z edytora Word")]
+        [Category("Word")]
+        Undefined_Word = 100,
+        [Description("Plik pochodzi z nieznanego edytora")]
+        [Category("w której powstał")]
+        Undefined_Unknow = 101
     }
     public static class LegalActEditorEnumHelper
     {

@@ -6,6 +6,7 @@ using Solmeren.Zipx.Package.Properties.MarkElements;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Zipx.Package.RootElements.Common.Enumerations;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
+using Legislator.Zipx.Security;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,6 +1,7 @@
 using Solmeren.Common;
 using Solmeren.Common.Responses;
 using Solmeren.Zipx.Common;
+using Legislator.Zipx.Security;
 using System;
 using System.Collections.Generic;
 using System.Linq;

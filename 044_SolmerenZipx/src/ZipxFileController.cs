@@ -415,7 +415,7 @@ namespace Solmeren.Zipx
         {
             return new XElement
                 (
-                NamespaceHelper.N(LegalActType.Package.GetElementName()),
+                NamespaceHelper.N(LegalActType.dokument.GetElementName()),
                 new XAttribute("widoczny", "tak"),
                 new XAttribute("status", "projekt"),
                 new XAttribute("uchylony", "nie"),
@@ -426,8 +426,8 @@ namespace Solmeren.Zipx
                     new XAttribute("widoczny", "tak"),
                     new XAttribute("id", id),
                     new XAttribute("status-aktu", "projekt"),
-                    new XAttribute("nazwa", LegalActType.Package.GetElementName()),
-                    new XAttribute("opis-typu", LegalActType.Package.GetDescription()),
+                    new XAttribute("nazwa", LegalActType.dokument.GetElementName()),
+                    new XAttribute("opis-typu", LegalActType.dokument.GetDescription()),
                     new XAttribute("data", DateTime.MinValue),
                     new XElement(NamespaceHelper.N("tytul"))
                 )

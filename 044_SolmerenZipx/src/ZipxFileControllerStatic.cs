@@ -176,7 +176,7 @@ namespace Solmeren.Zipx
                 }
 
                 string newWorkingDirectory = Path.Combine(prevDir, id);
-                using (IZipxFileController zipxDestination = Open(destinationFileName, directory: newWorkingDirectory))
+                using (IZipxFileController zipxDestination = Open(destinationFileName, dir: newWorkingDirectory))
                 {
                     var zipxConf = new ZipxConfigurationBase(null).LoadConfigurationFromZipx(zipxDestination);
                     zipxConf.SetId(zipxDestination, id);

@@ -11,6 +11,7 @@ using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.RootElements.Common;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
+using RelationsElements = Solmeren.Zipx.Package.Properties.RelationsElements;
 
 namespace Solmeren.Zipx.Common
 {

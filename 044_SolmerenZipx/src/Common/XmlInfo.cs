@@ -7,6 +7,7 @@ using Solmeren.Common.Responses;
 using Solmeren.Zipx.Package.Properties;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
+using RelationsElements = Solmeren.Zipx.Package.Properties.RelationsElements;
 
 namespace Solmeren.Zipx.Common
 {
@@ -178,6 +179,7 @@ namespace Solmeren.Zipx.Common
         public RelationsElements.InternalRelationType RelationType { get; set; }
 
         public string Title {
+            get { return title; }
             set { title = value; }
         }
 

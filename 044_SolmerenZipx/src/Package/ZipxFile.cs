@@ -176,7 +176,7 @@ namespace Solmeren.Zipx.Package
             {
                 // The root attribute is compared as a string with the "yes" value. A missing
                 // attribute or an unreadable XML gives an empty string, which reads as not final.
-                return ReadXmlRootAttribute("finalny") == Solmeren.Common.LegalActXml.IsFinallyAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.yes);
+                return ReadXmlRootAttribute("finalny") == Solmeren.Common.LegalActXml.IsFinallyAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True);
             }
 
         }
@@ -191,7 +191,7 @@ namespace Solmeren.Zipx.Package
             {
                 // Uses the same root-attribute rule as IsFinally. A missing attribute means not
                 // locked.
-                return ReadXmlRootAttribute("zablokowany") == Solmeren.Common.LegalActXml.LockedAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.yes);
+                return ReadXmlRootAttribute("zablokowany") == Solmeren.Common.LegalActXml.LockedAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True);
             }
         }
         /// <summary>

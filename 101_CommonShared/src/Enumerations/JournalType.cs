@@ -153,6 +153,10 @@ namespace CommonShared.Enumerations
         [Display(Name = "Dz.Urz.Woj.Zach.Pom.", Prompt = "")]
         [Category("Dz.\u00A0Urz.\u00A0Woj.\u00A0Zach.Pom.")]
         [ZTPName("Dz.\u00A0Urz.\u00A0Woj.\u00A0Zachodniopomorskiego")]
-        DzUrzWojZachodniopomorskiego = 18
+        DzUrzWojZachodniopomorskiego = 18,
+        [Description("Dz.Urz.Woj.Wsch.")]
+        [Display(Name = "Dz.Urz.Woj.Wsch.", Prompt = "")]
+        [Category("Wschodni")]
+        Wschodni = 1000
     }
 }

@@ -152,6 +152,10 @@ namespace CommonShared.Enumerations
         [Description("akt jeszcze nie obowiązuje")]
         ActExistInFuture = 31,
         [Description("akt utracił moc prawną")]
-        ActNoBindingForce = 32
+        ActNoBindingForce = 32,
+        /// <summary>
+        /// The unit is in force (zipx legal basis units start with it).
+        /// </summary>
+        AKTUALNY = 100
     }
 }

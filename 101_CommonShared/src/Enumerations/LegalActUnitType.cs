@@ -35,6 +35,10 @@ namespace CommonShared.Enumerations
         /// Values 7 and 8 carry no Description.
         /// </summary>
         Unknow1 = 7,
-        Unknow2 = 8
+        Unknow2 = 8,
+        /// <summary>
+        /// Plain text of an article, without a unit number (zipx Meltaza relations).
+        /// </summary>
+        TEXT = 100
     }
 }

@@ -17,6 +17,11 @@ namespace CommonShared.Enumerations
         /// Pionowa lista numeracji
         /// </summary>
         [Description("Nad tekstem")]
-        Top = 2
+        Top = 2,
+        /// <summary>
+        /// Number on the left, inside the text margins (used by the zipx formatting defaults).
+        /// </summary>
+        [Description("Z lewej wewnątrz marginesów")]
+        LeftInsideMargins = 3
     }
 }

@@ -17,6 +17,11 @@ namespace CommonShared.Enumerations
         /// Podległa stronie głównej
         /// </summary>
         [ElementName("slave", TextAlignment.Default)]
-        Slave = 1
+        Slave = 1,
+        /// <summary>
+        /// A relation made by the program itself, not by the user (zipx internal relations).
+        /// </summary>
+        [ElementName("system", TextAlignment.Default)]
+        System = 2
     }
 }

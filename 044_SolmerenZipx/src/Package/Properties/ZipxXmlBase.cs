@@ -7,6 +7,8 @@ namespace Solmeren.Zipx.Package.Properties
     using System.ComponentModel;
     using System.Linq;
     using System.Reflection;
+    using System.Globalization;
+    using System.Xml;
     using System.Xml.Linq;
 
     /// <summary>
@@ -82,7 +84,9 @@ namespace Solmeren.Zipx.Package.Properties
         /// 
         /// </summary>
         /// <param name="xml"></param>
-        protected abstract void ImportPreviousVersionXml(XElement xml);
+        protected virtual void ImportPreviousVersionXml(XElement xml)
+        {
+        }
         /// <summary>
         /// 
         /// </summary>
@@ -276,6 +280,126 @@ namespace Solmeren.Zipx.Package.Properties
             }
 
             return main;
+        }
+
+        /// <summary>
+        /// Reads back what GetXml writes: Id and ModifiedDate from the root, the items of a list
+        /// from its "Item" children, scalar values of a list from attributes and of other parts
+        /// from child elements named after the property. An element from another namespace is
+        /// an older file format and goes to ImportPreviousVersionXml.
+        /// </summary>
+        public virtual void LoadXml(XElement xml)
+        {
+            if (xml.IsNull())
+            {
+                return;
+            }
+
+            if (xml.Name.NamespaceName != this.N(this.GetType().Name).NamespaceName)
+            {
+                this.ImportPreviousVersionXml(xml);
+                this.AfterLoadXml();
+                return;
+            }
+
+            if (xml.Attribute("Id") != null)
+            {
+                this.Id = xml.Attribute("Id").Value;
+            }
+
+            if (xml.Attribute("ModifiedDate") != null)
+            {
+                this.ModifiedDate = XmlConvert.ToDateTime(xml.Attribute("ModifiedDate").Value, XmlDateTimeSerializationMode.RoundtripKind);
+            }
+
+            var isZipxList = this.GetType().GetInterface("IZipxList").IsNotNull();
+            if (isZipxList)
+            {
+                var itemType = this.GetType().GetMethod("GetItemType").Invoke(this, null) as Type;
+                var add = this.GetType().GetMethod("Add", new[] { itemType });
+                this.GetType().GetMethod("Clear").Invoke(this, null);
+                foreach (var itemElement in xml.Elements().Where(x => x.Name.LocalName == "Item"))
+                {
+                    var item = (ZipxXmlBase)Activator.CreateInstance(itemType, true);
+                    item.LoadXml(itemElement);
+                    add.Invoke(this, new object[] { item });
+                }
+            }
+
+            foreach (var property in this.GetType().GetProperties().Where(x => x.CanWrite && x.GetSetMethod(true).IsNotNull() && x.GetIndexParameters().Length == 0))
+            {
+                if (isZipxList && (property.Name == "Item" || property.Name == "Count" || property.Name == "IsReadOnly"))
+                    continue;
+
+                var visibility = property.GetCustomAttributes(typeof(PropertyVisibilityAttribute), false);
+                if (visibility.Length > default(int) && (visibility[default(int)] as PropertyVisibilityAttribute).Visible == false)
+                    continue;
+
+                var type = property.PropertyType;
+                if (type.GetInterface("IZipxList").IsNotNull() || typeof(ZipxXmlBase).IsAssignableFrom(type))
+                {
+                    var element = xml.Elements().FirstOrDefault(x => x.Name.LocalName == property.Name);
+                    if (element.IsNotNull())
+                    {
+                        var value = (ZipxXmlBase)Activator.CreateInstance(type, true);
+                        value.LoadXml(element);
+                        property.SetValue(this, value, null);
+                    }
+                    continue;
+                }
+
+                if (type == typeof(XElement))
+                {
+                    var element = xml.Element(this.N(property.Name));
+                    if (element.IsNotNull())
+                    {
+                        property.SetValue(this, new XElement(element), null);
+                    }
+                    continue;
+                }
+
+                string text = null;
+                if (isZipxList)
+                {
+                    text = xml.Attribute(property.Name)?.Value;
+                }
+                else
+                {
+                    var element = xml.Element(this.N(property.Name));
+                    if (element.IsNotNull())
+                    {
+                        if (type == typeof(string) && element.Attribute("rtf")?.Value == "true")
+                            text = element.Value.FromBase64String();
+                        else if (type == typeof(string) && element.Elements().Any(x => x.Name.LocalName == "nl"))
+                            text = string.Concat(element.Nodes().Select(x => x is XElement ? "\r\n" : (x as XText)?.Value));
+                        else
+                            text = element.Value;
+                    }
+                }
+
+                if (text.IsNull())
+                    continue;
+
+                try
+                {
+                    property.SetValue(this, ReadValue(Nullable.GetUnderlyingType(type) ?? type, text), null);
+                }
+                catch (FormatException) { }
+                catch (ArgumentException) { }
+            }
+
+            this.AfterLoadXml();
+        }
+
+        private static object ReadValue(Type type, string text)
+        {
+            if (type == typeof(string)) return text;
+            if (type.IsEnum) return Enum.Parse(type, text, true);
+            if (type == typeof(DateTime)) return XmlConvert.ToDateTime(text, XmlDateTimeSerializationMode.RoundtripKind);
+            if (type == typeof(bool)) return XmlConvert.ToBoolean(text.ToLowerInvariant());
+            if (type == typeof(Guid)) return new Guid(text);
+            if (type == typeof(TimeSpan)) return XmlConvert.ToTimeSpan(text);
+            return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

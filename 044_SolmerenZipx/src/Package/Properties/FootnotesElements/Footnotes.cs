@@ -4,8 +4,8 @@ namespace Solmeren.Zipx.Package.Properties.FootnotesElements
     using System.Collections.Generic;
     using System.Linq;
     using System.Xml.Linq;
-    using Common.Attributes;
-    using Common.Extensions;
+    using Solmeren.Common.Attributes;
+    using Solmeren.Common.Extensions;
 
     public class Footnotes : ZipxXmlBaseCollection<Footnote>
     {

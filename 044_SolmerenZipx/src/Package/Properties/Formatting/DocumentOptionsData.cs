@@ -267,7 +267,7 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
 					NrIsBold = false,
 					NrPrefix = string.Empty,
 					NrPostfix = string.Empty,
-					LineSpacing = LineSpacingValue.One,
+					LineSpacing = LineSpacingValue.Single,
 					SpaceAfter = 0,
 					SpaceBefore = 0
 				};

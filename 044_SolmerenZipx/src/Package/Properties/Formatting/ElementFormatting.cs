@@ -43,7 +43,7 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
                     KeepWithNext = false,
                     LeftIndent = 0,
                     LeftIndentWithPrior = false,
-                    LineSpacing = LineSpacingValue.One,
+                    LineSpacing = LineSpacingValue.Single,
                     RightIndent = 0,
                     SpaceAfter = 0,
                     SpaceBefore = 0,

@@ -24,8 +24,8 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
 			{
 				return new HigherOrderElementFormatting()
 				{
-					NumberOptions = new HigherOrderNumberOptions() { IsBold = true, IsCaps = true, LineSpacing = LineSpacingValue.One, Postfix = string.Empty, Prefix = string.Empty, VisualType = NumberVisualType.Roman },
-					TitleOptions = new TitleOptions { Alignment = TextAlignment.Middle, IsBold = true, IsCaps = false, IsInNewLine = true }
+					NumberOptions = new HigherOrderNumberOptions() { IsBold = true, IsCaps = true, LineSpacing = LineSpacingValue.Single, Postfix = string.Empty, Prefix = string.Empty, VisualType = NumberVisualType.Roman },
+					TitleOptions = new TitleOptions { Alignment = TextAlignment.Center, IsBold = true, IsCaps = false, IsInNewLine = true }
 				};
 			}
 		}

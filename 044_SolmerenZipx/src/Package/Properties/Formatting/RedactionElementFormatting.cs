@@ -33,7 +33,7 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
                     KeepWithNext = false,
                     LeftIndent = 0,
                     LeftIndentWithPrior = false,
-                    LineSpacing = LineSpacingValue.One,
+                    LineSpacing = LineSpacingValue.Single,
                     NrIsBold = false,
                     NrPosition = NumberPosition.LeftInsideMargins,
                     NrPostfix = string.Empty,

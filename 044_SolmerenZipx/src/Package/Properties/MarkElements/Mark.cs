@@ -204,7 +204,7 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
 
 		/// <summary>
 		/// Reads back attributes written by GetMarkXml. A null mark resets the header to defaults:
-		/// Undefined status, ResolutionCommon type, today's date, an empty number, the body
+		/// Undefined status, uchwala type, today's date, an empty number, the body
 		/// "Rada"/"Rady" and the title "w sprawie ".
 		/// </summary>
 		public void SetLegalActMark(XElement mark)
@@ -269,7 +269,7 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
 					FullTitle = new MarkFullTitle();
 				}
 				FullTitle.Visible = true;
-				FullTitle.Type = LegalActType.ResolutionCommon;
+				FullTitle.Type = LegalActType.uchwala;
 				FullTitle.Date = DateTime.Now;
 
 				if (FullTitle.Numbers == null)

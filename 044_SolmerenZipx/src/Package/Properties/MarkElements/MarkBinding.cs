@@ -3,7 +3,7 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
     using System;
     using System.Linq;
     using System.Xml.Linq;
-    using Common.Attributes;
+    using Solmeren.Common.Attributes;
 
     public class MarkBinding : ZipxXmlBase
     {

@@ -20,7 +20,7 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
 	/// </summary>
 	public class MarkFullTitle : ZipxXmlBase
 	{
-		public LegalActType Type { get; set; } = LegalActType.Undefined;
+		public LegalActType Type { get; set; } = LegalActType.none;
 
 		public DateTime Date { get; set; } = DateTime.MinValue;
 

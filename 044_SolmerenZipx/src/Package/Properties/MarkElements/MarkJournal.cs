@@ -2,8 +2,8 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
 {
     using System;
     using System.Xml.Linq;
-    using Common.Attributes;
-    using Common.Extensions;
+    using Solmeren.Common.Attributes;
+    using Solmeren.Common.Extensions;
 
     public class MarkJournal : ZipxXmlBase
     {

@@ -3,8 +3,8 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
     using System;
     using System.Linq;
     using System.Xml.Linq;
-    using Common.Attributes;
-    using Common.Extensions;
+    using Solmeren.Common.Attributes;
+    using Solmeren.Common.Extensions;
 
     public class MarkKeywords : ZipxXmlBaseCollection<MarkKeyword>
     {

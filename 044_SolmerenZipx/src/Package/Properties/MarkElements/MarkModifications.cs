@@ -4,9 +4,9 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
     using System.ComponentModel;
     using System.Linq;
     using System.Xml.Linq;
-    using Common.Attributes;
-    using Common.Extensions;
-    using Common.LegalActXml;
+    using Solmeren.Common.Attributes;
+    using Solmeren.Common.Extensions;
+    using Solmeren.Common.LegalActXml;
 
     public class MarkModifications : ZipxXmlBaseCollection<MarkModification>
     {

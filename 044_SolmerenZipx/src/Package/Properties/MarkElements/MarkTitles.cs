@@ -1,8 +1,8 @@
 namespace Solmeren.Zipx.Package.Properties.MarkElements
 {
     using System.Xml.Linq;
-    using Common.Attributes;
-    using Common.Extensions;
+    using Solmeren.Common.Attributes;
+    using Solmeren.Common.Extensions;
 
     public class MarkTitles : ZipxXmlBaseCollection<MarkTitle>
     {

@@ -4,10 +4,10 @@ namespace Solmeren.Zipx.Package.Properties.NotesElements
     using System.ComponentModel;
     using System.Drawing;
     using System.Xml.Linq;
-    using Common.Attributes;
-    using Common.Extensions;
-    using Common.LegalActXml;
-    using Common.LegalActXml.Enumerations;
+    using Solmeren.Common.Attributes;
+    using Solmeren.Common.Extensions;
+    using Solmeren.Common.LegalActXml;
+    using Solmeren.Common.LegalActXml.Enumerations;
     using CommonShared.Extensions;
 
     public class Comments : ZipxXmlBaseCollection<Comment>

@@ -3,9 +3,9 @@ namespace Solmeren.Zipx.Package.Properties.NotesElements
     using System;
     using System.ComponentModel;
     using System.Xml.Linq;
-    using Common.Attributes;
-    using Common.Extensions;
-    using Common.Enumerations;
+    using Solmeren.Common.Attributes;
+    using Solmeren.Common.Extensions;
+    using Solmeren.Common.Enumerations;
 
     public class UnitTrackingChange : ZipxXmlBase
     {

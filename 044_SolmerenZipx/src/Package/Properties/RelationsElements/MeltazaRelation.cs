@@ -90,22 +90,22 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         /// <summary>
         /// Recognises a journal from the prefix of the publication number, accepting the
         /// description or the short abbreviations. Anything else, including an empty value, counts
-        /// as LegalBasis.
+        /// as DzU.
         /// </summary>
         public JournalType GetJournalType()
         {
             if (PublishNumber.IsNotNullOrEmpty())
             {
-                if (PublishNumber.StartsWith(JournalType.LegalBasis.GetDescription()) || PublishNumber.StartsWith("Dz. U."))
-                    return JournalType.LegalBasis;
+                if (PublishNumber.StartsWith(JournalType.DzU.GetDescription()) || PublishNumber.StartsWith("Dz. U."))
+                    return JournalType.DzU;
 
                 if (PublishNumber.StartsWith(JournalType.Wschodni.GetDescription()))
                     return JournalType.Wschodni;
 
-                if (PublishNumber.StartsWith(JournalType.Monitor.GetDescription()) || PublishNumber.StartsWith("M.P."))
-                    return JournalType.Monitor;
+                if (PublishNumber.StartsWith(JournalType.MP.GetDescription()) || PublishNumber.StartsWith("M.P."))
+                    return JournalType.MP;
             }
-            return JournalType.LegalBasis;
+            return JournalType.DzU;
         }
         #endregion
 

@@ -37,11 +37,10 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
         {
             if (this.Relations.IsNotNull())
             {
-                // Keeps only relations whose mark is OBWIESZCZENIE_SEJMU or OBWIESZCZENIE_REKTORA;
+                // Keeps only relations whose mark is an announcement (obwieszczenie);
                 // relations without a mark are skipped, and the filter runs lazily on enumeration.
                 return this.Relations.Where(x => x.LegalActMark.IsNotNull() &&
-                (x.LegalActMark.Type == LegalActType.OBWIESZCZENIE_SEJMU
-                || x.LegalActMark.Type == LegalActType.OBWIESZCZENIE_REKTORA));
+                x.LegalActMark.Type == LegalActType.obwieszczenie);
             }
 
             return null;

@@ -23,5 +23,36 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
         {
             ParentId = string.Empty;
         }
+
+        /// <summary>
+        /// Reads an attachment element of the act: number, title, file name, its id and the id
+        /// of the attachment it is nested in.
+        /// </summary>
+        internal LegalActXmlAttachment(System.Xml.Linq.XElement xml, Properties.MarkElements.Mark mark)
+            : this()
+        {
+            Number = xml.Attribute("nr")?.Value;
+            FileName = xml.Attribute("nazwa")?.Value;
+            Id = xml.Attribute("id")?.Value;
+            IsBinary = xml.Name.LocalName == "zalacznik_bin" || xml.Name.LocalName == "zalacznik-bin";
+            IsIsland = xml.Name.LocalName == "wyspa";
+            Text = xml.Value;
+            foreach (var element in xml.Elements())
+            {
+                if (element.Name.LocalName == "tytul")
+                {
+                    Title = element.Value;
+                    break;
+                }
+            }
+            for (var parent = xml.Parent; parent != null; parent = parent.Parent)
+            {
+                if (parent.Name.LocalName == "zalacznik")
+                {
+                    ParentId = parent.Attribute("id")?.Value ?? string.Empty;
+                    break;
+                }
+            }
+        }
     }
 }

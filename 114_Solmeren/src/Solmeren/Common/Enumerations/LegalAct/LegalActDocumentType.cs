@@ -9,6 +9,9 @@ namespace Solmeren.Common.Enumerations.LegalAct
         LegalAct,
         Comment,
         JaltavelTemplate,
-        Attachment
+        Attachment,
+        ProjektAktuPrawnego = 100,
+        CouncilOfMinisters = 101,
+        JaltavelDocument = 102
     }
 }

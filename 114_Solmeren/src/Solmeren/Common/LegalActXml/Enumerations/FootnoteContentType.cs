@@ -20,6 +20,12 @@ namespace Solmeren.Common.LegalActXml.Enumerations
 
         [XmlEnum(Name = "koncowy")]
         [Description("koncowy")]
-        Endnote
+        Endnote,
+        /// <summary>
+        /// The footnote of the issuing body that gathers several notes.
+        /// </summary>
+        [XmlEnum(Name = "zbiorczy")]
+        [Description("zbiorczy")]
+        AggregateNote = 100
     }
 }

@@ -51,6 +51,12 @@ namespace Solmeren.Common.LegalActXml.Enumerations
 
         [XmlEnum(Name = "pdf")]
         [Description("pdf")]
-        Pdf
+        Pdf,
+        /// <summary>
+        /// A spreadsheet island that carries its own number and stays inside the text.
+        /// </summary>
+        [XmlEnum(Name = "arkusz-z-numerem")]
+        [Description("arkusz-z-numerem")]
+        SpreadsheetWithNumber = 100
     }
 }

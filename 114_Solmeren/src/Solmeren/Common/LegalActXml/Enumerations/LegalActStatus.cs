@@ -41,6 +41,13 @@ namespace Solmeren.Common.LegalActXml.Enumerations
         [XmlEnum(Name = "podpisany")]
         [Description("podpisany")]
         [System.ComponentModel.Category("Podpisany")]
-        Signed
+        Signed,
+        /// <summary>
+        /// No status read from the mark; the zipx mark starts with it.
+        /// </summary>
+        [XmlEnum(Name = "")]
+        [Description("")]
+        [System.ComponentModel.Category("")]
+        Undefined = -1
     }
 }

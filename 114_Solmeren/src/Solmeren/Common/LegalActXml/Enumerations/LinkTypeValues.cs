@@ -54,6 +54,13 @@ namespace Solmeren.Common.LegalActXml.Enumerations
         /// </summary>
         [XmlEnum(Name = "przepis")]
         [Description("przepis")]
-        ReferenceToLaw
+        ReferenceToLaw,
+        /// <summary>
+        /// A link to a picture kept in the package.
+        /// </summary>
+        [XmlEnum(Name = "grafika")]
+        [Description("grafika")]
+        [System.ComponentModel.Category("")]
+        Graphic = 100
     }
 }

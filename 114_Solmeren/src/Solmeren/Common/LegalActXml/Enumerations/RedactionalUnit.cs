@@ -297,6 +297,22 @@ namespace Solmeren.Common.LegalActXml.Enumerations
         [Description("Wyspa")]
         [ElementName("wyspa")]
         Wyspa = 45,
+        /// <summary>
+        /// The units below are the names the zipx tracking changes and comments use; Undefined
+        /// marks an element whose unit is unknown.
+        /// </summary>
+        Undefined = -1,
+        Point = 100,
+        Subpoint = 101,
+        Action = 102,
+        DetailsCategory = 103,
+        Listing = 104,
+        ListingPoint = 105,
+        ListingAction = 106,
+        Section = 107,
+        SectionPoint = 108,
+        SectionAction = 109,
+        SectionDetailsCategory = 110
     }
 }
 
