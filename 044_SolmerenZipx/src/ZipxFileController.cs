@@ -33,6 +33,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
+using Formatting = Solmeren.Zipx.Package.Properties.WordFormatting.Formatting;
 
 namespace Solmeren.Zipx
 {

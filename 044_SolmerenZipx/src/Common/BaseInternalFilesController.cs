@@ -137,7 +137,7 @@ namespace Solmeren.Zipx.Common
                         
                         foreach (var footnote in footnotes)
                         {
-                            var footnoteText = footnote.Descendants().Where(xe => xe.Name.LocalName == "tresc-przypisu").FirstOrDefault();
+                            var footnoteText = footnote.GetXml().Descendants().Where(xe => xe.Name.LocalName == "tresc-przypisu").FirstOrDefault();
 
                             if (footnoteText.IsNotNull())
                             {
@@ -147,7 +147,7 @@ namespace Solmeren.Zipx.Common
 
                                     if (foundFootnote != null)
                                     {
-                                        var c = foundFootnote.Descendants().Where(xe => xe.Name.LocalName == "odeslanie-przypisu").FirstOrDefault();
+                                        var c = foundFootnote.GetXml().Descendants().Where(xe => xe.Name.LocalName == "odeslanie-przypisu").FirstOrDefault();
 
                                         if (c.IsNotNull())
                                         {
@@ -179,7 +179,7 @@ namespace Solmeren.Zipx.Common
 
                         foreach (var footnote in footnotes)
                         {
-                            var footnoteText = footnote.Descendants().Where(xe => xe.Name.LocalName == "tresc-przypisu-nowelizacyjnego").FirstOrDefault();
+                            var footnoteText = footnote.GetXml().Descendants().Where(xe => xe.Name.LocalName == "tresc-przypisu-nowelizacyjnego").FirstOrDefault();
 
                             if (footnoteText.IsNotNull())
                             {
@@ -189,7 +189,7 @@ namespace Solmeren.Zipx.Common
 
                                     if (foundFootnote != null)
                                     {
-                                        var c = foundFootnote.Descendants().Where(xe => xe.Name.LocalName == "odeslanie-przypisu").FirstOrDefault();
+                                        var c = foundFootnote.GetXml().Descendants().Where(xe => xe.Name.LocalName == "odeslanie-przypisu").FirstOrDefault();
 
                                         if (c.IsNotNull())
                                         {
@@ -217,7 +217,7 @@ namespace Solmeren.Zipx.Common
 
                         foreach (var footnote in footnotes)
                         {
-                            var footnoteText = footnote.Descendants().Where(xe => xe.Name.LocalName == "tresc-przypisu-organu-wydajacego").FirstOrDefault();
+                            var footnoteText = footnote.GetXml().Descendants().Where(xe => xe.Name.LocalName == "tresc-przypisu-organu-wydajacego").FirstOrDefault();
 
                             if (footnoteText.IsNotNull())
                             {
@@ -227,7 +227,7 @@ namespace Solmeren.Zipx.Common
 
                                     if (foundFootnote != null)
                                     {
-                                        var c = foundFootnote.Descendants().Where(xe => xe.Name.LocalName == "odeslanie-przypisu").FirstOrDefault();
+                                        var c = foundFootnote.GetXml().Descendants().Where(xe => xe.Name.LocalName == "odeslanie-przypisu").FirstOrDefault();
 
                                         if (c.IsNotNull())
                                         {
@@ -253,7 +253,7 @@ namespace Solmeren.Zipx.Common
 
                     foreach (var footnote in footnotes)
                     {
-                        var footnoteText = footnote.Descendants().Where(xe => xe.Name.LocalName == "tresc-przypisu-nowelizacyjnego").FirstOrDefault();
+                        var footnoteText = footnote.GetXml().Descendants().Where(xe => xe.Name.LocalName == "tresc-przypisu-nowelizacyjnego").FirstOrDefault();
 
                         if (footnoteText.IsNotNull())
                         {
@@ -263,7 +263,7 @@ namespace Solmeren.Zipx.Common
 
                                 if (foundFootnote != null)
                                 {
-                                    var c = foundFootnote.Descendants().Where(xe => xe.Name.LocalName == "odeslanie-przypisu").FirstOrDefault();
+                                    var c = foundFootnote.GetXml().Descendants().Where(xe => xe.Name.LocalName == "odeslanie-przypisu").FirstOrDefault();
 
                                     if (c.IsNotNull())
                                     {
@@ -286,7 +286,7 @@ namespace Solmeren.Zipx.Common
 
                     foreach (var footnote in footnotes)
                     {
-                        var footnoteText = footnote.Descendants().Where(xe => xe.Name.LocalName == "tresc-przypisu").FirstOrDefault();
+                        var footnoteText = footnote.GetXml().Descendants().Where(xe => xe.Name.LocalName == "tresc-przypisu").FirstOrDefault();
 
                         if (footnoteText.IsNotNull())
                         {
@@ -296,7 +296,7 @@ namespace Solmeren.Zipx.Common
 
                                 if (foundFootnote != null)
                                 {
-                                    var c = foundFootnote.Descendants().Where(xe => xe.Name.LocalName == "odeslanie-przypisu").FirstOrDefault();
+                                    var c = foundFootnote.GetXml().Descendants().Where(xe => xe.Name.LocalName == "odeslanie-przypisu").FirstOrDefault();
 
                                     if (c.IsNotNull())
                                     {

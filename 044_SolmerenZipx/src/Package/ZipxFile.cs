@@ -3,9 +3,9 @@ using System.Drawing;
 using Ionic.Zip;
 using System.Collections.Generic;
 using Solmeren.Zipx.Properties;
-using Solmeren.Zipx.Settings;
 using System.IO;
 using System.IO.Compression;
+using ZipFile = Ionic.Zip.ZipFile;
 using System.Linq;
 using System.Xml.Linq;
 using Solmeren.Common;
@@ -120,7 +120,7 @@ namespace Solmeren.Zipx.Package
                     var ms = new MemoryStream();
                     // Entry 0 is used as the probe, so the archive must contain at least one
                     // entry.
-                    zf[0].ExtractWithPassword(ms, zf.Password);
+                    zf[0].ExtractWithPassword(ms, password);
                     if( ms.Length>0)
                     {
                        return true;

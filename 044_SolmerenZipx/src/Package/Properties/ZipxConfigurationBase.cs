@@ -16,7 +16,9 @@ namespace Solmeren.Zipx.Package.Properties
     /// 
     /// </summary>
     public class ZipxConfigurationBase : IZipxConfiguration
-    {     /// <summary>
+    {
+        private const string METADATA_ID_NODE = "typidentyfikatora";
+     /// <summary>
         /// 
         /// </summary>
         public Mark Mark { get; set; }
@@ -165,6 +167,42 @@ namespace Solmeren.Zipx.Package.Properties
             using (var zipx = ZipxFileController.Open(fileName, dir: dir))
             {
                 return this.LoadConfigurationFromZipx(zipx);
+            }
+        }
+
+        /// <summary>
+        /// Reads every configuration part that the package holds; a part it lacks keeps the value
+        /// this instance already has.
+        /// </summary>
+        internal IZipxConfiguration LoadFromZipx(IZipxFile zipx)
+        {
+            this.Mark = LoadPart(zipx, ZipxFiles.MARK, this.Mark);
+            this.Settings = LoadPart(zipx, ZipxFiles.SETTINGS, this.Settings);
+            this.ExternalRelations = LoadPart(zipx, ZipxFiles.EXTERNAL, this.ExternalRelations);
+            this.DocumentOptions = LoadPart(zipx, ZipxFiles.FORMATTING, this.DocumentOptions);
+            this.Footnotes = LoadPart(zipx, ZipxFiles.FOOTNOTES, this.Footnotes);
+            this.InternalRelations = LoadPart(zipx, ZipxFiles.INTERNAL, this.InternalRelations);
+            this.Descriptions = LoadPart(zipx, ZipxFiles.NOTES, this.Descriptions);
+            this.WorkingFolder = LoadPart(zipx, ZipxFiles.AMENDMENTS, this.WorkingFolder);
+            this.Comments = LoadPart(zipx, ZipxFiles.COMMENTS, this.Comments);
+            this.UnitAnnotations = LoadPart(zipx, ZipxFiles.UNIT_ANNOTATION, this.UnitAnnotations);
+            this.UnitTrackingChanges = LoadPart(zipx, ZipxFiles.UNIT_TRACKINGCHANGES, this.UnitTrackingChanges);
+            this.WordFormatting = LoadPart(zipx, ZipxFiles.WORD_FORMATTING, this.WordFormatting);
+            return this;
+        }
+
+        private static T LoadPart<T>(IZipxFile zipx, ZipxFileInfo internalPath, T current) where T : IProducesXml, new()
+        {
+            var data = zipx.GetFile(internalPath);
+            if (data.IsNull() || data.Length == 0)
+            {
+                return current;
+            }
+            using (var ms = new System.IO.MemoryStream(data))
+            {
+                var part = new T();
+                part.LoadXml(XElement.Load(ms));
+                return part;
             }
         }
 
@@ -432,7 +470,7 @@ namespace Solmeren.Zipx.Package.Properties
                     // value replaced.
                     var filePathMetadata = zipx.GetFilePath(ZipxFiles.METADATA);
                     var xmlNode = XElement.Load(filePathMetadata);
-                    var identyfikatorNode = xmlNode.Elements().Where(x => x.Name.LocalName == "identyfikator" && x.Elements().Any(x1 => x1.Name.LocalName == Properties.METADATA_ID_NODE)).FirstOrDefault();
+                    var identyfikatorNode = xmlNode.Elements().Where(x => x.Name.LocalName == "identyfikator" && x.Elements().Any(x1 => x1.Name.LocalName == METADATA_ID_NODE)).FirstOrDefault();
                     if (identyfikatorNode.IsNotNull())
                     {
                         var wartoscIdNode = identyfikatorNode.Elements().Where(x => x.Name.LocalName == "wartoscId").FirstOrDefault();

@@ -6,7 +6,6 @@ using Solmeren.Common.Xml;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using CommonShared.Helpers;
-using FootnoteConsts = CommonShared.Helpers.FootnoteConsts;
 
 namespace Solmeren.Zipx.Package.Properties.RelationsElements
 {

@@ -312,7 +312,10 @@ namespace Solmeren.Common.LegalActXml.Enumerations
         Section = 107,
         SectionPoint = 108,
         SectionAction = 109,
-        SectionDetailsCategory = 110
+        SectionDetailsCategory = 110,
+        ZalacznikLubZalaczki = 111,
+        Formularz = 112,
+        SekcjaTekstu = 113
     }
 }
 
