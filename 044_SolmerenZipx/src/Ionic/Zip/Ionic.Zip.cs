@@ -588,6 +588,39 @@ namespace Ionic.Zip
                 || fullPath.StartsWith(basePath + System.IO.Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
         }
 
+        /// <summary>
+        /// Writes one entry to an exact file path and returns false when no entry has that name;
+        /// any existing destination file is deleted first, even when the entry is missing.
+        /// </summary>
+        public static bool ExtractEntryTo(string zipFilePath, string internalPath, string destFileName)
+        {
+            if (String.IsNullOrEmpty(zipFilePath))
+            {
+                throw new ArgumentNullException("zipFilePath");
+            }
+            if (String.IsNullOrEmpty(destFileName))
+            {
+                throw new ArgumentNullException("destFileName");
+            }
+
+            destFileName.FileDelete();
+
+            using (ZipFile zip = new ZipFile(zipFilePath))
+            {
+                ZipEntry entry = zip[internalPath];
+                if (entry.IsNotNull())
+                {
+                    using (var fs = new System.IO.FileStream(destFileName, System.IO.FileMode.CreateNew, System.IO.FileAccess.Write))
+                    {
+                        entry.Extract(fs);
+                        return true;
+                    }
+                }
+            }
+
+            return false;
+        }
+
         public static string ExtractEntry(string zipFilePath, string targetDirectory, string internalPath)
         {
             return ExtractEntry(zipFilePath, targetDirectory, internalPath, null);
