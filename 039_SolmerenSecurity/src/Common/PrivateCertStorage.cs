@@ -17,6 +17,8 @@ namespace Solmeren.Security.Common
         public PrivateCertStorage()
         {
             __Global.SetLicenseKey(key);
+            CrlFiles = new string[0];
+            CertificateFiles = new string[0];
         }
 
         public PrivateCertStorage(string certificatesPath, string crlCertsPath)
@@ -24,6 +26,10 @@ namespace Solmeren.Security.Common
             __Global.SetLicenseKey(key);
             // Reads the local machine store instead of the current user's store.
             AccessType = TSBStorageAccessType.atLocalMachine;
+            // The certificate and CRL files are those the two folders hold; a missing folder
+            // gives none.
+            CertificateFiles = System.IO.Directory.Exists(certificatesPath) ? System.IO.Directory.GetFiles(certificatesPath) : new string[0];
+            CrlFiles = System.IO.Directory.Exists(crlCertsPath) ? System.IO.Directory.GetFiles(crlCertsPath) : new string[0];
         }
     }
 }
