@@ -1270,7 +1270,7 @@ namespace Solmeren.Zipx
         {
             try
             {
-                Directory.DirectoryFilesDelete();
+                Directory.DirectoryDeleteFiles();
                 Directory.DirectoryDelete();
                 return true;
             }
