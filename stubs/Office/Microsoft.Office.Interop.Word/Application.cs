@@ -80,7 +80,7 @@ namespace Microsoft.Office.Interop.Word
         public dynamic WordBasic { get; } = new WordBasic();
         public MsoAutomationSecurity AutomationSecurity { get; set; }
 
-        public Document ActiveDocument => active ?? throw new System.Runtime.InteropServices.COMException("Ta polecenie jest niedostępne, ponieważ nie jest otwarty żaden dokument.");
+        public Document ActiveDocument => active ?? throw new System.Runtime.InteropServices.COMException("To polecenie jest niedostępne, ponieważ nie jest otwarty żaden dokument.");
         public Window ActiveWindow => ActiveDocument.ActiveWindow;
         public Windows Windows
         {

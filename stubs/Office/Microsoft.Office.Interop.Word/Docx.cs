@@ -191,8 +191,7 @@ namespace Microsoft.Office.Interop.Word
             void Append(Story st, string text, CharFmt c)
             {
                 if (fields.Count > 0 && !inResult.Peek()) { codes.Peek().Append(text); return; }
-                int at = End(st);
-                st.Splice(at, at, text, c);
+                st.Append(text, c);
             }
 
             internal void Blocks(Story st, IEnumerable<OpenXmlElement> items)
@@ -221,7 +220,7 @@ namespace Microsoft.Office.Interop.Word
                 int at = End(st);
                 Inline(st, p.ChildElements);
                 int mark = End(st);
-                st.Splice(mark, mark, "\r", mark > at ? st.Chars[mark - 1] : null);
+                st.Append("\r", mark > at ? st.Chars[mark - 1] : null);
                 var f = new ParaFmt { Style = doc.Styles.Find(p.ParagraphProperties?.ParagraphStyleId?.Val?.Value) ?? doc.Styles.Normal };
                 if (f.Style != null) CopyPara(f.Style.ParaFormat, f);
                 ReadPara(f, p.ParagraphProperties);
@@ -329,7 +328,7 @@ namespace Microsoft.Office.Interop.Word
             void Note<T>(Story st, CharFmt c, long? id, bool endnote) where T : Note, new()
             {
                 int at = End(st);
-                st.Splice(at, at, "\u0002", c);
+                st.Append("\u0002", c);
                 var note = Notes<T>.Attach<T>(doc, st, at, at + 1, endnote, null);
                 IEnumerable<OpenXmlElement> body = endnote
                     ? main.EndnotesPart?.Endnotes?.Elements<W.Endnote>().FirstOrDefault(n => n.Id?.Value == id)?.ChildElements
@@ -361,7 +360,7 @@ namespace Microsoft.Office.Interop.Word
                 if (blip?.Embed?.Value != null && main.GetPartById(blip.Embed.Value) is ImagePart ip)
                     using (var s = ip.GetStream()) using (var ms = new MemoryStream()) { s.CopyTo(ms); data = ms.ToArray(); ctype = ip.ContentType; }
                 int at = End(st);
-                st.Splice(at, at, "/", c);
+                st.Append("/", c);
                 var shape = new InlineShape { Data = data, ContentType = ctype, Start = at, End = at + 1, Type = chart != null ? WdInlineShapeType.wdInlineShapeChart : WdInlineShapeType.wdInlineShapePicture };
                 if (extent?.Cx != null) shape.Width = extent.Cx.Value / 12700f;
                 if (extent?.Cy != null) shape.Height = extent.Cy.Value / 12700f;
@@ -421,7 +420,7 @@ namespace Microsoft.Office.Interop.Word
                             if (e > s && st.Text[e - 1] == '\r') { st.Text[e - 1] = '\a'; continue; }
                         }
                         int at = End(st);
-                        st.Splice(at, at, "\a");
+                        st.Append("\a", null);
                     }
                 }
                 var tb = new Table { rows = rows.Count, columns = cols, Start = s, End = End(st) };

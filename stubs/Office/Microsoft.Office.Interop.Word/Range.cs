@@ -56,7 +56,7 @@ namespace Microsoft.Office.Interop.Word
         public void InsertAfter(string Text)
         {
             int s = start, e = end;
-            Story.Splice(e, e, Text);
+            Story.Splice(e, e, Text, null, Story.Anchors.Where(a => a.Start <= s && a.End == e).ToList());
             start = s; end = e + (Text ?? "").Length;
         }
 

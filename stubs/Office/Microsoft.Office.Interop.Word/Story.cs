@@ -70,8 +70,9 @@ namespace Microsoft.Office.Interop.Word
 
         internal int Clamp(int p) => Math.Max(0, Math.Min(p, Text.Length));
 
-        /// <summary>Replaces the characters from s to e with text; anchors and paragraphs follow.</summary>
-        internal void Splice(int s, int e, string text, CharFmt fmt = null)
+        /// <summary>Replaces the characters from s to e with text; anchors and paragraphs follow. Text put in
+        /// at the very end of an anchor joins it only when the anchor is empty or is one of <paramref name="grow"/>.</summary>
+        internal void Splice(int s, int e, string text, CharFmt fmt = null, ICollection<Anchor> grow = null)
         {
             s = Clamp(s); e = Math.Max(s, Clamp(e));
             text = text ?? "";
@@ -93,6 +94,7 @@ namespace Microsoft.Office.Interop.Word
             foreach (var a in Anchors)
             {
                 a.Start = a.Start <= s ? a.Start : a.Start >= e ? a.Start + delta : s;
+                if (a.End == s && (s < e || a.Start < a.End && (grow == null || !grow.Contains(a)))) continue;
                 a.End = a.End < s ? a.End : a.End >= e ? a.End + delta : s + text.Length;
                 if (a.End < a.Start) a.End = a.Start;
             }
@@ -168,6 +170,19 @@ namespace Microsoft.Office.Interop.Word
             for (int i = s + 1; i < e; i++)
                 if (!Equals(get(Chars[i]), first)) return mixed;
             return first;
+        }
+
+        /// <summary>Adds text before the last paragraph mark, as a reader does, leaving every anchor where it is.</summary>
+        internal void Append(string text, CharFmt fmt)
+        {
+            int at = Text.Length - 1;
+            Text.Insert(at, text);
+            for (int i = 0; i < text.Length; i++)
+            {
+                Chars.Insert(at + i, fmt ?? Chars[Math.Max(0, at + i - 1)]);
+                Paras.Insert(at + i, IsMark(text[i]) ? new ParaFmt { Style = Doc?.Styles.Normal } : null);
+            }
+            Version++;
         }
 
         /// <summary>Drops the last character (a reader's spare paragraph mark) with no edit rules.</summary>

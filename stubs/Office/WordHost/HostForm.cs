@@ -1,0 +1,205 @@
+// Stand-in for Word's window: the add-in's ribbon (from its customUI XML or its designer ribbon) above the
+// active document's text, and the add-in's visible task panes at the side.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Office.Core;
+using Microsoft.Office.Tools;
+using Microsoft.Office.Tools.Ribbon;
+using Microsoft.VisualStudio.Tools.Applications.Runtime;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace WordHost
+{
+    sealed class HostForm : Form, IRibbonUI, IServiceProvider
+    {
+        internal readonly Word.Application App = new Word.Application();
+        readonly Microsoft.Office.Tools.Word.ApplicationFactory factory = new Microsoft.Office.Tools.Word.ApplicationFactory();
+        readonly TabControl tabs = new TabControl { Dock = DockStyle.Top, Height = 120 };
+        readonly TextBox text = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = true, Font = new Font(FontFamily.GenericSerif, 11) };
+        readonly Panel panes = new Panel { Dock = DockStyle.Right, Width = 0 };
+        readonly Timer refresh = new Timer { Interval = 1000 };
+        IAddInEntry addIn;
+        CustomUI customUI;
+        readonly List<RibbonBase> designer = new List<RibbonBase>();
+        string shown;
+
+        internal HostForm()
+        {
+            Text = "Word";
+            Width = 1100;
+            Height = 750;
+            Controls.Add(text);
+            Controls.Add(panes);
+            Controls.Add(tabs);
+            App.DocumentChange += ShowDocument;
+            refresh.Tick += (s, e) => ShowDocument();
+            refresh.Start();
+            text.MouseUp += (s, e) => FollowCursor();
+            text.KeyUp += (s, e) => FollowCursor();
+            text.MouseDoubleClick += (s, e) => { FollowCursor(); App.RaiseBeforeDoubleClick(); };
+        }
+
+        public object GetService(Type serviceType) => serviceType == typeof(Word.Application) ? App : null;
+
+        /// <summary>Loads an add-in as VSTO does: its class with the factory and services, Initialize, the data
+        /// bindings, FinishInitialization (the Startup event), then its ribbon.</summary>
+        internal void LoadAddIn(string path)
+        {
+            var asm = Assembly.LoadFrom(path);
+            var types = asm.GetTypes();
+            var type = types.FirstOrDefault(t => typeof(AddInBase).IsAssignableFrom(t) && t.GetCustomAttribute<StartupObjectAttribute>() != null)
+                ?? types.FirstOrDefault(t => typeof(AddInBase).IsAssignableFrom(t) && !t.IsAbstract)
+                ?? throw new InvalidOperationException("W " + path + " nie ma klasy dodatku (AddInBase).");
+            addIn = (IAddInEntry)Activator.CreateInstance(type, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new object[] { factory, (IServiceProvider)this }, null);
+            addIn.Initialize();
+            addIn.InitializeDataBindings();
+            addIn.FinishInitialization();
+            foreach (var c in factory.TaskPanes) c.Changed += (s, e) => ShowPanes();
+            ShowPanes();
+            Text = type.Assembly.GetName().Name + " - Word";
+
+            var rx = addIn.CreateRibbonExtensibility();
+            if (rx != null)
+            {
+                var xml = rx.GetCustomUI("Microsoft.Word.Document");
+                if (!string.IsNullOrEmpty(xml))
+                {
+                    customUI = new CustomUI(rx, xml, App);
+                    customUI.Build(tabs);
+                    customUI.Loaded(this);
+                }
+            }
+            // the designer ribbons: each is made with the add-in's own factory and registers itself there
+            foreach (var t in types.Where(t => typeof(RibbonBase).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null) != null))
+            {
+                var ribbon = (RibbonBase)Activator.CreateInstance(t, true);
+                designer.Add(ribbon);
+                BuildDesigner(ribbon);
+                ribbon.ControlsChanged += (s, e) => BuildDesigner((RibbonBase)s);
+                ribbon.RaiseLoad(this);
+            }
+        }
+
+        internal void ShutdownAddIn()
+        {
+            foreach (var r in designer) r.RaiseClose();
+            addIn?.OnShutdown();
+            addIn = null;
+        }
+
+        internal void OpenDocument(string path)
+        {
+            if (path != null) App.Documents.Open(path);
+            else App.Documents.Add();
+            ShowDocument();
+        }
+
+        /// <summary>Presses a ribbon control by its id as a click would.</summary>
+        internal bool Press(string id)
+        {
+            bool done = customUI != null && customUI.Press(id);
+            if (!done)
+                foreach (var r in designer)
+                    foreach (var t in r.Tabs)
+                        foreach (var g in t.Groups)
+                        {
+                            if (g.DialogLauncher != null && g.Name == id) { g.DialogLauncher.PerformClick(); done = true; }
+                            foreach (var b in g.Items.OfType<RibbonButton>().Where(b => b.Name == id)) { b.PerformClick(); done = true; }
+                        }
+            ShowDocument();
+            return done;
+        }
+
+        void BuildDesigner(RibbonBase ribbon)
+        {
+            if (InvokeRequired) { BeginInvoke((Action)(() => BuildDesigner(ribbon))); return; }
+            foreach (var old in tabs.TabPages.Cast<TabPage>().Where(p => p.Tag == ribbon).ToList()) tabs.TabPages.Remove(old);
+            foreach (var tab in ribbon.Tabs.Where(t => t.Visible))
+            {
+                var page = new TabPage(tab.Label ?? tab.Name) { Tag = ribbon };
+                var row = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
+                foreach (var g in tab.Groups.Where(g => g.Visible))
+                {
+                    var box = CustomUI.Group(g.Label ?? g.Name);
+                    var inner = (FlowLayoutPanel)box.Controls[0];
+                    foreach (var b in g.Items.OfType<RibbonButton>().Where(b => b.Visible))
+                    {
+                        var button = CustomUI.Button(b.Label ?? b.Name);
+                        button.Name = b.Name;
+                        button.Enabled = b.Enabled;
+                        var rb = b;
+                        button.Click += (s, e) => Run(() => rb.PerformClick());
+                        inner.Controls.Add(button);
+                    }
+                    if (g.DialogLauncher != null)
+                    {
+                        var launcher = CustomUI.Button("↘");
+                        var dl = g.DialogLauncher;
+                        launcher.Click += (s, e) => Run(() => dl.PerformClick());
+                        inner.Controls.Add(launcher);
+                    }
+                    row.Controls.Add(box);
+                }
+                page.Controls.Add(row);
+                tabs.TabPages.Add(page);
+            }
+        }
+
+        void Run(Action a)
+        {
+            try { a(); }
+            catch (Exception e) { MessageBox.Show(this, Program.Inner(e), "Word", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+            ShowDocument();
+        }
+
+        void ShowDocument()
+        {
+            if (InvokeRequired) { BeginInvoke((Action)ShowDocument); return; }
+            string t = App.Documents.Count == 0 ? "" : App.ActiveDocument.Content.Text;
+            if (t == shown) return;
+            shown = t;
+            text.Text = t.Replace("\r", Environment.NewLine).Replace('\v', '\u21B5').Replace('\a', '|').Replace('\f', '\u00B6');
+            if (App.Documents.Count > 0) Text = App.ActiveDocument.Name + " - " + (Text.Contains(" - ") ? Text.Substring(Text.LastIndexOf(" - ") + 3) : "Word");
+        }
+
+        /// <summary>Moves Word's Selection to where the cursor stands in the text.</summary>
+        void FollowCursor()
+        {
+            if (App.Documents.Count == 0) return;
+            int Pos(int p) => text.Text.Substring(0, Math.Min(p, text.Text.Length)).Replace(Environment.NewLine, "\r").Length;
+            App.Selection.SetRange(Pos(text.SelectionStart), Pos(text.SelectionStart + text.SelectionLength));
+            App.RaiseSelectionChange();
+        }
+
+        void ShowPanes()
+        {
+            if (InvokeRequired) { BeginInvoke((Action)ShowPanes); return; }
+            panes.Controls.Clear();
+            var visible = factory.TaskPanes.SelectMany(c => c).Where(p => p.Visible && p.Control != null).ToList();
+            foreach (var p in visible)
+            {
+                var box = new GroupBox { Text = p.Title, Dock = DockStyle.Top, Height = Math.Max(200, Height / Math.Max(1, visible.Count) - 20) };
+                p.Control.Dock = DockStyle.Fill;
+                box.Controls.Add(p.Control);
+                panes.Controls.Add(box);
+            }
+            panes.Width = visible.Count == 0 ? 0 : visible.Max(p => p.Width);
+        }
+
+        // IRibbonUI: what the add-in's onLoad callback keeps
+        public void Invalidate() => customUI?.Refresh(null);
+        public void InvalidateControl(string ControlID) => customUI?.Refresh(ControlID);
+        public void InvalidateControlMso(string ControlID) => customUI?.Refresh(ControlID);
+        public void ActivateTab(string ControlID)
+        {
+            var page = tabs.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Name == ControlID);
+            if (page != null) tabs.SelectedTab = page;
+        }
+        public void ActivateTabMso(string ControlID) => ActivateTab(ControlID);
+    }
+}
