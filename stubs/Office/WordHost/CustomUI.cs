@@ -81,7 +81,6 @@ namespace WordHost
         {
             var onLoad = (string)xml.Root.Attribute("onLoad");
             if (onLoad != null) Call(onLoad, ui);
-            Refresh(null);
         }
 
         internal void Build(TabControl tabs)

@@ -96,6 +96,8 @@ namespace WordHost
         {
             if (path != null) App.Documents.Open(path);
             else App.Documents.Add();
+            // as in Word, the ribbon asks its callbacks once the window has its document
+            customUI?.Refresh(null);
             ShowDocument();
         }
 
@@ -163,7 +165,8 @@ namespace WordHost
             string t = App.Documents.Count == 0 ? "" : App.ActiveDocument.Content.Text;
             if (t == shown) return;
             shown = t;
-            text.Text = t.Replace("\r", Environment.NewLine).Replace('\v', '\u21B5').Replace('\a', '|').Replace('\f', '\u00B6');
+            text.Text = t.Replace("\r", Environment.NewLine).Replace('\v', '\u21B5').Replace('\a', '|').Replace('\f', '\u00B6').Replace('\u0002', '*');
+            text.SelectionStart = 0;
             if (App.Documents.Count > 0) Text = App.ActiveDocument.Name + " - " + (Text.Contains(" - ") ? Text.Substring(Text.LastIndexOf(" - ") + 3) : "Word");
         }
 
