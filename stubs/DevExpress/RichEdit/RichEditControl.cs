@@ -17,6 +17,7 @@ using DevExpress.XtraRichEdit.API.Native.Implementation;
 using DevExpress.XtraRichEdit.Commands;
 using DevExpress.XtraRichEdit.Commands.Handlers;
 using DevExpress.XtraRichEdit.Model;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraRichEdit.Services;
 using DevExpress.XtraSpellChecker;
 
@@ -63,7 +64,7 @@ namespace DevExpress.XtraRichEdit
         public RichEditControl()
         {
             document = new NativeDocument(model);
-            view = new EditorView(this) { Dock = DockStyle.Fill, HideSelection = false, DetectUrls = false, AcceptsTab = true, BorderStyle = System.Windows.Forms.BorderStyle.None };
+            view = new EditorView(this) { Dock = DockStyle.Fill, HideSelection = false, DetectUrls = false, AcceptsTab = true };
             Controls.Add(view);
             services[typeof(IRichEditCommandFactoryService)] = new RichEditCommandFactoryService(this);
             services[typeof(IKeyboardHandlerService)] = new RichEditKeyboardHandlerService(this);
@@ -85,6 +86,12 @@ namespace DevExpress.XtraRichEdit
         public RichEditViewType ActiveViewType { get; set; } = RichEditViewType.PrintLayout;
         public RichEditControlOptions Options { get; } = new RichEditControlOptions();
         public SpellChecker SpellChecker { get; set; }
+
+        public BorderStyles BorderStyle
+        {
+            get => view.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default;
+            set => view.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.Fixed3D;
+        }
         IWin32Window IRichEditControl.Owner => FindForm() ?? (IWin32Window)this;
 
         /// <summary>The unit of the document API's sizes (section margins and page size).</summary>
@@ -229,9 +236,13 @@ namespace DevExpress.XtraRichEdit
 
         private void OnViewSelectionChanged()
         {
-            if (refreshing || model.ActivePieceTable != model.MainPieceTable) return;
+            if (refreshing) return;
             refreshing = true;
-            try { model.Selection.SetSelection(view.SelectionStart, view.SelectionStart + view.SelectionLength); }
+            try
+            {
+                if (model.ActivePieceTable != model.MainPieceTable) model.SetActivePieceTable(model.MainPieceTable);
+                model.Selection.SetSelection(view.SelectionStart, view.SelectionStart + view.SelectionLength);
+            }
             finally { refreshing = false; }
             SelectionChanged?.Invoke(this, EventArgs.Empty);
             RaiseUpdateUI();
@@ -248,11 +259,13 @@ namespace DevExpress.XtraRichEdit
             try
             {
                 var pieceTable = model.MainPieceTable;
+                var defaults = model.DefaultCharacterFormatting;
+                if (view.Font.Name != defaults.FontName || view.Font.Size != defaults.FontSize) view.Font = new Font(defaults.FontName, Math.Max(1f, defaults.FontSize));
                 view.Text = pieceTable.Text.Replace('\r', '\n').Replace('\v', '\n');
                 foreach (var run in pieceTable.GetRuns(0, pieceTable.Length))
                 {
                     var f = run.Format;
-                    if (f.Equals(CharacterFormatting.Default)) continue;
+                    if (f.Equals(defaults)) continue;
                     view.Select(run.Start, run.Length);
                     var style = (f.Bold ? FontStyle.Bold : 0) | (f.Italic ? FontStyle.Italic : 0)
                         | (f.Underline != UnderlineType.None ? FontStyle.Underline : 0) | (f.Strikeout != StrikeoutType.None ? FontStyle.Strikeout : 0);
@@ -262,6 +275,7 @@ namespace DevExpress.XtraRichEdit
             }
             finally { refreshing = false; }
             ShowSelection();
+            view.ScrollToCaret();
         }
 
         private void ShowSelection()
@@ -274,6 +288,13 @@ namespace DevExpress.XtraRichEdit
                 view.Select(Math.Min(selection.NormalizedStart, view.TextLength), Math.Max(0, Math.Min(selection.Length, view.TextLength - selection.NormalizedStart)));
             }
             finally { refreshing = false; }
+        }
+
+        /// <summary>Focus goes on to the text box, where the keys are read.</summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            view.Focus();
         }
 
         internal bool HandleKeyDown(KeyEventArgs e)

@@ -48,7 +48,7 @@ namespace DevExpress.XtraRichEdit.Commands
     {
         None, Undo, Redo, CutSelection, PasteSelection, Find, Replace, ShowPasteSpecialForm, ClearFormatting, CheckSpelling,
         InsertSymbol, ShowSymbolForm, InsertNonBreakingSpace, ShowHyperlinkForm, EditHyperlink, RemoveHyperlinkField, ToggleFontUnderline,
-        NewComment, DeleteOneComment, DeleteAllComments, DeleteAllCommentsShown,
+        NewComment, DeleteOneComment, DeleteAllComments, DeleteAllCommentsShown, ToolsTableCommandGroup,
     }
 
     public enum MultiCommandExecutionMode { ExecuteFirstAvailable, ExecuteAllAvailable }

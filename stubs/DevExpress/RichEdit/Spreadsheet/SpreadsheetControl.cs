@@ -9,6 +9,7 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.Office;
 using DevExpress.Spreadsheet;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraSpreadsheet
 {
@@ -89,6 +90,12 @@ namespace DevExpress.XtraSpreadsheet
         /// <summary>The bar manager whose menus the control would use.</summary>
         public object MenuManager { get; set; }
         public bool ReadOnly { get => grid.ReadOnly; set => grid.ReadOnly = value; }
+
+        public BorderStyles BorderStyle
+        {
+            get => grid.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default;
+            set => grid.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+        }
 
         public bool Modified
         {
