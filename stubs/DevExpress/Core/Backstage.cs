@@ -54,7 +54,17 @@ namespace DevExpress.XtraBars.Ribbon
 
     public class BackstageViewItem : BackstageViewItemBase { }
 
-    public class BackstageViewButtonItem : BackstageViewItem { }
+    public class BackstageViewButtonItem : BackstageViewItem
+    {
+        /// <summary>Whether pressing the button closes the backstage after its handlers ran.</summary>
+        public bool CloseBackstageViewOnClick { get; set; }
+
+        internal override void Press()
+        {
+            base.Press();
+            if (CloseBackstageViewOnClick) Owner?.Close();
+        }
+    }
 
     public class BackstageViewItemSeparator : BackstageViewItemBase { }
 
@@ -106,7 +116,7 @@ namespace DevExpress.XtraBars.Ribbon
     }
 
     /// <summary>The backstage view: the left pane of items with the back button on top, and the selected tab's content.</summary>
-    public class BackstageViewControl : Control, ISupportInitialize
+    public class BackstageViewControl : ContainerControl, ISupportInitialize
     {
         private readonly Panel leftPane = new Panel { Dock = DockStyle.Left, Width = 132, BackColor = SystemColors.ControlDark };
         private readonly FlowLayoutPanel itemsPanel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, Padding = new Padding(0, 44, 0, 0) };
@@ -167,6 +177,9 @@ namespace DevExpress.XtraBars.Ribbon
             set => SelectedTab = value >= 0 && value < Items.Count ? Items[value] as BackstageViewTabItem : null;
         }
 
+        /// <summary>Whether showing a tab's content is animated; the stand-in shows it at once either way.</summary>
+        protected virtual bool ShouldStartTransitionAnimation => true;
+
         protected virtual BackstageViewInfo CreateViewInfo() => new Office2013BackstageViewInfo(this);
         protected virtual BackstageViewPainter CreatePainter() => new Office2013BackstageViewPainter();
 
@@ -199,6 +212,8 @@ namespace DevExpress.XtraBars.Ribbon
 
         public void BeginInit() => initCount++;
         public void EndInit() { if (--initCount <= 0) { initCount = 0; ShowItems(); ShowSelected(); } }
+        public void BeginUpdate() => BeginInit();
+        public void EndUpdate() => EndInit();
 
         /// <summary>Builds the left pane again: a flat button for each item, a line for each separator.</summary>
         internal void ShowItems()
@@ -256,7 +271,7 @@ namespace DevExpress.XtraBars.Ribbon
     }
 }
 
-namespace DevExpress.XtraBars.Ribbon.ViewInfo
+namespace DevExpress.XtraBars.Ribbon
 {
     /// <summary>Where the back button is and in which state.</summary>
     public class BackstageViewInfo
@@ -276,27 +291,6 @@ namespace DevExpress.XtraBars.Ribbon.ViewInfo
         }
     }
 
-    public class Office2013BackstageViewInfo : BackstageViewInfo
-    {
-        public Office2013BackstageViewInfo(BackstageViewControl control) : base(control) { }
-    }
-
-    public class BackstageViewBackButtonInfo
-    {
-        public BackstageViewBackButtonInfo(BackstageViewInfo viewInfo) { ViewInfo = viewInfo; }
-        public BackstageViewInfo ViewInfo { get; }
-        public Rectangle Bounds { get; set; }
-        public ObjectState State { get; set; }
-        /// <summary>0 normal, 1 hot or pressed, 2 disabled.</summary>
-        public int ImageIndex { get; set; }
-
-        protected virtual int CalcImageIndex(ObjectState state) => (state & ObjectState.Disabled) != 0 ? 2 : (state & (ObjectState.Hot | ObjectState.Pressed)) != 0 ? 1 : 0;
-        internal int GetImageIndex(ObjectState state) => CalcImageIndex(state);
-    }
-}
-
-namespace DevExpress.XtraBars.Ribbon.Drawing
-{
     /// <summary>Draws the backstage's back button: a circled arrow, grey when its image index says disabled.</summary>
     public class BackstageViewPainter
     {
@@ -318,6 +312,36 @@ namespace DevExpress.XtraBars.Ribbon.Drawing
             }
         }
     }
+}
 
+namespace DevExpress.XtraBars.Ribbon.ViewInfo
+{
+    /// <summary>The view info as named from this namespace (the code names it from both); it adds nothing.</summary>
+    public class BackstageViewInfo : Ribbon.BackstageViewInfo
+    {
+        public BackstageViewInfo(BackstageViewControl control) : base(control) { }
+    }
+
+    public class Office2013BackstageViewInfo : BackstageViewInfo
+    {
+        public Office2013BackstageViewInfo(BackstageViewControl control) : base(control) { }
+    }
+
+    public class BackstageViewBackButtonInfo
+    {
+        public BackstageViewBackButtonInfo(Ribbon.BackstageViewInfo viewInfo) { ViewInfo = viewInfo; }
+        public Ribbon.BackstageViewInfo ViewInfo { get; }
+        public Rectangle Bounds { get; set; }
+        public ObjectState State { get; set; }
+        /// <summary>0 normal, 1 hot or pressed, 2 disabled.</summary>
+        public int ImageIndex { get; set; }
+
+        protected virtual int CalcImageIndex(ObjectState state) => (state & ObjectState.Disabled) != 0 ? 2 : (state & (ObjectState.Hot | ObjectState.Pressed)) != 0 ? 1 : 0;
+        internal int GetImageIndex(ObjectState state) => CalcImageIndex(state);
+    }
+}
+
+namespace DevExpress.XtraBars.Ribbon.Drawing
+{
     public class Office2013BackstageViewPainter : BackstageViewPainter { }
 }

@@ -22,7 +22,12 @@ namespace DevExpress.XtraBars
     [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
     public enum BarMenuMerge { Add, Replace, MergeItems, Remove }
     public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
-    public enum BarShortcut { }
+    public class BarShortcut
+    {
+        public BarShortcut() { }
+        public BarShortcut(Keys key) { Key = key; }
+        public Keys Key { get; }
+    }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
@@ -78,6 +83,9 @@ namespace DevExpress.XtraBars
         public BarItemAppearances ItemInMenuAppearance { get; } = new BarItemAppearances();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public Ribbon.RibbonItemStyles RibbonStyle { get; set; }
+        public DefaultBoolean AllowHtmlText { get; set; }
+        public BorderStyles Border { get; set; }
+        public BarMenuMerge MergeType { get; set; }
         public BarItemLinkCollection Links { get; } = new BarItemLinkCollection(null);
 
         public event ItemClickEventHandler ItemClick;
@@ -153,6 +161,7 @@ namespace DevExpress.XtraBars
         private object editValue;
         public RepositoryItem Edit { get; set; }
         public int EditWidth { get; set; }
+        public int Width { get => EditWidth; set => EditWidth = value; }
         public object EditValue { get => editValue; set { editValue = value; OnChanged(); EditValueChanged?.Invoke(this, EventArgs.Empty); } }
         public event EventHandler EditValueChanged;
     }
@@ -173,7 +182,19 @@ namespace DevExpress.XtraBars
     public class BarSubItem : BarLinkContainerItem
     {
         public BarSubItem() { }
-        public BarSubItem(BarManager manager, string caption) { Manager = manager; Caption = caption; manager?.Items.Add(this); }
+        public BarSubItem(BarManager manager, string caption) : this(manager, caption, -1, new BarItem[0]) { }
+        public BarSubItem(BarManager manager, string caption, BarItem[] items) : this(manager, caption, -1, items) { }
+        public BarSubItem(BarManager manager, string caption, int imageIndex) : this(manager, caption, imageIndex, new BarItem[0]) { }
+
+        public BarSubItem(BarManager manager, string caption, int imageIndex, BarItem[] items)
+        {
+            Manager = manager;
+            Caption = caption;
+            ImageIndex = imageIndex;
+            AddItems(items);
+            manager?.Items.Add(this);
+        }
+        public DefaultBoolean AllowDrawArrow { get; set; }
         public event EventHandler Popup;
         internal void RaisePopup() => Popup?.Invoke(this, EventArgs.Empty);
     }
@@ -458,7 +479,11 @@ namespace DevExpress.XtraBars
                     button.Click += (s, e) => item.PerformClick(link);
             }
             else if (view is TextBox text && item is BarEditItem editItem)
+            {
                 text.TextChanged += (s, e) => editItem.EditValue = text.Text;
+                text.KeyDown += (s, e) => editItem.Edit?.RaiseKeyDown(text, e);
+                text.Leave += (s, e) => editItem.Edit?.RaiseLeave(text, e);
+            }
             EventHandler changed = null;
             changed = (s, e) =>
             {
@@ -518,6 +543,8 @@ namespace DevExpress.XtraBars
         public BarItemLinkCollection ItemLinks { get; }
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         public string Name { get; set; }
+        public string MenuCaption { get; set; }
+        public bool ShowCaption { get; set; }
         public bool Visible => shown != null && shown.Visible;
 
         public event CancelEventHandler BeforePopup;
@@ -540,6 +567,8 @@ namespace DevExpress.XtraBars
             BeforePopup?.Invoke(this, before);
             if (before.Cancel) return;
             shown = BarItemViews.BuildMenu(ItemLinks);
+            if (ShowCaption && !string.IsNullOrEmpty(MenuCaption))
+                shown.Items.Insert(0, new ToolStripLabel(MenuCaption) { Font = new Font(shown.Font, FontStyle.Bold) });
             shown.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             Popup?.Invoke(this, EventArgs.Empty);
             if (owner != null) shown.Show(owner, location); else shown.Show(location);

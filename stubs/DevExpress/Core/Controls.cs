@@ -4,6 +4,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
@@ -11,7 +12,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+    public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical, VerticalWithWrap }
     public enum LineLocation { Default, Top, Center, Bottom, Left, Right }
     public enum LabelLineOrientation { Default, Horizontal, Vertical }
     public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
@@ -20,9 +21,60 @@ namespace DevExpress.XtraEditors
 
     public class XtraForm : Form
     {
-        public XtraForm() { LookAndFeel = new UserLookAndFeel(this); }
+        public XtraForm()
+        {
+            LookAndFeel = new UserLookAndFeel(this);
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
         public UserLookAndFeel LookAndFeel { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public Image BackgroundImageStore { get => BackgroundImage; set => BackgroundImage = value; }
+        public ImageLayout BackgroundImageLayoutStore { get => BackgroundImageLayout; set => BackgroundImageLayout = value; }
+    }
+
+    public class XtraDialogShowingEventArgs : EventArgs
+    {
+        public XtraDialogShowingEventArgs(XtraForm form, System.Collections.Generic.Dictionary<DialogResult, SimpleButton> buttons) { Form = form; Buttons = buttons; }
+        public XtraForm Form { get; }
+        public System.Collections.Generic.Dictionary<DialogResult, SimpleButton> Buttons { get; }
+    }
+
+    public class XtraDialogArgs
+    {
+        public Control Content { get; set; }
+        public string Caption { get; set; }
+        public DialogResult[] Buttons { get; set; } = { DialogResult.OK };
+        public IWin32Window Owner { get; set; }
+        public event EventHandler<XtraDialogShowingEventArgs> Showing;
+        internal void RaiseShowing(XtraDialogShowingEventArgs e) => Showing?.Invoke(this, e);
+    }
+
+    /// <summary>A dialog made around a control: the control over a row of buttons, one for each dialog result.</summary>
+    public static class XtraDialog
+    {
+        public static DialogResult Show(XtraDialogArgs args)
+        {
+            using (var form = new XtraForm { Text = args.Caption, StartPosition = FormStartPosition.CenterParent, ShowInTaskbar = false, MinimizeBox = false })
+            {
+                var buttons = new System.Collections.Generic.Dictionary<DialogResult, SimpleButton>();
+                var row = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true, Padding = new Padding(6) };
+                foreach (var result in args.Buttons.Reverse())
+                {
+                    var button = new SimpleButton { Text = result.ToString(), DialogResult = result };
+                    buttons[result] = button;
+                    row.Controls.Add(button);
+                }
+                form.AcceptButton = args.Buttons.Length > 0 ? buttons[args.Buttons[0]] : null;
+                if (buttons.TryGetValue(DialogResult.Cancel, out var cancel)) form.CancelButton = cancel;
+                args.Content.Dock = DockStyle.Fill;
+                form.Controls.Add(args.Content);
+                form.Controls.Add(row);
+                args.RaiseShowing(new XtraDialogShowingEventArgs(form, buttons));
+                try { return args.Owner == null ? form.ShowDialog() : form.ShowDialog(args.Owner); }
+                finally { form.Controls.Remove(args.Content); }
+            }
+        }
     }
 
     public class XtraUserControl : UserControl
@@ -52,6 +104,9 @@ namespace DevExpress.XtraEditors
         public LabelLineOrientation LineOrientation { get; set; }
         public SuperToolTip SuperTip { get; set; }
 
+        /// <summary>The text without the HTML tags an HTML string carries.</summary>
+        public string PlainText => AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace(Text ?? string.Empty, "<[^>]*>", string.Empty) : Text;
+
         public new LabelAutoSizeMode AutoSizeMode
         {
             get => autoSizeMode;
@@ -80,15 +135,6 @@ namespace DevExpress.XtraEditors
             }
         }
     }
-
-    public class HyperlinkClickEventArgs : EventArgs
-    {
-        public string Link { get; set; }
-        public string Text { get; set; }
-        public MouseEventArgs MouseArgs { get; set; }
-    }
-
-    public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
 
     /// <summary>A label whose text is a link; a click raises HyperlinkClick.</summary>
     public class HyperlinkLabelControl : LabelControl

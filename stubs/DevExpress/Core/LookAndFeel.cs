@@ -5,6 +5,8 @@ using System.Drawing;
 
 namespace DevExpress.LookAndFeel
 {
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
+
     public class UserLookAndFeel
     {
         private static readonly UserLookAndFeel defaultLookAndFeel = new UserLookAndFeel(null);
@@ -16,6 +18,7 @@ namespace DevExpress.LookAndFeel
 
         public object Owner { get; }
         public bool UseDefaultLookAndFeel { get; set; } = true;
+        public LookAndFeelStyle Style { get; set; } = LookAndFeelStyle.Skin;
         public string SkinName { get => skinName; set { skinName = value; OnStyleChanged(); } }
         public string ActiveSkinName => UseDefaultLookAndFeel && this != Default ? Default.ActiveSkinName : skinName;
 

@@ -44,6 +44,11 @@ namespace DevExpress.XtraEditors.Repository
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
+        public event KeyEventHandler KeyDown;
+        public event EventHandler Leave;
+
+        internal void RaiseKeyDown(object sender, KeyEventArgs e) => KeyDown?.Invoke(sender, e);
+        internal void RaiseLeave(object sender, EventArgs e) => Leave?.Invoke(sender, e);
 
         internal void SetOwnerEdit(BaseEdit owner) { OwnerEdit = owner; }
 
@@ -118,14 +123,11 @@ namespace DevExpress.XtraEditors.Repository
     {
         private TextEditStyles textEditStyle;
 
-        public RepositoryItemButtonEdit()
-        {
-            Buttons = new EditorButtonCollection(this);
-            Buttons.Add(new EditorButton());
-        }
+        public RepositoryItemButtonEdit() { Buttons = new EditorButtonCollection(this); }
 
         public EditorButtonCollection Buttons { get; }
         public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; OnPropertiesChanged(); } }
+        public BorderStyles ButtonsStyle { get; set; }
 
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
@@ -196,10 +198,9 @@ namespace DevExpress.XtraEditors.Repository
     {
         private string caption;
 
-        public RepositoryItemHyperLinkEdit() { Buttons.Clear(); }
-
         public string Caption { get => caption; set { caption = value; OnPropertiesChanged(); } }
         public Color LinkColor { get; set; } = Color.Blue;
+        public KeyShortcut StartKey { get; set; }
         public bool SingleClick { get; set; }
         public override string EditorTypeName => "HyperLinkEdit";
 
@@ -236,13 +237,11 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemMarqueeProgressBar : RepositoryItem { }
 
-    public class RepositoryItemProgressBar : RepositoryItem
+    public class RepositoryItemSearchControl : RepositoryItemButtonEdit
     {
-        public int Minimum { get; set; }
-        public int Maximum { get; set; } = 100;
+        /// <summary>What the search filters (a tree list).</summary>
+        public object Client { get; set; }
     }
-
-    public class RepositoryItemSearchControl : RepositoryItemButtonEdit { }
 
     public class ClearButton : EditorButton
     {
@@ -312,6 +311,11 @@ namespace DevExpress.XtraEditors.Controls
             Image = image; Shortcut = shortcut; Appearance.Assign(appearance); ToolTip = toolTip; Tag = tag; SuperTip = superTip;
         }
 
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation,
+            Image image, string imageKey, KeyShortcut shortcut, AppearanceObject appearance, AppearanceObject appearanceHovered, AppearanceObject appearancePressed,
+            AppearanceObject appearanceDisabled, string toolTip, object tag, SuperToolTip superTip, bool enableImageTransparency)
+            : this(kind, caption, width, enabled, visible, isLeft, imageLocation, image, shortcut, appearance, toolTip, tag, superTip, enableImageTransparency) { }
+
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; } = string.Empty;
         public int Width { get; set; } = -1;
@@ -325,6 +329,8 @@ namespace DevExpress.XtraEditors.Controls
         public string ToolTip { get; set; }
         public object Tag { get; set; }
         public SuperToolTip SuperTip { get; set; }
+        public int Index => Collection?.IndexOf(this) ?? -1;
+        internal EditorButtonCollection Collection { get; set; }
 
         /// <summary>The text on the button: the caption, or a sign for its kind.</summary>
         internal string DisplayText
@@ -358,8 +364,9 @@ namespace DevExpress.XtraEditors.Controls
         public int Add(EditorButton button) => List.Add(button);
         public void AddRange(EditorButton[] buttons) { foreach (var button in buttons) List.Add(button); }
         public void Remove(EditorButton button) => List.Remove(button);
+        public int IndexOf(EditorButton button) => List.IndexOf(button);
         protected override void OnClearComplete() => owner.OnPropertiesChanged();
-        protected override void OnInsertComplete(int index, object value) => owner.OnPropertiesChanged();
+        protected override void OnInsertComplete(int index, object value) { ((EditorButton)value).Collection = this; owner.OnPropertiesChanged(); }
         protected override void OnRemoveComplete(int index, object value) => owner.OnPropertiesChanged();
     }
 

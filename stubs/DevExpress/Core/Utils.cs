@@ -95,7 +95,9 @@ namespace DevExpress.Utils
         }
 
         public void DrawString(Drawing.GraphicsCache cache, string text, Rectangle bounds, Font font, Brush brush, StringFormat format)
-            => cache.Graphics.DrawString(text ?? string.Empty, font, brush, bounds, format);
+            => cache.DrawString(text, font, brush, bounds, format);
+
+        public Brush GetForeBrush(Drawing.GraphicsCache cache) => cache.GetSolidBrush(foreColor.IsEmpty ? SystemColors.ControlText : foreColor);
 
         /// <summary>Hands the set colours and font to a Windows Forms control.</summary>
         public void ApplyTo(Control control)
@@ -111,7 +113,10 @@ namespace DevExpress.Utils
         public void Dispose() { }
     }
 
-    public class SerializableAppearanceObject : AppearanceObject { }
+    public class SerializableAppearanceObject : AppearanceObject
+    {
+        public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
+    }
 
     /// <summary>The appearances of one element in its states (normal, hovered, pressed, disabled).</summary>
     public class StateAppearances
@@ -149,6 +154,7 @@ namespace DevExpress.Utils
 
     public class ToolTipItem : ToolTipItemBase
     {
+        public DefaultBoolean AllowHtmlText { get; set; }
         public string Text { get; set; }
         public Image Image { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -157,6 +163,8 @@ namespace DevExpress.Utils
     }
 
     public class ToolTipTitleItem : ToolTipItem { }
+
+    public class ToolTipSeparatorItem : ToolTipItemBase { }
 
     public class SuperToolTip
     {
@@ -175,6 +183,8 @@ namespace DevExpress.Utils
     public class ToolTipItemCollection : System.Collections.ObjectModel.Collection<ToolTipItemBase>
     {
         public ToolTipItem Add(string text) { var item = new ToolTipItem { Text = text }; Add(item); return item; }
+        public ToolTipTitleItem AddTitle(string text) { var item = new ToolTipTitleItem { Text = text }; Add(item); return item; }
+        public void AddSeparator() => Add(new ToolTipSeparatorItem());
     }
 
     public class KeyShortcut
@@ -197,10 +207,52 @@ namespace DevExpress.Utils
         }
     }
 
+    public class HyperlinkClickEventArgs : EventArgs
+    {
+        public string Link { get; set; }
+        public string Text { get; set; }
+    }
+
+    public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
+
+    public class ToolTipControlInfo
+    {
+        public ToolTipControlInfo(object @object, string text) { Object = @object; Text = text; }
+        public object Object { get; }
+        public string Text { get; }
+    }
+
+    public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
+    {
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, Point position) { SelectedControl = control; ControlMousePosition = position; }
+        public Control SelectedControl { get; }
+        public Point ControlMousePosition { get; }
+        public ToolTipControlInfo Info { get; set; }
+    }
+
+    public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+
+    /// <summary>Asks its handlers which tip to show for the point under the mouse of the controls that use it, and shows it.</summary>
     public class ToolTipController : Component
     {
+        private readonly ToolTip toolTip = new ToolTip();
+        private object shownObject;
+
         public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
+
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+        internal void Attach(Control control) => control.MouseMove += (s, e) => Show(control, e.Location);
+
+        private void Show(Control control, Point position)
+        {
+            var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, position);
+            GetActiveObjectInfo?.Invoke(this, args);
+            if (Equals(args.Info?.Object, shownObject)) return;
+            shownObject = args.Info?.Object;
+            if (args.Info == null) toolTip.Hide(control); else toolTip.Show(args.Info.Text, control, position.X + 12, position.Y + 12);
+        }
     }
 }
 
@@ -224,6 +276,8 @@ namespace DevExpress.Utils.Drawing
             if (!brushes.TryGetValue(color, out var brush)) brushes[color] = brush = new SolidBrush(color);
             return brush;
         }
+
+        public void DrawString(string text, Font font, Brush brush, Rectangle bounds, StringFormat format) => Graphics.DrawString(text ?? string.Empty, font, brush, bounds, format);
 
         public void Dispose() { foreach (var brush in brushes.Values) brush.Dispose(); brushes.Clear(); }
     }
