@@ -101,11 +101,12 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
 
         public DocumentPosition CreatePosition(int position) => new DocumentPosition(this, Check(position));
 
+        /// <summary>A range from a position inside the story; a length past the story's end stops at the end.</summary>
         public DocumentRange CreateRange(int start, int length)
         {
             Check(start);
-            if (length < 0 || start + length > PieceTable.Length) throw new ArgumentOutOfRangeException(nameof(length));
-            return new DocumentRange(this, start, length);
+            if (length < 0) throw new ArgumentOutOfRangeException(nameof(length));
+            return new DocumentRange(this, start, Math.Min(length, PieceTable.Length - start));
         }
 
         public DocumentRange CreateRange(DocumentPosition start, int length) => CreateRange(start.Position, length);
