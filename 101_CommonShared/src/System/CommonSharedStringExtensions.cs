@@ -102,6 +102,25 @@ namespace System
         }
 
         /// <summary>
+        /// Usuwa z tekstu ukośniki i ukośniki wsteczne (np. z numeru aktu użytego w nazwie pliku).
+        /// </summary>
+        public static string RemoveSlashes(this string text)
+        {
+            return text.Remove("/", "\\");
+        }
+
+        /// <summary>
+        /// Liczba wystąpień fragmentu w tekście (wystąpienia nie nakładają się). Pusty tekst albo
+        /// pusty fragment daje 0.
+        /// </summary>
+        public static int ContainsCount(this string text, string s)
+        {
+            if (text.IsNullOrEmpty() || s.IsNullOrEmpty())
+                return 0;
+            return (text.Length - text.Replace(s, string.Empty).Length) / s.Length;
+        }
+
+        /// <summary>
         /// Usuwa znaki sterujące (nowe linie, tabulatory itp.)
         /// </summary>
         public static string RemoveEscapes(this string text)
