@@ -63,7 +63,7 @@ namespace System.IO
 			return result;
 		}
 
-		public static void ToFile(string path, byte[] fileData)
+		public static void ToFile(this string path, byte[] fileData)
 		{
 			if (String.IsNullOrEmpty(path))
 				throw new System.ArgumentException("Nie podano ścieżki zapisywanego pliku.");
