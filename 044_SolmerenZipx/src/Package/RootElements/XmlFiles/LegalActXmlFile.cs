@@ -214,8 +214,8 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
         }
         
         /// <summary>
-        /// Gives the root a fresh id, then renames the remaining id values through
-        /// RenameAttributeValue, passing the root name.
+        /// Gives the root a fresh id, then gives the id of the elements named like the root a new
+        /// value through RenameAttributeValue, passing the root name.
         /// </summary>
         private void SetOid()
         {

@@ -257,6 +257,29 @@ namespace System.Xml.Linq
         }
 
         /// <summary>
+        /// Returns the direct child elements with the given name (namespace included). A null
+        /// element gives an empty sequence.
+        /// </summary>
+        public static IEnumerable<XElement> Children(this XElement e, XName name)
+        {
+            return e.IsNotNull() ? e.Elements(name) : Enumerable.Empty<XElement>();
+        }
+
+        /// <summary>
+        /// Sets the attribute to the value on the element and on its descendants whose local name is
+        /// one of the given names and that already hold the attribute. Returns the same element.
+        /// </summary>
+        public static XElement RenameAttributeValue(this XElement e, string attributeName, string value, string[] localNames)
+        {
+            if (e.IsNotNull() && localNames != null)
+            {
+                foreach (var x in e.DescendantsAndSelf().Where(x => localNames.Contains(x.Name.LocalName) && x.Attribute(attributeName) != null))
+                    x.Attribute(attributeName).Value = value;
+            }
+            return e;
+        }
+
+        /// <summary>
         /// Returns the attribute value when present. Otherwise it returns the default, but an empty
         /// default also becomes string.Empty, so this never returns null.
         /// </summary>
