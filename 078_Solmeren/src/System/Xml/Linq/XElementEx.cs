@@ -132,4 +132,15 @@ namespace System.Xml.Linq
       return null;
     }
   }
+
+  public static class XElementExExtensions
+  {
+    /// <summary>
+    /// Tekst XML jako XElement, odczytany przez XElementEx.ParseEx; pusty tekst daje null.
+    /// </summary>
+    public static XElement ParseEx(this string text)
+    {
+      return XElementEx.ParseEx(text);
+    }
+  }
 }
