@@ -50,6 +50,16 @@ namespace Solmeren.Zipx
         }
 
         /// <summary>
+        /// Creates a new package at filePath (see CreateNew) and returns its controller.
+        /// </summary>
+        public static IZipxFileController Create(string filePath)
+        {
+            var controller = new ZipxFileController();
+            controller.CreateNew(filePath);
+            return controller;
+        }
+
+        /// <summary>
         /// Reads the package's metadata, asking for the password when the package is protected:
         /// first the password already set or remembered for this path, then, unless
         /// throwExceptionOnBadPassword is set, the InputPasswordNeeded handler. A package without

@@ -1,0 +1,128 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Xml.Linq;
+using CommonShared.Enumerations;
+using Solmeren.Zipx;
+using Solmeren.Zipx.Package;
+using Xunit;
+
+namespace Solmeren.Zipx.Tests
+{
+    /// <summary>
+    /// The .zipx package through ZipxFileController, the way the editors use it: create, save the
+    /// act, change the mark, open again; password protection; the checks made on opening.
+    /// </summary>
+    public class ZipxPackageTests
+    {
+        internal static readonly XNamespace Edap = "http://www.crd.gov.pl/xml/schematy/edap/2010/01/02";
+
+        internal static string NewPath(string name)
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "ZipxTests", Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, name);
+        }
+
+        internal static XElement Act(XNamespace ns)
+        {
+            return new XElement(ns + "uchwala", new XAttribute("id", "A1"),
+                new XElement(ns + "metryka", new XAttribute("id", "M1"), new XAttribute("numer", "XII/12/2024"),
+                    new XElement(ns + "tytul", "w sprawie budżetu")),
+                new XElement(ns + "paragraf", new XAttribute("id", "P1"), "Uchwała wchodzi w życie z dniem podjęcia."));
+        }
+
+        /// <summary>A new package holding the act, with its mark set to the act's number, date and title.</summary>
+        internal static string CreateAct()
+        {
+            var path = NewPath("uchwala.zipx");
+            using (var zipx = ZipxFileController.Create(path))
+            {
+                zipx.Save(ZipxFiles.XML, Act(Edap), true);
+                var mark = zipx.GetMark();
+                mark.FullTitle.Type = LegalActType.uchwala;
+                mark.FullTitle.SetDefaultNumber("XII/12/2024");
+                mark.FullTitle.Date = new DateTime(2024, 3, 5);
+                mark.FullTitle.Title = "w sprawie budżetu";
+                zipx.SaveConfig(mark, true);
+            }
+            return path;
+        }
+
+        [Fact]
+        public void ActAndMarkSurviveReopening()
+        {
+            var path = CreateAct();
+
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true, validate: true))
+            {
+                Assert.Equal("uchwala", zipx.GetXml().Name.LocalName);
+                Assert.Equal("P1", zipx.GetXml().Element(Edap + "paragraf").Attribute("id").Value);
+                var mark = zipx.GetMark();
+                Assert.Equal("XII/12/2024", mark.FullTitle.GetDefaultNumber());
+                Assert.Equal(new DateTime(2024, 3, 5), mark.FullTitle.Date);
+                Assert.Equal("w sprawie budżetu", mark.FullTitle.Title);
+                Assert.Equal("Uchwała.XII122024.2024-03-05.zipx", mark.GetPredefinedZipxFileName());
+
+                mark.FullTitle.SetDefaultNumber("XIII/1/2024");
+                zipx.SaveConfig(mark, true);
+            }
+
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                Assert.Equal("XIII/1/2024", zipx.GetMark().FullTitle.GetDefaultNumber());
+            }
+        }
+
+        [Fact]
+        public void ProtectedPackageOpensOnlyWithItsPassword()
+        {
+            var path = CreateAct();
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                zipx.ProtectFile("tajne");
+            }
+            // The passwords given in this process are remembered by path, so the protected file
+            // is tried under a path of its own, as a file received from someone else.
+            var received = NewPath("otrzymana.zipx");
+            File.Copy(path, received);
+
+            Assert.Null(ZipxFileController.Open(received, forceExtractAll: true));
+            Assert.Null(ZipxFileController.Open(received, (s, e) => e.Password = "zle", forceExtractAll: true));
+            Assert.Throws<Ionic.Zip.BadPasswordException>(() => ZipxFileController.Open(received, throwExceptionOnBadPassword: true, forceExtractAll: true));
+            using (var zipx = ZipxFileController.Open(received, (s, e) => e.Password = "tajne", forceExtractAll: true))
+            {
+                Assert.Equal("XII/12/2024", zipx.GetMark().FullTitle.GetDefaultNumber());
+                Assert.Equal("uchwala", zipx.GetXml().Name.LocalName);
+            }
+        }
+
+        [Fact]
+        public void OpeningWithValidationRefusesAnActOutsideTheEdapNamespace()
+        {
+            var path = NewPath("obcy.zipx");
+            using (var zipx = ZipxFileController.Create(path))
+            {
+                zipx.Save(ZipxFiles.XML, Act("http://example.org/other"), true);
+            }
+
+            Assert.Throws<XmlException>(() => ZipxFileController.Open(path, forceExtractAll: true, validate: true));
+        }
+
+        [Fact]
+        public void LockingTheDocumentFreezesIt()
+        {
+            var path = CreateAct();
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                Assert.False(zipx.IsBlocked);
+                zipx.LockDocument();
+            }
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                Assert.True(zipx.IsFrozen);
+                Assert.True(zipx.IsBlocked);
+            }
+        }
+    }
+}
