@@ -120,24 +120,11 @@ namespace DevExpress.XtraRichEdit
             set => document.Text = value;
         }
 
-        [Browsable(false)]
-        public string RtfText { get => document.RtfText; set => document.RtfText = value; }
-        [Browsable(false)]
-        public string HtmlText { get => document.HtmlText; set => document.HtmlText = value; }
-
         public event EventHandler ContentChanged;
         public event EventHandler SelectionChanged;
         public event EventHandler UpdateUI;
         public event EventHandler ModifiedChanged;
         public event EventHandler DocumentLoaded;
-        public event EventHandler EmptyDocumentCreated;
-
-        public void CreateNewDocument()
-        {
-            document.Load(new DocumentModel());
-            Modified = false;
-            EmptyDocumentCreated?.Invoke(this, EventArgs.Empty);
-        }
 
         public void LoadDocument(string fileName) => LoadDocument(fileName, DocumentFormat.Undefined);
 
@@ -147,8 +134,6 @@ namespace DevExpress.XtraRichEdit
             AfterLoad();
         }
 
-        public void LoadDocument(Stream stream) => LoadDocument(stream, DocumentFormat.Undefined);
-
         public void LoadDocument(Stream stream, DocumentFormat format)
         {
             document.LoadDocument(stream, format);
@@ -156,7 +141,6 @@ namespace DevExpress.XtraRichEdit
         }
 
         public void LoadDocument(byte[] data) => LoadDocument(new MemoryStream(data), DocumentFormat.Undefined);
-        public void LoadDocument(byte[] data, DocumentFormat format) => LoadDocument(new MemoryStream(data), format);
 
         private void AfterLoad()
         {
@@ -170,19 +154,11 @@ namespace DevExpress.XtraRichEdit
             Modified = false;
         }
 
-        public void SaveDocument(Stream stream, DocumentFormat format)
-        {
-            document.SaveDocument(stream, format);
-            Modified = false;
-        }
-
         /// <summary>Writes the document as a PDF file, its pages laid out from the section's page settings.</summary>
         public void ExportToPdf(string fileName)
         {
-            using (var stream = File.Create(fileName)) ExportToPdf(stream);
+            using (var stream = File.Create(fileName)) PdfLayoutExporter.Export(model, stream);
         }
-
-        public void ExportToPdf(Stream stream) => PdfLayoutExporter.Export(model, stream);
 
         /// <summary>Defers refreshing the view until the matching EndUpdate.</summary>
         public void BeginUpdate()

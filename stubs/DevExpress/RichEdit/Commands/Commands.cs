@@ -29,14 +29,14 @@ namespace DevExpress.XtraRichEdit.Commands
     public class CutSelectionCommand : RichEditCommand
     {
         public CutSelectionCommand(IRichEditControl control) : base(control) { }
-        protected override void ExecuteCore() => Control.Document.Cut();
+        protected override void ExecuteCore() => NativeDocument.Cut();
         protected override void UpdateUIStateCore(ICommandUIState state) => state.Enabled = !Control.ReadOnly && Selection.Length > 0;
     }
 
     public class PasteSelectionCommand : RichEditCommand
     {
         public PasteSelectionCommand(IRichEditControl control) : base(control) { }
-        protected override void ExecuteCore() => Control.Document.Paste();
+        protected override void ExecuteCore() => NativeDocument.Paste();
     }
 
     /// <summary>Asks for a text and selects its next occurrence after the caret (from the start when none follows).</summary>
@@ -49,7 +49,7 @@ namespace DevExpress.XtraRichEdit.Commands
         {
             var answer = Prompt.Ask(Control.Owner, "Znajdź", ("Znajdź:", Control.Document.GetText(Selection)));
             if (answer == null || answer[0].Length == 0) return;
-            var matches = ActiveDocument.FindAll(answer[0], SearchOptions.None);
+            var matches = ActiveDocument.FindAll(answer[0]);
             var next = matches.FirstOrDefault(m => m.Start.ToInt() >= DocumentModel.Selection.NormalizedEnd) ?? matches.FirstOrDefault();
             if (next != null) Control.Document.Selection = next;
             else MessageBox.Show(Control.Owner, "Nie znaleziono: " + answer[0], "Znajdź");
@@ -65,7 +65,7 @@ namespace DevExpress.XtraRichEdit.Commands
         {
             var answer = Prompt.Ask(Control.Owner, "Zamień", ("Znajdź:", Control.Document.GetText(Selection)), ("Zamień na:", string.Empty));
             if (answer == null || answer[0].Length == 0) return;
-            int count = ActiveDocument.ReplaceAll(answer[0], answer[1], SearchOptions.None);
+            int count = ActiveDocument.ReplaceAll(answer[0], answer[1]);
             MessageBox.Show(Control.Owner, "Zamieniono: " + count, "Zamień");
         }
     }
@@ -79,7 +79,7 @@ namespace DevExpress.XtraRichEdit.Commands
         {
             var document = ActiveDocument;
             var range = Selection.Length > 0 ? Selection : document.Paragraphs.Get(Control.Document.CaretPosition).Range;
-            var properties = document.BeginUpdateCharacters(range);
+            var properties = (NativeCharacterProperties)document.BeginUpdateCharacters(range);
             try { properties.Reset(); }
             finally { document.EndUpdateCharacters(properties); }
         }
@@ -241,12 +241,6 @@ namespace DevExpress.XtraRichEdit.Commands
     {
         public ToggleFontUnderlineCommand(IRichEditControl control) : base(control) { }
 
-        protected override void UpdateUIStateCore(ICommandUIState state)
-        {
-            base.UpdateUIStateCore(state);
-            state.Checked = new NativeCharacterProperties(ActiveDocument, new DocumentLogPosition(Selection.Start.ToInt()), Selection.Length).Underline == UnderlineType.Single;
-        }
-
         protected override void ExecuteCore()
         {
             var document = ActiveDocument;
@@ -359,7 +353,7 @@ namespace DevExpress.XtraRichEdit.Commands.Internal
             if (!rich && !Clipboard.ContainsText()) return;
             int choice = rich ? Prompt.Choose(Control.Owner, "Wklej specjalnie", "Tekst sformatowany (RTF)", "Tekst niesformatowany") : 1;
             if (choice < 0) return;
-            if (choice == 0) Control.Document.Paste();
+            if (choice == 0) NativeDocument.Paste();
             else ReplaceSelection(Clipboard.GetText(TextDataFormat.UnicodeText));
         }
     }

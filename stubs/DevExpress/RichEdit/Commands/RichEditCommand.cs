@@ -15,16 +15,12 @@ namespace DevExpress.Utils.Commands
     public interface ICommandUIState
     {
         bool Enabled { get; set; }
-        bool Visible { get; set; }
-        bool Checked { get; set; }
         object EditValue { get; set; }
     }
 
     public class DefaultCommandUIState : ICommandUIState
     {
         public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
-        public bool Checked { get; set; }
         public object EditValue { get; set; }
     }
 }
@@ -77,14 +73,14 @@ namespace DevExpress.XtraRichEdit.Commands
         {
             var state = CreateDefaultCommandUIState();
             UpdateUIState(state);
-            return state.Enabled && state.Visible;
+            return state.Enabled;
         }
 
         public virtual void Execute()
         {
             var state = CreateDefaultCommandUIState();
             UpdateUIState(state);
-            if (state.Enabled && state.Visible) ForceExecute(state);
+            if (state.Enabled) ForceExecute(state);
         }
 
         public virtual void ForceExecute(ICommandUIState state) => ExecuteCore();
@@ -102,7 +98,7 @@ namespace DevExpress.XtraRichEdit.Commands
 
         /// <summary>The selection of the active story as a range.</summary>
         internal DocumentRange Selection => Control.Document.Selection;
-        internal NativeSubDocument ActiveDocument => (NativeSubDocument)Selection.BeginUpdateDocument();
+        internal NativeSubDocument ActiveDocument => (NativeSubDocument)NativeDocument.ActiveSubDocument;
 
         /// <summary>Puts text in place of the selection, as one undo step; the caret ends after it.</summary>
         internal DocumentRange ReplaceSelection(string text)

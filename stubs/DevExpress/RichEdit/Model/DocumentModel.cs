@@ -34,20 +34,20 @@ namespace DevExpress.XtraRichEdit.Model
     /// <summary>A position in a given story.</summary>
     public class DocumentModelPosition
     {
-        public DocumentModelPosition(PieceTable pieceTable, DocumentLogPosition logPosition)
+        internal DocumentModelPosition(PieceTable pieceTable, DocumentLogPosition logPosition)
         {
             PieceTable = pieceTable;
             LogPosition = logPosition;
         }
 
-        public PieceTable PieceTable { get; }
+        internal PieceTable PieceTable { get; }
         public DocumentLogPosition LogPosition { get; }
     }
 
     /// <summary>The stretch of text a command works on.</summary>
     public class RunInfo
     {
-        public RunInfo(DocumentModelPosition start, DocumentModelPosition end)
+        internal RunInfo(DocumentModelPosition start, DocumentModelPosition end)
         {
             Start = start;
             End = end;
@@ -60,10 +60,10 @@ namespace DevExpress.XtraRichEdit.Model
     /// <summary>Target of a hyperlink as the hyperlink dialog edits it.</summary>
     public class HyperlinkInfo
     {
-        public string NavigateUri { get; set; }
-        public string Anchor { get; set; }
-        public string ToolTip { get; set; }
-        public string Target { get; set; }
+        internal string NavigateUri { get; set; }
+        internal string Anchor { get; set; }
+        internal string ToolTip { get; set; }
+        internal string Target { get; set; }
     }
 
     /// <summary>Whether a hyperlink keeps the text it is put on or gets the text typed in the dialog.</summary>
@@ -71,7 +71,7 @@ namespace DevExpress.XtraRichEdit.Model
 
     public class SelectionItem
     {
-        public SelectionItem(int start, int end)
+        internal SelectionItem(int start, int end)
         {
             NormalizedStart = new DocumentLogPosition(Math.Min(start, end));
             NormalizedEnd = new DocumentLogPosition(Math.Max(start, end));
@@ -90,17 +90,17 @@ namespace DevExpress.XtraRichEdit.Model
             PieceTable = documentModel.MainPieceTable;
         }
 
-        public DocumentModel DocumentModel { get; }
-        public PieceTable PieceTable { get; internal set; }
-        public int Start { get; private set; }
-        public int End { get; private set; }
-        public int NormalizedStart => Math.Min(Start, End);
-        public int NormalizedEnd => Math.Max(Start, End);
-        public int Length => NormalizedEnd - NormalizedStart;
+        internal DocumentModel DocumentModel { get; }
+        internal PieceTable PieceTable { get; set; }
+        internal int Start { get; private set; }
+        internal int End { get; private set; }
+        internal int NormalizedStart => Math.Min(Start, End);
+        internal int NormalizedEnd => Math.Max(Start, End);
+        internal int Length => NormalizedEnd - NormalizedStart;
 
         internal List<SelectionItem> Items => new List<SelectionItem> { new SelectionItem(Start, End) };
 
-        public void SetSelection(int start, int end)
+        internal void SetSelection(int start, int end)
         {
             int max = PieceTable.Length;
             start = Math.Max(0, Math.Min(start, max));
@@ -126,14 +126,14 @@ namespace DevExpress.XtraRichEdit.Model
     }
 
     /// <summary>Page settings of a section, kept in points.</summary>
-    public class SectionSettings
+    internal class SectionSettings
     {
-        public PaperKind PaperKind = PaperKind.A4;
-        public bool Landscape;
-        public float PageWidth = 595.3f, PageHeight = 841.9f;
-        public float MarginLeft = 85f, MarginRight = 85f, MarginTop = 70.9f, MarginBottom = 70.9f;
+        internal PaperKind PaperKind = PaperKind.A4;
+        internal bool Landscape;
+        internal float PageWidth = 595.3f, PageHeight = 841.9f;
+        internal float MarginLeft = 85f, MarginRight = 85f, MarginTop = 70.9f, MarginBottom = 70.9f;
 
-        public SectionSettings Clone() => (SectionSettings)MemberwiseClone();
+        internal SectionSettings Clone() => (SectionSettings)MemberwiseClone();
     }
 
     /// <summary>Undo and redo by whole-document snapshots; a transaction keeps one snapshot for all its changes.</summary>
@@ -149,9 +149,8 @@ namespace DevExpress.XtraRichEdit.Model
 
         internal History(DocumentModel documentModel) { this.documentModel = documentModel; }
 
-        public bool CanUndo => undo.Count > 0;
-        public bool CanRedo => redo.Count > 0;
-        public bool IsTransactionActive => transactionLevel > 0;
+        internal bool CanUndo => undo.Count > 0;
+        internal bool CanRedo => redo.Count > 0;
 
         public void BeginTransaction()
         {
@@ -164,7 +163,7 @@ namespace DevExpress.XtraRichEdit.Model
         }
 
         /// <summary>Called by the model before each change.</summary>
-        public void BeforeChange()
+        internal void BeforeChange()
         {
             if (suspended > 0) return;
             if (transactionLevel > 0)
@@ -177,7 +176,7 @@ namespace DevExpress.XtraRichEdit.Model
             redo.Clear();
         }
 
-        public void Undo()
+        internal void Undo()
         {
             if (!CanUndo) return;
             var state = undo[undo.Count - 1];
@@ -186,7 +185,7 @@ namespace DevExpress.XtraRichEdit.Model
             Restore(state);
         }
 
-        public void Redo()
+        internal void Redo()
         {
             if (!CanRedo) return;
             undo.Add(documentModel.CaptureState());
@@ -195,7 +194,7 @@ namespace DevExpress.XtraRichEdit.Model
 
         public void SmartClear() => Clear();
 
-        public void Clear()
+        internal void Clear()
         {
             undo.Clear();
             redo.Clear();
@@ -214,8 +213,8 @@ namespace DevExpress.XtraRichEdit.Model
 
     internal class ModelState
     {
-        public PieceTableState Main;
-        public int SelectionStart, SelectionEnd;
+        internal PieceTableState Main;
+        internal int SelectionStart, SelectionEnd;
     }
 
     /// <summary>The whole document: main story, selection, history, default formatting and sections.</summary>
@@ -225,7 +224,7 @@ namespace DevExpress.XtraRichEdit.Model
         private bool contentChangedInUpdate, selectionChangedInUpdate;
         private int commentSequence;
 
-        public DocumentModel()
+        internal DocumentModel()
         {
             MainPieceTable = new PieceTable(this);
             ActivePieceTable = MainPieceTable;
@@ -234,15 +233,15 @@ namespace DevExpress.XtraRichEdit.Model
         }
 
         public PieceTable MainPieceTable { get; }
-        public PieceTable ActivePieceTable { get; private set; }
+        internal PieceTable ActivePieceTable { get; private set; }
         public History History { get; }
         public Selection Selection { get; }
-        public CharacterFormatting DefaultCharacterFormatting { get; set; } = CharacterFormatting.Default;
-        public List<SectionSettings> Sections { get; } = new List<SectionSettings> { new SectionSettings() };
-        public bool IsUpdateLocked => updateCount > 0;
+        internal CharacterFormatting DefaultCharacterFormatting { get; set; } = CharacterFormatting.Default;
+        internal List<SectionSettings> Sections { get; } = new List<SectionSettings> { new SectionSettings() };
+        internal bool IsUpdateLocked => updateCount > 0;
 
-        public event EventHandler ContentChanged;
-        public event EventHandler SelectionChanged;
+        internal event EventHandler ContentChanged;
+        internal event EventHandler SelectionChanged;
 
         public void BeginUpdate() => updateCount++;
 
@@ -254,19 +253,12 @@ namespace DevExpress.XtraRichEdit.Model
         }
 
         /// <summary>Makes another story the one the selection and typing work in.</summary>
-        public void SetActivePieceTable(PieceTable pieceTable, int caret = 0)
+        internal void SetActivePieceTable(PieceTable pieceTable, int caret = 0)
         {
             ActivePieceTable = pieceTable;
             Selection.PieceTable = pieceTable;
             Selection.SetSelection(caret, caret);
             RaiseSelectionChanged();
-        }
-
-        /// <summary>The story the comment is in, found among the comments of the main story.</summary>
-        public IEnumerable<PieceTable> GetAllPieceTables()
-        {
-            yield return MainPieceTable;
-            foreach (var comment in MainPieceTable.Comments) yield return comment.Content.PieceTable;
         }
 
         internal int NextCommentSequence() => ++commentSequence;
@@ -309,7 +301,7 @@ namespace DevExpress.XtraRichEdit.Model
         }
 
         /// <summary>Replaces the whole content by that of another model (a loaded file); not recorded in the history.</summary>
-        public void ReplaceContent(DocumentModel source)
+        internal void ReplaceContent(DocumentModel source)
         {
             History.RunUnrecorded(() =>
             {

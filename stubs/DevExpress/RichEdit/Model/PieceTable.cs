@@ -11,18 +11,18 @@ using DevExpress.XtraRichEdit.API.Native;
 namespace DevExpress.XtraRichEdit.Model
 {
     /// <summary>Formatting of one character; never changed once shared, a change makes a copy.</summary>
-    public sealed class CharacterFormatting
+    internal sealed class CharacterFormatting
     {
-        public string FontName = "Times New Roman";
-        public float FontSize = 12f;
-        public bool Bold, Italic, AllCaps, Hidden, Superscript, Subscript;
-        public UnderlineType Underline = UnderlineType.None;
-        public StrikeoutType Strikeout = StrikeoutType.None;
-        public Color ForeColor = Color.Empty, BackColor = Color.Empty, UnderlineColor = Color.Empty;
+        internal string FontName = "Times New Roman";
+        internal float FontSize = 12f;
+        internal bool Bold, Italic, AllCaps, Hidden, Superscript, Subscript;
+        internal UnderlineType Underline = UnderlineType.None;
+        internal StrikeoutType Strikeout = StrikeoutType.None;
+        internal Color ForeColor = Color.Empty, BackColor = Color.Empty, UnderlineColor = Color.Empty;
 
-        public static readonly CharacterFormatting Default = new CharacterFormatting();
+        internal static readonly CharacterFormatting Default = new CharacterFormatting();
 
-        public CharacterFormatting Change(Action<CharacterFormatting> change)
+        internal CharacterFormatting Change(Action<CharacterFormatting> change)
         {
             var copy = (CharacterFormatting)MemberwiseClone();
             change(copy);
@@ -42,15 +42,15 @@ namespace DevExpress.XtraRichEdit.Model
     }
 
     /// <summary>Formatting of one paragraph; shared the same way as <see cref="CharacterFormatting"/>.</summary>
-    public sealed class ParagraphFormatting
+    internal sealed class ParagraphFormatting
     {
-        public ParagraphAlignment Alignment = ParagraphAlignment.Left;
-        public float LeftIndent, RightIndent, FirstLineIndent, SpacingBefore, SpacingAfter;
-        public string Style;
+        internal ParagraphAlignment Alignment = ParagraphAlignment.Left;
+        internal float LeftIndent, RightIndent, FirstLineIndent, SpacingBefore, SpacingAfter;
+        internal string Style;
 
-        public static readonly ParagraphFormatting Default = new ParagraphFormatting();
+        internal static readonly ParagraphFormatting Default = new ParagraphFormatting();
 
-        public ParagraphFormatting Change(Action<ParagraphFormatting> change)
+        internal ParagraphFormatting Change(Action<ParagraphFormatting> change)
         {
             var copy = (ParagraphFormatting)MemberwiseClone();
             change(copy);
@@ -61,27 +61,27 @@ namespace DevExpress.XtraRichEdit.Model
     /// <summary>A range anchored on the text; it moves and grows with the edits around it.</summary>
     public abstract class RangeAnchor
     {
-        public int StartPosition { get; set; }
-        public int Length { get; set; }
-        public int EndPosition => StartPosition + Length;
+        internal int StartPosition { get; set; }
+        internal int Length { get; set; }
+        internal int EndPosition => StartPosition + Length;
         public DocumentLogPosition Start => new DocumentLogPosition(StartPosition);
-        public DocumentLogPosition End => new DocumentLogPosition(EndPosition);
+        internal DocumentLogPosition End => new DocumentLogPosition(EndPosition);
         /// <summary>Whether the anchor is dropped when its text is deleted entirely.</summary>
-        protected internal virtual bool RemoveWhenEmpty => false;
+        internal virtual bool RemoveWhenEmpty => false;
         /// <summary>A copy; a comment's copy gets its own story in the given model (or in the same one).</summary>
-        public RangeAnchor Clone(DocumentModel target = null) => CloneCore(target);
-        protected virtual RangeAnchor CloneCore(DocumentModel target) => (RangeAnchor)MemberwiseClone();
+        internal RangeAnchor Clone(DocumentModel target = null) => CloneCore(target);
+        internal virtual RangeAnchor CloneCore(DocumentModel target) => (RangeAnchor)MemberwiseClone();
     }
 
-    public class HyperlinkAnchor : RangeAnchor
+    internal class HyperlinkAnchor : RangeAnchor
     {
-        public string NavigateUri, Anchor, ToolTip, Target;
-        protected internal override bool RemoveWhenEmpty => true;
+        internal string NavigateUri, Anchor, ToolTip, Target;
+        internal override bool RemoveWhenEmpty => true;
     }
 
-    public class BookmarkAnchor : RangeAnchor
+    internal class BookmarkAnchor : RangeAnchor
     {
-        public string Name;
+        internal string Name;
     }
 
     /// <summary>Text of one story with its formatting and anchors.</summary>
@@ -92,35 +92,33 @@ namespace DevExpress.XtraRichEdit.Model
         internal readonly List<ParagraphFormatting> paragraphs = new List<ParagraphFormatting> { ParagraphFormatting.Default };
         internal readonly List<RangeAnchor> anchors = new List<RangeAnchor>();
 
-        public PieceTable(DocumentModel documentModel, bool isComment = false)
+        internal PieceTable(DocumentModel documentModel, bool isComment = false)
         {
             DocumentModel = documentModel;
             IsComment = isComment;
         }
 
-        public DocumentModel DocumentModel { get; }
+        internal DocumentModel DocumentModel { get; }
         public bool IsComment { get; }
         /// <summary>Formatting set at an empty range, given to the next text typed at that position.</summary>
         internal CharacterFormatting InputFormatting;
         internal int InputPosition = -1;
-        public bool IsMain => DocumentModel.MainPieceTable == this;
-        public string Text => text.ToString();
-        public int Length => text.Length;
-        public int ParagraphCount => paragraphs.Count;
+        internal string Text => text.ToString();
+        internal int Length => text.Length;
+        internal int ParagraphCount => paragraphs.Count;
 
-        public IEnumerable<HyperlinkAnchor> Hyperlinks => anchors.OfType<HyperlinkAnchor>().OrderBy(a => a.StartPosition);
-        public IEnumerable<BookmarkAnchor> Bookmarks => anchors.OfType<BookmarkAnchor>();
+        internal IEnumerable<HyperlinkAnchor> Hyperlinks => anchors.OfType<HyperlinkAnchor>().OrderBy(a => a.StartPosition);
         /// <summary>The comments anchored on this story, in order of their start.</summary>
         public List<Comment> Comments => anchors.OfType<Comment>().OrderBy(c => c.StartPosition).ThenBy(c => c.Sequence).ToList();
 
-        public CharacterFormatting GetCharacterFormatting(int position)
+        internal CharacterFormatting GetCharacterFormatting(int position)
         {
             if (chars.Count == 0) return DocumentModel.DefaultCharacterFormatting;
             return chars[Math.Max(0, Math.Min(position, chars.Count - 1))];
         }
 
         /// <summary>Index of the paragraph that holds the position (the end of the text belongs to the last one).</summary>
-        public int GetParagraphIndex(int position)
+        internal int GetParagraphIndex(int position)
         {
             int index = 0;
             for (int i = 0; i < Math.Min(position, text.Length); i++)
@@ -129,7 +127,7 @@ namespace DevExpress.XtraRichEdit.Model
         }
 
         /// <summary>Start and length of a paragraph, its closing mark included.</summary>
-        public void GetParagraphBounds(int index, out int start, out int length)
+        internal void GetParagraphBounds(int index, out int start, out int length)
         {
             start = 0;
             int current = 0;
@@ -141,9 +139,9 @@ namespace DevExpress.XtraRichEdit.Model
             length = end - start;
         }
 
-        public ParagraphFormatting GetParagraphFormatting(int index) => paragraphs[index];
+        internal ParagraphFormatting GetParagraphFormatting(int index) => paragraphs[index];
 
-        public string GetText(int start, int length)
+        internal string GetText(int start, int length)
         {
             Clamp(ref start, ref length);
             return text.ToString(start, length);
@@ -156,7 +154,7 @@ namespace DevExpress.XtraRichEdit.Model
         }
 
         /// <summary>Inserts text; line breaks become paragraph marks. The format defaults to that of the text before.</summary>
-        public int InsertText(int position, string value, CharacterFormatting format = null)
+        internal int InsertText(int position, string value, CharacterFormatting format = null)
         {
             if (string.IsNullOrEmpty(value)) return 0;
             value = value.Replace("\r\n", "\r").Replace('\n', '\r');
@@ -180,7 +178,7 @@ namespace DevExpress.XtraRichEdit.Model
         }
 
         /// <summary>Inserts formatted content of another story (its anchors come along).</summary>
-        public int InsertContent(int position, PieceTable source)
+        internal int InsertContent(int position, PieceTable source)
         {
             if (source.Length == 0) return 0;
             position = Math.Max(0, Math.Min(position, text.Length));
@@ -199,7 +197,7 @@ namespace DevExpress.XtraRichEdit.Model
             return source.Length;
         }
 
-        public void Delete(int start, int length)
+        internal void Delete(int start, int length)
         {
             Clamp(ref start, ref length);
             if (length == 0) return;
@@ -223,7 +221,7 @@ namespace DevExpress.XtraRichEdit.Model
             DocumentModel.OnTextDeleted(this, start, length);
         }
 
-        public void SetCharacterFormatting(int start, int length, Action<CharacterFormatting> change)
+        internal void SetCharacterFormatting(int start, int length, Action<CharacterFormatting> change)
         {
             Clamp(ref start, ref length);
             if (length == 0) return;
@@ -241,7 +239,7 @@ namespace DevExpress.XtraRichEdit.Model
             DocumentModel.RaiseContentChanged();
         }
 
-        public void SetParagraphFormatting(int start, int length, Action<ParagraphFormatting> change)
+        internal void SetParagraphFormatting(int start, int length, Action<ParagraphFormatting> change)
         {
             Clamp(ref start, ref length);
             DocumentModel.History.BeforeChange();
@@ -250,14 +248,14 @@ namespace DevExpress.XtraRichEdit.Model
             DocumentModel.RaiseContentChanged();
         }
 
-        public void AddAnchor(RangeAnchor anchor)
+        internal void AddAnchor(RangeAnchor anchor)
         {
             DocumentModel.History.BeforeChange();
             anchors.Add(anchor);
             DocumentModel.RaiseContentChanged();
         }
 
-        public void RemoveAnchor(RangeAnchor anchor)
+        internal void RemoveAnchor(RangeAnchor anchor)
         {
             DocumentModel.History.BeforeChange();
             anchors.Remove(anchor);
@@ -265,7 +263,7 @@ namespace DevExpress.XtraRichEdit.Model
         }
 
         /// <summary>Runs of equal formatting inside a range, split at paragraph marks.</summary>
-        public IEnumerable<(int Start, int Length, CharacterFormatting Format)> GetRuns(int start, int length)
+        internal IEnumerable<(int Start, int Length, CharacterFormatting Format)> GetRuns(int start, int length)
         {
             Clamp(ref start, ref length);
             int runStart = start;
@@ -288,20 +286,8 @@ namespace DevExpress.XtraRichEdit.Model
             return comment;
         }
 
-        /// <summary>Removes everything and leaves one empty paragraph.</summary>
-        public void Clear()
-        {
-            DocumentModel.History.BeforeChange();
-            text.Clear();
-            chars.Clear();
-            paragraphs.Clear();
-            paragraphs.Add(ParagraphFormatting.Default);
-            anchors.Clear();
-            DocumentModel.OnTextDeleted(this, 0, int.MaxValue / 2);
-        }
-
         /// <summary>A new document holding a copy of a range of this story, with the anchors inside it.</summary>
-        public DocumentModel CopyToModel(int start, int length)
+        internal DocumentModel CopyToModel(int start, int length)
         {
             Clamp(ref start, ref length);
             var model = new DocumentModel { DefaultCharacterFormatting = DocumentModel.DefaultCharacterFormatting };
@@ -350,10 +336,10 @@ namespace DevExpress.XtraRichEdit.Model
 
     internal class PieceTableState
     {
-        public string Text;
-        public CharacterFormatting[] Chars;
-        public ParagraphFormatting[] Paragraphs;
-        public List<RangeAnchor> Anchors;
+        internal string Text;
+        internal CharacterFormatting[] Chars;
+        internal ParagraphFormatting[] Paragraphs;
+        internal List<RangeAnchor> Anchors;
     }
 
     /// <summary>Content story of a comment.</summary>
@@ -376,16 +362,16 @@ namespace DevExpress.XtraRichEdit.Model
             Content = content;
         }
 
-        public PieceTable Owner { get; internal set; }
+        internal PieceTable Owner { get; set; }
         public CommentContentType Content { get; private set; }
         /// <summary>Place of the comment in its story's comment list.</summary>
         public int Index => Owner.Comments.IndexOf(this);
         internal int Sequence;
-        public string Author { get; set; }
+        internal string Author { get; set; }
         public string Name { get; set; }
-        public DateTime Date { get; set; }
+        internal DateTime Date { get; set; }
 
-        protected override RangeAnchor CloneCore(DocumentModel target)
+        internal override RangeAnchor CloneCore(DocumentModel target)
         {
             var copy = (Comment)MemberwiseClone();
             var content = new CommentContentType(target ?? Content.PieceTable.DocumentModel);

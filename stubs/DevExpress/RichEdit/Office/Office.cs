@@ -5,7 +5,7 @@ using System.Drawing.Printing;
 
 namespace DevExpress.Office
 {
-    public enum DocumentUnit { Document, Inch, Millimeter, Centimeter, Point }
+    public enum DocumentUnit { Document, Millimeter, Centimeter }
 }
 
 namespace DevExpress.Office.Utils
@@ -17,10 +17,8 @@ namespace DevExpress.Office.Utils
         {
             switch (unit)
             {
-                case DocumentUnit.Inch: return 72f;
                 case DocumentUnit.Millimeter: return 72f / 25.4f;
                 case DocumentUnit.Centimeter: return 72f / 2.54f;
-                case DocumentUnit.Point: return 1f;
                 default: return 72f / 300f;
             }
         }

@@ -16,7 +16,7 @@ namespace DevExpress.Pdf
 {
     public class PdfPrinterSettings
     {
-        public PdfPrinterSettings() : this(new PrinterSettings()) { }
+        internal PdfPrinterSettings() : this(new PrinterSettings()) { }
         public PdfPrinterSettings(PrinterSettings settings) { Settings = settings; }
 
         public PrinterSettings Settings { get; }
@@ -27,8 +27,8 @@ namespace DevExpress.Pdf
 
 namespace DevExpress.XtraPdfViewer
 {
-    public enum PdfNavigationPaneVisibility { Default, Hidden, Visible, Collapsed, Expanded }
-    public enum PdfZoomMode { Custom, ActualSize, FitToWidth, FitToVisible, PageLevel }
+    public enum PdfNavigationPaneVisibility { Default, Hidden, Expanded }
+    public enum PdfZoomMode { Custom, ActualSize }
 
     public class PdfViewer : UserControl
     {

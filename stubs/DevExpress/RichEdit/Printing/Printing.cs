@@ -29,9 +29,6 @@ namespace DevExpress.XtraPrinting
     {
         public string Application { get; set; }
         public string Author { get; set; }
-        public string Title { get; set; }
-        public string Subject { get; set; }
-        public string Keywords { get; set; }
     }
 
     public class PdfExportOptions
@@ -43,9 +40,8 @@ namespace DevExpress.XtraPrinting
     {
         private bool created;
 
-        public PrintableComponentLink(PrintingSystem printingSystem) { PrintingSystem = printingSystem; }
+        public PrintableComponentLink(PrintingSystem printingSystem) { }
 
-        public PrintingSystem PrintingSystem { get; }
         public IPrintable Component { get; set; }
 
         public void CreateDocument()
@@ -54,16 +50,14 @@ namespace DevExpress.XtraPrinting
             created = true;
         }
 
-        public void ExportToPdf(string fileName) => ExportToPdf(fileName, new PdfExportOptions());
-
-        public void ExportToPdf(string fileName, PdfExportOptions options)
+        public void ExportToPdf(string fileName)
         {
             if (!created) CreateDocument();
-            using (var stream = File.Create(fileName)) WritePdf(new[] { Component }, stream, options);
+            using (var stream = File.Create(fileName)) WritePdf(new[] { Component }, stream);
         }
 
         /// <summary>Each component on pages of its own paper size, one after the other.</summary>
-        internal static void WritePdf(IEnumerable<IPrintable> components, Stream stream, PdfExportOptions options = null)
+        internal static void WritePdf(IEnumerable<IPrintable> components, Stream stream)
         {
             var printables = components.OfType<IPdfPrintable>().ToList();
             iTextSharp.text.Rectangle PageOf(IPdfPrintable p)
@@ -76,9 +70,6 @@ namespace DevExpress.XtraPrinting
             var document = new iTextSharp.text.Document(printables.Count > 0 ? PageOf(printables[0]) : iTextSharp.text.PageSize.A4, 36, 36, 36, 36);
             var writer = iTextSharp.text.pdf.PdfWriter.GetInstance(document, stream);
             writer.CloseStream = false;
-            if (options?.DocumentOptions.Author != null) document.AddAuthor(options.DocumentOptions.Author);
-            if (options?.DocumentOptions.Title != null) document.AddTitle(options.DocumentOptions.Title);
-            if (options?.DocumentOptions.Application != null) document.AddCreator(options.DocumentOptions.Application);
             document.Open();
             for (int i = 0; i < printables.Count; i++)
             {

@@ -18,12 +18,8 @@ namespace DevExpress.XtraSpellChecker
 {
     public enum SpellCheckMode { OnDemand, AsYouType }
 
-    /// <summary>Spelling options of one editor.</summary>
-    public class OptionsSpelling
-    {
-        public bool IgnoreUpperCaseWords { get; set; } = true;
-        public bool IgnoreWordsWithNumbers { get; set; } = true;
-    }
+    /// <summary>Spelling options of one editor (the stand-in always skips capitals and words with digits).</summary>
+    public class OptionsSpelling { }
 
     public abstract class SpellCheckerDictionaryBase
     {
@@ -75,13 +71,6 @@ namespace DevExpress.XtraSpellChecker
         }
 
         public override bool Contains(string word) => Words.Contains(word);
-
-        /// <summary>Adds a word and keeps it in the file.</summary>
-        public void AddWord(string word)
-        {
-            if (!Words.Add(word) || DictionaryPath == null) return;
-            File.AppendAllText(DictionaryPath, word + Environment.NewLine, Encoding);
-        }
     }
 
     public class DictionaryCollection : Collection<SpellCheckerDictionaryBase> { }
@@ -97,16 +86,14 @@ namespace DevExpress.XtraSpellChecker
 
         public void SetSpellCheckerOptions(Control control, OptionsSpelling spellingOptions) => options[control] = spellingOptions;
 
-        public OptionsSpelling GetSpellCheckerOptions(Control control) => options.TryGetValue(control, out var o) ? o : new OptionsSpelling();
-
         /// <summary>Whether some dictionary knows the word (upper-case words and words with digits pass).</summary>
-        public bool IsCorrect(string word)
+        internal bool IsCorrect(string word)
         {
             if (Words.Ignored(word) || Dictionaries.Count == 0) return true;
             return Dictionaries.Any(d => d.Contains(word));
         }
 
-        public List<string> GetSuggestions(string word) => Dictionaries.SelectMany(d => d.Suggest(word)).Distinct().Take(10).ToList();
+        internal List<string> GetSuggestions(string word) => Dictionaries.SelectMany(d => d.Suggest(word)).Distinct().Take(10).ToList();
     }
 }
 

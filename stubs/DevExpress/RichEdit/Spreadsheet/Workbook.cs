@@ -20,24 +20,19 @@ using X = DocumentFormat.OpenXml.Spreadsheet;
 
 namespace DevExpress.Spreadsheet
 {
-    public enum DocumentFormat { Undefined, Xlsx, Csv }
-    public enum PageOrientation { Default, Portrait, Landscape }
-    public enum ErrorsPrintMode { Displayed, Blank, Dash, NA }
+    public enum DocumentFormat { Undefined, Xlsx }
+    public enum PageOrientation { Portrait, Landscape }
+    public enum ErrorsPrintMode { Displayed, Blank, Dash }
 
     public class BeforePrintSheetEventArgs : System.ComponentModel.CancelEventArgs
     {
-        public BeforePrintSheetEventArgs(int index, string name)
-        {
-            Index = index;
-            Name = name;
-        }
+        internal BeforePrintSheetEventArgs(int index) { Index = index; }
 
         public int Index { get; }
-        public string Name { get; }
     }
 
     /// <summary>One cell's content: a value (text, number or logical) and the formula it came from, if any.</summary>
-    public class Cell
+    internal class Cell
     {
         public object Value { get; set; }
         public string Formula { get; set; }
@@ -56,11 +51,11 @@ namespace DevExpress.Spreadsheet
             RightColumnIndex = rightColumn;
         }
 
-        public Worksheet Worksheet { get; }
-        public int TopRowIndex { get; }
-        public int LeftColumnIndex { get; }
-        public int BottomRowIndex { get; }
-        public int RightColumnIndex { get; }
+        internal Worksheet Worksheet { get; }
+        internal int TopRowIndex { get; }
+        internal int LeftColumnIndex { get; }
+        internal int BottomRowIndex { get; }
+        internal int RightColumnIndex { get; }
     }
 
     /// <summary>The last used row or column of a sheet (-1 when the sheet is empty).</summary>
@@ -121,14 +116,13 @@ namespace DevExpress.Spreadsheet
             Columns = new ColumnCollection(this);
         }
 
-        public Workbook Workbook { get; }
+        internal Workbook Workbook { get; }
         public string Name { get => name; set { name = value; Workbook.OnChanged(); } }
         public int Index => Workbook.Worksheets.IndexOf(this);
         public RowCollection Rows { get; }
         public ColumnCollection Columns { get; }
         public WorksheetView ActiveView { get; } = new WorksheetView();
         public WorksheetPrintOptions PrintOptions { get; } = new WorksheetPrintOptions();
-        public IList<CellRange> PrintRanges => printRanges.AsReadOnly();
 
         /// <summary>Ranges by their A1 references, e.g. Range["A1:C10"].</summary>
         public RangeAccessor Range => new RangeAccessor(this);
@@ -151,9 +145,9 @@ namespace DevExpress.Spreadsheet
             }
         }
 
-        public object GetValue(int row, int column) => Cells.TryGetValue((row, column), out Cell cell) ? cell.Value : null;
+        internal object GetValue(int row, int column) => Cells.TryGetValue((row, column), out Cell cell) ? cell.Value : null;
 
-        public void SetValue(int row, int column, object value)
+        internal void SetValue(int row, int column, object value)
         {
             if (value == null || value is string s && s.Length == 0) Cells.Remove((row, column));
             else Cells[(row, column)] = new Cell { Value = value is double || value is bool || value is string ? value : value is IConvertible && !(value is DateTime) ? Convert.ToDouble(value, CultureInfo.InvariantCulture) : value.ToString() };
@@ -183,13 +177,12 @@ namespace DevExpress.Spreadsheet
 
         internal WorksheetCollection(Workbook workbook) { this.workbook = workbook; }
 
-        public int Count => list.Count;
-        public Worksheet this[int index] => list[index];
-        public Worksheet this[string name] => list.FirstOrDefault(w => string.Equals(w.Name, name, StringComparison.OrdinalIgnoreCase));
-        public Worksheet ActiveWorksheet { get => active ?? list.FirstOrDefault(); set { active = value; workbook.OnChanged(); } }
-        public int IndexOf(Worksheet worksheet) => list.IndexOf(worksheet);
+        internal int Count => list.Count;
+        internal Worksheet this[int index] => list[index];
+        public Worksheet ActiveWorksheet { get => active ?? list.FirstOrDefault(); internal set { active = value; workbook.OnChanged(); } }
+        internal int IndexOf(Worksheet worksheet) => list.IndexOf(worksheet);
 
-        public Worksheet Add(string name = null)
+        internal Worksheet Add(string name = null)
         {
             var sheet = new Worksheet(workbook, name ?? "Sheet" + (list.Count + 1));
             list.Add(sheet);
@@ -210,14 +203,11 @@ namespace DevExpress.Spreadsheet
     public interface IWorkbook
     {
         WorksheetCollection Worksheets { get; }
-        void LoadDocument(Stream stream, DocumentFormat format);
-        void SaveDocument(Stream stream, DocumentFormat format);
         void ExportToHtml(string fileName, HtmlDocumentExporterOptions options);
-        void ExportToPdf(Stream stream);
     }
 
     /// <summary>The sheets of a spreadsheet document.</summary>
-    public class Workbook : IWorkbook
+    internal class Workbook : IWorkbook
     {
         public Workbook()
         {
@@ -232,14 +222,12 @@ namespace DevExpress.Spreadsheet
 
         public void LoadDocument(Stream stream, DocumentFormat format)
         {
-            if (format == DocumentFormat.Csv) throw new NotSupportedException("The stand-in reads XLSX workbooks.");
             XlsxFormat.Read(this, stream);
             OnChanged();
         }
 
         public void SaveDocument(Stream stream, DocumentFormat format)
         {
-            if (format == DocumentFormat.Csv) throw new NotSupportedException("The stand-in writes XLSX workbooks.");
             XlsxFormat.Write(this, stream);
         }
 
@@ -269,7 +257,7 @@ namespace DevExpress.Spreadsheet
         {
             var sheets = Worksheets.Where(s =>
             {
-                var e = new BeforePrintSheetEventArgs(s.Index, s.Name);
+                var e = new BeforePrintSheetEventArgs(s.Index);
                 BeforePrintSheet?.Invoke(this, e);
                 return !e.Cancel;
             }).Cast<IPrintable>().ToList();
@@ -432,5 +420,5 @@ namespace DevExpress.XtraSpreadsheet.Export
 
 namespace DevExpress.XtraSpreadsheet.Export.Html
 {
-    public enum CssPropertiesExportType { Style, Link, Inline }
+    public enum CssPropertiesExportType { Style }
 }

@@ -22,7 +22,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         DocumentRange Range { get; }
         ParagraphCollection Paragraphs { get; }
         HyperlinkCollection Hyperlinks { get; }
-        BookmarkCollection Bookmarks { get; }
         CommentCollection Comments { get; }
 
         DocumentPosition CreatePosition(int position);
@@ -32,20 +31,13 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         string GetText(DocumentRange range);
         string GetRtfText(DocumentRange range);
-        string GetHtmlText(DocumentRange range);
 
         DocumentRange InsertText(DocumentPosition position, string text);
-        DocumentRange InsertRtfText(DocumentPosition position, string rtfText);
-        DocumentRange InsertHtmlText(DocumentPosition position, string htmlText);
         DocumentRange AppendText(string text);
         DocumentRange AppendRtfText(string rtfText);
         DocumentRange AppendHtmlText(string htmlText);
         void Delete(DocumentRange range);
-        void Replace(DocumentRange range, string text);
-        int ReplaceAll(string find, string replaceWith, SearchOptions options);
         int ReplaceAll(Regex regex, string replaceWith);
-        DocumentRange[] FindAll(string find, SearchOptions options);
-        DocumentRange[] FindAll(Regex regex);
 
         CharacterProperties BeginUpdateCharacters(DocumentRange range);
         void EndUpdateCharacters(CharacterProperties properties);
@@ -62,19 +54,9 @@ namespace DevExpress.XtraRichEdit.API.Native
         DocumentRange Selection { get; set; }
         SectionCollection Sections { get; }
         CharacterProperties DefaultCharacterProperties { get; }
-        DocumentUnit Unit { get; set; }
-        string Text { get; set; }
-        string RtfText { get; set; }
-        string HtmlText { get; set; }
 
         void ChangeActiveDocument(SubDocument document);
         void Copy();
-        void Cut();
-        void Paste();
-        void LoadDocument(string fileName, DocumentFormat format);
-        void LoadDocument(Stream stream, DocumentFormat format);
-        void SaveDocument(string fileName, DocumentFormat format);
-        void SaveDocument(Stream stream, DocumentFormat format);
     }
 }
 
@@ -96,7 +78,6 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
         public DocumentRange Range => new DocumentRange(this, 0, PieceTable.Length);
         public ParagraphCollection Paragraphs => new ParagraphCollection(this);
         public HyperlinkCollection Hyperlinks => new HyperlinkCollection(this);
-        public BookmarkCollection Bookmarks => new BookmarkCollection(this);
         public CommentCollection Comments => new CommentCollection(this);
 
         public DocumentPosition CreatePosition(int position) => new DocumentPosition(this, Check(position));
@@ -121,7 +102,6 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
         /// <summary>The text with paragraph marks given as line breaks.</summary>
         public string GetText(DocumentRange range) => PieceTable.GetText(range.Start.Position, range.Length).Replace("\r", "\r\n");
         public string GetRtfText(DocumentRange range) => RtfFormat.Write(PieceTable.CopyToModel(range.Start.Position, range.Length));
-        public string GetHtmlText(DocumentRange range) => HtmlFormat.Write(PieceTable.CopyToModel(range.Start.Position, range.Length));
 
         public DocumentRange InsertText(DocumentPosition position, string text)
         {
@@ -129,8 +109,6 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
             return new DocumentRange(this, position.Position, length);
         }
 
-        public DocumentRange InsertRtfText(DocumentPosition position, string rtfText) => InsertModel(position.Position, RtfFormat.Read(rtfText));
-        public DocumentRange InsertHtmlText(DocumentPosition position, string htmlText) => InsertModel(position.Position, HtmlFormat.Read(htmlText));
         public DocumentRange AppendText(string text) => InsertText(CreatePosition(PieceTable.Length), text);
         public DocumentRange AppendRtfText(string rtfText) => InsertModel(PieceTable.Length, RtfFormat.Read(rtfText));
         public DocumentRange AppendHtmlText(string htmlText) => InsertModel(PieceTable.Length, HtmlFormat.Read(htmlText));
@@ -143,7 +121,7 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
 
         public void Delete(DocumentRange range) => PieceTable.Delete(range.Start.Position, range.Length);
 
-        public void Replace(DocumentRange range, string text)
+        internal void Replace(DocumentRange range, string text)
         {
             var format = PieceTable.GetCharacterFormatting(range.Start.Position);
             PieceTable.DocumentModel.History.BeginTransaction();
@@ -155,7 +133,7 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
             finally { PieceTable.DocumentModel.History.EndTransaction(); }
         }
 
-        public int ReplaceAll(string find, string replaceWith, SearchOptions options) => ReplaceAll(MakeRegex(find, options), replaceWith);
+        internal int ReplaceAll(string find, string replaceWith) => ReplaceAll(MakeRegex(find), replaceWith);
 
         /// <summary>Replaces every match, last first so that earlier offsets stay valid; gives the number of matches.</summary>
         public int ReplaceAll(Regex regex, string replaceWith)
@@ -172,17 +150,11 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
             return matches.Count;
         }
 
-        public DocumentRange[] FindAll(string find, SearchOptions options) => FindAll(MakeRegex(find, options));
+        /// <summary>Where a text stands, case aside.</summary>
+        internal DocumentRange[] FindAll(string find) =>
+            MakeRegex(find).Matches(PieceTable.Text).Cast<Match>().Where(m => m.Length > 0).Select(m => new DocumentRange(this, m.Index, m.Length)).ToArray();
 
-        public DocumentRange[] FindAll(Regex regex) =>
-            regex.Matches(PieceTable.Text).Cast<Match>().Where(m => m.Length > 0).Select(m => new DocumentRange(this, m.Index, m.Length)).ToArray();
-
-        internal static Regex MakeRegex(string find, SearchOptions options)
-        {
-            string pattern = Regex.Escape(find.Replace("\r\n", "\r"));
-            if ((options & SearchOptions.WholeWord) != 0) pattern = @"\b" + pattern + @"\b";
-            return new Regex(pattern, (options & SearchOptions.CaseSensitive) != 0 ? RegexOptions.None : RegexOptions.IgnoreCase);
-        }
+        private static Regex MakeRegex(string find) => new Regex(Regex.Escape(find.Replace("\r\n", "\r")), RegexOptions.IgnoreCase);
 
         /// <summary>The properties are applied as they are set; the pair groups them into one undo step.</summary>
         public CharacterProperties BeginUpdateCharacters(DocumentRange range)
@@ -245,9 +217,7 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
         internal float ToPoints(float value) => unit.ToPoints(value);
         internal float FromPoints(float value) => unit.FromPoints(value);
 
-        public string Text { get => GetText(Range); set => Load(PlainTextFormat.Read(value ?? string.Empty)); }
-        public string RtfText { get => RtfFormat.Write(Model); set => Load(RtfFormat.Read(value ?? string.Empty)); }
-        public string HtmlText { get => HtmlFormat.Write(Model); set => Load(HtmlFormat.Read(value ?? string.Empty)); }
+        internal string Text { get => GetText(Range); set => Load(PlainTextFormat.Read(value ?? string.Empty)); }
 
         public void ChangeActiveDocument(SubDocument document)
         {
@@ -266,7 +236,7 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
             Clipboard.SetDataObject(data, true);
         }
 
-        public void Cut()
+        internal void Cut()
         {
             var range = Selection;
             Copy();
@@ -274,7 +244,7 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
         }
 
         /// <summary>Puts the clipboard's rich text (or plain text) in place of the selection.</summary>
-        public void Paste()
+        internal void Paste()
         {
             var range = Selection;
             var document = range.Document;
@@ -291,18 +261,18 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
 
         internal void Load(DocumentModel source) => Model.ReplaceContent(source);
 
-        public void LoadDocument(string fileName, DocumentFormat format)
+        internal void LoadDocument(string fileName, DocumentFormat format)
         {
             using (var stream = File.OpenRead(fileName)) LoadDocument(stream, format == DocumentFormat.Undefined ? DocumentFormats.FromFileName(fileName) : format);
         }
 
-        public void LoadDocument(Stream stream, DocumentFormat format) => Load(DocumentFormats.Read(stream, format));
+        internal void LoadDocument(Stream stream, DocumentFormat format) => Load(DocumentFormats.Read(stream, format));
 
-        public void SaveDocument(string fileName, DocumentFormat format)
+        internal void SaveDocument(string fileName, DocumentFormat format)
         {
             using (var stream = File.Create(fileName)) SaveDocument(stream, format == DocumentFormat.Undefined ? DocumentFormats.FromFileName(fileName) : format);
         }
 
-        public void SaveDocument(Stream stream, DocumentFormat format) => DocumentFormats.Write(Model, stream, format);
+        internal void SaveDocument(Stream stream, DocumentFormat format) => DocumentFormats.Write(Model, stream, format);
     }
 }

@@ -78,8 +78,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         private readonly List<DocumentElementBase> elements;
         private int index = -1;
 
-        public DocumentIterator(Document document, bool flat) : this(document.Range, flat) { }
-
         public DocumentIterator(DocumentRange range, bool flat)
         {
             elements = Collect(range.Document, range.Start.Position, range.Length).ToList();
@@ -99,17 +97,17 @@ namespace DevExpress.XtraRichEdit.API.Native
             var bounds = new SortedSet<int> { start, end };
             foreach (var link in links)
             {
-                if (link.Anchor_.StartPosition > start && link.Anchor_.StartPosition < end) bounds.Add(link.Anchor_.StartPosition);
-                if (link.Anchor_.EndPosition > start && link.Anchor_.EndPosition < end) bounds.Add(link.Anchor_.EndPosition);
+                if (link.Link.StartPosition > start && link.Link.StartPosition < end) bounds.Add(link.Link.StartPosition);
+                if (link.Link.EndPosition > start && link.Link.EndPosition < end) bounds.Add(link.Link.EndPosition);
             }
             var cuts = bounds.ToList();
             for (int c = 0; c < cuts.Count; c++)
             {
                 int position = cuts[c];
-                foreach (var link in links.Where(l => l.Anchor_.EndPosition == position && position > start && l.Anchor_.Length > 0))
+                foreach (var link in links.Where(l => l.Link.EndPosition == position && position > start && l.Link.Length > 0))
                     yield return new DocumentHyperlinkEnd(position, link);
                 if (c == cuts.Count - 1) break;
-                foreach (var link in links.Where(l => l.Anchor_.StartPosition == position && l.Anchor_.Length > 0 && position < end))
+                foreach (var link in links.Where(l => l.Link.StartPosition == position && l.Link.Length > 0 && position < end))
                     yield return new DocumentHyperlinkStart(position, link);
                 foreach (var run in pieceTable.GetRuns(position, cuts[c + 1] - position))
                 {

@@ -14,9 +14,6 @@ namespace DevExpress.XtraRichEdit.API.Native
     public enum ParagraphAlignment { Left, Center, Right, Justify }
     public enum SearchDirection { Forward, Backward }
 
-    [Flags]
-    public enum SearchOptions { None = 0, CaseSensitive = 1, WholeWord = 2 }
-
     /// <summary>A character offset in one story of a document (fixed: it does not follow later edits).</summary>
     public class DocumentPosition
     {
@@ -56,12 +53,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         public DocumentPosition End { get; }
         public int Length => End.Position - Start.Position;
 
-        public bool Contains(DocumentPosition position) => position.Position >= Start.Position && position.Position <= End.Position;
-
-        public SubDocument BeginUpdateDocument() => Document;
-
-        public void EndUpdateDocument(SubDocument document) { }
-
         public override string ToString() => $"{Start.Position}..{End.Position}";
     }
 
@@ -74,27 +65,17 @@ namespace DevExpress.XtraRichEdit.API.Native
         bool? Italic { get; set; }
         bool? AllCaps { get; set; }
         bool? Hidden { get; set; }
-        bool? Superscript { get; set; }
-        bool? Subscript { get; set; }
         UnderlineType? Underline { get; set; }
         StrikeoutType? Strikeout { get; set; }
         Color? ForeColor { get; set; }
         Color? BackColor { get; set; }
         Color? UnderlineColor { get; set; }
-        /// <summary>Back to the document's default formatting.</summary>
-        void Reset();
     }
 
     /// <summary>Paragraph formatting of the paragraphs a range touches.</summary>
     public interface ParagraphProperties
     {
         ParagraphAlignment? Alignment { get; set; }
-        float? LeftIndent { get; set; }
-        float? RightIndent { get; set; }
-        float? FirstLineIndent { get; set; }
-        float? SpacingBefore { get; set; }
-        float? SpacingAfter { get; set; }
-        string Style { get; set; }
     }
 
     /// <summary>Formatting of a text run as the document iterator reports it.</summary>
@@ -181,15 +162,14 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
         public bool? Italic { get => Get(f => f.Italic); set { if (value.HasValue) Set(f => f.Italic = value.Value); } }
         public bool? AllCaps { get => Get(f => f.AllCaps); set { if (value.HasValue) Set(f => f.AllCaps = value.Value); } }
         public bool? Hidden { get => Get(f => f.Hidden); set { if (value.HasValue) Set(f => f.Hidden = value.Value); } }
-        public bool? Superscript { get => Get(f => f.Superscript); set { if (value.HasValue) Set(f => f.Superscript = value.Value); } }
-        public bool? Subscript { get => Get(f => f.Subscript); set { if (value.HasValue) Set(f => f.Subscript = value.Value); } }
         public UnderlineType? Underline { get => Get(f => f.Underline); set { if (value.HasValue) Set(f => f.Underline = value.Value); } }
         public StrikeoutType? Strikeout { get => Get(f => f.Strikeout); set { if (value.HasValue) Set(f => f.Strikeout = value.Value); } }
         public Color? ForeColor { get => GetColor(f => f.ForeColor); set { if (value.HasValue) Set(f => f.ForeColor = value.Value); } }
         public Color? BackColor { get => GetColor(f => f.BackColor); set { if (value.HasValue) Set(f => f.BackColor = value.Value); } }
         public Color? UnderlineColor { get => GetColor(f => f.UnderlineColor); set { if (value.HasValue) Set(f => f.UnderlineColor = value.Value); } }
 
-        public void Reset()
+        /// <summary>Back to the document's default formatting.</summary>
+        internal void Reset()
         {
             var defaults = DocumentModel.DefaultCharacterFormatting;
             Set(f =>
@@ -233,16 +213,5 @@ namespace DevExpress.XtraRichEdit.API.Native.Implementation
         private void Set(Action<ParagraphFormatting> change) => pieceTable.SetParagraphFormatting(start, length, change);
 
         public ParagraphAlignment? Alignment { get => Get(p => p.Alignment); set { if (value.HasValue) Set(p => p.Alignment = value.Value); } }
-        public float? LeftIndent { get => Get(p => p.LeftIndent); set { if (value.HasValue) Set(p => p.LeftIndent = value.Value); } }
-        public float? RightIndent { get => Get(p => p.RightIndent); set { if (value.HasValue) Set(p => p.RightIndent = value.Value); } }
-        public float? FirstLineIndent { get => Get(p => p.FirstLineIndent); set { if (value.HasValue) Set(p => p.FirstLineIndent = value.Value); } }
-        public float? SpacingBefore { get => Get(p => p.SpacingBefore); set { if (value.HasValue) Set(p => p.SpacingBefore = value.Value); } }
-        public float? SpacingAfter { get => Get(p => p.SpacingAfter); set { if (value.HasValue) Set(p => p.SpacingAfter = value.Value); } }
-
-        public string Style
-        {
-            get { var v = Formats().Select(p => p.Style).Distinct().Take(2).ToList(); return v.Count == 1 ? v[0] : null; }
-            set => Set(p => p.Style = value);
-        }
     }
 }

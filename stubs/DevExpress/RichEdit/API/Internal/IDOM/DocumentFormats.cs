@@ -9,7 +9,7 @@ using DevExpress.XtraRichEdit.Model;
 
 namespace DevExpress.XtraRichEdit
 {
-    public enum DocumentFormat { Undefined, PlainText, Rtf, Html, OpenXml, Mht, WordML, Doc, OpenDocument, ePub }
+    public enum DocumentFormat { Undefined, PlainText, Rtf, Html, OpenXml }
 }
 
 namespace DevExpress.XtraRichEdit.API.Internal.IDOM

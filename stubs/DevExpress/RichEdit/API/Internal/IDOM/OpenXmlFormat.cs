@@ -43,11 +43,11 @@ namespace DevExpress.XtraRichEdit.API.Internal.IDOM
                         {
                             ids[comment] = nextId++;
                             var element = new W.Comment { Id = ids[comment].ToString(), Author = comment.Author ?? string.Empty, Initials = comment.Name ?? string.Empty, Date = comment.Date };
-                            WriteStory(comment.Content.PieceTable, element, commentsPart, ids, ref nextId);
+                            WriteStory(comment.Content.PieceTable, element, ids, ref nextId);
                             commentsPart.Comments.Append(element);
                         }
                     }
-                    WriteStory(model.MainPieceTable, body, main, ids, ref nextId);
+                    WriteStory(model.MainPieceTable, body, ids, ref nextId);
                     var section = model.Sections[0];
                     body.Append(new W.SectionProperties(
                         new W.PageSize { Width = (uint)Twips(section.Landscape ? section.PageHeight : section.PageWidth), Height = (uint)Twips(section.Landscape ? section.PageWidth : section.PageHeight), Orient = section.Landscape ? W.PageOrientationValues.Landscape : W.PageOrientationValues.Portrait },
@@ -61,7 +61,7 @@ namespace DevExpress.XtraRichEdit.API.Internal.IDOM
         private static int Twips(float points) => (int)Math.Round(points * 20);
         private static string HalfPoints(float points) => ((int)Math.Round(points * 2)).ToString(CultureInfo.InvariantCulture);
 
-        private static void WriteStory(PieceTable pieceTable, OpenXmlCompositeElement container, OpenXmlPart part, Dictionary<RangeAnchor, int> ids, ref int nextId)
+        private static void WriteStory(PieceTable pieceTable, OpenXmlCompositeElement container, Dictionary<RangeAnchor, int> ids, ref int nextId)
         {
             foreach (var anchor in pieceTable.anchors.Where(a => !(a is Model.Comment) && !ids.ContainsKey(a))) ids[anchor] = nextId++;
             for (int i = 0; i < pieceTable.ParagraphCount; i++)
@@ -103,11 +103,16 @@ namespace DevExpress.XtraRichEdit.API.Internal.IDOM
                     if (c == cuts.Count - 1) break;
                     OpenXmlCompositeElement target = paragraph;
                     var link = pieceTable.Hyperlinks.FirstOrDefault(a => a.StartPosition <= at && at < a.EndPosition);
-                    if (link != null)
+                    if (link != null && !string.IsNullOrEmpty(link.NavigateUri))
                     {
-                        var hyperlink = new W.Hyperlink();
-                        if (!string.IsNullOrEmpty(link.NavigateUri)) hyperlink.Id = AddRelationship(part, link.NavigateUri);
-                        if (!string.IsNullOrEmpty(link.Anchor)) hyperlink.Anchor = link.Anchor;
+                        // A field keeps the address exactly as it is (a relationship would normalise it).
+                        var field = new W.SimpleField { Instruction = "HYPERLINK \"" + link.NavigateUri + "\"" + (string.IsNullOrEmpty(link.Anchor) ? "" : " \\l \"" + link.Anchor + "\"") + (string.IsNullOrEmpty(link.ToolTip) ? "" : " \\o \"" + link.ToolTip + "\"") };
+                        paragraph.Append(field);
+                        target = field;
+                    }
+                    else if (link != null)
+                    {
+                        var hyperlink = new W.Hyperlink { Anchor = link.Anchor };
                         if (!string.IsNullOrEmpty(link.ToolTip)) hyperlink.Tooltip = link.ToolTip;
                         paragraph.Append(hyperlink);
                         target = hyperlink;
@@ -117,12 +122,6 @@ namespace DevExpress.XtraRichEdit.API.Internal.IDOM
                 }
                 container.Append(paragraph);
             }
-        }
-
-        private static string AddRelationship(OpenXmlPart part, string uri)
-        {
-            var target = Uri.TryCreate(uri, UriKind.Absolute, out Uri absolute) ? absolute : new Uri(uri, UriKind.Relative);
-            return part.AddHyperlinkRelationship(target, target.IsAbsoluteUri).Id;
         }
 
         private static W.ParagraphProperties ParagraphProperties(ParagraphFormatting p)
