@@ -183,7 +183,7 @@ namespace Solmeren.OfficeMailbox.Services
             token = proxy.NewSession(applicationToken, authorizationData.Login, authorizationData.EncryptedPassword);
         }
 
-        private string ComputeApplicationToken(string login)
+        internal static string ComputeApplicationToken(string login)
         {
             DateTime now = DateTime.Now;
             // The token depends on the login and the local calendar date only, so it stays the
@@ -648,7 +648,7 @@ namespace Solmeren.OfficeMailbox.Services
             catch { }
         }
 
-        public event EventHandler<Common.Interfeces.EventArgs<int, int>> SendProgressChanged;
+        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<int, int>> SendProgressChanged;
         public event EventHandler ConfirmTransferStarted;
 
         private void OnConfirmTransferStarted()
@@ -665,7 +665,7 @@ namespace Solmeren.OfficeMailbox.Services
             if (SendProgressChanged != null)
             {
                 // The null check skips raising the event when there are no subscribers.
-                SendProgressChanged(this, new Common.Interfeces.EventArgs<int, int>(value, max));
+                SendProgressChanged(this, new Solmeren.Common.Interfeces.EventArgs<int, int>(value, max));
             }
         }
 

@@ -8,7 +8,9 @@ namespace Solmeren.Common.Logger
     {
         None = -1,
         Info = 0,
+        Information = Info,
         Warning = 50,
         Error = 100,
+        Critical = 150,
     }
 }

@@ -38,9 +38,9 @@ namespace Solmeren.OfficeMailbox.RequestPdf.Services {
         public string DefaultFontName {
             get {
                 if (defaultFontName.IsNullOrEmpty()) {
-                    if (Utils.FontInstalled("Segoe UI")) {
+                    if (Solmeren.Common.Utils.FontInstalled("Segoe UI")) {
                         defaultFontName = "Segoe UI";
-                    } else if (Utils.FontInstalled("Calibri")) {
+                    } else if (Solmeren.Common.Utils.FontInstalled("Calibri")) {
                         defaultFontName = "Calibri";
                     } else {
                         defaultFontName = "Times New Roman";

@@ -17,7 +17,17 @@ namespace Solmeren.OfficeMailbox.RequestPdf.Model
             RDU_RIO = 4,
             RDU_NADZOR_RIO = 5,
             NADZOR_RIO = 6,
-            OTHER = 7
+            OTHER = 7,
+            /// <summary>
+            /// The receiver kinds a request's attachments name (AdditionalReceiver), by which the
+            /// generators choose the legal basis and the withdrawal wording.
+            /// </summary>
+            Rio = 8,
+            Inna = 9,
+            Omws = 10,
+            Predefine = 11,
+            RegionalAuditBoard = 12,
+            Voivode = 13
         }
 
         /// <summary>

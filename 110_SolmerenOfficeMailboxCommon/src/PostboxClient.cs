@@ -39,5 +39,13 @@ namespace Solmeren.OfficeMailbox.Common
         [Category("e-Nadzór Rio")]
         [Accusative("e-Nadzór")]
         RIO,
+
+        /// <summary>
+        /// The extra ePUAP boxes of an institution (069): the regional audit chamber's, the
+        /// voivode's and the official journal's.
+        /// </summary>
+        RioPostbox,
+        WojewodaPostbox,
+        WDUPostbox,
     }
 }

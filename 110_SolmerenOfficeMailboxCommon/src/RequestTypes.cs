@@ -88,5 +88,45 @@ namespace Solmeren.OfficeMailbox.Common
         [UppTitle("Pismo z dodatkowymi dokumentami związanymi z procesem nadzoru (np.: wyciąg z protokołu sesji rady)")]
         [Description("Pismo z dodatkowymi dokumentami związanymi z procesem nadzoru (np.: wyciąg z protokołu sesji rady)")]
         LegalSupervisionProtocol,
+
+        /// <summary>
+        /// The request kinds by the names the request PDF generators (070) give them; each carries the
+        /// symbol, title and request text of its document.
+        /// </summary>
+        [Symbol("AN_F.W.MELBEREL")]
+        [UppTitle("Wniosek o ogłoszenie aktu\nw Dzienniku Urzędowym Województwa")]
+        [Description("Wniosek o ogłoszenie aktów w Dzienniku Urzędowym Województwa")]
+        [MineroRequestVariables(Text = "niniejszym przekazuję celem ogłoszenia w Wojewódzkim Dzienniku Urzędowym niżej wymienione akty normatywne / inne akty prawne.")]
+        rduWniosPublikacja,
+
+        [Symbol("e_Nadzor")]
+        [UppTitle("Przedłożenie aktów\ndo Nadzoru Prawnego")]
+        [Description("Pismo z aktami do nadzoru prawnego Wojewody")]
+        [MineroRequestVariables(Text = "niniejszym przedkładam niżej wymienione akty prawne objęte zakresem nadzoru Wojewody.")]
+        nadzWniosNadzor,
+
+        [Symbol("e_Nadzor_Letter")]
+        [UppTitle("Pismo ogólne eNadzór")]
+        [Description("Pismo ogólne eNadzór")]
+        [MineroRequestVariables(Text = "")]
+        nadzWniosListPrzewodni,
+
+        [Symbol("e_Nadzor_Protocol")]
+        [UppTitle("Pismo z dodatkowymi dokumentami związanymi z procesem nadzoru (np.: wyciąg z protokołu sesji rady)")]
+        [Description("Pismo z dodatkowymi dokumentami związanymi z procesem nadzoru (np.: wyciąg z protokołu sesji rady)")]
+        [MineroRequestVariables(Text = "W załączniku przekazuję dodatkowe dokumenty związane z prowadzonym procesem nadzoru.")]
+        nadzProtokol,
+
+        [Symbol("Rio")]
+        [UppTitle("Przedłożenie aktów\ndo Nadzoru Prawnego")]
+        [Description("Pismo z aktami do nadzoru prawnego Regionalnej Izby Obrachunkowej")]
+        [MineroRequestVariables(Text = "niniejszym przedkładam niżej wymienione uchwały / inne akty prawne objęte zakresem nadzoru Regionalnej Izby Obrachunkowej.")]
+        rio,
+
+        [Symbol("RioOpinion")]
+        [UppTitle("Pismo z aktami / innymi dokumentami do wydania Opinii RIO")]
+        [Description("Pismo z aktami / innymi dokumentami do wydania Opinii RIO")]
+        [MineroRequestVariables(Text = "W załączeniu przekazuję dokumenty podlegające opiniowaniu Regionalnej Izbie Obrachunkowej.")]
+        rioOpinia,
     }
 }

@@ -370,5 +370,13 @@ namespace Solmeren.OfficeMailbox.Common
         [Description("Wezwanie")]
         [Category("Wniosek wezwania")]
         REQUEST_FOR_EXPLANATION = 44,
+
+        /// <summary>
+        /// Letters to the regional audit chamber (RIO), to the voivode through it, and the default
+        /// of a request PDF whose XML names no supervision letter type.
+        /// </summary>
+        Rio = 45,
+        Rio_Wojewoda = 46,
+        kontrollSuspension = 47,
     }
 }

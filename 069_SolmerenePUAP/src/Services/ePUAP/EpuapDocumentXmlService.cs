@@ -2,7 +2,6 @@ using System;
 using Solmeren.ePUAP.Helpers;
 using Solmeren.ePUAP.Models.Generated;
 using Solmeren.ePUAP.Models.Service;
-using SOLMEREN.Helpers;
 using Solmeren.OfficeMailbox.Common;
 
 

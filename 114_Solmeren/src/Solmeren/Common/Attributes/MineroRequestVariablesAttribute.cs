@@ -17,5 +17,10 @@ namespace Solmeren.Common.Attributes
         public bool LegislativeBodyRequired { get; set; }
 
         public bool TitleRequired { get; set; }
+
+        /// <summary>
+        /// The request's wording, written after its legal basis.
+        /// </summary>
+        public string Text { get; set; }
     }
 }

@@ -72,6 +72,13 @@ namespace Solmeren.Common.Enumerations
 
         [Description("Zwiazek metropolitarny")]
         [GenetiveName("Związku metropolitalnego")]
-        MetropolitanRelationship
+        MetropolitanRelationship,
+
+        /// <summary>
+        /// The kinds of sender that the request PDF (070) words its legal basis for.
+        /// </summary>
+        miasto,
+        gmina_miejska,
+        gmina_wiejska
     }
 }
