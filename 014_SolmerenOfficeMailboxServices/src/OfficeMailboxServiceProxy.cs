@@ -888,7 +888,8 @@ namespace Solmeren.OfficeMailbox.Services
             // Buffered transfer with limits near int.MaxValue lets a whole package part be held in
             // one message. MaxArrayLength is unbounded for the byte arrays, while
             // MaxStringContentLength 8192 still caps single string fields. Transport mode requires
-            // HTTPS. The Message settings have no effect in Transport mode.
+            // HTTPS. The Message settings have no effect in Transport mode. The security settings are
+            // set on the binding's own security objects, the only ones Mono lets a caller have.
             BasicHttpBinding binding = new BasicHttpBinding
             {
                 OpenTimeout = new TimeSpan(0, 3, 0)
@@ -916,18 +917,18 @@ namespace Solmeren.OfficeMailbox.Services
                     , MaxNameTableCharCount = 16384
                 }
                 ,
-                Security = new BasicHttpSecurity
+                Security =
                 {
                     Mode = BasicHttpSecurityMode.Transport
                     ,
-                    Transport = new HttpTransportSecurity
+                    Transport =
                     {
                         ClientCredentialType = HttpClientCredentialType.None
                         , ProxyCredentialType = HttpProxyCredentialType.None
                         , Realm = string.Empty
                     }
                     ,
-                    Message = new BasicHttpMessageSecurity
+                    Message =
                     {
                         ClientCredentialType = BasicHttpMessageCredentialType.UserName
                         , AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default

@@ -12,10 +12,10 @@ namespace Solmeren.OfficeMailbox.Services.v5.MineroService {
     }
 
     [XmlType(Namespace="http://minero.com.pl/ePocztaV5Service")]
-    public enum EntityType { Institution = 1, User = 2, Person = 3 }
+    public enum EntityType { Institution, User, Person }
 
     [XmlType(Namespace="http://minero.com.pl/ePocztaV5Service")]
-    public enum AddressType { Correspondence = 1, General = 2, Home = 3, Invalid = 4 }
+    public enum AddressType { Correspondence, General, Home, Invalid }
 
     [XmlType(Namespace="http://minero.com.pl/ePocztaV5Service")]
     public enum ContactType { Invalid, Email, Fax, PhoneNumber, MobilePhoneNumber, Uri, Other }

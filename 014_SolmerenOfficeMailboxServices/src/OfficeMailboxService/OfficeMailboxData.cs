@@ -20,17 +20,17 @@ namespace Solmeren.OfficeMailbox.Services.OfficeMailboxService {
 
     [DataContract(Namespace="http://minero.com.pl/ePocztaV4Service")]
     public enum EntityType : int {
-        [EnumMember] Institution = 1,
-        [EnumMember] User = 2,
-        [EnumMember] Person = 3,
+        [EnumMember] Institution,
+        [EnumMember] User,
+        [EnumMember] Person,
     }
 
     [DataContract(Namespace="http://minero.com.pl/ePocztaV4Service")]
     public enum AddressType : int {
-        [EnumMember] Correspondence = 1,
-        [EnumMember] General = 2,
-        [EnumMember] Home = 3,
-        [EnumMember] Invalid = 4,
+        [EnumMember] Correspondence,
+        [EnumMember] General,
+        [EnumMember] Home,
+        [EnumMember] Invalid,
     }
 
     [DataContract(Namespace="http://minero.com.pl/ePocztaV4Service")]

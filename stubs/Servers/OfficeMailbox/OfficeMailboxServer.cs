@@ -1,0 +1,213 @@
+// Stand-in for the UPE mailbox server: UPEv4WebService.asmx (WCF message contracts, read and written
+// with the service's own data contracts) and UPEv5WebService.asmx (ASMX, XmlSerializer) over HTTPS on
+// this machine. Its data (institutions, users, issues and packages) is kept in memory and, when a data
+// file is given, in that file after every call.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Security.Cryptography.X509Certificates;
+using System.ServiceModel;
+using System.Xml;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
+using V5 = Solmeren.OfficeMailbox.Services.v5.MineroService;
+
+namespace Solmeren.StandIns.OfficeMailbox
+{
+    public class OfficeMailboxServer : IDisposable
+    {
+        private const string V5Namespace = "http://minero.com.pl/ePocztaV5Service";
+        private readonly SmallHttpServer http;
+        private readonly string dataFile;
+        private readonly object sync = new object();
+
+        public OfficeMailboxServer(int port, X509Certificate2 certificate, string dataFile = null)
+        {
+            this.dataFile = dataFile;
+            MailboxData data = new MailboxData();
+            if (dataFile != null && File.Exists(dataFile))
+                using (var stream = File.OpenRead(dataFile))
+                    data = (MailboxData)new DataContractSerializer(typeof(MailboxData)).ReadObject(stream);
+            Service = new MailboxService(data);
+            Certificate = certificate;
+            http = new SmallHttpServer(port, certificate, Handle);
+        }
+
+        public MailboxService Service { get; }
+
+        public X509Certificate2 Certificate { get; }
+
+        /// <summary>
+        /// The v4 endpoint, as the clients' configuration names it.
+        /// </summary>
+        public string Url => http.BaseUrl + "ws/UPEv4WebService.asmx";
+
+        public Institution AddInstitution(Institution institution)
+        {
+            lock (sync)
+            {
+                institution.Id = Service.NextId();
+                Service.Data.Institutions.Add(institution);
+                Save();
+                return institution;
+            }
+        }
+
+        public User AddUser(User user)
+        {
+            lock (sync)
+            {
+                user.Id = Service.NextId();
+                Service.Data.Users.Add(user);
+                Save();
+                return user;
+            }
+        }
+
+        private HttpResponseData Handle(HttpRequestData request)
+        {
+            string action = (request.Header("SOAPAction") ?? string.Empty).Trim('"');
+            string operation = action.Substring(action.LastIndexOf('/') + 1);
+            lock (sync)
+            {
+                try
+                {
+                    XElement header;
+                    XElement content = SoapEnvelope.BodyContent(request.BodyText, out header);
+                    HttpResponseData answer = request.Path.EndsWith("UPEv5WebService.asmx", StringComparison.OrdinalIgnoreCase)
+                        ? V5Call(operation, content)
+                        : V4Call(operation, content);
+                    Save();
+                    return answer;
+                }
+                catch (TargetInvocationException e)
+                {
+                    return SoapEnvelope.Fault(e.InnerException.Message);
+                }
+                catch (Exception e)
+                {
+                    return SoapEnvelope.Fault(e.Message);
+                }
+            }
+        }
+
+        private void Save()
+        {
+            if (dataFile == null)
+                return;
+            var settings = new XmlWriterSettings { Indent = true };
+            using (var writer = XmlWriter.Create(dataFile, settings))
+                new DataContractSerializer(typeof(MailboxData)).WriteObject(writer, Service.Data);
+        }
+
+        /// <summary>
+        /// A v4 call: the body is read as the operation's request body type, handed to the service
+        /// method of the operation's name, and its response body is written back.
+        /// </summary>
+        private HttpResponseData V4Call(string operation, XElement content)
+        {
+            MethodInfo method = typeof(MailboxService).GetMethods().FirstOrDefault(m => m.Name == operation && m.GetParameters().Length == 1
+                                                                                       && m.GetParameters()[0].ParameterType.Name == operation + "Request");
+            if (method == null)
+                return SoapEnvelope.Fault("Operacja " + operation + " nie jest obsługiwana przez serwer zastępczy.");
+            Type requestType = method.GetParameters()[0].ParameterType;
+            FieldInfo requestBody = requestType.GetField("Body");
+            object body = new DataContractSerializer(requestBody.FieldType, content.Name.LocalName, content.Name.NamespaceName).ReadObject(content.CreateReader());
+            object request = Activator.CreateInstance(requestType);
+            requestBody.SetValue(request, body);
+
+            object response = method.Invoke(Service, new[] { request });
+            FieldInfo responseBody = response.GetType().GetField("Body");
+            var member = responseBody.GetCustomAttribute<MessageBodyMemberAttribute>();
+            var answer = new XDocument();
+            using (XmlWriter writer = answer.CreateWriter())
+                new DataContractSerializer(responseBody.FieldType, member.Name, member.Namespace).WriteObject(writer, responseBody.GetValue(response));
+            return SoapEnvelope.Answer(answer.Root);
+        }
+
+        private HttpResponseData V5Call(string operation, XElement content)
+        {
+            Func<string, string> text = name => (string)content.Elements().FirstOrDefault(e => e.Name.LocalName == name);
+            Func<SPSession> session = () =>
+            {
+                var sent = (V5.SPSession)Read(typeof(V5.SPSession), content.Elements().First(e => e.Name.LocalName == "session"));
+                return Service.Session(new SPSession { SessionId = sent.SessionId });
+            };
+            object result;
+            switch (operation)
+            {
+                case "NewSession":
+                    result = ToV5<V5.SPSession>(Service.Login(text("login"), text("password")));
+                    break;
+                case "GetAllRecipients":
+                    result = Service.Receivers(session()).Select(ToV5<V5.Institution>).ToArray();
+                    break;
+                case "GetOutgoingMessagesToRetreat":
+                    result = Service.OutgoingIssues(session()).Select(ToV5Issue).ToArray();
+                    break;
+                case "ChangeUserPassword":
+                    User user = Service.UserOf(session());
+                    bool changed = user.Password == MailboxService.Plain(text("oldPassword"));
+                    if (changed)
+                        user.Password = MailboxService.Plain(text("newPassword"));
+                    result = changed;
+                    break;
+                default:
+                    return SoapEnvelope.Fault("Operacja " + operation + " nie jest obsługiwana przez serwer zastępczy.");
+            }
+            var answer = new XDocument();
+            using (XmlWriter writer = answer.CreateWriter())
+                new XmlSerializer(result.GetType(), new XmlRootAttribute(operation + "Result") { Namespace = V5Namespace }).Serialize(writer, result);
+            return SoapEnvelope.Answer(new XElement(XName.Get(operation + "Response", V5Namespace), answer.Root));
+        }
+
+        private static object Read(Type type, XElement element)
+        {
+            using (XmlReader reader = element.CreateReader())
+                return new XmlSerializer(type, new XmlRootAttribute(element.Name.LocalName) { Namespace = element.Name.NamespaceName }).Deserialize(reader);
+        }
+
+        /// <summary>
+        /// The v5 form of a v4 object: the same values under the v5 namespace.
+        /// </summary>
+        private static T ToV5<T>(object v4)
+        {
+            var document = new XDocument();
+            using (XmlWriter writer = document.CreateWriter())
+                new DataContractSerializer(v4.GetType(), "value", V5Namespace).WriteObject(writer, v4);
+            XNamespace nil = "http://www.w3.org/2001/XMLSchema-instance";
+            document.Descendants().Where(e => (string)e.Attribute(nil + "nil") == "true").ToList().ForEach(e => e.Remove());
+            foreach (XElement element in document.Descendants())
+            {
+                element.Name = XName.Get(element.Name.LocalName, V5Namespace);
+                element.Attributes().Where(a => a.IsNamespaceDeclaration || a.Name.Namespace == nil).Remove();
+            }
+            return (T)Read(typeof(T), document.Root);
+        }
+
+        private V5.Issue ToV5Issue(StoredIssue stored)
+        {
+            V5.Issue issue = ToV5<V5.Issue>(stored.Issue);
+            issue.Attachments = stored.Attachments.Select(a => new V5.Attachment
+            {
+                FileHash = a.ID,
+                Name = a.FileName,
+                AttachmentKind = (int)a.Kind,
+                AttachmentNumber = a.ActNumber,
+                AttachmentDate = a.ActDate,
+                Title = a.Title,
+                BodyForm1 = a.LegislativeBodyNominative,
+                AdditionalReceiver = a.AdditionalReceiver
+            }).ToArray();
+            return issue;
+        }
+
+        public void Dispose()
+        {
+            http.Dispose();
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
+using Solmeren.StandIns;
+using Solmeren.StandIns.OfficeMailbox;
+using Xunit;
+
+namespace Solmeren.OfficeMailbox.Tests
+{
+    /// <summary>
+    /// The servers' stand-ins the tests run against, on the ports the test configuration names, in a
+    /// Mono profile of their own (a temporary XDG_CONFIG_HOME) whose trust store holds their certificate.
+    /// </summary>
+    public sealed class StandInServers : IDisposable
+    {
+        public const string Login = "jkowalski";
+        public const string Password = "Tajne.Haslo1";
+
+        public StandInServers()
+        {
+            Profile = Path.Combine(Path.GetTempPath(), "mailbox-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Profile);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Profile);
+
+            var certificate = SelfSignedCertificate.Create("localhost");
+            string pem = Path.Combine(Profile, "localhost.pem");
+            File.WriteAllText(pem, SelfSignedCertificate.ToPem(certificate));
+            var trust = new ProcessStartInfo("cert-sync", "--quiet --user \"" + pem + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            trust.EnvironmentVariables["XDG_CONFIG_HOME"] = Profile;
+            using (Process process = Process.Start(trust))
+            {
+                process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+            }
+
+            Mailbox = new OfficeMailboxServer(18443, certificate);
+            Voivode = Mailbox.AddInstitution(new Institution { Name = "Urząd Wojewódzki w Opolu", NIP = "7540001234", VoivodeshipId = 8 });
+            Commune = Mailbox.AddInstitution(new Institution
+            {
+                Name = "Gmina Dobrzeń Wielki", NIP = "9910305678", REGON = "531413027", VoivodeshipId = 8, DefaultReceiverId = Voivode.Id,
+                Addresses = new[] { new Address { AddressType = AddressType.General, City = "Dobrzeń Wielki", PostCode = "46-081", StreetName = "Namysłowska", BuildingNo = "44", StreetSymbol = StreetSymbol.ul } },
+                Contacts = new[] { new Contact { ContactType = ContactType.Email, ContactData = "gmina@dobrzen.example" } },
+                Bodies = new[] { new Body { NameForm1 = "Rada Gminy Dobrzeń Wielki", NameForm2 = "Rady Gminy Dobrzeń Wielki" } }
+            });
+            Clerk = Mailbox.AddUser(new User { LoginName = Login, Password = Password, FirstName = "Jan", LastName = "Kowalski", InstitutionId = Commune.Id, IsActive = true });
+        }
+
+        public string Profile { get; }
+
+        public OfficeMailboxServer Mailbox { get; }
+
+        public Institution Voivode { get; }
+
+        public Institution Commune { get; }
+
+        public User Clerk { get; }
+
+        public void Dispose()
+        {
+            Mailbox.Dispose();
+        }
+    }
+
+    [CollectionDefinition("servers")]
+    public class ServersCollection : ICollectionFixture<StandInServers>
+    {
+    }
+}
