@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 using Solmeren.StandIns;
+using Solmeren.StandIns.Epuap;
 using Solmeren.StandIns.OfficeMailbox;
 using Xunit;
 
@@ -43,12 +44,19 @@ namespace Solmeren.OfficeMailbox.Tests
                 Contacts = new[] { new Contact { ContactType = ContactType.Email, ContactData = "gmina@dobrzen.example" } },
                 Bodies = new[] { new Body { NameForm1 = "Rada Gminy Dobrzeń Wielki", NameForm2 = "Rady Gminy Dobrzeń Wielki" } }
             });
+            Epuap = new EpuapServer();
+            Epuap.AddBox(VoivodeBox);
+
             Clerk = Mailbox.AddUser(new User { LoginName = Login, Password = Password, FirstName = "Jan", LastName = "Kowalski", InstitutionId = Commune.Id, IsActive = true });
         }
 
         public string Profile { get; }
 
         public OfficeMailboxServer Mailbox { get; }
+
+        public const string VoivodeBox = "/uwopole/SkrytkaESP";
+
+        public EpuapServer Epuap { get; }
 
         public Institution Voivode { get; }
 
@@ -59,6 +67,7 @@ namespace Solmeren.OfficeMailbox.Tests
         public void Dispose()
         {
             Mailbox.Dispose();
+            Epuap.Dispose();
         }
     }
 

@@ -122,10 +122,9 @@ namespace Solmeren.StandIns.OfficeMailbox
             object response = method.Invoke(Service, new[] { request });
             FieldInfo responseBody = response.GetType().GetField("Body");
             var member = responseBody.GetCustomAttribute<MessageBodyMemberAttribute>();
-            var answer = new XDocument();
-            using (XmlWriter writer = answer.CreateWriter())
-                new DataContractSerializer(responseBody.FieldType, member.Name, member.Namespace).WriteObject(writer, responseBody.GetValue(response));
-            return SoapEnvelope.Answer(answer.Root);
+            var answer = new MemoryStream();
+            new DataContractSerializer(responseBody.FieldType, member.Name, member.Namespace).WriteObject(answer, responseBody.GetValue(response));
+            return SoapEnvelope.Answer(XElement.Parse(System.Text.Encoding.UTF8.GetString(answer.ToArray())));
         }
 
         private HttpResponseData V5Call(string operation, XElement content)
@@ -158,15 +157,14 @@ namespace Solmeren.StandIns.OfficeMailbox
                 default:
                     return SoapEnvelope.Fault("Operacja " + operation + " nie jest obsługiwana przez serwer zastępczy.");
             }
-            var answer = new XDocument();
-            using (XmlWriter writer = answer.CreateWriter())
-                new XmlSerializer(result.GetType(), new XmlRootAttribute(operation + "Result") { Namespace = V5Namespace }).Serialize(writer, result);
-            return SoapEnvelope.Answer(new XElement(XName.Get(operation + "Response", V5Namespace), answer.Root));
+            var answer = new StringWriter();
+            new XmlSerializer(result.GetType(), new XmlRootAttribute(operation + "Result") { Namespace = V5Namespace }).Serialize(answer, result);
+            return SoapEnvelope.Answer(new XElement(XName.Get(operation + "Response", V5Namespace), XElement.Parse(answer.ToString())));
         }
 
         private static object Read(Type type, XElement element)
         {
-            using (XmlReader reader = element.CreateReader())
+            using (var reader = new StringReader(element.ToString()))
                 return new XmlSerializer(type, new XmlRootAttribute(element.Name.LocalName) { Namespace = element.Name.NamespaceName }).Deserialize(reader);
         }
 
@@ -175,9 +173,9 @@ namespace Solmeren.StandIns.OfficeMailbox
         /// </summary>
         private static T ToV5<T>(object v4)
         {
-            var document = new XDocument();
-            using (XmlWriter writer = document.CreateWriter())
-                new DataContractSerializer(v4.GetType(), "value", V5Namespace).WriteObject(writer, v4);
+            var written = new MemoryStream();
+            new DataContractSerializer(v4.GetType(), "value", V5Namespace).WriteObject(written, v4);
+            XDocument document = XDocument.Parse(System.Text.Encoding.UTF8.GetString(written.ToArray()));
             XNamespace nil = "http://www.w3.org/2001/XMLSchema-instance";
             document.Descendants().Where(e => (string)e.Attribute(nil + "nil") == "true").ToList().ForEach(e => e.Remove());
             foreach (XElement element in document.Descendants())

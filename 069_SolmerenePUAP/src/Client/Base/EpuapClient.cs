@@ -85,7 +85,7 @@ namespace Solmeren.ePUAP.Client.Base
                 };
                 return null;
             }
-            using (var reader = content.CreateReader())
+            using (var reader = new StringReader(content.ToString()))
                 return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
         }
 
@@ -104,21 +104,17 @@ namespace Solmeren.ePUAP.Client.Base
             }
             XmlElement body = document.CreateElement("soapenv", "Body", SoapNamespace);
             envelope.AppendChild(body);
-            var content = new XDocument();
-            using (XmlWriter writer = content.CreateWriter())
-                new XmlSerializer(request.GetType()).Serialize(writer, request);
-            body.AppendChild(document.ImportNode(ToXmlElement(content.Root), true));
+            var content = new XmlDocument();
+            using (var text = new StringWriter())
+            {
+                new XmlSerializer(request.GetType()).Serialize(text, request);
+                content.LoadXml(text.ToString());
+            }
+            body.AppendChild(document.ImportNode(content.DocumentElement, true));
 
             if (!LegislatorEpuapProxyMode && certificate != null && certificate.HasPrivateKey)
                 Sign(document, header, body);
             return document.OuterXml;
-        }
-
-        private static XmlElement ToXmlElement(XElement element)
-        {
-            var document = new XmlDocument();
-            document.Load(element.CreateReader());
-            return document.DocumentElement;
         }
 
         private void Sign(XmlDocument document, XmlElement header, XmlElement body)
