@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml.Linq;
+using Solmeren.Common.Enumerations;
+using Solmeren.OfficeMailbox.RequestPdf.Model;
+using Solmeren.OfficeMailbox.RequestPdf.Services;
+using Solmeren.OfficeMailbox.RequestPdf.Services.ModelGenerators;
+using Xunit;
+
+namespace Solmeren.OfficeMailbox.Tests
+{
+    public class RequestPdfTests
+    {
+        private static XElement Request() => XElement.Load(Path.Combine("Data", "Wniosek.xml"));
+
+        private static byte[] Bytes(XElement request) => Encoding.UTF8.GetBytes(request.ToString());
+
+        [Fact]
+        public void BuildsRequestPdfFromRequestXml()
+        {
+            DocumentModel model = new PdfModelGeneratorService().GenerateModel(Bytes(Request()), false);
+
+            Assert.Equal("AN_F.W.MELBEREL", model.Symbol);
+            Assert.Equal("OR.0050.12.2024", model.RequestNumber);
+            Assert.Equal("Urząd Wojewódzki w Opolu", model.ReceiverAddress.Single().InstitutionName);
+            Assert.Equal("ul. Namysłowska 44", model.SenderAddress.StreetWithBuilding);
+            Assert.Equal(new[] { "XII/85/2024", "XII/86/2024" }.Length, model.Attachments.Count);
+            Assert.StartsWith("Uchwała Nr XII/85/2024 Rady Gminy Dobrzeń Wielki z dnia 28 lutego 2024", model.Attachments[0].Title);
+            Assert.True(model.ShowIsNotSendedLabel);
+
+            byte[] pdf = new PdfServiceController().GenerateRequestPdf(model);
+
+            Assert.StartsWith("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
+            Assert.Equal("Wniosek o ogłoszenie aktów w Dzienniku Urzędowym Województwa", model.DocumentTitle);
+        }
+
+        [Fact]
+        public void RequestWithoutTextGetsLegalBasisOfReceiverAndSender()
+        {
+            XElement request = Request();
+            request.Descendants().First(e => e.Name.LocalName == "Informacja").Remove();
+            request.Descendants().First(e => e.Name.LocalName == "Zalacznik").SetAttributeValue("AdditionalReceiver", "Omws");
+            request.Descendants().First(e => e.Name.LocalName == "TypInstytucji").SetAttributeValue("ID", (int)TerritorialDistrictType.gmina_wiejska);
+            DocumentModel model = new PdfModelGeneratorService().GenerateModel(Bytes(request), true);
+
+            new PdfServiceController().GenerateRequestPdf(model);
+
+            Assert.Equal("W związku z art. 78 ustawy z dnia 5 czerwca 1998 r. o samorządzie powiatowym (Dz. U. z 2020 r. poz. 920 z późn. zm.) , "
+                         + "niniejszym przekazuję celem ogłoszenia w Wojewódzkim Dzienniku Urzędowym niżej wymienione akty normatywne / inne akty prawne.", model.RequestText);
+        }
+
+        [Fact]
+        public void RequestOfUnknownSymbolHasNoGenerator()
+        {
+            XElement request = Request();
+            request.Descendants().First(e => (string)e.Attribute("typIdentyfikatora") == "Symbol").Value = "XYZ";
+            DocumentModel model = new PdfModelGeneratorService().GenerateModel(Bytes(request), false);
+
+            var error = Assert.Throws<Exception>(() => new PdfServiceController().GenerateRequestPdf(model));
+            Assert.Equal("Generator not found for request XYZ!", error.Message);
+        }
+    }
+}
