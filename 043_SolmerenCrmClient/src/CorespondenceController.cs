@@ -5,7 +5,7 @@ namespace Solmeren.Crm.Client
     using System.Diagnostics;
     using System.IO;
     using System.Net;
-    using Solmeren.Crm.Client.Common;
+    using Solmeren.Common.Crm;
 
     public class CorespondenceController : BaseController
     {

@@ -4,7 +4,7 @@ namespace Solmeren.Crm.Client
     using System.Collections.Generic;
     using System.IO;
     using System.Net;
-    using Solmeren.Crm.Client.Common;
+    using Solmeren.Common.Crm;
 
     public class FaqController : BaseController
     {

@@ -2,7 +2,8 @@ namespace Solmeren.Crm.Client
 {
     using System;
     using System.IO;
-    using Solmeren.Crm.Client.Common;
+    using Solmeren.Common.Crm;
+    using Solmeren.Crm.NotifyClient;
     using Newtonsoft.Json;
 
     public class KeyController : BaseController

@@ -3,7 +3,7 @@ namespace Solmeren.Crm.Client
     using System;
     using System.IO;
     using System.Net;
-    using Solmeren.Crm.Client.Common;
+    using Solmeren.Common.Crm;
 
     public class StatisticsController : BaseController
     {

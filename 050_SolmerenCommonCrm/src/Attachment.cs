@@ -4,7 +4,7 @@ namespace Solmeren.Common.Crm
     /// Metadata for one file attached to a ticket or message. It is used both for uploads and for
     /// listings.
     /// </summary>
-    public class Attachment
+    public partial class Attachment
     {
         public string attachmentId { get; set; }
         public string attachmentName { get; set; }

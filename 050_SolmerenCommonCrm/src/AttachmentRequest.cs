@@ -3,7 +3,7 @@ namespace Solmeren.Common.Crm
     /// <summary>
     /// Identifies a single attachment whose content is to be fetched.
     /// </summary>
-    public class AttachmentRequest
+    public partial class AttachmentRequest
     {
         public string attachmentId { get; set; }
     }

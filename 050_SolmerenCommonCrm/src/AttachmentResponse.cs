@@ -3,7 +3,7 @@ namespace Solmeren.Common.Crm
     /// <summary>
     /// Carries the fetched attachment body as a string rather than as bytes.
     /// </summary>
-    public class AttachmentResponse
+    public partial class AttachmentResponse
     {
         public string fileContent { get; set; }
     }

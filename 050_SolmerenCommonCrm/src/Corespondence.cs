@@ -5,7 +5,7 @@ namespace Solmeren.Common.Crm
     /// <summary>
     /// A new message to be added to an existing ticket, identified by notificationNumber.
     /// </summary>
-    public class Corespondence : ICorespondence
+    public partial class Corespondence : ICorespondence
     {
         public string notificationNumber { get; set; }
         public string corespondenceSubject { get; set; }

@@ -6,7 +6,7 @@ namespace Solmeren.Common.Crm
     /// <summary>
     /// A message already stored on a ticket, as returned in listings.
     /// </summary>
-    public class CorespondenceRegistered : ICorespondence
+    public partial class CorespondenceRegistered : ICorespondence
     {
         public string notificationNumber { get; set; }
         public int corespondenceId { get; set; }

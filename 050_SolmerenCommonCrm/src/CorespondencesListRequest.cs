@@ -3,7 +3,7 @@ namespace Solmeren.Common.Crm
     /// <summary>
     /// Asks for all messages on one ticket.
     /// </summary>
-    public class CorespondencesListRequest
+    public partial class CorespondencesListRequest
     {
         public string notificationNumber { get; set; }
     }

@@ -3,7 +3,7 @@ namespace Solmeren.Common.Crm
     /// <summary>
     /// Asks which messages are unread for a given email and tax id pair.
     /// </summary>
-    public class CorespondencesUnreadedRequest
+    public partial class CorespondencesUnreadedRequest
     {
         public string email { get; set; }
         public string taxid{ get; set; }

@@ -3,7 +3,7 @@ namespace Solmeren.Common.Crm
     /// <summary>
     /// Carries the licence key to be checked.
     /// </summary>
-    public class KeyCheck
+    public partial class KeyCheck
     {
         public string checkKey { get; set; }
     }

@@ -3,7 +3,7 @@ namespace Solmeren.Common.Crm
     /// <summary>
     /// Server answer to a key check. All fields are strings as received.
     /// </summary>
-    public class KeyCheckResult
+    public partial class KeyCheckResult
     {      
         public string status { get; set; }
         public string message { get; set; }

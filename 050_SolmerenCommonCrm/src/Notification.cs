@@ -45,7 +45,7 @@ namespace Solmeren.Common.Crm
     /// <summary>
     /// A new ticket to submit. Validate it before sending.
     /// </summary>
-    public class Notification
+    public partial class Notification
     {
         public string notificationType { get; set; }
         public string notificationTitle { get; set; }

@@ -3,7 +3,7 @@ namespace Solmeren.Common.Crm
     /// <summary>
     /// A single result string from the service.
     /// </summary>
-    public class NotificationResult
+    public partial class NotificationResult
     {
         public string result { get; set; }
     }

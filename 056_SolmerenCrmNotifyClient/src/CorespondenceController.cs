@@ -79,7 +79,7 @@ namespace Solmeren.Crm.NotifyClient
                 throw new Exception("Nie przekazano obiektu Corespondence!");
             }
             string message = string.Empty;
-            if(corespondence.Validate(ref message) == false)
+            if(corespondence.Validate(out message) == false)
             {
                 throw new Exception(string.Format("{0}", message));
             }

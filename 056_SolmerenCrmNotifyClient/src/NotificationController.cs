@@ -137,7 +137,7 @@ namespace Solmeren.Crm.NotifyClient
                 throw new Exception("Nie przekazano obiektu Notification!");
             }
             string message = string.Empty;
-            if (notification.Validate(ref message) == false)
+            if (notification.Validate(out message) == false)
             {
                 throw new Exception(message);
             }

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Solmeren.Crm.Client.Common;
+using Solmeren.Common.Crm;
 using Solmeren.Crm.Client.UI.WinForms.Forms;
 
 namespace Solmeren.Crm.Client.UI.WinForms

@@ -1,5 +1,5 @@
 using System;
-using Solmeren.Crm.Client.Common;
+using Solmeren.Common.Crm;
 using Solmeren.Crm.Client.UI.WinForms.Controls;
 using Solmeren.Crm.Client.UI.WinForms.Forms;
 using DevExpress.XtraEditors;

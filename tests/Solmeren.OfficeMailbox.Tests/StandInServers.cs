@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 using Solmeren.StandIns;
+using Solmeren.StandIns.Crm;
 using Solmeren.StandIns.Epuap;
 using Solmeren.StandIns.OfficeMailbox;
 using Xunit;
@@ -47,6 +48,12 @@ namespace Solmeren.OfficeMailbox.Tests
             Epuap = new EpuapServer();
             Epuap.AddBox(VoivodeBox);
 
+            Crm = new CrmServer(18090);
+            Crm.AddProject("Legislator");
+            Crm.AddProject("Produkt spoza listy");
+            Crm.AddFaq("Legislator", "Podpis", "Jak podpisać wniosek?", "Wybierz certyfikat i naciśnij Podpisz.");
+            Crm.AddFaq("Legislator Magic", "Edycja", "Jak dodać paragraf?", "Użyj polecenia Wstaw.");
+
             Clerk = Mailbox.AddUser(new User { LoginName = Login, Password = Password, FirstName = "Jan", LastName = "Kowalski", InstitutionId = Commune.Id, IsActive = true });
         }
 
@@ -58,6 +65,8 @@ namespace Solmeren.OfficeMailbox.Tests
 
         public EpuapServer Epuap { get; }
 
+        public CrmServer Crm { get; }
+
         public Institution Voivode { get; }
 
         public Institution Commune { get; }
@@ -68,6 +77,7 @@ namespace Solmeren.OfficeMailbox.Tests
         {
             Mailbox.Dispose();
             Epuap.Dispose();
+            Crm.Dispose();
         }
     }
 

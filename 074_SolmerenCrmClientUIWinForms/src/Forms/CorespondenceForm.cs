@@ -1,4 +1,4 @@
-using Solmeren.Crm.Client.Common;
+using Solmeren.Common.Crm;
 using Solmeren.Crm.Client.UI.WinForms.Controls;
 using System;
 using System.Collections.Generic;

@@ -58,7 +58,7 @@ namespace Solmeren.Crm.NotifyClient.UI
 
         private void LoadData()
         {
-            Color tabBackColor = ControlsColorExtensions.GetSkinColor(this.tabCorespondence);
+            Color tabBackColor = Solmeren.Crm.Client.UI.WinForms.ControlsColorExtensions.GetSkinColor(this.tabCorespondence);
             Color tabForeColor = System.Drawing.ColorExtensions.GetContrastedColor(tabBackColor);
 
             // {0} and {1} are the body background and text colours filled in below. They come from

@@ -67,7 +67,7 @@ namespace Solmeren.Crm.NotifyClient.UI
                 corespondenceUserEmail = Email,
             };
             string validationMessage = string.Empty;
-            if (corespondence.Validate(ref validationMessage))
+            if (corespondence.Validate(out validationMessage))
             {
                 using (var controller = new CorespondenceController())
                 {
