@@ -97,10 +97,7 @@ namespace Solmeren.OfficeMailbox.Tests
                 Assert.Equal("Gmina Dobrzeń Wielki", proxy.GetInstitution().Name);
                 Assert.Null(proxy.GetInstitutionById(0));
             }
-            using (var v5 = new Services.v5.OfficeMailboxServiceProxy(new ProxySettingsBase(), Authorization()))
-            {
-                Assert.Equal(new[] { "Urząd Wojewódzki w Opolu" }, v5.GetAllRecipients().Select(i => i.Name));
-            }
+            Assert.Equal(new[] { "Urząd Wojewódzki w Opolu" }, V5Recipients.Names(Authorization()));
         }
 
         [Fact]
@@ -122,6 +119,35 @@ namespace Solmeren.OfficeMailbox.Tests
                 Assert.Equal("46", institution.Addresses.Single(a => a.AddressType == AddressType.General).BuildingNo);
                 Assert.False(proxy.AddLegislativeBody(servers.Voivode.Id, "Wojewoda", "Wojewody").Success);
             }
+        }
+    }
+
+    /// <summary>
+    /// Calls the v5 service in an application domain of its own: in the test host Mono's web services
+    /// replace the domain's configuration with the host program's, which would hide this test
+    /// assembly's settings from the tests that follow.
+    /// </summary>
+    public class V5Recipients : MarshalByRefObject
+    {
+        public static string[] Names(ServiceAuthorizationData authorization)
+        {
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            AppDomain domain = AppDomain.CreateDomain("v5", null, setup);
+            try
+            {
+                var inside = (V5Recipients)domain.CreateInstanceAndUnwrap(typeof(V5Recipients).Assembly.FullName, typeof(V5Recipients).FullName);
+                return inside.Read(authorization.SystemOfficeName, authorization.Login, authorization.EncryptedPassword);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        public string[] Read(string office, string login, string encryptedPassword)
+        {
+            using (var v5 = new Services.v5.OfficeMailboxServiceProxy(new ProxySettingsBase(), new ServiceAuthorizationData(office, login, encryptedPassword)))
+                return v5.GetAllRecipients().Select(i => i.Name).ToArray();
         }
     }
 }

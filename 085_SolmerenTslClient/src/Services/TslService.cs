@@ -194,9 +194,8 @@ namespace Solmeren.Tsl.Client.Services
 
         private byte[] GetBytes(string str)
         {
-            byte[] bytes = new byte[str.Length * sizeof(char)];
-            Buffer.BlockCopy(str.ToCharArray(), 0, bytes, 0, bytes.Length);
-            return bytes;
+            // The list holds each certificate as base64 DER.
+            return Convert.FromBase64String(str.Trim());
         }
 
         public void Dispose()

@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Xml.Linq;
+using Solmeren.StandIns;
+using Solmeren.StandIns.TrustedList;
+using Solmeren.Tsl.Client.Controllers;
+using Solmeren.Tsl.Client.Model;
+using Solmeren.Tsl.Client.Services;
+using Xunit;
+
+namespace Solmeren.OfficeMailbox.Tests
+{
+    [Collection("servers")]
+    public class TrustedListTests : IDisposable
+    {
+        private readonly StandInServers servers;
+        private readonly TrustedListServer lists = new TrustedListServer();
+        private readonly X509Certificate2 qualified = new X509Certificate2(SelfSignedCertificate.Create("Centrum Kwalifikowane Test").RawData);
+        private readonly X509Certificate2 timestamps = new X509Certificate2(SelfSignedCertificate.Create("Znakowanie Czasem Test").RawData);
+
+        public TrustedListTests(StandInServers servers)
+        {
+            this.servers = servers;
+            lists.AddService("PL", "Dostawca Testowy S.A.", qualified);
+            lists.AddService("PL", "Dostawca Testowy S.A.", timestamps);
+            lists.AddService("DE", "Anbieter GmbH", new X509Certificate2(SelfSignedCertificate.Create("Anbieter Test").RawData));
+            foreach (string cache in new[] { "tls-tl-mp.xml", "tls-tl-mp_PL.xml" })
+                File.Delete(Path.Combine(Path.GetTempPath(), cache));
+        }
+
+        [Fact]
+        public void InstallsCertificatesOfTerritoryFromTrustedList()
+        {
+            using (var service = new TslService())
+            {
+                XDocument listOfLists = service.GetTslXmlList("tls-tl-mp.xml", lists.ListOfListsUrl);
+                string url = service.GetUrlForChosenList("PL", listOfLists);
+                XDocument list = service.GetTslXmlListBySchemeTerritory("PL", url);
+                var certificates = service.GetTslCertificates(list);
+
+                Assert.Equal(new[] { qualified.Thumbprint, timestamps.Thumbprint }, certificates.Single().CertificateList.Select(c => c.Thumbprint));
+                Assert.Equal("", service.GetUrlForChosenList("CZ", listOfLists));
+                using (var install = new InstallTslCertificatesController())
+                    Assert.True(install.InstallTslCertificates(certificates));
+            }
+
+            var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            Assert.True(store.Certificates.Contains(qualified));
+            Assert.True(store.Certificates.Contains(timestamps));
+            store.Close();
+            Assert.True(Directory.EnumerateFiles(Path.Combine(servers.Profile, ".mono", "certs", "Trust")).Count() >= 2);
+            using (var install = new InstallCertificateInRootCertificatesStoreController())
+                Assert.False(install.InstallCertificateInRootCertificatesStore(qualified));
+        }
+
+        public void Dispose()
+        {
+            lists.Dispose();
+        }
+    }
+}
