@@ -529,7 +529,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A context menu of bar items.</summary>
-    public class PopupMenu : PopupControl
+    public class PopupMenu : PopupControl, ISupportInitialize
     {
         private BarManager manager;
         private ContextMenuStrip shown;
@@ -554,6 +554,8 @@ namespace DevExpress.XtraBars
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
         public void AddItems(BarItem[] items) => ItemLinks.AddRange(items);
         public void ClearLinks() => ItemLinks.Clear();
+        public void BeginInit() { }
+        public void EndInit() { if (LinksPersistInfo.Count > 0) LinksPersistInfo.MoveTo(ItemLinks); }
 
         /// <summary>Opens the menu at a screen point.</summary>
         public new void ShowPopup(Point screenPosition) => Show(null, screenPosition);

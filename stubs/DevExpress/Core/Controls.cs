@@ -148,7 +148,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class SimpleButton : Button
+    public class SimpleButton : Button, ISupportInitialize
     {
         public SimpleButton()
         {
@@ -176,6 +176,8 @@ namespace DevExpress.XtraEditors
         private ImageLocation imageLocation;
 
         public int ImageToTextIndent { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
         public ImageAlignToText ImageToTextAlignment { get; set; }
     }
 
@@ -260,7 +262,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class XtraScrollableControl : ScrollableControl
+    public class XtraScrollableControl : ScrollableControl, ISupportInitialize
     {
         public XtraScrollableControl()
         {
@@ -272,6 +274,8 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; }
         public bool AllowTouchScroll { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 
     public class SplitGroupPanel : Panel

@@ -112,7 +112,7 @@ namespace DevExpress.XtraGrid.Views.Base
     }
 
     /// <summary>A way of showing the grid's rows.</summary>
-    public class BaseView : Component
+    public class BaseView : Component, ISupportInitialize
     {
         private GridControl gridControl;
 
@@ -127,6 +127,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public event EventHandler DoubleClick;
         public event EventHandler Click;
+
+        public void BeginInit() { }
+        public void EndInit() => gridControl?.ShowRows();
 
         internal void RaiseDoubleClick() => DoubleClick?.Invoke(this, EventArgs.Empty);
         internal void RaiseClick() => Click?.Invoke(this, EventArgs.Empty);

@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>An editor's settings; a change is handed to the owner editor, which shows it on its inner control.</summary>
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
         private bool readOnly;
         private BorderStyles borderStyle;
@@ -54,6 +54,8 @@ namespace DevExpress.XtraEditors.Repository
 
         public void BeginUpdate() => updateCount++;
         public void EndUpdate() { if (--updateCount <= 0) { updateCount = 0; OnPropertiesChanged(); } }
+        void ISupportInitialize.BeginInit() => BeginUpdate();
+        void ISupportInitialize.EndInit() => EndUpdate();
 
         /// <summary>Tells the owner editor that a setting changed, unless an update is under way.</summary>
         protected internal void OnPropertiesChanged()

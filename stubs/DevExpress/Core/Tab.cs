@@ -1,6 +1,7 @@
 // Stand-in for DevExpress XtraTab and Utils.Layout.TablePanel (not served): the tab control is a Windows Forms TabControl
 // with XtraTabPage pages, the table panel a TableLayoutPanel whose rows and columns are given as styled entities.
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -66,6 +67,25 @@ namespace DevExpress.XtraTab
         public XtraTabControl TabControl => Parent as XtraTabControl;
     }
 
+    /// <summary>The pages of a tab control, as XtraTabPage.</summary>
+    public class XtraTabPageCollection : IEnumerable
+    {
+        private readonly TabControl.TabPageCollection pages;
+        internal XtraTabPageCollection(TabControl.TabPageCollection pages) { this.pages = pages; }
+
+        public int Count => pages.Count;
+        public XtraTabPage this[int index] => (XtraTabPage)pages[index];
+        public XtraTabPage Add() => Add(string.Empty);
+        public XtraTabPage Add(string text) { var page = new XtraTabPage { Text = text }; pages.Add(page); return page; }
+        public void Add(XtraTabPage page) => pages.Add(page);
+        public void AddRange(XtraTabPage[] newPages) => pages.AddRange(newPages);
+        public void Remove(XtraTabPage page) => pages.Remove(page);
+        public void Clear() => pages.Clear();
+        public bool Contains(XtraTabPage page) => pages.Contains(page);
+        public int IndexOf(XtraTabPage page) => pages.IndexOf(page);
+        public IEnumerator GetEnumerator() => pages.GetEnumerator();
+    }
+
     public class XtraTabControl : TabControl, ISupportInitialize
     {
         private XtraTabPage previous;
@@ -73,7 +93,13 @@ namespace DevExpress.XtraTab
         private BorderStyles borderStyle;
         private object images;
 
-        public XtraTabControl() { ImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit }; }
+        public XtraTabControl()
+        {
+            ImageList = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
+            TabPages = new XtraTabPageCollection(base.TabPages);
+        }
+
+        public new XtraTabPageCollection TabPages { get; }
 
         public BorderStyles BorderStylePage { get; set; }
         public BorderStyles BorderStyle { get => borderStyle; set => borderStyle = value; }
