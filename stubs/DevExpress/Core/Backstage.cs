@@ -16,7 +16,7 @@ using DevExpress.XtraBars.Ribbon.ViewInfo;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum BackstageViewStyle { Default, Office2010, Office2013 }
+    public enum BackstageViewStyle { Default, Office2013 }
 
     public delegate void BackstageViewItemEventHandler(object sender, BackstageViewItemEventArgs e);
 
@@ -137,16 +137,12 @@ namespace DevExpress.XtraBars.Ribbon
             itemsPanel.MouseClick += (s, e) => { if (ViewInfo.BackButtonInfo.Bounds.Contains(e.Location)) OnBackButtonClick(); };
             Controls.Add(contentPane);
             Controls.Add(leftPane);
-            Dock = DockStyle.Fill;
         }
 
         public BackstageViewItemCollection Items { get; }
         public RibbonControl Ribbon { get; set; }
-        public object OwnerControl { get => Ribbon; set => Ribbon = value as RibbonControl; }
         public BackstageViewStyle Style { get; set; }
         public int LeftPaneMinWidth { get => leftPane.Width; set => leftPane.Width = Math.Max(value, 60); }
-        public bool VisibleInDesignTime { get; set; }
-        public Color ColorScheme { get; set; }
         public BackstageViewBackButtonInfo BackButtonInfo => ViewInfo.BackButtonInfo;
 
         public BackstageViewInfo ViewInfo => viewInfo ?? (viewInfo = CreateViewInfo());
@@ -169,12 +165,6 @@ namespace DevExpress.XtraBars.Ribbon
                 ShowSelected();
                 OnSelectedTabChanged(value);
             }
-        }
-
-        public int SelectedTabIndex
-        {
-            get => selectedTab == null ? -1 : Items.IndexOf(selectedTab);
-            set => SelectedTab = value >= 0 && value < Items.Count ? Items[value] as BackstageViewTabItem : null;
         }
 
         /// <summary>Whether showing a tab's content is animated; the stand-in shows it at once either way.</summary>
@@ -203,7 +193,9 @@ namespace DevExpress.XtraBars.Ribbon
         internal void ShowIn(Form form)
         {
             if (form != null && Parent == null) form.Controls.Add(this);
-            Dock = DockStyle.Fill;
+            Dock = DockStyle.None;
+            if (Parent != null) Bounds = Parent.ClientRectangle;
+            Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             Visible = true;
             BringToFront();
             if (SelectedTab == null) SelectedTab = Items.OfType<BackstageViewTabItem>().FirstOrDefault(t => t.Visible && t.Enabled);

@@ -14,14 +14,13 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraBars
 {
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
-    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
-    public enum BarLinkUserDefines { None = 0, Caption = 1, PaintStyle = 2, Width = 4 }
-    public enum BarItemLinkAlignment { Default, Left, Right }
+    public enum BarItemVisibility { Always, Never, OnlyInCustomizing }
+    public enum BarItemPaintStyle { Standard, CaptionGlyph }
+    public enum BarLinkUserDefines { None = 0, PaintStyle = 2 }
+    public enum BarItemLinkAlignment { Default, Right }
     public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
-    [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
-    public enum BarMenuMerge { Add, Replace, MergeItems, Remove }
-    public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
+    [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
+    public enum BarMenuMerge { Add, MergeItems }
     public class BarShortcut
     {
         public BarShortcut() { }
@@ -43,7 +42,6 @@ namespace DevExpress.XtraBars
         private readonly BarItem owner;
         internal BarItemImageOptions(BarItem owner) { this.owner = owner; }
         public Image Image { get => owner.Glyph; set => owner.Glyph = value; }
-        public Image LargeImage { get => owner.LargeGlyph; set => owner.LargeGlyph = value; }
         public Utils.Svg.SvgImage SvgImage { get; set; }
         public Size SvgImageSize { get; set; }
         public int ImageIndex { get; set; } = -1;
@@ -73,7 +71,6 @@ namespace DevExpress.XtraBars
         public Image Glyph { get => glyph; set { glyph = value; OnChanged(); } }
         public Image LargeGlyph { get => largeGlyph; set { largeGlyph = value; OnChanged(); } }
         public int ImageIndex { get; set; } = -1;
-        public int LargeImageIndex { get; set; } = -1;
         public BarItemImageOptions ImageOptions { get; }
         public SuperToolTip SuperTip { get; set; }
         public BarShortcut ItemShortcut { get; set; }
@@ -82,7 +79,6 @@ namespace DevExpress.XtraBars
         public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
         public BarItemAppearances ItemInMenuAppearance { get; } = new BarItemAppearances();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public Ribbon.RibbonItemStyles RibbonStyle { get; set; }
         public DefaultBoolean AllowHtmlText { get; set; }
         public BorderStyles Border { get; set; }
         public BarMenuMerge MergeType { get; set; }
@@ -94,8 +90,6 @@ namespace DevExpress.XtraBars
         internal event EventHandler Changed;
 
         /// <summary>Raises ItemClick, then the manager's ItemClick, as a click on the item does.</summary>
-        public void PerformClick() => PerformClick(null);
-
         internal void PerformClick(BarItemLink link)
         {
             if (!Enabled) return;
@@ -115,33 +109,19 @@ namespace DevExpress.XtraBars
 
     public class BarButtonItem : BarItem
     {
-        private bool down;
         public BarButtonItem() { }
         public BarButtonItem(BarManager manager, string caption) { Manager = manager; Caption = caption; manager?.Items.Add(this); }
-        public BarButtonStyle ButtonStyle { get; set; }
+
+        /// <summary>The menu the button opens (instead of raising ItemClick) when set.</summary>
         public PopupControl DropDownControl { get; set; }
-        public bool ActAsDropDown { get; set; }
-        public bool AllowAllUp { get; set; }
-        public int GroupIndex { get; set; }
-        public bool Down { get => down; set { down = value; OnChanged(); DownChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
-        public event ItemClickEventHandler DownChanged;
-
-        protected override void OnClick(BarItemLink link)
-        {
-            if (ButtonStyle == BarButtonStyle.Check || ButtonStyle == BarButtonStyle.CheckDropDown) Down = AllowAllUp || GroupIndex == 0 ? !Down : true;
-        }
     }
-
-    public class BarLargeButtonItem : BarButtonItem { }
 
     public class BarCheckItem : BarItem
     {
         private bool isChecked;
         public BarCheckItem() { }
-        public BarCheckItem(BarManager manager, bool isChecked) { Manager = manager; this.isChecked = isChecked; }
         public bool Checked { get => isChecked; set { if (isChecked == value) return; isChecked = value; OnChanged(); CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
         public bool BindableChecked { get => Checked; set => Checked = value; }
-        public int GroupIndex { get; set; }
         public event ItemClickEventHandler CheckedChanged;
         protected override void OnClick(BarItemLink link) => Checked = !Checked;
     }
@@ -172,7 +152,6 @@ namespace DevExpress.XtraBars
         public BarLinkContainerItem() { ItemLinks = new BarItemLinkCollection(this); }
         public BarItemLinkCollection ItemLinks { get; }
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
-        public BarMenuMerge MenuMerge { get; set; }
 
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
         public void AddItems(BarItem[] items) { foreach (var item in items) ItemLinks.Add(item); }
@@ -209,7 +188,6 @@ namespace DevExpress.XtraBars
         public bool Visible { get; set; } = true;
         public BarItemPaintStyle PaintStyle { get; set; }
         public object Data { get; set; }
-        public object LinkedObject => Item;
     }
 
     public class BarItemLinkCollection : IEnumerable<BarItemLink>, IEnumerable
@@ -278,8 +256,6 @@ namespace DevExpress.XtraBars
         public bool DrawDragBorder { get; set; }
         public bool DrawBorder { get; set; }
         public bool UseWholeRow { get; set; }
-        public bool MultiLine { get; set; }
-        public bool AllowRename { get; set; }
     }
 
     /// <summary>A bar: a row of item links shown by the dock control it docks to.</summary>
@@ -298,7 +274,6 @@ namespace DevExpress.XtraBars
         public BarDockStyle DockStyle { get; set; }
         public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
         public Point FloatLocation { get; set; }
-        public Size FloatSize { get; set; }
         public BarOptions OptionsBar { get; } = new BarOptions();
         public LinksInfo LinksPersistInfo { get; } = new LinksInfo();
         public BarItemLinkCollection ItemLinks { get; }
@@ -306,8 +281,6 @@ namespace DevExpress.XtraBars
         public bool Visible { get => visible; set { visible = value; Manager?.RefreshDockControls(); } }
 
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
-        public void AddItems(BarItem[] items) => ItemLinks.AddRange(items);
-        public void ClearLinks() => ItemLinks.Clear();
     }
 
     public class Bars : CollectionBase
@@ -315,7 +288,7 @@ namespace DevExpress.XtraBars
         private readonly BarManager manager;
         internal Bars(BarManager manager) { this.manager = manager; }
         public Bar this[int index] => (Bar)List[index];
-        public Bar this[string name] => List.Cast<Bar>().FirstOrDefault(b => b.BarName == name);
+        public Bar this[string name] => InnerList.Cast<Bar>().FirstOrDefault(b => b.BarName == name);
         public int Add(Bar bar) => List.Add(bar);
         public void AddRange(Bar[] bars) { foreach (var bar in bars) List.Add(bar); }
         protected override void OnInsertComplete(int index, object value) { ((Bar)value).Manager = manager; manager.RefreshDockControls(); }
@@ -326,14 +299,14 @@ namespace DevExpress.XtraBars
         private readonly BarManager manager;
         internal BarItems(BarManager manager) { this.manager = manager; }
         public BarItem this[int index] => (BarItem)List[index];
-        public BarItem this[string name] => List.Cast<BarItem>().FirstOrDefault(i => i.Name == name);
+        public BarItem this[string name] => InnerList.Cast<BarItem>().FirstOrDefault(i => i.Name == name);
         public int Add(BarItem item) => List.Contains(item) ? List.IndexOf(item) : List.Add(item);
         public void AddRange(BarItem[] items) { foreach (var item in items) Add(item); }
         public void Remove(BarItem item) => List.Remove(item);
         public bool Contains(BarItem item) => List.Contains(item);
-        public List<BarItem> ToList() => List.Cast<BarItem>().ToList();
+        public List<BarItem> ToList() => InnerList.Cast<BarItem>().ToList();
         protected override void OnInsertComplete(int index, object value) { if (manager != null) ((BarItem)value).Manager = manager; }
-        IEnumerator<BarItem> IEnumerable<BarItem>.GetEnumerator() => List.Cast<BarItem>().GetEnumerator();
+        IEnumerator<BarItem> IEnumerable<BarItem>.GetEnumerator() => InnerList.Cast<BarItem>().GetEnumerator();
     }
 
     public class BarDockControls : CollectionBase
@@ -361,11 +334,9 @@ namespace DevExpress.XtraBars
         public int MaxItemId { get; set; }
         public bool AllowCustomization { get; set; }
         public bool AllowQuickCustomization { get; set; }
-        public bool AllowShowToolbarsPopup { get; set; }
         public Bar MainMenu { get; set; }
         public Bar StatusBar { get; set; }
         public object Images { get; set; }
-        public object LargeImages { get; set; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel(null);
 
         public event ItemClickEventHandler ItemClick;
@@ -386,7 +357,6 @@ namespace DevExpress.XtraBars
         public void BeginUpdate() => initCount++;
         public void EndUpdate() => EndInit();
 
-        public int GetNewItemId() => MaxItemId++;
 
         /// <summary>Builds again the buttons of every dock control (skipped while the designer code runs).</summary>
         internal void RefreshDockControls()
@@ -442,7 +412,6 @@ namespace DevExpress.XtraBars
     public class StandaloneBarDockControl : BarDockControl
     {
         public bool AutoSize { get; set; }
-        public bool IsVertical { get; set; }
         protected override bool Shows(Bar bar) => bar.DockStyle == BarDockStyle.Standalone && bar.StandaloneBarDockControl == this;
     }
 
@@ -473,10 +442,12 @@ namespace DevExpress.XtraBars
                 if (item.SuperTip != null || item.Hint != null) new ToolTip().SetToolTip(button, item.Hint ?? item.SuperTip.ToString());
                 if (item is BarLinkContainerItem container)
                     button.Click += (s, e) => { (container as BarSubItem)?.RaisePopup(); BuildMenu(container.ItemLinks).Show(button, new Point(0, button.Height)); };
-                else if (item is BarButtonItem dropDown && dropDown.DropDownControl != null && dropDown.ActAsDropDown)
-                    button.Click += (s, e) => dropDown.DropDownControl.Show(button, new Point(0, button.Height));
                 else
-                    button.Click += (s, e) => item.PerformClick(link);
+                    button.Click += (s, e) =>
+                    {
+                        if (item is BarButtonItem dropDown && dropDown.DropDownControl != null) dropDown.DropDownControl.Show(button, new Point(0, button.Height));
+                        else item.PerformClick(link);
+                    };
             }
             else if (view is TextBox text && item is BarEditItem editItem)
             {
@@ -560,7 +531,6 @@ namespace DevExpress.XtraBars
         /// <summary>Opens the menu at a screen point.</summary>
         public new void ShowPopup(Point screenPosition) => Show(null, screenPosition);
         public void ShowPopup(BarManager manager, Point screenPosition) => Show(null, screenPosition);
-        public void HidePopup() => shown?.Close();
 
         public override void Show(Control owner, Point location)
         {

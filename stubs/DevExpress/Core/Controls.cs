@@ -13,10 +13,10 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraEditors
 {
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical, VerticalWithWrap }
-    public enum LineLocation { Default, Top, Center, Bottom, Left, Right }
+    public enum LineLocation { Default, Top, Center, Bottom }
     public enum LabelLineOrientation { Default, Horizontal, Vertical }
-    public enum ImageLocation { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight }
-    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+    public enum ImageLocation { Default, TopCenter, MiddleLeft, MiddleCenter }
+    public enum ImageAlignToText { None, LeftCenter }
     public enum DropDownArrowStyle { Default, Show, Hide, SplitButton }
 
     public class XtraForm : Form
@@ -161,7 +161,6 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get; }
         public SuperToolTip SuperTip { get; set; }
         public DefaultBoolean AllowHtmlDraw { get; set; }
-        public bool AllowFocus { get => TabStop; set => TabStop = value; }
 
         public ImageLocation ImageLocation
         {
@@ -278,61 +277,19 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 
-    public class SplitGroupPanel : Panel
-    {
-        public bool ShowCaption { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
-
-    /// <summary>Two panels with a splitter between them.</summary>
-    public class SplitContainerControl : Control, ISupportInitialize
-    {
-        private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
-
-        public SplitContainerControl()
-        {
-            Panel1 = new SplitGroupPanel { Dock = DockStyle.Fill };
-            Panel2 = new SplitGroupPanel { Dock = DockStyle.Fill };
-            split.Panel1.Controls.Add(Panel1);
-            split.Panel2.Controls.Add(Panel2);
-            Controls.Add(split);
-        }
-
-        public SplitGroupPanel Panel1 { get; }
-        public SplitGroupPanel Panel2 { get; }
-        public bool Horizontal { get => split.Orientation == Orientation.Vertical; set => split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
-        public int SplitterPosition { get => split.SplitterDistance; set { if (value > 0) split.SplitterDistance = value; } }
-        public bool IsSplitterFixed { get => split.IsSplitterFixed; set => split.IsSplitterFixed = value; }
-        public SplitFixedPanel FixedPanel { get; set; }
-        public void BeginInit() { }
-        public void EndInit() { }
-    }
-
-    public enum SplitFixedPanel { None, Panel1, Panel2 }
-
     public static class XtraMessageBox
     {
-        public static DialogResult Show(string text) => MessageBox.Show(text);
         public static DialogResult Show(string text, string caption) => MessageBox.Show(text, caption);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons) => MessageBox.Show(text, caption, buttons);
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
-        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton) => MessageBox.Show(text, caption, buttons, icon, defaultButton);
-        public static DialogResult Show(IWin32Window owner, string text) => MessageBox.Show(owner, text);
-        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(owner, text, caption, buttons, icon);
     }
 }
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public enum ErrorType { None, Default, Information, Warning, Critical, User1, User2 }
-
-    /// <summary>An error provider that takes an error type beside the text.</summary>
+        /// <summary>An error provider.</summary>
     public class DXErrorProvider : ErrorProvider
     {
         public DXErrorProvider() { }
         public DXErrorProvider(IContainer container) : base(container) { }
-        public void SetError(Control control, string text, ErrorType type) => SetError(control, text);
-        public bool HasErrors { get; private set; }
-        public void ClearErrors() => Clear();
     }
 }

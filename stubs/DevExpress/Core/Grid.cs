@@ -60,7 +60,6 @@ namespace DevExpress.XtraGrid
 
         public void BeginInit() => initCount++;
         public void EndInit() { if (--initCount <= 0) { initCount = 0; ShowRows(); } }
-        public void RefreshDataSource() => ShowRows();
         public void BeginUpdate() => initCount++;
         public void EndUpdate() => EndInit();
 
@@ -160,7 +159,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowDetailButtons { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
         public bool ShowIndicator { get; set; } = true;
-        public bool ColumnAutoWidth { get; set; } = true;
     }
 
     public class GridOptionsDetail
@@ -174,7 +172,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public AppearanceObject Row { get; } = new AppearanceObject();
         public AppearanceObject EvenRow { get; } = new AppearanceObject();
-        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
     }
 
     /// <summary>The table view: the rows under the columns, one focused.</summary>
@@ -203,9 +200,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object GetRow(int rowHandle) { var rows = GridControl?.Rows; return rows != null && rowHandle >= 0 && rowHandle < rows.Count ? rows[rowHandle] : null; }
         public int[] GetSelectedRows() => GridControl?.Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray() ?? new int[0];
         public object GetRowCellValue(int rowHandle, GridColumn column) => column.GetValue(GetRow(rowHandle));
-        public object GetRowCellValue(int rowHandle, string fieldName) => GetRowCellValue(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName });
-        public void RefreshData() => GridControl?.ShowRows();
-        public void BestFitColumns() { }
 
         /// <summary>Writes the shown rows to a spreadsheet file (SpreadsheetML 2003 XML, which both file kinds open as).</summary>
         public void ExportToXlsx(string path) => ExportToXls(path);
@@ -241,7 +235,6 @@ namespace DevExpress.XtraGrid.Columns
     {
         public bool AllowEdit { get; set; } = true;
         public bool ReadOnly { get; set; }
-        public bool AllowSort { get; set; } = true;
     }
 
     public class GridColumn
@@ -277,7 +270,7 @@ namespace DevExpress.XtraGrid.Columns
         private readonly ColumnView view;
         internal GridColumnCollection(ColumnView view) { this.view = view; }
         public GridColumn this[int index] => (GridColumn)List[index];
-        public GridColumn this[string fieldName] => List.Cast<GridColumn>().FirstOrDefault(c => c.FieldName == fieldName);
+        public GridColumn this[string fieldName] => InnerList.Cast<GridColumn>().FirstOrDefault(c => c.FieldName == fieldName);
         public int Add(GridColumn column) => List.Add(column);
         public void AddRange(GridColumn[] columns) { foreach (var column in columns) List.Add(column); }
         protected override void OnInsertComplete(int index, object value) => ((GridColumn)value).View = view;

@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace DevExpress.LookAndFeel
 {
-    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
+    public enum LookAndFeelStyle { Flat, Office2003, Skin }
 
     public class UserLookAndFeel
     {

@@ -13,7 +13,7 @@ using DevExpress.Utils;
 namespace DevExpress.XtraBars.Ribbon
 {
     public enum RecentPinButtonVisibility { Default, Always, Never, Hovered }
-    public enum RecentPinItemGlyphAlignment { Default, Top, Center, Bottom }
+    public enum RecentPinItemGlyphAlignment { Default }
 
     public class RecentItemEventArgs : EventArgs
     {
@@ -122,8 +122,6 @@ namespace DevExpress.XtraBars.Ribbon
         }
     }
 
-    public class RecentButtonItem : RecentTextGlyphItemBase { }
-
     public class RecentLabelItem : RecentTextGlyphItemBase
     {
         public DefaultBoolean AllowSelect { get; set; }
@@ -192,7 +190,7 @@ namespace DevExpress.XtraBars.Ribbon
         public void Remove(RecentItemBase item) => List.Remove(item);
         public bool Contains(RecentItemBase item) => List.Contains(item);
         public int IndexOf(RecentItemBase item) => List.IndexOf(item);
-        IEnumerator<RecentItemBase> IEnumerable<RecentItemBase>.GetEnumerator() => List.Cast<RecentItemBase>().GetEnumerator();
+        IEnumerator<RecentItemBase> IEnumerable<RecentItemBase>.GetEnumerator() => InnerList.Cast<RecentItemBase>().GetEnumerator();
         protected override void OnInsertComplete(int index, object value) { ((RecentItemBase)value).OwnerPanel = panel; panel.Changed(); }
         protected override void OnRemoveComplete(int index, object value) => panel.Changed();
         protected override void OnClearComplete() => panel.Changed();
@@ -280,7 +278,6 @@ namespace DevExpress.XtraBars.Ribbon
         public Padding TitlePadding { get => title.Padding; set => title.Padding = value; }
         public bool ShowTitle { get => title.Visible; set => title.Visible = value; }
         public XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
-        public int MainPanelMinWidth { get => left.Width; set => left.Width = value; }
         public event RecentItemEventHandler ItemClick;
         public event EventHandler SelectedTabChanged;
 

@@ -31,16 +31,12 @@ namespace DevExpress.XtraEditors.Repository
         public object Tag { get; set; }
         public virtual string EditorTypeName => GetType().Name.Replace("RepositoryItem", string.Empty);
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; }
         public bool ReadOnly { get => readOnly; set { readOnly = value; OnPropertiesChanged(); } }
         public BorderStyles BorderStyle { get => borderStyle; set { borderStyle = value; OnPropertiesChanged(); } }
         public bool AutoHeight { get; set; } = true;
-        public bool AllowFocused { get; set; } = true;
         public DefaultBoolean AllowHtmlDraw { get; set; }
-        public string NullText { get; set; } = string.Empty;
 
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
@@ -73,8 +69,6 @@ namespace DevExpress.XtraEditors.Repository
     public class MaskProperties
     {
         public string EditMask { get; set; } = string.Empty;
-        public Mask.MaskType MaskType { get; set; }
-        public bool UseMaskAsDisplayFormat { get; set; }
     }
 
     public class RepositoryItemTextEdit : RepositoryItem
@@ -92,7 +86,6 @@ namespace DevExpress.XtraEditors.Repository
         public string NullValuePrompt { get; set; }
         public bool NullValuePromptShowForEmptyValue { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
-        public FormatInfo EditFormat { get; } = new FormatInfo();
 
         public override string FormatValue(object value)
         {
@@ -105,10 +98,7 @@ namespace DevExpress.XtraEditors.Repository
     public class FormatInfo
     {
         public string FormatString { get; set; }
-        public FormatType FormatType { get; set; }
     }
-
-    public enum FormatType { None, Numeric, DateTime, Custom }
 
     public class RepositoryItemMemoEdit : RepositoryItemTextEdit
     {
@@ -182,8 +172,6 @@ namespace DevExpress.XtraEditors.Repository
         public string Caption { get => caption; set { caption = value; OnPropertiesChanged(); } }
         public bool AllowGrayed { get => allowGrayed; set { allowGrayed = value; OnPropertiesChanged(); } }
         public HorzAlignment GlyphAlignment { get => glyphAlignment; set { glyphAlignment = value; OnPropertiesChanged(); } }
-        public object ValueChecked { get; set; } = true;
-        public object ValueUnchecked { get; set; } = false;
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem
@@ -210,13 +198,6 @@ namespace DevExpress.XtraEditors.Repository
 
         internal void RaiseOpenLink(object sender, OpenLinkEventArgs e) => OpenLink?.Invoke(sender, e);
     }
-
-    public class RepositoryItemPictureEdit : RepositoryItem
-    {
-        public PictureSizeMode SizeMode { get; set; }
-    }
-
-    public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
 
     public class RepositoryItemLookUpEdit : RepositoryItemButtonEdit
     {
@@ -265,16 +246,16 @@ namespace DevExpress.XtraEditors.Repository
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+    public enum MaskType { None }
 }
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { Default, NoBorder, Simple }
     public enum ButtonPredefines { Glyph, Ellipsis, Combo, Close, Delete, Search, Clear, OK, Plus, Minus, Right, Left, Up, Down, DropDown }
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-    public enum SpinStyles { Vertical, Horizontal }
-    public enum BestFitMode { None, BestFit, BestFitResizePopup }
+    public enum SpinStyles { Vertical }
+    public enum BestFitMode { None, BestFitResizePopup }
 
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
     public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);

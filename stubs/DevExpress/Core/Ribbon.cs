@@ -13,10 +13,9 @@ using DevExpress.XtraEditors;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum RibbonControlStyle { Default, Office2007, Office2010, Office2013, MacOffice, TabletOffice, OfficeUniversal, Office2019 }
-    public enum RibbonQuickAccessToolbarLocation { Default, Above, Below, Hidden }
-    public enum RibbonMdiMergeStyle { Default, Always, OnlyWhenMaximized, Never }
-    [Flags] public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4, All = 7 }
+    public enum RibbonControlStyle { Default, Office2013 }
+    public enum RibbonQuickAccessToolbarLocation { Default, Hidden }
+    public enum RibbonMdiMergeStyle { Default, Always }
 
     public class RibbonMergeEventArgs : EventArgs
     {
@@ -27,14 +26,25 @@ namespace DevExpress.XtraBars.Ribbon
 
     public delegate void RibbonMergeEventHandler(object sender, RibbonMergeEventArgs e);
 
-    /// <summary>A form that carries a ribbon at its top.</summary>
+    /// <summary>A form that carries a ribbon at its top; an MDI parent whose ribbon merges shows the active child's ribbon pages in it.</summary>
     public class RibbonForm : XtraForm
     {
         private RibbonControl ribbon;
         public RibbonControl Ribbon { get => ribbon; set { ribbon = value; if (value != null) value.Dock = DockStyle.Top; } }
         public RibbonStatusBar StatusBar { get; set; }
         public event EventHandler SkinChanged;
-        protected void OnSkinChanged() => SkinChanged?.Invoke(this, EventArgs.Empty);
+
+        protected override void OnMdiChildActivate(EventArgs e)
+        {
+            base.OnMdiChildActivate(e);
+            if (ribbon == null || ribbon.MdiMergeStyle != RibbonMdiMergeStyle.Always) return;
+            var childRibbon = (ActiveMdiChild as RibbonForm)?.Ribbon;
+            if (childRibbon == ribbon.MergedRibbon) return;
+            if (ribbon.MergedRibbon != null) { ribbon.MergedRibbon.Visible = true; ribbon.UnMergeRibbon(); }
+            if (childRibbon == null) return;
+            childRibbon.Visible = false;
+            ribbon.MergeRibbon(childRibbon);
+        }
     }
 
     /// <summary>A ribbon: pages as tabs (the categories' pages after the plain ones), groups as boxes, item links as buttons.</summary>
@@ -65,7 +75,6 @@ namespace DevExpress.XtraBars.Ribbon
         public BarItems Items => Manager.Items;
         public RibbonPageCollection Pages { get; }
         public RibbonPageCategoryCollection Categories { get; }
-        public RibbonPageCategoryCollection PageCategories => Categories;
         public List<RibbonPageCategory> MergedCategories { get; } = new List<RibbonPageCategory>();
         public RibbonPageCategory TotalPageCategory { get; }
         public RibbonQuickAccessToolbar Toolbar { get; }
@@ -82,9 +91,6 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
         public RibbonMdiMergeStyle MdiMergeStyle { get; set; }
         public bool Minimized { get; set; }
-        public bool AllowMinimizeRibbon { get; set; }
-        public string ApplicationCaption { get; set; }
-        public string ApplicationDocumentCaption { get; set; }
         public RibbonControl MergeOwner { get; private set; }
         public RibbonControl MergedRibbon { get; private set; }
 
@@ -117,7 +123,7 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonPageGroup GetGroupByName(string name) => TotalPages.SelectMany(p => p.Groups.Cast<RibbonPageGroup>()).FirstOrDefault(g => g.Name == name);
 
         /// <summary>Shows a child form's ribbon pages in this ribbon, as MDI merging does.</summary>
-        public void MergeRibbon(RibbonControl child)
+        internal void MergeRibbon(RibbonControl child)
         {
             if (child == null || child == this) return;
             MergedRibbon = child;
@@ -130,7 +136,7 @@ namespace DevExpress.XtraBars.Ribbon
             Merge?.Invoke(this, new RibbonMergeEventArgs(child, child.StatusBar));
         }
 
-        public void UnMergeRibbon()
+        internal void UnMergeRibbon()
         {
             var child = MergedRibbon;
             if (child == null) return;
@@ -166,8 +172,6 @@ namespace DevExpress.XtraBars.Ribbon
             ShowPages();
         }
 
-        public void Refresh(bool all) => ShowPages();
-
         /// <summary>Builds the tabs again from the pages, groups and item links (skipped while the designer code runs).</summary>
         internal void ShowPages()
         {
@@ -183,12 +187,12 @@ namespace DevExpress.XtraBars.Ribbon
                 {
                     if (!page.Visible) continue;
                     var tab = new TabPage(page.Text) { Tag = page };
-                    var row = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
+                    var row = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
                     foreach (RibbonPageGroup group in page.Groups.Cast<RibbonPageGroup>().Concat(page.MergedGroups).Distinct())
                     {
                         if (!group.Visible) continue;
                         var box = new GroupBox { Text = group.Text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Tag = group };
-                        var buttons = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
+                        var buttons = new FlowLayoutPanel { Location = new Point(3, 16), AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
                         foreach (var link in group.ItemLinks)
                         {
                             var view = BarItemViews.Create(link);
@@ -255,7 +259,6 @@ namespace DevExpress.XtraBars.Ribbon
         public object Tag { get; set; }
         public BarItemLinkCollection ItemLinks { get; }
         public bool ShowCaptionButton { get; set; }
-        public bool AllowTextClipping { get; set; }
         public bool Visible { get => visible; set { visible = value; Page?.Ribbon?.ShowPages(); } }
         public RibbonPage Page { get; internal set; }
         public Image Glyph { get; set; }
@@ -267,7 +270,7 @@ namespace DevExpress.XtraBars.Ribbon
         private readonly RibbonControl ribbon;
         internal RibbonPageCollection(RibbonControl ribbon) { this.ribbon = ribbon; }
         public RibbonPage this[int index] => (RibbonPage)List[index];
-        public RibbonPage this[string text] => List.Cast<RibbonPage>().FirstOrDefault(p => p.Text == text);
+        public RibbonPage this[string text] => InnerList.Cast<RibbonPage>().FirstOrDefault(p => p.Text == text);
         public int Add(RibbonPage page) => List.Add(page);
         public void AddRange(RibbonPage[] pages) { foreach (var page in pages) List.Add(page); }
         public void Insert(int index, RibbonPage page) => List.Insert(index, page);

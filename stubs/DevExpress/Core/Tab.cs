@@ -11,8 +11,8 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraTab
 {
-    public enum TabHeaderLocation { Top, Bottom, Left, Right }
-    public enum TabOrientation { Default, Horizontal, Vertical }
+    public enum TabHeaderLocation { Top, Left }
+    public enum TabOrientation { Default, Horizontal }
 
     public class TabPageChangedEventArgs : EventArgs
     {
@@ -48,9 +48,6 @@ namespace DevExpress.XtraTab
 
         public XtraTabPageImageOptions ImageOptions { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool PageVisible { get; set; } = true;
-        public bool PageEnabled { get => Enabled; set => Enabled = value; }
-        public string Tooltip { get => ToolTipText; set => ToolTipText = value; }
 
         /// <summary>The page's header image, put in the tab control's image list.</summary>
         public Image Image
@@ -103,7 +100,11 @@ namespace DevExpress.XtraTab
 
         public BorderStyles BorderStylePage { get; set; }
         public BorderStyles BorderStyle { get => borderStyle; set => borderStyle = value; }
-        public TabHeaderLocation HeaderLocation { get => (TabHeaderLocation)Alignment; set => Alignment = (TabAlignment)value; }
+        public TabHeaderLocation HeaderLocation
+        {
+            get => Alignment == TabAlignment.Left ? TabHeaderLocation.Left : TabHeaderLocation.Top;
+            set => Alignment = value == TabHeaderLocation.Left ? TabAlignment.Left : TabAlignment.Top;
+        }
         public TabOrientation HeaderOrientation { get; set; }
         public string PaintStyleName { get; set; }
 
@@ -131,7 +132,6 @@ namespace DevExpress.XtraTab
             set => SelectedTab = value;
         }
 
-        public int SelectedTabPageIndex { get => SelectedIndex; set => SelectedIndex = value; }
 
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event TabPageChangingEventHandler SelectedPageChanging;

@@ -16,8 +16,8 @@ using DevExpress.XtraTreeList.Nodes.Operations;
 
 namespace DevExpress.XtraTreeList
 {
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
-    public enum HitInfoType { None, Cell, Button, StateImage, SelectImage, Column, Empty, Row, RowIndent }
+    public enum DrawFocusRectStyle { None, RowFullFocus }
+    public enum HitInfoType { None, Cell, Button, StateImage, Empty, Row }
 
     public class TreeListOptionsView
     {
@@ -47,8 +47,6 @@ namespace DevExpress.XtraTreeList
     {
         public AppearanceObject Row { get; } = new AppearanceObject();
         public AppearanceObject Empty { get; } = new AppearanceObject();
-        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
-        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
     }
 
     public class TreeListHitInfo
@@ -148,8 +146,6 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsCustomization OptionsCustomization { get; } = new TreeListOptionsCustomization();
         public new TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public int TreeLevelWidth { get => view.Indent; set => view.Indent = Math.Max(value, 4); }
-        public string KeyFieldName { get; set; }
-        public string ParentFieldName { get; set; }
 
         public XtraEditors.Controls.BorderStyles BorderStyle
         {
@@ -183,8 +179,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        public TreeListColumn FocusedColumn { get; set; }
-
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
         {
             var node = new TreeListNode();
@@ -194,13 +188,10 @@ namespace DevExpress.XtraTreeList
             return node;
         }
 
-        public TreeListNode AppendNode(object nodeData, int parentNodeId) => AppendNode(nodeData, AllNodes().FirstOrDefault(n => n.Id == parentNodeId));
-
         public void BeginUnboundLoad() { unboundLoad++; view.BeginUpdate(); }
         public void EndUnboundLoad() { if (--unboundLoad <= 0) unboundLoad = 0; view.EndUpdate(); }
         public void BeginUpdate() => view.BeginUpdate();
         public void EndUpdate() => view.EndUpdate();
-        public void ClearNodes() => Nodes.Clear();
         public void ExpandAll() => view.ExpandAll();
         public void CollapseAll() => view.CollapseAll();
 
@@ -210,7 +201,6 @@ namespace DevExpress.XtraTreeList
         }
 
         public TreeListNode FindNode(Predicate<TreeListNode> match) => AllNodes().FirstOrDefault(n => match(n));
-        public TreeListNode FindNodeByID(int id) => AllNodes().FirstOrDefault(n => n.Id == id);
 
         public int GetNodeIndex(TreeListNode node) => (node.ParentNode?.Nodes ?? Nodes).IndexOf(node);
 
@@ -359,7 +349,6 @@ namespace DevExpress.XtraTreeList.Columns
     {
         public bool AllowEdit { get; set; } = true;
         public bool AllowMove { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
         public bool ReadOnly { get; set; }
     }
 
@@ -376,7 +365,6 @@ namespace DevExpress.XtraTreeList.Columns
         public RepositoryItem ColumnEdit { get; set; }
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
         public TreeList TreeList { get; internal set; }
         public int AbsoluteIndex => TreeList == null ? -1 : TreeList.Columns.IndexOf(this);
     }
@@ -386,7 +374,7 @@ namespace DevExpress.XtraTreeList.Columns
         private readonly TreeList treeList;
         internal TreeListColumnCollection(TreeList treeList) { this.treeList = treeList; }
         public TreeListColumn this[int index] => (TreeListColumn)List[index];
-        public TreeListColumn this[string fieldName] => List.Cast<TreeListColumn>().FirstOrDefault(c => c.FieldName == fieldName);
+        public TreeListColumn this[string fieldName] => InnerList.Cast<TreeListColumn>().FirstOrDefault(c => c.FieldName == fieldName);
         public int Add(TreeListColumn column) => List.Add(column);
         public TreeListColumn Add() { var column = new TreeListColumn(); List.Add(column); return column; }
         public void AddRange(TreeListColumn[] columns) { foreach (var column in columns) List.Add(column); }
@@ -414,7 +402,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode ParentNode { get; internal set; }
         public TreeList TreeList { get; internal set; }
         public int Level => ParentNode == null ? 0 : ParentNode.Level + 1;
-        public bool HasChildren => Nodes.Count > 0;
         public TreeListNode RootNode => ParentNode == null ? this : ParentNode.RootNode;
         internal TreeNode TreeNode { get; private set; }
 
@@ -427,7 +414,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public bool Checked { get => isChecked; set { isChecked = value; if (TreeNode != null) TreeNode.Checked = value; } }
         public bool Visible { get; set; } = true;
         public bool Selected { get => TreeList?.FocusedNode == this; set { if (value && TreeList != null) TreeList.FocusedNode = this; } }
-        public bool Focused => Selected;
 
         public int StateImageIndex
         {
@@ -436,7 +422,6 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         public int ImageIndex { get => StateImageIndex; set => StateImageIndex = value; }
-        public int SelectImageIndex { get; set; } = -1;
 
         /// <summary>The value of a column, given as the column, its index or its field name.</summary>
         public object this[object column] { get => GetValue(column); set => SetValue(column, value); }
@@ -520,7 +505,7 @@ namespace DevExpress.XtraTreeList.Nodes
         public void Remove(TreeListNode node) => List.Remove(node);
         public int IndexOf(TreeListNode node) => List.IndexOf(node);
 
-        IEnumerator<TreeListNode> IEnumerable<TreeListNode>.GetEnumerator() => List.Cast<TreeListNode>().GetEnumerator();
+        IEnumerator<TreeListNode> IEnumerable<TreeListNode>.GetEnumerator() => InnerList.Cast<TreeListNode>().GetEnumerator();
 
         protected override void OnInsertComplete(int index, object value)
         {

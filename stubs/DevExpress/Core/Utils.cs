@@ -11,8 +11,8 @@ namespace DevExpress.Utils
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }
     public enum WordWrap { Default, NoWrap, Wrap }
-    public enum Locations { Default, Left, Top, Right, Bottom }
-    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+    public enum Locations { Default, Left, Top }
+    public enum ToolTipIconType { None, Hand }
 
     public class TextOptions
     {
@@ -159,7 +159,6 @@ namespace DevExpress.Utils
         public Image Image { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public int LeftIndent { get; set; }
-        public Icon Icon { get; set; }
     }
 
     public class ToolTipTitleItem : ToolTipItem { }
@@ -258,8 +257,8 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Utils.Drawing
 {
-    public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4, Selected = 8 }
-    public enum ImageLayoutMode { Default, TopLeft, TopCenter, TopRight, MiddleLeft, MiddleCenter, MiddleRight, BottomLeft, BottomCenter, BottomRight, Stretch, ZoomInside, ZoomOutside, Squeeze }
+    public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4 }
+    public enum ImageLayoutMode { Default, MiddleCenter, ZoomInside, Squeeze }
 
     /// <summary>A graphics with its brushes, made once for each colour.</summary>
     public class GraphicsCache : IDisposable
