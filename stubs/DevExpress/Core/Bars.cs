@@ -20,6 +20,7 @@ namespace DevExpress.XtraBars
     public enum BarItemLinkAlignment { Default, Right }
     public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
     [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
+    public enum BarButtonStyle { Default, DropDown }
     public enum BarMenuMerge { Add, MergeItems }
     public class BarShortcut
     {
@@ -114,6 +115,8 @@ namespace DevExpress.XtraBars
 
         /// <summary>The menu the button opens (instead of raising ItemClick) when set.</summary>
         public PopupControl DropDownControl { get; set; }
+        public BarButtonStyle ButtonStyle { get; set; }
+        public bool ActAsDropDown { get; set; }
     }
 
     public class BarCheckItem : BarItem
