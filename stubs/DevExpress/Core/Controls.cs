@@ -1,6 +1,7 @@
 // Stand-in for DevExpress XtraEditors forms, containers and plain controls (not served): XtraForm is a Form,
 // XtraUserControl a UserControl, LabelControl a Label, SimpleButton a Button, PanelControl a Panel, GroupControl a
-// captioned panel, XtraScrollableControl a scrolling panel, SplitContainerControl a SplitContainer, XtraMessageBox a MessageBox.
+// captioned panel, XtraScrollableControl a scrolling panel, XtraMessageBox a MessageBox; XtraDialog shows a control over
+// a row of dialog buttons.
 using System;
 using System.ComponentModel;
 using System.Drawing;
