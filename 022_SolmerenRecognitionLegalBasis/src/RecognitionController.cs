@@ -5,6 +5,7 @@ using System.Xml.Linq;
 
 using CommonShared;
 
+using Solmeren.Common.DocumentsRepository.Recognition.LegalBasis;
 using Solmeren.Recognition.LegalBasis.LegalBasis;
 using Solmeren.Recognition.LegalBasis.Interfaces;
 using Solmeren.Recognition.LegalBasis.Services;

@@ -186,7 +186,7 @@ namespace Solmeren.Recognition.DocumentFragment.Services
             // character.
             if (correctionGroup.Success && correctionGroup.Length > 0)
             {
-                model.ConclusionType = ConclusionType.CORRECTION;
+                model.ConclusionType = ConclusionType.Correction;
                 return;
             }
 
@@ -196,11 +196,11 @@ namespace Solmeren.Recognition.DocumentFragment.Services
             {
                 if (ChackIsAnnulInPart(textValue))
                 {
-                    model.ConclusionType = ConclusionType.REPEAL_IN_PART;
+                    model.ConclusionType = ConclusionType.RepealInPart;
                 }
                 else
                 {
-                    model.ConclusionType = ConclusionType.REPEAL;
+                    model.ConclusionType = ConclusionType.RepealWhole;
                 }
                 return;
             }
@@ -209,7 +209,7 @@ namespace Solmeren.Recognition.DocumentFragment.Services
 
             if (dismissGroup.Success && dismissGroup.Length > 1)
             {
-                model.ConclusionType = ConclusionType.DISMISS;
+                model.ConclusionType = ConclusionType.Dissmiss;
                 return;
             }
 
@@ -217,7 +217,7 @@ namespace Solmeren.Recognition.DocumentFragment.Services
 
             if (conclusionWithViolationGroup.Success && conclusionWithViolationGroup.Length > 1)
             {
-                model.ConclusionType = ConclusionType.CONCLUSION_WITH_VIOLATION;
+                model.ConclusionType = ConclusionType.WithViolation;
                 return;
             }
 
@@ -225,7 +225,7 @@ namespace Solmeren.Recognition.DocumentFragment.Services
 
             if (illegalGroup.Success && illegalGroup.Length > 1)
             {
-                model.ConclusionType = ConclusionType.VIOLATE;
+                model.ConclusionType = ConclusionType.Illegal;
                 return;
             }
 
@@ -235,13 +235,13 @@ namespace Solmeren.Recognition.DocumentFragment.Services
             {
                 if (ChackIsAnnulInPart(textValue))
                 {
-                    model.ConclusionType = ConclusionType.ANNUL_IN_PART;
+                    model.ConclusionType = ConclusionType.AnnulInPart;
                     // Provisions are extracted only for partial annulment, not for partial repeal.
                     model.Regulations = GetRegulationsValue(textValue);
                 }
                 else
                 {
-                    model.ConclusionType = ConclusionType.ANNUL;
+                    model.ConclusionType = ConclusionType.AnnulWhole;
                 }
                 return;
             }

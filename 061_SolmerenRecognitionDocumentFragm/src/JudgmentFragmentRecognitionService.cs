@@ -1,13 +1,12 @@
+using System;
 using Solmeren.Recognition.DocumentFragment.Interfaces;
 using Solmeren.Recognition.DocumentFragment.Patterns;
-using Solmeren.Recognition.Shared.Exceptions;
 using Solmeren.Recognition.Shared.Services;
 using CommonShared.Enumerations.Recognition;
 using CommonShared.Extensions;
 using CommonShared.Models.Recognition;
 using CommonShared.Models.Recognition.DocumentFragments;
 using CommonShared.Models.Recognition.DocumentFragments.Judgment;
-using CommonShared.Models.Recognition.Recommendation;
 using CommonShared.Models.Recognition.Regulation;
 using System.Text.RegularExpressions;
 

@@ -614,7 +614,7 @@ namespace CommonShared.LegalActXmlBasics.Builders
         /// Rebuilds the plain text of a unit. The number prefix is inserted in front after the
         /// children are written.
         /// </summary>
-        public static String GetElementOriginalText(XElement element)
+        public static String GetElementOriginalText(this XElement element)
         {
             StringBuilder resultBuilder = new StringBuilder();
 

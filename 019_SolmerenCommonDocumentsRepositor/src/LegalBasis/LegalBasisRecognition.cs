@@ -1,8 +1,8 @@
 using Solmeren;
-using Solmeren.Common.DocumentsRepository.Recognition.Utils;
-using Solmeren.Common.DocumentsRepository.Structure;
+using Solmeren.Recognition.LegalBasis.Utils;
 using Solmeren.Recognition.Shared.Patterns;
 using Solmeren.Recognition.Shared.Services;
+using Solmeren.Recognition.LegalBasis.LegalBasis;
 using CommonShared.Enumerations;
 using System;
 using System.Collections.Generic;
@@ -978,7 +978,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                         // A statute ("ustawa") reference is kept only if it has a title or at
                         // least one unit. A bare "ustawy" with nothing after it is discarded.
                         // CutTitle still runs on it below.
-                        if (!(basis.Type == LegalActType.Law && string.IsNullOrEmpty(basis.Title)) || basis.Units.Count != 0)
+                        if (!(basis.Type == LegalActType.ustawa && string.IsNullOrEmpty(basis.Title)) || basis.Units.Count != 0)
                         {
                             basises.Add(basis);
                         }
@@ -1106,7 +1106,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                     {
                         // Only references that name at least one unit and are not resolutions are
                         // kept as derogation bases.
-                        if (basis.Units.Count > 0 && basis.Type != LegalActType.Resolution)
+                        if (basis.Units.Count > 0 && basis.Type != LegalActType.uchwala)
                         {
                             basises.Add(basis);
                         }
@@ -1283,7 +1283,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                     || basis.Title.Trim().ToLower().EndsWith("w sprawie zmiany"))
                     && i < basises.Count - 1)
                 {
-                    if (basis.Title.Trim().ToLower().EndsWith("w sprawie zmiany") && basises[i + 1].Type == LegalActType.Administrative)
+                    if (basis.Title.Trim().ToLower().EndsWith("w sprawie zmiany") && basises[i + 1].Type == LegalActType.zarzadzenie)
                     {
                         basis.Title = basis.Title + " " + basises[i + 1].OrginalString;
                     }
@@ -1296,12 +1296,12 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                     // the one just absorbed into this title. After that, adding resumes.
                     foundFirst = false;
                 }
-                else if (basis.Type == LegalActType.LocalActFormat && basis.Title.Trim().ToLower().EndsWith("stanowiącego załącznik do") && i < basises.Count - 1 && basises[i + 1].Type == LegalActType.Administrative && !basises[i + 1].IsInternal)
+                else if (basis.Type == LegalActType.statut && basis.Title.Trim().ToLower().EndsWith("stanowiącego załącznik do") && i < basises.Count - 1 && basises[i + 1].Type == LegalActType.zarzadzenie && !basises[i + 1].IsInternal)
                 {
                     basis.Title = basis.Title + basises[i + 1];
                     basises[i + 1].Units = basis.Units;
                 }
-                else if (basis.Type == LegalActType.Administrative && basis.Title.Trim().ToLower().EndsWith("w sprawie nadania") && !basis.IsInternal && i < basises.Count - 1 && basises[i + 1].Type == LegalActType.LocalActFormat && basises[i + 1].IsInternal)
+                else if (basis.Type == LegalActType.zarzadzenie && basis.Title.Trim().ToLower().EndsWith("w sprawie nadania") && !basis.IsInternal && i < basises.Count - 1 && basises[i + 1].Type == LegalActType.statut && basises[i + 1].IsInternal)
                 {
                     basis.Title = basis.Title + " statutu";
                     resultBasises.Add(basis);
@@ -1814,14 +1814,14 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
 
             // Statutes, ordinances and resolutions take their title, body, number and date from
             // SetLegalBasisInfo. All other types only get their title cleaned here.
-            if (basis.Type == LegalActType.LocalActFormat || basis.Type == LegalActType.Administrative || basis.Type == LegalActType.Resolution)
+            if (basis.Type == LegalActType.statut || basis.Type == LegalActType.zarzadzenie || basis.Type == LegalActType.uchwala)
             {
                 SetLegalBasisInfo(ref basis, title);
             }
             else
             {
                 // Only a "regulamin" reference (Regulations) counts as internal in this branch.
-                basis.IsInternal = basis.Type == LegalActType.Regulations;
+                basis.IsInternal = basis.Type == LegalActType.regulamin;
 
                 //Naprawa tytułu i przypisanie grupy "TITLE"
                 basis.Title = GetLegalActTitle(title);
@@ -1889,7 +1889,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                 {
                     basis.Title = "KSH";
                 }
-                else if (basis.Type == LegalActType.Law)
+                else if (basis.Type == LegalActType.ustawa)
                 {
                     // Any statute whose title starts with or contains "z dnia ... o lasach" is
                     // reduced to exactly "o lasach", so that all citations of that act share one
@@ -1967,12 +1967,12 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                 date = GetGroupValue(groupTitleMatch.Groups, "DATE");
                 if (date.IsNotNullOrEmpty())
                 {
-                    documentDate = date.GetDateByPolishMonthName();
+                    documentDate = GetDateByString(date);
                     // GetDateByPolishMonthName signals failure with DateTime.MinValue. The numeric
                     // day-first/day-last parser is then tried, e.g. "14.10.2010".
                     if (documentDate.IsNotNull() && documentDate == DateTime.MinValue)
                     {
-                        documentDate = date.GetDate_DayOnFirstOrLastPosition();
+                        documentDate = GetDateByString(date);
                     }
                 }
                 legalBasisAct.Title = GetLegalActTitle(GetGroupValue(groupTitleMatch.Groups, "TITLE"));
@@ -1984,7 +1984,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
 
             //Przypisanie metryki internal legal basis info
             if (legislativeBodyName.IsNotNullOrEmpty() || documentNumber.IsNotNullOrEmpty() || documentDate.IsNotNull()
-                || legalBasisAct.Type == LegalActType.LocalActFormat)
+                || legalBasisAct.Type == LegalActType.statut)
             {
                 legalBasisAct.LegalBasisInfo = new LegalBasisInfo()
                 {
@@ -1993,7 +1993,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                     LegislativeBodyName = legislativeBodyName.Trim()
                 };
 
-                if (legalBasisAct.Type == LegalActType.LocalActFormat)
+                if (legalBasisAct.Type == LegalActType.statut)
                 {
                     legalBasisAct.IsInternal = true;
                 }
@@ -2001,7 +2001,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                 {
                     // An ordinance whose issuer contains "ministra" (or the other listed forms) is
                     // treated as external. Every other issuer makes the act internal.
-                    if ((legislativeBodyName.Trim().ToLower().Contains("ministra") || legislativeBodyName.Trim().ToLower().Contains("mośznil") || legislativeBodyName.Trim().ToLower().Contains("mosznil")) && legalBasisAct.Type == LegalActType.Administrative)
+                    if ((legislativeBodyName.Trim().ToLower().Contains("ministra") || legislativeBodyName.Trim().ToLower().Contains("mośznil") || legislativeBodyName.Trim().ToLower().Contains("mosznil")) && legalBasisAct.Type == LegalActType.zarzadzenie)
                     {
                         legalBasisAct.IsInternal = false;
                     }
@@ -2011,7 +2011,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                     }
                 }
             }
-            else if (legalBasisAct.Type == LegalActType.Administrative || legalBasisAct.Type == LegalActType.Resolution)
+            else if (legalBasisAct.Type == LegalActType.zarzadzenie || legalBasisAct.Type == LegalActType.uchwala)
             {
                 legalBasisAct.IsInternal = true;
             }
@@ -2212,54 +2212,54 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
             typeText = typeText.ToLower();
             if (typeText.Contains("ustaw"))
             {
-                return LegalActType.Law;
+                return LegalActType.ustawa;
             }
             else if (typeText.Contains("uchwal") || typeText.Contains("uchwał"))
             {
-                return LegalActType.Resolution;
+                return LegalActType.uchwala;
             }
             else if (typeText.Contains("rozporz"))
             {
-                return LegalActType.Regulation;
+                return LegalActType.rozporzadzenie;
             }
             else if (typeText.Contains("zarządz") || typeText.Contains("zarzadz"))
             {
-                return LegalActType.Administrative;
+                return LegalActType.zarzadzenie;
             }
             else if (typeText.Contains("kodeks"))
             {
-                return LegalActType.Law;
+                return LegalActType.ustawa;
             }
             else if (typeText.Contains("kpa"))
             {
-                return LegalActType.Law;
+                return LegalActType.ustawa;
             }
             else if (typeText.Contains("prawa"))
             {
-                return LegalActType.Law;
+                return LegalActType.ustawa;
             }
             else if (typeText.Contains("karty"))
             {
-                return LegalActType.Law;
+                return LegalActType.ustawa;
             }
             else if (typeText.Contains("ksh"))
             {
-                return LegalActType.Law;
+                return LegalActType.ustawa;
             }
             else if (typeText.Contains("statut"))
             {
-                return LegalActType.LocalActFormat;
+                return LegalActType.statut;
             }
             else if (typeText.Contains("regulamin"))
             {
-                return LegalActType.Regulations;
+                return LegalActType.regulamin;
             }
             else if (typeText.Contains("konstytuc"))
             {
-                return LegalActType.Constitution;
+                return LegalActType.konstytucja;
             }
             // An empty or unrecognised type text gives Unknown.
-            return LegalActType.Unknown;
+            return LegalActType.none;
         }
 
 
@@ -2441,10 +2441,10 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                         string unitPattern;
                         switch (unitType)
                         {
-                            case LegalActUnitType.Litera:
+                            case LegalActUnitType.Letter:
                                 unitPattern = RegulationPatterns.wartosc_litera;
                                 break;
-                            case LegalActUnitType.Tiret:
+                            case LegalActUnitType.Dash:
                                 unitPattern = RegulationPatterns.wartosc_tiret;
                                 break;
                             default:
@@ -2474,8 +2474,8 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                             //Ustalenie wartości jednostki
                             bool isNumber = unitType == LegalActUnitType.Article
                                 || unitType == LegalActUnitType.Paragraph
-                                || unitType == LegalActUnitType.Piont
-                                || unitType == LegalActUnitType.SubArticle;
+                                || unitType == LegalActUnitType.Point
+                                || unitType == LegalActUnitType.SubParagraph;
                             string valueText;
                             string valueNumber;
                             Utils.GetValues(v, isNumber, out valueNumber, out valueText);
@@ -2525,7 +2525,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                             // If the next level down finds nothing, deeper levels are tried in
                             // turn. This lets "art. 5 pkt 2" skip the missing "ust." level. The
                             // search stops at Unknown, after Tiret.
-                            while (childUnitType != LegalActUnitType.Unknown && subUnits.Count == 0)
+                            while (childUnitType != LegalActUnitType.None && subUnits.Count == 0)
                             {
                                 // The recursive call adds its units to lastUnit.Units itself
                                 // through parentUnit, so its return value is used here only to
@@ -2571,19 +2571,19 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
             switch (unitType)
             {
                 case LegalActUnitType.Article:
-                    return LegalActUnitType.SubArticle;
+                    return LegalActUnitType.SubParagraph;
                 case LegalActUnitType.Paragraph:
-                    return LegalActUnitType.SubArticle;
-                case LegalActUnitType.SubArticle:
-                    return LegalActUnitType.Piont;
-                case LegalActUnitType.Piont:
-                    return LegalActUnitType.Litera;
-                case LegalActUnitType.Litera:
-                    return LegalActUnitType.Tiret;
-                case LegalActUnitType.Tiret:
-                    return LegalActUnitType.Unknown;
+                    return LegalActUnitType.SubParagraph;
+                case LegalActUnitType.SubParagraph:
+                    return LegalActUnitType.Point;
+                case LegalActUnitType.Point:
+                    return LegalActUnitType.Letter;
+                case LegalActUnitType.Letter:
+                    return LegalActUnitType.Dash;
+                case LegalActUnitType.Dash:
+                    return LegalActUnitType.None;
                 default:
-                    return LegalActUnitType.Unknown;
+                    return LegalActUnitType.None;
             }
         }
 
@@ -2596,13 +2596,13 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
             {
                 case LegalActUnitType.Article:
                     return przywolanieArtPar;
-                case LegalActUnitType.SubArticle:
+                case LegalActUnitType.SubParagraph:
                     return przywolanieUstep;
-                case LegalActUnitType.Piont:
+                case LegalActUnitType.Point:
                     return przywolaniePunkt;
-                case LegalActUnitType.Litera:
+                case LegalActUnitType.Letter:
                     return przywolanieLitera;
-                case LegalActUnitType.Tiret:
+                case LegalActUnitType.Dash:
                     return przywolanieTiret;
                 default:
                     return null;
@@ -2615,13 +2615,13 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
             {
                 case LegalActUnitType.Article:
                     return RegulationPatterns.art_parZWartoscia;
-                case LegalActUnitType.SubArticle:
+                case LegalActUnitType.SubParagraph:
                     return RegulationPatterns.ustepZWartoscia;
-                case LegalActUnitType.Piont:
+                case LegalActUnitType.Point:
                     return RegulationPatterns.punktZWartoscia;
-                case LegalActUnitType.Litera:
+                case LegalActUnitType.Letter:
                     return RegulationPatterns.literaZWartoscia;
-                case LegalActUnitType.Tiret:
+                case LegalActUnitType.Dash:
                     return RegulationPatterns.tiretZWartoscia;
                 default:
                     return null;

@@ -4,11 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Solmeren.Recognition.LegalBasis.BELTETO;
 using CommonShared;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
-using Solmeren.Recognition.LegalBasis.Types;
 
 #endregion
 
@@ -211,7 +209,7 @@ namespace Solmeren.Recognition.LegalBasis.LegalBasis
                 case LegalActUnitType.Paragraph:
                     result += (" § " + value);
                     break;
-                case LegalActUnitType.Section:
+                case LegalActUnitType.SubParagraph:
                     result += (" ust. " + value);
                     break;
                 case LegalActUnitType.Letter:
@@ -220,7 +218,7 @@ namespace Solmeren.Recognition.LegalBasis.LegalBasis
                 case LegalActUnitType.Point:
                     result += (" pkt " + value);
                     break;
-                case LegalActUnitType.Tiret:
+                case LegalActUnitType.Dash:
                     result += (" tir. " + value);
                     break;
             }
@@ -249,19 +247,19 @@ namespace Solmeren.Recognition.LegalBasis.LegalBasis
         {
             switch (Type)
             {
-                case LegalActType.Statute:
+                case LegalActType.ustawa:
                     s = s + "ustawy ";
                     break;
-                case LegalActType.Regulation:
+                case LegalActType.rozporzadzenie:
                     s = s + "rozporządzenia ";
                     break;
-                case LegalActType.Resolution:
+                case LegalActType.uchwala:
                     s = s + "uchwały ";
                     break;
-                case LegalActType.Order:
+                case LegalActType.zarzadzenie:
                     s = s + "zarządzenia ";
                     break;
-                case LegalActType.Constitution:
+                case LegalActType.konstytucja:
                     // Unlike the other types, no trailing space is added here.
                     s = s + "konstytucji";
                     break;
@@ -269,9 +267,9 @@ namespace Solmeren.Recognition.LegalBasis.LegalBasis
 
 
             // DateTime.MinValue means the document date is unknown, and then the date is skipped.
-            if (Journal != null && Journal.DocumentDate != DateTime.MinValue)
+            if (Journal != null && Journal.DocumentDate.HasValue && Journal.DocumentDate != DateTime.MinValue)
             {
-                s += GetDateName(Journal.DocumentDate, "z\u00A0dnia");
+                s += GetDateName(Journal.DocumentDate.Value, "z\u00A0dnia");
                 s = s + " ";
             }
 
@@ -293,7 +291,7 @@ namespace Solmeren.Recognition.LegalBasis.LegalBasis
                     s += "t.j.\u00A0";
                 }
                 // Any journal type other than Dz is printed as the M.P. abbreviation.
-                s += ((Journal.Type == JournalType.Dz) ? "Dz.\u00A0U." : "M.P.");
+                s += ((Journal.Type == JournalType.DzU) ? "Dz.\u00A0U." : "M.P.");
                 s += " z\u00A0" + Journal.Year + "\u00A0r. ";
                 if (Journal.UseNumber)
                 {

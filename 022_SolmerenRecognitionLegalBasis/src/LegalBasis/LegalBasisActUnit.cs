@@ -74,7 +74,7 @@ namespace Solmeren.Recognition.LegalBasis.LegalBasis
 
         public LegalBasisActUnit()
         {
-            Type = LegalActUnitType.Default;
+            Type = LegalActUnitType.None;
             Units = new List<ILegalBasisActUnit>();
             Value = string.Empty;
             CorrectText = string.Empty;
@@ -136,7 +136,7 @@ namespace Solmeren.Recognition.LegalBasis.LegalBasis
                 case LegalActUnitType.Paragraph:
                     result += (" § " + value);
                     break;
-                case LegalActUnitType.Section:
+                case LegalActUnitType.SubParagraph:
                     result += (" ust. " + value);
                     break;
                 case LegalActUnitType.Letter:
@@ -145,7 +145,7 @@ namespace Solmeren.Recognition.LegalBasis.LegalBasis
                 case LegalActUnitType.Point:
                     result += (" pkt " + value);
                     break;
-                case LegalActUnitType.Tiret:
+                case LegalActUnitType.Dash:
                     result += (" tir. " + value);
                     break;
             }

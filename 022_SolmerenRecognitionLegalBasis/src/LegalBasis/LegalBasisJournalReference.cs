@@ -21,7 +21,7 @@ namespace Solmeren.Recognition.LegalBasis.LegalBasis
                 result += (" Nr " + this.Number);
             }
             // The position is left out for the Mp journal type.
-            if (base.Type != JournalType.Mp)
+            if (base.Type != JournalType.MP)
             {
                 result += (" poz. " + this.Position);
             }

@@ -45,31 +45,31 @@ namespace Solmeren.Recognition.LegalBasis.Services
             string newText = text.Trim();
             Regex regex = new Regex(@"w\s+zw(iązku|\.)\s+z\s*$", regOptions);
             Match match = regex.Match(newText);
-            if (match.Success) { return LegalBasisRelationKind.Using; }
+            if (match.Success) { return LegalBasisRelationKind.InConnectionWith; }
             regex = new Regex(@"(w\s+brzmieniu(\s+nadanym\s+przez)?)\s*$", regOptions);
             match = regex.Match(newText);
-            if (match.Success) { return LegalBasisRelationKind.Modification; }
+            if (match.Success) { return LegalBasisRelationKind.InWordingGivenBy; }
             regex = new Regex(@"w\s+wykonaniu\s*$", regOptions);
             match = regex.Match(newText);
-            if (match.Success) { return LegalBasisRelationKind.Performing; }
+            if (match.Success) { return LegalBasisRelationKind.PerformedBy; }
             regex = new Regex(@"zmienione(j|go)\s*$", regOptions);
             match = regex.Match(newText);
-            if (match.Success) { return LegalBasisRelationKind.Derogation; }
+            if (match.Success) { return LegalBasisRelationKind.ChangedBy; }
             // A bare "i", "oraz", comma or semicolon continues the previous relation, but only for
             // Derogation and Using; any other previous kind gives Undefined.
-            if (relationKind == LegalBasisRelationKind.Derogation)
+            if (relationKind == LegalBasisRelationKind.ChangedBy)
             {
                 regex = new Regex(@"(((^|\s)(i|oraz))|,|;)\s*$", regOptions);
                 match = regex.Match(newText);
-                if (match.Success) { return LegalBasisRelationKind.Derogation; }
+                if (match.Success) { return LegalBasisRelationKind.ChangedBy; }
             }
-            if (relationKind == LegalBasisRelationKind.Using)
+            if (relationKind == LegalBasisRelationKind.InConnectionWith)
             {
                 regex = new Regex(@"(((^|\s)(i|oraz))|,|;)\s*$", regOptions);
                 match = regex.Match(newText);
-                if (match.Success) { return LegalBasisRelationKind.Using; }
+                if (match.Success) { return LegalBasisRelationKind.InConnectionWith; }
             }
-            return LegalBasisRelationKind.Undefined;
+            return LegalBasisRelationKind.None;
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using CommonShared.Enumerations;
 using Solmeren.Recognition.LegalBasis.LegalBasis;
-using Solmeren.Recognition.LegalBasis.LegalBasis.Abstract;
 using Solmeren.Recognition.LegalBasis.Utils;
 using Solmeren.Recognition.Shared.Models;
 using Solmeren.Recognition.Shared.Patterns;
@@ -201,7 +200,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
         /// <param name="index">Indeks tekstu w orginalnym dokumencie.</param>
         /// <param name="relationKind">Rodzaj relacji.</param>
         /// <returns>Zwraca listę odniesień do aktów prawnych.</returns>
-        private List<ILegalBasisAct> GetLegalBasis(string text, int index, LegalBasisRelationKind relationKind = LegalBasisRelationKind.Simple)
+        private List<ILegalBasisAct> GetLegalBasis(string text, int index, LegalBasisRelationKind relationKind = LegalBasisRelationKind.None)
         {
             var result = new List<ILegalBasisAct>();
             // Every call scans from the start of its own text. Recursive calls get a suffix of the
@@ -220,7 +219,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
                     // textBeforeLegalBasisAct is passed by ref and comes back cut to the part
                     // before the act found without units. Its new length is therefore the offset
                     // of that act in the original text.
-                    var textWithLegalBasisWithoutRegulations = GetTextWithLegalBasisWithoutRegulations(ref textBeforeLegalBasisAct, LegalActType.None, relationKind);
+                    var textWithLegalBasisWithoutRegulations = GetTextWithLegalBasisWithoutRegulations(ref textBeforeLegalBasisAct, LegalActType.none, relationKind);
                     if (textWithLegalBasisWithoutRegulations.IsNotNullOrEmpty())
                     {
                         index = textBeforeLegalBasisAct.Length;
@@ -257,7 +256,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
                 // No "art"/"§" reference was found, but the text may still name an act without
                 // units. text is cut by ref to the part before it, so adding its length moves
                 // index to the act's start.
-                var textWithLegalBasisWithoutRegulations = GetTextWithLegalBasisWithoutRegulations(ref text, LegalActType.None, relationKind);
+                var textWithLegalBasisWithoutRegulations = GetTextWithLegalBasisWithoutRegulations(ref text, LegalActType.none, relationKind);
                 if (textWithLegalBasisWithoutRegulations.IsNotNullOrEmpty())
                 {
                     index += text.Length;
@@ -350,7 +349,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
                 }
 
                 legalBasisAct.LegalBasisInfo.IsInAttachment = true;
-                legalBasisAct.LegalBasisInfo.AttachmentLegalActType = LegalActType.None;
+                legalBasisAct.LegalBasisInfo.AttachmentLegalActType = LegalActType.none;
                 legalBasisAct.LegalBasisInfo.AttachmentTypeOriginalString = GetGroupValue(match.Groups, "ATTACHMENT_TYPE");
                 // "załącznika" becomes "załącznik" by dropping the trailing "a". The matched
                 // act-type word is then appended as written, e.g. "załącznik nr 2 do ustawy".
@@ -423,7 +422,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
 
             // Orders, resolutions, rules and statutes carry a body, number and date in a different
             // layout, so they use SetLegalBasisInfo. Other types take the date/body/title path.
-            if (legalBasisAct.Type == LegalActType.Zarządzenie || legalBasisAct.Type == LegalActType.Uchwała || legalBasisAct.Type == LegalActType.Regulamin || legalBasisAct.Type == LegalActType.Statut)
+            if (legalBasisAct.Type == LegalActType.zarzadzenie || legalBasisAct.Type == LegalActType.uchwala || legalBasisAct.Type == LegalActType.regulamin || legalBasisAct.Type == LegalActType.statut)
             {
                 SetLegalBasisInfo(ref legalBasisAct, text);
             }
@@ -468,7 +467,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
                 var legislativeBodyName = legalBasisAct.LegalBasisInfo.LegislativeBodyName.ToLower();
                 // The comparison is case-insensitive and only applies to regulations. The name is
                 // replaced with the fixed form shown.
-                if (legislativeBodyName == "rady ministrów" && legalBasisAct.Type == LegalActType.Rozporządzenie)
+                if (legislativeBodyName == "rady ministrów" && legalBasisAct.Type == LegalActType.rozporzadzenie)
                 {
                     legalBasisAct.LegalBasisInfo.LegislativeBodyName = "Prezesa Rady Ministrów";
                 }
@@ -549,12 +548,12 @@ namespace Solmeren.Recognition.LegalBasis.Services
             // The pattern is chosen in order of precedence. A Monitor Polski journal (MonPol)
             // overrides the type-based choice, because its text uses the combined body, number,
             // date and title layout.
-            if (legalBasisAct.Type == LegalActType.Rozporządzenie || legalBasisAct.Type == LegalActType.Komunikat)
+            if (legalBasisAct.Type == LegalActType.rozporzadzenie || legalBasisAct.Type == LegalActType.komunikat)
             {
                 regex = new Regex(LegalActInfoPatterns.legislativeBodyInGenetiveBeforeDate, regOptions);
             }
 
-            if (legalBasisAct.Journal.IsNotNull() && legalBasisAct.Journal.Type == JournalType.MonPol)
+            if (legalBasisAct.Journal.IsNotNull() && legalBasisAct.Journal.Type == JournalType.MP)
             {
                 regex = new Regex(LegalActInfoPatterns.legalBasisInfo, regOptions);
             }
@@ -585,7 +584,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
 
                 // For MonPol only, the text from TITLE onward is kept. For other journals, the
                 // matched date/body text is removed and whatever surrounds it stays.
-                if (legalBasisAct.Journal.IsNotNull() && legalBasisAct.Journal.Type == JournalType.MonPol)
+                if (legalBasisAct.Journal.IsNotNull() && legalBasisAct.Journal.Type == JournalType.MP)
                 {
                     var titleGroup = GetGroup(match.Groups, "TITLE");
                     text = text.Substring(titleGroup.Index);
@@ -613,7 +612,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
             // The ablative forms ("ustawą", "kodeksem", ...) only count as a new act once a "w
             // związku z" or "zmienionej" relation is active. Even then they win only if they come
             // earlier than the other match.
-            if (relationKind == LegalBasisRelationKind.ChangedBy || relationKind == LegalBasisRelationKind.InRelationTo)
+            if (relationKind == LegalBasisRelationKind.ChangedBy || relationKind == LegalBasisRelationKind.InConnectionWith)
             {
                 var regex = new Regex(LegalBasisActTypeAblativePattern, regOptions);
                 var innerMatch = regex.Match(text);
@@ -640,7 +639,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
                 {
                     // A relation found directly in this match overrides the one passed in.
                     // CHANGED_BY is checked second, so it wins if both are present.
-                    relationKind = LegalBasisRelationKind.InRelationTo;
+                    relationKind = LegalBasisRelationKind.InConnectionWith;
                 }
 
                 var changedBy = GetGroupValue(match.Groups, "CHANGED_BY");
@@ -726,7 +725,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
                     isChangedBy = true;
                 }
 
-                if (relationKind == LegalBasisRelationKind.InRelationTo)
+                if (relationKind == LegalBasisRelationKind.InConnectionWith)
                 {
                     isInRelationTo = true;
                 }
@@ -889,7 +888,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
             // Any body, number or date, and any statute, makes the act internal by default. Orders
             // issued by a minister (or the listed abbreviations), and acts of the Council of
             // Ministers, are marked non-internal.
-            if (legislativeBody.IsNotNullOrEmpty() || documentNumber.IsNotNullOrEmpty() || dateTime.IsNotNull() || legalBasisAct.Type == LegalActType.Statut)
+            if (legislativeBody.IsNotNullOrEmpty() || documentNumber.IsNotNullOrEmpty() || dateTime.IsNotNull() || legalBasisAct.Type == LegalActType.statut)
             {
                 if (legalBasisAct.LegalBasisInfo.IsNull())
                 {
@@ -904,7 +903,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
                     || legislativeBody.Trim().ToLower().Contains("mośznil")
                     || legislativeBody.Trim().ToLower().Contains("mosznil")
                     )
-                    && legalBasisAct.Type == LegalActType.Zarządzenie)
+                    && legalBasisAct.Type == LegalActType.zarzadzenie)
                 {
                     legalBasisAct.IsInternal = false;
                 }
@@ -914,7 +913,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
                     legalBasisAct.IsInternal = false;
                 }
             }
-            else if (legalBasisAct.Type == LegalActType.Zarządzenie || legalBasisAct.Type == LegalActType.Uchwała)
+            else if (legalBasisAct.Type == LegalActType.zarzadzenie || legalBasisAct.Type == LegalActType.uchwala)
             {
                 legalBasisAct.IsInternal = true;
             }
@@ -1261,76 +1260,76 @@ namespace Solmeren.Recognition.LegalBasis.Services
                 var value = typeGroup.Value.ToLower();
                 if (value.Contains("ustaw"))
                 {
-                    return LegalActType.Ustawa;
+                    return LegalActType.ustawa;
                 }
 
                 if (value.Contains("uchwal") || value.Contains("uchwał"))
                 {
-                    return LegalActType.Uchwała;
+                    return LegalActType.uchwala;
                 }
 
                 if (value.Contains("rozporz"))
                 {
-                    return LegalActType.Rozporządzenie;
+                    return LegalActType.rozporzadzenie;
                 }
 
                 if (value.Contains("zarządz") || value.Contains("zarzadz"))
                 {
-                    return LegalActType.Zarządzenie;
+                    return LegalActType.zarzadzenie;
                 }
 
                 if (value.Contains("kodeks"))
                 {
-                    return LegalActType.Ustawa;
+                    return LegalActType.ustawa;
                 }
 
                 if (value.Contains("kpa"))
                 {
-                    return LegalActType.Ustawa;
+                    return LegalActType.ustawa;
                 }
 
                 if (value.Contains("prawa"))
                 {
-                    return LegalActType.Ustawa;
+                    return LegalActType.ustawa;
                 }
 
                 if (value.Contains("karty"))
                 {
-                    return LegalActType.Ustawa;
+                    return LegalActType.ustawa;
                 }
 
                 if (value.Contains("ksh"))
                 {
-                    return LegalActType.Ustawa;
+                    return LegalActType.ustawa;
                 }
 
                 if (value.Contains("statut"))
                 {
-                    return LegalActType.Statut;
+                    return LegalActType.statut;
                 }
 
                 if (value.Contains("regulamin"))
                 {
-                    return LegalActType.Regulamin;
+                    return LegalActType.regulamin;
                 }
 
                 if (value.Contains("konstytuc"))
                 {
-                    return LegalActType.Konstytucja;
+                    return LegalActType.konstytucja;
                 }
 
                 if (value.Contains("konwencj"))
                 {
-                    return LegalActType.Konwencja;
+                    return LegalActType.konwencja;
                 }
 
                 if (value.Contains("komunikat"))
                 {
-                    return LegalActType.Komunikat;
+                    return LegalActType.komunikat;
                 }
             }
 
-            return LegalActType.None;
+            return LegalActType.none;
         }
 
         #endregion

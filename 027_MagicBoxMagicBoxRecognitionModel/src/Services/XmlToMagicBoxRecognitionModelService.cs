@@ -90,7 +90,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 			{
 				var attachmentElementGuid = attachmentElement.GetAttributeValue("id", "");
 				var attachmentElementOriginalText = attachmentElement.GetElementOriginalText();
-				var attachmentElementTextModel = CreateElementRecognitionModel(LegalActElementType.SingleAttachmentOfAttachments, attachmentElementOriginalText, attachmentElementGuid);
+				var attachmentElementTextModel = CreateElementRecognitionModel(LegalActElementType.Attachment, attachmentElementOriginalText, attachmentElementGuid);
 
 				var attachmentElementNumber = attachmentElement.GetAttributeValue("nr", "");
 
@@ -98,7 +98,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 				{
 					// The number comes from the attachment's own nr attribute; the island element
 					// is searched only when it is missing.
-					attachmentElementTextModel.RecognizedElements.Add(CreateElementRecognitionModel(LegalActElementType.CorrectNumber, attachmentElementNumber, string.Empty));
+					attachmentElementTextModel.RecognizedElements.Add(CreateElementRecognitionModel(LegalActElementType.UnitValue, attachmentElementNumber, string.Empty));
 				}
 				else
 				{
@@ -114,7 +114,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 
 						if(attachmentElementNumber.IsNotNullOrEmpty())
 						{
-							attachmentElementTextModel.RecognizedElements.Add(CreateElementRecognitionModel(LegalActElementType.CorrectNumber, attachmentElementNumber, string.Empty));
+							attachmentElementTextModel.RecognizedElements.Add(CreateElementRecognitionModel(LegalActElementType.UnitValue, attachmentElementNumber, string.Empty));
 						}
 					}
 				}
@@ -125,7 +125,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 				{
 					var actPartElementGuid = actPartElement.GetAttributeValue("id", "");
 					var actPartOriginalText = actPartElement.GetElementOriginalText();
-					var actPartElementTextModel = CreateElementRecognitionModel(LegalActElementType.MetricPartOfSingleAttachmentPartOfAttachments, actPartOriginalText, actPartElementGuid);
+					var actPartElementTextModel = CreateElementRecognitionModel(LegalActElementType.AttachmentMetric, actPartOriginalText, actPartElementGuid);
 
 					attachmentElementTextModel.RecognizedElements.Add(actPartElementTextModel);
 				}
@@ -138,7 +138,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 				if(contentElement.Elements().Any())
 				{
 					var contentOriginalText = contentElement.GetElementOriginalText();
-					var contentElementTextModel = CreateElementRecognitionModel(LegalActElementType.ContentPartOfSingleAttachmentPartOfAttachments, contentOriginalText, string.Empty);
+					var contentElementTextModel = CreateElementRecognitionModel(LegalActElementType.AttachmentContent, contentOriginalText, string.Empty);
 					contentElementTextModel.RecognizedElements = CreateChildElementsRecognitionModels(contentElement);
 					attachmentElementTextModel.RecognizedElements.Add(contentElementTextModel);
 				}
@@ -259,7 +259,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 			// value is what gets stored.
 			if(BaseXmlBuilder.GetCorrectNumber(parentElement, nodeElementNumber).IsNotNullOrEmpty())
 			{
-				var numberElement = CreateElementRecognitionModel(LegalActElementType.CorrectNumber, nodeElementNumber, string.Empty);
+				var numberElement = CreateElementRecognitionModel(LegalActElementType.UnitValue, nodeElementNumber, string.Empty);
 
 				models.Add(numberElement);
 			}
@@ -313,7 +313,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 							// order is kept: text, then element.
 							if(actContentBuilder.Length > 0) // wykrywamy sytuacje kiedy odwiłaniny tekst zawiera dodatkowe spany i wyodrębniamy je
 							{
-								var actContetElement = CreateElementRecognitionModel(LegalActElementType.Text, actContentBuilder.ToString(), string.Empty);
+								var actContetElement = CreateElementRecognitionModel(LegalActElementType.ParagraphText, actContentBuilder.ToString(), string.Empty);
 
 								models.Add(actContetElement);
 								actContentBuilder.Clear();
@@ -351,7 +351,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 			// otherwise all later text goes to the endnote builder.
 			if(actContentBuilder.Length > 0)
 			{
-				var actContetElement = CreateElementRecognitionModel(LegalActElementType.Text, actContentBuilder.ToString(), string.Empty);
+				var actContetElement = CreateElementRecognitionModel(LegalActElementType.ParagraphText, actContentBuilder.ToString(), string.Empty);
 
 				models.Add(actContetElement);
 
@@ -397,7 +397,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 				var actType = GetActType(metricElement);
 				metricText.Append(actType.ToUpper());
 
-				var recognitionElement = CreateElementRecognitionModel(LegalActElementType.ActTypeName, actType.ToUpper(), string.Empty);
+				var recognitionElement = CreateElementRecognitionModel(LegalActElementType.LegalActType, actType.ToUpper(), string.Empty);
 				recognizedElements.Add(recognitionElement);
 
 				var actNumber = metricElement.GetAttributeValue("numer", "");
@@ -407,7 +407,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 					// Example: type "Ustawa" with number "12a" gives "USTAWA NR 12A".
 					metricText.Append(" NR ").Append(actNumber.ToUpper());
 
-					recognitionElement = CreateElementRecognitionModel(LegalActElementType.ActNumber, actNumber.ToUpper(), string.Empty);
+					recognitionElement = CreateElementRecognitionModel(LegalActElementType.LegalActNumber, actNumber.ToUpper(), string.Empty);
 					recognizedElements.Add(recognitionElement);
 				}
 
@@ -429,7 +429,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 					// recognized element is upper-cased.
 					metricText.Append("\nz dnia ").Append(date).Append(" r.");
 
-					recognitionElement = CreateElementRecognitionModel(LegalActElementType.Date, date.ToUpper(), string.Empty);
+					recognitionElement = CreateElementRecognitionModel(LegalActElementType.LegalActDate, date.ToUpper(), string.Empty);
 					recognizedElements.Add(recognitionElement);
 				}
 
@@ -440,7 +440,7 @@ namespace MagicBox.MagicBoxRecognitionModelConverter.Services
 					var title = actTypeOrTitleElement.GetElementOriginalText();
 					metricText.Append("\n").Append(title);
 
-					recognitionElement = CreateElementRecognitionModel(LegalActElementType.ActTitle, title, string.Empty);
+					recognitionElement = CreateElementRecognitionModel(LegalActElementType.LegalActTitle, title, string.Empty);
 					recognizedElements.Add(recognitionElement);
 				}
 			}

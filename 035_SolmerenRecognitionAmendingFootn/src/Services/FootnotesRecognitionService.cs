@@ -8,7 +8,6 @@ using Solmeren.Recognition.LegalBasis.LegalBasis;
 using Solmeren.Recognition.LegalBasis.Services;
 using Solmeren.Recognition.Shared.Services;
 using CommonShared;
-using CommonShared.Entities;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using System;
@@ -367,7 +366,7 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
                     type = JournalType.MP;
                 }
                 journalString = journalString.Replace("(", "").Replace(")", "");
-                CommonShared.Utils.GetJournalInformation(journalString, ref year, ref number, ref position, ref isConsolidationText);
+                CommonShared.Utils.GetJournalInformation(journalString, out year, out number, out position, out isConsolidationText);
 
                 // A reference without a year takes the year from the act date. A missing number is
                 // stored as 0.
@@ -417,7 +416,7 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
                     // For a Designation phrase, the phrase itself is added back to the units text.
                     // This lets GetCorrectListOfUnits find the "oznaczony jako" wording and keep
                     // it as AdditionalInfo.
-                    if(status == LegalActUnitStatus.Designation)
+                    if(status == LegalActUnitStatus.NewDesignation)
                     {
                         unitsText = new StringBuilder(unitsText).Append(unitStatusMatch.Value).ToString();
                     }
@@ -443,7 +442,7 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
                 {
                     var defaultStatus = GetLegalActUnitStatus(statusGroup.Value);
                     var mainRegulationText = regulationText;
-                    if(defaultStatus == LegalActUnitStatus.Designation)
+                    if(defaultStatus == LegalActUnitStatus.NewDesignation)
                     {
                         mainRegulationText = new StringBuilder(mainRegulationText).Append(statusGroup.Value).ToString();
                     }
@@ -468,21 +467,21 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
                 // InitialSentence. Any "oznaczon... jako" wording becomes Designation.
                 foreach (var regulation in regulations)
                 {
-                    if (regulation.AdditionalInfo == "oznaczenie" && regulation.AmendmentStatus != LegalActUnitStatus.Repealed)
+                    if (regulation.AdditionalInfo == "oznaczenie" && regulation.AmendmentStatus != LegalActUnitStatus.Annuled)
                     {
-                        regulation.AmendmentStatus = LegalActUnitStatus.DesignationChanged;
+                        regulation.AmendmentStatus = LegalActUnitStatus.ChangeDesignation;
                     }
                     else if (regulation.AdditionalInfo == "zdanie wstępne"
                                 || regulation.AdditionalInfo == "zdanie wstepne"
                                 || regulation.AdditionalInfo == "wprowadzenie do wyliczenia")
                     {
-                        regulation.AmendmentStatus = LegalActUnitStatus.InitialSentence;
+                        regulation.AmendmentStatus = LegalActUnitStatus.ChangeIntroduction;
                     }
                     else if (regulation.AdditionalInfo != null && (regulation.AdditionalInfo.Contains("oznaczony jako")
                                 || regulation.AdditionalInfo.Contains("oznaczono jako")
                                 || regulation.AdditionalInfo.Contains("oznaczona jako")))
                     {
-                        regulation.AmendmentStatus = LegalActUnitStatus.Designation;
+                        regulation.AmendmentStatus = LegalActUnitStatus.NewDesignation;
                     }
 
                     regulation.RegulationText = GetRegulationText(regulation);
@@ -796,40 +795,40 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
         {
             if (Regex.IsMatch(v, @"dodan[yae]", regOptions))
             {
-                return LegalActUnitStatus.Added;
+                return LegalActUnitStatus.NewElement;
             }
 
             if (Regex.IsMatch(v, @"(skreślon|uchylon)[yae]", regOptions))
             {
-                return LegalActUnitStatus.Repealed;
+                return LegalActUnitStatus.Annuled;
             }
 
             if (Regex.IsMatch(v, @"pomini[ęe]t[yae]", regOptions))
             {
-                return LegalActUnitStatus.Omitted;
+                return LegalActUnitStatus.Ommited;
             }
 
             if (Regex.IsMatch(v, @"(sprostowan|zmienion)[yae]", regOptions))
             {
-                return LegalActUnitStatus.AlteredVersion;
+                return LegalActUnitStatus.ChangeContent;
             }
 
             if (Regex.IsMatch(v, @"w\s+brzmieniu", regOptions))
             {
-                return LegalActUnitStatus.WordingVersion;
+                return LegalActUnitStatus.NewWording;
             }
 
             if (Regex.IsMatch(v, @"((utracił[ya]?|traci)\s+moc|utrata\s+mocy.+?nastąpi)", regOptions))
             {
-                return LegalActUnitStatus.LostForce;
+                return LegalActUnitStatus.NoBindingForce;
             }
 
             if (Regex.IsMatch(v, @"(otrzymał[a]?\s+oznaczenie|oznaczon[yao]\s+jako)", regOptions))
             {
-                return LegalActUnitStatus.Designation;
+                return LegalActUnitStatus.NewDesignation;
             }
 
-            return LegalActUnitStatus.NotDefined;
+            return LegalActUnitStatus.Empty;
         }
 
         /// <summary>
@@ -841,27 +840,27 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
         {
             if (v.Contains("kodeks"))
             {
-                return LegalActType.Ustawa;
+                return LegalActType.ustawa;
             }
 
             if (v.Contains("kpa"))
             {
-                return LegalActType.Ustawa;
+                return LegalActType.ustawa;
             }
 
             if (v.Contains("prawa"))
             {
-                return LegalActType.Ustawa;
+                return LegalActType.ustawa;
             }
 
             if (v.Contains("karty"))
             {
-                return LegalActType.Ustawa;
+                return LegalActType.ustawa;
             }
 
             if (v.Contains("ksh"))
             {
-                return LegalActType.Ustawa;
+                return LegalActType.ustawa;
             }
 
             return v.GetLegalActTypeByAttributeValue();

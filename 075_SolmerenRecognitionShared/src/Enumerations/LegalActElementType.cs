@@ -120,4 +120,18 @@ public enum LegalActElementType
     QuadrupleDash = 48,
     [Display(Name = "POPIATNE_TIRET", ShortName = "popiątne-tiret")]
     FifthDash = 49,
+    /// <summary>
+    /// The text of an introduction around its amendment formula and citations.
+    /// </summary>
+    [Display(Name = "AMENDMENT_FORMULA_COMMON", ShortName = "część-formuły-nowelizacyjnej")]
+    IntroductionAmendmentFormulaCommon = 50,
+    /// <summary>
+    /// The introduction of a cited unit, taken as the new wording of a changed introduction.
+    /// </summary>
+    [Display(Name = "CHANGED_INFO", ShortName = "zmienione-wprowadzenie")]
+    ChangedInfo = 51,
+    [Display(Name = "STATUS", ShortName = "status")]
+    Status = 52,
+    [Display(Name = "ENDNOTES_CONTENT", ShortName = "treść-przypisów")]
+    EndnotesContent = 53,
 }

@@ -86,7 +86,7 @@ namespace Solmeren.Recognition.Shared.Extensions
                 LegalActElementType.Attachment => LegalActXmlUnitType.Attachment.GetShortName(),
                 LegalActElementType.Attachments => LegalActXmlUnitType.Attachments.GetShortName(),
                 LegalActElementType.Book => LegalActXmlUnitType.Book.GetShortName(),
-                LegalActElementType.Branch => LegalActXmlUnitType.Branch.GetShortName(),
+                LegalActElementType.Branch => LegalActXmlUnitType.SubChapter.GetShortName(),
                 LegalActElementType.Chapter => LegalActXmlUnitType.Chapter.GetShortName(),
                 LegalActElementType.Letter => LegalActXmlUnitType.Letter.GetShortName(),
 
@@ -102,7 +102,7 @@ namespace Solmeren.Recognition.Shared.Extensions
                 LegalActElementType.DoubleDash => LegalActXmlUnitType.DoubleDash.GetShortName(),
                 LegalActElementType.CommonPart => LegalActXmlUnitType.CommonPart.GetShortName(),
                 LegalActElementType.Citation => LegalActXmlUnitType.Citation.GetShortName(),
-                _ => LegalActXmlUnitType.ParagraphText.GetShortName(),
+                _ => LegalActXmlUnitType.Par.GetShortName(),
             };
         }
     }

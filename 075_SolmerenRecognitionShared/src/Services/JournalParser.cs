@@ -468,7 +468,7 @@ namespace Solmeren.Recognition.Shared.Services
         {
             if (!string.IsNullOrEmpty(GetByRegex(journalText, TYPE_UE_PATTERN, true)))
             {
-                return JournalType.Ue;
+                return JournalType.DzUrzUEL;
             }
 
             var regex = new Regex(TYPE_DZ_URZ_WOJ_PATTERN, RegexOptions.IgnoreCase);
@@ -482,12 +482,12 @@ namespace Solmeren.Recognition.Shared.Services
 
             if (!string.IsNullOrEmpty(GetByRegex(journalText, TYPE_DU_PATTERN, true)))
             {
-                return JournalType.Du;
+                return JournalType.DzU;
             }
 
             if (!string.IsNullOrEmpty(GetByRegex(journalText, TYPE_MP_PATTERN, true)))
             {
-                return JournalType.Mp;
+                return JournalType.MP;
             }
 
             return null;
@@ -502,86 +502,86 @@ namespace Solmeren.Recognition.Shared.Services
             var regex = new Regex("doln(\\.|ośląski(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoDolnoslaskie;
+                return JournalType.DzUrzWojDolnoslaskiego;
             }
 
             regex = new Regex("kuj(\\.|awsko(\\s*" + RegulationPatterns.pauza + ")?)\\s*pom(\\.|orski(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoKujawskoPomorskie;
+                return JournalType.DzUrzWojKujawskoPomorskiego;
             }
 
             regex = new Regex("lubel(\\.|ski(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoLubelskie;
+                return JournalType.DzUrzWojLubelskiego;
             }
 
             regex = new Regex("lubus(\\.|ki(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoLubuskie;
+                return JournalType.DzUrzWojLubuskiego;
             }
 
             regex = new Regex("łódz(\\.|ki(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoLodzkie;
+                return JournalType.DzUrzWojLudzkiego;
             }
 
             regex = new Regex("mał(\\.|opolski(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoMalopolskie;
+                return JournalType.DzUrzWojMalopolskiego;
             }
 
             regex = new Regex("maz(\\.|owiecki(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoMazowieckie;
+                return JournalType.DzUrzWojMazowieckiego;
             }
 
             regex = new Regex("podk(\\.|arpacki(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoPodkarpackie;
+                return JournalType.DzUrzWojPodkarpackiego;
             }
 
             regex = new Regex("podl(\\.|aski(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoPodlaskie;
+                return JournalType.DzUrzWojPodlaskiego;
             }
 
 
             regex = new Regex("śląs(\\.|ki(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoSlaskie;
+                return JournalType.DzUrzWojSlaskiego;
             }
 
             regex = new Regex("święt(\\.|okrzyski(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoSwietokrzyskie;
+                return JournalType.DzUrzWojSwietokrzyskiego;
             }
 
             regex = new Regex("war(\\.|mińsko(\\s*" + RegulationPatterns.pauza + ")?)\\s*maz(\\.|urski(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoWarminskoMazurskie;
+                return JournalType.DzUrzWojWarminskoMazurskiego;
             }
 
             regex = new Regex("(wlkp\\.|wiel(\\.|kopolski(ego)?))", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoWielkopolskie;
+                return JournalType.DzUrzWojWielkopolskiego;
             }
 
             regex = new Regex("zach(\\.\\s*|odnio)pom(\\.|orski(ego))", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoZachodniopomorskie;
+                return JournalType.DzUrzWojZachodniopomorskiego;
             }
 
             // Runs after the zachodniopomorskie and kujawsko-pomorskie checks, so it only catches
@@ -589,13 +589,13 @@ namespace Solmeren.Recognition.Shared.Services
             regex = new Regex("pom(\\.|orski(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoPomorskie;
+                return JournalType.DzUrzWojPomorskiego;
             }
 
             regex = new Regex("opol(\\.|ski(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
-                return JournalType.WojewodztwoOpolskie;
+                return JournalType.DzUrzWojOpolskiego;
             }
 
             return null;

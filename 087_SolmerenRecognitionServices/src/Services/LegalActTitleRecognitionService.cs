@@ -130,7 +130,7 @@ namespace Solmeren.Recognition.Services.Services
                 // present. Missing type, year or position become Unknown or 0.
                 if (journalWithText.IsNotNull() && journalWithText.RecognizedText.IsNotNullOrEmpty() && journalWithText.Journal.IsNotNull())
                 {
-                    legalActTitleRecognitionModel.JournalType = journalWithText.Journal.Type ?? JournalType.Unknown;
+                    legalActTitleRecognitionModel.JournalType = journalWithText.Journal.Type ?? JournalType.None;
                     legalActTitleRecognitionModel.JournalYear = journalWithText.Journal.Year ?? 0;
                     legalActTitleRecognitionModel.JournalPosition = journalWithText.Journal.Position ?? 0;
                     legalActTitleRecognitionModel.JournalNumber = journalWithText.Journal.Number;
@@ -217,7 +217,7 @@ namespace Solmeren.Recognition.Services.Services
             {
                 var legalActsInTitle = new List<LegalActTitleRecognitionModel>();
                 // Acts nested in the title are discarded here.
-                return GetLegalActRecognitionModel(match, LegalActType.Other, out legalActsInTitle);
+                return GetLegalActRecognitionModel(match, LegalActType.nieokreslony, out legalActsInTitle);
             }
 
             return null;
@@ -241,7 +241,7 @@ namespace Solmeren.Recognition.Services.Services
             if (match.Success)
             {
                 var legalActsInTitle = new List<LegalActTitleRecognitionModel>();
-                return GetLegalActRecognitionModel(match, LegalActType.Other, out legalActsInTitle);
+                return GetLegalActRecognitionModel(match, LegalActType.nieokreslony, out legalActsInTitle);
             }
 
             return GetLegalActRecognitionModel(text);

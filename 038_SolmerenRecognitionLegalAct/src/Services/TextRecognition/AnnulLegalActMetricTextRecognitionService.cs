@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -119,7 +120,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             var metricDocumentNumber = GetGroup(match.Groups, "DOCUMENT_NUMBER");
             if (metricDocumentNumber.Length > 0)
             {
-                var recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.Number, metricDocumentNumber, startIndex);
+                var recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LegalActNumber, metricDocumentNumber, startIndex);
                 result.Add(recognizedElement);
             }
 
@@ -133,7 +134,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             var docDate = GetGroup(match.Groups, "DATE");
             if (docDate.Length > 0)
             {
-                var recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.Date, docDate, startIndex);
+                var recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LegalActDate, docDate, startIndex);
                 result.Add(recognizedElement);
             }
 

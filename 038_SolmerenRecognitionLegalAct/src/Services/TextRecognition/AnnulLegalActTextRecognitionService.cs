@@ -153,7 +153,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             var isNullOrContainsMetric = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.Metric);
 			var isNullOrContainsSubjectMatter = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.JudgmentSubjectMatter);
             var isNullOrContainsConclusion = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.Conclusion);
-            var isNullOrContainsReason = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.Content);
+            var isNullOrContainsReason = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.ActContent);
 
 			var metric = GetGroup(matchLegalAct.Groups, "METRIC");
 			if (metric.Length > 0 && isNullOrContainsMetric)
@@ -219,7 +219,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             var isNullOrContainsMetric = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.Metric);
             var isNullOrContainsLegalBasis = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.LegalBasis);
             var isNullOrContainsConclusion = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.Conclusion);
-            var isNullOrContainsReason = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.Content);
+            var isNullOrContainsReason = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.ActContent);
 
 			var metric = GetGroup(matchLegalAct.Groups, "METRIC");
 			if (metric.Length > 0 && isNullOrContainsMetric)
@@ -283,7 +283,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             var isNullOrContainsMetric = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.Metric);
             var isNullOrContainsLegalBasis = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.LegalBasis);
             var isNullOrContainsConclusion = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.Conclusion);
-            var isNullOrContainsReason = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.Content);
+            var isNullOrContainsReason = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.ActContent);
 
 			var metric = GetGroup(matchLegalAct.Groups, "METRIC");
 			if (metric.Length > 0 && isNullOrContainsMetric)

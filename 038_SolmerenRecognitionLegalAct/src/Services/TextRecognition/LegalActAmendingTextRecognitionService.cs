@@ -341,7 +341,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                         // PARAGRAPH, so it is checked only for those types.
                         var markGroup = GetGroup(match.Groups, "GROUPED_UNIT");
 
-                        if (elementType == LegalActElementType.ARTICLE || elementType == LegalActElementType.PARAGRAPH)
+                        if (elementType == LegalActElementType.Article || elementType == LegalActElementType.Paragraph)
                         {
                             if (markGroup.Success)
                             {
@@ -493,7 +493,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                 Regex rangeUnitRegex = null;
                 // Letter ranges need the letter-only value pattern, because letters carry no
                 // number.
-                if (elementType == LegalActElementType.LETTER)
+                if (elementType == LegalActElementType.Letter)
                 {
                     rangeUnitRegex = new Regex($"{LegalActPatterns.wartoscLiteraTylkoSpacja}", regOptions);
                 }
@@ -507,7 +507,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
 
                 if (firstRangeMatch.Success && secondRangeMatch.Success)
                 {
-                    if (elementType == LegalActElementType.LETTER)
+                    if (elementType == LegalActElementType.Letter)
                     {
                         var fromText = Regex.Match(firstRangeMatch.Value, $"[a-z]+").Value;
 
@@ -637,32 +637,32 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         private string GetCheckPreviousLineUnitPattern(LegalActElementType elementType)
         {
             var unitValue = string.Empty;
-            if (elementType == LegalActElementType.ARTICLE)
+            if (elementType == LegalActElementType.Article)
             {
                 unitValue = GetUnitPattern(elementType, LegalActPatterns.wartoscLiczbaLiteraTylkoSpacja);
             }
             else
-                if (elementType == LegalActElementType.PARAGRAPH)
+                if (elementType == LegalActElementType.Paragraph)
             {
                 unitValue = GetUnitPattern(elementType, LegalActPatterns.wartoscLiczbaLiteraTylkoSpacja);
             }
             else
-                if (elementType == LegalActElementType.SUB_PARAGRAPH)
+                if (elementType == LegalActElementType.SubParagraph)
             {
                 unitValue = GetUnitPattern(elementType, LegalActPatterns.wartoscLiczbaLiteraTylkoSpacja);
             }
             else
-                if (elementType == LegalActElementType.POINT)
+                if (elementType == LegalActElementType.Point)
             {
                 unitValue = GetUnitPattern(elementType, LegalActPatterns.wartoscLiczbaLiteraTylkoSpacja);
             }
             else
-                if (elementType == LegalActElementType.LETTER)
+                if (elementType == LegalActElementType.Letter)
             {
                 unitValue = GetUnitPattern(elementType, LegalActPatterns.wartoscLiteraTylkoSpacja);
             }
             else
-                if (elementType == LegalActElementType.SINGLE_LINE)
+                if (elementType == LegalActElementType.Dash)
             {
                 unitValue = $"{RegulationPatterns.pauza}\\s*";
             }
@@ -682,27 +682,27 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         private string GetUnitPattern(LegalActElementType elementType, string valuePattern)
         {
             var result = string.Empty;
-            if (elementType == LegalActElementType.ARTICLE)
+            if (elementType == LegalActElementType.Article)
             {
                 result = $"art\\.\\s*(?<VALUE>{valuePattern})";
             }
             else
-                if (elementType == LegalActElementType.PARAGRAPH)
+                if (elementType == LegalActElementType.Paragraph)
             {
                 result = $"(§|par(\\.)?)\\s*(?<VALUE>{valuePattern})";
             }
             else
-                if (elementType == LegalActElementType.SUB_PARAGRAPH)
+                if (elementType == LegalActElementType.SubParagraph)
             {
                 result = $"(?<VALUE>{valuePattern})\\.";
             }
             else
-                if (elementType == LegalActElementType.POINT)
+                if (elementType == LegalActElementType.Point)
             {
                 result = $"(?<VALUE>{valuePattern})\\)";
             }
             else
-                if (elementType == LegalActElementType.LETTER)
+                if (elementType == LegalActElementType.Letter)
             {
                 result = $"(?<VALUE>{valuePattern})\\)";
                 return result;
@@ -717,27 +717,27 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         /// </summary>
         private string GetUnitPaternsWithRegextBeetween(LegalActElementType elementType, string pattern)
         {
-            if (elementType == LegalActElementType.ARTICLE)
+            if (elementType == LegalActElementType.Article)
             {
                 return LegalActPatterns.GetArticlesPatternWithRegexBetweenUnits($"({pattern})");
             }
             else
-                if (elementType == LegalActElementType.PARAGRAPH)
+                if (elementType == LegalActElementType.Paragraph)
             {
                 return LegalActPatterns.GetParagraphsPatternWithRegexBetweenUnits($"({pattern})");
             }
             else
-                if (elementType == LegalActElementType.SUB_PARAGRAPH)
+                if (elementType == LegalActElementType.SubParagraph)
             {
                 return LegalActPatterns.GetSubParagraphsPatternWithRegexBetweenUnits($"({pattern})");
             }
             else
-                if (elementType == LegalActElementType.POINT)
+                if (elementType == LegalActElementType.Point)
             {
                 return LegalActPatterns.GetPointsPatternWithRegexBetweenUnits($"({pattern})");
             }
             else
-                if (elementType == LegalActElementType.LETTER)
+                if (elementType == LegalActElementType.Letter)
             {
                 return LegalActPatterns.GetLettersPatternWithRegexBetweenUnits($"({pattern})");
             }
@@ -747,7 +747,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
 
         private string GetInWordingRegex(LegalActElementType elementType, string unitToSearch)
         {
-            if (elementType == LegalActElementType.LETTER)
+            if (elementType == LegalActElementType.Letter)
             {
                 // Letters use "lit." and a letter-only value. A list such as "lit. a, b i c" may
                 // contain the searched letter anywhere in it.
@@ -780,7 +780,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
 
         private string GetWordingRegex(LegalActElementType elementType, string unitToSearch)
         {
-            if (elementType == LegalActElementType.LETTER)
+            if (elementType == LegalActElementType.Letter)
             {
                 // For letters, an extra lookahead keeps the match on the last "otrzymuje/otrzymują
                 // brzmienie" clause.
@@ -815,27 +815,27 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         {
             var result = new List<string>();
             var listValues = new List<string>();
-            if (elementType == LegalActElementType.ARTICLE || elementType == LegalActElementType.PARAGRAPH)
+            if (elementType == LegalActElementType.Article || elementType == LegalActElementType.Paragraph)
             {
                 listValues.Add(@"(?<GROUPED_UNIT>(rozdział|oddział|dział|księga|tytuł|część))");
             }
-            if (elementType == LegalActElementType.PARAGRAPH || elementType == LegalActElementType.SUB_PARAGRAPH || elementType == LegalActElementType.POINT)
+            if (elementType == LegalActElementType.Paragraph || elementType == LegalActElementType.SubParagraph || elementType == LegalActElementType.Point)
             {
                 listValues.Add($@"art\.\s*{LegalActPatterns.wartoscLiczbaLiteraTylkoSpacja}");
             }
-            if (elementType == LegalActElementType.SUB_PARAGRAPH || elementType == LegalActElementType.POINT)
+            if (elementType == LegalActElementType.SubParagraph || elementType == LegalActElementType.Point)
             {
                 listValues.Add($@"(§|par(\.)?)\s*{LegalActPatterns.wartoscLiczbaLiteraTylkoSpacja}");
             }
-            if (elementType == LegalActElementType.POINT)
+            if (elementType == LegalActElementType.Point)
             {
                 listValues.Add($@"{LegalActPatterns.wartoscLiczbaLiteraTylkoSpacja}\.");
             }
-            if (elementType == LegalActElementType.LETTER)
+            if (elementType == LegalActElementType.Letter)
             {
                 listValues.Add($@"{LegalActPatterns.wartoscLiczbaLiteraTylkoSpacja}\)");
             }
-            if (elementType == LegalActElementType.SINGLE_LINE)
+            if (elementType == LegalActElementType.Dash)
             {
                 listValues.Add($@"{LegalActPatterns.wartoscLiteraTylkoSpacja}\)");
             }
@@ -859,26 +859,26 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         private string GetElementShortNamePattern(LegalActElementType elementType)
         {
             var elementName = string.Empty;
-            if (elementType == LegalActElementType.ARTICLE)
+            if (elementType == LegalActElementType.Article)
             {
                 elementName = $@"art\.";
             }
-            else if (elementType == LegalActElementType.PARAGRAPH)
+            else if (elementType == LegalActElementType.Paragraph)
             {
                 elementName = $@"§";
             }
-            else if (elementType == LegalActElementType.SUB_PARAGRAPH)
+            else if (elementType == LegalActElementType.SubParagraph)
             {
                 elementName = $@"ust\.";
             }
-            else if (elementType == LegalActElementType.POINT)
+            else if (elementType == LegalActElementType.Point)
             {
                 elementName = $@"pkt";
             }
 
             // LETTER is checked outside the else-if chain. This does not matter, because no
             // earlier branch handles LETTER.
-            if (elementType == LegalActElementType.LETTER)
+            if (elementType == LegalActElementType.Letter)
             {
                 elementName = $@"lit\.";
             }
@@ -894,22 +894,22 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         {
             switch (elementType)
             {
-                case LegalActElementType.BOOK:
+                case LegalActElementType.Book:
                     return $@"księga";
 
-                case LegalActElementType.CHAPTER:
+                case LegalActElementType.Chapter:
                     return $@"rozdział";
 
-                case LegalActElementType.DEP:
+                case LegalActElementType.Branch:
                     return $@"oddział";
 
-                case LegalActElementType.PART:
+                case LegalActElementType.Part:
                     return $@"część";
 
-                case LegalActElementType.SECTION:
+                case LegalActElementType.Section:
                     return $@"dział";
 
-                case LegalActElementType.TITLE:
+                case LegalActElementType.Title:
                     return $@"tytuł";
 
                 default:

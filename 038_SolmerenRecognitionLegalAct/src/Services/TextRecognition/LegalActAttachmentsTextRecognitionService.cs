@@ -78,7 +78,7 @@ public class LegalActAttachmentsTextRecognitionService : LegalActBaseTextRecogni
             Group group = GetGroup(match.Groups, "UNIT_VALUE");
             if (group.Length > 0)
             {
-                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.Unit, group, startIndex);
+                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.UnitValue, group, startIndex);
                 results.Add(recognizedElement);
             }
 

@@ -159,7 +159,7 @@ public abstract class LegalActBaseTextRecognitionService : BaseRecognitionServic
         Group group = GetGroup(match.Groups, "DATE");
         if (group.Length > 0)
         {
-            ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.ActDate, group, startIndex);
+            ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LegalActDate, group, startIndex);
             parentElement.RecognizedElements.Add(recognizedElement);
 
             // A date that does not start within the first character keeps only the text before the
@@ -196,7 +196,7 @@ public abstract class LegalActBaseTextRecognitionService : BaseRecognitionServic
 
         if (group.Length > 0)
         {
-            ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.DocumentNumber, group, startIndex);
+            ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LegalActNumber, group, startIndex);
             parentElement.RecognizedElements.Add(recognizedElement);
 
             // This uses the same rule as for the date. A number that comes later keeps only the

@@ -443,7 +443,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             {
                 ElementRecognitionModel result = new ElementRecognitionModel
                 {
-                    ElementType = LegalActElementType.UnrecognizedText,
+                    ElementType = LegalActElementType.Unrecognized,
                     StartIndex = index,
                     EndIndex = index + newLineIndex,
                     OriginalText = text.Substring(0, newLineIndex + 1)
@@ -460,7 +460,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             {
                 ElementRecognitionModel result = new ElementRecognitionModel
                 {
-                    ElementType = LegalActElementType.UnrecognizedText,
+                    ElementType = LegalActElementType.Unrecognized,
                     StartIndex = index,
                     EndIndex = index + (text.Length - 1),
                     OriginalText = text
@@ -480,7 +480,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         {
             ElementRecognitionModel result = new ElementRecognitionModel
             {
-                ElementType = LegalActElementType.UnrecognizedText,
+                ElementType = LegalActElementType.Unrecognized,
                 StartIndex = index,
                 EndIndex = index,
                 OriginalText = originalText
@@ -847,7 +847,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                 text = text.Substring(newLineR + 1);
                 startIndex += (newLineR + 1);
 
-                ElementRecognitionModel unrecognizedElements = results.Where(x => x.ElementType == LegalActElementType.Introduction).FirstOrDefault();
+                ElementRecognitionModel unrecognizedElements = results.Where(x => x.ElementType == LegalActElementType.UnitIntroduction).FirstOrDefault();
 
                 // The introduction is cut to end two characters before the new text, which is just
                 // before the newline. For example, startIndex 100 and a newline at local 20 give
@@ -894,11 +894,11 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         /// </summary>
         private ElementRecognitionModel HasIntroductionAmendmentFormula(List<ElementRecognitionModel> results)
         {
-            ElementRecognitionModel intro = results.Where(x => x.ElementType == LegalActElementType.Introduction).FirstOrDefault();
+            ElementRecognitionModel intro = results.Where(x => x.ElementType == LegalActElementType.UnitIntroduction).FirstOrDefault();
 
             if (intro.IsNotNull() && intro.RecognizedElements.Any())
             {
-                ElementRecognitionModel amendmentFormule = intro.RecognizedElements.Where(x => x.ElementType == LegalActElementType.IntroductionAmendmentFormula).FirstOrDefault();
+                ElementRecognitionModel amendmentFormule = intro.RecognizedElements.Where(x => x.ElementType == LegalActElementType.AmendmentFormula).FirstOrDefault();
 
                 // Reference comparison: the formula must be the very same instance that is last,
                 // not just an equal one.
@@ -924,7 +924,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
 
         private bool HasRecognizedChildElement(List<ElementRecognitionModel> results)
         {
-            return results.Any(x => x.ElementType != LegalActElementType.Number && x.ElementType != LegalActElementType.Introduction);
+            return results.Any(x => x.ElementType != LegalActElementType.UnitValue && x.ElementType != LegalActElementType.UnitIntroduction);
         }
 
         /// <summary>
@@ -971,7 +971,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         private int SetUnitNumberAndIntroductionValueAndGetCorrectIntroductionGroupIndex(int startIndex, List<ElementRecognitionModel> results, Match match, LegalActElementType elementType, List<ElementRecognitionModel> childs)
         {
             Group unitValue = GetGroup(match.Groups, "UNIT_VALUE");
-            ElementRecognitionModel result_number = CreateRecognizedLegalActElement(LegalActElementType.Number, unitValue, startIndex);
+            ElementRecognitionModel result_number = CreateRecognizedLegalActElement(LegalActElementType.UnitValue, unitValue, startIndex);
             results.Add(result_number);
 
             Group unitIntro = GetGroup(match.Groups, "UNIT_INTRODUCTION");
@@ -1044,14 +1044,14 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                     else
                     {
                         int endIndex = introGroupIndex + value.Length - 1;
-                        intro = CreateRecognizedLegalActElement(LegalActElementType.Introduction, value, introGroupIndex, endIndex, startIndex);
+                        intro = CreateRecognizedLegalActElement(LegalActElementType.UnitIntroduction, value, introGroupIndex, endIndex, startIndex);
                         results.Add(intro);
                     }
                 }
                 else
                 {
                     int endIndex = introGroupIndex + value.Length - 1;
-                    intro = CreateRecognizedLegalActElement(LegalActElementType.Introduction, value, introGroupIndex, endIndex, startIndex);
+                    intro = CreateRecognizedLegalActElement(LegalActElementType.UnitIntroduction, value, introGroupIndex, endIndex, startIndex);
                     results.Add(intro);
                 }
             }
@@ -1163,7 +1163,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         {
             List<ElementRecognitionModel> results = new List<ElementRecognitionModel>();
 
-            if (lastRecognizedElement.ElementType != LegalActElementType.IntroductionAmendmentFormula)
+            if (lastRecognizedElement.ElementType != LegalActElementType.AmendmentFormula)
             {
                 return results;
             }
@@ -1233,7 +1233,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         private List<ElementRecognitionModel> CreateAmendmentFormulaWithCitation(Group amendmentFormula, GroupCollection groups, int startIndex, string introductionText)
         {
             List<ElementRecognitionModel> results = new List<ElementRecognitionModel>();
-            ElementRecognitionModel amendmentFormuleElement = CreateRecognizedLegalActElement(LegalActElementType.IntroductionAmendmentFormula, amendmentFormula, startIndex);
+            ElementRecognitionModel amendmentFormuleElement = CreateRecognizedLegalActElement(LegalActElementType.AmendmentFormula, amendmentFormula, startIndex);
             results.Add(amendmentFormuleElement);
             Group citationGroup = GetGroup(groups, "CITATION");
 

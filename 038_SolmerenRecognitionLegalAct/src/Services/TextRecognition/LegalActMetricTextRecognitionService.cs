@@ -191,13 +191,13 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                 // startIndex offsets positions from the group, which are relative to metricValue,
                 // into positions in the wider document. For example, a group at 5 with startIndex
                 // 100 is placed at 105.
-                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LEGAL_ACT_TYPE, legalActTypeGroup, startIndex);
+                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LegalActType, legalActTypeGroup, startIndex);
                 results.Add(recognizedElement);
             }
             Group documentNumberGroup = GetGroup(match.Groups, "DOCUMENT_NUMBER");
             if (documentNumberGroup.Length > 0)
             {
-                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.DOCUMENT_NUMBER, documentNumberGroup, startIndex);
+                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LegalActNumber, documentNumberGroup, startIndex);
                 results.Add(recognizedElement);
             }
 
@@ -210,13 +210,13 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             Group dateGroup = GetGroup(match.Groups, "DATE");
             if (dateGroup.Length > 0)
             {
-                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.DATE, dateGroup, startIndex);
+                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LegalActDate, dateGroup, startIndex);
                 results.Add(recognizedElement);
             }
             Group titleGroup = GetGroup(match.Groups, "TITLE");
             if (titleGroup.Length > 0)
             {
-                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LEGAL_ACT_TITLE, titleGroup, startIndex);
+                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LegalActTitle, titleGroup, startIndex);
                 // A trailing newline that the title pattern captures is stripped after the element
                 // is built. The legislative body gets the same trim.
                 RemoveLastNewLineChar(recognizedElement);
@@ -225,19 +225,19 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             Group journalGroup = GetGroup(match.Groups, "JOURNAL");
             if (journalGroup.Length > 0)
             {
-                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.JOURNAL, journalGroup, startIndex);
+                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LegalActJournal, journalGroup, startIndex);
                 results.Add(recognizedElement);
             }
             Group consolidationGroup = GetGroup(match.Groups, "CONSOLIDATION_INFO");
             if (consolidationGroup.Length > 0)
             {
-                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.CONSOLIDATION_INFO, consolidationGroup, startIndex);
+                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LegalActConsolidationTextInfo, consolidationGroup, startIndex);
                 results.Add(recognizedElement);
             }
             Group preambleGroup = GetGroup(match.Groups, "PREAMBLE");
             if (preambleGroup.Length > 0)
             {
-                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.PREAMBLE, preambleGroup, startIndex);
+                ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.Preamble, preambleGroup, startIndex);
                 results.Add(recognizedElement);
             }
         }
@@ -256,7 +256,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         {
             // Kept apart from the other group handlers only because this element also needs the
             // trailing newline trimmed.
-            ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LEGISLATIVE_BODY, legislativeBodyGroup, startIndex);
+            ElementRecognitionModel recognizedElement = CreateRecognizedLegalActElement(LegalActElementType.LegislativeBody, legislativeBodyGroup, startIndex);
             RemoveLastNewLineChar(recognizedElement);
             return recognizedElement;
         }

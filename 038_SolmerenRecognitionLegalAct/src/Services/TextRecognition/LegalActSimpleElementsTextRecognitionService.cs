@@ -59,7 +59,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                 Group reasonGroup = GetGroup(match.Groups, "REASON");
                 // The element is positioned from index, which must be the offset of the text as it
                 // was before truncation.
-                result = CreateRecognizedLegalActElement(LegalActElementType.REASON, reasonGroup, index);
+                result = CreateRecognizedLegalActElement(LegalActElementType.Reason, reasonGroup, index);
                 // The publisher is looked for only inside the reason text, starting from the
                 // reason's own start index, and is attached as a child of the reason element.
                 ElementRecognitionModel publisherElement = FindPublisherElement(result.OriginalText, result.StartIndex);
@@ -91,7 +91,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                     // other data the recogniser returns is dropped.
                     ElementRecognitionModel documentPublisherModel = new ElementRecognitionModel()
                     {
-                        ElementType = LegalActElementType.PUBLISHER,
+                        ElementType = LegalActElementType.Publisher,
                         EndIndex = documentPublisher.EndIndex,
                         OriginalText = documentPublisher.OriginalText,
                         StartIndex = documentPublisher.StartIndex
@@ -118,9 +118,9 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             if (match.Success)
             {
                 Group tableGroup = GetGroup(match.Groups, "TABLE");
-                // Table matches are tagged as TABLE_SAMPLE. Only the first match in the text is
+                // Table matches are tagged as Table. Only the first match in the text is
                 // returned, or null if there is none.
-                result = CreateRecognizedLegalActElement(LegalActElementType.TABLE_SAMPLE, tableGroup, index);
+                result = CreateRecognizedLegalActElement(LegalActElementType.Table, tableGroup, index);
             }
             return result;
         }
@@ -141,7 +141,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                 // The variable name is shared with the table method, but this holds the IMG group.
                 // Only the first match is returned, or null if there is none.
                 Group tableGroup = GetGroup(match.Groups, "IMG");
-                result = CreateRecognizedLegalActElement(LegalActElementType.IMG, tableGroup, index);
+                result = CreateRecognizedLegalActElement(LegalActElementType.Image, tableGroup, index);
             }
             return result;
         }

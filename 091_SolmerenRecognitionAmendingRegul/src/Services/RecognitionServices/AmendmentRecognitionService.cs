@@ -147,7 +147,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       // goes into the children.
       if (unitMark == change.ChangingUnitFullMark)
       {
-        ElementRecognitionModel citationElement = elementRecognitionModel.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.CitationText)).FirstOrDefault<ElementRecognitionModel>();
+        ElementRecognitionModel citationElement = elementRecognitionModel.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.Citation)).FirstOrDefault<ElementRecognitionModel>();
         if (!citationElement.IsNotNull())
           return;
         citationElement = this.CheckIsRecognizedElementInCitation(elementRecognitionModel, citationElement, change.ChangedUnitFullMark);
@@ -172,12 +172,12 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
     {
       foreach (ElementRecognitionModel recognizedElement in recognizedElements)
       {
-        if (recognizedElement.ElementType != LegalActElementType.ElementMark && recognizedElement.ElementType != LegalActElementType.IntroductionText)
+        if (recognizedElement.ElementType != LegalActElementType.UnitValue && recognizedElement.ElementType != LegalActElementType.UnitIntroduction)
         {
           string unitMark = ElementRecognitionModelHelper.GetCurrentElementUnitMark(recognizedElement, parentUnitMark, 1);
           if (unitMark == change.ChangingUnitFullMark)
           {
-            ElementRecognitionModel citationElement = recognizedElement.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.CitationText)).FirstOrDefault<ElementRecognitionModel>();
+            ElementRecognitionModel citationElement = recognizedElement.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.Citation)).FirstOrDefault<ElementRecognitionModel>();
             if (citationElement.IsNotNull())
             {
               citationElement = this.CheckIsRecognizedElementInCitation(recognizedElement, citationElement, change.ChangedUnitFullMark);
@@ -204,7 +204,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       ElementRecognitionModel citationElement,
       string changedUnitFullMark)
     {
-      if (citationElement.RecognizedElements.Any<ElementRecognitionModel>() && citationElement.RecognizedElements.First<ElementRecognitionModel>().ElementType == LegalActElementType.Info)
+      if (citationElement.RecognizedElements.Any<ElementRecognitionModel>() && citationElement.RecognizedElements.First<ElementRecognitionModel>().ElementType == LegalActElementType.Unrecognized)
       {
         string unitNumberFromUnitMark = this.GetUnitNumberFromUnitMark(changedUnitFullMark);
         if (unitNumberFromUnitMark.IsNotNullOrEmpty())
@@ -272,8 +272,8 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       List<ChangeRegulationRecognitionModel> models1 = new List<ChangeRegulationRecognitionModel>();
       string currentElementMark = ElementRecognitionModelHelper.GetCurrentElementUnitMark(elementRecognitionModel, parentElementMark, childNumber);
       string changedElementParentMark1 = changedElementParentMark;
-      ElementRecognitionModel introductionElement = elementRecognitionModel.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.IntroductionText)).FirstOrDefault<ElementRecognitionModel>();
-      ElementRecognitionModel citationElement1 = elementRecognitionModel.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.CitationText)).FirstOrDefault<ElementRecognitionModel>();
+      ElementRecognitionModel introductionElement = elementRecognitionModel.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.UnitIntroduction)).FirstOrDefault<ElementRecognitionModel>();
+      ElementRecognitionModel citationElement1 = elementRecognitionModel.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.Citation)).FirstOrDefault<ElementRecognitionModel>();
       if (introductionElement.IsNotNull())
       {
         models1 = this.GetChangesFromIntroduction(introductionElement, currentElementMark, citationElement1, changedElementParentMark1);
@@ -284,13 +284,13 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
           changedElementParentMark1 = this.GetChangedElementParentMarkMatch(introductionElement.OriginalText, changedElementParentMark);
         changeList.AddRange((IEnumerable<ChangeRegulationRecognitionModel>) models1);
       }
-      IEnumerable<ElementRecognitionModel> recognizedElements = elementRecognitionModel.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType != LegalActElementType.ElementMark && x.ElementType != LegalActElementType.IntroductionText));
+      IEnumerable<ElementRecognitionModel> recognizedElements = elementRecognitionModel.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType != LegalActElementType.UnitValue && x.ElementType != LegalActElementType.UnitIntroduction));
       if (recognizedElements.Any<ElementRecognitionModel>())
       {
         int childNumber1 = 1;
         foreach (ElementRecognitionModel recognizedElement in recognizedElements)
         {
-          if (recognizedElement.ElementType != LegalActElementType.CitationText)
+          if (recognizedElement.ElementType != LegalActElementType.Citation)
           {
             List<ChangeRegulationRecognitionModel> collection = this.GetChanges(recognizedElement, currentElementMark, childNumber1, changedElementParentMark1);
             changeList.AddRange((IEnumerable<ChangeRegulationRecognitionModel>) collection);
@@ -367,7 +367,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
               Match attachmentAnnuledChange = this.GetMatchIsAttachmentAnnuledChange(introductionElement.OriginalText);
               if (attachmentAnnuledChange.Success)
               {
-                ChangeRegulationRecognitionModel attachmentChangeModel = this.GetWholeAttachmentChangeModel(attachmentAnnuledChange, currentElementMark, CommonShared.Enumerations.LegalActUnitStatus.Annulled, changedElementParentMark);
+                ChangeRegulationRecognitionModel attachmentChangeModel = this.GetWholeAttachmentChangeModel(attachmentAnnuledChange, currentElementMark, CommonShared.Enumerations.LegalActUnitStatus.Annuled, changedElementParentMark);
                 regulationRecognitionModelList.Add(attachmentChangeModel);
               }
               else
@@ -494,7 +494,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       string changedElementParentMark)
     {
       ChangeRegulationRecognitionModel regulationRecognitionModel = new ChangeRegulationRecognitionModel();
-      regulationRecognitionModel.ChangedUnitStatus = LegalActUnitStatus.AmendmentFormula;
+      regulationRecognitionModel.ChangedUnitStatus = LegalActUnitStatus.ChangeContent;
       regulationRecognitionModel.ChangingUnitFullMark = currentElementMark;
       // The changed unit is taken from the text before the first element to replace.
       string textNearAmendingFormule1 = this.GetTextNearAmendingFormule(amendingFormuleIntroductionElement, true);
@@ -509,7 +509,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       }
       else
       {
-        foreach (ElementRecognitionModel checkElement in amendingFormuleIntroductionElement.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.ElementToReplace)).ToList<ElementRecognitionModel>())
+        foreach (ElementRecognitionModel checkElement in amendingFormuleIntroductionElement.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.AmendmentFormula)).ToList<ElementRecognitionModel>())
         {
           if (!checkElement.RecognizedElements.Any<ElementRecognitionModel>())
           {
@@ -558,12 +558,12 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       {
         if (getBefore)
         {
-          if (recognitionModel.ElementType == LegalActElementType.ElementToReplace)
+          if (recognitionModel.ElementType == LegalActElementType.AmendmentFormula)
             break;
         }
         else
         {
-          if (recognitionModel.ElementType == LegalActElementType.ElementToReplace)
+          if (recognitionModel.ElementType == LegalActElementType.AmendmentFormula)
             break;
           flag = true;
           continue;
@@ -730,7 +730,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
           regulationRecognitionModel.ChangedUnitStatus = LegalActUnitStatus.NewWording;
           regulationRecognitionModel.ChangingUnitFullMark = currentElementMark;
           if (flag)
-            regulationRecognitionModel.ChangedUnitStatus = LegalActUnitStatus.BeforeIntroduction;
+            regulationRecognitionModel.ChangedUnitStatus = LegalActUnitStatus.ChangeIntroduction;
           regulationRecognitionModel.ChangedUnitFullMark = changedElementParentMark;
           this.SetChangedUnitFullMark(regulationRecognitionModel, unitMark);
           this.SetCitation(citationElement, regulationRecognitionModel);
@@ -759,9 +759,9 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
     /// </summary>
     private void SetCitationForIntroduction(ChangeRegulationRecognitionModel model)
     {
-      if (!model.NewWording.IsNotNull() || model.NewWording.ElementType == LegalActElementType.Info || model.NewWording.ElementType == LegalActElementType.ChangedInfo)
+      if (!model.NewWording.IsNotNull() || model.NewWording.ElementType == LegalActElementType.Unrecognized || model.NewWording.ElementType == LegalActElementType.ChangedInfo)
         return;
-      ElementRecognitionModel recognitionModel = model.NewWording.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.IntroductionText)).FirstOrDefault<ElementRecognitionModel>();
+      ElementRecognitionModel recognitionModel = model.NewWording.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.UnitIntroduction)).FirstOrDefault<ElementRecognitionModel>();
       if (!recognitionModel.IsNotNull())
         return;
       recognitionModel.ElementType = LegalActElementType.ChangedInfo;
@@ -805,14 +805,14 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       List<ChangeRegulationRecognitionModel> regulationRecognitionModelList = new List<ChangeRegulationRecognitionModel>();
       string groupValue1 = this.GetGroupValue(isFromRangeMatch.Groups, "FIRST_VALUE");
       string unitValue1 = groupValue1;
-      LegalActElementType elementTypeFromText1 = Solmeren.Recognition.Shared.Helpers.UnitMarkHelper.GetElementTypeFromTextAndCorrectUnitValue(groupValue1, ref unitValue1);
+      LegalActElementType elementTypeFromText1 = Solmeren.Recognition.Shared.Helpers.UnitMarkHelper.GetElementTypeFromTextAndCorrectUnitValue(groupValue1, out unitValue1);
       string unitValue2 = this.GetGroupValue(isFromRangeMatch.Groups, "LAST_VALUE").Trim();
-      Solmeren.Recognition.Shared.Helpers.UnitMarkHelper.GetElementTypeFromTextAndCorrectUnitValue(unitValue2, ref unitValue2);
+      Solmeren.Recognition.Shared.Helpers.UnitMarkHelper.GetElementTypeFromTextAndCorrectUnitValue(unitValue2, out unitValue2);
       bool flag = false;
       foreach (ElementRecognitionModel recognizedElement in citationElement.RecognizedElements)
       {
         LegalActElementType elementType = recognizedElement.ElementType;
-        ElementRecognitionModel markElement = recognizedElement.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.ElementMark)).FirstOrDefault<ElementRecognitionModel>();
+        ElementRecognitionModel markElement = recognizedElement.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.UnitValue)).FirstOrDefault<ElementRecognitionModel>();
         if (markElement.IsNotNull() && elementType == elementTypeFromText1)
         {
           if (markElement.OriginalText == unitValue1)
@@ -864,7 +864,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       foreach (string unitMark in unitsFullMarks)
       {
         ChangeRegulationRecognitionModel regulationRecognitionModel = new ChangeRegulationRecognitionModel();
-        regulationRecognitionModel.ChangedUnitStatus = LegalActUnitStatus.Annulled;
+        regulationRecognitionModel.ChangedUnitStatus = LegalActUnitStatus.Annuled;
         regulationRecognitionModel.ChangingUnitFullMark = currentElementMark;
         regulationRecognitionModel.ChangedUnitFullMark = changedElementParentMark;
         if (groupValue1.IsNotNullOrEmpty())
@@ -876,7 +876,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       if (!unitsFullMarks.Any<string>() && groupValue1.IsNotNullOrEmpty())
       {
         ChangeRegulationRecognitionModel regulationRecognitionModel = new ChangeRegulationRecognitionModel();
-        regulationRecognitionModel.ChangedUnitStatus = LegalActUnitStatus.Annulled;
+        regulationRecognitionModel.ChangedUnitStatus = LegalActUnitStatus.Annuled;
         regulationRecognitionModel.ChangingUnitFullMark = currentElementMark;
         regulationRecognitionModel.ChangedUnitFullMark = changedElementParentMark;
         if (groupValue1.IsNotNullOrEmpty())
@@ -903,7 +903,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       }
       if (!model.ChangedUnitFullMark.EndsWith("wprowadzeniedowyliczenia"))
         return;
-      model.ChangedUnitStatus = LegalActUnitStatus.BeforeIntroduction;
+      model.ChangedUnitStatus = LegalActUnitStatus.ChangeIntroduction;
       model.ChangedUnitFullMark = model.ChangedUnitFullMark.Replace("wprowadzeniedowyliczenia", "");
     }
 
@@ -1083,12 +1083,12 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
         if (unitFullMark.IsNotNullOrEmpty())
         {
           string unitValue = string.Empty;
-          LegalActElementType elementTypeFromText = Solmeren.Recognition.Shared.Helpers.UnitMarkHelper.GetElementTypeFromTextAndCorrectUnitValue(unitFullMark, ref unitValue);
+          LegalActElementType elementTypeFromText = Solmeren.Recognition.Shared.Helpers.UnitMarkHelper.GetElementTypeFromTextAndCorrectUnitValue(unitFullMark, out unitValue);
           foreach (ElementRecognitionModel recognizedElement in citationElement.RecognizedElements)
           {
             if (recognizedElement.ElementType == elementTypeFromText)
             {
-              ElementRecognitionModel recognitionModel = recognizedElement.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.ElementMark)).FirstOrDefault<ElementRecognitionModel>();
+              ElementRecognitionModel recognitionModel = recognizedElement.RecognizedElements.Where<ElementRecognitionModel>((Func<ElementRecognitionModel, bool>) (x => x.ElementType == LegalActElementType.UnitValue)).FirstOrDefault<ElementRecognitionModel>();
               if (recognitionModel.IsNotNull() && recognitionModel.OriginalText == unitValue)
                 return recognizedElement;
             }
@@ -1216,7 +1216,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
         model.ChangedUnitFullMark = new StringBuilder(model.ChangedUnitFullMark).Append(" zał.").ToString();
       if (replacedNumber.IsNotNullOrEmpty())
         model.ChangedUnitFullMark = new StringBuilder(model.ChangedUnitFullMark).Append(" ").Append(replacedNumber.Trim()).ToString();
-      if (model.ChangedUnitStatus == CommonShared.Enumerations.LegalActUnitStatus.Annulled)
+      if (model.ChangedUnitStatus == CommonShared.Enumerations.LegalActUnitStatus.Annuled)
         return;
       model.ChangingByAttachmentUnitMark = "zał.";
       if (!replacingNumber.IsNotNullOrEmpty())
@@ -1308,7 +1308,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       if (match3.Success)
       {
         List<LegalActTitleRecognitionModel> legalActs;
-        return this._legalActRecognitionService.GetLegalActRecognitionModel(match3, LegalActType.RozporządzenieMP, out legalActs);
+        return this._legalActRecognitionService.GetLegalActRecognitionModel(match3, LegalActType.rozporzadzenie, out legalActs);
       }
       return (LegalActTitleRecognitionModel) null;
     }

@@ -3,10 +3,10 @@ using Solmeren.Recognition.Services.Interfaces;
 using Solmeren.Recognition.Services.Services;
 using Solmeren.Recognition.Shared.Services;
 using CommonShared.Models.Recognition.Regulation.Announcement;
-using System.CommonSharedTypeExtensions;
+using System;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
-using static Solmeren.Recognition.AmendingRegulations.Consts.RegularExpressionPatterns;
+using Solmeren.Recognition.AmendingRegulations.Consts.RegularExpressionPatterns;
 
 namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
 {

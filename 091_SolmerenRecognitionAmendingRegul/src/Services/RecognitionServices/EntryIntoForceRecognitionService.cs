@@ -86,7 +86,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
         /// </summary>
         public DateTime? CalculateEntryIntoForceDate(EntryIntoForceRecognitionBaseModel entryIntoForce, DateTime? publishDate, DateTime? actDate)
         {
-            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.EntryIntoForceExactDate)
+            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.ExactDate)
             {
                 return entryIntoForce.EntryIntoForceExactDate;
             }
@@ -94,13 +94,13 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
             // "14 days after announcement" is counted from the day after publication, so it lands
             // on day 15. For example, publication on the 1st gives the 16th. This matches the
             // "[D_15_+]" rule written by SetEntryIntoForceType.
-            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.Date14DaysAfterAnnouncement && publishDate.HasValue)
+            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.After14DaysFromActPublishDate && publishDate.HasValue)
             {
                 return publishDate.Value.AddDays(15);
             }
 
             // Same 15-day offset, counted from the act date rather than from publication.
-            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.Date14DaysAfterBindingForce && actDate.HasValue)
+            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.After14DaysFromActEntryIntoForceDate && actDate.HasValue)
             {
                 return actDate.Value.AddDays(15);
             }
@@ -124,14 +124,14 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
 
             // For Other, the number of days or months is read again from the original clause
             // wording rather than from the stored rule.
-            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.Other && publishDate.HasValue)
+            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.AfterActPublishDate && publishDate.HasValue)
             {
                 return CalculateEntryIntoForceDateFromString(entryIntoForce.EntryIntoForceAdditionalText, publishDate.Value);
             }
 
             // Both announcement-based month types share one calculator. The type argument decides
             // whether a whole month is skipped first.
-            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.DayNextMonthAfterAnnouncement || entryIntoForce.EntryIntoForceType == EntryIntoForceType.DayNextMonthAfterMonthOfAnnouncement)
+            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.DayNextMonthAfterAnnouncement || entryIntoForce.EntryIntoForceType == EntryIntoForceType.DayNextMonthAfterMonthAnnouncement)
             {
                 if (publishDate.HasValue)
                 {
@@ -139,7 +139,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
                 }
             }
 
-            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.DayNextMonthAfterMonthOfActDate)
+            if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.DayNextMonthAfterMonthActDate)
             {
                 if (actDate.HasValue)
                 {
@@ -272,12 +272,12 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
             // For the "after the month of announcement" type, the base is moved one month forward
             // before the offset is applied. For example, publication in March with "first day of
             // the month" gives 1 May.
-            if (type == EntryIntoForceType.DayNextMonthAfterMonthOfAnnouncement)
+            if (type == EntryIntoForceType.DayNextMonthAfterMonthAnnouncement)
             {
                 date = date.AddMonths(1);
             }
 
-            if (type == EntryIntoForceType.DayNextMonthAfterMonthOfActDate)
+            if (type == EntryIntoForceType.DayNextMonthAfterMonthActDate)
             {
                 // This pattern is case-sensitive because it does not use regOptions. It can
                 // capture either digits or an ordinal word.
@@ -390,12 +390,12 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
             // month-of-announcement type, plus any count parsed for the act-date type.
             int monthsToAdd = 0;
 
-            if (type == EntryIntoForceType.DayNextMonthAfterMonthOfAnnouncement)
+            if (type == EntryIntoForceType.DayNextMonthAfterMonthAnnouncement)
             {
                 monthsToAdd++;
             }
 
-            if (type == EntryIntoForceType.DayNextMonthAfterMonthOfActDate)
+            if (type == EntryIntoForceType.DayNextMonthAfterMonthActDate)
             {
                 var regexDateAct = new Regex("po\\s+upływie(?<VALUE>.+?)miesięcy");
                 var matchDateAct = regexDateAct.Match(entryIntoForceAdditionalText);
@@ -742,7 +742,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
 
                 // The exact date is read only after the type has been decided, because only that
                 // type stores a date.
-                if (recognizeModel.EntryIntoForceType == EntryIntoForceType.EntryIntoForceExactDate)
+                if (recognizeModel.EntryIntoForceType == EntryIntoForceType.ExactDate)
                 {
                     var exactDateGroup = GetGroup(match.Groups, "EXACT_DATE");
 
@@ -790,8 +790,8 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
         private bool IsTypeAnnouncedInJournal(EntryIntoForceType entryType)
         {
             return entryType == EntryIntoForceType.DayAfterAnnouncement || entryType == EntryIntoForceType.DayNextMonthAfterAnnouncement
-                || entryType == EntryIntoForceType.DayOfAnnouncement || entryType == EntryIntoForceType.Date14DaysAfterAnnouncement
-                || entryType == EntryIntoForceType.Other || entryType == EntryIntoForceType.DayNextMonthAfterMonthOfAnnouncement;
+                || entryType == EntryIntoForceType.DayOfAnnouncement || entryType == EntryIntoForceType.After14DaysFromActPublishDate
+                || entryType == EntryIntoForceType.AfterActPublishDate || entryType == EntryIntoForceType.DayNextMonthAfterMonthAnnouncement;
         }
 
         /// <summary>
@@ -820,7 +820,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
                 // path. The two assignments do not depend on each other.
                 regulation.EntryIntoForceAdditionalText = entryIntoForceTypeGroup.Value;
 
-                if (regulation.EntryIntoForceType == EntryIntoForceType.EntryIntoForceExactDate)
+                if (regulation.EntryIntoForceType == EntryIntoForceType.ExactDate)
                 {
                     var exactDateGroup = GetGroup(matchRegulation.Groups, "EXACT_DATE");
 
@@ -980,12 +980,12 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
                         // wording selects the 14-day type.
                         if (afterDateGroupValue.Contains("14") || afterDateGroupValue.Contains("dwóch tygodni") || afterDateGroupValue.Contains("dwoch tygodni"))
                         {
-                            recognizeModel.EntryIntoForceType = EntryIntoForceType.Date14DaysAfterAnnouncement;
+                            recognizeModel.EntryIntoForceType = EntryIntoForceType.After14DaysFromActPublishDate;
                             recognizeModel.EntryIntoForceRule = "[ANNOUNCEMENT_DATE][D_15_+]";
                         }
                         else
                         {
-                            recognizeModel.EntryIntoForceType = EntryIntoForceType.Other;
+                            recognizeModel.EntryIntoForceType = EntryIntoForceType.AfterActPublishDate;
                             // The delay is parsed from the full type wording, not just the
                             // AFTER_DATE group. If parsing fails, the rule is just the prefix.
                             recognizeModel.EntryIntoForceRule = new StringBuilder("[ANNOUNCEMENT_DATE]")
@@ -997,12 +997,12 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
                     {
                         if (afterDateGroupValue.Contains("14") || afterDateGroupValue.Contains("dwóch tygodni") || afterDateGroupValue.Contains("dwoch tygodni"))
                         {
-                            recognizeModel.EntryIntoForceType = EntryIntoForceType.Date14DaysAfterBindingForce;
+                            recognizeModel.EntryIntoForceType = EntryIntoForceType.After14DaysFromActEntryIntoForceDate;
                             recognizeModel.EntryIntoForceRule = "[ENTRY_INTO_FORCE_DATE][D_15_+]";
                         }
                         else
                         {
-                            recognizeModel.EntryIntoForceType = EntryIntoForceType.OtherAfterBindingForce;
+                            recognizeModel.EntryIntoForceType = EntryIntoForceType.AfterActEntryIntoForceDate;
                             recognizeModel.EntryIntoForceRule = new StringBuilder("[ENTRY_INTO_FORCE_DATE]")
                                 .Append(GetEntryIntoForceDateRuleFromString(entryIntoForceTypeGroupValue))
                                 .ToString();
@@ -1042,7 +1042,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
 
                                 if (exactDateGroup.Success)
                                 {
-                                    recognizeModel.EntryIntoForceType = EntryIntoForceType.EntryIntoForceExactDate;
+                                    recognizeModel.EntryIntoForceType = EntryIntoForceType.ExactDate;
                                     // An exact date needs no rule. The date itself is stored
                                     // separately by SetEntryIntoForceDate.
                                     recognizeModel.EntryIntoForceRule = "";
@@ -1053,7 +1053,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
 
                                     if (dependsOfOtherDocumentAnnouncementGroup.Success)
                                     {
-                                        recognizeModel.EntryIntoForceType = EntryIntoForceType.DependsOfOtherDocumentAnnouncement;
+                                        recognizeModel.EntryIntoForceType = EntryIntoForceType.DependsOfOtherDocumentDayOfAnnouncement;
                                         recognizeModel.EntryIntoForceRule = "[OTHER_ACT_ANNOUNCEMENT_DATE]";
                                     }
                                     else
@@ -1062,9 +1062,9 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
 
                                         if (dayNextMonthAfterMonthActDateGroup.Success)
                                         {
-                                            recognizeModel.EntryIntoForceType = EntryIntoForceType.DayNextMonthAfterMonthOfActDate;
+                                            recognizeModel.EntryIntoForceType = EntryIntoForceType.DayNextMonthAfterMonthActDate;
                                             recognizeModel.EntryIntoForceRule = new StringBuilder("[ACT_DATE]")
-                                                .Append(GetEntryIntoForceDateRuleFromStringAfterDate(entryIntoForceTypeGroupValue, EntryIntoForceType.DayNextMonthAfterMonthOfActDate))
+                                                .Append(GetEntryIntoForceDateRuleFromStringAfterDate(entryIntoForceTypeGroupValue, EntryIntoForceType.DayNextMonthAfterMonthActDate))
                                                 .ToString();
                                         }
                                         else
@@ -1084,9 +1084,9 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
 
                                                 if (dayNextMonthAfterMonthOfAnnouncementGroup.Success)
                                                 {
-                                                    recognizeModel.EntryIntoForceType = EntryIntoForceType.DayNextMonthAfterMonthOfAnnouncement;
+                                                    recognizeModel.EntryIntoForceType = EntryIntoForceType.DayNextMonthAfterMonthAnnouncement;
                                                     recognizeModel.EntryIntoForceRule = new StringBuilder("[ANNOUNCEMENT_DATE]")
-                                                        .Append(GetEntryIntoForceDateRuleFromStringAfterDate(entryIntoForceTypeGroupValue, EntryIntoForceType.DayNextMonthAfterMonthOfAnnouncement))
+                                                        .Append(GetEntryIntoForceDateRuleFromStringAfterDate(entryIntoForceTypeGroupValue, EntryIntoForceType.DayNextMonthAfterMonthAnnouncement))
                                                         .ToString();
                                                 }
                                             }

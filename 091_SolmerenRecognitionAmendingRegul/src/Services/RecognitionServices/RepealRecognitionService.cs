@@ -89,9 +89,9 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
                 if (match.Success)
                 {
                     // The act type is optional here, because the many-acts pattern can end at a
-                    // colon with no type; in that case LegalActType.Undefined is passed on.
+                    // colon with no type; in that case LegalActType.nieokreslony is passed on.
                     var legalActTypeGroup = this.GetGroup(match.Groups, "LEGAL_ACT_TYPE");
-                    var legalActType = LegalActType.Undefined;
+                    var legalActType = LegalActType.nieokreslony;
 
                     if (legalActTypeGroup.Success)
                     {

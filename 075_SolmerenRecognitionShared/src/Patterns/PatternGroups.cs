@@ -1,10 +1,12 @@
-namespace Solmeren.Recognition.Shared.Consts
+global using RegexGroups = Solmeren.Recognition.Shared.Patterns.PatternGroups;
+
+namespace Solmeren.Recognition.Shared.Patterns
 {
     /// <summary>
     /// Named groups used in the recognition regular expressions. A group in a pattern must be
     /// spelled exactly like its constant, or the lookup by this name finds nothing.
     /// </summary>
-    public static class RegularExpressionGroupNames
+    public static class PatternGroups
     {
         /// <summary>
         /// Several Display names in LegalActElementType use these same strings, such as DATE, TITLE
@@ -98,6 +100,16 @@ namespace Solmeren.Recognition.Shared.Consts
         public const string REPLACED_ATTACHMENT_NR = "REPLACED_ATTACHMENT_NR";
         public const string REPLACING_ATTACHMENT_NR = "REPLACING_ATTACHMENT_NR";
         public const string IS_ANNOUNCEMENT = "IS_ANNOUNCEMENT";
+        /// <summary>
+        /// Text around a changed unit: BEFORE/BEFORE_2 the unit named before or after the verb,
+        /// AFTER the rest, MAIN_REGULATION the unit that gets the new one, PREV_REGULATION the unit
+        /// changed together with an addition.
+        /// </summary>
+        public const string BEFORE = "BEFORE";
+        public const string BEFORE_2 = "BEFORE_2";
+        public const string AFTER = "AFTER";
+        public const string MAIN_REGULATION = "MAIN_REGULATION";
+        public const string PREV_REGULATION = "PREV_REGULATION";
         public const string PLACE = "PLACE";
         
         /// <summary>
