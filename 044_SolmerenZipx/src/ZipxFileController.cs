@@ -33,6 +33,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
+using Formatting = Solmeren.Zipx.Package.Properties.WordFormatting.Formatting;
 
 namespace Solmeren.Zipx
 {
@@ -415,7 +416,7 @@ namespace Solmeren.Zipx
         {
             return new XElement
                 (
-                NamespaceHelper.N(LegalActType.Package.GetElementName()),
+                NamespaceHelper.N(LegalActType.dokument.GetElementName()),
                 new XAttribute("widoczny", "tak"),
                 new XAttribute("status", "projekt"),
                 new XAttribute("uchylony", "nie"),
@@ -426,8 +427,8 @@ namespace Solmeren.Zipx
                     new XAttribute("widoczny", "tak"),
                     new XAttribute("id", id),
                     new XAttribute("status-aktu", "projekt"),
-                    new XAttribute("nazwa", LegalActType.Package.GetElementName()),
-                    new XAttribute("opis-typu", LegalActType.Package.GetDescription()),
+                    new XAttribute("nazwa", LegalActType.dokument.GetElementName()),
+                    new XAttribute("opis-typu", LegalActType.dokument.GetDescription()),
                     new XAttribute("data", DateTime.MinValue),
                     new XElement(NamespaceHelper.N("tytul"))
                 )
@@ -1269,7 +1270,7 @@ namespace Solmeren.Zipx
         {
             try
             {
-                Directory.DirectoryFilesDelete();
+                Directory.DirectoryDeleteFiles();
                 Directory.DirectoryDelete();
                 return true;
             }

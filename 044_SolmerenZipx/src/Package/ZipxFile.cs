@@ -3,9 +3,9 @@ using System.Drawing;
 using Ionic.Zip;
 using System.Collections.Generic;
 using Solmeren.Zipx.Properties;
-using Solmeren.Zipx.Settings;
 using System.IO;
 using System.IO.Compression;
+using ZipFile = Ionic.Zip.ZipFile;
 using System.Linq;
 using System.Xml.Linq;
 using Solmeren.Common;
@@ -120,7 +120,7 @@ namespace Solmeren.Zipx.Package
                     var ms = new MemoryStream();
                     // Entry 0 is used as the probe, so the archive must contain at least one
                     // entry.
-                    zf[0].ExtractWithPassword(ms, zf.Password);
+                    zf[0].ExtractWithPassword(ms, password);
                     if( ms.Length>0)
                     {
                        return true;
@@ -176,7 +176,7 @@ namespace Solmeren.Zipx.Package
             {
                 // The root attribute is compared as a string with the "yes" value. A missing
                 // attribute or an unreadable XML gives an empty string, which reads as not final.
-                return ReadXmlRootAttribute("finalny") == Solmeren.Common.LegalActXml.IsFinallyAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.yes);
+                return ReadXmlRootAttribute("finalny") == Solmeren.Common.LegalActXml.IsFinallyAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True);
             }
 
         }
@@ -191,7 +191,7 @@ namespace Solmeren.Zipx.Package
             {
                 // Uses the same root-attribute rule as IsFinally. A missing attribute means not
                 // locked.
-                return ReadXmlRootAttribute("zablokowany") == Solmeren.Common.LegalActXml.LockedAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.yes);
+                return ReadXmlRootAttribute("zablokowany") == Solmeren.Common.LegalActXml.LockedAttribute.GetValue(Solmeren.Common.LegalActXml.Enumerations.BooleanValues.True);
             }
         }
         /// <summary>
