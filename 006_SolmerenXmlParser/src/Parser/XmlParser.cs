@@ -355,8 +355,20 @@ namespace Solmeren.XmlParser.Parser
 
 
 
+        /// <summary>
+        /// Formatting made with repeated spaces between words or soft line breaks (nl) in a unit's own
+        /// text; the indentation of the XML around child elements does not count.
+        /// </summary>
         private static XmlError GetMultispacesError(XElement el)
         {
+            if (Utils.IsMultispacesErrorUnit(el))
+            {
+                string text = Utils.GetTextOfElement(el);
+                if (System.Text.RegularExpressions.Regex.IsMatch(text, @"\S {2,}\S") || text.Contains("\v"))
+                {
+                    return new XmlError(ErrorType.multiSpaces, "", el);
+                }
+            }
 
             return null;
         }

@@ -1,5 +1,4 @@
 using Solmeren;
-using Solmeren.Recognition.LegalBasis.Utils;
 using Solmeren.Recognition.Shared.Patterns;
 using Solmeren.Recognition.Shared.Services;
 using Solmeren.Recognition.LegalBasis.LegalBasis;
@@ -12,6 +11,8 @@ using System.Xml.Linq;
 
 namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
 {
+    using Utils = Solmeren.Recognition.LegalBasis.Utils.Utils;
+
     /// <summary>
     /// Klasa rozpoznaje i wyodrębnia odwołania do aktów wewnętrznych ustanawianych przez jednostki samorządu terytorialnego
     /// </summary>

@@ -285,7 +285,7 @@ namespace Solmeren.Recognition.LegalAct.Consts.Patterns
         public static string LegalActTitlePattern => new StringBuilder(@"\s+(?<").Append(PatternGroups.TITLE)
             .Append(@">(w\s+sprawie|o\s+(stwierdzeniu\s+nieważności)?|zmieniaj|uchyla|dotycząc[ya]|((")
             .Append(RegulationPatterns.pauza)
-            .Append(@")\s+)?regulamin|stanowisko|statut)).+?)").ToString();
+            .Append(@")\s+)?regulamin|stanowisko|statut).+?)").ToString();
 
         /// <summary>
         /// Journal reference in parentheses, Dz. U. or M. P., closed by the first ")".
