@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using HtmlAgilityPack;
+using Solmeren.Recognition.TextConverter.Services;
+using Solmeren.XmlParser;
+using Solmeren.XmlParser.Parser;
+using Xunit;
+
+namespace Solmeren.Recognition.Tests
+{
+    public class XmlAndHtmlTests
+    {
+        private static XElement Act() => XElement.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "akt.xml"));
+
+        [Fact]
+        public void HtmlBecomesPlainTextWithTableMarks()
+        {
+            var html = new HtmlDocument();
+            html.LoadHtml("<html><body><p>Na podstawie <b>art. 18</b> ustawy</p><p>§ 1. Tekst\u00A0paragrafu.</p><table><tr><td>a</td><td>b</td></tr></table></body></html>");
+
+            Assert.Equal("Na podstawie art. 18 ustawy\n§ 1. Tekst paragrafu.\n<TABLE_MARK_2>\n", new TextConverterService().GetText(html.DocumentNode));
+        }
+
+        [Fact]
+        public void ZtpCheckFindsNumberingPunctuationAndSpacing()
+        {
+            var errors = Solmeren.XmlParser.Parser.XmlParser.GetErrorsOfXml(Act());
+
+            Assert.Equal(new[] { ErrorType.numbering, ErrorType.punctuation, ErrorType.multiSpaces }, errors.Select(x => x.Type).ToArray());
+            Assert.Equal("2", errors[0].ErrorSolution);
+            Assert.Equal(".", errors[1].ErrorSolution);
+            Assert.All(errors.Skip(1), x => Assert.Equal("2", (string)x.Element.Attribute("nr")));
+        }
+
+        [Fact]
+        public void CorrectActHasNoZtpErrors()
+        {
+            var act = Act();
+            var ns = act.Name.Namespace;
+            act.Descendants(ns + "paragraf").ElementAt(1).SetAttributeValue("nr", "2");
+            act.Descendants(ns + "paragraf").ElementAt(2).SetAttributeValue("nr", "3");
+            act.Descendants(ns + "punkt").Last().Value = "wspólnotom mieszkaniowym.";
+
+            Assert.Empty(Solmeren.XmlParser.Parser.XmlParser.GetErrorsOfXml(act));
+        }
+
+        [Fact]
+        public void ZtpReportIsWrittenWithTheErrorCount()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "ztp" + Guid.NewGuid().ToString("N") + ".docx");
+            try
+            {
+                Assert.Equal(3, ZTPReport.CreateZTPReport(Act(), path, true, ZTPReport.ReportDocumentFormat.docx));
+                Assert.True(new FileInfo(path).Length > 0);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
