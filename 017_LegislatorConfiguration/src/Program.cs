@@ -1,9 +1,7 @@
 using Solmeren.Security;
-using Legislator.Configuration.Providers.Data;
 using Legislator.DependencyInjection;
 using System.Reflection;
 using Legislator.Configuration.Controllers;
-using Legislator.Configuration.Providers.Data.ZipxConfiguration;
 using Solmeren.Zipx.Package.Properties;
 using System.ComponentModel;
 using Solmeren.Zipx.Package.Properties.MarkElements;

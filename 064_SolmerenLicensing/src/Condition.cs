@@ -107,5 +107,17 @@ namespace Solmeren.Licensing
         /// Metoda pobiera znaczenia z podanego klucza.
         /// </summary>
         public abstract string getValue(int i);
+
+        /// <summary>
+        /// The key builder's names for the checks above: whether the value fits its bit count, the next part of the
+        /// value, the reset of the offset and the check of the value against its places in the template.
+        /// </summary>
+        public virtual bool TestWindow(int bitCount) => isValueCorrect(bitCount);
+
+        public virtual string UncheckMethod(int bitCount) => getValue(bitCount);
+
+        public void DisposeAssembly() => getOffset();
+
+        public void DisposeAssembly(string template, char index) => validateRequare(template, index);
     }
 }

@@ -15,6 +15,10 @@ namespace Solmeren.Licensing
             value = dataElement;
         }
 
+        public override bool isValueCorrect(int i) => TestWindow(i);
+
+        public override string getValue(int i) => UncheckMethod(i);
+
         public override bool TestWindow(int bitCount)
         {
             try

@@ -785,12 +785,12 @@ namespace Solmeren.Licensing
 
         public int GetNumberElement(char index)
         {
-			return StringExtensions.ToInt(ReadElement(index));
+			return Extensions.StringExtensions.ToInt(ReadElement(index));
         }
 
         public DateTime GetDateElement(char index)
         {
-			return StringExtensions.ToDate(ReadElement(index));
+			return Extensions.StringExtensions.ToDate(ReadElement(index));
         }
 
         public string GetChecksum()

@@ -7,6 +7,15 @@ namespace Legislator.Configuration.Controllers
     /// </summary>
     public enum DbLogOperationType { Start, Error, Info, Stop }
     /// <summary>
+    /// What DbLogData.DbLogType asks to be written (the options' radio group): the start and stop of the application,
+    /// or every entry, errors included.
+    /// </summary>
+    public static class DbLogType
+    {
+        public const int StartAndStop = 0;
+        public const int Errors = 1;
+    }
+    /// <summary>
     /// Writes application start, stop, errors and informational messages to the database log.
     /// </summary>
     public interface IDbLogControllerSingleton : IDisposable

@@ -1,6 +1,4 @@
 using Solmeren.Common;
-using Solmeren.OfficeMailbox.Common;
-using Solmeren.OfficeMailbox.Services;
 using Solmeren.Zipx.Package.Properties;
 using CommonShared;
 using Newtonsoft.Json;
@@ -107,12 +105,12 @@ namespace Legislator.Configuration.Models
         {
             get
             {
-                // Only Accepted and Denied have display text; any other status shows as an empty
+                // Only Accepted and Rejected have display text; any other status shows as an empty
                 // string in the editor.
                 switch (Kind)
                 {
                     case UnitTrackingChangeStatus.Accepted: { return "Akceptacja"; }
-                    case UnitTrackingChangeStatus.Denied: { return "Odrzucenie"; }
+                    case UnitTrackingChangeStatus.Rejected: { return "Odrzucenie"; }
                 }
                 return string.Empty;
             }

@@ -1,5 +1,4 @@
 using System;
-using Solmeren.Zipx.Data;
 using Solmeren.Zipx.Package.Properties.Formatting;
 
 using CommonShared;

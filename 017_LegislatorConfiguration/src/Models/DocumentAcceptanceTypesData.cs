@@ -1,6 +1,4 @@
 using Solmeren.Common;
-using Solmeren.OfficeMailbox.Common;
-using Solmeren.OfficeMailbox.Services;
 using Solmeren.Zipx.Package.Properties;
 using CommonShared;
 using Newtonsoft.Json;

@@ -1,8 +1,5 @@
 using System;
 using Solmeren.Common;
-using Solmeren.OfficeMailbox.Common;
-using Solmeren.OfficeMailbox.Services;
-using Solmeren.Security.Users;
 using Solmeren.Zipx.Package.Properties;
 using CommonShared;
 using Newtonsoft.Json;

@@ -125,12 +125,12 @@ namespace Legislator.Configuration.Models
             if (name.IsNotNull() && name.Trim().IsEmpty()) name = NameGenitive;
             if (name.IsNotNullOrEmpty())
             {
-                if (name.ToLower().Contains("rada")) return LegalActType.Uchwala;
-                if (name.ToLower().Contains("minister")) return LegalActType.Zarzadzenie;
-                if (name.ToLower().ContainsInTable(false, "wójt", "wojt", "burmistrz", "starosta", "prezydent", "prezes")) return LegalActType.Zarzadzenie_Organu_Wykonawczego_Jednostki_Samorzadu_Terytorialnego;
-                if (name.ToLower().Contains("wyborcz")) return LegalActType.Obwieszczenie;
+                if (name.ToLower().Contains("rada")) return LegalActType.uchwala;
+                if (name.ToLower().Contains("minister")) return LegalActType.zarzadzenie;
+                if (name.ToLower().ContainsInTable(false, "wójt", "wojt", "burmistrz", "starosta", "prezydent", "prezes")) return LegalActType.zarzadzenie;
+                if (name.ToLower().Contains("wyborcz")) return LegalActType.obwieszczenie;
             }
-            return LegalActType.Uchwala;
+            return LegalActType.uchwala;
         }
 
         public IEnumerable<LegalActType> GetLegalActTypes()

@@ -43,7 +43,7 @@ namespace Legislator.Configuration.Models
                 return new ProxyData
                 {
                     Address = string.Empty,
-                    CredentialsType = ProxyCredentialsType.NoCredentials,
+                    CredentialsType = ProxyCredentialsType.None,
                     CustomProxy = false,
                     Domain = string.Empty,
                     Local = false,
@@ -118,14 +118,14 @@ namespace Legislator.Configuration.Models
                                 break;
                             }
 
-                        case ProxyCredentialsType.Custom:
+                        case ProxyCredentialsType.UseCredentials:
                             {
                                 proxy.UseDefaultCredentials = false;
                                 proxy.Credentials = new NetworkCredential(this.UserName, this.Password, this.Domain);
                                 break;
                             }
                         // Leaves the WebProxy defaults, so no credentials are set.
-                        case ProxyCredentialsType.NoCredentials: break;
+                        case ProxyCredentialsType.None: break;
                     }
                     return proxy;
                 }

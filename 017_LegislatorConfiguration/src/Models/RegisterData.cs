@@ -1,7 +1,4 @@
-using Solmeren.Common.BOs;
-using Solmeren.Common.Data;
 using Solmeren.Common.Enumerations;
-using Solmeren.Common.Properties;
 using Newtonsoft.Json;
 using System;
 using System.Reflection;
@@ -40,7 +37,7 @@ namespace Legislator.Configuration.Models
                     ApplicationPath = string.Empty,
                     DbName = string.Empty,
                     IsFreeVersion = false,
-                    Journal = OfficialJournal.DzU,
+                    Journal = OfficialJournal.MAZOWIECKI,
                     Registered = false,
                     Skin = RegisterData.DEFAULT_SKIN,
                     SplashDisabled = false,
@@ -94,30 +91,30 @@ namespace Legislator.Configuration.Models
 
         private OfficialJournal GetOfficialJournalByDbName(string dbName)
         {
-            var result = OfficialJournal.DzU;
+            var result = OfficialJournal.MAZOWIECKI;
 
-            // The comparison ignores case. An unknown name gives DzU, the same as the first case.
+            // The comparison ignores case. An unknown name gives MAZOWIECKI, the same as the first case.
             switch (dbName.ToLower())
             {
-                case "epoczta3_muw": result = OfficialJournal.DzU; break;
-                case "epoczta3_puw": result = OfficialJournal.MP; break;
-                case "epoczta3_ouw": result = OfficialJournal.MO; break;
-                case "epoczta3_luw": result = OfficialJournal.D; break;
-                case "epoczta3_duw": result = OfficialJournal.UR; break;
-                case "epoczta3_uwl": result = OfficialJournal.UWŁ; break;
-                case "epoczta3_uwb": result = OfficialJournal.UWBB; break;
-                case "epoczta3_suw": result = OfficialJournal.UWŚ; break;
-                case "epoczta3_zuw": result = OfficialJournal.UWZZ; break;
-                case "epoczta3_kuw": result = OfficialJournal.UK; break;
-                case "epoczta3_uwk": result = OfficialJournal.UWK; break;
-                case "epoczta3_uwm": result = OfficialJournal.UWM; break;
-                case "epoczta3_uwp": result = OfficialJournal.UWPO; break;
-                case "epoczta3_lub": result = OfficialJournal.U; break;
-                case "epoczta3_uww": result = OfficialJournal.UWW; break;
-                case "epoczta3_uwo": result = OfficialJournal.UWO; break;
-                case "epoczta3_nbp": result = OfficialJournal.NBP; break;
-                case "epoczta3_minrol": result = OfficialJournal.UMG; break;
-                default: result = OfficialJournal.DzU; break;
+                case "epoczta3_muw": result = OfficialJournal.MAZOWIECKI; break;
+                case "epoczta3_puw": result = OfficialJournal.PODKARPACKI; break;
+                case "epoczta3_ouw": result = OfficialJournal.OPOLSKI; break;
+                case "epoczta3_luw": result = OfficialJournal.LUBUSKI; break;
+                case "epoczta3_duw": result = OfficialJournal.DOLNOSLASKI; break;
+                case "epoczta3_uwl": result = OfficialJournal.LODZKI; break;
+                case "epoczta3_uwb": result = OfficialJournal.PODLASKI; break;
+                case "epoczta3_suw": result = OfficialJournal.SWIETOKRZYSKI; break;
+                case "epoczta3_zuw": result = OfficialJournal.ZACHODNIOPOMORSKI; break;
+                case "epoczta3_kuw": result = OfficialJournal.KUJAWSKO_POMORSKI; break;
+                case "epoczta3_uwk": result = OfficialJournal.SLASKI; break;
+                case "epoczta3_uwm": result = OfficialJournal.MALOPOPLSKI; break;
+                case "epoczta3_uwp": result = OfficialJournal.POMORSKI; break;
+                case "epoczta3_lub": result = OfficialJournal.LUBELSKI; break;
+                case "epoczta3_uww": result = OfficialJournal.WIELKOPOLSKI; break;
+                case "epoczta3_uwo": result = OfficialJournal.WARMINSKO_MAZURSKI; break;
+                case "epoczta3_nbp": result = OfficialJournal.NARODOWY_BANK_POLSKI; break;
+                case "epoczta3_minrol": result = OfficialJournal.MINISTRA_ROLNICTWA_I_ROZWOJU_WSI; break;
+                default: result = OfficialJournal.MAZOWIECKI; break;
             }
 
             return result;

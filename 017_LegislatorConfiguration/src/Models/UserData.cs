@@ -1,6 +1,4 @@
-using Solmeren.Common.BOs;
 using Solmeren.Common.Enumerations;
-using Solmeren.Zipx.Data;
 using Solmeren.Zipx.Package.Properties.Formatting;
 using CommonShared;
 using Newtonsoft.Json;

@@ -73,7 +73,7 @@ using Legislator.Configuration.Controllers;
             {
                 if (ConfigFileController.IsNotNull())
                 {
-                    Legislator.Configuration.Models.EditorSettingsData s = ConfigFileController.ConfigFile.EditorSettings;
+                    global::Legislator.Configuration.Models.EditorSettingsData s = ConfigFileController.ConfigFile.EditorSettings;
                     // Id comes from Mark, so Mark must already be set before this runs or the
                     // access fails.
                     SettingsElements.Settings st = new SettingsElements.Settings()
