@@ -1,5 +1,4 @@
 using System;
-using System.CommonShared;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 

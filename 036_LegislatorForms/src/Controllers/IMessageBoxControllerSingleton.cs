@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Solmeren.Zipx;
+using Legislator.Zipx.Security;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using Legislator.Configuration.Controllers;
 

@@ -9,6 +9,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraRichEdit;
 using Solmeren.Zipx;
+using Legislator.Zipx.Security;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using Legislator.Configuration.Controllers;
 using Solmeren.WindowsForms.Splash;

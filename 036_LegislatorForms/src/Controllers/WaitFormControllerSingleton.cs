@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using CommonShared.Extensions;
+using Legislator.Forms.Views;
 
 namespace Legislator.Forms.Controllers
 {
