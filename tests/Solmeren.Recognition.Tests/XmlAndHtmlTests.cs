@@ -60,5 +60,28 @@ namespace Solmeren.Recognition.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void PdfIsSplitIntoFilesNamedByPageRange()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "split" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var pdf = Path.Combine(folder, "raport.pdf");
+                ZTPReport.CreateZTPReport(Act(), pdf, false, ZTPReport.ReportDocumentFormat.pdf);
+                var document = new iText.Kernel.Pdf.PdfDocument(new iText.Kernel.Pdf.PdfReader(pdf));
+
+                new Solmeren.Recognition.Shared.Services.CustomPdfSplitter(document, Path.Combine(folder, "part_{0}.pdf"))
+                    .ExtractPageRanges(new[] { new iText.Kernel.Utils.PageRange("1"), new iText.Kernel.Utils.PageRange("2-9") });
+
+                Assert.True(File.Exists(Path.Combine(folder, "part_1-1.pdf")));
+                Assert.True(File.Exists(Path.Combine(folder, "part_2-2.pdf")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
