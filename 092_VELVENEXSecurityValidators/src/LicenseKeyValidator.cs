@@ -2,7 +2,11 @@ using System;
 using System.IO;
 using System.Reflection;
 using VELVENEX.Configuration;
-using VELVENEX.Configuration.ConfigFileElements;
+using CommonShared.Extensions;
+using Solmeren.Common.Extensions;
+using InstitutionData = Legislator.Configuration.Models.InstitutionData;
+using Licensing = Legislator.Security.Models.LicenseKeyInfo;
+using LicenseType = Legislator.Security.Models.LicenseType;
 
 namespace VELVENEX.Security.Validators {
 	public delegate void ValidateKeyInCrm(string key, ref string message, ref bool isValid);
@@ -42,7 +46,7 @@ namespace VELVENEX.Security.Validators {
 		public static LicenseType GetLicenseType(string key) {
 			try {
 				var licensing = new Licensing(key);
-				return licensing.LicenceType;
+				return licensing.Type;
 			} catch {
 				return LicenseType.Default;
 			}
@@ -52,7 +56,7 @@ namespace VELVENEX.Security.Validators {
 			err = string.Empty;
 			try {
 				var licensing = new Licensing(key);
-				if (!licensing.IsValid()) {
+				if (!licensing.IsValid) {
 					err = "Nieprawidłowy klucz.";
 					ConfigFile.Log(err);
 					return false;
@@ -83,8 +87,8 @@ namespace VELVENEX.Security.Validators {
 				// This overload accepts any edition except Default, ETJ and Magic. The
 				// edition-specific keys go through the private overload, which demands an exact
 				// type.
-				if (licensing.LicenceType == LicenseType.Default || licensing.LicenceType == LicenseType.ETJ || licensing.LicenceType == LicenseType.Magic) {
-					err = string.Format("Klucz nie jest przeznaczony dla tej wersji Legislator. Zastosowano: '{0}'.", licensing.LicenceType.GetDescription());
+				if (licensing.Type == LicenseType.Default || licensing.Type == LicenseType.ETJ || licensing.Type == LicenseType.Magic) {
+					err = string.Format("Klucz nie jest przeznaczony dla tej wersji Legislator. Zastosowano: '{0}'.", licensing.Type.GetDescription());
 					ConfigFile.Log(err);
 					return false;
 				}
@@ -155,7 +159,7 @@ namespace VELVENEX.Security.Validators {
 			err = string.Empty;
 			try {
 				var licensing = new Licensing(key);
-				if (!licensing.IsValid()) {
+				if (!licensing.IsValid) {
 					err = "Nieprawidłowy klucz.";
 					ConfigFile.Log(err);
 					return false;
@@ -179,8 +183,8 @@ namespace VELVENEX.Security.Validators {
 					return false;
 				}
 
-				if (licensing.LicenceType != licenseType) {
-					err = string.Format("Klucz nie jest przeznaczony dla tej wersji Legislator. Zastosowano klucz '{0}' do wersji {1}.", licensing.LicenceType.GetDescription(), licenseType.GetDescription());
+				if (licensing.Type != licenseType) {
+					err = string.Format("Klucz nie jest przeznaczony dla tej wersji Legislator. Zastosowano klucz '{0}' do wersji {1}.", licensing.Type.GetDescription(), licenseType.GetDescription());
 					ConfigFile.Log(err);
 					return false;
 				}

@@ -38,13 +38,14 @@ namespace VELVENEX.Meltaza.Controllers
             beltetoSolmerenService = new BeltetoBrameBexService(beltetoBrameBexUnitsService, baseService);
             legalBasisRecognitionClientService = new LegalBasisRecognitionClientService(new RecognitionBaseClientService());
 
+            // The services' addresses are the BeltetoServiceUrl and RecognitionServiceUrl application settings, when set.
             beltetoBrameBex = new HttpClient
             {
-                BaseAddress = new Uri("https://belteto-service.example/"),
+                BaseAddress = new Uri(System.Configuration.ConfigurationManager.AppSettings["BeltetoServiceUrl"] ?? "https://belteto-service.example/"),
             };
             brameBex = new HttpClient
             {
-                BaseAddress = new Uri("https://recognition-service.example/"),
+                BaseAddress = new Uri(System.Configuration.ConfigurationManager.AppSettings["RecognitionServiceUrl"] ?? "https://recognition-service.example/"),
             };
         }
         public async Task<LegalBasisFullCheckModel> LegalBasisFullCheck(string legalBasis, DateTime validFrom, string journalSymbolToCheckInSpartakus)

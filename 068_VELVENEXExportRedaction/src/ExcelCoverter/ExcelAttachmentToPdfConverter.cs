@@ -34,7 +34,7 @@ namespace VELVENEX.Export.Redaction.ExcelCoverter
             // The Excel file must already sit in the temp folder under the attachment name from
             // the XML.
             string inputExcelPath = Path.Combine(tempFolder, nameOfAttachement);
-            IXmlInfo xmlInfo = new XmlInfo() ;
+            XmlInfo xmlInfo = new XmlInfo() ;
             xmlInfo.Xml = item.XML;
             xmlInfo.DrawBinaryHeader = headerArgs.GenerateHeader;
             xmlInfo.DrawBinaryTitle = headerArgs.GenerateAttachmentTitle;

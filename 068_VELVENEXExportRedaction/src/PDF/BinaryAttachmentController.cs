@@ -2,7 +2,6 @@ using Solmeren.CommonClasses.Extensions;
 using Solmeren.Zipx.Package.Properties.Formatting;
 using Aspose.Cells;
 using Aspose.Words;
-using VELVENEX.Export.Images;
 using VELVENEX.Export.Redaction.XML;
 using VELVENEX.Export.Pdf;
 using System;
@@ -89,7 +88,7 @@ namespace VELVENEX.Export.Redaction.PDF
                         }
 
                     case DocumentGenerationFormat.Image:
-                        ImageToPdfService.ExportImageToPdf(redactionSettings, destFilePath, resultFileName);
+                        new ImageToPdfGenerator().GeneratePdfFromImageAttachment(redactionSettings, originalName, destFilePath, resultFileName, extension);
                         return new FileInfo(resultFileName);
                     case DocumentGenerationFormat.ZipxFile:
                         BinaryAttchmentPdfFromZipx zipxPdfGenerator = new BinaryAttchmentPdfFromZipx();

@@ -1,6 +1,5 @@
 namespace VELVENEX.Export.Redaction.PDF
 {
-    using Solmeren.Common.OpenXmlExtensions;
     using Aspose.Pdf;
     using System.Windows.Forms;
 

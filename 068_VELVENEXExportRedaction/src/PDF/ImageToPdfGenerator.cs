@@ -1,6 +1,5 @@
 namespace VELVENEX.Export.Redaction.PDF
 {
-    using Solmeren.Common.OpenXmlExtensions;
     using Solmeren.CommonClasses.Extensions;
 
     using Solmeren.Zipx.Package.Properties.Formatting;

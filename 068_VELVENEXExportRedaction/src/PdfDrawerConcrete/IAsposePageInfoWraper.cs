@@ -1,7 +1,6 @@
 using System.IO;
 using Aspose.Pdf;
 using Aspose.Pdf.Facades;
-using iTextSharp.text.io;
 
 namespace VELVENEX.Export.Redaction.PdfDrawerConcrete
 {

@@ -51,7 +51,7 @@ namespace VELVENEX.Export.Redaction.Word
                         DrawBinaryHeader = binaryAttachment.Attribute("naglowek").Value().ToBool(), 
                         DrawBinaryTitle = binaryAttachment.Attribute("tytul").Value().ToBool(), 
                         Number = binaryAttachment.Attribute("nr").Value(), 
-                        RelationType = InternalRelationType.BinnaryAttachment, 
+                        RelationType = InternalRelationType.AttachmentBinary, 
                         Xml = binaryAttachment
                     };
 

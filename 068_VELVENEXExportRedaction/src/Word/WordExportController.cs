@@ -68,7 +68,7 @@ namespace VELVENEX.Export.Redaction.Word
             // A fresh controller is created and disposed for each export.
             using (var controlerLegislator = new ControllerLegislator())
             {
-                controlerLegislator.Export(ExportSaveFormat.DocX, tempXmlFilePath, zipxConfig, outpuFilePath, true, SuteViewType.Normal, false, exportConfiguration.RedactionSettinsXml);
+                controlerLegislator.Export(ExportSaveFormat.DOCX, tempXmlFilePath, zipxConfig, outpuFilePath, true, SuteViewType.Normal, false, exportConfiguration.RedactionSettinsXml);
             }
 
             exportResult.Success = true;
@@ -108,7 +108,7 @@ namespace VELVENEX.Export.Redaction.Word
 
                 // Reads the XML from the path set by SaveActXmlInTempFolder, which is the same
                 // file that was saved just above.
-                legislatorExportControler.Export(ExportSaveFormat.DocX, exportConfiguration.XmlFilePath, zipxConfig, outputFilePath, true, false, SuteViewType.Normal, false, exportConfiguration.RedactionSettings);
+                legislatorExportControler.Export(ExportSaveFormat.DOCX, exportConfiguration.XmlFilePath, zipxConfig, outputFilePath, true, false, SuteViewType.Normal, false, exportConfiguration.RedactionSettings);
 
                 exportResult.OutputPath = outputFilePath;
                 exportResult.Success = true;

@@ -144,7 +144,7 @@ namespace VELVENEX.Export.Redaction.XML
             string parentAttachmentNr = string.Empty;
             if (_xml.Name.LocalName == "zalacznik")
             {
-                parentAttachmentNr = _xml.VELVENEX_GetAttributeValue("nr");
+                parentAttachmentNr = _xml.GetAttributeValue("nr");
                 if (!string.IsNullOrEmpty(parentAttachmentNr))
                 {
                     XAttribute anumberOfAttribute = new XAttribute("ParentAttachmentNR", parentAttachmentNr);

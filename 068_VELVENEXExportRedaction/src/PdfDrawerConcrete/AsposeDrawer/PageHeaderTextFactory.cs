@@ -25,7 +25,7 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.AsposeDrawer
             var model = new HeaderTextModel();
             switch (journal)
             {
-                case OfficialJournal.PGPiPSKGPSP:
+                case OfficialJournal.KOMENDA_GOWNA_PANSTOWEJ_STRAZY_POZARNEJ:
                     {
                         model.FirstLine = "Dziennik Urzędowy";
                         model.SecondLine = "Komendy Głównej Państwowej Straży Pożarnej";
@@ -35,14 +35,14 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.AsposeDrawer
 
                 // The trailing comma and space on the first line belong to the wording that the
                 // second line continues.
-                case OfficialJournal.PGPiPSKBUPL:
+                case OfficialJournal.URZEDU_REJESTRACJI_PRODUKTOW_LECZNICZYCH:
                     {
                         model.FirstLine = "Dziennik Urzędowy Urzędu Rejestracji Produktów Leczniczych, ";
                         model.SecondLine = "Wyrobów Medycznych I Produktów Biobójczych";
                         model.IsTwoLines = true;
                         break;
                     }
-                case OfficialJournal.PGPiPSKMSWIA:
+                case OfficialJournal.MINISTRA_SPRAW_WEWNETRZNYCH_I_ADMINISTRACJI:
                     {
                         model.FirstLine = "Dziennik Urzędowy ";
                         model.SecondLine = "Ministra Spraw Wewnętrznych i Administracji";

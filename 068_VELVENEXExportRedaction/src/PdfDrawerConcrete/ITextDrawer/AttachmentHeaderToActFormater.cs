@@ -59,13 +59,13 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer
 
             try
             {
-                // A missing or unknown act type name falls back to Undefined instead of failing
+                // A missing or unknown act type name falls back to none instead of failing
                 // construction.
                 legalActType = (LegalActType)Enum.Parse(typeof(LegalActType), redactionSetting.ActType);
             }
             catch
             {
-                legalActType = LegalActType.Undefined;
+                legalActType = LegalActType.none;
             }
 
             this.legislativeBody = redactionSetting.LegislativeBodyGenetive;
@@ -174,7 +174,7 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer
             }
             else if (redactionSetting.ActDate > DateTime.MinValue)
             {
-                return DateTimeExtensions.GetDateName(redactionSetting.ActDate, "z dnia");
+                return Solmeren.Common.Extensions.DateTimeExtensions.GetDateName(redactionSetting.ActDate, "z dnia");
             }
             // Without a set act date a placeholder with dots is printed for filling in by hand.
             return "z dnia....................";

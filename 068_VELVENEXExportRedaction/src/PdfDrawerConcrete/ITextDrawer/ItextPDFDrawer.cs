@@ -12,12 +12,10 @@ using System.Linq;
 using VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer;
 using Aspose.Words.Markup;
 using System.Threading;
-using VELVENEX.Export.Redaction.PdfHelper;
 using VELVENEX.Export.Redaction.Models;
 using VELVENEX.Export.Redaction.PdfDrawerConcrete.DrawindPositionCalulators;
 using VELVENEX.Export.Redaction.PdfDrawerConcrete.AsposeDrawer;
 using VELVENEX.Export;
-using VELVENEX.Export.Redaction.PageHeader;
 using VELVENEX.Export.Redaction.Abstract;
 
 namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer
@@ -264,7 +262,7 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer
             float eagleOffsetYPix = h.GetPageSize.Height - UnitConverter.ConvertCentimetersToPoint(dpi, 4.8F);
             // The emblem image is loaded with white as the transparency colour and scaled to fit a
             // 2.65 × 3 cm box while keeping its proportions.
-            iTextSharp.text.Image im = iTextSharp.text.Image.GetInstance(VELVENEX.Export.Redaction.Properties.Resources.Eagle2, iTextSharp.text.Color.WHITE);
+            iTextSharp.text.Image im = iTextSharp.text.Image.GetInstance((byte[])new ImageConverter().ConvertTo(VELVENEX.Export.Redaction.Properties.Resources.Eagle2, typeof(byte[])));
 
             im.ScaleToFit(eagleLenPix, eagleHeightPix);
             im.SetAbsolutePosition(eagleOffsetXPix, eagleOffsetYPix);
@@ -361,14 +359,15 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer
             float widthOfPublisherOffice = ITextFontHelper.GetFontWidth(isettings.PublisherOfficeName.ToUpper(), isettings.HeaderPieceSettings.GetOfficeFontSize(), ITextFontHelper.FontFamilyTimeNewRoman);
             float x1 = GetJustifiedPositionToPoints(dpi, lineStartX, lineEndX, widthOfPublisherOffice);
 
-            // The default baseline is 3.9 cm from the top; the DzPowChar journal uses 4.2 cm.
+            // The default baseline is 3.9 cm from the top; the DzPowChar journal uses 4.2 cm. DzPowChar and MsigRP are
+            // not among 114's OfficialJournal members, so they are matched by name (README).
             float officePostionY = 3.9f;
-            if (isettings.PrimaryIdentifier == Solmeren.Common.Enumerations.OfficialJournal.DzPowChar)
+            if (isettings.PrimaryIdentifier.ToString() == "DzPowChar")
             {
                 officePostionY = 4.2f;
             }
             float y2 = pageInfo.PageSize.Height - UnitConverter.ConvertCentimetersToPoint(dpi, officePostionY);
-            if (isettings.PrimaryIdentifier == Solmeren.Common.Enumerations.OfficialJournal.MsigRP)
+            if (isettings.PrimaryIdentifier.ToString() == "MsigRP")
             {
                 // The MsigRP journal moves the office name 6 points to the left.
                 x1 -= 6;

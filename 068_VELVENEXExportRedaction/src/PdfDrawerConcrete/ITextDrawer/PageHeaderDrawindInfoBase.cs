@@ -45,7 +45,7 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer
         /// </summary>
         protected void DrawHederPart(PdfContentByte pdfcontentLine, float positionX, float positionY, string text)
         {
-            pdfcontentLine.SetColorFill(iTextSharp.text.Color.BLACK);
+            pdfcontentLine.SetColorFill(iTextSharp.text.BaseColor.Black);
             pdfcontentLine.BeginText();
             pdfcontentLine.SetFontAndSize(baseFontToDraw, HeaderFontSize);
             pdfcontentLine.SetTextMatrix(positionX, positionY);
