@@ -1,3 +1,4 @@
+using System;
 using CommonShared;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;

@@ -19,7 +19,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
             Month? monthValue = null;
             foreach (Month item in Enum.GetValues(typeof(Month)))
             {
-                if ((!string.IsNullOrEmpty(month)) && (item.GetGenetiveName().ToLower() == month.ToLower()))
+                if ((!string.IsNullOrEmpty(month)) && (item.GetGenitiveName().ToLower() == month.ToLower()))
                 {
                     monthValue = item;
                     break;
@@ -129,7 +129,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
                 {
                     // Accepts genitive name, description or number; the number test relies on
                     // ToInt of a word not equalling any enum value.
-                    if ((item.GetGenetiveName().ToLower() == month.ToLower()) ||
+                    if ((item.GetGenitiveName().ToLower() == month.ToLower()) ||
                         (item.GetDescription().ToLower() == month.ToLower()) ||
                         (item.ToInt() == month.ToInt()))
                     {

@@ -582,7 +582,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
                 {
                     if (!string.IsNullOrEmpty(month))
                     {
-                        if (item.GetGenetiveName().ToLower() == month.ToLower() || monthInt == item.ToInt())
+                        if (item.GetGenitiveName().ToLower() == month.ToLower() || monthInt == item.ToInt())
                         {
                             monthFound = item;
                             break;

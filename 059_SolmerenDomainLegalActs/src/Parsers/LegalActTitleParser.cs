@@ -236,7 +236,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
                 case "zmieniające":
                 case "zmieniający":
                 case "o zmianie":
-                    return LegalActRelationType.Zmieniajaca;
+                    return LegalActRelationType.Change;
 
                 case "stwierdzające niezgodność":
                 case "w sprawie stwierdzenia niezgodności":
@@ -247,11 +247,11 @@ namespace Solmeren.Domain.LegalActs.Parsers
                 case "uchylające":
                 case "uchylająca":
                 case "w sprawie uchylenia":
-                    return LegalActRelationType.Uchylajaca;
+                    return LegalActRelationType.Repeal;
 
                 case "w sprawie ogłoszenia tekstu jednolitego":
                 case "w sprawie ogłoszenia jednolitego tekstu":
-                    return LegalActRelationType.TekstJednolity;
+                    return LegalActRelationType.Unified;
 
                 default:
                     return null;
@@ -298,7 +298,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
             // match wins.
             foreach (Month tmp in Enum.GetValues(typeof(Month)))
             {
-                if (!string.IsNullOrEmpty(month) && tmp.GetGenetiveName().ToLower() == month.ToLower())
+                if (!string.IsNullOrEmpty(month) && tmp.GetGenitiveName().ToLower() == month.ToLower())
                 {
                     m = tmp;
                     break;

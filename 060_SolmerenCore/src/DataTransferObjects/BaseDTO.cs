@@ -33,7 +33,7 @@ namespace Solmeren.Core.DataTransferObjects
                 }
                 catch (Exception ex)
                 {
-                    SolmerenLogger.Log(ErrorLevels.FATAL, ex);
+                    SolmerenLogger.Log(ErrorLevels.Error, ex);
                 }
             }
         }
@@ -54,7 +54,7 @@ namespace Solmeren.Core.DataTransferObjects
                 }
                 catch (Exception ex)
                 {
-                    SolmerenLogger.Log(ErrorLevels.FATAL, ex);
+                    SolmerenLogger.Log(ErrorLevels.Error, ex);
                 }
             }
         }

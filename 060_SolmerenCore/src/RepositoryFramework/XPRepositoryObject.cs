@@ -120,7 +120,7 @@ namespace Solmeren.Core.RepositoryFramework
                     }
                     catch (AmbiguousMatchException ex)
                     {
-                        SolmerenLogger.Log(ErrorLevels.FATAL, ex);
+                        SolmerenLogger.Log(ErrorLevels.Error, ex);
                     }
                 }
             // Raised after the object and any collections are reloaded.
@@ -287,7 +287,7 @@ namespace Solmeren.Core.RepositoryFramework
                 }
                 catch (AmbiguousMatchException ex)
                 {
-                    SolmerenLogger.Log(ErrorLevels.FATAL, ex);
+                    SolmerenLogger.Log(ErrorLevels.Error, ex);
                 }
             }
 
@@ -369,7 +369,7 @@ namespace Solmeren.Core.RepositoryFramework
                 }
                 catch (AmbiguousMatchException ex)
                 {
-                    SolmerenLogger.Log(ErrorLevels.FATAL, ex);
+                    SolmerenLogger.Log(ErrorLevels.Error, ex);
                 }
             }
             return myClone;

@@ -102,7 +102,7 @@ namespace DevExpress.XtraGrid
 						}
 						catch (Exception ex)
 						{
-							Solmeren.Common.Logger.SolmerenLogger.Log(Solmeren.Common.Logger.ErrorLevels.debug, ex);
+							Solmeren.Common.Logger.SolmerenLogger.Log(Solmeren.Common.Logger.ErrorLevels.Info, ex);
 							SolmerenMessageBox.ShowError("Plik został wygenerowany, jednak nie można go otworzyć. Komunikat błędu: " + ex.Message);
 						}
 					}

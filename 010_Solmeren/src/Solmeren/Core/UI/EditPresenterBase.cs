@@ -27,6 +27,8 @@ namespace Solmeren.Core.UI
 
         protected bool IsSaved { get; set; }
 
+        private bool saveBeforeClosing;
+
         public bool SaveBeforeClosing
         {
             set

@@ -113,6 +113,37 @@ namespace Solmeren.Core.UI
             this.Service.Delete(entity);
         }
 
+        /// <summary>
+        /// Deletes the entity after the user confirms, unless the entity names a reason why it
+        /// cannot be deleted; a failed delete is rolled back and its message shown.
+        /// </summary>
+        protected virtual void DeleteEntity(T entity)
+        {
+            if (entity == null)
+                return;
+            if (entity.CanBeDeleted != null)
+            {
+                this.View.ShowErrorMessage(entity.CanBeDeleted);
+                return;
+            }
+            if (!this.View.ShowConfirmDeleteMessege(entity))
+                return;
+            try
+            {
+                this.Service.BeginTransaction();
+                this.Delete(entity);
+                this.Service.CommitTransaction();
+            }
+            catch (Exception ex)
+            {
+                this.Service.RollbackTransaction();
+                this.AfterRollBack(entity);
+                this.View.ShowErrorMessage(ex.Message);
+                return;
+            }
+            this.AfterDeleted(entity);
+        }
+
 
         /// <summary>
         /// Reloads the entity and then every object it references. A property is only checked when

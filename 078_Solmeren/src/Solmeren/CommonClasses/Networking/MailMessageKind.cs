@@ -22,5 +22,7 @@ namespace Solmeren.CommonClasses.Networking
         /// </summary>
         [Description("Zadanie")]
         Task = 3,
+        [Description("Zgłoszenie błędu")]
+        MessageBox = 4,
     }
 }
