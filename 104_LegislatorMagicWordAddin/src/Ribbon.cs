@@ -1575,7 +1575,7 @@ namespace Legislator.Magic.WordAddin
                 var style = paragraph.get_Style() as Style;
                 if (style.NameLocal == "OZN_RODZ_AKTU – tzn. ustawa lub rozporządzenie i organ wydający")
                 {
-                    number = LegalActUnit.Act.GetNumberPattern()[0].GetMatch(text: paragraph.Range.Text);
+                    number = LegalActUnit.DocumentType.GetNumberPattern()[0].GetMatch(text: paragraph.Range.Text);
                 }
                 else if (style.NameLocal == "DATA_AKTU – data uchwalenia lub wydania aktu")
                 {
@@ -1778,7 +1778,7 @@ namespace Legislator.Magic.WordAddin
             }
 
             //new element type:
-            if (unitType == LegalActUnit.JustificationInDocumentTextAttachment)
+            if (unitType == LegalActUnit.JustificationAttachmentInDocumentText)
             {
                 using (var controller = new CreateNewUnitJustificationAttachmentInDocumentTextController())
                 {
@@ -1798,7 +1798,7 @@ namespace Legislator.Magic.WordAddin
             }
 
             //new element type:
-            if (unitType == LegalActUnit.OsrInDocumentTextAttachment)
+            if (unitType == LegalActUnit.OsrAttachmentInDocumentText)
             {
                 using (var controller = new CreateNewUnitOsrAttachmentInDocumentTextController())
                 {

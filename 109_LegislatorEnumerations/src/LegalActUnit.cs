@@ -588,6 +588,49 @@ namespace Legislator.Enumerations
         /// </summary>
         [Description("Tekst w porozumieniu")]
         [CommonShared.Attributes.ElementName("tekst-w-porozumieniu")]
-        TextInAgreement = 71
+        TextInAgreement = 71,
+
+        // The units the Word add-in's model (037, 097, 104, 108) names and the ones above do not hold. Its other names
+        // are those above under another name (Tiret is Dash, Osr is OsrAttachmentInDocumentText, ...): its callers use
+        // these.
+        [Description("Załącznik do załącznika")]
+        [CommonShared.Attributes.ElementName("zalacznik-zagniezdzony")]
+        NestedAttachment = 72,
+        [Description("Fragment punktu")]
+        [CommonShared.Attributes.ElementName("fragment-punktu")]
+        PointFragment = 73,
+        [Description("Fragment litery")]
+        [CommonShared.Attributes.ElementName("fragment-litery")]
+        LetterFragment = 74,
+        [Description("Fragment tiret")]
+        [CommonShared.Attributes.ElementName("fragment-tiret")]
+        IndentFragment = 75,
+        [Description("Fragment podwójnego tiret")]
+        [CommonShared.Attributes.ElementName("fragment-podwojnego-tiret")]
+        DoubleIndentFragment = 76,
+        [Description("Dane adresata")]
+        [CommonShared.Attributes.ElementName("dane-adresata")]
+        AddressingData = 77,
+        [Description("Informacja komisji")]
+        [CommonShared.Attributes.ElementName("informacja-komisji")]
+        CommissionInfo = 78,
+        [Description("Dane ministra")]
+        [CommonShared.Attributes.ElementName("dane-ministra")]
+        MinisterData = 79,
+        [Description("Obszar wizualizacji znaku dźwiękowego")]
+        [CommonShared.Attributes.ElementName("obszar-wizualizacji-znaku-dzwiekowego")]
+        AreaOfSoundMarkerVisualisation = 80,
+        [Description("Preambuła")]
+        [CommonShared.Attributes.ElementName("preambula")]
+        Preamble = 81,
+        [Description("Sekcja")]
+        [CommonShared.Attributes.ElementName("sekcja")]
+        WordSection = 82,
+        [Description("Ustawa")]
+        [CommonShared.Attributes.ElementName("ustawa")]
+        LawAct = 83,
+        [Description("Wyliczenie")]
+        [CommonShared.Attributes.ElementName("lista-znakow")]
+        SignsList = 84
     }
 }

@@ -282,8 +282,8 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
         private string GetSpaceTextAfterUnitNumber(LegalActUnit unit) {
             switch (unit) {
                 case LegalActUnit.Paragraph:
-                case LegalActUnit.PointGeneric:
-                case LegalActUnit.LetterPoint:
+                case LegalActUnit.Point:
+                case LegalActUnit.Letter:
                     return "\t";
                 default:
                     return " ";

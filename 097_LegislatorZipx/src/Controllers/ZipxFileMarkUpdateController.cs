@@ -31,7 +31,7 @@ namespace Legislator.Zipx.Controllers
 
             // The act type comes from the root element name of the act XML.
             mark.FullTitle.Type = docAct.Name.LocalName.GetEnumByName<CommonShared.Enumerations.LegalActType>();
-            var xUnitMain = docAct.Element(this.N(Legislator.Enumerations.LegalActUnit.Main.GetElementName()));
+            var xUnitMain = docAct.Element(this.N(Legislator.Enumerations.LegalActUnit.DocumentMark.GetElementName()));
             if (xUnitMain.IsNotNull())
             {
                 // Data wydania

@@ -73,7 +73,7 @@ namespace Legislator.Magic.WordAddin.Controllers
 						// letters, so a renamed or translated style is not recognised.
 						if (style.NameLocal == "OZN_RODZ_AKTU – tzn. ustawa lub rozporządzenie i organ wydający")
 						{
-							var typePattern = LegalActUnit.Type2.GetNumberPattern()[0];
+							var typePattern = LegalActUnit.DocumentAuthor.GetNumberPattern()[0];
 							var legislativeBody = typePattern.GetMatch("autor", item.Range.Text.Trim());
 
 							// The same style holds either the issuing body or the act kind and
@@ -101,7 +101,7 @@ namespace Legislator.Magic.WordAddin.Controllers
 							}
 							else
 							{
-								var type = LegalActUnit.Type.GetNumberPattern()[0].GetMatch("ozn", item.Range.Text);
+								var type = LegalActUnit.DocumentType.GetNumberPattern()[0].GetMatch("ozn", item.Range.Text);
 								if (type.IsNotNullOrEmpty())
 								{
 									mark.FullTitle.Type = type.GetEnumByDescription<LegalActType>();
@@ -111,7 +111,7 @@ namespace Legislator.Magic.WordAddin.Controllers
 								{
 									// The second kind pattern is tried only when the first finds
 									// nothing.
-									typePattern = LegalActUnit.Type.GetNumberPattern()[1];
+									typePattern = LegalActUnit.DocumentType.GetNumberPattern()[1];
 									type = typePattern.GetMatch("ozn", item.Range.Text);
 									if (type.IsNotNullOrEmpty())
 									{
@@ -120,7 +120,7 @@ namespace Legislator.Magic.WordAddin.Controllers
 									}
 								}
 
-								var number = LegalActUnit.Number.GetNumberPattern()[0].GetMatch("nr", item.Range.Text);
+								var number = LegalActUnit.DocumentNumber.GetNumberPattern()[0].GetMatch("nr", item.Range.Text);
 								if (number.IsNotNullOrEmpty())
 								{
 									if (mark.FullTitle.Numbers.Default.IsNull())

@@ -233,7 +233,7 @@ namespace Legislator.Magic.WordAddin.Controls
                 {
                     return null;
                 }
-                else if (e.Name.LocalName == LegalActUnit.ZalacznikUprawnienia.GetElementName())
+                else if (e.Name.LocalName == LegalActUnit.AttachmentName.GetElementName())
                 {
                     return null;
                 }
@@ -250,9 +250,9 @@ namespace Legislator.Magic.WordAddin.Controls
                 // For a Zalacznik node the Tag is swapped to its first ZalacznikUprawnienia
                 // descendant. A click then navigates by that element's "nr-akapitu" rather than
                 // the container's. CutString reads the same element for the caption.
-                if (e.Name.LocalName == LegalActUnit.Zalacznik.GetElementName())
+                if (e.Name.LocalName == LegalActUnit.Attachment.GetElementName())
                 {
-                    var text = e.Descendants(XName.Get(LegalActUnit.ZalacznikUprawnienia.GetElementName(), e.Name.NamespaceName)).FirstOrDefault();
+                    var text = e.Descendants(XName.Get(LegalActUnit.AttachmentName.GetElementName(), e.Name.NamespaceName)).FirstOrDefault();
                     if (text.IsNotNull())
                     {
                         ustawyAppendNode.Tag = text;
@@ -359,19 +359,19 @@ namespace Legislator.Magic.WordAddin.Controls
         /// </summary>
         private string CutString(XElement element, int stringLength)
         {
-            if (element.Name.LocalName == LegalActUnit.Uzasadnienie.GetElementName())
+            if (element.Name.LocalName == LegalActUnit.JustificationAttachmentInDocumentText.GetElementName())
             {
                 return "Uzasadnienie";
             }
-            else if (element.Name.LocalName == LegalActUnit.OSR.GetElementName())
+            else if (element.Name.LocalName == LegalActUnit.OsrAttachmentInDocumentText.GetElementName())
             {
                 return "OSR";
             }
-            else if (element.Name.LocalName == LegalActUnit.Zalacznik.GetElementName())
+            else if (element.Name.LocalName == LegalActUnit.Attachment.GetElementName())
             {
                 // The first ZalacznikUprawnienia descendant supplies the caption. Without one, the
                 // node is labelled with the generic "Załączniki".
-                var tytul = element.Descendants(XName.Get(LegalActUnit.ZalacznikUprawnienia.GetElementName(), element.Name.NamespaceName)).FirstOrDefault();
+                var tytul = element.Descendants(XName.Get(LegalActUnit.AttachmentName.GetElementName(), element.Name.NamespaceName)).FirstOrDefault();
                 if (tytul.IsNotNull())
                 {
                     return tytul.Value();
@@ -381,9 +381,9 @@ namespace Legislator.Magic.WordAddin.Controls
                     return "Załączniki";
                 }
             }
-            else if (element.Name.LocalName == LegalActUnit.ZalacznikBinarny.GetElementName())
+            else if (element.Name.LocalName == LegalActUnit.BinaryAttachment.GetElementName())
             {
-                var nazwa = element.Elements(XName.Get(LegalActUnit.ZalacznikTytul.GetElementName(), element.Name.NamespaceName)).FirstOrDefault();
+                var nazwa = element.Elements(XName.Get(LegalActUnit.AttachmentName.GetElementName(), element.Name.NamespaceName)).FirstOrDefault();
                 if (nazwa.IsNotNull())
                 {
                     return nazwa.Value();
@@ -547,7 +547,7 @@ namespace Legislator.Magic.WordAddin.Controls
                 foreach (Paragraph paragraph in Globals.ThisAddIn.Application.ActiveDocument.Paragraphs)
                 {
                     string paragraphText = paragraph.Range.Text;
-                    if (LegalActUnit.Data.IsAs(paragraphText))
+                    if (LegalActUnit.DocumentDate.IsAs(paragraphText))
                     {
                         documentDate = paragraphText.FromDateName();
                         // An unparsable date falls back to today rather than leaving an empty
@@ -557,7 +557,7 @@ namespace Legislator.Magic.WordAddin.Controls
                             documentDate = DateTime.Now;
                         }
                     }
-                    if (LegalActUnit.PodstawaPrawna.IsAs(paragraphText))
+                    if (LegalActUnit.LegalBasis.IsAs(paragraphText))
                     {
                         legalBasisText = paragraphText;
                         break;
@@ -831,7 +831,7 @@ namespace Legislator.Magic.WordAddin.Controls
                     foreach (Paragraph paragraph in Globals.ThisAddIn.Application.ActiveDocument.Paragraphs)
                     {
                         string paragraphText = paragraph.Range.Text;
-                        if (LegalActUnit.PodstawaPrawna.IsAs(paragraphText))
+                        if (LegalActUnit.LegalBasis.IsAs(paragraphText))
                         {
                             lastParagraph = paragraph;
                             break;
@@ -861,7 +861,7 @@ namespace Legislator.Magic.WordAddin.Controls
                     foreach (Paragraph paragraph in document.Paragraphs)
                     {
                         string paragraphText = paragraph.Range.Text;
-                        if (LegalActUnit.PodstawaPrawna.IsAs(paragraphText))
+                        if (LegalActUnit.LegalBasis.IsAs(paragraphText))
                         {
                             lastParagraph = paragraph;
                             break;
@@ -1040,13 +1040,13 @@ namespace Legislator.Magic.WordAddin.Controls
                         foreach (Paragraph paragraph in Globals.ThisAddIn.Application.ActiveDocument.Paragraphs)
                         {
                             string paragraphText = paragraph.Range.Text;
-                            if (LegalActUnit.Data.IsAs(paragraphText))
+                            if (LegalActUnit.DocumentDate.IsAs(paragraphText))
                             {
                                 // Unlike RecognizeLegalBasis, an unparsable date is not replaced
                                 // with today here. Whatever FromDateName returns is passed on.
                                 documentDate = paragraphText.FromDateName();
                             }
-                            if (LegalActUnit.PodstawaPrawna.IsAs(paragraphText))
+                            if (LegalActUnit.LegalBasis.IsAs(paragraphText))
                             {
                                 legalBasisText = paragraphText;
                                 break;
@@ -1241,7 +1241,7 @@ namespace Legislator.Magic.WordAddin.Controls
                 foreach (Paragraph paragraph in Globals.ThisAddIn.Application.ActiveDocument.Paragraphs)
                 {
                     string paragraphText = paragraph.Range.Text;
-                    if (LegalActUnit.Data.IsAs(paragraphText))
+                    if (LegalActUnit.DocumentDate.IsAs(paragraphText))
                     {
                         documentDate = paragraphText.FromDateName();
                         if (documentDate.IsEmpty())

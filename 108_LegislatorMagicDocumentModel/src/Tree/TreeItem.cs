@@ -326,7 +326,7 @@ namespace Legislator.Magic.Document.Model.Tree
                         // fails to match.
                         if (Style.Name == "Z_LIT/UST(§) – zm. ust. (§) literą")
                         {
-                            Unit = LegalActUnit.LetterInSection;
+                            Unit = LegalActUnit.Letter;
                             break;
                         }
 

@@ -330,14 +330,14 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [SOLMEREN PRO OsrAttachmentInDocumentText]
                 case "SOLMEREN PRO OsrAttachmentInDocumentText":
                 {
-                    s.SetPossibleOccurrences(Legislator.Enumerations.LegalActUnit.SpreadsheetAttachmentInDocumentText);
+                    s.SetPossibleOccurrences(Legislator.Enumerations.LegalActUnit.SpreadsheetAttachment);
                 } break;
                 #endregion
                     
                 #region [OZN_PROJEKTU – wskazanie daty lub wersji projektu]
                 case "OZN_PROJEKTU – wskazanie daty lub wersji projektu":
                 {
-                    s.SetPossibleOccurrences(Legislator.Enumerations.LegalActUnit.ProjectDesignation);
+                    s.SetPossibleOccurrences(Legislator.Enumerations.LegalActUnit.Project);
                     s.Group = StyleGroup.ParagraphSpecificForDesignationPart;
                     break;
                 }
@@ -348,7 +348,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     // Two unit types are set here, so the priority becomes the higher underlying
                     // value of Organ and Act.
-                    s.SetPossibleOccurrences(LegalActUnit.Organ, LegalActUnit.Act);
+                    s.SetPossibleOccurrences(LegalActUnit.DocumentAuthor, LegalActUnit.DocumentType);
                     s.Group = StyleGroup.ParagraphSpecificForHeaderPart;
                     break;
                 }
@@ -357,7 +357,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [DATA_AKTU – data uchwalenia lub wydania aktu]
                 case "DATA_AKTU – data uchwalenia lub wydania aktu":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ActDate);
+                    s.SetPossibleOccurrences(LegalActUnit.DocumentDate);
                     s.Group = StyleGroup.ParagraphSpecificForHeaderPart;
                     break;
                 }
@@ -366,7 +366,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [TYTUŁ_AKTU – przedmiot regulacji ustawy lub rozporządzenia]
                 case "TYTUŁ_AKTU – przedmiot regulacji ustawy lub rozporządzenia":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ActTitle);
+                    s.SetPossibleOccurrences(LegalActUnit.DocumentRegulationSubject);
                     s.Group = StyleGroup.ParagraphSpecificForHeaderPart;
                     break;
                 }
@@ -375,7 +375,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [NIEART_TEKST – tekst nieartykułowany (np. podst. prawna rozp. lub preambuła)]
                 case "NIEART_TEKST – tekst nieartykułowany (np. podst. prawna rozp. lub preambuła)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PreliminaryClause, LegalActUnit.Paragraph);
+                    s.SetPossibleOccurrences(LegalActUnit.Preamble, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphSpecificForHeaderPart;
                     break;
                 }
@@ -384,7 +384,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [TEKST"w porozumieniu:"]
                 case "TEKST\"w porozumieniu:\"":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.WithAgreementWith);
+                    s.SetPossibleOccurrences(LegalActUnit.TextInAgreement);
                     s.Group = StyleGroup.ParagraphSpecificForIntroductoryWordsPart;
                     break;
                 }
@@ -393,7 +393,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [NAZ_ORG_W_POROZUMIENIU – nazwa organu w porozumieniu z którym akt jest wydawany]
                 case "NAZ_ORG_W_POROZUMIENIU – nazwa organu w porozumieniu z którym akt jest wydawany":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.OrganNameInAgreement);
+                    s.SetPossibleOccurrences(LegalActUnit.AuthorNameInAgreement);
                     s.Group = StyleGroup.ParagraphSpecificForIntroductoryWordsPart;
                     break;
                 }
@@ -402,7 +402,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [NAZ_ORG_WYD – nazwa organu wydającego projektowany akt]
                 case "NAZ_ORG_WYD – nazwa organu wydającego projektowany akt":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.OrganNameIssuingTheDraftLegalAct);
+                    s.SetPossibleOccurrences(LegalActUnit.AuthorName);
                     s.Group = StyleGroup.ParagraphSpecificForIntroductoryWordsPart;
                     break;
                 }
@@ -423,7 +423,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [TYT(DZ)_OZN – oznaczenie tytułu lub działu]
                 case "TYT(DZ)_OZN – oznaczenie tytułu lub działu":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.TytleDesignation, LegalActUnit.DepartmentDesignation);
+                    s.SetPossibleOccurrences(LegalActUnit.Title, LegalActUnit.Section);
                     s.IsRoman = true;
                     s.Group = StyleGroup.ParagraphPartsOfText;
                     break;
@@ -433,7 +433,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ROZDZ(ODDZ)_PRZEDM – przedmiot regulacji rozdziału lub oddziału]
                 case "ROZDZ(ODDZ)_PRZEDM – przedmiot regulacji rozdziału lub oddziału":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterSubjectMatters);
+                    s.SetPossibleOccurrences(LegalActUnit.Heading);
                     s.Group = StyleGroup.ParagraphPartsOfText;
                     break;
                 }
@@ -442,7 +442,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [TYT(DZ)_PRZEDM – przedmiot regulacji tytułu lub działu]
                 case "TYT(DZ)_PRZEDM – przedmiot regulacji tytułu lub działu":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterSubjectMatters);
+                    s.SetPossibleOccurrences(LegalActUnit.Heading);
                     s.Group = StyleGroup.ParagraphPartsOfText;
                     break;
                 }
@@ -451,7 +451,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ROZDZ(ODDZ)_OZN – oznaczenie rozdziału lub oddziału]
                 case "ROZDZ(ODDZ)_OZN – oznaczenie rozdziału lub oddziału":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterDesignation, LegalActUnit.DivisionDesignation);
+                    s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
                     s.Group = StyleGroup.ParagraphPartsOfText;
                     break;
                 }
@@ -460,7 +460,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ART(§) – art. ustawy (§ np. rozporządzenia)]                
                 case "ART(§) – art. ustawy (§ np. rozporządzenia)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.ArticlePart);
+                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphEditorialUnits;
                     break;
                 }
@@ -469,7 +469,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [UST(§) – ust. (§ np. kodeksu)]                
                 case "UST(§) – ust. (§ np. kodeksu)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.ArticlePart);
+                    s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphEditorialUnits;
                     break;
                 }
@@ -499,7 +499,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [TIR – tiret]
                 case "TIR – tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphEditorialUnits;
                     break;
                 }
@@ -508,7 +508,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [2TIR – podwójny tiret]
                 case "2TIR – podwójny tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphEditorialUnits;
                     break;
                 }
@@ -517,7 +517,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CZ_WSP_PKT – część wspólna punktów]
                 case "CZ_WSP_PKT – część wspólna punktów":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphEditorialUnits;
                     break;
                 }
@@ -525,7 +525,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CZ_WSP_LIT – część wspólna liter]
                 case "CZ_WSP_LIT – część wspólna liter":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphEditorialUnits;
                     break;
                 }
@@ -534,7 +534,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CZ_WSP_TIR – część wspólna tiret]
                 case "CZ_WSP_TIR – część wspólna tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphEditorialUnits;
                     break;
                 }
@@ -543,7 +543,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CZ_WSP_2TIR – część wspólna podwójnych tiret]
                 case "CZ_WSP_2TIR – część wspólna podwójnych tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphEditorialUnits;
                     break;
                 }
@@ -561,7 +561,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CYT – cytat np. przysięgi]
                 case "CYT – cytat np. przysięgi":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Quote);
+                    s.SetPossibleOccurrences(LegalActUnit.Quotation);
                     s.Group = StyleGroup.ParagraphMiscellaneous;
                     break;
                 }
@@ -570,7 +570,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [S_KARN – sankcja karna w szczególności w Kodeksie karnym]
                 case "S_KARN – sankcja karna w szczególności w Kodeksie karnym":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PenaltyInParticular);
+                    s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
                     s.Group = StyleGroup.ParagraphMiscellaneous;
                     break;
                 }
@@ -579,7 +579,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [W_MAT(FIZ|CHEM) – wzór mat. (fiz. lub chem.)]
                 case "W_MAT(FIZ|CHEM) – wzór mat. (fiz. lub chem.)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.MathematicalFormula);
+                    s.SetPossibleOccurrences(LegalActUnit.MathFormula);
                     s.Group = StyleGroup.ParagraphMiscellaneous;
                     break;
                 }
@@ -680,7 +680,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CZ_WSP_P1_w_TABELI – część wsp. poziomu 1 numeracji w tabeli]
                 case "CZ_WSP_P1_w_TABELI – część wsp. poziomu 1 numeracji w tabeli":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphMiscellaneousInTable;
                     break;
                 }
@@ -689,7 +689,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CZ_WSP_P2_w_TABELI – część wsp. poziomu 2 numeracji w tabeli]
                 case "CZ_WSP_P2_w_TABELI – część wsp. poziomu 2 numeracji w tabeli":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphMiscellaneousInTable;
                     break;
                 }
@@ -698,7 +698,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CZ_WSP_P3_w_TABELI – część wsp. poziomu 3 numeracji w tabeli]
                 case "CZ_WSP_P3_w_TABELI – część wsp. poziomu 3 numeracji w tabeli":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphMiscellaneousInTable;
                     break;
                 }
@@ -707,7 +707,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CZ_WSP_P4_w_TABELI – część wsp. poziomu 4 numeracji w tabeli]
                 case "CZ_WSP_P4_w_TABELI – część wsp. poziomu 4 numeracji w tabeli":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphMiscellaneousInTable;
                     break;
                 }
@@ -716,7 +716,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ODNOŚNIK – treść odnośnika]
                 case "ODNOŚNIK – treść odnośnika":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.LegalLinker);
+                    s.SetPossibleOccurrences(LegalActUnit.FootnoteContent);
                     s.Group = StyleGroup.ParagraphLegalLinker;
                     break;
                 }
@@ -725,7 +725,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ODNOŚNIK_SPEC – treść odnośnika do odnośnika]
                 case "ODNOŚNIK_SPEC – treść odnośnika do odnośnika":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.LegalLinker);
+                    s.SetPossibleOccurrences(LegalActUnit.FootnoteContent);
                     s.Group = StyleGroup.ParagraphLegalLinker;
                     break;
                 }
@@ -753,7 +753,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CZ_WSP_LIT_ODNOŚNIKA – część wsp. liter odnośnika]
                 case "CZ_WSP_LIT_ODNOŚNIKA – część wsp. liter odnośnika":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphLegalLinker;
                     break;
                 }
@@ -762,7 +762,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CZ_WSP_PKT_ODNOŚNIKA – część wsp. punków odnośnika]
                 case "CZ_WSP_PKT_ODNOŚNIKA – część wsp. punków odnośnika":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphLegalLinker;
                     break;
                 }
@@ -771,7 +771,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [OZN_ZAŁĄCZNIKA – wskazanie nr załącznika]
                 case "OZN_ZAŁĄCZNIKA – wskazanie nr załącznika":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Annex);
+                    s.SetPossibleOccurrences(LegalActUnit.Attachment);
                     s.Group = StyleGroup.ParagraphAnnex;
                     break;
                 }
@@ -780,7 +780,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [TEKST"Załącznik(i) do ..."]
                 case "TEKST\"Załącznik(i) do ...\"":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.AnnexToAct);
+                    s.SetPossibleOccurrences(LegalActUnit.TextAttachments);
                     s.Group = StyleGroup.ParagraphAnnex;
                     break;
                 }
@@ -789,7 +789,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [TEKST"OBWIESZCZENIE"(NAZWA_ORGANU_WYDAJĄCEGO_OTJ)]
                 case "TEKST\"OBWIESZCZENIE\"(NAZWA_ORGANU_WYDAJĄCEGO_OTJ)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Organ, LegalActUnit.Act);
+                    s.SetPossibleOccurrences(LegalActUnit.DocumentAuthor, LegalActUnit.DocumentType);
                     s.Group = StyleGroup.ParagraphChangeOTJ;
                     break;
                 }
@@ -798,7 +798,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [DATA_OTJ – data wydania obwieszczenia tekstu jednolitego]
                 case "DATA_OTJ – data wydania obwieszczenia tekstu jednolitego":
                 {
-                    s.SetPossibleOccurrences(Legislator.Enumerations.LegalActUnit.ActDate);
+                    s.SetPossibleOccurrences(Legislator.Enumerations.LegalActUnit.DocumentDate);
                     s.Group = StyleGroup.ParagraphChangeOTJ;
                     break;
                 }
@@ -807,7 +807,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [TYTUŁ_OTJ – przedmiot obwieszczenia tekstu jednolitego]
                 case "TYTUŁ_OTJ – przedmiot obwieszczenia tekstu jednolitego":
                 {
-                    s.SetPossibleOccurrences(Legislator.Enumerations.LegalActUnit.ActTitle);
+                    s.SetPossibleOccurrences(Legislator.Enumerations.LegalActUnit.DocumentRegulationSubject);
                     s.Group = StyleGroup.ParagraphChangeOTJ;
                     break;
                 }
@@ -834,7 +834,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [CZ_WSP_PPKT_OTJ – część wsp. podpunktów w obwieszczeniu tekstu jednolitego]
                 case "CZ_WSP_PPKT_OTJ – część wsp. podpunktów w obwieszczeniu tekstu jednolitego":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeOTJ;
                     break;
                 }
@@ -853,7 +853,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/TYT(DZ)_OZN – zm. ozn. tytułu (działu) artykułem (punktem)]
                 case "Z/TYT(DZ)_OZN – zm. ozn. tytułu (działu) artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.TytleDesignation, LegalActUnit.DepartmentDesignation);
+                    s.SetPossibleOccurrences(LegalActUnit.Title, LegalActUnit.Section);
                     s.IsRoman = true;
                     s.Group = StyleGroup.ParagraphChange;
                     break;
@@ -863,7 +863,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) artykułem (punktem)]
                 case "Z/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterDesignation, LegalActUnit.DivisionDesignation);
+                    s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -872,7 +872,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/TYT(DZ)_PRZEDM – zmiana zm. przedm. tytułu lub działu artykułem (punktem)]
                 case "Z/TYT(DZ)_PRZEDM – zmiana zm. przedm. tytułu lub działu artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterSubjectMatters);
+                    s.SetPossibleOccurrences(LegalActUnit.Heading);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -881,7 +881,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) artykułem (punktem)]
                 case "Z/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterSubjectMatters);
+                    s.SetPossibleOccurrences(LegalActUnit.Heading);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -890,7 +890,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/ART(§) – zm. art. (§) artykułem (punktem)]
                 case "Z/ART(§) – zm. art. (§) artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.ArticlePart);
+                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -899,7 +899,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/UST(§) – zm. ust. (§) artykułem (punktem)]
                 case "Z/UST(§) – zm. ust. (§) artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.ArticlePart);
+                    s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -937,7 +937,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/TIR_w_PKT – zm. tir. w pkt artykułem (punktem)]
                 case "Z/TIR_w_PKT – zm. tir. w pkt artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -946,7 +946,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/TIR_w_LIT – zm. tir. w lit. artykułem (punktem)]
                 case "Z/TIR_w_LIT – zm. tir. w lit. artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -955,7 +955,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/TIR – zm. tir. artykułem (punktem)]
                 case "Z/TIR – zm. tir. artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -964,7 +964,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/2TIR_w_TIR – zm. podw. tir. w tir. artykułem (punktem)]
                 case "Z/2TIR_w_TIR – zm. podw. tir. w tir. artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -973,7 +973,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/2TIR_w_PKT – zm. podw. tir. w pkt artykułem (punktem)]
                 case "Z/2TIR_w_PKT – zm. podw. tir. w pkt artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -982,7 +982,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/2TIR_w_LIT – zm. podw. tir. w lit. artykułem (punktem)]
                 case "Z/2TIR_w_LIT – zm. podw. tir. w lit. artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -991,7 +991,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/2TIR – zm. podw. tir. artykułem (punktem)]
                 case "Z/2TIR – zm. podw. tir. artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -1000,7 +1000,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_2TIR – zm. części wspólnej podw. tir. artykułem (punktem)]
                 case "Z/CZ_WSP_2TIR – zm. części wspólnej podw. tir. artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -1009,7 +1009,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. artykułem (punktem)]
                 case "Z/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -1018,7 +1018,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt artykułem (punktem)]
                 case "Z/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -1027,7 +1027,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tir. artykułem (punktem)]
                 case "Z/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tir. artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -1036,7 +1036,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_LIT – zm. części wsp. lit. artykułem (punktem)]
                 case "Z/CZ_WSP_LIT – zm. części wsp. lit. artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -1045,7 +1045,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt artykułem (punktem)]
                 case "Z/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -1054,7 +1054,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_PKT – zm. części wsp. pkt artykułem (punktem)]
                 case "Z/CZ_WSP_PKT – zm. części wsp. pkt artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -1063,7 +1063,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_TIR – zm. części wsp. tir. artykułem (punktem)]
                 case "Z/CZ_WSP_TIR – zm. części wsp. tir. artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -1072,7 +1072,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. artykułem (punktem)]
                 case "Z/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -1081,7 +1081,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. w pkt artykułem (punktem)]
                 case "Z/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. w pkt artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChange;
                     break;
                 }
@@ -1108,7 +1108,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CYT – zm. cytatu np. przysięgi artykułem (punktem)]
                 case "Z/CYT – zm. cytatu np. przysięgi artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Quote);
+                    s.SetPossibleOccurrences(LegalActUnit.Quotation);
                     s.Group = StyleGroup.ParagraphChangeMiscellaneous;
                     break;
                 }
@@ -1117,7 +1117,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/NIEART_TEKST – zm. tekstu nieartykułowanego]
                 case "Z/NIEART_TEKST – zm. tekstu nieartykułowanego":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PreliminaryClause, LegalActUnit.Paragraph);
+                    s.SetPossibleOccurrences(LegalActUnit.Preamble, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphChangeMiscellaneous;
                     break;
                 }
@@ -1126,7 +1126,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/S_KARN – zm. sankcji karnej w szczególności w Kodeksie karnym]
                 case "Z/S_KARN – zm. sankcji karnej w szczególności w Kodeksie karnym":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PenaltyInParticular);
+                    s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
                     s.Group = StyleGroup.ParagraphChangeMiscellaneous;
                     break;
                 }
@@ -1135,7 +1135,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.) artykułem (punktem)]
                 case "Z/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.) artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.MathematicalFormula);
+                    s.SetPossibleOccurrences(LegalActUnit.MathFormula);
                     s.Group = StyleGroup.ParagraphChangeMiscellaneous;
                     break;
                 }
@@ -1144,7 +1144,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/ODNOŚNIKA – zm. tekstu odnośnika artykułem (punktem)]
                 case "Z/ODNOŚNIKA – zm. tekstu odnośnika artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.LegalLinker);
+                    s.SetPossibleOccurrences(LegalActUnit.FootnoteContent);
                     s.Group = StyleGroup.ParagraphChangeMiscellaneous;
                     break;
                 }
@@ -1201,7 +1201,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_PKT_w_ODNOŚNIKU – zm. części wsp. pkt w zmienianym odnośniku artykułem (punktem)]
                 case "Z/CZ_WSP_PKT_w_ODNOŚNIKU – zm. części wsp. pkt w zmienianym odnośniku artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeMiscellaneous;
                     break;
                 }
@@ -1210,7 +1210,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_PKT_ODNOŚNIKA – zm. części wsp. pkt odnośnika artykułem (punktem)]
                 case "Z/CZ_WSP_PKT_ODNOŚNIKA – zm. części wsp. pkt odnośnika artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeMiscellaneous;
                     break;
                 }
@@ -1219,7 +1219,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_LIT_w_PKT_w_ODNOŚNIKU – zm. części wsp. lit. w pkt w zmienianym odnośniku artykułem (punktem)]
                 case "Z/CZ_WSP_LIT_w_PKT_w_ODNOŚNIKU – zm. części wsp. lit. w pkt w zmienianym odnośniku artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeMiscellaneous;
                     break;
                 }
@@ -1228,7 +1228,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_LIT_w_PKT_ODNOŚNIKA – zm. części wsp. lit. w pkt odnośnika artykułem (punktem)]
                 case "Z/CZ_WSP_LIT_w_PKT_ODNOŚNIKA – zm. części wsp. lit. w pkt odnośnika artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeMiscellaneous;
                     break;
                 }
@@ -1237,7 +1237,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z/CZ_WSP_LIT_ODNOŚNIKA – zm. części wsp. lit odnośnika artykułem (punktem)]
                 case "Z/CZ_WSP_LIT_ODNOŚNIKA – zm. części wsp. lit odnośnika artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeMiscellaneous;
                     break;
                 }
@@ -1256,7 +1256,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/TYT(DZ)_OZN – zm. ozn. tytułu (działu) literą]
                 case "Z_LIT/TYT(DZ)_OZN – zm. ozn. tytułu (działu) literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.TytleDesignation, LegalActUnit.DepartmentDesignation);
+                    s.SetPossibleOccurrences(LegalActUnit.Title, LegalActUnit.Section);
                     s.IsRoman = true;
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
@@ -1266,7 +1266,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) literą]
                 case "Z_LIT/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterDesignation, LegalActUnit.DivisionDesignation);
+                    s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1275,7 +1275,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) literą]
                 case "Z_LIT/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterSubjectMatters);
+                    s.SetPossibleOccurrences(LegalActUnit.Heading);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1284,7 +1284,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/TYT(DZ)_PRZEDM – zm. przedm. tytułu (działu) literą]
                 case "Z_LIT/TYT(DZ)_PRZEDM – zm. przedm. tytułu (działu) literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterSubjectMatters);
+                    s.SetPossibleOccurrences(LegalActUnit.Heading);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1293,7 +1293,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/ART(§) – zm. art. (§) literą]
                 case "Z_LIT/ART(§) – zm. art. (§) literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.ArticlePart);
+                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1340,7 +1340,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/TIR_w_PKT – zm. tir. w pkt literą]
                 case "Z_LIT/TIR_w_PKT – zm. tir. w pkt literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1349,7 +1349,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/TIR_w_LIT – zm. tir. w lit. literą]
                 case "Z_LIT/TIR_w_LIT – zm. tir. w lit. literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1358,7 +1358,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/TIR – zm. tir. literą]
                 case "Z_LIT/TIR – zm. tir. literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1367,7 +1367,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/2TIR – zm. podw. tir. literą]
                 case "Z_LIT/2TIR – zm. podw. tir. literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1376,7 +1376,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/2TIR_w_LIT – zm. podw. tir. w lit. literą]
                 case "Z_LIT/2TIR_w_LIT – zm. podw. tir. w lit. literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1385,7 +1385,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/2TIR_w_PKT – zm. podw. tir. w pkt literą]
                 case "Z_LIT/2TIR_w_PKT – zm. podw. tir. w pkt literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1394,7 +1394,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/2TIR_w_TIR – zm. podw. tir. w tir. literą]
                 case "Z_LIT/2TIR_w_TIR – zm. podw. tir. w tir. literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1403,7 +1403,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/CZ_WSP_2TIR – zm. części wsp. podw. tir. literą]
                 case "Z_LIT/CZ_WSP_2TIR – zm. części wsp. podw. tir. literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1412,7 +1412,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. literą]
                 case "Z_LIT/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1421,7 +1421,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt literą]
                 case "Z_LIT/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1430,7 +1430,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tir. literą]
                 case "Z_LIT/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tir. literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1439,7 +1439,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/CZ_WSP_LIT – zm. części wsp. lit. literą]
                 case "Z_LIT/CZ_WSP_LIT – zm. części wsp. lit. literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1448,7 +1448,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt literą]
                 case "Z_LIT/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1457,7 +1457,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/CZ_WSP_PKT – zm. części wsp. pkt literą]
                 case "Z_LIT/CZ_WSP_PKT – zm. części wsp. pkt literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1466,7 +1466,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/CZ_WSP_TIR – zm. części wsp. tir. literą]
                 case "Z_LIT/CZ_WSP_TIR – zm. części wsp. tir. literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1475,7 +1475,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. literą]
                 case "Z_LIT/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1484,7 +1484,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. w pkt literą]
                 case "Z_LIT/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. w pkt literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeLetter;
                     break;
                 }
@@ -1493,7 +1493,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/CYT – zm. cytatu np. przysięgi literą]
                 case "Z_LIT/CYT – zm. cytatu np. przysięgi literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Quote);
+                    s.SetPossibleOccurrences(LegalActUnit.Quotation);
                     s.Group = StyleGroup.ParagraphChangeLetterMiscellaneous;
                     break;
                 }
@@ -1502,7 +1502,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/S_KARN – zm. sankcji karnej literą]
                 case "Z_LIT/S_KARN – zm. sankcji karnej literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PenaltyInParticular);
+                    s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
                     s.Group = StyleGroup.ParagraphChangeLetterMiscellaneous;
                     break;
                 }
@@ -1530,7 +1530,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.) literą]
                 case "Z_LIT/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.) literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.MathematicalFormula);
+                    s.SetPossibleOccurrences(LegalActUnit.MathFormula);
                     s.Group = StyleGroup.ParagraphChangeLetterMiscellaneous;
                     break;
                 }
@@ -1539,7 +1539,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/DZ_OZN – zm. ozn. działu tiret]
                 case "Z_TIR/DZ_OZN – zm. ozn. działu tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.TytleDesignation, LegalActUnit.DepartmentDesignation);
+                    s.SetPossibleOccurrences(LegalActUnit.Title, LegalActUnit.Section);
                     s.IsRoman = true;
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
@@ -1549,7 +1549,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) tiret]
                 case "Z_TIR/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterDesignation, LegalActUnit.DivisionDesignation);
+                    s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1558,7 +1558,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) tiret]
                 case "Z_TIR/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterSubjectMatters);
+                    s.SetPossibleOccurrences(LegalActUnit.Heading);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1567,7 +1567,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/DZ_PRZEDM – zm. przedm. działu tiret]
                 case "Z_TIR/DZ_PRZEDM – zm. przedm. działu tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterSubjectMatters);
+                    s.SetPossibleOccurrences(LegalActUnit.Heading);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1576,7 +1576,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/ART(§) – zm. art. (§) tiret]
                 case "Z_TIR/ART(§) – zm. art. (§) tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.ArticlePart);
+                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1585,7 +1585,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/UST(§) – zm. ust. (§) tiret]
                 case "Z_TIR/UST(§) – zm. ust. (§) tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.ArticlePart);
+                    s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1623,7 +1623,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/TIR_w_PKT – zm. tir. w pkt tiret]
                 case "Z_TIR/TIR_w_PKT – zm. tir. w pkt tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1632,7 +1632,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/TIR_w_LIT – zm. tir. w lit. tiret]
                 case "Z_TIR/TIR_w_LIT – zm. tir. w lit. tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1641,7 +1641,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/TIR – zm. tir. tiret]
                 case "Z_TIR/TIR – zm. tir. tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1650,7 +1650,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/2TIR_w_TIR – zm. podw. tir. w tir. tiret]
                 case "Z_TIR/2TIR_w_TIR – zm. podw. tir. w tir. tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1659,7 +1659,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/2TIR_w_PKT – zm. podw. tir. w pkt tiret]
                 case "Z_TIR/2TIR_w_PKT – zm. podw. tir. w pkt tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1668,7 +1668,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/2TIR_w_LIT – zm. podw. tir. w lit. tiret]
                 case "Z_TIR/2TIR_w_LIT – zm. podw. tir. w lit. tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1677,7 +1677,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. tiret]
                 case "Z_TIR/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1686,7 +1686,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. tiret]
                 case "Z_TIR/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1695,7 +1695,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/CZ_WSP_TIR – zm. części wsp. tir. tiret]
                 case "Z_TIR/CZ_WSP_TIR – zm. części wsp. tir. tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1704,7 +1704,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/CZ_WSP_PKT – zm. części wsp. pkt tiret]
                 case "Z_TIR/CZ_WSP_PKT – zm. części wsp. pkt tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1713,7 +1713,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt tiret]
                 case "Z_TIR/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1722,7 +1722,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/CZ_WSP_LIT – zm. części wsp. lit. tiret]
                 case "Z_TIR/CZ_WSP_LIT – zm. części wsp. lit. tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1731,7 +1731,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tir. tiret]
                 case "Z_TIR/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tir. tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1740,7 +1740,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt tiret]
                 case "Z_TIR/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1749,7 +1749,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. tiret]
                 case "Z_TIR/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1758,7 +1758,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/CZ_WSP_2TIR – zm. części wsp. podw. tir. tiret]
                 case "Z_TIR/CZ_WSP_2TIR – zm. części wsp. podw. tir. tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeTiret;
                     break;
                 }
@@ -1785,7 +1785,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/CYT – zm. cytatu np. przysięgi tiret]
                 case "Z_TIR/CYT – zm. cytatu np. przysięgi tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Quote);
+                    s.SetPossibleOccurrences(LegalActUnit.Quotation);
                     s.Group = StyleGroup.ParagraphChangeTiretMiscellaneous;
                     break;
                 }
@@ -1794,7 +1794,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/S_KARN – zm. sankcji karnej tiret]
                 case "Z_TIR/S_KARN – zm. sankcji karnej tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PenaltyInParticular);
+                    s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
                     s.Group = StyleGroup.ParagraphChangeTiretMiscellaneous;
                     break;
                 }
@@ -1803,7 +1803,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_TIR/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.) tiret]
                 case "Z_TIR/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.) tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.MathematicalFormula);
+                    s.SetPossibleOccurrences(LegalActUnit.MathFormula);
                     s.Group = StyleGroup.ParagraphChangeTiretMiscellaneous;
                     break;
                 }
@@ -1812,7 +1812,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) podwójnym tiret]
                 case "Z_2TIR/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterDesignation, LegalActUnit.DivisionDesignation);
+                    s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1821,7 +1821,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) podwójnym tiret]
                 case "Z_2TIR/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterSubjectMatters);
+                    s.SetPossibleOccurrences(LegalActUnit.Heading);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1830,7 +1830,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/ART(§) – zm. art. (§) podwójnym tiret]
                 case "Z_2TIR/ART(§) – zm. art. (§) podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.ArticlePart);
+                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1839,7 +1839,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/UST(§) – zm. ust. (§) podwójnym tiret]
                 case "Z_2TIR/UST(§) – zm. ust. (§) podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.ArticlePart);
+                    s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1877,7 +1877,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/TIR_w_PKT – zm. tir. w pkt podwójnym tiret]
                 case "Z_2TIR/TIR_w_PKT – zm. tir. w pkt podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1886,7 +1886,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/TIR_w_LIT – zm. tir. w lit. podwójnym tiret]
                 case "Z_2TIR/TIR_w_LIT – zm. tir. w lit. podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1895,7 +1895,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/TIR – zm. tir. podwójnym tiret]
                 case "Z_2TIR/TIR – zm. tir. podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1904,7 +1904,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/2TIR_w_TIR – zm. podw. tir. w tir. podwójnym tiret]
                 case "Z_2TIR/2TIR_w_TIR – zm. podw. tir. w tir. podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1913,7 +1913,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/2TIR_w_PKT – zm. podw. tir. w pkt podwójnym tiret]
                 case "Z_2TIR/2TIR_w_PKT – zm. podw. tir. w pkt podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1922,7 +1922,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/2TIR_w_LIT – zm. podw. tir. w lit. podwójnym tiret]
                 case "Z_2TIR/2TIR_w_LIT – zm. podw. tir. w lit. podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1931,7 +1931,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/2TIR – zm. podw. tir. podwójnym tiret]
                 case "Z_2TIR/2TIR – zm. podw. tir. podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1940,7 +1940,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. w pkt podwójnym tiret]
                 case "Z_2TIR/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. w pkt podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1949,7 +1949,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. podwójnym tiret]
                 case "Z_2TIR/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1958,7 +1958,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/CZ_WSP_TIR – zm. części wsp. tir. podwójnym tiret]
                 case "Z_2TIR/CZ_WSP_TIR – zm. części wsp. tir. podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1967,7 +1967,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/CZ_WSP_PKT – zm. części wsp. pkt podwójnym tiret]
                 case "Z_2TIR/CZ_WSP_PKT – zm. części wsp. pkt podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1976,7 +1976,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt podwójnym tiret]
                 case "Z_2TIR/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1985,7 +1985,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/CZ_WSP_LIT – zm. części wsp. lit. podwójnym tiret]
                 case "Z_2TIR/CZ_WSP_LIT – zm. części wsp. lit. podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -1994,7 +1994,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tiret podwójnym tiret]
                 case "Z_2TIR/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tiret podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -2003,7 +2003,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt podwójnym tiret]
                 case "Z_2TIR/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -2012,7 +2012,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. podwójnym tiret]
                 case "Z_2TIR/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -2021,7 +2021,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/CZ_WSP_2TIR – zm. części wsp. podw. tir. podwójnym tiret]
                 case "Z_2TIR/CZ_WSP_2TIR – zm. części wsp. podw. tir. podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiret;
                     break;
                 }
@@ -2048,7 +2048,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/CYT – zm. cytatu np. przysięgi podwójnym tiret]
                  case "Z_2TIR/CYT – zm. cytatu np. przysięgi podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Quote);
+                    s.SetPossibleOccurrences(LegalActUnit.Quotation);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiretMiscellaneous;
                     break;
                 }
@@ -2057,7 +2057,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_2TIR/S_KARN – zmiana sankcji karnej podwójnym tiret]
                 case "Z_2TIR/S_KARN – zmiana sankcji karnej podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PenaltyInParticular);
+                    s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiretMiscellaneous;
                     break;
                 }
@@ -2068,7 +2068,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 // "FIZ CHEM".
                 case "Z_2TIR/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.) podwójnym tiret":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.MathematicalFormula);
+                    s.SetPossibleOccurrences(LegalActUnit.MathFormula);
                     s.Group = StyleGroup.ParagraphChangeDoubleTiretMiscellaneous;
                     break;
                 }
@@ -2087,7 +2087,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/TYT(DZ)_OZN – zmiana zm. ozn. tytułu (działu) artykułem (punktem)]
                 case "ZZ/TYT(DZ)_OZN – zmiana zm. ozn. tytułu (działu) artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.TytleDesignation, LegalActUnit.DepartmentDesignation);
+                    s.SetPossibleOccurrences(LegalActUnit.Title, LegalActUnit.Section);
                     s.IsRoman = true;
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
@@ -2097,7 +2097,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/ROZDZ(ODDZ)_OZN – zmiana zm. ozn. rozdz. (oddz.) artykułem (punktem)]
                 case "ZZ/ROZDZ(ODDZ)_OZN – zmiana zm. ozn. rozdz. (oddz.) artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterDesignation, LegalActUnit.DivisionDesignation);
+                    s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2106,7 +2106,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/TYT(DZ)_PRZEDM – zmiana zm. przedm. tytułu lub działu artykułem (punktem)]
                 case "ZZ/TYT(DZ)_PRZEDM – zmiana zm. przedm. tytułu lub działu artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterSubjectMatters);
+                    s.SetPossibleOccurrences(LegalActUnit.Heading);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2115,7 +2115,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/ROZDZ(ODDZ)_PRZEDM – zmiana zm. przedm. rozdz. (oddz.) artykułem (punktem)]
                 case "ZZ/ROZDZ(ODDZ)_PRZEDM – zmiana zm. przedm. rozdz. (oddz.) artykułem (punktem)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.ChapterSubjectMatters);
+                    s.SetPossibleOccurrences(LegalActUnit.Heading);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2124,7 +2124,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/ART(§) – zmiana zm. art. (§)]
                 case "ZZ/ART(§) – zmiana zm. art. (§)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.ArticlePart);
+                    s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2133,7 +2133,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/UST(§) – zmiana zm. ust. (§)]
                 case "ZZ/UST(§) – zmiana zm. ust. (§)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.ArticlePart);
+                    s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2171,7 +2171,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/TIR_w_PKT – zmiana zm. tir. w pkt]
                 case "ZZ/TIR_w_PKT – zmiana zm. tir. w pkt":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2180,7 +2180,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/TIR_w_LIT – zmiana zm. tir. w lit.]
                 case "ZZ/TIR_w_LIT – zmiana zm. tir. w lit.":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2189,7 +2189,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/TIR – zmiana zm. tir.]
                 case "ZZ/TIR – zmiana zm. tir.":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Tiret);
+                    s.SetPossibleOccurrences(LegalActUnit.Dash);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2198,7 +2198,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/2TIR_w_TIR – zmiana zm. podw. tir. w tir.]
                 case "ZZ/2TIR_w_TIR – zmiana zm. podw. tir. w tir.":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2207,7 +2207,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/2TIR_w_PKT – zmiana zm. podw. tir. w pkt]
                 case "ZZ/2TIR_w_PKT – zmiana zm. podw. tir. w pkt":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2216,7 +2216,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/2TIR_w_LIT – zmiana zm. podw. tir. w lit.]
                 case "ZZ/2TIR_w_LIT – zmiana zm. podw. tir. w lit.":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2225,7 +2225,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/2TIR – zmiana zm. podw. tir.]
                 case "ZZ/2TIR – zmiana zm. podw. tir.":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.DoubleTiret);
+                    s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2234,7 +2234,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/CZ_WSP_TIR_w_PKT – zmiana zm. części wsp. tir. w pkt]
                 case "ZZ/CZ_WSP_TIR_w_PKT – zmiana zm. części wsp. tir. w pkt":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2243,7 +2243,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/CZ_WSP_TIR_w_LIT – zmiana zm. części wsp. tir. w lit.]
                 case "ZZ/CZ_WSP_TIR_w_LIT – zmiana zm. części wsp. tir. w lit.":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2252,7 +2252,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/CZ_WSP_TIR – zmiana. zm. części wsp. tir.]
                 case "ZZ/CZ_WSP_TIR – zmiana. zm. części wsp. tir.":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2261,7 +2261,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/CZ_WSP_PKT – zmiana. zm. części wsp. pkt]
                 case "ZZ/CZ_WSP_PKT – zmiana. zm. części wsp. pkt":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2270,7 +2270,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/CZ_WSP_LIT_w_PKT – zmiana zm. części wsp. lit. w pkt]
                 case "ZZ/CZ_WSP_LIT_w_PKT – zmiana zm. części wsp. lit. w pkt":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2279,7 +2279,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/CZ_WSP_LIT – zmiana. zm. części wsp. lit.]
                 case "ZZ/CZ_WSP_LIT – zmiana. zm. części wsp. lit.":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2288,7 +2288,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/CZ_WSP_2TIR_w_TIR – zmiana zm. części wsp. podw. tir. w tir.]
                 case "ZZ/CZ_WSP_2TIR_w_TIR – zmiana zm. części wsp. podw. tir. w tir.":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2297,7 +2297,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/CZ_WSP_2TIR_w_PKT – zmiana zm. części wsp. podw. tir. w pkt]
                 case "ZZ/CZ_WSP_2TIR_w_PKT – zmiana zm. części wsp. podw. tir. w pkt":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2306,7 +2306,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/CZ_WSP_2TIR_w_LIT – zmiana zm. części wsp. podw. tir. w lit.]
                 case "ZZ/CZ_WSP_2TIR_w_LIT – zmiana zm. części wsp. podw. tir. w lit.":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2315,7 +2315,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/CZ_WSP_2TIR – zmiana zm. części wsp. podw. tir.]
                 case "ZZ/CZ_WSP_2TIR – zmiana zm. części wsp. podw. tir.":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PointCommonPart);
+                    s.SetPossibleOccurrences(LegalActUnit.CommonPart);
                     s.Group = StyleGroup.ParagraphChangeChange;
                     break;
                 }
@@ -2342,7 +2342,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/CYT – zmiana zm. cytatu np. przysięgi]
                 case "ZZ/CYT – zmiana zm. cytatu np. przysięgi":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Quote);
+                    s.SetPossibleOccurrences(LegalActUnit.Quotation);
                     s.Group = StyleGroup.ParagraphChangeChangeMiscellaneous;
                     break;
                 }
@@ -2351,7 +2351,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/S_KARN – zmiana zm. sankcji karnej]
                 case "ZZ/S_KARN – zmiana zm. sankcji karnej":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.PenaltyInParticular);
+                    s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
                     s.Group = StyleGroup.ParagraphChangeChangeMiscellaneous;
                     break;
                 }
@@ -2360,7 +2360,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [ZZ/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.)]
                 case "ZZ/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.)":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.MathematicalFormula);
+                    s.SetPossibleOccurrences(LegalActUnit.MathFormula);
                     s.Group = StyleGroup.ParagraphChangeChangeMiscellaneous;
                     break;
                 }

@@ -21,8 +21,8 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
         public XElement Execute(XElement xml)
         {
             ConnectXmlFragments(xml.Elements());
-            ConnectXmlFragments(xml.Elements(N(LegalActUnit.Indent.GetElementName())));
-            ConnectXmlFragments(xml.Elements(N(LegalActUnit.SingleParagraph.GetElementName())));
+            ConnectXmlFragments(xml.Elements(N(LegalActUnit.Dash.GetElementName())));
+            ConnectXmlFragments(xml.Elements(N(LegalActUnit.Par.GetElementName())));
             ConnectXmlFragmentsInTables(xml);
             return xml;
         }
@@ -51,7 +51,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                         foreach (var element in paragraph.Elements().ToArray())
                         {
                             var lastElement = element;
-                            if (lastElement.Name.LocalName == LegalActUnit.Fragment.GetElementName())
+                            if (lastElement.Name.LocalName == LegalActUnit.Run.GetElementName())
                             {
                                 lastElement = ConnectWithnextFragment(lastElement);
                             }
@@ -68,7 +68,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
         private XElement ConnectWithnextFragment(XElement element)
         {
             var nextElement = element.NextElement();
-            if (nextElement.IsNotNull() && nextElement.Name.LocalName == LegalActUnit.Fragment.GetElementName())
+            if (nextElement.IsNotNull() && nextElement.Name.LocalName == LegalActUnit.Run.GetElementName())
             {
                 bool attributesAreEqual = true;
                 foreach (var att in nextElement.Attributes())

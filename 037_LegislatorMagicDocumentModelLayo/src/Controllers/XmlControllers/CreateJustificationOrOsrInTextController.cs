@@ -14,7 +14,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
         /// </summary>
         public XElement Execute(XElement xml, LegalActUnit unitTypeToBuild)
         {
-            LegalActUnit JustificationOrOsrUnit = unitTypeToBuild == LegalActUnit.Justification ? LegalActUnit.Osr : LegalActUnit.Justification;
+            LegalActUnit JustificationOrOsrUnit = unitTypeToBuild == LegalActUnit.JustificationAttachmentInDocumentText ? LegalActUnit.OsrAttachmentInDocumentText : LegalActUnit.JustificationAttachmentInDocumentText;
 
             XElement JustificationOrOsrElement = null;
             foreach (var element in xml.Elements().ToArray())
@@ -28,16 +28,16 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                     if (JustificationOrOsrElement.IsNotNull())
                     {
                         if (element.Name.LocalName == LegalActUnit.NestedAttachment.GetElementName()
-                            || element.Name.LocalName == LegalActUnit.ArticleParagraphPoint.GetElementName() || element.Name.LocalName == LegalActUnit.ArticlePointLetter.GetElementName()
-                            || element.Name.LocalName == LegalActUnit.AttachmentsContainer.GetElementName() || element.Name.LocalName == LegalActUnit.Attachment.GetElementName()
-                            || element.Name.LocalName == JustificationOrOsrUnit.GetElementName() || element.Name.LocalName == LegalActUnit.ArticlePointIndent.GetElementName())
+                            || element.Name.LocalName == LegalActUnit.Point.GetElementName() || element.Name.LocalName == LegalActUnit.Letter.GetElementName()
+                            || element.Name.LocalName == LegalActUnit.Attachments.GetElementName() || element.Name.LocalName == LegalActUnit.Attachment.GetElementName()
+                            || element.Name.LocalName == JustificationOrOsrUnit.GetElementName() || element.Name.LocalName == LegalActUnit.Dash.GetElementName())
                         {
                             // Any stop element ends the whole scan, so later target units in this
                             // parent are not filled.
                             break;
                         }
 
-                        if (element.Name.LocalName != LegalActUnit.ArticleLetter.GetElementName())
+                        if (element.Name.LocalName != LegalActUnit.Letter.GetElementName())
                         {
                             element.Remove();
                             JustificationOrOsrElement.Add(element);
@@ -60,7 +60,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                 // and the unit is marked with a header attribute instead.
                 foreach (var item in element.Elements().ToArray())
                 {
-                    if (item.Name.LocalName != LegalActUnit.Fragment.GetElementName())
+                    if (item.Name.LocalName != LegalActUnit.Run.GetElementName())
                     {
                         break;
                     }

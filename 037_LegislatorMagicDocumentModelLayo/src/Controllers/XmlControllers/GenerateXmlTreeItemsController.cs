@@ -100,8 +100,8 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
             // a następnie podmienia ją za istniejący element (w innym razie podmiana nastąpiłaby na wstawionym elemencie).
             using (CreateJustificationOrOsrInTextController controller = new CreateJustificationOrOsrInTextController())
             {
-                actXml = controller.Execute(actXml, LegalActUnit.Osr);
-                actXml = controller.Execute(actXml, LegalActUnit.Justification);
+                actXml = controller.Execute(actXml, LegalActUnit.OsrAttachmentInDocumentText);
+                actXml = controller.Execute(actXml, LegalActUnit.JustificationAttachmentInDocumentText);
             }
 
             using (RemovePageBreakAfterSignaturePartController controller = new RemovePageBreakAfterSignaturePartController())

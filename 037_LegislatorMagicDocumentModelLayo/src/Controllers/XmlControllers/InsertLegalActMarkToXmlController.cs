@@ -23,10 +23,10 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
 
         public XElement Execute(XElement xml)
         {
-            XElement actSign = xml.Element(N(LegalActUnit.ActSign.GetElementName()));
-            XElement actDate = xml.Element(N(LegalActUnit.ActDate.GetElementName()));
-            XElement actPublisher = xml.Element(N(LegalActUnit.ActPublisher.GetElementName()));
-            XElement actTitle = xml.Element(N(LegalActUnit.ActTitle.GetElementName()));
+            XElement actSign = xml.Element(N(LegalActUnit.DocumentType.GetElementName()));
+            XElement actDate = xml.Element(N(LegalActUnit.DocumentDate.GetElementName()));
+            XElement actPublisher = xml.Element(N(LegalActUnit.DocumentAuthor.GetElementName()));
+            XElement actTitle = xml.Element(N(LegalActUnit.DocumentRegulationSubject.GetElementName()));
             // Without a sign element the act keeps the Unknown type and an empty number.
             string elementName = LegalActType.Unknown.GetElementName();
             string description = LegalActType.Unknown.GetDescription();
@@ -64,7 +64,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
             {
                 // The publisher is lower-cased and then title-cased in the current culture.
                 publikator = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(actPublisher.Attribute("autor").Value().ToLower());
-                xmlPublikator = new XElement(N(LegalActUnit.ActPublisher.GetElementName()), 
+                xmlPublikator = new XElement(N(LegalActUnit.DocumentAuthor.GetElementName()), 
                                              new XAttribute("id", string.Empty.GenerateId()), 
                                              new XAttribute("glowny", "tak"), 
                                              publikator);
@@ -72,12 +72,12 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
 
             if (actTitle.IsNotNull())
             {
-                xmlTytulAktu = new XElement(N(LegalActUnit.ActTitleSubject.GetElementName()),
+                xmlTytulAktu = new XElement(N(LegalActUnit.DocumentRegulationSubject.GetElementName()),
                                             new XAttribute("id", string.Empty.GenerateId()),
                                             actTitle.Nodes());
             }
 
-            XElement xmlLegalAct = new XElement(N(LegalActUnit.LegalAct.GetElementName()), 
+            XElement xmlLegalAct = new XElement(N(LegalActUnit.DocumentMark.GetElementName()), 
                                                 new XAttribute("id", string.Empty.GenerateId()),
                                                 new XAttribute("status-aktu", "projekt"),
                                                 new XAttribute("nazwa", elementName),

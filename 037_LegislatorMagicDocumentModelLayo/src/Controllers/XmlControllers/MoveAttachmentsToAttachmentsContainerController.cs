@@ -16,7 +16,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
         {
             // The container is created once with paragraph number 0 and a fresh id, and inserted
             // only if at least one attachment exists.
-            var attachmentsContainer = new XElement(N(LegalActUnit.AttachmentsContainer.GetElementName()),
+            var attachmentsContainer = new XElement(N(LegalActUnit.Attachments.GetElementName()),
                     new XAttribute("id", string.Empty.GenerateId()), new XAttribute("nr-akapitu", 0));
 
             bool attachmentsContainerAdded = false;

@@ -38,13 +38,13 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                 {
                     // Any of these closing parts of an act ends the collection, so nothing after
                     // it is moved, even if a later attachment marker follows.
-                    if (element.Name.LocalName == LegalActUnit.BinaryPicture.GetElementName()
-                        || element.Name.LocalName == LegalActUnit.Sign.GetElementName()
+                    if (element.Name.LocalName == LegalActUnit.Image.GetElementName()
+                        || element.Name.LocalName == LegalActUnit.Signatures.GetElementName()
                         || element.Name.LocalName == LegalActUnit.CommissionInfo.GetElementName()
                         || element.Name.LocalName == LegalActUnit.AddressingData.GetElementName()
-                        || element.Name.LocalName == LegalActUnit.Osr.GetElementName()
+                        || element.Name.LocalName == LegalActUnit.OsrAttachmentInDocumentText.GetElementName()
                         || element.Name.LocalName == LegalActUnit.MinisterData.GetElementName()
-                        || element.Name.LocalName == LegalActUnit.Justification.GetElementName())
+                        || element.Name.LocalName == LegalActUnit.JustificationAttachmentInDocumentText.GetElementName())
                         break;
 
                     // Sound-marker visualisations are left in place at the top level rather than
@@ -98,14 +98,14 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
 
                 XElement[] attachmentElements = attachment.Elements().ToArray();
 
-                xmlParagraph = new XElement(N(LegalActUnit.AttachmentTitle.GetElementName()));
+                xmlParagraph = new XElement(N(LegalActUnit.AttachmentName.GetElementName()));
 
                 for (int i = 0; i < attachmentElements.Length; i++)
                 {
                     XElement runElement = attachmentElements[i];
                     // Only consecutive fragments at the start form the title; the first other
                     // element stops the scan.
-                    if (runElement.Name.LocalName != LegalActUnit.Fragment.GetElementName())
+                    if (runElement.Name.LocalName != LegalActUnit.Run.GetElementName())
                         break;
 
                     runElement = RemovePageBreakFromRun(runElement);

@@ -33,7 +33,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
             // bookmark to take its name from.
             xml = RemoveEmptyParagraphsWithoutBookmark(xml);
 
-            var attachmentsToConvert = xml.Elements(N(LegalActUnit.BinaryPicture.GetElementName())).Where(x => x.HasElement("zakladka")); ;
+            var attachmentsToConvert = xml.Elements(N(LegalActUnit.Image.GetElementName())).Where(x => x.HasElement("zakladka")); ;
 
             if (attachmentsToConvert.Count() > 0)
             {
@@ -54,7 +54,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
 
         private XElement RemoveEmptyParagraphsWithoutBookmark(XElement xml)
         {
-            var attachmentsToRemove = xml.Elements(N(LegalActUnit.BinaryPicture.GetElementName())).Where(x => !x.HasElement("zakladka"));
+            var attachmentsToRemove = xml.Elements(N(LegalActUnit.Image.GetElementName())).Where(x => !x.HasElement("zakladka"));
 
             if (attachmentsToRemove.Count() > 0)
             {
@@ -74,7 +74,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                 {
                     // Renaming changes the element in place, and the query filters by the old
                     // name, so it is evaluated only while looping.
-                    paragraph.Name = N(LegalActUnit.BinaryPicture.GetElementName());
+                    paragraph.Name = N(LegalActUnit.Image.GetElementName());
                     paragraph.Add(new XAttribute("naglowek", "nie"),
                                   new XAttribute("tytul", "nie"),
                                   new XAttribute("hiperlacze", "nie"),

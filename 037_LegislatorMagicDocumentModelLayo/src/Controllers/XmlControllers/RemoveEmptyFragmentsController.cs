@@ -19,7 +19,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
 
         public XElement Execute(XElement xml)
         {
-            xml.Descendants(N(LegalActUnit.Fragment.GetElementName())).Where(x => x.Value().IsNullOrEmpty() && !x.HasElements).Remove();
+            xml.Descendants(N(LegalActUnit.Run.GetElementName())).Where(x => x.Value().IsNullOrEmpty() && !x.HasElements).Remove();
             return xml;
         }
 

@@ -15,11 +15,11 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
     {
         public XElement Execute(XElement actXml)
         {
-            var signXmls = actXml.Elements().Where(x => x.Name.LocalName == LegalActUnit.SignatoryPart.GetElementName() && x.Descendants().Where(y => y.Name.LocalName == LegalActUnit.SignatoryArea.GetElementName()).Count() > 0);
+            var signXmls = actXml.Elements().Where(x => x.Name.LocalName == LegalActUnit.Signatures.GetElementName() && x.Descendants().Where(y => y.Name.LocalName == LegalActUnit.Signature.GetElementName()).Count() > 0);
             if (signXmls.Count() > 0)
             {
                 // The names say "after", but the test checks the node before the signatory part.
-                var firstElementAfterSignXmls = signXmls.Where(x => x.PreviousNode.IsNotNull() && x.PreviousNode is XElement && (x.PreviousNode as XElement).Name.LocalName == LegalActUnit.PageBreakAfter.GetElementName());
+                var firstElementAfterSignXmls = signXmls.Where(x => x.PreviousNode.IsNotNull() && x.PreviousNode is XElement && (x.PreviousNode as XElement).Name.LocalName == LegalActUnit.PageBreak.GetElementName());
                 if (firstElementAfterSignXmls.Count() > 0)
                 {
                     var firstElementsAfterSignXmls = firstElementAfterSignXmls.ToArray();
@@ -30,7 +30,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                         if (firstElementsAfterSignXmls[i].Value.Trim().IsNullOrEmpty())
                             firstElementsAfterSignXmls[i].Remove();
                         else
-                            firstElementsAfterSignXmls[i].Descendants().Where(y => y.Name.LocalName == LegalActUnit.SignatoryArea.GetElementName()).Remove();
+                            firstElementsAfterSignXmls[i].Descendants().Where(y => y.Name.LocalName == LegalActUnit.Signature.GetElementName()).Remove();
                     }
                 }
             }

@@ -74,7 +74,7 @@ namespace Legislator.Magic.WordAddin.Controllers.CreateXmlWithAppendedImages
 
                     // Marks are read from the legal-act root element of the generated XML,
                     // together with the configured author list.
-                    mar.LoadFromLegalActMarkXml(xml.Element(EdapConsts.N(CommonShared.Extensions.EnumExtensions.GetElementName(LegalActUnit.LegalAct))), authors);
+                    mar.LoadFromLegalActMarkXml(xml.Element(EdapConsts.N(CommonShared.Extensions.EnumExtensions.GetElementName(LegalActUnit.DocumentMark))), authors);
                     zipx.AppendFile(ZipxFiles.MARK, mar.GetXml().ToByteArray(), "");
                 }
             }

@@ -222,7 +222,7 @@ namespace Legislator.Magic.WordAddin.Controllers.ElementsControllers
                 {
                     LegalActType legalActType = LegalActType.Unknown;
                     //Sprawdzam czy tytuł jest zgodny z tytułami aktów prawnych
-                    foreach(String actUnitPattern in LegalActUnit.Law.GetNumberPattern())
+                    foreach(String actUnitPattern in LegalActUnit.DocumentType.GetNumberPattern())
                     {
                         System.Text.RegularExpressions.Capture actTypeCapture = actUnitPattern.GetMatchCapture("ozn", actTypeRun);
                         if (actTypeCapture.IsNotNull() && actTypeCapture.Value.IsNotNullOrEmpty())

@@ -34,7 +34,7 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
             XElement footnotes = WordmlElementXml;
             if (footnotes.IsNotNull())
             {
-                XElement przypisy = new XElement(N(LegalActUnit.Footnotes.GetElementName()), new XAttribute("id", string.Empty.GenerateId()));
+                XElement przypisy = new XElement(N(LegalActUnit.FootnotesContent.GetElementName()), new XAttribute("id", string.Empty.GenerateId()));
                 foreach (var element in footnotes.Elements())
                 {
                     int id = element.Attribute(W("id")).Value().ToInt();
@@ -42,7 +42,7 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
                     {
                         string puid = string.Empty.GenerateId();
                         XElement przypis = (from x in RootXml.Descendants()
-                                            where x.Name.LocalName == LegalActUnit.FootnoteQuote.GetElementName() && x.Attribute("nr").Value() == id.ToString()
+                                            where x.Name.LocalName == LegalActUnit.FootnoteContent.GetElementName() && x.Attribute("nr").Value() == id.ToString()
                                             select x).FirstOrDefault();
 
                         if (przypis.IsNotNull())
