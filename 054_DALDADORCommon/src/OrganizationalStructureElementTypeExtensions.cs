@@ -1,4 +1,3 @@
-using System;
 using DALDADOR.Common.Attributes;
 
 using DALDADOR.Common.Enumerations;

@@ -1,4 +1,3 @@
-using System;
 using System.Xml.Linq;
 
 using CommonShared.Extensions;

@@ -1,4 +1,3 @@
-using System;
 using CommonShared.Extensions;
 using System.Xml.Linq;
 

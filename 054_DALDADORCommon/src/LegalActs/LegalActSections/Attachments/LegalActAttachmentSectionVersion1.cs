@@ -1,4 +1,3 @@
-using System;
 using System.Xml.Linq;
 using DALDADOR.Common.LegalActs.Model;
 using CommonShared.Extensions;

@@ -1,4 +1,3 @@
-using System;
 using DALDADOR.Common.LegalActs.Model;
 using CommonShared.Common.Extensions;
 using CommonShared.Extensions;
