@@ -98,7 +98,7 @@ namespace Legislator.Updater.Common.Services
             {
                 return XElement.Load(chooseConfigFilePath).Value;
             }
-            return Path.Combine(GetConfigDirPath(), "Legislator.data.conf");
+            return Path.Combine(GetConfigDirPath(), "Legislator.Data.conf");
         }
 
         private void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)

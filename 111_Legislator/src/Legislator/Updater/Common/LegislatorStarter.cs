@@ -149,11 +149,11 @@ namespace Legislator.Updater.Common
                 {
                     if (item.FileExists())
                     {
-                        // The relative path is the part after confDir; a leading backslash is
+                        // The relative path is the part after confDir; a leading separator is
                         // stripped because Path.Combine would otherwise treat the rest as rooted
                         // and drop toPath.
                         var path = item.Remove(0, confDir.Length);
-                        if (path.StartsWith("\\"))
+                        if (path.StartsWith(Path.DirectorySeparatorChar.ToString()))
                         {
                             path = path.Substring(1);
                         }

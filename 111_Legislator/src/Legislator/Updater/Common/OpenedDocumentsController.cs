@@ -29,16 +29,17 @@ namespace Legislator.Updater.Common
 
         /// <summary>
         /// Matches by substring of the upper-cased process name, so any process whose name contains
-        /// VELVENEX.UI, WINWORD or OUTLOOK counts.
+        /// VELVENEX.UI, WINWORD or OUTLOOK counts. A process that has ended since the list was taken has
+        /// no name to read (Mono throws) and counts as closed.
         /// </summary>
         public bool IsLegislatorStarted()
         {
-            return Process.GetProcesses().Where((x) => { return x.ProcessName != null && (x.ProcessName.ToUpper().Contains("VELVENEX.UI") || x.ProcessName.ToUpper().Contains("WINWORD") || x.ProcessName.ToUpper().Contains("OUTLOOK")); }).Count() > 0;
+            return Process.GetProcesses().Where((x) => { try { return x.ProcessName != null && (x.ProcessName.ToUpper().Contains("VELVENEX.UI") || x.ProcessName.ToUpper().Contains("WINWORD") || x.ProcessName.ToUpper().Contains("OUTLOOK")); } catch (InvalidOperationException) { return false; } }).Count() > 0;
         }
 
         private System.Collections.Generic.IEnumerable<Process> GetProcesses()
         {
-            return Process.GetProcesses().Where((x) => { return x.ProcessName != null && (x.ProcessName.ToUpper().Contains("VELVENEX.UI") || x.ProcessName.ToUpper().Contains("WINWORD") || x.ProcessName.ToUpper().Contains("OUTLOOK")); });
+            return Process.GetProcesses().Where((x) => { try { return x.ProcessName != null && (x.ProcessName.ToUpper().Contains("VELVENEX.UI") || x.ProcessName.ToUpper().Contains("WINWORD") || x.ProcessName.ToUpper().Contains("OUTLOOK")); } catch (InvalidOperationException) { return false; } });
         }
 
         #region IDisposable Support

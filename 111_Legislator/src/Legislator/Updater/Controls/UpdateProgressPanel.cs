@@ -196,7 +196,7 @@ namespace Legislator.Updater.Controls
                     try
                     {
                         string pathToCopy = file.Remove(0, dir1.Length);
-                        if (pathToCopy.StartsWith("\\"))
+                        if (pathToCopy.StartsWith(Path.DirectorySeparatorChar.ToString()))
                         {
                             pathToCopy = pathToCopy.Substring(1);
                         }
@@ -259,7 +259,7 @@ namespace Legislator.Updater.Controls
         private bool CloseWordDocuments()
         {
             Process[] ProcessList = System.Diagnostics.Process.GetProcesses();
-            var processList = ProcessList.Where(x => { return x.ProcessName.ToUpper().Contains("WINWORD"); });
+            var processList = ProcessList.Where(x => { try { return x.ProcessName.ToUpper().Contains("WINWORD"); } catch (InvalidOperationException) { return false; } });
             if (processList.Count() > 0)
             {
                 if (MessageBox.Show("Program Microsoft Word uniemożliwia zainstalowanie aktualizacji! Zamknij wszystkie otwarte dokumenty i kliknij przycisk OK.", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
@@ -317,7 +317,7 @@ namespace Legislator.Updater.Controls
                     try
                     {
                         string pathToCopy = file.Remove(0, dir.Length);
-                        if (pathToCopy.StartsWith("\\"))
+                        if (pathToCopy.StartsWith(Path.DirectorySeparatorChar.ToString()))
                         {
                             pathToCopy = pathToCopy.Substring(1);
                         }

@@ -334,8 +334,8 @@ namespace Legislator.Updater.Forms
 
                                      // False from InstallPatch means every patch is already
                                      // logged, so nothing is downloading and the form can close at
-                                     // once.
-                                     bool ip = this.InstallPatch(0);
+                                     // once; so does a build without patches.
+                                     bool ip = info.Patches.Count() > 0 && this.InstallPatch(0);
 
                                      if (!ip)
                                          this.BeforeClose(true, DialogResult.OK);
