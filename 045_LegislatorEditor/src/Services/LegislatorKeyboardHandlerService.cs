@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using System.Drawing;
 using CommonShared.Attributes;
 using Legislator.Editor.Services.Model;
 using Legislator.Editor.Services.Visitors;
