@@ -9,7 +9,7 @@ namespace Legislator.BackstageViewControls.ContentControls
     using Controls;
     using DevExpress.XtraBars.Ribbon;
     using DevExpress.XtraEditors.Controls;
-    using Forms.Controllers;
+    using Legislator.Forms.Controllers;
     using System;
     
     using System.ComponentModel;

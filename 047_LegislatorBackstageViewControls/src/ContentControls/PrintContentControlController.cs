@@ -1,7 +1,7 @@
 namespace Legislator.BackstageViewControls.ContentControls
 {
     using BackstageViewControls.Controllers;
-    using Forms.Controllers;
+    using Legislator.Forms.Controllers;
     using System.Windows.Forms;
     using ContainersControls;
 

@@ -18,6 +18,10 @@ namespace Legislator.Security.Models
     Premium = 2,
     [Category("Legislator Premium Proces")]
     [Description("Premium Proces")]
-    Process = 3
+    Process = 3,
+    // The edition the options' configuration list (062) compares with: its new-documents tab is disabled.
+    [Category("Legislator Kancelaria")]
+    [Description("Kancelaria")]
+    Kancelaria = 4
   }
 }

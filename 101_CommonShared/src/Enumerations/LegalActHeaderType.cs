@@ -18,5 +18,11 @@ namespace CommonShared.Enumerations
 
         [Description("Jak dla Ustaw Sejmu RP")]
         AsLaw = 3,
+
+        /// <summary>
+        /// The header as plain text, without a layout (the default formatting page of the options, 062).
+        /// </summary>
+        [Description("Tekst bez układu")]
+        RawText = 4,
     }
 }

@@ -73,9 +73,10 @@ namespace DevExpress.XtraBars.Ribbon
     {
         private BackstageViewClientControl contentControl;
 
+        /// <summary>The tab's content; a tab made in code gets an empty one on first use.</summary>
         public BackstageViewClientControl ContentControl
         {
-            get => contentControl;
+            get => contentControl ?? (contentControl = new BackstageViewClientControl());
             set { contentControl = value; Owner?.ShowSelected(); }
         }
 
@@ -99,7 +100,7 @@ namespace DevExpress.XtraBars.Ribbon
     /// <summary>The content shown for a backstage tab.</summary>
     public class BackstageViewClientControl : XtraEditors.XtraScrollableControl { }
 
-    public class BackstageViewItemCollection : CollectionBase
+    public class BackstageViewItemCollection : CollectionBase, IEnumerable<BackstageViewItemBase>
     {
         private readonly BackstageViewControl owner;
         internal BackstageViewItemCollection(BackstageViewControl owner) { this.owner = owner; }
@@ -110,6 +111,7 @@ namespace DevExpress.XtraBars.Ribbon
         public void Remove(BackstageViewItemBase item) => List.Remove(item);
         public bool Contains(BackstageViewItemBase item) => List.Contains(item);
         public int IndexOf(BackstageViewItemBase item) => List.IndexOf(item);
+        IEnumerator<BackstageViewItemBase> IEnumerable<BackstageViewItemBase>.GetEnumerator() => List.Cast<BackstageViewItemBase>().GetEnumerator();
         protected override void OnInsertComplete(int index, object value) { ((BackstageViewItemBase)value).Owner = owner; owner.ShowItems(); }
         protected override void OnRemoveComplete(int index, object value) => owner.ShowItems();
         protected override void OnClearComplete() => owner.ShowItems();

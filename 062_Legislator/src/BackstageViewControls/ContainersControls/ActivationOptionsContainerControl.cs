@@ -21,7 +21,7 @@ namespace Legislator.BackstageViewControls.ContainersControls
     /// <summary>
     /// Kontrolka kontenera form aktywacji.
     /// </summary>
-    public class ActivationOptionsContainerControl : LegislatorUserControl, IActivationOptionsContainerControl
+    public partial class ActivationOptionsContainerControl : LegislatorUserControl, IActivationOptionsContainerControl
     {
         /// <summary>
         /// Standard key is required and the other three are optional, but they must follow in this
@@ -222,7 +222,7 @@ namespace Legislator.BackstageViewControls.ContainersControls
                 {
                     // The key is checked against the tax id of the default institution. Changing
                     // the institution can therefore change the result for the same key.
-                    if (LicenseKeyValidatorController.IsValid(input.Text, ConfigFileController.ConfigFile.Institutions.GetDefault().TaxId, type, ref info))
+                    if (LicenseKeyValidatorController.IsValid(input.Text, ConfigFileController.ConfigFile.Institutions.GetDefault().TaxId, type, out info))
                     {
                         var keyInfo = LicenseKeyValidatorController.KeyInfo;
 

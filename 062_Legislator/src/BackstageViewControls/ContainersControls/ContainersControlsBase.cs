@@ -95,6 +95,27 @@ namespace Legislator.BackstageViewControls.ContainersControls
 
         }
 
+        /// <summary>
+        /// The first control of type T on this page, searched depth first; null when there is none.
+        /// </summary>
+        protected T GetControl<T>() where T : Control
+        {
+            var controls = new Stack<Control>(Controls.Cast<Control>().Reverse());
+            while (controls.Count > 0)
+            {
+                var control = controls.Pop();
+                if (control is T found)
+                {
+                    return found;
+                }
+                foreach (Control child in control.Controls.Cast<Control>().Reverse())
+                {
+                    controls.Push(child);
+                }
+            }
+            return null;
+        }
+
         protected IEnumerable<Component> EnumerateComponents()
         {
             // Reflects over this instance's declared fields of any visibility and yields only

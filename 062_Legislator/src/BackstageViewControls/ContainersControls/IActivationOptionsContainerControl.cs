@@ -9,7 +9,7 @@ namespace Legislator.BackstageViewControls.ContainersControls
     {
         Configuration.Controllers.IConfigFileControllerSingleton ConfigFileController { get; }
 
-        Forms.Controllers.IMessageBoxControllerSingleton MessageBoxController { get; }
+        Legislator.Forms.Controllers.IMessageBoxControllerSingleton MessageBoxController { get; }
 
         Security.Controllers.ILicenseKeyValidatorControllerSingleton LicenseKeyValidatorController { get; }
 

@@ -9,13 +9,13 @@ namespace Legislator.BackstageViewControls.ContainersControls
     {
         Configuration.Controllers.IConfigFileControllerSingleton ConfigFileController { get; }
 
-        Forms.Controllers.IMessageBoxControllerSingleton MessageBoxController { get; }
+        Legislator.Forms.Controllers.IMessageBoxControllerSingleton MessageBoxController { get; }
 
-        Forms.Controllers.ILegislativeBodyDialogFormControllerSingleton DialogController { get; }
+        Legislator.Forms.Controllers.ILegislativeBodyDialogFormControllerSingleton DialogController { get; }
 
         Configuration.Controllers.IOfficeMailboxHelperControllerSingleton OfficeMailboxHelper { get; }
 
-        Forms.Controllers.ILegalActTypesDialogFormControllerSingleton LegalActTypesController { get; }
+        Legislator.Forms.Controllers.ILegalActTypesDialogFormControllerSingleton LegalActTypesController { get; }
 
         void LoadData();
 

@@ -7,7 +7,7 @@ namespace Legislator.BackstageViewControls.ContainersControls
     {
         VELVENEX.Editor.Plugins.Managment.IPluginManagerControllerSingleton PluginManagerController { get; }
         Configuration.Controllers.IConfigFileControllerSingleton ConfigFileController { get; }
-        Forms.Controllers.IMessageBoxControllerSingleton MessageBoxController { get; }
+        Legislator.Forms.Controllers.IMessageBoxControllerSingleton MessageBoxController { get; }
 
         Configuration.Controllers.ILogFileControllerSingleton LogFileController { get; }
 

@@ -125,6 +125,54 @@ namespace Solmeren.Common.Enumerations
         /// </summary>
         [Description("Portable Document Format")]
         [Category("pdf")]
-        PDF2BIP = 201
+        PDF2BIP = 201,
+
+        // The names the backstage's export page (047) uses, each the same number as the member it means, with that
+        // member's texts; EDAP and EPAP are the editor's own archive formats, which give a folder.
+        [Description("Dokument programu Word")]
+        [Category("docx")]
+        Docx = DOCX,
+        [Description("Dokument programu Word 97-2003")]
+        [Category("doc")]
+        Doc = DOC,
+        [Description("Dokument XML programu Word")]
+        [Category("xml")]
+        WordML = WORDML,
+        [Description("Tekst sformatowany RTF")]
+        [Category("rtf")]
+        Rtf = RTF,
+        [Description("Plik tekstowy OpenDocument")]
+        [Category("odt")]
+        Odt = ODT,
+        [Description("Strona sieci Web")]
+        [Category("html")]
+        Html = HTML,
+        [Description("Publikacja elektroniczna")]
+        [Category("epub")]
+        Epub = EPUB,
+        [Description("Document XAML")]
+        [Category("xaml")]
+        Xaml = XAML,
+        [Description("Prezentacja Programu PowerPoint")]
+        [Category("pptx")]
+        PowerPoint = POWER_POINT,
+        [Description("Obraz TIFF")]
+        [Category("tiff")]
+        Tiff = TIFF,
+        [Description("Obraz PNG")]
+        [Category("png")]
+        Png = PNG,
+        [Description("Obraz Jpeg")]
+        [Category("jpg")]
+        Jpg = JPEG,
+        [Description("Obraz BMP")]
+        [Category("bmp")]
+        Bmp = BMP,
+        [Description("Archiwum ZIP w formacie EDAP")]
+        [Category("edap")]
+        Edap = 400,
+        [Description("Archiwum ZIP w formacie EPAP")]
+        [Category("epap")]
+        Epap = 401
     }
 }

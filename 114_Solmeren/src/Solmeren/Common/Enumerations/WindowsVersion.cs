@@ -74,6 +74,12 @@ namespace Solmeren.Common.Enumerations
         Win10 = 10,
 
         /// <summary>
+        ///     Windows 10 under the name the backstage's browser setup (047) uses.
+        /// </summary>
+        [Description("Windows 10")]
+        Windows10 = Win10,
+
+        /// <summary>
         ///     Windows NT 3.1
         /// </summary>
         [Description("Windows NT 3.1")]
