@@ -309,6 +309,17 @@ namespace System.Xml.Linq
             return xmlString;
         }
 
+        /// <summary>
+        /// The XML text as an element, with the same handling of a lone space between tags as the
+        /// byte overload. Empty text gives null.
+        /// </summary>
+        public static XElement ToXElement(this string xml)
+        {
+            if (string.IsNullOrEmpty(xml))
+                return null;
+            return XElement.Parse(xml.Replace("> </", ">\u00A0</"));
+        }
+
         public static XElement ToXElement(this byte[] bytes)
         {
             if (bytes != null)
