@@ -153,7 +153,7 @@ namespace Solmeren.ArchivePackages
                 files.Add(file.FullName);
                 // Metadata for a loose file is expected at Metadane/<full file name>.xml, so
                 // "a.pdf" maps to "a.pdf.xml".
-                metadata.Add(string.Format("{0}{1}", Path.Combine(this.PathDic[MainDirectoriesName.Metadata].FullName, file.Name), FileFormats.xml.GetDescription()));
+                metadata.Add(string.Format("{0}{1}", Path.Combine(this.PathDic[MainDirectoriesName.Metadata].FullName, file.Name), FileFormats.Xml.GetDescription()));
 
                 // Replace removes every occurrence of the extension text, not only the trailing
                 // one; "x.pdf.pdf" becomes "x".
@@ -287,7 +287,7 @@ namespace Solmeren.ArchivePackages
             if (doc.Action != null && doc.Action.Exists)
             {
                 // Each document's action file is saved as <key>.xml in Sprawy.
-                FileInfo file = new FileInfo(Path.Combine(this.PathDic[MainDirectoriesName.Action].FullName, (name + FileFormats.xml.GetDescription())));
+                FileInfo file = new FileInfo(Path.Combine(this.PathDic[MainDirectoriesName.Action].FullName, (name + FileFormats.Xml.GetDescription())));
                 doc.Action.CopyTo(file.FullName, true);
             }
         }
@@ -321,13 +321,13 @@ namespace Solmeren.ArchivePackages
 
                     // Appends ".xml" when the extension does not contain the xml category, e.g.
                     // "a.pdf" becomes "a.pdf.xml".
-                    if (!Path.GetExtension(extension).ToLower().Contains(FileFormats.xml.GetCategory()))
+                    if (!Path.GetExtension(extension).ToLower().Contains(FileFormats.Xml.GetCategory()))
                     {
-                        extension += FileFormats.xml.GetDescription();
+                        extension += FileFormats.Xml.GetDescription();
                     }
-                    else if (!extension.ToLower().Contains(FileFormats.xml.GetDescription() + FileFormats.xml.GetDescription()) && string.IsNullOrEmpty(Path.GetExtension(Path.GetFileNameWithoutExtension(extension))))
+                    else if (!extension.ToLower().Contains(FileFormats.Xml.GetDescription() + FileFormats.Xml.GetDescription()) && string.IsNullOrEmpty(Path.GetExtension(Path.GetFileNameWithoutExtension(extension))))
                     {
-                        extension += FileFormats.xml.GetDescription();
+                        extension += FileFormats.Xml.GetDescription();
                     }
                     // Every metadata file is then redirected into a "Wniosek" subfolder of the
                     // chosen folder.

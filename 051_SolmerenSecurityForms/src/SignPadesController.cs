@@ -61,9 +61,9 @@ namespace Solmeren.Security.Forms
 
             switch (journal)
             {
-                case OfficialJournal.MonitorRzeczpospolitej:
+                case OfficialJournal.NARODOWY_BANK_POLSKI:
                     return global::Solmeren.Security.Forms.Properties.Resources.NBP_logo;
-                case OfficialJournal.MonitorSadowyIAdministracyjny:
+                case OfficialJournal.KOMISJA_NADZORU_FINANSOWEGO:
                     return global::Solmeren.Security.Forms.Properties.Resources.LogoKnf_wersja_podstawowa;
                 default:
                     // Journals without a mapped office get no logo; callers must handle null.

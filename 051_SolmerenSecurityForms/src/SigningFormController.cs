@@ -918,12 +918,12 @@ namespace Solmeren.Security.Forms
                 if (journalSymbol.IsNotNullOrEmpty())
                 {
                     logoY = 620;
-                    if (journalSymbol == OfficialJournal.JournalC.GetSymbol())
+                    if (journalSymbol == OfficialJournal.NARODOWY_BANK_POLSKI.GetSymbolValue())
                     {
                         logo = Properties.Resources.nes_nbp.ToByteArray(System.Drawing.Imaging.ImageFormat.Png);
 
                     }
-                    else if (journalSymbol == OfficialJournal.JournalY.GetSymbol())
+                    else if (journalSymbol == OfficialJournal.KOMISJA_NADZORU_FINANSOWEGO.GetSymbolValue())
                     {
                         logo = Properties.Resources.nes_knf.ToByteArray(System.Drawing.Imaging.ImageFormat.Png);
                     }

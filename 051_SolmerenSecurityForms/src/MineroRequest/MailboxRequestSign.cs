@@ -47,7 +47,7 @@ namespace Solmeren.Security.Forms.MineroRequest
                 // cancellation.
                 SignningResult = SignningResult.Error;
                 IsSigning = true;
-                SolmerenLogger.Log(Common.Logger.ErrorLevels.info, "Rozpoczęto podpisywanie wniosku MINERO");
+                SolmerenLogger.Log(ErrorLevels.Info, "Rozpoczęto podpisywanie wniosku MINERO");
                 if (Args == null || Args.Length == 0)
                 {
                     throw new Exception("Nie przekazano parametrów wywołania aplikacji!");
@@ -102,7 +102,7 @@ namespace Solmeren.Security.Forms.MineroRequest
                 {
                     this.SignningResult = SignningResult.Canceled;
                 }
-                SolmerenLogger.Log(Common.Logger.ErrorLevels.error, ex);
+                SolmerenLogger.Log(ErrorLevels.Error, ex);
                 // On error the form stays open, showing the message and the OK button.
                 allowClose = false;
                 btnClose.Visible = true;

@@ -73,12 +73,12 @@ namespace Solmeren.Security.Forms.SignatureInfos
                                 //Ogólne
                                 ListViewGroup gr = new ListViewGroup("Ogólne");
                                 int avGrIndex = lv.Groups.Add(gr);
-                                AppendListViewItem(lv, "Wystawca", (tst.SignerID as X509CertStoreSelector).IssuerAsString, avGrIndex);
+                                AppendListViewItem(lv, "Wystawca", (tst.SignerID as X509CertStoreSelector).Issuer.ToString(), avGrIndex);
                                 // btnCert_Click reads this Tag. If parsing fails before this line,
                                 // the Tag stays unset.
                                 btnCert.Tag = serialNumber;
                                 AppendListViewItem(lv, "Numer seryjny", serialNumber, avGrIndex);
-                                AppendListViewItem(lv, "Podpis", BitConverter.ToString((byte[])cmsSignedData.SignedContent.GetContent()).Replace("-", " "), avGrIndex);
+                                AppendListViewItem(lv, "Podpis", BitConverter.ToString(((CmsProcessableByteArray)cmsSignedData.SignedContent).GetByteArray()).Replace("-", " "), avGrIndex);
 
                                 //Znacznik Czasu (TST)
                                 ListViewGroup gr2 = new ListViewGroup("Znacznik czasu");
@@ -88,7 +88,7 @@ namespace Solmeren.Security.Forms.SignatureInfos
                                 AppendListViewItem(lv, "Token transakcji", BitConverter.ToString(tst.TimeStampInfo.Nonce.ToByteArray()), avGrIndex2);
                                 // When the token has no TSA name, the issuer from the signer
                                 // identifier is shown instead.
-                                AppendListViewItem(lv, "Urząd znakowania czasem", (tst.TimeStampInfo.Tsa == null) ? (tst.SignerID as X509CertStoreSelector).IssuerAsString : tst.TimeStampInfo.Tsa.Name.ToString(), avGrIndex2);
+                                AppendListViewItem(lv, "Urząd znakowania czasem", (tst.TimeStampInfo.Tsa == null) ? (tst.SignerID as X509CertStoreSelector).Issuer.ToString() : tst.TimeStampInfo.Tsa.Name.ToString(), avGrIndex2);
                                 AppendListViewItem(lv, "Algorytm", getAlgorithm(tst.TimeStampInfo.MessageImprintAlgOid), avGrIndex2);
                                 AppendListViewItem(lv, "Skrót oznakowanych danych", BitConverter.ToString(tst.TimeStampInfo.TstInfo.MessageImprint.GetHashedMessage()).Replace("-", " "), avGrIndex2);
                                 AppendListViewItem(lv, "Identyfikator polityki", tst.TimeStampInfo.Policy, avGrIndex2);
@@ -105,7 +105,7 @@ namespace Solmeren.Security.Forms.SignatureInfos
                                 AppendListViewItem(lv, "Czas lokalny UTC", dt.ToShortDateString() + " " + dt.ToLongTimeString() + " +" + delta.ToString().PadLeft(2, '0') + ":00", avGrIndex3);
                                 // The order of Hashtable keys is undefined, so the order of these
                                 // rows is not guaranteed.
-                                Hashtable ht = tst.SignedAttributes.ToHashtable();
+                                Hashtable ht = new Hashtable(tst.SignedAttributes.ToDictionary().ToDictionary(p => (object)p.Key, p => p.Value));
                                 foreach (object key in ht.Keys)
                                 {
                                     string s = key.ToString().Trim();

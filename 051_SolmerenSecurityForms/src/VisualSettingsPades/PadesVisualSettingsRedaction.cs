@@ -80,7 +80,7 @@ namespace Solmeren.Security.Forms.VisualSettingsPades
             // A null or empty symbol leaves the widget without a background.
             if (this.journalSymbol.IsNotNullOrEmpty())
             {
-                Solmeren.Common.Enumerations.OfficialJournal journal = Solmeren.Common.Enumerations.OfficialJournalInfo.FindBySymbol(this.journalSymbol);
+                Solmeren.Common.Enumerations.OfficialJournal journal = this.journalSymbol.GetEnumBySymbol<Solmeren.Common.Enumerations.OfficialJournal>();
 
                 Bitmap image = SignPadesController.GetImageForJournalOffice(journal);
                 // A null image also leaves the widget without a background.

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using CommonShared.Extensions;
+using Solmeren.Common.Extensions;
 using Solmeren.Zipx;
 
 namespace Solmeren.Nes

@@ -56,7 +56,7 @@ namespace Solmeren.Security.SBXML.Signing
 			if(!Initialized)
 			{
 				string sbxml = "YOUR_SECUREBLACKBOX_LICENSE_KEY";
-				__Global.SetLicenseKey(sbxml);
+				SBUtils.__Global.SetLicenseKey(sbxml);
 				Initialized = true;
 			}
 		}
