@@ -939,7 +939,7 @@ namespace Solmeren.Security.Forms
                     pdfSigner.SignPdfFile(filename, settings.Certificate.ToX509Certificate2(false),
                                           Solmeren.Nes.Xades.Signature.Parameters.
                                               CommitmentTypeId.ProofOfIntegrity, String.IsNullOrEmpty( location)?settings.Location:location, true,
-                                          "http://time.certum.pl", logo, loc, logoX, logoY, 220, 50, 10,TmpX, !doNotShowPadesInPdf);
+                                          string.IsNullOrEmpty(settings.TsaUrl) ? SigningController.DefaultTsaUrl : settings.TsaUrl, logo, loc, logoX, logoY, 220, 50, 10,TmpX, !doNotShowPadesInPdf);
                     if (TmpX.FileExists())
                     {
                         TmpX.FileCopy(filename);

@@ -78,7 +78,7 @@ namespace Solmeren.Security.Forms.MineroRequest
                     this.Text = appTitle + " - Podpisywanie dokumentu";
                     this.lblHeader.Text = "Podpisywanie dokumentu";
                     this.lblInfo.Visible = true;
-                    var tspSettings = TspProxySettings.Create(Solmeren.CommonClasses.Networking.ProxySettings.GetDefault(), "http://time.certum.pl");
+                    var tspSettings = TspProxySettings.Create(Solmeren.CommonClasses.Networking.ProxySettings.GetDefault(), SigningController.DefaultTsaUrl);
                     SigningController.OpenAndSaveDocument(Parameter);
 
                     bool certNotOnCRL = true;

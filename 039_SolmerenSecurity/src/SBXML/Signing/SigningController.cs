@@ -50,6 +50,19 @@ namespace Solmeren.Security.SBXML.Signing
 		public const string CERTUM_TSP = "http://time.certum.pl";
 		public const string PEMI_TSP = "http://tsa.pemi.pl/timestamp/";
 
+		/// <summary>
+		/// The time-stamp server used when the settings name none: the "TsaUrl" application
+		/// setting, else Certum's public server.
+		/// </summary>
+		public static string DefaultTsaUrl
+		{
+			get
+			{
+				var configured = System.Configuration.ConfigurationManager.AppSettings["TsaUrl"];
+				return string.IsNullOrEmpty(configured) ? CERTUM_TSP : configured;
+			}
+		}
+
 		public static void Initialize()
 		{
 			// Only the first call sets the license key; later calls do nothing.
@@ -772,7 +785,7 @@ namespace Solmeren.Security.SBXML.Signing
 						UseHTTPProxy = settings.ProxyUse,
 						KeepAlivePolicy = SBHTTPSClient.TSBHTTPKeepAlivePolicy.kapPreferKeepAlive
 					},
-					URL = CERTUM_TSP
+					URL = string.IsNullOrEmpty(settings.TsaUrl) ? DefaultTsaUrl : settings.TsaUrl
 				};
 				// The TSP client is created only for forms above BES; with IgnoreTimestampFailure
 				// set, a failed timestamp request does not stop signing.

@@ -35,7 +35,7 @@ namespace Solmeren.Security.SBXML.Signing
                 var proxyServerSettings = WebRequest.GetSystemWebProxy();
                 if (proxyServerSettings != null)
                 {
-                    Uri uri = proxyServerSettings.GetProxy(new Uri("http://time.certum.pl"));
+                    Uri uri = proxyServerSettings.GetProxy(new Uri(SigningController.DefaultTsaUrl));
                     if (uri != null)
                     {
                         // With no proxy configured GetProxy returns the target address itself, so
@@ -58,7 +58,7 @@ namespace Solmeren.Security.SBXML.Signing
             // These defaults are set after the proxy lookup, whether it worked or not.
             UserName = string.Empty;
             Password = string.Empty;
-            TsaUrl = "http://time.certum.pl";
+            TsaUrl = SigningController.DefaultTsaUrl;
             TsaCertificateSerial = string.Empty;
         }
         #endregion

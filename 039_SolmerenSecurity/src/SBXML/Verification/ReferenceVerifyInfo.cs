@@ -751,7 +751,10 @@ namespace Solmeren.Security.SBXML.Verification
         private void LoadDocument(string fileName)
         {
             Document = new TElXMLDOMDocument();
-            Document.LoadFromStream(new FileStream(fileName, FileMode.Open, FileAccess.Read), string.Empty, true);
+            using (var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+            {
+                Document.LoadFromStream(stream, string.Empty, true);
+            }
             FileName = fileName;
         }
 

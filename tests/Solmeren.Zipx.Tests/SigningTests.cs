@@ -1,0 +1,180 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Math;
+using Org.BouncyCastle.Pkcs;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.X509;
+using Solmeren.CommonClasses.Networking;
+using Solmeren.Security.Forms;
+using Solmeren.Security.SBXML.Signing;
+using Solmeren.Security.SBXML.Verification;
+using Solmeren.Zipx;
+using Xunit;
+using BcCertificate = Org.BouncyCastle.X509.X509Certificate;
+
+namespace Solmeren.Zipx.Tests
+{
+    /// <summary>
+    /// A signing certificate made as a .pfx file and installed in the user's personal store, the
+    /// way a signer installs one, and the local time-stamp server; removed when the tests end.
+    /// </summary>
+    public sealed class SignerFixture : IDisposable
+    {
+        public X509Certificate2 Certificate { get; }
+        public TimestampServer.TimestampServer Server { get; }
+
+        public SignerFixture()
+        {
+            var keys = new RsaKeyPairGenerator();
+            keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
+            AsymmetricCipherKeyPair pair = keys.GenerateKeyPair();
+            var name = new X509Name("CN=Jan Kowalski, O=Urząd Gminy Testowo");
+            var generator = new X509V3CertificateGenerator();
+            generator.SetSerialNumber(BigInteger.ValueOf(DateTime.UtcNow.Ticks));
+            generator.SetIssuerDN(name);
+            generator.SetSubjectDN(name);
+            generator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+            generator.SetNotAfter(DateTime.UtcNow.AddYears(1));
+            generator.SetPublicKey(pair.Public);
+            generator.AddExtension(X509Extensions.KeyUsage, true, new KeyUsage(KeyUsage.DigitalSignature | KeyUsage.NonRepudiation));
+            BcCertificate certificate = generator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", pair.Private));
+
+            var pkcs12 = new Pkcs12StoreBuilder().SetUseDerEncoding(true).Build();
+            pkcs12.SetKeyEntry("signer", new AsymmetricKeyEntry(pair.Private), new[] { new X509CertificateEntry(certificate) });
+            var pfx = ZipxPackageTests.NewPath("podpisujacy.pfx");
+            using (var file = File.Create(pfx))
+            {
+                pkcs12.Save(file, "haslo".ToCharArray(), new SecureRandom());
+            }
+
+            // Mono's certmgr installs the certificate with its private key (X509Store.Add keeps
+            // only the certificate); the signer's own certificate is its root, so it is trusted
+            // too, and so is the time-stamp server's.
+            Certmgr("-add -c -p haslo My", pfx);
+            Certificate = new X509Certificate2(certificate.GetEncoded());
+            Trust(Certificate.RawData);
+
+            Server = new TimestampServer.TimestampServer(38000 + new Random().Next(1000));
+            Server.Start();
+            Trust(Server.Certificate.GetEncoded());
+        }
+
+        private static void Certmgr(string arguments, string file)
+        {
+            var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("certmgr", arguments + " \"" + file + "\"")
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+        }
+
+        private void Trust(byte[] certificate)
+        {
+            var file = ZipxPackageTests.NewPath("zaufany.cer");
+            File.WriteAllBytes(file, certificate);
+            Certmgr("-add -c Trust", file);
+            trusted.Add(new X509Certificate2(certificate));
+        }
+
+        private readonly System.Collections.Generic.List<X509Certificate2> trusted = new System.Collections.Generic.List<X509Certificate2>();
+
+        public SignSettings Settings(XadesType form)
+        {
+            return new SignSettings(DateTime.Now)
+            {
+                Certificate = WinCertStorageForm.GetCertificateBySerialNumber(Certificate.SerialNumber),
+                XAdESType = form,
+                HashType = HashType.Inherited,
+                CommitmentTypeIndication = CommitmentTypeIndication.Proof_of_approval,
+                UseEnvelopedTransform = true
+            };
+        }
+
+        public void Dispose()
+        {
+            Server.Dispose();
+            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            store.Remove(Certificate);
+            store.Close();
+            var root = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+            root.Open(OpenFlags.ReadWrite);
+            trusted.ForEach(root.Remove);
+            root.Close();
+        }
+    }
+
+    /// <summary>
+    /// Signing the act of a package with XAdES, verifying it, and what tampering and removing do;
+    /// time-stamps from the local server.
+    /// </summary>
+    public class SigningTests : IClassFixture<SignerFixture>
+    {
+        private readonly SignerFixture signer;
+
+        public SigningTests(SignerFixture signer)
+        {
+            this.signer = signer;
+        }
+
+        private static TspProxySettings Tsa(string url)
+        {
+            return TspProxySettings.Create(ProxySettings.GetDefault(), url);
+        }
+
+        private void SignAct(IZipxFileController zipx, XadesType form)
+        {
+            var act = zipx.GetFilePath(ZipxFiles.XML);
+            Assert.True(new SignSynchronouslyController().Sign(act, act, true, false, CounterSignOption.First, Tsa(signer.Server.Url), signer.Settings(form)));
+            zipx.Save(ZipxFiles.XML, act, true);
+        }
+
+        [Fact]
+        public void SignedActVerifiesUntilABytChangesAndCanBeUnsigned()
+        {
+            var path = ZipxPackageTests.CreateAct();
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                SignAct(zipx, XadesType.BES);
+            }
+
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                Assert.True(zipx.IsSigned);
+                Assert.Equal(VerifyResult.vrOk, SecurityFormController.Verify(zipx, false).Result);
+
+                var act = zipx.GetFilePath(ZipxFiles.XML);
+                File.WriteAllText(act, File.ReadAllText(act).Replace("podjęcia", "podjęciu"));
+                zipx.Save(ZipxFiles.XML, act, true);
+                Assert.NotEqual(VerifyResult.vrOk, SecurityFormController.Verify(zipx, false).Result);
+
+                Assert.True(zipx.RemoveSignatures(saveToZipx: true));
+            }
+
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                Assert.False(zipx.IsSigned);
+            }
+        }
+
+        [Fact]
+        public void TimestampedSignatureTakesItsTimestampFromTheServer()
+        {
+            var path = ZipxPackageTests.CreateAct();
+            int before = signer.Server.Stamped;
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                SignAct(zipx, XadesType.T);
+                Assert.Equal(before + 1, signer.Server.Stamped);
+                Assert.Contains(zipx.GetXml().Descendants(), x => x.Name.LocalName == "EncapsulatedTimeStamp");
+                var result = SecurityFormController.Verify(zipx, false);
+                Assert.True(result.Result == VerifyResult.vrOk, result.ResultText);
+            }
+        }
+    }
+}
