@@ -176,5 +176,34 @@ namespace Solmeren.Zipx.Tests
                 Assert.True(result.Result == VerifyResult.vrOk, result.ResultText);
             }
         }
+    
+        [Fact]
+        public void SignedPdfVerifiesUntilItsContentChanges()
+        {
+            var pdf = ZipxPackageTests.NewPath("uchwala.pdf");
+            using (var file = File.Create(pdf))
+            {
+                var document = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(document, file);
+                document.Open();
+                document.Add(new iTextSharp.text.Paragraph("Uchwala wchodzi w zycie z dniem podjecia."));
+                document.Close();
+            }
+
+            Assert.False(SigningFormController.VerifyPadesSignature(pdf));
+            Assert.True(SigningFormController.SignPades(pdf, signer.Settings(XadesType.BES), DateTime.Now, false));
+            Assert.True(SigningFormController.VerifyPadesSignature(pdf));
+            using (var file = File.OpenRead(pdf))
+            {
+                Assert.Equal(new[] { "Jan Kowalski" }, new Solmeren.Security.SBBPDF.Verification.PadesVerifier().GetSigners(file));
+            }
+
+            var bytes = File.ReadAllBytes(pdf);
+            var text = System.Text.Encoding.ASCII.GetString(bytes);
+            int at = text.IndexOf("/Producer (", StringComparison.Ordinal) + 12;
+            bytes[at] = (byte)'X';
+            File.WriteAllBytes(pdf, bytes);
+            Assert.False(SigningFormController.VerifyPadesSignature(pdf));
+        }
     }
 }

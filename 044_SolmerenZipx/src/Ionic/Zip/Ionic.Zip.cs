@@ -353,9 +353,9 @@ namespace Ionic.Zip
                         foreach (System.IO.DirectoryInfo d in dirInfo.GetDirectories())
                         {
                             string pth = dirToCompress;
-                            if (!pth.EndsWith(@"\"))
+                            if (!pth.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                             {
-                                pth = pth + @"\";
+                                pth = pth + System.IO.Path.DirectorySeparatorChar;
                             }
                             var archiveDirPath = d.FullName.Replace(pth, String.Empty);
                             module.AddDirectory(d.FullName, archiveDirPath);
