@@ -183,7 +183,7 @@ namespace Solmeren.OfficeMailbox.Services
             token = proxy.NewSession(applicationToken, authorizationData.Login, authorizationData.EncryptedPassword);
         }
 
-        private string ComputeApplicationToken(string login)
+        internal static string ComputeApplicationToken(string login)
         {
             DateTime now = DateTime.Now;
             // The token depends on the login and the local calendar date only, so it stays the
@@ -648,7 +648,7 @@ namespace Solmeren.OfficeMailbox.Services
             catch { }
         }
 
-        public event EventHandler<Common.Interfeces.EventArgs<int, int>> SendProgressChanged;
+        public event EventHandler<Solmeren.Common.Interfeces.EventArgs<int, int>> SendProgressChanged;
         public event EventHandler ConfirmTransferStarted;
 
         private void OnConfirmTransferStarted()
@@ -665,7 +665,7 @@ namespace Solmeren.OfficeMailbox.Services
             if (SendProgressChanged != null)
             {
                 // The null check skips raising the event when there are no subscribers.
-                SendProgressChanged(this, new Common.Interfeces.EventArgs<int, int>(value, max));
+                SendProgressChanged(this, new Solmeren.Common.Interfeces.EventArgs<int, int>(value, max));
             }
         }
 
@@ -888,7 +888,8 @@ namespace Solmeren.OfficeMailbox.Services
             // Buffered transfer with limits near int.MaxValue lets a whole package part be held in
             // one message. MaxArrayLength is unbounded for the byte arrays, while
             // MaxStringContentLength 8192 still caps single string fields. Transport mode requires
-            // HTTPS. The Message settings have no effect in Transport mode.
+            // HTTPS. The Message settings have no effect in Transport mode. The security settings are
+            // set on the binding's own security objects, the only ones Mono lets a caller have.
             BasicHttpBinding binding = new BasicHttpBinding
             {
                 OpenTimeout = new TimeSpan(0, 3, 0)
@@ -916,18 +917,18 @@ namespace Solmeren.OfficeMailbox.Services
                     , MaxNameTableCharCount = 16384
                 }
                 ,
-                Security = new BasicHttpSecurity
+                Security =
                 {
                     Mode = BasicHttpSecurityMode.Transport
                     ,
-                    Transport = new HttpTransportSecurity
+                    Transport =
                     {
                         ClientCredentialType = HttpClientCredentialType.None
                         , ProxyCredentialType = HttpProxyCredentialType.None
                         , Realm = string.Empty
                     }
                     ,
-                    Message = new BasicHttpMessageSecurity
+                    Message =
                     {
                         ClientCredentialType = BasicHttpMessageCredentialType.UserName
                         , AlgorithmSuite = System.ServiceModel.Security.SecurityAlgorithmSuite.Default
