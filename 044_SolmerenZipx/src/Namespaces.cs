@@ -23,3 +23,4 @@ namespace Solmeren.Common.Interfeces.Context { }
 namespace CommonShared.Interfaces { }
 namespace CommonShared.Attributies { }
 namespace CommonShared.CommonShared.Extensions { }
+namespace Solmeren.Zipx.Pdf { }
