@@ -8,6 +8,10 @@ using Legislator.Forms.Controllers;
 
 namespace VELVENEX.Editor.Plugins.Managment
 {
+    /// <summary>
+    /// Loads the editor's plug-ins from its Plugins folder (each plug-in class of an assembly there, with the action
+    /// classes of that assembly) and runs their actions.
+    /// </summary>
     public class PluginManagerControllerSingleton : IPluginManagerControllerSingleton
     {
         public const string PLUGINS_DIRECTORY = "Plugins";
@@ -26,7 +30,10 @@ namespace VELVENEX.Editor.Plugins.Managment
         /// </summary>
         public string PluginsDirectory => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PLUGINS_DIRECTORY);
 
-        public IList<PluginInfo> GetPlugins()
+        /// <summary>
+        /// The plug-ins, loaded on the first call; later calls give the same objects.
+        /// </summary>
+        public IEnumerable<PluginInfo> GetPlugins()
         {
             if (plugins == null)
             {
@@ -50,6 +57,9 @@ namespace VELVENEX.Editor.Plugins.Managment
             return plugins;
         }
 
+        /// <summary>
+        /// Runs the action; what it throws is shown to the user.
+        /// </summary>
         public object ExecuteAction(PluginActionInfo actionInfo)
         {
             try
@@ -75,7 +85,7 @@ namespace VELVENEX.Editor.Plugins.Managment
                                .Select(x => (IPluginLegislatorAction)Activator.CreateInstance(x)).ToList();
             foreach (var type in pluginTypes)
             {
-                yield return new PluginInfo { Plugin = (IPluginLegislator)Activator.CreateInstance(type), Actions = actions, FilePath = file };
+                yield return new PluginInfo { Plugin = (IPluginLegislator)Activator.CreateInstance(type), Actions = actions };
             }
         }
     }
