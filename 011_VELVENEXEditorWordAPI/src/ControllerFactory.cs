@@ -1,6 +1,7 @@
 using System;
 using VELVENEX.Editor.Plugins.Core.API;
 using System.IO;
+using VELVENEX.UI.CommandLine.Utils;
 
 namespace VELVENEX.Editor.Word.API
 {
@@ -16,7 +17,7 @@ namespace VELVENEX.Editor.Word.API
             {
                 var invoker = new Invoker(legislatorDirectoryPath);
                 // A null result is cached too, so the next call attempts the load again.
-                m_Controller = invoker.GetStaticPropertyValue<ILegislatorApiController>("VELVENEX.UI.exe", "LegislatorApiController", "Singleton");
+                m_Controller = (ILegislatorApiController)invoker.GetStaticPropertyValue("VELVENEX.UI.exe", "LegislatorApiController", "Singleton");
             }
             return m_Controller;
         }

@@ -17,8 +17,8 @@ namespace VELVENEX.ZipxSigner.UI
         [STAThread]
         static int Main(string[] args)
         {
-            // Damit wird die Windows-Skalierung deaktiviert (nur ab Vista)
-            if (Environment.OSVersion.Version.Major >= 6)
+            // Damit wird die Windows-Skalierung deaktiviert (nur ab Vista; elsewhere the version is not Windows')
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6)
                 SetProcessDPIAware();
 
             // These two calls must come before any window is created, so they stay ahead of
