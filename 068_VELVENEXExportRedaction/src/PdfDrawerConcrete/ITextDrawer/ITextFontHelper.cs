@@ -95,9 +95,8 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer
         public static Font GetFontTimeNewRoman(float fontSize)
         {
             var fontName = "sanskrit";
-            // Resolves the Windows Fonts folder as a sibling of the system folder and uses
-            // times.ttf from it.
-            var fontPath = @Path.Combine(Path.Combine(Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System)), "Fonts"), "times.ttf");
+            // Uses times.ttf of the fonts folder (the Windows Fonts folder; under Mono the user's ~/.fonts).
+            var fontPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "times.ttf");
             // The font file is registered with FontFactory only on first use of the name.
             if (AddRegisteredFont(fontName))
             {
