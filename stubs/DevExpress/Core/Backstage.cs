@@ -111,7 +111,7 @@ namespace DevExpress.XtraBars.Ribbon
         public void Remove(BackstageViewItemBase item) => List.Remove(item);
         public bool Contains(BackstageViewItemBase item) => List.Contains(item);
         public int IndexOf(BackstageViewItemBase item) => List.IndexOf(item);
-        IEnumerator<BackstageViewItemBase> IEnumerable<BackstageViewItemBase>.GetEnumerator() => List.Cast<BackstageViewItemBase>().GetEnumerator();
+        IEnumerator<BackstageViewItemBase> IEnumerable<BackstageViewItemBase>.GetEnumerator() => InnerList.Cast<BackstageViewItemBase>().GetEnumerator();
         protected override void OnInsertComplete(int index, object value) { ((BackstageViewItemBase)value).Owner = owner; owner.ShowItems(); }
         protected override void OnRemoveComplete(int index, object value) => owner.ShowItems();
         protected override void OnClearComplete() => owner.ShowItems();

@@ -237,6 +237,15 @@ namespace DevExpress.XtraBars.Ribbon
                 var view = item.CreateView();
                 if (view == null) continue;
                 if (item == owner.SelectedTab || item == selectedItem) view.BackColor = SystemColors.ControlLight;
+                if (item is RecentControlContainerItem container)
+                {
+                    // A control container spans the column, and takes its height unless ClientHeight gives one.
+                    column.Resize += (s, e) =>
+                    {
+                        view.Width = Math.Max(0, column.ClientSize.Width - column.Padding.Horizontal - view.Margin.Horizontal);
+                        if (container.ClientHeight <= 0) view.Height = Math.Max(0, column.ClientSize.Height - column.Padding.Vertical - view.Margin.Vertical);
+                    };
+                }
                 column.Controls.Add(view);
             }
             return column;

@@ -63,7 +63,7 @@ namespace Legislator.BackstageViewControls.ContainersControls
 
         protected CheckEdit AddCheck(string caption, Func<bool> get, Action<bool> set)
         {
-            var edit = new CheckEdit { Text = caption, AutoSize = true };
+            var edit = new CheckEdit { Text = caption, Width = 520 };
             loaders.Add(() => edit.Checked = get());
             edit.CheckedChanged += (sender, e) => Changed(() => set(edit.Checked));
             panel.Controls.Add(edit);

@@ -55,7 +55,11 @@ namespace VELVENEX.Editor.Plugins.Managment.Controls
             }
         }
 
-        public void SetStyle(Color foreColor, Color backColor)
+        /// <summary>
+        /// The page's colours, background first: the plug-ins options page (062) passes the skin's background
+        /// colour, then its text colour.
+        /// </summary>
+        public void SetStyle(Color backColor, Color foreColor)
         {
             ForeColor = m_List.ForeColor = foreColor;
             BackColor = m_List.BackColor = backColor;
