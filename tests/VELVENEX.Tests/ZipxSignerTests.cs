@@ -100,6 +100,10 @@ namespace VELVENEX.Tests
                     dialog.BeginInvoke(new Action(() =>
                     {
                         titles.Enqueue(dialog.Text);
+                        // In the signing dialog the signer picks their own certificate (other tests may have theirs installed).
+                        foreach (var list in dialog.Controls.OfType<ListView>())
+                            foreach (ListViewItem item in list.Items)
+                                item.Selected = item.Text == "Anna Nowak";
                         if (dialog.AcceptButton is Button accept)
                             accept.PerformClick();
                         else
