@@ -6,6 +6,8 @@ namespace Solmeren.Common.Attributes
     public enum MineroDocumentsDefaultExtension
     {
         Zipx = 1,
-        Pdf
+        Pdf,
+        // The all-files entry, which the request wizard (020) puts first in its filter.
+        All = 1
     }
 }

@@ -22,5 +22,15 @@ namespace Solmeren.Common.Attributes
         /// The request's wording, written after its legal basis.
         /// </summary>
         public string Text { get; set; }
+
+        /// <summary>
+        /// The file dialog's filter for the request's attachments (020 ChooseFileControl).
+        /// </summary>
+        public string Filter { get; set; }
+
+        /// <summary>
+        /// The filter entry chosen at first, by its place in Filter.
+        /// </summary>
+        public MineroDocumentsDefaultExtension DefaultExtension { get; set; }
     }
 }
