@@ -24,7 +24,10 @@ namespace Legislator.UI.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
             Legislator.Forms.Program.Main();
             ConfigFileController = DependencyInjectionController.Instance.GetInstance<IConfigFileControllerSingleton>();
-            ConfigFileController.LoadConfigFile(Path.Combine(DataHome, "Legislator", "Legislator.Data.conf"), true);
+            // A first start: the configuration is written with its defaults and read back.
+            ConfigFileController.LoadConfigFile();
+            ConfigFileController.SaveAs(ConfigFileController.GetDefaultFilePath());
+            ConfigFileController.LoadConfigFile();
         }
 
         protected string DataHome { get; }

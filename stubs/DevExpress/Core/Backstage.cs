@@ -163,9 +163,10 @@ namespace DevExpress.XtraBars.Ribbon
             set
             {
                 if (selectedTab == value) return;
+                var previous = selectedTab;
                 selectedTab = value;
                 ShowSelected();
-                OnSelectedTabChanged(value);
+                OnSelectedTabChanged(previous);
             }
         }
 
@@ -175,9 +176,10 @@ namespace DevExpress.XtraBars.Ribbon
         protected virtual BackstageViewInfo CreateViewInfo() => new Office2013BackstageViewInfo(this);
         protected virtual BackstageViewPainter CreatePainter() => new Office2013BackstageViewPainter();
 
+        /// <summary>Called with the tab selected before; SelectedTab is the new one.</summary>
         protected virtual void OnSelectedTabChanged(BackstageViewTabItem item)
         {
-            item?.RaiseSelectedChanged();
+            selectedTab?.RaiseSelectedChanged();
             SelectedTabChanged?.Invoke(this, EventArgs.Empty);
         }
 
