@@ -16,7 +16,7 @@ using DevExpress.XtraBars.Ribbon.ViewInfo;
 
 namespace DevExpress.XtraBars.Ribbon
 {
-    public enum BackstageViewStyle { Default, Office2010, Office2013 }
+    public enum BackstageViewStyle { Default, Office2013 }
 
     public delegate void BackstageViewItemEventHandler(object sender, BackstageViewItemEventArgs e);
 
@@ -73,9 +73,10 @@ namespace DevExpress.XtraBars.Ribbon
     {
         private BackstageViewClientControl contentControl;
 
+        /// <summary>The tab's content; a tab made in code gets an empty one on first use.</summary>
         public BackstageViewClientControl ContentControl
         {
-            get => contentControl;
+            get => contentControl ?? (contentControl = new BackstageViewClientControl());
             set { contentControl = value; Owner?.ShowSelected(); }
         }
 
@@ -99,7 +100,7 @@ namespace DevExpress.XtraBars.Ribbon
     /// <summary>The content shown for a backstage tab.</summary>
     public class BackstageViewClientControl : XtraEditors.XtraScrollableControl { }
 
-    public class BackstageViewItemCollection : CollectionBase
+    public class BackstageViewItemCollection : CollectionBase, IEnumerable<BackstageViewItemBase>
     {
         private readonly BackstageViewControl owner;
         internal BackstageViewItemCollection(BackstageViewControl owner) { this.owner = owner; }
@@ -110,6 +111,7 @@ namespace DevExpress.XtraBars.Ribbon
         public void Remove(BackstageViewItemBase item) => List.Remove(item);
         public bool Contains(BackstageViewItemBase item) => List.Contains(item);
         public int IndexOf(BackstageViewItemBase item) => List.IndexOf(item);
+        IEnumerator<BackstageViewItemBase> IEnumerable<BackstageViewItemBase>.GetEnumerator() => InnerList.Cast<BackstageViewItemBase>().GetEnumerator();
         protected override void OnInsertComplete(int index, object value) { ((BackstageViewItemBase)value).Owner = owner; owner.ShowItems(); }
         protected override void OnRemoveComplete(int index, object value) => owner.ShowItems();
         protected override void OnClearComplete() => owner.ShowItems();
@@ -137,16 +139,12 @@ namespace DevExpress.XtraBars.Ribbon
             itemsPanel.MouseClick += (s, e) => { if (ViewInfo.BackButtonInfo.Bounds.Contains(e.Location)) OnBackButtonClick(); };
             Controls.Add(contentPane);
             Controls.Add(leftPane);
-            Dock = DockStyle.Fill;
         }
 
         public BackstageViewItemCollection Items { get; }
         public RibbonControl Ribbon { get; set; }
-        public object OwnerControl { get => Ribbon; set => Ribbon = value as RibbonControl; }
         public BackstageViewStyle Style { get; set; }
         public int LeftPaneMinWidth { get => leftPane.Width; set => leftPane.Width = Math.Max(value, 60); }
-        public bool VisibleInDesignTime { get; set; }
-        public Color ColorScheme { get; set; }
         public BackstageViewBackButtonInfo BackButtonInfo => ViewInfo.BackButtonInfo;
 
         public BackstageViewInfo ViewInfo => viewInfo ?? (viewInfo = CreateViewInfo());
@@ -165,16 +163,11 @@ namespace DevExpress.XtraBars.Ribbon
             set
             {
                 if (selectedTab == value) return;
+                var previous = selectedTab;
                 selectedTab = value;
                 ShowSelected();
-                OnSelectedTabChanged(value);
+                OnSelectedTabChanged(previous);
             }
-        }
-
-        public int SelectedTabIndex
-        {
-            get => selectedTab == null ? -1 : Items.IndexOf(selectedTab);
-            set => SelectedTab = value >= 0 && value < Items.Count ? Items[value] as BackstageViewTabItem : null;
         }
 
         /// <summary>Whether showing a tab's content is animated; the stand-in shows it at once either way.</summary>
@@ -183,9 +176,10 @@ namespace DevExpress.XtraBars.Ribbon
         protected virtual BackstageViewInfo CreateViewInfo() => new Office2013BackstageViewInfo(this);
         protected virtual BackstageViewPainter CreatePainter() => new Office2013BackstageViewPainter();
 
+        /// <summary>Called with the tab selected before; SelectedTab is the new one.</summary>
         protected virtual void OnSelectedTabChanged(BackstageViewTabItem item)
         {
-            item?.RaiseSelectedChanged();
+            selectedTab?.RaiseSelectedChanged();
             SelectedTabChanged?.Invoke(this, EventArgs.Empty);
         }
 
@@ -203,7 +197,9 @@ namespace DevExpress.XtraBars.Ribbon
         internal void ShowIn(Form form)
         {
             if (form != null && Parent == null) form.Controls.Add(this);
-            Dock = DockStyle.Fill;
+            Dock = DockStyle.None;
+            if (Parent != null) Bounds = Parent.ClientRectangle;
+            Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             Visible = true;
             BringToFront();
             if (SelectedTab == null) SelectedTab = Items.OfType<BackstageViewTabItem>().FirstOrDefault(t => t.Visible && t.Enabled);
