@@ -128,5 +128,109 @@ namespace Solmeren.OfficeMailbox.Common
         [Description("Pismo z aktami / innymi dokumentami do wydania Opinii RIO")]
         [MineroRequestVariables(Text = "W załączeniu przekazuję dokumenty podlegające opiniowaniu Regionalnej Izbie Obrachunkowej.")]
         rioOpinia,
+
+        /// <summary>
+        /// The request kinds of the ePUAP request wizard (020): its request forms, by the symbol of
+        /// the request they send, and the kinds of letter it picks files for.
+        /// </summary>
+        [Symbol("AN_F.W.MELBEREL")]
+        [Description("Wniosek o ogłoszenie aktów w Dzienniku Urzędowym Województwa")]
+        [MineroRequestVariables(BaseType = BaseRequestTypes.RDU, Text = "niniejszym przekazuję celem ogłoszenia w Wojewódzkim Dzienniku Urzędowym niżej wymienione akty normatywne / inne akty prawne.", LegislativeBodyRequired = true, TitleRequired = true)]
+        AN_F_W_MELBEREL,
+
+        [Symbol("AN_F.W.A.N")]
+        [Description("Wniosek o wycofanie aktów")]
+        [MineroRequestVariables(BaseType = BaseRequestTypes.RDU, LegislativeBodyRequired = true, TitleRequired = true)]
+        AN_F_W_A_N,
+
+        [Symbol("e_Nadzor")]
+        [Description("Pismo z aktami do nadzoru prawnego Wojewody")]
+        [MineroRequestVariables(BaseType = BaseRequestTypes.e_Nadzor, Text = "niniejszym przedkładam niżej wymienione akty prawne objęte zakresem nadzoru Wojewody.", LegislativeBodyRequired = true, TitleRequired = true)]
+        ENADZ_OGLOSZ_SRODEK,
+
+        [Symbol("e_Nadzor_Protocol")]
+        [Description("Pismo z dodatkowymi dokumentami związanymi z procesem nadzoru (np.: wyciąg z protokołu sesji rady)")]
+        [MineroRequestVariables(BaseType = BaseRequestTypes.e_Nadzor, Text = "W załączniku przekazuję dodatkowe dokumenty związane z prowadzonym procesem nadzoru.")]
+        ENADZ_PISMO_DODATKOWE,
+
+        [Symbol("e_Nadzor_Letter")]
+        [Description("Pismo ogólne eNadzór")]
+        [MineroRequestVariables(BaseType = BaseRequestTypes.e_Nadzor)]
+        ENADZ_FORMULARZ,
+
+        [Description("Objaśnienie do ogłoszonego aktu")]
+        [MineroRequestVariables(BaseType = BaseRequestTypes.e_Nadzor)]
+        ENADZ_OBJASNIENIE_OGLOSZONE,
+
+        [Symbol("RioOpinion")]
+        [Description("Pismo z aktami / innymi dokumentami do wydania Opinii RIO")]
+        [MineroRequestVariables(BaseType = BaseRequestTypes.RIO, Text = "W załączeniu przekazuję dokumenty podlegające opiniowaniu Regionalnej Izbie Obrachunkowej.")]
+        RAND_F_W_IZB,
+
+        [Symbol("RioProtocol")]
+        [Description("Pismo z dodatkowymi dokumentami związanymi z procesem nadzoru RIO (np.: wyciąg z protokołu sesji rady)")]
+        [MineroRequestVariables(BaseType = BaseRequestTypes.RIO, Text = "W załączniku przekazuję dodatkowe dokumenty związane z prowadzonym procesem nadzoru.")]
+        RPDK_F_IZB,
+
+        [Symbol("Rio")]
+        [Description("Pismo z aktami do nadzoru prawnego Regionalnej Izby Obrachunkowej")]
+        [MineroRequestVariables(BaseType = BaseRequestTypes.RIO, Text = "niniejszym przedkładam niżej wymienione uchwały / inne akty prawne objęte zakresem nadzoru Regionalnej Izby Obrachunkowej.", LegislativeBodyRequired = true, TitleRequired = true)]
+        RODR_F_IZB,
+
+        [MineroRequestVariables(BaseType = BaseRequestTypes.Other, Filter = "Dokumenty programu Legislator (*.zipx)|*.zipx|Dokument PDF (*.pdf)|*.pdf", DefaultExtension = MineroDocumentsDefaultExtension.Zipx)]
+        WmElement,
+
+        TaskOrder,
+
+        Inquiry,
+
+        Register,
+
+        Leavings,
+
+        StatementEPuap,
+
+        Return,
+
+        Issue,
+
+        None,
+
+        zony,
+
+        ndnd_Old,
+
+        ZadanieZwiazaneZPostepowaniami,
+
+        Information,
+
+        Free,
+
+        BlankRequest,
+
+        [MineroRequestVariables(BaseType = BaseRequestTypes.Other)]
+        AnnouncementOfTheVotingIntentionsOfGroupOfDeputies,
+
+        /// <summary>
+        /// The procedures of the mailbox's issues (their ProcedureName) that are no requests to
+        /// withdraw acts from (017 leaves them out).
+        /// </summary>
+        [Description("Załącznika")]
+        Zalacznika,
+
+        [Description("Otrzymanie wspólnego")]
+        OtrzymanieWspólnego,
+
+        [Description("Wsadowy")]
+        Wsadowy,
+
+        [Description("RIO")]
+        RIO,
+
+        [Description("Opublikowanie treści")]
+        OpublikowanieTreści,
+
+        [Description("Wniosek o publikację")]
+        WniosekOPublikację,
     }
 }

@@ -378,5 +378,13 @@ namespace Solmeren.OfficeMailbox.Common
         Rio = 45,
         Rio_Wojewoda = 46,
         kontrollSuspension = 47,
+
+        /// <summary>
+        /// The wizard's (020) marks of a file that is no supervision letter, of one whose kind is not
+        /// chosen yet, and of none.
+        /// </summary>
+        NonSupervisionLetter = 48,
+        Undefined = 49,
+        None = 50,
     }
 }

@@ -62,6 +62,11 @@ namespace Solmeren.OfficeMailbox.Services.OfficeMailboxService
         [System.Runtime.Serialization.EnumMemberAttribute()]
         PhoneNumber = 3,
         
+        /// <summary>
+        /// The phone number under the name the configuration (017) gives it; it travels as PhoneNumber.
+        /// </summary>
+        Phone = PhoneNumber,
+        
         [System.Runtime.Serialization.EnumMemberAttribute()]
         MobilePhoneNumber = 4,
         
