@@ -232,5 +232,31 @@ namespace Solmeren.OfficeMailbox.Common
 
         [Description("Wniosek o publikację")]
         WniosekOPublikację,
+
+        /// <summary>
+        /// The request kinds by the names the mailbox wizard's requests (021) give them: a request's
+        /// Type by its symbol, and the symbols of the RIO opinion requests, which are these names.
+        /// </summary>
+        [Symbol("AN_F.W.MELBEREL")]
+        RioMelberel,
+
+        [Symbol("AN_F.W.O.O.A.B")]
+        RioStandard,
+
+        [Symbol("AN_F.W.A.N")]
+        MineroStandard,
+
+        [Symbol("e_Nadzor_Letter")]
+        LegalSupervisionApproveLetter,
+
+        [Symbol("e_Nadzor_UPO")]
+        LegalSupervisionConfirmationRequest,
+
+        [Symbol("Rio")]
+        Rio,
+
+        ApplicationForOpinionAboutBudget,
+
+        ApplicationForOpinionAboutEffectOfBudgetLaw,
     }
 }

@@ -185,6 +185,14 @@ namespace Solmeren.OfficeMailbox.Services.OfficeMailboxService
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         inna = 6,
+        
+        /// <summary>
+        /// No street kind ("brak"), and ul under the name the request's street element falls back to.
+        /// </summary>
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        brak = 7,
+        
+        UL = ul,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

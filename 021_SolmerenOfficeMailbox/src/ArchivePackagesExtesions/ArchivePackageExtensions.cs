@@ -11,6 +11,7 @@ using Solmeren.OfficeMailbox.Security;
 
 namespace Solmeren.OfficeMailbox.ArchivePackagesExtesions
 {
+    using ArchivePackage = Solmeren.ArchivePackages.ArchivePackage;
     public static class ArchivePackageExtensions
     {
         public static string GetRequestPath(this ArchivePackage package)
@@ -169,8 +170,8 @@ namespace Solmeren.OfficeMailbox.ArchivePackagesExtesions
                     }
                     else
                     {
-                        reference.CreateReferenceVerifyResult(VerifyResult.Failed, attachment.FileName, attachment.Description.Id, null);
-                        verifyresult.Signatures[0].AddVerifyResult(VerifyResult.Failed, reference.ResultText);
+                        reference.CreateReferenceVerifyResult(VerifyResult.vrInvalid, attachment.FileName, attachment.Description.Id, null);
+                        verifyresult.Signatures[0].AddVerifyResult(VerifyResult.vrInvalid, reference.ResultText);
                     }
                 }
             }
@@ -183,17 +184,17 @@ namespace Solmeren.OfficeMailbox.ArchivePackagesExtesions
 
         private static VerifyResult CreateVerifiAttachmentResult(XAttachment attachment, ResultHash verifiModel)
         {
-            VerifyResult result = VerifyResult.Passed;
+            VerifyResult result = VerifyResult.vrOk;
 
             if (verifiModel.HashAlgoritm == HashAlgoritm.SH512)
             {
                 if (attachment.ShCode != verifiModel.hashCode)
                 {
-                    result = VerifyResult.Invalid;
+                    result = VerifyResult.vrInvalid;
                 }
                 else
                 {
-                    result = VerifyResult.Passed;
+                    result = VerifyResult.vrOk;
                 }
             }
 
@@ -201,11 +202,11 @@ namespace Solmeren.OfficeMailbox.ArchivePackagesExtesions
             {
                 if (attachment.ShCode != verifiModel.hashCode)
                 {
-                    result = VerifyResult.Invalid;
+                    result = VerifyResult.vrInvalid;
                 }
                 else
                 {
-                    result = VerifyResult.Passed;
+                    result = VerifyResult.vrOk;
                 }
             }
 

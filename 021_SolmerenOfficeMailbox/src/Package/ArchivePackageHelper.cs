@@ -1,3 +1,4 @@
+using CommonShared.Extensions;
 using Solmeren.OfficeMailbox.Request;
 
 namespace Solmeren.OfficeMailbox.Package
@@ -6,12 +7,13 @@ namespace Solmeren.OfficeMailbox.Package
     using Solmeren.ArchivePackages.Metadata;
     using Solmeren.OfficeMailbox.Request.Content;
     using System;
-    using System.CommonSharedStringExtensions;
+    using static System.CommonSharedStringExtensions;
     using System.Collections.Generic;
-    using System.EnumExtensions;
+    using static System.EnumExtensions;
     using System.IO;
+    using Solmeren.Common.Enumerations;
     using System.Linq;
-    using System.TypeExtensions2;
+    using static System.TypeExtensions2;
 
     /// <summary>
     /// Creates an archive package from a saved request: description files for the request, its case
@@ -115,13 +117,13 @@ namespace Solmeren.OfficeMailbox.Package
             // describes; the suffix is only skipped when the doubled suffix is already present.
             if (!Path.GetExtension(destinationPath).ToLower().Contains("xml"))
             {
-                destinationPath += FileFormats.XML.GetDescription();
+                destinationPath += FileFormats.Xml.GetDescription();
             }
             else
             {
-                if (!destinationPath.Contains(FileFormats.XML.GetDescription() + FileFormats.XML.GetDescription()))
+                if (!destinationPath.Contains(FileFormats.Xml.GetDescription() + FileFormats.Xml.GetDescription()))
                 {
-                    destinationPath += FileFormats.XML.GetDescription();
+                    destinationPath += FileFormats.Xml.GetDescription();
                 }
             }
 
@@ -136,7 +138,7 @@ namespace Solmeren.OfficeMailbox.Package
                     {
                         Function = new FunctionElement()
                         {
-                            Function = FunctionElement.Functions.WkutW,
+                            Function = FunctionElement.Functions.Created,
                         },
                         Entity = new EntityElement()
                         {
@@ -217,7 +219,7 @@ namespace Solmeren.OfficeMailbox.Package
                         {
                             Type = new TypeOfRelationshipElement()
                             {
-                                Type = TypeOfRelationshipElement.Types.Related,
+                                Type = TypeOfRelationshipElement.Types.HasRelation,
                             },
                             Identity = new IdentityElement()
                             {
@@ -277,7 +279,7 @@ namespace Solmeren.OfficeMailbox.Package
             {
                 Category = new CategoryOfTypeElement()
                 {
-                    Category = CategoryOfTypeElement.Categories.Basic,
+                    Category = CategoryOfTypeElement.Categories.Text,
                 }
             };
 
@@ -285,7 +287,7 @@ namespace Solmeren.OfficeMailbox.Package
             {
                 Accessibility = new AccessibilityElement
                 {
-                    Type = AccessibilityElement.Types.Private,
+                    Type = AccessibilityElement.Types.Inaccessible,
                 },
             };
 
@@ -320,13 +322,13 @@ namespace Solmeren.OfficeMailbox.Package
             // beside the attachment, never the attachment itself.
             if (!Path.GetExtension(destinationPath).ToLower().Contains("xml"))
             {
-                destinationPath += FileFormats.XML.GetDescription();
+                destinationPath += FileFormats.Xml.GetDescription();
             }
             else
             {
-                if (!destinationPath.Contains(FileFormats.XML.GetDescription() + FileFormats.XML.GetDescription()))
+                if (!destinationPath.Contains(FileFormats.Xml.GetDescription() + FileFormats.Xml.GetDescription()))
                 {
-                    destinationPath += FileFormats.XML.GetDescription();
+                    destinationPath += FileFormats.Xml.GetDescription();
                 }
             }
             
@@ -362,7 +364,7 @@ namespace Solmeren.OfficeMailbox.Package
             {
                 Category = new CategoryOfTypeElement()
                 {
-                    Category = CategoryOfTypeElement.Categories.Basic,
+                    Category = CategoryOfTypeElement.Categories.Text,
                 }
             };
 
@@ -370,7 +372,7 @@ namespace Solmeren.OfficeMailbox.Package
             {
                 Accessibility = new AccessibilityElement
                 {
-                    Type = AccessibilityElement.Types.Private,
+                    Type = AccessibilityElement.Types.Inaccessible,
                 },
             };
 
@@ -400,7 +402,7 @@ namespace Solmeren.OfficeMailbox.Package
                             {
                                 Type = new TypeOfRelationshipElement()
                                 {
-                                    Type = TypeOfRelationshipElement.Types.Related,
+                                    Type = TypeOfRelationshipElement.Types.HasRelation,
                                 },
                                 Identity = new IdentityElement()
                                 {
@@ -435,7 +437,7 @@ namespace Solmeren.OfficeMailbox.Package
                     {
                         Type = new TypeOfRelationshipElement()
                         {
-                            Type = TypeOfRelationshipElement.Types.RelatedPrimary,
+                            Type = TypeOfRelationshipElement.Types.IsRelation,
                         },
                         Identity = new IdentityElement()
                         {
@@ -495,7 +497,7 @@ namespace Solmeren.OfficeMailbox.Package
             {
                 Type = new TypeOfDateElement()
                 {
-                    Type = TypeOfDateElement.Types.Publication,
+                    Type = TypeOfDateElement.Types.Published,
                 },
                 Time = new TimeElement()
                 {
@@ -511,7 +513,7 @@ namespace Solmeren.OfficeMailbox.Package
             {
                 Function = new FunctionElement()
                 {
-                    Function = FunctionElement.Functions.WkutW,
+                    Function = FunctionElement.Functions.Created,
                 },
                 Entity = new EntityElement()
                 {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using Solmeren.OfficeMailbox.Enums;
-using Solmeren.OfficeMailbox.RequestPdfModel;
+using Solmeren.OfficeMailbox.Common;
+using Solmeren.OfficeMailbox.Common;
 
 
 namespace Solmeren.OfficeMailbox.Request
@@ -83,6 +83,13 @@ namespace Solmeren.OfficeMailbox.Request
         /// <param name="e">xml document</param>
         /// <param name="name">Name of element</param>
         /// <returns>XElement</returns>
+        /// <summary>
+        /// The child element of the given name (ge under the name the elements call it by).
+        /// </summary>
+        protected XElement GetElement(XElement e, XName name) {
+            return ge(e, name);
+        }
+
         protected XElement ge(XElement e, XName name) {
             // Returns the first direct child with this name, or null if there is none.
             return e.Element(name);

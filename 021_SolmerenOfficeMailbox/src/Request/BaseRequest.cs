@@ -1,6 +1,7 @@
 namespace Solmeren.OfficeMailbox.Request
 {
     #region using
+    using Solmeren.Common.Extensions;
 
     using System;
     using System.Collections.Generic;
@@ -11,7 +12,7 @@ namespace Solmeren.OfficeMailbox.Request
     using System.Xml.Linq;
     using Solmeren.Common.Enumerations;
     using Solmeren.Common.Interfeces;
-    using Solmeren.OfficeMailbox.Enums;
+    using Solmeren.OfficeMailbox.Common;
     using Solmeren.OfficeMailbox.Providers.LegalActs;
     using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
     using Solmeren.OfficeMailbox.Request.Content;
@@ -659,7 +660,7 @@ namespace Solmeren.OfficeMailbox.Request
                 result.Address.Id = address.Id;
                 result.Address.Post = address.Post;
                 result.Address.StreetName = address.StreetName;
-                result.Address.StreetSymbol = address.StreetSymbol;
+                result.Address.StreetSymbol = address.StreetSymbol.ToString().GetEnumByName<StreetSymbol>();
                 result.Address.Voivodeship = address.Voivodeship;
             }
             result.Contacts = new List<ContactModel>();
@@ -669,7 +670,7 @@ namespace Solmeren.OfficeMailbox.Request
                 {
                     var conModel = new ContactModel();
                     conModel.ContactData = contact.ContactData;
-                    conModel.ContactType = contact.ContactType;
+                    conModel.ContactType = contact.ContactType.ToString().GetEnumByName<ContactType>();
                     conModel.Id = contact.Id;
                     result.Contacts.Add(conModel);
                 }

@@ -1,3 +1,4 @@
+using Solmeren.OfficeMailbox.Common;
 using Solmeren.OfficeMailbox.Providers.LegalActs;
 using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
 using Solmeren.OfficeMailbox.Request.Content;

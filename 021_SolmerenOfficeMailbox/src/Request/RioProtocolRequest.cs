@@ -1,3 +1,4 @@
+using Solmeren.OfficeMailbox.Common;
 using System;
 using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
 using Solmeren.OfficeMailbox.Request.Content;

@@ -1,5 +1,7 @@
 namespace Solmeren.OfficeMailbox.Request
 {
+    using CommonShared.Extensions;
+    using Solmeren.Common.Extensions;
     using System;
     using System.IO;
     using System.Xml.Linq;
@@ -8,7 +10,7 @@ namespace Solmeren.OfficeMailbox.Request
     using Content;
     using Ionic.Zip;
     using Providers.LegalActs.Interfaces;
-    using FileFormats = System.IO.FileFormats;
+    using FileFormats = Solmeren.Common.Enumerations.FileFormats;
 
     /// <summary>
     /// Request carrying acts prepared in an XML editor; only ZIPX and ZIP files that exist on disk
@@ -41,11 +43,11 @@ namespace Solmeren.OfficeMailbox.Request
                     {
                         // ZIPX packages are attached as they stand, while plain ZIP archives are
                         // opened to read their act.xml description.
-                        if (Path.GetExtension(path).ToLower().EndsWith(FileFormats.ZIPX.GetDescription()))
+                        if (Path.GetExtension(path).ToLower().EndsWith(FileFormats.Zipx.GetDescription()))
                         {
                             AddAttachmentToContent(legalAct, XAttachmentFormat.ZIPX, legalAct.MainFile);
                         }
-                        else if (Path.GetExtension(path).ToLower().EndsWith(FileFormats.ZIP.GetDescription()))
+                        else if (Path.GetExtension(path).ToLower().EndsWith(FileFormats.Zip.GetDescription()))
                         {
                                 AddZipAttachment(legalAct, path);
                         }
@@ -84,7 +86,7 @@ namespace Solmeren.OfficeMailbox.Request
                     var ccc = legalAct.GetFileName(legalAct.MainFile);
                     XAttachment xAttachmentZip = new XAttachment
                     {
-                        Kind = actDescription.Mark.Type,
+                        Kind = actDescription.Mark.FullTitle.Type,
                         Format = XAttachmentFormat.ZIP,
                         Encoding = XAttachmentEncoding.URI,
                         FileName = ccc,
@@ -93,11 +95,11 @@ namespace Solmeren.OfficeMailbox.Request
                     };
                     var attachmentDesc = new XAttachmentDesctiption
                     {
-                        Date = actDescription.Mark.Date.ToShortDateStringPL(),
-                        LegislativeBodyGenetive = actDescription.Mark.LegislativeBodyGenetive,
-                        LegislativeBodyNominative = actDescription.Mark.LegislativeBodyNominative,
-                        Number = actDescription.Mark.Number,
-                        Title = actDescription.Mark.Title.Trim(),
+                        Date = actDescription.Mark.FullTitle.Date.ToShortDateStringPL(),
+                        LegislativeBodyGenetive = actDescription.Mark.FullTitle.GetLegislativeBodyNameGenetive(),
+                        LegislativeBodyNominative = actDescription.Mark.FullTitle.GetLegislativeBodyNameNominative(),
+                        Number = actDescription.Mark.FullTitle.GetDefaultNumber(),
+                        Title = actDescription.Mark.FullTitle.Title.Trim(),
                         Id = legalActId
                     };
                     xAttachmentZip.Description = attachmentDesc;

@@ -1,11 +1,12 @@
+using CommonShared.Extensions;
 using Solmeren.ArchivePackages;
 using Solmeren.OfficeMailbox.ArchivePackagesExtesions;
-using Solmeren.OfficeMailbox.Enums;
+using Solmeren.OfficeMailbox.Common;
 using Solmeren.OfficeMailbox.Request;
 using Solmeren.OfficeMailbox.Request.Content;
 using Solmeren.OfficeMailbox.Request.Data;
 using Solmeren.OfficeMailbox.Request.Meta;
-using Solmeren.OfficeMailbox.RequestPdf.Models;
+using Solmeren.OfficeMailbox.RequestPdf.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +15,7 @@ using System.Xml.Linq;
 
 namespace Solmeren.OfficeMailbox.Services
 {
+    using ArchivePackage = Solmeren.ArchivePackages.ArchivePackage;
     public class DocumentModelResponse
     {
         public DocumentModel DocumentModel { get; set; }
@@ -63,7 +65,7 @@ namespace Solmeren.OfficeMailbox.Services
 
                 if (eModel != null)
                 {
-                    respomse.DocumentModel.EmployeeModel.Name = eModel.Name;
+                    respomse.DocumentModel.Employee.Name = eModel.Name;
                 }
 
             }
@@ -99,7 +101,7 @@ namespace Solmeren.OfficeMailbox.Services
                 // other requests leave these fields unset.
                 document.ResponseToIssue = letterRequest.ResponseIssueId.ToString();
                 document.RequestCategory = letterRequest.LetterType.GetDescription();
-                document.LetterType = letterRequest.LetterType;
+                document.LetterType = document.RequestCategory.GetEnumByDescription<SupervisionLetterType>();
             }
 
             document.Attachments = new List<AttachmentModel>();
@@ -138,7 +140,7 @@ namespace Solmeren.OfficeMailbox.Services
             document.ReceiverAddress = GetAddresFromRecipent(request.DocumentData.Recipients);
             document.SenderAddress = GetAddresFromSender(request.DocumentData.Sender);
 
-            document.EmployeeModel = GetEmployeeFromRecipent(request.DocumentData.Sender);
+            document.Employee = GetEmployeeFromRecipent(request.DocumentData.Sender);
 
             // When the request has no city, the sender's address city is used instead.
             if (string.IsNullOrEmpty(document.RequestCity))

@@ -1,5 +1,5 @@
 using Solmeren.Common;
-using Solmeren.OfficeMailbox.RequestPdf.Models;
+using Solmeren.OfficeMailbox.RequestPdf.Model;
 using Solmeren.Security.SignatureInfos;
 using System;
 using System.IO;

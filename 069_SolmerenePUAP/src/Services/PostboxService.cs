@@ -17,6 +17,7 @@ using Solmeren.ePUAP.Client.Shared.Models;
 using Solmeren.ePUAP.Helpers;
 using Solmeren.ePUAP.Interfaces;
 using Solmeren.ePUAP.Models.Service;
+using SOLMEREN.Helpers;
 using Microsoft.Win32;
 
 namespace Solmeren.ePUAP.Services

@@ -3,7 +3,7 @@ using Solmeren.Common.Interfeces.Logging;
 using Solmeren.OfficeMailbox.Forms.Models;
 using Solmeren.OfficeMailbox.Request;
 using Solmeren.OfficeMailbox.RequestPdf;
-using Solmeren.OfficeMailbox.RequestPdf.Models;
+using Solmeren.OfficeMailbox.RequestPdf.Model;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation
 {

@@ -16,7 +16,7 @@ using System.IO;
 using CommonShared.Enumerations;
 using Solmeren.Common.Responses;
 using Solmeren.OfficeMailbox.RequestPdf;
-using Solmeren.OfficeMailbox.RequestPdf.Models;
+using Solmeren.OfficeMailbox.RequestPdf.Model;
 using Solmeren.Common.Logger;
 using Solmeren.OfficeMailbox.Forms.Presentation.Views;
 using Solmeren.OfficeMailbox.Models;

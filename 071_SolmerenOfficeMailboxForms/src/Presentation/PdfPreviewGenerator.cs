@@ -1,6 +1,6 @@
 using System.IO;
 using Solmeren.OfficeMailbox.Forms.Models;
-using Solmeren.OfficeMailbox.RequestPdf.Models;
+using Solmeren.OfficeMailbox.RequestPdf.Model;
 using Solmeren.OfficeMailbox.RequestPdf.Services;
 using Solmeren.OfficeMailbox.Request;
 using System;

@@ -44,14 +44,14 @@ namespace Solmeren.OfficeMailbox.Providers.LegalActs
 
             if (legalAct != null)
             {
-                DisplayName = legalAct.Mark.FullTitle;
+                DisplayName = legalAct.Mark.FullTitle.GetFullTitleText();
                 IsSigned = xelement.Elements().Where(xe => xe.Name.LocalName == "Signature").Count() > 0;
-                Date = legalAct.Mark.Date;
-                LegislativeBodyGenetive = legalAct.Mark.LegislativeBodyGenetive;
-                LegislativeBodyNominative = legalAct.Mark.LegislativeBodyNominative;
-                Number = legalAct.Mark.Number;
-                Title = legalAct.Mark.Title;
-                Type = legalAct.Mark.Type;
+                Date = legalAct.Mark.FullTitle.Date;
+                LegislativeBodyGenetive = legalAct.Mark.FullTitle.GetLegislativeBodyNameGenetive();
+                LegislativeBodyNominative = legalAct.Mark.FullTitle.GetLegislativeBodyNameNominative();
+                Number = legalAct.Mark.FullTitle.GetDefaultNumber();
+                Title = legalAct.Mark.FullTitle.Title;
+                Type = legalAct.Mark.FullTitle.Type;
             }
             else
             {

@@ -24,23 +24,18 @@ namespace Solmeren.OfficeMailbox.Providers.LegalActs
 
         private void Initialize(string filePath, string saveAsFileName)
         {
-            using (var fileSystem = ZipxController.Open(filePath, loadLegalAct:false, loadContent:false))
+            var withPassword = ZipxFileController.IsProtected(filePath);
+            using (var fileSystem = ZipxFileController.Open(filePath, (s, e) => e.Password = withPassword?.Password))
             {
-                var withPassword = ZipxController.IsProtected(filePath);
 
-                if (withPassword.IsNotNull())
-                {
-                    fileSystem.UnprotectFile(withPassword.Password);
-                }
-
-                DisplayName = fileSystem.LegalAct.Mark.FullTitle;
+                DisplayName = fileSystem.GetMark().FullTitle.GetFullTitleText();
                 IsSigned = (fileSystem.IsSigned);
-                Date = fileSystem.LegalAct.Mark.Date;
-                LegislativeBodyGenetive = fileSystem.LegalAct.Mark.LegislativeBodyGenetive;
-                LegislativeBodyNominative = fileSystem.LegalAct.Mark.LegislativeBodyNominative;
-                Number = fileSystem.LegalAct.Mark.Number;
-                Title = fileSystem.LegalAct.Mark.Title;
-                Type = fileSystem.LegalAct.Mark.Type;
+                Date = fileSystem.GetMark().FullTitle.Date;
+                LegislativeBodyGenetive = fileSystem.GetMark().FullTitle.GetLegislativeBodyNameGenetive();
+                LegislativeBodyNominative = fileSystem.GetMark().FullTitle.GetLegislativeBodyNameNominative();
+                Number = fileSystem.GetMark().FullTitle.GetDefaultNumber();
+                Title = fileSystem.GetMark().FullTitle.Title;
+                Type = fileSystem.GetMark().FullTitle.Type;
             }
 
             MainFile = new LegalActFileInfo(filePath, saveAsFileName);

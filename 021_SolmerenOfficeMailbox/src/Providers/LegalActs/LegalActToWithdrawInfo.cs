@@ -1,3 +1,4 @@
+using CommonShared.Extensions;
 using System;
 using System.Globalization;
 using Solmeren.OfficeMailbox.Providers.LegalActs.Base;

@@ -1,3 +1,4 @@
+using CommonShared.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -19,6 +19,12 @@ namespace Solmeren.OfficeMailbox.Request.Content
         NonXmlMain,
         [Description("Załącznik do aktu")]
         NonXmlAttachment,
-        Other
+        Other,
+        /// <summary>
+        /// The main file of an act, its printable copy and its XML, as the attachment mappers name them.
+        /// </summary>
+        Main,
+        PrintableDocument,
+        XML
     }
 }

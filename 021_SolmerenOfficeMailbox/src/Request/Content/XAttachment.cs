@@ -1,10 +1,12 @@
 namespace Solmeren.OfficeMailbox.Request.Content {
+	using Solmeren.Common.Extensions;
+	using CommonShared.Extensions;
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
 	using System.Text;
 	using System.Xml.Linq;
-	using Solmeren.OfficeMailbox.Enums;
+	using Solmeren.OfficeMailbox.Common;
 	using Solmeren.OfficeMailbox.Security;
 	using CommonClasses;
 	using CommonShared.Enumerations;

@@ -25,7 +25,7 @@ namespace Solmeren.OfficeMailbox.Request.Content
     /// </Zalaczniki>
     /// ]]>
     /// </summary>
-    public sealed class XAttachments : BaseElement, IRequestElement, IEnumerable
+    public sealed class XAttachments : BaseElement, IRequestElement, IEnumerable<XAttachment>
     {
         /// <summary>
         /// The order of this list is the order in which Zalacznik elements are written, and it is
@@ -94,7 +94,12 @@ namespace Solmeren.OfficeMailbox.Request.Content
             return this;
         }
 
-        public IEnumerator GetEnumerator()
+        public IEnumerator<XAttachment> GetEnumerator()
+        {
+            return this.attachments.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
         {
             return this.attachments.GetEnumerator();
         }

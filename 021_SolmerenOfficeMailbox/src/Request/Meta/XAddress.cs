@@ -279,7 +279,7 @@ namespace Solmeren.OfficeMailbox.Request.Meta
                     PostalCode = address.PostCode,
                     Street = new XAddressStreet
                     {
-                        Type = address.StreetSymbol,
+                        Type = address.StreetSymbol.ToString().GetEnumByName<Services.OfficeMailboxService.StreetSymbol>(),
                         Value = address.StreetName
                     },
                     Province = address.Voivodeship.ToString()

@@ -5,6 +5,7 @@ namespace Solmeren.OfficeMailbox.Request.Meta
     using Models.InstitutionsModels;
     using System;
     using System.Xml.Linq;
+    using ContactType = Services.OfficeMailboxService.ContactType;
 
     /// <summary>
     /// Contact data grouped by kind; each list may hold any number of values, including none.

@@ -1,3 +1,4 @@
+using Solmeren.Common.Extensions;
 using Solmeren.Common;
 using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
 using Solmeren.OfficeMailbox.Request;

@@ -1,3 +1,4 @@
+using Solmeren.Common.Extensions;
 using System;
 using System.Xml.Linq;
 using Solmeren.Common;

@@ -2,6 +2,7 @@ using System;
 using Solmeren.ePUAP.Helpers;
 using Solmeren.ePUAP.Models.Generated;
 using Solmeren.ePUAP.Models.Service;
+using SOLMEREN.Helpers;
 using Solmeren.OfficeMailbox.Common;
 
 

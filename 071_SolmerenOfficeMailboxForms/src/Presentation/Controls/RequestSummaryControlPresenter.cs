@@ -10,11 +10,11 @@ using Solmeren.OfficeMailbox.Forms.Models;
 using Solmeren.OfficeMailbox.Forms.Presentation.Views.Controls;
 using Solmeren.OfficeMailbox.Providers.LegalActs;
 using Solmeren.OfficeMailbox.Request;
-using Solmeren.OfficeMailbox.RequestPdfModel;
+using Solmeren.OfficeMailbox.Common;
 using Solmeren.OfficeMailbox.Services;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 using Solmeren.OfficeMailbox.RequestPdf;
-using Solmeren.OfficeMailbox.RequestPdf.Models;
+using Solmeren.OfficeMailbox.RequestPdf.Model;
 using EventArgs = Solmeren.Common.Interfeces.EventArgs;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls

@@ -79,6 +79,17 @@ namespace Solmeren.Common.Enumerations
         /// </summary>
         miasto,
         gmina_miejska,
-        gmina_wiejska
+        gmina_wiejska,
+
+        /// <summary>
+        /// The kinds of sender that the mailbox wizard's supervision requests (021) choose the
+        /// supervising body by.
+        /// </summary>
+        GminaWMPOWInternal,
+        GminaZPOWInternal,
+        PowiatInternal,
+        PowiatSejmik,
+        WojewodztwoSejmik,
+        WojewodztwoUrząd
     }
 }
