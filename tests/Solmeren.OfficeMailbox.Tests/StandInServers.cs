@@ -36,7 +36,7 @@ namespace Solmeren.OfficeMailbox.Tests
                 process.WaitForExit();
             }
 
-            Mailbox = new OfficeMailboxServer(18443, certificate);
+            Mailbox = new OfficeMailboxServer(47443, certificate);
             Voivode = Mailbox.AddInstitution(new Institution { Name = "Urząd Wojewódzki w Opolu", NIP = "7540001234", VoivodeshipId = 8 });
             Commune = Mailbox.AddInstitution(new Institution
             {
@@ -48,7 +48,7 @@ namespace Solmeren.OfficeMailbox.Tests
             Epuap = new EpuapServer();
             Epuap.AddBox(VoivodeBox);
 
-            Crm = new CrmServer(18090);
+            Crm = new CrmServer(47090);
             Crm.AddProject("Legislator");
             Crm.AddProject("Produkt spoza listy");
             Crm.AddFaq("Legislator", "Podpis", "Jak podpisać wniosek?", "Wybierz certyfikat i naciśnij Podpisz.");
