@@ -1,6 +1,4 @@
 using Solmeren.Core.UI.Views;
-using CommonShared.Extensions.Security;
-using Legislator.Forms.Commands;
 using Legislator.Forms.Controllers;
 
 namespace VELVENEX.Editor.Excel.Forms
