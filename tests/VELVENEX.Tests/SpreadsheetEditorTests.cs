@@ -6,16 +6,14 @@ using Xunit;
 namespace VELVENEX.Tests
 {
     /// <summary>
-    /// The spreadsheet editor (065) opens an Excel attachment in its window and saves it, with the editor's controllers
-    /// registered as a program that hosts it registers them.
+    /// The spreadsheet editor (065) opens an Excel attachment in its window and saves it, on a first start of the editor.
     /// </summary>
     public class SpreadsheetEditorTests
     {
         [Fact]
         public void OpensAnExcelAttachmentAndSavesItUnderAnotherName()
         {
-            Legislator.Configuration.Program.Main();
-            Legislator.Forms.Program.Main();
+            TestFiles.StartEditor();
             string folder = TestFiles.NewFolder();
             string attachment = Path.Combine(folder, "dotacje.xlsx");
             var workbook = new Aspose.Cells.Workbook();

@@ -16,6 +16,24 @@ namespace VELVENEX.Tests
         }
 
         /// <summary>
+        /// A first start of the editor: its Legislator folder (LocalApplicationData, on Mono XDG_DATA_HOME) is a new
+        /// folder, the registrars of the editor's assemblies run, and the configuration is written with its defaults and
+        /// read back.
+        /// </summary>
+        public static Legislator.Configuration.Controllers.IConfigFileControllerSingleton StartEditor()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", NewFolder());
+            Legislator.Configuration.Program.Main();
+            Legislator.Forms.Program.Main();
+            VELVENEX.Editor.Process.Program.Main();
+            var configFile = Legislator.DependencyInjection.DependencyInjectionController.Instance.GetInstance<Legislator.Configuration.Controllers.IConfigFileControllerSingleton>();
+            configFile.LoadConfigFile();
+            configFile.SaveAs(configFile.GetDefaultFilePath());
+            configFile.LoadConfigFile();
+            return configFile;
+        }
+
+        /// <summary>
         /// Runs code in an application domain whose configuration file holds the application settings given, as a
         /// program configured for this machine does; the object made there is reached through remoting.
         /// </summary>

@@ -72,7 +72,7 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Services
                             if (unit.IsNull())
                             {
                                 // The entry is cloned before later comments are appended to it.
-                                unit = unitAnnotation.Clone<UnitAnnotation>();
+                                unit = ZipxXmlBaseExtensions.Clone(unitAnnotation);
                                 unitAnnotations.Add(unit);
                             }
                             else
@@ -150,19 +150,19 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Services
                                 switch (comment.Type)
                                 {
                                     //Inna
-                                    case CommentType.Other:
+                                    case CommentType.Default:
                                         row = InsertCommentHtml(sheet, row, 4, comment, workbook.CreateBuiltinStyle(Aspose.Cells.BuiltinStyleType.Neutral));
                                         break;
                                     //Dodania
-                                    case CommentType.Add:
+                                    case CommentType.AppendProposion:
                                         row = InsertCommentHtml(sheet, row, 3, comment, workbook.CreateBuiltinStyle(Aspose.Cells.BuiltinStyleType.TwentyPercentAccent6));
                                         break;
                                     //Uchylenie
-                                    case CommentType.Rejection:
+                                    case CommentType.RepealProposion:
                                         row = InsertCommentHtml(sheet, row, 2, comment, workbook.CreateBuiltinStyle(Aspose.Cells.BuiltinStyleType.WarningText));
                                         break;
                                     //Zmiany
-                                    case CommentType.Change:
+                                    case CommentType.NewContentProposion:
                                         // The returned row becomes the current row, so any further
                                         // comments and the description for this comment are
                                         // written on the row where it landed.

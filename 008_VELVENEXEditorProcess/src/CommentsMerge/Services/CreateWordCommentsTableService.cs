@@ -80,7 +80,7 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Services
                             {
                                 // The first copy of a unit is stored as a clone, because later
                                 // copies append their comments to it below.
-                                unitAnnotationResult = unitAnnotation.Clone();
+                                unitAnnotationResult = ZipxXmlBaseExtensions.Clone(unitAnnotation);
                                 unitAnnotationsResult.Add(unitAnnotationResult);
                             }
                             else
@@ -473,10 +473,10 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Services
             // converted to points.
             builder.Document.FirstSection.PageSetup.PaperSize = PaperSize.A4;
             builder.Document.FirstSection.PageSetup.Orientation = Orientation.Portrait;
-            builder.Document.FirstSection.PageSetup.TopMargin = 2.5f.CentimetersToPoints();
-            builder.Document.FirstSection.PageSetup.LeftMargin = 1.5f.CentimetersToPoints();
-            builder.Document.FirstSection.PageSetup.BottomMargin = 1.5f.CentimetersToPoints();
-            builder.Document.FirstSection.PageSetup.RightMargin = 1.5f.CentimetersToPoints();
+            builder.Document.FirstSection.PageSetup.TopMargin = ConvertUtil.MillimeterToPoint(25);
+            builder.Document.FirstSection.PageSetup.LeftMargin = ConvertUtil.MillimeterToPoint(15);
+            builder.Document.FirstSection.PageSetup.BottomMargin = ConvertUtil.MillimeterToPoint(15);
+            builder.Document.FirstSection.PageSetup.RightMargin = ConvertUtil.MillimeterToPoint(15);
 
             // The Calibri styles are set only when the font is installed. Otherwise the default
             // styles of a new Aspose document remain.

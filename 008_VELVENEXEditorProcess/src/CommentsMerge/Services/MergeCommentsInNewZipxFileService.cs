@@ -94,7 +94,7 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Services
           {
             // A clone is stored so that later appends do not change the source file's
             // configuration.
-            annotationDestination = annotation.Clone();
+            annotationDestination = ZipxXmlBaseExtensions.Clone(annotation);
             zipxConf.UnitAnnotations.Add(annotationDestination);
           }
           else
@@ -213,7 +213,7 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Services
     )
     {
 
-      using (VELVENEX.Editor.Core.Controls.EditorControl editorControl = new VELVENEX.Editor.Core.Controls.EditorControl(this.ZipxConf, InternalRelationType.XmlNotes))
+      using (VELVENEX.Editor.Core.Controls.EditorControl editorControl = new VELVENEX.Editor.Core.Controls.EditorControl(this.ZipxConf, InternalRelationType.Main))
       {
         ZipxFileInfo contentFile = null;
         // A note without AttachmentId belongs to the main document. Otherwise the file is found
@@ -295,7 +295,7 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Services
       var contentsList = ZipxFile.GetFileNames(@"^(Content/.+\.dat)", false);
       foreach (var zipxFile in contentsList)
       {
-        using (VELVENEX.Editor.Core.Controls.EditorControl editorControl = new VELVENEX.Editor.Core.Controls.EditorControl(this.ZipxConf, InternalRelationType.XmlNotes))
+        using (VELVENEX.Editor.Core.Controls.EditorControl editorControl = new VELVENEX.Editor.Core.Controls.EditorControl(this.ZipxConf, InternalRelationType.Main))
         {
           editorControl.LoadDocument(ZipxFile.GetFileData(zipxFile));
           if (editorControl.Document.Comments.Count > 0)
@@ -321,13 +321,13 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Services
               }
 
               if (
-                text.Contains("_" + CommentType.Comment00.GetDescription() + "_")
+                text.Contains("_" + CommentType.Default.GetDescription() + "_")
                 ||
-                text.Contains("_" + CommentType.Comment01.GetDescription() + "_")
+                text.Contains("_" + CommentType.AppendProposion.GetDescription() + "_")
                 ||
-                text.Contains("_" + CommentType.Comment10.GetDescription() + "_")
+                text.Contains("_" + CommentType.RepealProposion.GetDescription() + "_")
                 ||
-                text.Contains("_" + CommentType.Comment11.GetDescription() + "_")
+                text.Contains("_" + CommentType.NewContentProposion.GetDescription() + "_")
               )
               {
                 toRemove.Add(comment);
