@@ -1,6 +1,5 @@
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using CommonShared.Extensions;
-using CommonShared.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using System;
@@ -15,23 +14,23 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Forms
             InitializeComponent();
 
             // The designer items are replaced so the choices always follow the enum, with
-            // Unspecified left out.
+            // None left out.
             radioGroup.Properties.Items.Clear();
             foreach (UnitTrackingChangesStrategy value in typeof(UnitTrackingChangesStrategy).GetEnumValues())
             {
-                if (value.Equals(UnitTrackingChangesStrategy.Unspecified)) continue;
+                if (value.Equals(UnitTrackingChangesStrategy.None)) continue;
                 radioGroup.Properties.Items.Add(new RadioGroupItem(value, value.GetDescription()));
             }
         }
 
         /// <summary>
-        /// Returns Unspecified when the dialog is cancelled.
+        /// Returns None when the dialog is cancelled.
         /// </summary>
-        public static UnitTrackingChangesStrategy GetUnitTrackingChangesStrategy(UnitTrackingChangesStrategy defaultStrategy = UnitTrackingChangesStrategy.Unspecified)
+        public static UnitTrackingChangesStrategy GetUnitTrackingChangesStrategy(UnitTrackingChangesStrategy defaultStrategy = UnitTrackingChangesStrategy.None)
         {
             using (var dlg = new TrackingChangesStrategyDialogForm())
             {
-                // Assumes the enum values start at 1 and follow the radio order; Unspecified as
+                // Assumes the enum values start at 1 and follow the radio order; None as
                 // the default gives index -1, leaving no option selected.
                 dlg.radioGroup.SelectedIndex = (int)defaultStrategy - 1;
                 if (dlg.ShowDialog().Equals(DialogResult.OK))
@@ -40,7 +39,7 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Forms
                     return (UnitTrackingChangesStrategy)(dlg.radioGroup.SelectedIndex + 1);
                 }
             }
-            return UnitTrackingChangesStrategy.Unspecified;
+            return UnitTrackingChangesStrategy.None;
         }
     }
 }

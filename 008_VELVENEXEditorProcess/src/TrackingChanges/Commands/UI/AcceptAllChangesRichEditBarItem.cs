@@ -6,7 +6,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraRichEdit.API.Native;
 using VELVENEX.Editor.Process.TrackingChanges.Commands.Visitors;
 using Legislator.Editor;
-using Legislator.Editor.Messaging.MessageBoxController;
 using Legislator.Editor.Services;
 using Legislator.Editor.Services.Commands.UI;
 using Legislator.Editor.Services.Model;
@@ -52,14 +51,14 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                 base.OnClick(link);
                 var hasChange = false;
 
-                // With the OwnerOfDocument strategy only the recorded author may accept. Any other
-                // strategy, Unspecified included, leaves hasChange false, so the command throws.
+                // With the AuthorAcceptAndRejectChanges strategy only the recorded author may accept. Any other
+                // strategy, None included, leaves hasChange false, so the command throws.
                 switch (Editor.ZipxConf.UnitTrackingChanges.Strategy)
                 {
-                    case UnitTrackingChangesStrategy.OwnerOfDocument:
+                    case UnitTrackingChangesStrategy.AuthorAcceptAndRejectChanges:
                         hasChange = Editor.ConfigFile.EditorSettings.GetTrackingChangesUserName(true).Equals(Editor.ZipxConf.UnitTrackingChanges.Author);
                         break;
-                    case UnitTrackingChangesStrategy.AllParticipants:
+                    case UnitTrackingChangesStrategy.EverybodyAcceptAndRejectChanges:
                         hasChange = true;
                         break;
                 }
@@ -116,9 +115,9 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                             }
                         }
 
-                        // Only the attachment, attachment point and attachment subpoint units
+                        // Only the attachment units (Zalacznik, ZalacznikBinarny, ZalacznikWyspa)
                         // count as attachments here.
-                        var attachments = Editor.ZipxConf.UnitTrackingChanges.Where(x => x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.Attachment || x.Unit.Unit == RedactionalUnit.AttachmentPoint || x.Unit.Unit == RedactionalUnit.AttachmentSubpoint));
+                        var attachments = Editor.ZipxConf.UnitTrackingChanges.Where(x => x.Unit.IsNotNull() && (x.Unit.Unit == RedactionalUnit.Zalacznik || x.Unit.Unit == RedactionalUnit.ZalacznikBinarny || x.Unit.Unit == RedactionalUnit.ZalacznikWyspa));
 
                         if (attachments.Count() > 0) //Przetwarzanie zmian w załącznikach
                         {
@@ -157,7 +156,7 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
 
                                     // This runs for every change of the attachment, whether or not
                                     // its relation was already handled.
-                                    if (relation.IsNotNull() && relation.RelationType == InternalRelationType.ClosingButtons && HideTrackingChangesButtons.IsNotNull())
+                                    if (relation.IsNotNull() && relation.RelationType == InternalRelationType.AttachmentBinary && HideTrackingChangesButtons.IsNotNull())
                                     {
                                         HideTrackingChangesButtons(this, relation);
                                     }

@@ -1,16 +1,11 @@
-using Solmeren.Zipx.Package.Settings;
 using DevExpress.XtraBars;
 using DevExpress.XtraRichEdit.API.Native;
 using Legislator.Editor;
 using Legislator.Editor.Services.Commands;
 using Legislator.Editor.Services.Commands.UI;
-using Legislator.Editor.Services.Delegates;
 using Legislator.Editor.Services.Model;
 using Legislator.Editor.Services.Visitors;
-using Legislator.Zipx.Package.Models;
-using Legislator.Zipx.Package.Package.Service.UI;
 using System;
-using System.CommonShared;
 using System.Linq;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using DevExpress.XtraRichEdit.API.Native.Implementation;
@@ -61,16 +56,16 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                     base.OnClick(link);
 
                     var isProperUser = false;
-                    // Only the User strategy compares the configured tracking user with the
-                    // document author; File lets anyone accept. Any other strategy value leaves
+                    // Only the AuthorAcceptAndRejectChanges strategy compares the configured tracking user with the
+                    // document author; EverybodyAcceptAndRejectChanges lets anyone accept. Any other strategy value leaves
                     // isProperUser false and the click throws.
                     switch (Editor.ZipxConf.UnitTrackingChanges.Strategy)
                     {
-                        case UnitTrackingChangesStrategy.User:
+                        case UnitTrackingChangesStrategy.AuthorAcceptAndRejectChanges:
                             isProperUser = Editor.ConfigFile.EditorSettings.GetTrackingChangesUserName(true).Equals(Editor.ZipxConf.UnitTrackingChanges.Author);
                             break;
 
-                        case UnitTrackingChangesStrategy.File:
+                        case UnitTrackingChangesStrategy.EverybodyAcceptAndRejectChanges:
                             isProperUser = true;
                             break;
                     }

@@ -1,20 +1,15 @@
 using Solmeren.Common.LegalActXml.Enumerations;
-using Solmeren.Common.LegalActXml.Enumerations.Coupons;
 using Solmeren.Core.UI.Views;
-using Solmeren.WindowsForms.Extensions;
 using Solmeren.Zipx.Package.Properties;
-using Solmeren.Zipx.Package.Properties.ActSettingsElements;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
-using CommonLib.Services;
+using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
 using VELVENEX.Editor.Core.Forms;
 using VELVENEX.Editor.Process.Properties;
-using Legislator.Configuration.Implementations;
-using Legislator.Configuration.Interfaces;
 using Legislator.Configuration.Models;
 using Legislator.Editor.Services.Commands.UI;
 using Legislator.Editor.Services.Model;
@@ -33,10 +28,10 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
         public TrackingChangesBarSubItem ParentMenu { get; set; }
 
         /// <summary>
-        /// With no acceptance type assigned, the item behaves as Waiting, and Initialize leaves
+        /// With no acceptance type assigned, the item behaves as None (no decision), and Initialize leaves
         /// caption and glyphs unchanged.
         /// </summary>
-        public UnitTrackingChangeStatus Kind => AcceptanceType == null ? UnitTrackingChangeStatus.Waiting : AcceptanceType.Kind;
+        public UnitTrackingChangeStatus Kind => AcceptanceType == null ? UnitTrackingChangeStatus.None : AcceptanceType.Kind;
         public string AcceptanceTypeName => AcceptanceType == null ? string.Empty : AcceptanceType.Name;
         protected bool IsBusy { get; set; } = false;
 
@@ -238,10 +233,10 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                     InternalRelation relation = this.GetAttachmentRelation(Editor);
                     if (relation != null)
                     {
-                        // Only attachment-level units are matched: Attachment, AttachmentArticle
-                        // and AttachmentParagraph. They are matched by the attachment id of the
+                        // Only attachment-level units are matched: Zalacznik, ZalacznikBinarny
+                        // and ZalacznikWyspa. They are matched by the attachment id of the
                         // relation this editor shows.
-                        UnitTrackingChange unitTrackingAttachmentChanges = this.Editor.ZipxConf.UnitTrackingChanges.FirstOrDefault(x => x.Unit != null && (x.Unit.Unit == RedactionalUnit.Attachment || x.Unit.Unit == RedactionalUnit.AttachmentArticle || x.Unit.Unit == RedactionalUnit.AttachmentParagraph) && x.AttachmentId == relation.Id);
+                        UnitTrackingChange unitTrackingAttachmentChanges = this.Editor.ZipxConf.UnitTrackingChanges.FirstOrDefault(x => x.Unit != null && (x.Unit.Unit == RedactionalUnit.Zalacznik || x.Unit.Unit == RedactionalUnit.ZalacznikBinarny || x.Unit.Unit == RedactionalUnit.ZalacznikWyspa) && x.AttachmentId == relation.Id);
                         if (unitTrackingAttachmentChanges != null)
                         {
                             foreach (var item in unitTrackingAttachmentChanges.Changes)
@@ -296,9 +291,9 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                         // For structural units the whole unit's text is scanned and changed, not
                         // just the run at the caret. The entry then lists every change in the
                         // unit, and the formatting update acts on the whole unit.
-                        if (unitTreeItem.Unit.Unit == RedactionalUnit.Actx || unitTreeItem.Unit.Unit == RedactionalUnit.Act ||
-                            unitTreeItem.Unit.Unit == RedactionalUnit.Part || unitTreeItem.Unit.Unit == RedactionalUnit.Chapter ||
-                            unitTreeItem.Unit.Unit == RedactionalUnit.Article || unitTreeItem.Unit.Unit == RedactionalUnit.Paragraph)
+                        if (unitTreeItem.Unit.Unit == RedactionalUnit.Tytul || unitTreeItem.Unit.Unit == RedactionalUnit.Ksiega ||
+                            unitTreeItem.Unit.Unit == RedactionalUnit.Czesc || unitTreeItem.Unit.Unit == RedactionalUnit.Rozdzial ||
+                            unitTreeItem.Unit.Unit == RedactionalUnit.Artykul || unitTreeItem.Unit.Unit == RedactionalUnit.Paragraf)
                         {
                             changeInfo.Range = editor.Document.CreateRange(unitTreeItem.Range.Start, unitTreeItem.Range.Lenght);
                         }
@@ -354,7 +349,7 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                                         };
                                         // An item gets the decision only when its run lies inside
                                         // the decided range. Runs outside it in the same unit are
-                                        // recorded as Waiting, so the snapshot keeps them
+                                        // recorded as None (no decision), so the snapshot keeps them
                                         // undecided.
                                         if ((changeInfo.Range.Start.ToInt() == selectionChange.Position && changeInfo.Range.End.ToInt() == selectionChange.End)
                                             || (selectionChange.Position >= changeInfo.Range.Start.ToInt() && selectionChange.End <= changeInfo.Range.End.ToInt()))
@@ -365,7 +360,7 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                                             changeItem.StatusDescription = description;
                                             changeItem.AcceptanceType = AcceptanceType.Name;
                                         }
-                                        else { changeItem.Status = UnitTrackingChangeStatus.Waiting; }
+                                        else { changeItem.Status = UnitTrackingChangeStatus.None; }
                                         unitChange.Changes.Add(changeItem);
                                     }
                                 }

@@ -9,7 +9,6 @@ using Legislator.Editor.Services.Commands.UI;
 using Legislator.Editor.Services.Model;
 using Legislator.Editor.Services.Visitors;
 using System;
-using System.CommonShared;
 using System.ComponentModel;
 using System.Linq;
 using LegislatorApplication = System.Windows.Forms.Application;
@@ -235,13 +234,13 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
 
                 switch (this.Editor.ZipxConf.UnitTrackingChanges.Strategy)
                 {
-                    case UnitTrackingChangesStrategy.WithoutVersioning:
-                        // WithoutVersioning allows only the change author, compared
+                    case UnitTrackingChangesStrategy.AuthorAcceptAndRejectChanges:
+                        // AuthorAcceptAndRejectChanges allows only the change author, compared
                         // case-sensitively with Equals. Any strategy not listed leaves the menu
                         // hidden.
                         enable = this.Editor.ConfigFile.EditorSettings.GetTrackingChangesUserName(true).Equals(this.Editor.ZipxConf.UnitTrackingChanges.Author);
                         break;
-                    case UnitTrackingChangesStrategy.MajorMinor:
+                    case UnitTrackingChangesStrategy.EverybodyAcceptAndRejectChanges:
                         enable = true;
                         break;
                 }
@@ -291,10 +290,10 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
 
                 switch (this.Editor.ZipxConf.UnitTrackingChanges.Strategy)
                 {
-                    case UnitTrackingChangesStrategy.WithoutVersioning:
+                    case UnitTrackingChangesStrategy.AuthorAcceptAndRejectChanges:
                         enable = this.Editor.ConfigFile.EditorSettings.GetTrackingChangesUserName(true).Equals(this.Editor.ZipxConf.UnitTrackingChanges.Author);
                         break;
-                    case UnitTrackingChangesStrategy.MajorMinor:
+                    case UnitTrackingChangesStrategy.EverybodyAcceptAndRejectChanges:
                         enable = true;
                         break;
                 }

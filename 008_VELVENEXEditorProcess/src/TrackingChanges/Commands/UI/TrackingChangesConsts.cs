@@ -1,5 +1,4 @@
 using DevExpress.XtraBars;
-using System.CommonShared;
 
 namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
 {

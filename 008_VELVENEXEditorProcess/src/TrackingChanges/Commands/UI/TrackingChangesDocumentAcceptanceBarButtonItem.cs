@@ -6,7 +6,6 @@ using Legislator.Configuration.Models;
 using Legislator.Editor.Services.Commands.UI;
 using System;
 using System.Windows.Forms;
-using System.CommonShared;
 using System.ComponentModel;
 
 namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI

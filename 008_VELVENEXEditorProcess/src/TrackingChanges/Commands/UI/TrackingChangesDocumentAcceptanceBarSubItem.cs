@@ -4,7 +4,6 @@ using DevExpress.XtraBars;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using Legislator.Editor.Services.Commands.UI;
-using System.CommonShared;
 using System.ComponentModel;
 using System.Linq;
 using LegislatorApplication = System.Windows.Forms.Application;

@@ -11,7 +11,6 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI {
     using Legislator.Editor.Services.Commands.UI;
     using Legislator.Editor.Services.Model;
     using Legislator.Editor.Services.Visitors;
-    using Legislator.Forms.Controls;
     using System;
     using System.ComponentModel;
     using System.Drawing;
@@ -211,7 +210,7 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI {
                         var utc = this.Editor.ZipxConf.UnitTrackingChanges
                             .Where(x => {
                                 if (x.Unit.IsNotNull()) {
-                                    return (x.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Footnote || x.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Attachment || x.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Annex) && x.AttachmentId == ar.Id;
+                                    return (x.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Przypis || x.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Zalacznik || x.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.ZalacznikWyspa) && x.AttachmentId == ar.Id;
                                 }
 
                                 return false;
@@ -285,9 +284,9 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI {
                     if (ui.IsNotNull()) {
                         // For these higher-level units the whole unit range replaces the change
                         // range, so the entire unit is accepted or rejected and scanned for runs.
-                        if (ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Part || ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Division ||
-                            ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Book || ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Title ||
-                            ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Article || ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Chapter) {
+                        if (ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Czesc || ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Dzial ||
+                            ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Ksiega || ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Tytul ||
+                            ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Artykul || ui.Unit.Unit == Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Rozdzial) {
                             changeInfo.Range = editor.Document.CreateRange(ui.Range.Start, ui.Range.Lenght);
                         }
 
@@ -487,12 +486,12 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI {
                 var visible = false;
 
                 switch (this.Editor.ZipxConf.UnitTrackingChanges.Strategy) {
-                    case UnitTrackingChangesStrategy.Personal:
-                        // Under the Personal strategy only the document's author sees the button;
+                    case UnitTrackingChangesStrategy.AuthorAcceptAndRejectChanges:
+                        // Under the AuthorAcceptAndRejectChanges strategy only the document's author sees the button;
                         // other strategies leave it hidden.
                         visible = Editor.ConfigFile.EditorSettings.GetTrackingChangesUserName(true).Equals(Editor.ZipxConf.UnitTrackingChanges.Author);
                         break;
-                    case UnitTrackingChangesStrategy.Unrestricted:
+                    case UnitTrackingChangesStrategy.EverybodyAcceptAndRejectChanges:
                         visible = true;
                         break;
                 }
