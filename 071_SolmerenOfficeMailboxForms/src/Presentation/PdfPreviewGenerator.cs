@@ -53,7 +53,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation
             document.ShowIsNotSendedLabel = generatePrevArgs.ShowNotSendedStatus;
 
             var controller = new PdfServiceController();
-            var bytes = controller.GenerateRequestPdfAcync(document);
+            var bytes = controller.GenerateRequestPdfAsync(document);
 
             return bytes;
         }
