@@ -177,6 +177,8 @@ namespace Solmeren.OfficeMailbox.Services.OfficeMailboxService {
     [DataContract(Namespace="http://minero.com.pl/ePocztaV4Service")]
     public partial class SupervisionAccessModel {
         [DataMember(Order=0)] public Institution RIOInstitution { get; set; }
+        [DataMember(Order=1)] public bool IsRioEnabled { get; set; }
+        [DataMember(Order=2)] public bool IsSupervisionEnabled { get; set; }
     }
 
     [DataContract(Namespace="http://minero.com.pl/ePocztaV4Service")]

@@ -6,7 +6,10 @@ namespace Solmeren.OfficeMailbox.Providers
     /// <summary>
     /// Zipx is 0, so a default value of this type means Zipx.
     /// </summary>
-    public enum LegalActsProviderTypes { Zipx = 0, NonZipx, Withdraw, LegalSupervision, RioOpinion }
+    public enum LegalActsProviderTypes { Zipx = 0, NonZipx, Withdraw, LegalSupervision, RioOpinion,
+        // The wizard's (071) names of the same kinds; ProjectAndBackupLegalActSelection is a kind of its own.
+        legalNodeZipx = Zipx, ProjectLegalActSelection = Zipx, legalNodeNonZipx = NonZipx, EdpGeneratorNonZipx = NonZipx, BackupLegalActSelection = NonZipx,
+        WithdrawLegalActs = Withdraw, WithdrawActSelection = Withdraw, LegalSupervisionActSelection = LegalSupervision, rioOpinion = RioOpinion, ProjectAndBackupLegalActSelection }
 
     public interface ILegalActsProvider
     {

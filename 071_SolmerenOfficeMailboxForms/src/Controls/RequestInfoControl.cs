@@ -1,5 +1,5 @@
 using System;
-using System.CommonSharedTypeExtensions;
+using static System.CommonSharedTypeExtensions;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -48,7 +48,7 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
                 this.btnSaveSenderSettings.Visible = true;
             }
 
-            var contact = sender.Contacts.Where(x => x.ContactType == ContactType.email).FirstOrDefault();
+            var contact = sender.Contacts.Where(x => x.ContactType == ContactType.Email).FirstOrDefault();
 
             this.txtSenderEmail.Text = contact == null ? string.Empty : contact.ContactData;
             this.txtSenderName.Text = sender.Name;

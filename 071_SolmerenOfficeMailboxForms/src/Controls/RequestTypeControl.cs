@@ -40,7 +40,7 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
                     var requestType = (WizardTypes)type;
 
                     //nadpisanie pilotażu
-                    if (requestType == WizardTypes.Redaction && isInPilotProgramActive)
+                    if (requestType == WizardTypes.Zipx && isInPilotProgramActive)
                         requestType = WizardTypes.LegalSupervision;
 
                     return requestType;
@@ -148,7 +148,7 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
             var sender = GetMasterPresenter().GetSender();
             if (sender.Name.ToLower().Contains("solmeren"))
                 return true;
-            if (sender.VoivodeshipId == Common.Enumerations.Voivodeship.Dolnoslaskie.ToInt())
+            if (sender.VoivodeshipId == CommonShared.Enumerations.Voivodeship.DOLNOSLASKIE.ToInt())
                 return true;
 
             return false;

@@ -27,7 +27,7 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
             {
                 try
                 {
-                    var config = Utils.GetConfig();
+                    var config = Solmeren.Common.Utils.GetConfig();
                     // With no config at all no start folder is set and the dialog picks its own.
                     if (config != null)
                     {

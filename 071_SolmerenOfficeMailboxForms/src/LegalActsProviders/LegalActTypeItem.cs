@@ -1,4 +1,5 @@
 using CommonShared.Enumerations;
+using CommonShared.Extensions;
 
 namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
 {

@@ -99,7 +99,7 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
 			base.SuspendLayout();
 			this.dxErrorProvider1.ContainerControl = this;
 			this.btnAddNonZipxFile.BackColor = System.Drawing.Color.Transparent;
-			this.btnAddNonZipxFile.ButtonImageSize = System.Windows.Forms.GalleryItemButton.GalleryItemButtonSize.ImageLarge;
+			this.btnAddNonZipxFile.ButtonImageSize = System.Windows.Forms.GalleryItemButton.GalleryItemButtonSize.Large;
 			this.btnAddNonZipxFile.DescriptionText = "Wniosek o uzyskanie opinii RIO w innych sprawach (np.: opinia o możliwości zaciągnięcia kredytu)";
 			this.btnAddNonZipxFile.HeaderText = "Dodaj dokument w innym formacie";
 			this.btnAddNonZipxFile.Image = Solmeren.OfficeMailbox.Forms.Properties.Resources.PDF32;
@@ -110,7 +110,7 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
 			this.btnAddNonZipxFile.TabIndex = 1;
 			this.btnAddNonZipxFile.Click += new System.EventHandler(this.btnAddNonZipxFile_Click);
 			this.btnAddZIpxFile.BackColor = System.Drawing.Color.Transparent;
-			this.btnAddZIpxFile.ButtonImageSize = System.Windows.Forms.GalleryItemButton.GalleryItemButtonSize.ImageLarge;
+			this.btnAddZIpxFile.ButtonImageSize = System.Windows.Forms.GalleryItemButton.GalleryItemButtonSize.Large;
 			this.btnAddZIpxFile.DescriptionText = "Dodaj dokument utworzony w Legislatorze  (np.: projekt uchwały podlegającej opini" +
 				"owaniu RIO)";
 			this.btnAddZIpxFile.HeaderText = "Dodaj plik ZIPX";

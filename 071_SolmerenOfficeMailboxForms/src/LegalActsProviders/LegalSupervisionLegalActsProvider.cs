@@ -10,6 +10,7 @@ using DevExpress.XtraEditors;
 using Solmeren.Zipx;
 using Solmeren.Common;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Solmeren.Zipx.Extensions;
 using Solmeren.OfficeMailbox.Forms.LegalActsProviders.Dialogs;
 
@@ -46,10 +47,7 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
 				if (file.ToLower().EndsWith(".lapx"))
 				{
 					String mainFile = null;
-					using (var zipx = file.ConvertToZipx(mainFile))
-					{
-						mainFile = zipx.FileName;
-					}
+					mainFile = ZipxFileController.ConvertToZipx(file, mainFile, null);
 
 					//file was not successfuly converted - abort action
 					if (!mainFile.FileExistsAndIsNotEmpty())
@@ -109,9 +107,9 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
 				var docsPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				// The dialog starts in the user's Documents folder unless a legislator
 				// configuration gives a non-empty DefaultDirectory.
-				if (Common.Utils.IsLegislator())
+				if (Solmeren.Common.Utils.IsLegislator())
 				{
-					var legislatorPath = Common.Utils.GetLegislatorConfig();
+					var legislatorPath = Solmeren.Common.Utils.GetLegislatorConfig();
 					if (legislatorPath != null)
 					{
 						var defAPDir = legislatorPath.GetAnyElement("DefaultDirectory").Value();

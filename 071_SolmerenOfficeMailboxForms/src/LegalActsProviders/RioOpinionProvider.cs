@@ -52,10 +52,7 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
                     if (path.ToLower().EndsWith(".lapx"))
                     {
                         string zipName = null;
-                        using (IZipxFile zipxFile = ZipxController.ConvertToZipx(path, zipName))
-                        {
-                            zipName = zipxFile.FileName;
-                        }
+                        zipName = ZipxFileController.ConvertToZipx(path, zipName, null);
                         if (zipName.FileExistsAndIsNotEmpty())
                         {
                             LapxLegalActInfo legalActivateInfo = new LapxLegalActInfo(zipName, string.Empty);
@@ -83,7 +80,7 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
 
                 // Other formats are described through the edit form and added only when it closes
                 // with OK.
-                var act = new NonLapxLegalActInfo(LegalActType.Wniosek);
+                var act = new NonLapxLegalActInfo(LegalActType.wniosek);
                 XtraForm form = GetEditForm(act);
                 var result = form.ShowDialog();
                 if (result == DialogResult.OK)
@@ -145,9 +142,9 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
                 // Starts in the user's documents folder unless the Legislator configuration names
                 // a non-empty DefaultDirectory.
                 string defaultPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                if (Common.Utils.IsLegislator())
+                if (Solmeren.Common.Utils.IsLegislator())
                 {
-                    XElement xData = Common.Utils.GetLegislatorConfig();
+                    XElement xData = Solmeren.Common.Utils.GetLegislatorConfig();
                     if (xData != null)
                     {
                         string xDirectory = XElementExtensions.Value(xData.GetAnyElement("DefaultDirectory"));

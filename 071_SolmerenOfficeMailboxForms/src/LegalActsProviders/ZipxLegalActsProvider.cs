@@ -9,6 +9,7 @@ using Solmeren.Zipx.Package;
 using Solmeren.Common;
 using Solmeren.OfficeMailbox.Providers.LegalActs.Base;
 using Solmeren.Zipx;
+using System.Xml.Linq;
 
 namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
 {
@@ -55,9 +56,7 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
                     if (path.ToLower().EndsWith(".lapx"))
                     {
                         string zipName = null; 
-                        using (IZipxFile zipxFile = ZipxController.ConvertToZipx(path, zipName)){
-                            zipName = zipxFile.FileName;
-                        }
+                        zipName = ZipxFileController.ConvertToZipx(path, zipName, null);
                         if (zipName.FileExistsAndIsNotEmpty())
                         {
                             var actInfo = new LapxLegalActInfo(zipName, String.Empty);
@@ -112,9 +111,9 @@ namespace Solmeren.OfficeMailbox.Forms.LegalActsProviders
                 // Without a configured DefaultDirectory, InitialDirectory is left unset and the
                 // dialog picks its own start folder.
                 string defaultPath = string.Empty;
-                if (Common.Utils.IsLegislator())
+                if (Solmeren.Common.Utils.IsLegislator())
                 {
-                    System.Xml.Linq.XElement xData = Common.Utils.GetLegislatorConfig();
+                    System.Xml.Linq.XElement xData = Solmeren.Common.Utils.GetLegislatorConfig();
                     if (xData != null)
                     {
                         string xDirectory = System.Xml.Linq.XElementExtensions.Value(xData.GetAnyElement("DefaultDirectory"));

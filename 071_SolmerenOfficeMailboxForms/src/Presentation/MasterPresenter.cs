@@ -20,6 +20,7 @@ using Solmeren.OfficeMailbox.RequestPdf.Model;
 using Solmeren.Common.Logger;
 using Solmeren.OfficeMailbox.Forms.Presentation.Views;
 using Solmeren.OfficeMailbox.Models;
+using OfficeMailboxService = Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation
 {

@@ -41,10 +41,10 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation
             // EmployeeModel is kept, and it must be non-null for the next line.
             if (employee != null && request.IsSigned)
             {
-                document.EmployeeModel = employee;
+                document.Employee = employee;
             }
 
-            document.EmployeeModel.NotShowEmployeData = !generatePrevArgs.Showsignature;
+            document.Employee.NotShowEmployeData = !generatePrevArgs.Showsignature;
 
             // The result of this call is discarded. It still reads request.FilePath, so the
             // request must have been saved to a file.
@@ -53,7 +53,8 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation
             document.ShowIsNotSendedLabel = generatePrevArgs.ShowNotSendedStatus;
 
             var controller = new PdfServiceController();
-            var bytes = controller.GenerateRequestPdfAsync(document);
+            // Awaited off this (the window's) thread, where the method's continuation can run.
+            var bytes = System.Threading.Tasks.Task.Run(() => controller.GenerateRequestPdfAsync(document)).Result;
 
             return bytes;
         }

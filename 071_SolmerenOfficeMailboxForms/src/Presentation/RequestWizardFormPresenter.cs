@@ -775,7 +775,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation
     /// <summary>
     /// Skojarzenie eventu SendProgressChanged 
     /// </summary>
-    void officeMailboxServiceProxy_SendProgressChanged(object sender, Common.Interfeces.EventArgs<int, int> e)
+    void officeMailboxServiceProxy_SendProgressChanged(object sender, Solmeren.Common.Interfeces.EventArgs<int, int> e)
     {
       if (this.View != null)
       {
@@ -987,7 +987,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation
     {
       if (this.AsyncProcessCompleted != null)
       {
-        this.AsyncProcessCompleted(this, new Common.Interfeces.EventArgs<AsyncSources>(asyncSource));
+        this.AsyncProcessCompleted(this, new Solmeren.Common.Interfeces.EventArgs<AsyncSources>(asyncSource));
       }
 
       // Dispatches on the source saved by AsyncPrecess. An operation is marked as successful only

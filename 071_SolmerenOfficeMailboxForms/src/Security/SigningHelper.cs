@@ -16,6 +16,7 @@ using Solmeren.Security;
 
 namespace Solmeren.OfficeMailbox.Forms.Security
 {
+    using ArchivePackage = Solmeren.ArchivePackages.ArchivePackage;
     public class SigningHelper
     {
         public event EventHandler<EventArgs<ActionResult>> Signed;

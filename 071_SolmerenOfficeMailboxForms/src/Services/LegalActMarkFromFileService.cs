@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Linq;
 using Solmeren.Zipx.Package.RootElements.XmlFiles;
 using System.Windows.Forms;
 using Solmeren.Zipx;
@@ -12,9 +13,9 @@ namespace Solmeren.OfficeMailbox.Forms.Services
         /// Reads the act metadata from a zipx package. The XML element "metryka"/"metryczka" is
         /// used when the package has XML. Otherwise the package's Mark is used.
         /// </summary>
-        public LegalActMark GetLegalActMarkFromFile(string fileName)
+        public Mark GetLegalActMarkFromFile(string fileName)
         {
-            using (Zipx.Package.IZipxFile zipxFile = ZipxController.Open(fileName))
+            using (IZipxFileController zipxFile = ZipxFileController.Open(fileName))
             {
                 var xEl = zipxFile.GetXml();
 
@@ -26,7 +27,9 @@ namespace Solmeren.OfficeMailbox.Forms.Services
 
                     if (xmlMark.IsNotNull())
                     {
-                        return LegalActController.CreateLegalActMark(xmlMark);
+                        var legalActMark = new Mark();
+                        legalActMark.SetLegalActMark(xmlMark);
+                        return legalActMark;
                     }
                 }
                 else
@@ -34,7 +37,7 @@ namespace Solmeren.OfficeMailbox.Forms.Services
                     Mark mark = zipxFile.GetMark();
                     if (mark.IsNotNull())
                     {
-                        return mark.GetLegalActMark();
+                        return mark;
                     }
                 }
             }
@@ -45,7 +48,7 @@ namespace Solmeren.OfficeMailbox.Forms.Services
         /// <summary>
         /// Returns null when the user cancels the file dialog.
         /// </summary>
-        public LegalActMark GetLegalActMarkFromFile()
+        public Mark GetLegalActMarkFromFile()
         {
             using (var dialog = new System.Windows.Forms.OpenFileDialog())
             {

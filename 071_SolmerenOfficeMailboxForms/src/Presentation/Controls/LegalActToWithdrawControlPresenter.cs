@@ -9,7 +9,7 @@ using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 using CommonShared;
 using CommonShared.Enumerations;
-using IMasterPresenter = Solmeren.OfficeMailbox.Forms.Presentation.Controls.IMasterPresenter;
+using IMasterPresenter = Solmeren.OfficeMailbox.Forms.Presentation.IMasterPresenter;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
 {
@@ -182,6 +182,14 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Valid when an act to withdraw is selected.
+        /// </summary>
+        protected override bool IsValid()
+        {
+            return _selectedActs.Count > 0;
         }
 
         public List<RequestAttachment> GetSelectedActOnTree()

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Solmeren.Common.Interfeces;
 using Solmeren.Common.Logger;
 using Solmeren.OfficeMailbox.Forms.LegalActsProviders;
+using Solmeren.OfficeMailbox.Forms.Submission;
 using Solmeren.OfficeMailbox.Forms.Presentation.Views;
 using Solmeren.OfficeMailbox.Forms.Presentation.Views.Controls;
 using Solmeren.OfficeMailbox.Providers;
@@ -12,7 +13,7 @@ using Solmeren.OfficeMailbox.Providers.LegalActs;
 using Solmeren.OfficeMailbox.Providers.LegalActs.Interfaces;
 using Solmeren.OfficeMailbox.Services;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
-using EventArgs = Solmeren.Common.Interfeces.EventArgs;
+using EventArgs = System.EventArgs;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
 {

@@ -12,7 +12,8 @@ using Solmeren.OfficeMailbox.Forms.Presentation.Views.Controls;
 using Solmeren.OfficeMailbox.Request;
 using Solmeren.OfficeMailbox.Services;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
-using EventArgs = Solmeren.Common.Interfeces.EventArgs;
+using EventArgs = System.EventArgs;
+using OfficeMailboxService = Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
 {
@@ -78,7 +79,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
             View.Number = requestInfo.Number;
             View.Date = requestInfo.Date;
 
-            var config = Utils.GetLegislatorConfig();
+            var config = Solmeren.Common.Utils.GetLegislatorConfig();
             if (config != null)
             {
                 var editorSettings = config.Descendants()

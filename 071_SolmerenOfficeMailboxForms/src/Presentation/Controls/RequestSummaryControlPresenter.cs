@@ -15,10 +15,11 @@ using Solmeren.OfficeMailbox.Services;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 using Solmeren.OfficeMailbox.RequestPdf;
 using Solmeren.OfficeMailbox.RequestPdf.Model;
-using EventArgs = Solmeren.Common.Interfeces.EventArgs;
+using EventArgs = System.EventArgs;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
 {
+    using ArchivePackage = Solmeren.ArchivePackages.ArchivePackage;
     /// <summary>
     /// Presenter for the last step: signing, saving and PDF preview of the request inside the
     /// archive package.

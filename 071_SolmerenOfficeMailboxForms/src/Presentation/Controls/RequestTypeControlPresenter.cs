@@ -3,7 +3,7 @@ using Solmeren.Common.Interfeces;
 using Solmeren.Core.UI;
 using Solmeren.OfficeMailbox.Forms.Presentation.Views.Controls;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
-using EventArgs = Solmeren.Common.Interfeces.EventArgs;
+using EventArgs = System.EventArgs;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
 {

@@ -4,7 +4,7 @@ using Solmeren.Common.Logger;
 using Solmeren.Core.UI;
 using Solmeren.OfficeMailbox.Forms.Presentation.Views.Controls;
 using Solmeren.OfficeMailbox.Providers;
-using EventArgs = Solmeren.Common.Interfeces.EventArgs;
+using EventArgs = System.EventArgs;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
 {

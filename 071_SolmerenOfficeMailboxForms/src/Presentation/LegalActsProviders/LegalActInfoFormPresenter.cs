@@ -65,7 +65,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.LegalActsProviders
         /// Drag-and-drop reorder. AttachmentNr is used as the list index, which holds because
         /// SetFilesView renumbers after every change.
         /// </summary>
-        private void View_SortItems(object sender, Common.Interfeces.EventArgs<ILegalActFileInfo, ILegalActFileInfo> e)
+        private void View_SortItems(object sender, Solmeren.Common.Interfeces.EventArgs<ILegalActFileInfo, ILegalActFileInfo> e)
         {
             var source = e.Entity;
             if (files.Count <= 1)
@@ -162,7 +162,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.LegalActsProviders
                         var legalActMark = legalActMarkFromFileService.GetLegalActMarkFromFile(path);
                         if (legalActMark != null)
                         {
-                            legalActFile.AttachmentTitle = legalActMark.FullTitle;
+                            legalActFile.AttachmentTitle = legalActMark.FullTitle.GetFullTitleText();
                         }
                     }
                     files.Add(legalActFile);
@@ -172,7 +172,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.LegalActsProviders
             SetFilesView();
         }
 
-        private void View_RemoveFile(object sender, Common.Interfeces.EventArgs<List<ILegalActFileInfo>> e)
+        private void View_RemoveFile(object sender, Solmeren.Common.Interfeces.EventArgs<List<ILegalActFileInfo>> e)
         {
             if (e.Entity == null)
             {

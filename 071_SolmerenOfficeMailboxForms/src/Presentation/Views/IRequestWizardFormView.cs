@@ -24,7 +24,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Views
 
 
 
-    public interface IRequestWizardFormView : IBaseFormView
+    public interface IRequestWizardFormView : IBaseFormView, IBaseAsyncFormView
     {
         /// <summary>
         /// Next can be read back and set, but Prev can only be set.

@@ -2,6 +2,7 @@ using System;
 using Solmeren.OfficeMailbox.Request;
 using Solmeren.OfficeMailbox.Services;
 using Solmeren.OfficeMailbox.Services.Models;
+using OfficeMailboxService = Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation.Views.Controls
 {
