@@ -28,6 +28,9 @@ namespace VELVENEX.Export
     /// </summary>
     public class ControllerLegislator : IDisposable
     {
+        /// <summary>The height (7.5 cm in points) of the journal's header piece that the published act's first page leaves free.</summary>
+        private const double HeaderPieceRoom = 7.5 * 72 / 2.54;
+
         public ControllerLegislator() : this(true)
         {
         }
@@ -59,7 +62,8 @@ namespace VELVENEX.Export
         /// <summary>
         /// Writes the parts of an act (the main document, attachments, the justification) into one PDF, each part from a
         /// new page; binary attachments are turned into PDF from the zipx (or from the output's folder when there is no
-        /// zipx) and put in their place. Returns the PDF's path.
+        /// zipx) and put in their place. In the PdfLegislator view the first page leaves room for the journal's header
+        /// piece. Returns the PDF's path.
         /// </summary>
         public string ExportToPdf(List<IXmlInfo> xmlInfos, string outputPdfPath, IZipxFileController zipx, IZipxConfiguration configuration,
             Func<string, int> showProgress, SuteViewType viewType, IRedactionSettings redactionSettings)
@@ -83,7 +87,11 @@ namespace VELVENEX.Export
                     continue;
                 }
                 if (builder == null)
-                    builder = new LegalActBuilder(configuration, new Document(), act, folder, true) { FootnoteNumber = CurrentPdfFootnoteNumber };
+                    builder = new LegalActBuilder(configuration, new Document(), act, folder, true)
+                    {
+                        FootnoteNumber = CurrentPdfFootnoteNumber,
+                        FirstPageRoom = viewType == SuteViewType.PdfLegislator && parts.Count == 0 ? HeaderPieceRoom : 0
+                    };
                 builder.StartNewPage();
                 builder.WritePart(info.Xml);
                 CurrentPdfFootnoteNumber = builder.FootnoteNumber;

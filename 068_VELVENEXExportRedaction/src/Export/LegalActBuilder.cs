@@ -77,6 +77,14 @@ namespace Aspose.Words
         /// <summary>The number of the last footnote written; numbering goes on from it.</summary>
         public int FootnoteNumber { get; set; }
 
+        /// <summary>
+        /// The room (in points from the top of the page) that the first page keeps free above the text, as the published
+        /// act's first page does for the journal's header piece; 0 for none.
+        /// </summary>
+        public double FirstPageRoom { get; set; }
+
+        private bool written;
+
         /// <summary>Writes the whole act.</summary>
         public void Build() => WritePart(ActXml);
 
@@ -383,6 +391,8 @@ namespace Aspose.Words
             ParagraphFormat.Alignment = alignment;
             ParagraphFormat.LeftIndent = level * LevelIndent;
             ParagraphFormat.SpaceAfter = 4;
+            ParagraphFormat.SpaceBefore = written ? 0 : System.Math.Max(0, FirstPageRoom - PageSetup.TopMargin);
+            written = true;
         }
     }
 

@@ -11,7 +11,8 @@ namespace VELVENEX.Export
     /// <summary>
     /// The redaction settings read from the redaction XML (Properties\Redaction.xml of a zipx, the form 058's
     /// RedactionSettingsXmlService reads): the act's ActDate, ActNumber and ActType on the root with the journal's
-    /// PrimaryIdentifier, PublisherOfficeName, PublisherCity, PublishDate, Position, LastPageNumber, ManualPageHeader and
+    /// PrimaryIdentifier (a member of OfficialJournal, whose description and genitive give the journal's name and
+    /// publisher), PublisherOfficeName, PublisherCity, PublishDate, Position, LastPageNumber, ManualPageHeader and
     /// ManualHeaderPiece; its LegalAct child with GenerateJustification and the legislative body's names; an optional
     /// MargeConfiguration child (KeepActFont, KeepActMargins) and the redaction's own DocumentOptionsData.
     /// </summary>
@@ -28,8 +29,17 @@ namespace VELVENEX.Export
         public string LegislativeBodyGenetive { get; set; }
         public string LegislativeBodyNominative { get; set; }
         public OfficialJournal PrimaryIdentifier { get; set; }
-        public string JournalName => PrimaryIdentifier.GetDescription();
-        public string PublisherOfficeName { get; set; }
+        /// <summary>The journal's name without its publisher, e.g. "Dziennik Urzędowy".</summary>
+        public string JournalName => PrimaryIdentifier.GetDescription().Replace(PrimaryIdentifier.GetGenitiveName(), string.Empty).Trim();
+
+        /// <summary>The publisher as the header piece names it; by default the journal's publisher in the genitive.</summary>
+        public string PublisherOfficeName
+        {
+            get => publisherOfficeName.IsNotNullOrEmpty() ? publisherOfficeName : PrimaryIdentifier.GetGenitiveName();
+            set => publisherOfficeName = value;
+        }
+
+        private string publisherOfficeName;
         public string PublisherCity { get; set; }
         public DateTime PublishDate { get; set; }
         public string Position { get; set; }
@@ -41,12 +51,13 @@ namespace VELVENEX.Export
         public DocumentOptionsData RedactionDocumentOptionsData { get; set; }
         public MargeConfigurationOptions MargeConfigurationOptions { get; set; } = new MargeConfigurationOptions();
 
-        /// <summary>The office in the genitive, as the page headers write it after the journal's name.</summary>
-        public string PublisherOfficeNameForPageHeader() => LegislativeBodyGenetive.IsNotNullOrEmpty() ? LegislativeBodyGenetive : PublisherOfficeName;
+        /// <summary>The journal's publisher in the genitive, as the page headers write it after the journal's name.</summary>
+        public string PublisherOfficeNameForPageHeader() => PrimaryIdentifier.GetGenitiveName();
 
         public bool DrawPublisherNameInToLine => (PublisherOfficeName ?? string.Empty).Length > OneLineOfficeNameLength;
 
-        public float GetJournalNameFontSize() => JournalName.Length > 40 ? 16f : 20f;
+        /// <summary>Up to 20 points, less for a name that would not fit the header piece's 14 cm line.</summary>
+        public float GetJournalNameFontSize() => System.Math.Min(20f, 398f / (System.Math.Max(1, JournalName.Length) * 0.72f));
 
         public float GetOfficeFontSize() => DrawPublisherNameInToLine ? 12f : 14f;
 

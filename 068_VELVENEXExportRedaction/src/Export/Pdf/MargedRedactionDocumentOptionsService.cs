@@ -4,7 +4,7 @@ namespace VELVENEX.Export.Pdf
 {
     /// <summary>
     /// Merges the redaction's document options with an act's own: the act keeps the formatting of its units, the
-    /// journal's redaction gives the page setup and the font, unless the merge configuration keeps the act's.
+    /// journal's redaction gives the page setup and the font (those it has), unless the merge configuration keeps the act's.
     /// </summary>
     public class MargedRedactionDocumentOptionsService
     {
@@ -16,9 +16,9 @@ namespace VELVENEX.Export.Pdf
                 return actOptions.Clone();
             var merged = actOptions.Clone();
             configuration = configuration ?? new MargeConfigurationOptions();
-            if (!configuration.KeepActMargins)
+            if (!configuration.KeepActMargins && redactionOptions.PageSetup != null)
                 merged.PageSetup = redactionOptions.Clone().PageSetup;
-            if (!configuration.KeepActFont)
+            if (!configuration.KeepActFont && redactionOptions.LegalActFormatting != null && merged.LegalActFormatting != null)
             {
                 merged.LegalActFormatting.FontFamily = redactionOptions.LegalActFormatting.FontFamily;
                 merged.LegalActFormatting.FontSize = redactionOptions.LegalActFormatting.FontSize;
