@@ -16,7 +16,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using static GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage;
+using GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage;
 
 namespace GALRIZO.BestiaPlugin
 {

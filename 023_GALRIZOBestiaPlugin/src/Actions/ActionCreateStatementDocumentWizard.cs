@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Enums;
+using Solmeren.WindowsForms.Splash.Common;
 using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Properties;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services;

@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Enums;
+using Solmeren.WindowsForms.Splash.Common;
 using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;

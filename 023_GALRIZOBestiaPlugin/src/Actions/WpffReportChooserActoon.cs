@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using GALRIZO.BestiaPlugin.Enums;
+using Solmeren.WindowsForms.Splash.Common;
 using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Properties;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;

@@ -1,6 +1,5 @@
 using Aspose.Cells;
 using GALRIZO.BestiaPlugin.Utils;
-using VELVENEX.Utils.Helpers;
 
 namespace GALRIZO.BestiaPlugin.ExcellGenerator
 {

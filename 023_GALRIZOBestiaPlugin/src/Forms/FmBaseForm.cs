@@ -7,10 +7,7 @@ using System.Windows.Forms;
 using GALRIZO.BestiaPlugin;
 using GALRIZO.BestiaPlugin.Controls;
 using GALRIZO.BestiaPlugin.Enums;
-using GALRIZO.BestiaPlugin.Helpers;
-using GALRIZO.BestiaPlugin.Interfaces;
 using GALRIZO.BestiaPlugin.Model;
-using GALRIZO.BestiaPlugin.Repository;
 
 using GALRIZO.BestiaPlugin.Utils;
 
@@ -50,8 +47,8 @@ namespace GALRIZO.BestiaPlugin.Forms
 
                 foreach (var taskKindPosition in uniqueTaskKindList)
                 {
-                    // TaskKind.None is never offered as a choice.
-                    if (taskKindPosition != TaskKind.None)
+                    // TaskKind.Brak is never offered as a choice.
+                    if (taskKindPosition != TaskKind.Brak)
                     {
                         var taskType = taskKindPosition.GetDescription();
                         // Items are description strings checked by default; GetSelectedBudedKind

@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Enums;
+using Solmeren.WindowsForms.Splash.Common;
 
 namespace GALRIZO.BestiaPlugin.Forms
 {

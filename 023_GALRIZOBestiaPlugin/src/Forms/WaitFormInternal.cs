@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Threading;
 using GALRIZO.BestiaPlugin;
 using GALRIZO.BestiaPlugin.Enums;
-using GALRIZO.BestiaPlugin.Utils;
+using Solmeren.WindowsForms.Splash.Common;
 
 namespace GALRIZO.BestiaPlugin.Forms
 {

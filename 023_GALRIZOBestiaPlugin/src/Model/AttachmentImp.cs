@@ -85,7 +85,7 @@ namespace GALRIZO.BestiaPlugin.Model
             {
                 // Returns each non-None kind once; a null list gives null rather than an empty
                 // sequence.
-                return positionList.Where(item => item.BudgedKind != TaskKind.None).Select(a => a.BudgedKind).Distinct();
+                return positionList.Where(item => item.BudgedKind != TaskKind.Brak).Select(a => a.BudgedKind).Distinct();
             }
             return null;
         }

@@ -40,8 +40,8 @@ namespace GALRIZO.BestiaPlugin.Model
         {
             { 
                Category = xml.GetElementValueIfExist("Kategoria");
-               ActDate = xml.GetElementDateIfExist("DataPodjecia");
-               ActDateActiveFrom = xml.GetElementDateIfExist("DataWejscia");
+               ActDate = xml.GetElementDateExtension("DataPodjecia");
+               ActDateActiveFrom = xml.GetElementDateExtension("DataWejscia");
                LegalBody = xml.GetElementValueIfExist("OrganPodejmujacy");
                // Throws if RokBudzetowy is absent or not a number, since int.Parse is applied to
                // the value directly.

@@ -161,7 +161,7 @@ namespace GALRIZO.BestiaPlugin.Service
             var fileTmpemPath = Path.Combine(this.PluginApiController.GetDefaultTempDirectory(), fileName);
 
             // The content goes through ToByteArray, so the RTF encoding depends on that helper.
-            ExtensionStream.ToFile(fileTmpemPath, fileContent.ToByteArray());
+            ExtensionStream.ToFile(fileTmpemPath, StringExtensions.ToByteArray(fileContent));
             return fileTmpemPath;
         }
 

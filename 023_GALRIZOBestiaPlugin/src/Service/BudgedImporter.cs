@@ -6,7 +6,6 @@ using GALRIZO.BestiaPlugin.Model.Config;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service.ReportFilters;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
-using Plugin;
 using System;
 using System.Collections.Generic;
 using System.Linq;

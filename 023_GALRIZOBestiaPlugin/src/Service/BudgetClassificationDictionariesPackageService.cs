@@ -1,7 +1,6 @@
 using GALRIZO.BestiaPlugin.Enums;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage;
-using VELVENEX.Model.Extensions.Class;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -305,7 +304,7 @@ namespace GALRIZO.BestiaPlugin.Service
                     throw new NotFoundBudgetUnitItemException(ITEM_NOT_FOUND_MESSAGE);
                 }
             }
-            else if(unitType == BudgedUnitName.Division)
+            else if(unitType == BudgedUnitName.Div)
             {
                 Division selectedItem = null;
 

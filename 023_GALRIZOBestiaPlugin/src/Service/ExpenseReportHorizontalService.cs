@@ -6,7 +6,6 @@ using GALRIZO.BestiaPlugin.Enums;
 using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.ExpenseModel;
-using GALRIZO.BestiaPlugin.Service.Expense;
 using GALRIZO.BestiaPlugin.Service.ExpenseReports;
 using GALRIZO.BestiaPlugin.Service.ExpenseReports.XMLGenerator;
 using GALRIZO.BestiaPlugin.Utils;
@@ -322,7 +321,7 @@ namespace GALRIZO.BestiaPlugin.Service
 
                                                 var positionHtmlRow = htmlHelper.UnitHtmlRow(position.ParagraphUnit,
                                                     position.ParagraphP4, paragraphSummaryAsExpenseUnitColumn,
-                                                    showParagraph: showParagraph);
+                                                    showParagraf: showParagraph);
                                                 rows.Add(positionHtmlRow);
                                             }
                                             //jeżeli od pozycji z listy kategorii wynagrodzeń praca określona jako"grupa" wyliczonych na piechtę
@@ -337,7 +336,7 @@ namespace GALRIZO.BestiaPlugin.Service
 
                                               var positionHtmlRow = htmlHelper.UnitHtmlRow(positionFromClassificationGroup,
                                                   position.Group, paragraphSummaryAsExpenseUnitColumn,
-                                                  showParagraph: showParagraph);
+                                                  showParagraf: showParagraph);
 
                                               rows.Add(positionHtmlRow);
 

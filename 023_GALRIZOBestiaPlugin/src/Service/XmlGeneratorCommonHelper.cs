@@ -1,10 +1,11 @@
 using GALRIZO.BestiaPlugin.Enums;
+using EnumerationsXML = GALRIZO.BestiaPlugin.Enums.EnumerationsXML;
 using GALRIZO.BestiaPlugin.Service.VelvenexXMLElements;
 using GALRIZO.BestiaPlugin.Service.LegalActXml;
 using GALRIZO.BestiaPlugin.Utils;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using static GALRIZO.BestiaPlugin.Enums.EnumerationsXML;
+using GALRIZO.BestiaPlugin.Enums.EnumerationsXML;
 
 namespace GALRIZO.BestiaPlugin.Service
 {
@@ -336,7 +337,7 @@ namespace GALRIZO.BestiaPlugin.Service
         public XElement CreateWordColumnRowSpan(string columnText, TableColumnFormatOptions options, int rowSpan, TableRowSpanType type, double width = 0)
         {
             var columnCommon = GetColumnCommonAttribute(options.IsBold, options.CellTextAligment, options.Borders, 0, 0, options.FontSize, width);
-            if (type != TableRowSpanType.NONE)
+            if (type != TableRowSpanType.None)
             {
                 columnCommon.Add(new XAttribute(XName.Get(type.GetDescription()), EnumerationsXML.BooleanValues.True.GetDescription()));
             }

@@ -14,7 +14,7 @@ namespace GALRIZO.BestiaPlugin.Utils
         /// list items must hold exactly those descriptions. Text with no match is skipped, and an
         /// item whose description two values share gives the first of them.
         /// </summary>
-        public static List<TaskKind> GetSelectedBudedKind(System.Windows.Forms.CheckedListBox listBox)
+        public static List<TaskKind> GetSelectedBudedKind(this System.Windows.Forms.CheckedListBox listBox)
         {
             List<TaskKind> taskCheckedList = new List<TaskKind>();
 
@@ -52,7 +52,7 @@ namespace GALRIZO.BestiaPlugin.Utils
                 var res = positionList.Select(a => a.BudgedKind).Distinct();
                 foreach (TaskKind taskKind in res)
                 {
-                    if (taskKind != TaskKind.Undefined)
+                    if (taskKind != TaskKind.Brak)
                     {
                         string description = taskKind.GetDescription();
                         listbox.Items.Add(description, true);
@@ -64,7 +64,7 @@ namespace GALRIZO.BestiaPlugin.Utils
         /// <summary>
         /// Same description matching as GetSelectedBudedKind, applied to AttachmentType.
         /// </summary>
-        public static List<AttachmentType> GetSelectedAttachments(System.Windows.Forms.CheckedListBox listBox)
+        public static List<AttachmentType> GetSelectedAttachments(this System.Windows.Forms.CheckedListBox listBox)
         {
             List<AttachmentType> attachmentChecked = new List<AttachmentType>();
 

@@ -186,7 +186,6 @@ namespace GALRIZO.BestiaPlugin.Utils
                     return FormatValueForTwoDigits(val);
                 case PercentageDisplayFormat.NoDigit:
                     return val.ToString("###");
-                case PercentageDisplayFormat.Undefined:
                 default:
                     return val.ToString("###.##");
             }

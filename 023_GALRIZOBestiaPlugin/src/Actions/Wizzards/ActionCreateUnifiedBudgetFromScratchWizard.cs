@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Forms;
+using Solmeren.WindowsForms.Splash.Common;
 using GALRIZO.BestiaPlugin.Forms.Budged;
 using GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices;
 using GALRIZO.BestiaPlugin.Service;
@@ -69,7 +70,7 @@ namespace GALRIZO.BestiaPlugin.Actions.Wizzards
                                 }
                             }
 
-                            WaitFormInternal.ShowWaitForm("Generowanie ujednoliconego pliku XML", "Prosze czekać..", Enums.WaitFormPosition.Center);
+                            WaitFormInternal.ShowWaitForm("Generowanie ujednoliconego pliku XML", "Prosze czekać..", WaitFormPosition.Center);
 
                             var controller = Plugin.ThisPlugin.GetPluginController();
 
@@ -87,7 +88,7 @@ namespace GALRIZO.BestiaPlugin.Actions.Wizzards
                             var lastAmendment = result.Amendings[result.Amendings.Length - 1];
                             // Any category other than the budget-changing order yields a
                             // resolution.
-                            var legalActType = lastAmendment.Document.Header.Category.Category == Model.BudgedHeaderCategory.ZarzadzenieZmieniajaceBudzet ? Model.LegalActType.Decision : Model.LegalActType.Resolution;
+                            var legalActType = lastAmendment.Document.Header.Category.Category == Model.BudgedHeaderCategory.ZarzadzenieZmieniajaceBudzet ? Model.LegalActType.zarzadzenie : Model.LegalActType.uchwala;
                             var legalActPrefix = "w sprawie zmian w budżecie ";
                             
                             var legislativeBody = string.Empty;
@@ -139,7 +140,7 @@ namespace GALRIZO.BestiaPlugin.Actions.Wizzards
                                 return this;
                             }
                             
-                            WaitFormInternal.ShowWaitForm("Generowanie ujednoliconego raportu", "Prosze czekać..", Enums.WaitFormPosition.Center);
+                            WaitFormInternal.ShowWaitForm("Generowanie ujednoliconego raportu", "Prosze czekać..", WaitFormPosition.Center);
 
                             // A unique file name in a Legislator subfolder of the temp directory
                             // keeps separate runs from overwriting each other.

@@ -43,7 +43,7 @@ namespace GALRIZO.BestiaPlugin.Controls.Reports
         }
 
         /// <summary>
-        /// Rebuilds the list from the given kinds with every entry checked; TaskKind.None is
+        /// Rebuilds the list from the given kinds with every entry checked; TaskKind.Brak is
         /// skipped and a null list leaves it empty.
         /// </summary>
         public void Setup(IEnumerable<TaskKind> kindList,Color backgroundColor)
@@ -54,7 +54,7 @@ namespace GALRIZO.BestiaPlugin.Controls.Reports
             {
                 foreach (var kind in kindList)
                 {
-                    if (kind == TaskKind.None) continue;
+                    if (kind == TaskKind.Brak) continue;
 
                     var taskDescription = kind.GetDescription();
                     chListReportType.Items.Add(taskDescription, isChecked: true);                

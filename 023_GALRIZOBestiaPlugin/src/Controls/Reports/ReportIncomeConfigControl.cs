@@ -41,7 +41,7 @@ namespace GALRIZO.BestiaPlugin.Controls.Reports
             this.chlistReportType.Items.Clear();
             if (kindList != null)
             {
-                foreach (var attachType in kindList.Where(t=>t!=TaskKind.Undefined))
+                foreach (var attachType in kindList.Where(t=>t!=TaskKind.Brak))
                 {
                     string text = attachType.GetDescription();
                     this.chlistReportType.Items.Add(text, true);

@@ -2,7 +2,6 @@ using GALRIZO.BestiaPlugin.ReportsBudged.Service;
 using GALRIZO.BestiaPlugin.Enums;
 using System.Collections.Generic;
 using GALRIZO.BestiaPlugin.Controls.Reports;
-using GALRIZO.BestiaPlugin.Controls.RaportControll;
 using GALRIZO.BestiaPlugin.Model.Config;
 
 namespace GALRIZO.BestiaPlugin.Model.BudgedCreator

@@ -1,7 +1,6 @@
 using GALRIZO.BestiaPlugin.Controls.Reports;
 using GALRIZO.BestiaPlugin.Model.Config;
 using GALRIZO.BestiaPlugin.Model.UnifiedBudged;
-using GALRIZO.BestiaPlugin.ReportsWPF.Model;
 
 namespace GALRIZO.BestiaPlugin.Model.BudgedCreator
 {

@@ -2,7 +2,6 @@ namespace GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage
 {
 	using GALRIZO.BestiaPlugin.Abstraction;
 	using GALRIZO.BestiaPlugin.Enums;
-	using GALRIZO.BestiaPlugin.Extensions;
 	using GALRIZO.BestiaPlugin.Model;
 	using System;
 	using System.Linq;
@@ -53,7 +52,6 @@ namespace GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage
 {
 	using GALRIZO.BestiaPlugin.Abstraction;
 	using GALRIZO.BestiaPlugin.Enums;
-	using GALRIZO.BestiaPlugin.Extensions;
 	using GALRIZO.BestiaPlugin.Model;
 	using System;
 	using System.Linq;

@@ -54,7 +54,7 @@ namespace GALRIZO.BestiaPlugin.Model.Config
             {
                 foreach (var item in ParagraphOptions)
                 {
-                    xamlSettings.Add(item.GetXml());
+                    xamlSettings.Add(item.GetXML());
                 } 
             }
 
@@ -93,9 +93,7 @@ namespace GALRIZO.BestiaPlugin.Model.Config
                     foreach (var itemElement in paragraphOptions.Elements())
                     {
 
-                        // Every mapping gets the total count of siblings, e.g. 3 children give 3
-                        // to each.
-                        var paragraphMap = new ParagrafGroupMappingItem(paragraphOptions.Elements().Count());
+                        var paragraphMap = new ParagrafGroupMappingItem();
                         paragraphMap.Load(itemElement);
                         // Each mapping is tagged with the element name read above.
                         paragraphMap.ReportElement = reportElement;

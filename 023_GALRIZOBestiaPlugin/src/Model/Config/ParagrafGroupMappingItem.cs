@@ -17,6 +17,8 @@ namespace GALRIZO.BestiaPlugin.Model.Config
         public string DefaultGroupName { get; set; }
         public string DestinationGroupName { get; set; }
         public bool IsEnabled { get; set; }
+        /// <summary>The statement report element whose saved options hold this mapping.</summary>
+        public string ReportElement { get; set; }
 
         public XElement GetXML()
         {

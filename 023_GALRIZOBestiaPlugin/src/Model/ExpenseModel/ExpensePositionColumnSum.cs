@@ -1,5 +1,4 @@
 using GALRIZO.BestiaPlugin.Abstraction;
-using GALRIZO.BestiaPlugin.Messages;
 
 namespace GALRIZO.BestiaPlugin.Model.ExpenseModel
 {

@@ -20,8 +20,6 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices
     using GALRIZO.BestiaPlugin.ReportsBudged.Service.ExpenseReports.Vertical;
     using GALRIZO.BestiaPlugin.Service.ExpenseReports;
     using GALRIZO.BestiaPlugin.Service.ExpenseReports.XMLGenerator;
-    using GALRIZO.BestiaPlugin.Service.Report.Income;
-    using GALRIZO.BestiaPlugin.Service.Report.Income.GroupValuesCalculate;
     using GALRIZO.BestiaPlugin.Utils;
 
     /// <summary>

@@ -2,7 +2,6 @@ using Aspose.Cells;
 using Aspose.Cells.Charts;
 using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel;
-using GALRIZO.BestiaPlugin.Model.UnifiedBudged.SingleControls;
 using GALRIZO.BestiaPlugin.Service;
 using System.IO;
 using System.Windows.Forms;
@@ -50,7 +49,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices
             int currentRow = 6;
             foreach (ExpensesTableTaskKindPart expensesTableTaskKindPart in data)
             {
-                if (expensesTableTaskKindPart.Kind != BudgetTaskKind.None)
+                if (expensesTableTaskKindPart.Kind != Enums.TaskKind.Brak)
                 {
                     CreateTitle(currentRow, expensesTableTaskKindPart.Kind.GetDescription(), true, true, true, TextAlignmentType.Left);
                     currentRow++;
@@ -104,7 +103,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices
                 if (expensesTableTaskKindPart.SummaryRow.IsNotNull())
                 {
                     string label = "Wydatki razem:";
-                    if (expensesTableTaskKindPart.Kind != BudgetTaskKind.None)
+                    if (expensesTableTaskKindPart.Kind != Enums.TaskKind.Brak)
                     {
                         label = expensesTableTaskKindPart.Kind.GetDescription() + " razem:";
                     }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using Aspose.Cells;
-using GALRIZO.BestiaPlugin.Common;
 using GALRIZO.BestiaPlugin.Enums;
 using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel;
@@ -40,9 +39,9 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices
             var currentRow = 3;
             foreach (var taskKindPart in data)
             {
-                // The TotalSection kind gets neither a heading row nor its own "Ogółem" summary.
+                // The Brak kind (the whole table) gets neither a heading row nor its own "Ogółem" summary.
                 // Only its group parts and the blank spacer row are written.
-                if(taskKindPart.Kind != GainingsTaskKindType.TotalSection)
+                if(taskKindPart.Kind != TaskKind.Brak)
                 {
                     CreateTitle(worksheet, currentRow, taskKindPart.Kind.GetDescription(), true, true, true, TextAlignmentType.Left);
                     currentRow++;
@@ -66,7 +65,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices
                     currentRow = AddTableGroupPart(tableGroupPart, worksheet, currentRow, title, summaryTitle);
                 }
 
-                if (taskKindPart.Kind != GainingsTaskKindType.TotalSection)
+                if (taskKindPart.Kind != TaskKind.Brak)
                     currentRow = AddSummary(taskKindPart.Summary, taskKindPart.SummaryInGroup, worksheet, currentRow, "Ogółem:", TextAlignmentType.Right);
 
                 // Writes a spacer row with no bold and no merge. The cell holds a single space

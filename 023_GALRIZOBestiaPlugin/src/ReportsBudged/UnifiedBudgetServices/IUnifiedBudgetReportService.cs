@@ -9,7 +9,6 @@ using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Models;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.RevenueAndExpenditaries.Models;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.TaskAssignedIncomeExpense.Models;
-using GALRIZO.BestiaPlugin.ReportsBudged.Helpers;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service.ExpenseReports;
 using GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices;

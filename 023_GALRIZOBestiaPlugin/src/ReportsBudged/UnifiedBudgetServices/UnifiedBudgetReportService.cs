@@ -3,11 +3,9 @@ using System.Linq;
 using System.IO;
 using System.Xml.Linq;
 using System.Windows.Forms;
-using VELVENEX.Domain.Core.Helpers;
 using GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices;
 using GALRIZO.BestiaPlugin.CommonServices;
-using VELVENEX.Domain.Core.Attributes;
 using GALRIZO.BestiaPlugin.Model.UnifiedBudged;
 
 namespace GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices
@@ -24,7 +22,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices
 
         public Forms.Budged.ActionCreateUnifiedBudgetFromScratchWizardFormResult WizardResult { get; private set; }
 
-        public Service.MetricCreatorFormResponse Metric { get; private set; }
+        public BestiaPlugin.Service.MetricCreatorFormResponse Metric { get; private set; }
 
         private string zipxFilePath;
 
@@ -38,7 +36,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices
 
         private int AttachmentNumber = 1;
 
-        public void Execute(Forms.Budged.ActionCreateUnifiedBudgetFromScratchWizardFormResult result, Service.MetricCreatorFormResponse metric, string zipxFilePath)
+        public void Execute(Forms.Budged.ActionCreateUnifiedBudgetFromScratchWizardFormResult result, BestiaPlugin.Service.MetricCreatorFormResponse metric, string zipxFilePath)
         {
             // The number is reset on every call, because one service instance may fill several
             // packages.
@@ -227,7 +225,7 @@ wydatki bieżące <fragment wytluszczenie=""tak""> {2}</fragment>, wydatki mają
 
             // Each entry gets a fresh id. Number and FileName must match the wyspa element built
             // above.
-            string strInternalRows = String.Format(xmplTempl, ExtensionsGeneric.GenerateId(string.Empty), DateTime.Now.ToShortDateString(), newTestxtoXlsxName, AttachmentNumber, reportService.Title);
+            string strInternalRows = String.Format(xmplTempl, CommonSharedStringExtensions.GenerateId(string.Empty), DateTime.Now.ToShortDateString(), newTestxtoXlsxName, AttachmentNumber, reportService.Title);
             string internalXMLTempFile = Path.Combine(Path.GetTempPath(), @"Legislator\" + "internal.xml");
             XElement xmlInternalRowToAdd = XElement.Parse(strInternalRows);
             xmlInternal.Add(xmlInternalRowToAdd);
@@ -312,7 +310,7 @@ dochody bieżące <fragment wytluszczenie=""tak""> {2}</fragment>, dochody mają
     <Type>Master</Type>
   </Item>";
 
-            string strInternalRows = String.Format(xmplTempl, ExtensionsGeneric.GenerateId(string.Empty), DateTime.Now.ToShortDateString(), newTestxtoXlsxName, AttachmentNumber, reportService.Title);
+            string strInternalRows = String.Format(xmplTempl, CommonSharedStringExtensions.GenerateId(string.Empty), DateTime.Now.ToShortDateString(), newTestxtoXlsxName, AttachmentNumber, reportService.Title);
             string internalXMLTempFile = Path.Combine(Path.GetTempPath(), @"Legislator\" + "internal.xml");
             XElement xmlInternalRowToAdd = XElement.Parse(strInternalRows);
             xmlInternal.Add(xmlInternalRowToAdd);

@@ -301,7 +301,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices
                     var wholeValue = new CurrencyElement(0);
                     var lastConstId = string.Empty;
 
-                    string amendingPositionId = IDExtensions.GenerateId();
+                    string amendingPositionId = CommonSharedStringExtensions.GenerateId();
 
                     //Find position in source doc
                     var sourcePosition = source.Find(position);

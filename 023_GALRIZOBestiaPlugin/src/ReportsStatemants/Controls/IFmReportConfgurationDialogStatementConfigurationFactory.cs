@@ -1,6 +1,5 @@
 using GALRIZO.BestiaPlugin.Controls;
 using GALRIZO.BestiaPlugin.Enums;
-using GALRIZO.BestiaPlugin.ReportsStatemants.Controls.GeneratorDiffrentReportOptionsUserControl;
 using System.Windows.Forms;
 
 namespace GALRIZO.BestiaPlugin.ReportsStatemants.Controls

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GALRIZO.BestiaPlugin.Repositories.ClassificationUnits;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
 
 namespace GALRIZO.BestiaPlugin.ReportsStatemants.Services

@@ -7,7 +7,6 @@ using GALRIZO.BestiaPlugin.Service;
 using System.Xml.Linq;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models.PositionModel;
 using System.Linq;
-using GALRIZO.BestiaPlugin.ReportsWPF.ApplicationLogic.Wpf;
 using GALRIZO.BestiaPlugin.ReportsWPF.Services;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment2ProjectWPF.Header;
 

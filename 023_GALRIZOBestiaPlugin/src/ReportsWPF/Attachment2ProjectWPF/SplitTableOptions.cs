@@ -1,4 +1,3 @@
-using GALRIZO.BestiaPlugin.ReportsWPF.ApplicationLogic.Wpf;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
 using GALRIZO.BestiaPlugin.Service;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment2ProjectWPF.Header;

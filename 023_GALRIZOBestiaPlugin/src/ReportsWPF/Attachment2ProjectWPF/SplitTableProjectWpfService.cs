@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using GALRIZO.BestiaPlugin.Model.ZipxXML.Models.WPF;
-using GALRIZO.BestiaPlugin.ReportsWPF.ApplicationLogic.Wpf;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
 using GALRIZO.BestiaPlugin.Service;
 using GALRIZO.BestiaPlugin.ReportsWPF.Services;

@@ -17,7 +17,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Services
         /// This overload takes a plain text title and an index number. The paper defaults to A4 and
         /// the index to 0.
         /// </summary>
-        public override XElement GetAttachmentXML(ILegalActMetric metric, string nr, string title,
+        public XElement GetAttachmentXML(ILegalActMetric metric, string nr, string title,
      OrientationValues orientation, PaperKind paperKind = PaperKind.A4, int indexNr = 0)
         {
             VelvenexXmlAttachment velvenexAttachmentXml = new VelvenexXmlAttachment();
@@ -25,13 +25,13 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Services
         }
 
         /// <summary>
-        /// This overload takes a prebuilt title element, with no index number.
+        /// This overload takes a prebuilt title element, whose text becomes the title, with no index number.
         /// </summary>
-        public override XElement GetAttachmentXML(ILegalActMetric metric, string nr, XElement title,
+        public XElement GetAttachmentXML(ILegalActMetric metric, string nr, XElement title,
             OrientationValues orientation, PaperKind paperKind = PaperKind.A4)
         {
             var velvenexAttachmentXml = new VelvenexXmlAttachment();
-            return velvenexAttachmentXml.GetAttachmentXML(metric, nr, title, orientation, paperKind);
+            return velvenexAttachmentXml.GetAttachmentXML(metric, nr, title.Value, orientation, paperKind);
         }
     }
 }

@@ -49,7 +49,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Services
                 // The document wizard takes a single forecast item, so the split tables are merged
                 // into one div; for the wizard the merged item keeps the metadata of the last
                 // part.
-                if (options.ClientApplication == ClientApplication.magika)
+                if (options.ClientApplication == Models.Options.ClientApplication.Magic)
                 {
                     TableContentOutput tableResult = new TableContentOutput();
                     XElement divContent = new XElement("div");
@@ -82,7 +82,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Services
                 {
                    
                     var tableGenerator = new Attachment1Forecast.Report2020.ColumnsReport.ColumnsReportGenerator();
-                    XElement velvenexTable = tableGenerator.GetColumnsReport(htmlGenerator, document, options, false);
+                    var velvenexTable = tableGenerator.GetColumnsReport(htmlGenerator, document, options, false);
                     divContent.Add(velvenexTable);
                     
 

@@ -1,3 +1,4 @@
+using GALRIZO.BestiaPlugin.ReportsWPF.Forms;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
 using GALRIZO.BestiaPlugin.Service;
 using VELVENEX.Editor.Plugins.Core.API;

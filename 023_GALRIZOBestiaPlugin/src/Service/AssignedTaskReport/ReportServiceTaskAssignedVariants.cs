@@ -33,10 +33,10 @@ namespace GALRIZO.BestiaPlugin.Service.AssignedTaskReport
             }
             ValidatePositions(Positions);
 
-            // The Kpa variant writes the income report, then a line break, then the expense
+            // The separate-reports variant writes the income report, then a line break, then the expense
             // report, each built from filtered positions. Every other version goes to variant II
             // with all positions.
-            if (settings.ReportVersion == ReportTaskAssignedVersions.Kpa)
+            if (settings.ReportVersion == ReportConfigTaskAsignedVersion.Variant_ReportIncame_ReportExpense)
             {
                 XElement div = new("div");
 
@@ -59,10 +59,10 @@ namespace GALRIZO.BestiaPlugin.Service.AssignedTaskReport
 
         private void ValidatePositions(List<BudgedPosition> positions)
         {
-            bool showParagraph = ServiceReportDataHelper.This.IsParagraphColumnShouldBeVisible(positions);
+            bool showParagraph = ServiceReportDataHelper.This.IsParagraphColumnShouldBeVisible(positions, true);
             // The report requires both the chapter and paragraph columns; if either is missing,
             // the XML structure is rejected.
-            if (!ServiceReportDataHelper.This.IsChapterColumnShouldBeVisible(positions) || !showParagraph)
+            if (!ServiceReportDataHelper.This.IsChapterColumnShouldBeVisible(positions, true) || !showParagraph)
             {
                 throw new Exception("Plik xml uchwały ma nieprawidłową strukturę. Wymagane jest aby wszystkie pozycje XML zawierały działy, rozdziały i paragrafy");
             }

@@ -23,9 +23,9 @@ namespace GALRIZO.BestiaPlugin.Service.ExpenseReports
 
         public void SetupColumnValueForGroup(VExpenseColumn col, decimal groupValue)
         {
-            // Relies on the enum order: every value before WydatkiMajątkowe counts as a current
+            // Relies on the enum order: every value before GroupName15 (Wydatki majątkowe) counts as a current
             // expense, and it and everything after it count as an asset expense.
-            if (col < VExpenseColumn.WydatkiMajątkowe)
+            if (col < VExpenseColumn.GroupName15)
             {
                 SetupForCurrentPositons(groupValue);
             }

@@ -1,12 +1,7 @@
-using GALRIZO.BestiaPlugin.GeneratorModels.TableModel;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.ExpenseModel;
-using GALRIZO.BestiaPlugin.Models.GridReport;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service.ExpenseReports;
-using GALRIZO.BestiaPlugin.Service.GridReport;
-using GALRIZO.BestiaPlugin.Service.HtmlReport;
-using GALRIZO.BestiaPlugin.Service.Report;
 using GALRIZO.BestiaPlugin.Utils;
 using System.Collections.Generic;
 

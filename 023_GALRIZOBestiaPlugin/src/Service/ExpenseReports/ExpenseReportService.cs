@@ -1,10 +1,6 @@
 using GALRIZO.BestiaPlugin.Forms;
-using GALRIZO.BestiaPlugin.GeneratorModels.TableModel;
 using GALRIZO.BestiaPlugin.Model;
-using GALRIZO.BestiaPlugin.ReportsBudged.Service.ExpenseReports.Horizontal;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service.ExpenseReports.Vertical;
-using GALRIZO.BestiaPlugin.Service.GridReport;
-using GALRIZO.BestiaPlugin.Service.Report;
 using GALRIZO.BestiaPlugin.Utils;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;
 using GALRIZO.BestiaPlugin.Service.VelvenexXMLElements;
-using GALRIZO.BestiaPlugin.Service.ExceptionHandling;
 using GALRIZO.BestiaPlugin.Model.ZipxXML;
 using VELVENEX.Editor.Plugins.Core.API;
 using System.Xml.Linq;

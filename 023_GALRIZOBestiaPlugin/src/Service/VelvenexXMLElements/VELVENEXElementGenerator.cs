@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Enums;
+using EnumerationsXML = GALRIZO.BestiaPlugin.Enums.EnumerationsXML;
 using GALRIZO.BestiaPlugin.Model.ZipxXML;
 using GALRIZO.BestiaPlugin.Utils;
 using System.Xml.Linq;

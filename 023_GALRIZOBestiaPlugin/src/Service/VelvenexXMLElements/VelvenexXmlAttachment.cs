@@ -1,6 +1,7 @@
 using System.Drawing.Printing;
 using System.Xml.Linq;
 using GALRIZO.BestiaPlugin.Enums;
+using EnumerationsXML = GALRIZO.BestiaPlugin.Enums.EnumerationsXML;
 using GALRIZO.BestiaPlugin.Model.ZipxXML;
 
 namespace GALRIZO.BestiaPlugin.Service.VelvenexXMLElements

@@ -1,6 +1,6 @@
 using GALRIZO.BestiaPlugin.Enums;
+using EnumerationsXML = GALRIZO.BestiaPlugin.Enums.EnumerationsXML;
 using GALRIZO.BestiaPlugin.Model.ZipxXML;
-using GALRIZO.BestiaPlugin.Utils;
 using System;
 using System.Xml.Linq;
 

@@ -60,7 +60,7 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
                             {
                                 Number = position.ParagraphSymbol,
                                 Paragraph = position.ParagraphValue,
-                                Kind = position.Kind != null ? position.Kind.Kind : TaskKind.NieOgnioskowy,
+                                Kind = position.Kind != null ? position.Kind.Kind : TaskKind.Brak,
                                 Chapter = position.Chapter.IsNotNull() ? position.Chapter.Value : null,
                                 Section = position.Section.IsNotNull() ? position.Section.Value : null,
                                 DocumentDate = DocumentDate

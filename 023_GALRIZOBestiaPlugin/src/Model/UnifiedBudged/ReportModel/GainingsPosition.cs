@@ -1,6 +1,5 @@
 namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
 {
-    using GALRIZO.BestiaPlugin;
     using GALRIZO.BestiaPlugin.Enums;
     using System;
 

@@ -110,8 +110,8 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
         {
             switch(actionType)
             {
-                // In Changed mode, only positions touched by the last amending document are shown.
-                case ActionCreateUnifiedBudgetFromScratchWizardFormResultType.Changed: 
+                // In Last mode, only positions touched by the last amending document are shown.
+                case ActionCreateUnifiedBudgetFromScratchWizardFormResultType.Last: 
                     if (!position.ModifiedByLastAmendingDocument)
                     {
                         return;

@@ -60,7 +60,7 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
                                 Paragraph = position.ParagraphValue,
                                 Kind = position.Kind.IsNotNull()
                                     ? position.Kind.Kind
-                                    : TaskKind.NieOgnioskowy
+                                    : TaskKind.Brak
                             };
                             item.Add(position);
                             positions.Add(item);
@@ -673,7 +673,7 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
                                 Paragraph = position.ParagraphValue,
                                 Kind = position.Kind.IsNotNull()
                                     ? position.Kind.Kind
-                                    : TaskKind.NieOgnioskowy
+                                    : TaskKind.Brak
                             };
                             item.Add(position);
                             positions.Add(item);
@@ -826,7 +826,7 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
                                 Paragraph = position.ParagraphValue,
                                 Kind = position.Kind.IsNotNull()
                                     ? position.Kind.Kind
-                                    : TaskKind.NieOgnioskowy,
+                                    : TaskKind.Brak,
                                 TaskName = position.TaskName.IsNotNull() ? position.TaskName.Value : null,
                                 Chapter = position.Chapter.IsNotNull() ? position.Chapter.Value : null,
                                 Section = position.Section.IsNotNull() ? position.Section.Value : null,
@@ -854,7 +854,7 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
         {
             #region Odpowiednie wiersze do sumowania
 
-            if (actionType == ActionCreateUnifiedBudgetFromScratchWizardFormResultType.ChangedInDocuments)
+            if (actionType == ActionCreateUnifiedBudgetFromScratchWizardFormResultType.Last)
             {
                 if (position.ModifiedByLastAmendingDocument == false)
                 {
@@ -910,7 +910,7 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
                 {
                     Number = position.ParagraphSymbol,
                     Paragraph = position.ParagraphValue,
-                    Kind = position.Kind != null ? position.Kind.Kind : TaskKind.NieOgnioskowy,
+                    Kind = position.Kind != null ? position.Kind.Kind : TaskKind.Brak,
                     Chapter = chapter.IsNotNull() ? chapter.Number : string.Empty,
                     Section = division.IsNotNull() ? division.Number : string.Empty,
                     GroupSymbol = position.Group.IsNotNull() ? position.Group.Value : string.Empty,
@@ -927,7 +927,7 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
                 {
                     Number = position.ParagraphSymbol,
                     Paragraph = position.ParagraphValue,
-                    Kind = position.Kind != null ? position.Kind.Kind : TaskKind.NieOgnioskowy,
+                    Kind = position.Kind != null ? position.Kind.Kind : TaskKind.Brak,
                     Chapter = chapter.IsNotNull() ? chapter.Number : string.Empty,
                     Section = division.IsNotNull() ? division.Number : string.Empty,
                     GroupSymbol = position.Group.IsNotNull() ? position.Group.Value : string.Empty,

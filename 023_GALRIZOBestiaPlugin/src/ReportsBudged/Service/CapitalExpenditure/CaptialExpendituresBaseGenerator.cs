@@ -84,7 +84,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.CapitalExpenditure
             XElement row = helper.CreateRow();
             // This cell always uses a fixed centered bold format and ignores the record's group
             // format.
-            XElement dActivity = helper.CreateColumn(recordValues.Division, TableColumnFormatOptions.GetColumnCenterBold(), colspan: colspan);
+            XElement dActivity = helper.CreateColumn(recordValues.Division, TableColumnFormatOptions.GetColumnCenterBold(), colSpan: colspan);
             XElement sdEvaluation = helper.CreateColumn(recordValues.Description, leftGroupFormat);
             XElement dGeneralValue = helper.CreateColumn(recordValues.GeneralValue, rightGroupFormat);
 

@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Enums;
+using EnumerationsXML = GALRIZO.BestiaPlugin.Enums.EnumerationsXML;
 using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;

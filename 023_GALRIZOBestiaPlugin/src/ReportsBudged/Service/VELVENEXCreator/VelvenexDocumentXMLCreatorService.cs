@@ -1,5 +1,6 @@
 namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.VELVENEXCreator
 {
+    using ZipxXML = GALRIZO.BestiaPlugin.Model.ZipxXML;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -168,12 +169,12 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.VELVENEXCreator
         }
 
         /// <summary>
-        /// Keeps parts that are marked to generate, match the requested placement and are not Non,
-        /// sorted ascending by ElementNumber. The BudgedText part is not excluded here.
+        /// Keeps parts that are marked to generate and match the requested placement, sorted
+        /// ascending by ElementNumber. The resolution text is no table: the root generator writes it.
         /// </summary>
         private List<CreatorReportPart> GetReportElementsForParagraphOrAttachments(List<CreatorReportPart> reportPartsToCreate, bool getParagraph)
         {
-            return reportPartsToCreate.Where(part => part.GenerateAsParagraph == getParagraph && part.Generate && part.ReportElement != Enums.BudgedCreatorReportElement.Non).OrderBy(part => part.ElementNumber).ToList();
+            return reportPartsToCreate.Where(part => part.GenerateAsParagraph == getParagraph && part.Generate && part.ReportElement != Enums.BudgedCreatorReportElement.BudgedText).OrderBy(part => part.ElementNumber).ToList();
         }
         /// <summary>
         /// A non-empty OptionalTitle overrides the element's standard description.

@@ -1,14 +1,13 @@
 namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.WizardHTMLWordAddIn
 {
+    using ZipxXML = GALRIZO.BestiaPlugin.Model.ZipxXML;
     using System.Collections.Generic;
     using System.Linq;
     using GALRIZO.BestiaPlugin.Enums;
     using GALRIZO.BestiaPlugin.Model;
     using GALRIZO.BestiaPlugin.Model.BudgedCreator;
     using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Models;
-    using GALRIZO.BestiaPlugin.ReportsStatemants.BestiaPluginContext;
     using GALRIZO.BestiaPlugin.ReportsStatemants.Services.HtmlWizardGenerator;
-    using GALRIZO.BestiaPlugin.ReportsStatemants.Services.WizardHtmlGenerator;
     using GALRIZO.BestiaPlugin.Service;
     using GALRIZO.BestiaPlugin.Service.VelvenexXMLElements;
     using GALRIZO.BestiaPlugin.Service.HtmlGenerator;
@@ -78,7 +77,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.WizardHTMLWordAddIn
         /// </summary>
         private bool IsPartNotBudtedText(CreatorReportPart item)
         {
-            if (item.ReportElement == BudgedCreatorReportElement.Non || item.ReportElement == BudgedCreatorReportElement.BudgedText)
+            if (item.ReportElement == BudgedCreatorReportElement.None || item.ReportElement == BudgedCreatorReportElement.BudgedText)
             {
                 return false;
             }

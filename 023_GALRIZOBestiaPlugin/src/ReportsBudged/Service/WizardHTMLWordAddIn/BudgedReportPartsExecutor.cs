@@ -1,5 +1,6 @@
 namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.WizardHTMLWordAddIn
 {
+    using ZipxXML = GALRIZO.BestiaPlugin.Model.ZipxXML;
     using System.IO;
     using System.Text;
     using System.Xml.Linq;

@@ -1,5 +1,6 @@
 namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.WizardHTMLWordAddIn
 {
+    using ZipxXML = GALRIZO.BestiaPlugin.Model.ZipxXML;
     using System.Collections.Generic;
     using System.Linq;
     using GALRIZO.BestiaPlugin.Enums;

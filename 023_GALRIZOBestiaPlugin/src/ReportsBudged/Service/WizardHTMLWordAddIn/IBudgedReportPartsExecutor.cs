@@ -5,7 +5,6 @@ using GALRIZO.BestiaPlugin.Model.UnifiedBudged;
 using GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel;
 using GALRIZO.BestiaPlugin.Model.ZipxXML;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Models;
-using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.BudgedRB;
 using GALRIZO.BestiaPlugin.Service;
 
 namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.WizardHTMLWordAddIn

@@ -1,5 +1,6 @@
 namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.WizardHTMLWordAddIn
 {
+    using ZipxXML = GALRIZO.BestiaPlugin.Model.ZipxXML;
     using System.IO;
     using System.Text;
     using System.Xml.Linq;
@@ -9,7 +10,6 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.WizardHTMLWordAddIn
     using GALRIZO.BestiaPlugin.ReportsStatemants.Services;
     using GALRIZO.BestiaPlugin.ReportsStatemants.Services.VELVENEX;
     using GALRIZO.BestiaPlugin.ReportsStatemants.Services.HtmlWizardGenerator;
-    using GALRIZO.BestiaPlugin.ReportsStatemants.Services.ReportPartsGenerator;
     using GALRIZO.BestiaPlugin.Service;
     using GALRIZO.BestiaPlugin.Service.HtmlGenerator;
 

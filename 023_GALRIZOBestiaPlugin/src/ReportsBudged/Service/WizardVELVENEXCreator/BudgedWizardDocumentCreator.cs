@@ -1,11 +1,9 @@
 namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.WizardVELVENEXCreator
 {
     using VELVENEX.Editor.Plugins.Core.API;
-    using VELVENEX.Editor.Plugins.Core.API.SPI;
     using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices;
     using GALRIZO.BestiaPlugin.Utils;
     using GALRIZO.BestiaPlugin.Model;
-    using GALRIZO.BestiaPlugin.ReportsStatemants.BestiaPluginContext;
 
     /// <summary>
     /// Holds the controller and a concatenator service; it exposes no members.

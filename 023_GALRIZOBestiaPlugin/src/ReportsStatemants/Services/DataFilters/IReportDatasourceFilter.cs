@@ -1,5 +1,4 @@
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
-using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.BudgedRB;
 using System.Collections.Generic;
 
 namespace GALRIZO.BestiaPlugin.ReportsStatemants.Services.DataFilters

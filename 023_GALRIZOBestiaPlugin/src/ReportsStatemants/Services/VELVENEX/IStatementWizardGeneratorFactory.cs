@@ -1,11 +1,7 @@
-using GALRIZO.BestiaPlugin.DataProvider;
-using GALRIZO.BestiaPlugin.DataProvider.SP;
 using GALRIZO.BestiaPlugin.Enums;
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;
 using GALRIZO.BestiaPlugin.Model.ZipxXML;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
-using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.BudgedRB;
-using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.BudgedRB.Calculator;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.BudgedStateGeneral;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.BudgedStateGeneral.Calculator;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.ModelCommonView;

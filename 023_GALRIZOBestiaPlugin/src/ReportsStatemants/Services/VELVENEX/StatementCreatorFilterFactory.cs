@@ -1,5 +1,4 @@
 using GALRIZO.BestiaPlugin.Enums;
-using GALRIZO.BestiaPlugin.Helpers;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.DataFilters;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.DataFilters.GeneralState;
 

@@ -1,6 +1,4 @@
-using GALRIZO.BestiaPlugin.Legacy;
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;
-using GALRIZO.BestiaPlugin.Model.Reporter;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
 using System.Xml.Linq;
 using GALRIZO.BestiaPlugin.Model;

@@ -4,10 +4,8 @@ using System.Linq;
 using GALRIZO.BestiaPlugin.Service;
 using System.Xml.Linq;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
-using GALRIZO.BestiaPlugin.ReportsWPF.ColumnReport;
 using GALRIZO.BestiaPlugin.Utils;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport;
-using GALRIZO.BestiaPlugin.ReportsWPF.Service;
 
 namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport
 {

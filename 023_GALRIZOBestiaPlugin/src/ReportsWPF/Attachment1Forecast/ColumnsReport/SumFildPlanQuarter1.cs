@@ -1,4 +1,3 @@
-using GALRIZO.BestiaPlugin.ReportsWPF.ColumnReport;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
 using System;
 

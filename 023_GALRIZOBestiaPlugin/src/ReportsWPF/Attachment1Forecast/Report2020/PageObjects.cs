@@ -47,6 +47,11 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020
     {
         public int IndentLevel { get; set; }
 
+        /// <summary>
+        /// The text is written in bold.
+        /// </summary>
+        public bool IsBold { get; set; }
+
         public PageHeaderCellTitle()
         {
 
@@ -56,10 +61,11 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020
         /// Empty or null text adds no text element, so a title can hold just the marker or
         /// footnote, or nothing at all.
         /// </summary>
-        public PageHeaderCellTitle(string text, bool addUpperX = false, bool addFootnote = false, string footnoteNumber = null, string footnoteText = null, int indentLevel = 0)
+        public PageHeaderCellTitle(string text, bool addUpperX = false, bool addFootnote = false, string footnoteNumber = null, string footnoteText = null, int indentLevel = 0, bool bold = false)
             : this()
         {
             IndentLevel = indentLevel;
+            IsBold = bold;
             if (__Extensions.IsNotNullOrEmpty(text))
             {
                 Add(new PageHeaderCellTitleElement()

@@ -1,4 +1,3 @@
-using GALRIZO.BestiaPlugin.Models.Content.Excel;
 using GALRIZO.BestiaPlugin.Utils;
 
 namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid

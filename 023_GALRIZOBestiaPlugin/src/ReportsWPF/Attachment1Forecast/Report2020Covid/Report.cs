@@ -22,9 +22,28 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid {
     /// </summary>
     public class PageHeaderCellTitle : List<PageHeaderCellTitleElement> {
         public int IndentLevel { get; set; }
+        /// <summary>
+        /// The text is written in bold.
+        /// </summary>
+        public bool IsBold { get; set; }
+        /// <summary>
+        /// The caller's wish that the cell fit its text; the header generators lay the columns out from the
+        /// page widths (PageWidth) and do not read it.
+        /// </summary>
+        public bool AutoFit { get; set; }
         public PageHeaderCellTitle() { }
-        public PageHeaderCellTitle(string text, bool addUpperX = false, bool addFootnote = false, string footnoteNumber = null, string footnoteText = null, int indentLevel = 0) : this() {
+        /// <summary>
+        /// The page generators also name the footnote a note (isClickable, refNote and tooltip) or a footer
+        /// (footerNumber and footerText); bold or isBold makes the text bold.
+        /// </summary>
+        public PageHeaderCellTitle(string text, bool addUpperX = false, bool addFootnote = false, string footnoteNumber = null, string footnoteText = null, int indentLevel = 0,
+            bool isBold = false, bool bold = false, bool autofit = false, bool isClickable = false, string refNote = null, string tooltip = null, string footerNumber = null, string footerText = null) : this() {
             IndentLevel = indentLevel;
+            IsBold = isBold || bold;
+            AutoFit = autofit;
+            addFootnote = addFootnote || isClickable;
+            footnoteNumber = footnoteNumber ?? refNote ?? footerNumber;
+            footnoteText = footnoteText ?? tooltip ?? footerText;
             // Elements are added in a fixed order: text first, then the X marker, then the
             // footnote. A null or empty text adds no text element, so the X marker or footnote may
             // end up as the first element.

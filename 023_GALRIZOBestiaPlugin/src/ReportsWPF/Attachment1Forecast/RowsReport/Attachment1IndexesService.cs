@@ -1,8 +1,5 @@
-using GALRIZO.BestiaPlugin.Helpers;
-using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnReport;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport.Indexes;
 using GALRIZO.BestiaPlugin.Service;
-using VELVENEX.Contract;
 using System;
 using System.Collections.Generic;
 using System.Linq;

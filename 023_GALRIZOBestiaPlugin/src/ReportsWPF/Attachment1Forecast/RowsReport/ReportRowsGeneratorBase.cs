@@ -1,6 +1,3 @@
-using GALRIZO.BestiaPlugin.Reports.Attachment_1.ReportForecast.DataColumnsReport.Table_11;
-using GALRIZO.BestiaPlugin.Reports.Attachment_1.ReportForecast.HtmlGenerator;
-using GALRIZO.BestiaPlugin.ReportWPF.Attachment1Forecast.HtmlGenerator.Indexes;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Table_11_From;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport.ContentGenerator;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport.Indexes;
@@ -298,7 +295,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
             var indexer = new SplitIndexDrawer(htmlGenerator, splitTable.IsFootnoteEnabled);
             list.Add(row1);
             var m = IndexManager.GetIndex(8);
-            list.Add(indexer.AddIndexOrSub(m.Number, index2IdHash: m.Id));
+            list.Add(indexer.AddIndexOrSub(m.Number, id: m.Id));
             list.Add(row2);
             list.Add(htmlGenerator.CreateUpperIndex("x"));
             return list.ToArray();
@@ -319,7 +316,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
 
 
             list.Add(htmlGenerator.CreateFragment(part1, options));
-            list.Add(indexer.AddIndexOrSub(index.Number, index2IdHash: index.Id));
+            list.Add(indexer.AddIndexOrSub(index.Number, id: index.Id));
 
             return list.ToArray();
         }
@@ -342,9 +339,9 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
             var index2 = IndexManager.GetIndex(7);
             var indexer = new SplitIndexDrawer(htmlGenerator, splitTable.IsFootnoteEnabled);
             list.Add(htmlGenerator.CreateFragment(p1, options));
-            list.Add(indexer.AddIndexOrSub(index1.Number, index2IdHash: index1.Id));
+            list.Add(indexer.AddIndexOrSub(index1.Number, id: index1.Id));
             list.Add(htmlGenerator.CreateFragment(p2, options));
-            list.Add(indexer.AddIndexOrSub(index2.Number, index2IdHash: index2.Id));
+            list.Add(indexer.AddIndexOrSub(index2.Number, id: index2.Id));
             list.Add(htmlGenerator.CreateFragment(p3, options));
             return list.ToArray();
         }
@@ -362,7 +359,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
             var index = IndexManager.GetIndex(10);
             var indexer = new SplitIndexDrawer(htmlGenerator, splitTable.IsFootnoteEnabled);
             list.Add(htmlGenerator.CreateFragment(p1, options));
-            list.Add(indexer.AddIndexOrSub(index.Number, index2IdHash: index.Id));
+            list.Add(indexer.AddIndexOrSub(index.Number, id: index.Id));
             list.Add(htmlGenerator.CreateFragment(p2, options));
 
 
@@ -384,7 +381,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
             list.Add(htmlGenerator.CreateFragment(part1, options));
             list.Add(htmlGenerator.CreateUpperIndex("**"));
             list.Add(htmlGenerator.CreateFragment(" ustawy", options));
-            list.Add(indexer.AddIndexOrSub(index.Number, index2IdHash: index.Id));
+            list.Add(indexer.AddIndexOrSub(index.Number, id: index.Id));
 
             return list.ToArray();
         }

@@ -11,7 +11,6 @@ using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport.SplitTable;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
 using GALRIZO.BestiaPlugin.Service;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport.ContentGenerator;
-using GALRIZO.BestiaPlugin.Report;
 
 namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
 {
@@ -252,7 +251,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
                     var up = htmlGenerator.CreateUpperIndex(indexModel.IndexUpper);
                     // The upper index copies the font size of the last element already in the
                     // cell, such as a numbered index, so the two marks render at the same size.
-                    if (xDescriptionCell.HasElements && xDescriptionCell.Elements().Last().HasAttribute("rozmiar-czcionki"))
+                    if (xDescriptionCell.HasElements && System.Xml.Linq.CommonSharedXElementExtensions.HasAttribute(xDescriptionCell.Elements().Last(), "rozmiar-czcionki"))
                     {
                         up.Add(new XAttribute("rozmiar-czcionki", xDescriptionCell.Elements().Last().Attribute("rozmiar-czcionki").Value));
                     }

@@ -1,6 +1,7 @@
 using GALRIZO.BestiaPlugin.Model.ZipxXML;
 
 using GALRIZO.BestiaPlugin.Enums;
+using EnumerationsXML = GALRIZO.BestiaPlugin.Enums.EnumerationsXML;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.ColumnsReport;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.RowsReport;
@@ -103,7 +104,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Services.HTMLContentPaster
             {
                 if (footnote.Attribute("id").IsNull())
                 {
-                    footnote.Add(new XAttribute("id", CommonHelper.GenerateId(string.Empty)));
+                    footnote.Add(new XAttribute("id", CommonSharedStringExtensions.GenerateId(string.Empty)));
                 }
             }
 
@@ -125,7 +126,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Services.HTMLContentPaster
                     // export below can rely on ref being there.
                     if (item.Attribute("ref").IsNull())
                     {
-                        item.Add(new XAttribute("ref", CommonHelper.GenerateId(string.Empty)));
+                        item.Add(new XAttribute("ref", CommonSharedStringExtensions.GenerateId(string.Empty)));
                     }
                 }
             }

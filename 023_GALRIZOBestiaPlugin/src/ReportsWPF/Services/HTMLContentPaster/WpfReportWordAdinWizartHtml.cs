@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Model;
+using GALRIZO.BestiaPlugin.Model.ZipxXML;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
 using GALRIZO.BestiaPlugin.CommonServices;
 using GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast;

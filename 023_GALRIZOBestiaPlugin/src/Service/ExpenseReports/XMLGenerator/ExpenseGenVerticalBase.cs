@@ -1,4 +1,3 @@
-using GALRIZO.BestiaPlugin.Core.Interface;
 using GALRIZO.BestiaPlugin.Enums;
 using GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage;
 using GALRIZO.BestiaPlugin.Model.ExpenseModel;

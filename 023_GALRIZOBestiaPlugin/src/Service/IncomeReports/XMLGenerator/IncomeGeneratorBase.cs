@@ -178,7 +178,7 @@ namespace GALRIZO.BestiaPlugin.Service.IncomeReports.XMLGenerator
         private string GetDicisionSymbolText(ClassificationUnitItem baseUnit, string symbol)
         {
             string signSymbol = string.Empty;
-            if (baseUnit.BudgedUnitName == BudgedUnitName.Division)
+            if (baseUnit.BudgedUnitName == BudgedUnitName.Div)
             {
                 signSymbol = symbol;
             }

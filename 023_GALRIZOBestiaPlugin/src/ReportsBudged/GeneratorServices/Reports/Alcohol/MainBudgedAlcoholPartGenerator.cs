@@ -1,6 +1,5 @@
 using GALRIZO.BestiaPlugin.Enums;
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;
-using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Abstract;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Models;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense;
 

@@ -6,7 +6,6 @@ using GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service.ExpenseReports;
-using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Render.Model;
 using System.Collections.Generic;
 
 namespace GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense

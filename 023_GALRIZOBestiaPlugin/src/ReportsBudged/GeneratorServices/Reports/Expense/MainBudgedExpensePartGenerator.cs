@@ -2,11 +2,11 @@ using GALRIZO.BestiaPlugin.ExcellGenerator;
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;
 using GALRIZO.BestiaPlugin.Model.ExpenseModel;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Models;
-using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.ReportStrategy;
 using GALRIZO.BestiaPlugin.Service;
 using System;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.Filters;
 using GALRIZO.BestiaPlugin.Enums;
+using GALRIZO.BestiaPlugin.Forms;
 
 namespace GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense
 {

@@ -5,7 +5,6 @@ using GALRIZO.BestiaPlugin.Model.ExpenseModel;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.DataModelBuilder;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.Filters;
 using GALRIZO.BestiaPlugin.Service;
-using VELVENEX.Diagnostic.Services;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;

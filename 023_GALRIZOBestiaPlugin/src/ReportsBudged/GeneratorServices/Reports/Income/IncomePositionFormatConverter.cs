@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GALRIZO.BestiaPlugin.Model;
+using BudgetClassificationDictionariesPackage = GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage;
 
 namespace GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Income
 {

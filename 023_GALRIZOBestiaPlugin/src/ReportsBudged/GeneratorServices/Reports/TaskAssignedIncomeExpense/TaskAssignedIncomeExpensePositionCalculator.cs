@@ -7,10 +7,7 @@ using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.TaskAssignedIncomeExpense.Models;
 using GALRIZO.BestiaPlugin.Service;
-using GALRIZO.BestiaPlugin.ServicesUI;
 using GALRIZO.BestiaPlugin.Utils;
-using GALRIZO.BestiaPlugin.Utils.BudgedUnitTree;
-using GALRIZO.Model.DTO.Base;
 
 
 namespace GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.TaskAssignedIncomeExpense

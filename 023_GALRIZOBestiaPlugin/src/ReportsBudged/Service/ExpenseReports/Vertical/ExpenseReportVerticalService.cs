@@ -12,9 +12,6 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.ExpenseReports.Vertical
     using GALRIZO.BestiaPlugin.Service;
     using GALRIZO.BestiaPlugin.Service.ExpenseReports;
     using GALRIZO.BestiaPlugin.Service.ExpenseReports.XMLGenerator;
-    using GALRIZO.BestiaPlugin.Service.Report.Income.GroupValuesCalculate;
-    using GALRIZO.BestiaPlugin.Service.Report.Income.GroupValuesProvider;
-    using GALRIZO.BestiaPlugin.Service.XMLGenerator.Income;
     using GALRIZO.BestiaPlugin.Utils;
 
     /// <summary>

@@ -1,5 +1,4 @@
 using GALRIZO.BestiaPlugin;
-using GALRIZO.BestiaPlugin.ReportsStatemants.Controls.Model;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
 using System.Collections.Generic;
 using System.Linq;

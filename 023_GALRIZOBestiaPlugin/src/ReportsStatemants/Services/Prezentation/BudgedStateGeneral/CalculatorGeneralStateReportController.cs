@@ -1,7 +1,6 @@
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.DataFilters.GeneralState;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.BudgedStateGeneral.Calculator;
-using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.Common;
 
 namespace GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.BudgedStateGeneral
 {

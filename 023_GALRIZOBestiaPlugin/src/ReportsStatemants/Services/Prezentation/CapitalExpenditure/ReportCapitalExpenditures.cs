@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Model;
+using BudgetClassificationDictionariesPackage = GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Controls.RerportsOptions;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.DataFilters;

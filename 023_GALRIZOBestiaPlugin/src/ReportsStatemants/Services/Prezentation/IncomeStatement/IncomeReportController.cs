@@ -1,7 +1,10 @@
 using GALRIZO.BestiaPlugin.Model;
+using BudgetClassificationDictionariesPackage = GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.DataFilters;
+using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.IncomeExpenseSimpleStatement;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.IncomeExpenseSimpleStatement.Html;
+using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.ModelCommonView;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.IncomeExpenseSimpleStatement.Income;
 using System.Collections.Generic;
 using System.Xml.Linq;
@@ -12,7 +15,7 @@ namespace GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.IncomeSta
     /// Builds the income execution report for HTML display, the wizard view and the word-processor
     /// XML export, all from the same model.
     /// </summary>
-    public class IncomeReportController : Prezentation.IStatementHtmlGenerator
+    public class IncomeReportController : IStatementHtmlGenerator
     {
         IncomeSourceFilterServiceImp incomePositionfilter;
         SumaryIncomeCalculatorService incomeSumaryCalculator;

@@ -25,7 +25,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
                 table1C4.Add(htmlGenerator.CreateUpperIndex("x", table1FormatContent));
 
             // Covers the ten columns after the total, symbols 1.1 through 1.2.2.
-            var table1C5 = htmlGenerator.CreateColumn("z tego:", table1FormatContent, align_width_to_col: 10);
+            var table1C5 = htmlGenerator.CreateColumn("z tego:", table1FormatContent, colSpan: 10);
 
             table1HeaderR1.Add(table1C1);
             table1HeaderR1.Add(table1C4);
@@ -36,13 +36,13 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
             var table1C6                = htmlGenerator.CreateColumn("Dochody bieżące", table1FormatContent, 3);
                 table1C6.Add(htmlGenerator.CreateUpperIndex("x", table1FormatContent));
 
-            var table1C7                = htmlGenerator.CreateColumn("w tym:", table1FormatContent, align_width_to_col: 6);
+            var table1C7                = htmlGenerator.CreateColumn("w tym:", table1FormatContent, colSpan: 6);
 
             var table1C8                = htmlGenerator.CreateColumn("Dochody majątkowe", table1FormatContent, 3);
                 table1C8.Add(htmlGenerator.CreateUpperIndex("x", table1FormatContent));
 
             // Two columns come under capital revenues: 1.2.1 and 1.2.2.
-            var table1C9                = htmlGenerator.CreateColumn("w tym:", table1FormatContent, align_width_to_col: 2);
+            var table1C9                = htmlGenerator.CreateColumn("w tym:", table1FormatContent, colSpan: 2);
             
 
             table1HeaderR2.Add(table1C6);
@@ -63,7 +63,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
 
             // Width 0 for this "w tym:" cell. It stands above the single property-tax column in
             // row 4.
-            var table1C13               = htmlGenerator.CreateColumn("w tym:", table1FormatContent, align_width_to_col: 0);
+            var table1C13               = htmlGenerator.CreateColumn("w tym:", table1FormatContent, colSpan: 0);
 
             var table1C14               = htmlGenerator.CreateColumn("z subwencji ogólnej", table1FormatContent, 2);
 

@@ -28,7 +28,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
             
             // Covers the nine columns after the total, one for each symbol from 2.1 onward in the
             // configuration list.
-            var table2C5            = htmlGenerator.CreateColumn("z tego:", table2FormatContent, align_width_to_col: 9);
+            var table2C5            = htmlGenerator.CreateColumn("z tego:", table2FormatContent, colSpan: 9);
             table2HeaderR1.Add(table2C1);
             table2HeaderR1.Add(table2C4);
             table2HeaderR1.Add(table2C5);
@@ -37,7 +37,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
             var table2HeaderR2          = htmlGenerator.CreateRow();
             var table2C6                = htmlGenerator.CreateColumn("Wydatki bieżące", table2FormatContent, 4);
                 table2C6.Add(htmlGenerator.CreateUpperIndex("x", table2FormatContent));
-            var table2C7                = htmlGenerator.CreateColumn("w tym:", table2FormatContent, align_width_to_col: 7);;
+            var table2C7                = htmlGenerator.CreateColumn("w tym:", table2FormatContent, colSpan: 7);;
             
 
             var table2C8                = htmlGenerator.CreateColumn("Wydatki majątkowe", table2FormatContent, 4);
@@ -54,7 +54,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
 
             // Width 0 is passed on purpose for this "w tym:" cell. Table 1 uses 0 the same way for
             // a subgroup of one column.
-            var table2C10               = htmlGenerator.CreateColumn("w tym:", table2FormatContent, align_width_to_col: 0);
+            var table2C10               = htmlGenerator.CreateColumn("w tym:", table2FormatContent, colSpan: 0);
             
             var table2C11               = htmlGenerator.CreateColumn("na spłatę przejętych zobowiązań samodzielnego publicznego zakładu opieki zdrowotnej przekształconego na zasadach określonych w przepisach o działalności leczniczej, w wysokości w jakiej nie podlegają sfinansowaniu dotacją z budżetu państwa", table2FormatContent, 3);
                 // This cell carries footnote 4 and no "x" marker.
@@ -62,7 +62,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
             var table2C12               = htmlGenerator.CreateColumn("wydatki na obsługę długu", table2FormatContent, 3);
                 table2C12.Add(htmlGenerator.CreateUpperIndex("x", table2FormatContent));
 
-            var table2C13               = htmlGenerator.CreateColumn("w tym:", table2FormatContent, align_width_to_col: 3);
+            var table2C13               = htmlGenerator.CreateColumn("w tym:", table2FormatContent, colSpan: 3);
 
             table2HeaderR3.Add(table2C9);
             table2HeaderR3.Add(table2C10);
@@ -78,7 +78,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
                table2C15.Add(htmlGenerator.CreateUpperIndex("x", table2FormatContent));
             
             // Covers the two interest-and-discount columns in row 5.
-            var table2C16               = htmlGenerator.CreateColumn("w tym:", table2FormatContent, align_width_to_col: 2);
+            var table2C16               = htmlGenerator.CreateColumn("w tym:", table2FormatContent, colSpan: 2);
 
             table2HeaderR4.Add(table2C14);
             table2HeaderR4.Add(table2C15);

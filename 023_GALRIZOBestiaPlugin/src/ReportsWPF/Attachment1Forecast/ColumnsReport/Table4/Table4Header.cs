@@ -26,7 +26,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
                 table4C4.Add(htmlGenerator.CreateUpperIndex("x", table4FormatContent));
                 
             // This "z tego:" covers all six breakdown columns to the right of the outflows total.
-            var table4C8                = htmlGenerator.CreateColumn("z tego:", table4FormatContent, align_width_to_col:6);
+            var table4C8                = htmlGenerator.CreateColumn("z tego:", table4FormatContent, colSpan:6);
 
             table4HeaderR1.Add(table4C1);
             table4HeaderR1.Add(table4C4);
@@ -37,7 +37,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
             var table4C5                = htmlGenerator.CreateColumn("Spłaty rat kapitałowych kredytów i pożyczek oraz wykup papierów wartościowych", table4FormatContent, 3);
                 table4C5.Add(htmlGenerator.CreateUpperIndex("x", table4FormatContent));
             // Sized to the four columns beneath the repayments group.
-            var table4C7                = htmlGenerator.CreateColumn("w tym:", table4FormatContent, align_width_to_col: 4);   ;
+            var table4C7                = htmlGenerator.CreateColumn("w tym:", table4FormatContent, colSpan: 4);   ;
       
             var table4C9                = htmlGenerator.CreateColumn("Inne rozchody niezwiązane ze spłatą długu", table4FormatContent, 3);
       
@@ -49,7 +49,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
             var table4HeaderR3          = htmlGenerator.CreateRow();
             var table4C6                = htmlGenerator.CreateColumn("łączna kwota przypadających na dany rok kwot ustawowych wyłączeń z limitu spłaty zobowiązań, o którym mowa w art. 243 ustawy", table4FormatContent, 2);
                 table4C6.Add(htmlGenerator.CreateUpperIndex("x", table4FormatContent));
-            var table4C8z3              = htmlGenerator.CreateColumn("z tego:", table4FormatContent, align_width_to_col: 3);
+            var table4C8z3              = htmlGenerator.CreateColumn("z tego:", table4FormatContent, colSpan: 3);
       
             table4HeaderR3.Add(table4C6);
             table4HeaderR3.Add(table4C8z3);

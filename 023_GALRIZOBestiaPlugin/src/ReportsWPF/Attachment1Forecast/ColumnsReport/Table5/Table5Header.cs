@@ -27,7 +27,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
             var table5C3                = htmlGenerator.CreateColumn("Kwota zobowiązań wynikających z przejęcia przez jednostkę samorządu terytorialnego zobowiązań po likwidowanych i przekształcanych jednostkach zaliczanych do sektora finansów publicznych", table5FormatContent, 2);
             // The group spans the two difference columns in row 2. The other row-1 cells span two
             // rows, so together the header covers four numbered columns.
-            var table5C7                = htmlGenerator.CreateColumn("Relacja zrównoważenia wydatków bieżących, o której mowa w art. 242 ustawy", table5FormatContent, align_width_to_col:2);;
+            var table5C7                = htmlGenerator.CreateColumn("Relacja zrównoważenia wydatków bieżących, o której mowa w art. 242 ustawy", table5FormatContent, colSpan:2);;
 
             table5HeaderR1.Add(table5C1);
             table5HeaderR1.Add(table5C2);

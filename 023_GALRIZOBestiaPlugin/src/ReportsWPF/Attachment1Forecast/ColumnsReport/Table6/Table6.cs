@@ -29,7 +29,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
 
             // The group title is sized to the nine column-title cells added to row 2, table6C2
             // through table6C10. Add or remove a column there and this value must change to match.
-            var table6C8R1              = htmlGenerator.CreateColumn("Wskaźnik spłaty zobowiązań", table6FormatContent, align_width_to_col: 9);
+            var table6C8R1              = htmlGenerator.CreateColumn("Wskaźnik spłaty zobowiązań", table6FormatContent, colSpan: 9);
 
             table6HeaderR1.Add(table6C1);
             table6HeaderR1.Add(table6C8R1);

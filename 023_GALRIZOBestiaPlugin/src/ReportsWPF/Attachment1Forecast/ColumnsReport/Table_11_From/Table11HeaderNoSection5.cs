@@ -19,7 +19,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Tabl
         /// </summary>
         public override XElement[] GetTableHeader(List<string> columnHeaderPositons, PlaningDocumentModel document)
         {
-            TableColumnFormatOptions formatCenter = TableColumnFormatOptions.GetColumnCenter(isBold: true);
+            TableColumnFormatOptions formatCenter = TableColumnFormatOptions.GetColumnCenterBold();
             formatCenter.FontSize = 7;
             XElement xElement = base.htmlGenerator.CreateRow();
             // Spans three rows, so the next two rows hold no cell for this column and stay aligned

@@ -40,7 +40,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.Columns
 
             // Tables come out in enum order, so reordering the page headers reorders the pages of
             // the report.
-            IEnumerable<PageHeader> pageHeaders = PageHeaderExtensions.GetEnumValues<PageHeader>();
+            IEnumerable<PageHeader> pageHeaders = __Extensions.GetEnumValues<PageHeader>();
             foreach (PageHeader pageHeader in pageHeaders)
             {
                 XElement table = generator.CreateWordTable();

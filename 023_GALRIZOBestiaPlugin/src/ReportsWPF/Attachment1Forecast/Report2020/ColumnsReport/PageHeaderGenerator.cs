@@ -162,11 +162,17 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.Columns
                         if (cell.Title.IsNotNull())
                         {
                             var paragraph = this.Generator.CreateParagraph(string.Empty, cell.Format);
+                            var textFormat = cell.Format;
+                            if (cell.Title.IsBold)
+                            {
+                                textFormat = (Utils.TableColumnFormatOptions)cell.Format.Clone();
+                                textFormat.IsBold = true;
+                            }
                             foreach (var cellPart in cell.Title)
                             {
                                 if (cellPart.Type == PageHeaderCellTitleElementType.Text)
                                 {
-                                    paragraph.Add(this.Generator.CreateFragment(cellPart.Value, cell.Format));
+                                    paragraph.Add(this.Generator.CreateFragment(cellPart.Value, textFormat));
                                 }
                                 else if (cellPart.Type == PageHeaderCellTitleElementType.UpperX)
                                 {

@@ -786,7 +786,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.RowsRep
                         var p = Generator.CreateParagraph(string.Empty, cell.Format);
                         foreach (var x in cell.Title)
                         {
-                            if (x.Type == PageHeaderCellTitleElementType.Normal)
+                            if (x.Type == PageHeaderCellTitleElementType.Text)
                             {
                                 p.Add(Generator.CreateFragment(x.Value, cell.Format));
                             }
@@ -802,7 +802,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.RowsRep
                         xcell.Add(p);
                     }
 
-                    if(cell.RowSpanType!=TableRowSpanType.none)
+                    if(cell.RowSpanType!=TableRowSpanType.None)
                     {
                         // The attribute name comes from the span type's description, such as start
                         // or continuation, with the value "tak".

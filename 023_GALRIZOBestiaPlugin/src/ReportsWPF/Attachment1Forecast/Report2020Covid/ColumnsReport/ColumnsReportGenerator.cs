@@ -38,7 +38,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Co
 
             // Tables are emitted in the order of the PageHeader enum values; the last value is
             // used to avoid trailing separators.
-            var values = EnumExtension.GetEnumValues<PageHeader>();
+            var values = __Extensions.GetEnumValues<PageHeader>();
             foreach (var value in values)
             {
                 var xmlParagraph = generator.CreateWordTable();

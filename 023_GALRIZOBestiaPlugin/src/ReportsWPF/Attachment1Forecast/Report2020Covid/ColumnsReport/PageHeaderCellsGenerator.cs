@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
-using GALRIZO.BestiaPlugin.Service.Extensions;
 
 namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.ColumnsReport
 {
@@ -169,7 +168,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Co
                     // statutory footnote on the first page, an upper "x" on the others.
                     if (forecastYear == (budgetYear + 3))
                     {
-                        if (this.PageHeader == PageHeader.PageHeader01)
+                        if (this.PageHeader == PageHeader.Page1)
                         {
                             cellTitle.Add(new PageHeaderCellTitleElement
                             {

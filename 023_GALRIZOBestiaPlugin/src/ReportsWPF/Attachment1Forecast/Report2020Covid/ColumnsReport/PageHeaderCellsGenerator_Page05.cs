@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GALRIZO.BestiaPlugin.Common.GUIElements.HeaderCell;
 
 namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.ColumnsReport
 {

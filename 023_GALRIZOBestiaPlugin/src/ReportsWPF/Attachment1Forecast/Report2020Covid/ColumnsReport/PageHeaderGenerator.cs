@@ -134,11 +134,17 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Co
                         if (cell.Title.IsNotNull())
                         {
                             var XPar = Generator.CreateParagraph(string.Empty, cell.Format);
+                            var textFormat = cell.Format;
+                            if (cell.Title.IsBold)
+                            {
+                                textFormat = (TableColumnFormatOptions)cell.Format.Clone();
+                                textFormat.IsBold = true;
+                            }
 
                             foreach (var title in cell.Title)
                             {
                                 if (title.Type == PageHeaderCellTitleElementType.Text)
-                                    XPar.Add(Generator.CreateFragment(title.Value, cell.Format));
+                                    XPar.Add(Generator.CreateFragment(title.Value, textFormat));
                                 else if(title.Type == PageHeaderCellTitleElementType.UpperX)
                                     XPar.Add(Generator.CreateUpperIndex(title.Value, cell.Format));
                                 else if(title.Type == PageHeaderCellTitleElementType.Footnote)

@@ -1285,7 +1285,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Ro
 
                             foreach (var element in cell.Title)
                             {
-                                if (element.Type == PageHeaderCellTitleElementType.Default)
+                                if (element.Type == PageHeaderCellTitleElementType.Text)
                                 {
                                     paragraph.Add(Generator.CreateFragment(element.Value, cell.Format));
                                 }

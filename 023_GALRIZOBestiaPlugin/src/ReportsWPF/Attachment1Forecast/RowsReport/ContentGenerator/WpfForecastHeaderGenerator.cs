@@ -67,19 +67,19 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport.Content
                 var h1 = new SumFildExecution03(splitModel.StartYear);
                 var headerDescription2 = h1.GetRowDescription();
 
-                var cell1 = htmlGenerator.CreateColumn(headerDescription2, tableHeaderFormat, singelColumnWidth: singelColumnWidth);
+                var cell1 = htmlGenerator.CreateColumn(headerDescription2, tableHeaderFormat, width: singelColumnWidth);
                 headerRow.Add(cell1);
 
                 var h2 = new SumFildExecution02(splitModel.StartYear);
                 var headerDescription3 = h2.GetRowDescription();
 
-                var cell2 = htmlGenerator.CreateColumn(headerDescription3, tableHeaderFormat, singelColumnWidth: singelColumnWidth);
+                var cell2 = htmlGenerator.CreateColumn(headerDescription3, tableHeaderFormat, width: singelColumnWidth);
                 headerRow.Add(cell2);
 
                 var h3 = new SumFildPlanQuarter1(splitModel.StartYear);
                 var headerDescription4 = h3.GetRowDescription();
 
-                var cell3 = htmlGenerator.CreateColumn(headerDescription4, tableHeaderFormat, singelColumnWidth: singelColumnWidth);
+                var cell3 = htmlGenerator.CreateColumn(headerDescription4, tableHeaderFormat, width: singelColumnWidth);
                 headerRow.Add(cell3);
             }
 
@@ -87,7 +87,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport.Content
             {
                 var h4 = new SumForecastExecution01(splitModel.StartYear);
                 var headerDescription5 = h4.GetRowDescription();
-                var cell4 = htmlGenerator.CreateColumn(headerDescription5, tableHeaderFormat, singelColumnWidth: singelColumnWidth);
+                var cell4 = htmlGenerator.CreateColumn(headerDescription5, tableHeaderFormat, width: singelColumnWidth);
                 headerRow.Add(cell4);
             }
 
@@ -95,7 +95,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport.Content
             var yearEndYear = splitModel.EndYear;
             for (var i = yearStartYear; i < yearEndYear + 1; i++)
             {
-                var head = htmlGenerator.CreateColumn($"{i}", tableHeaderFormat, singelColumnWidth: singelColumnWidth);
+                var head = htmlGenerator.CreateColumn($"{i}", tableHeaderFormat, width: singelColumnWidth);
                 // The marker for index 2 goes on the fourth year of each table, counted from that
                 // table's StartYear. It is skipped if the table has fewer than four years.
                 if (i == yearStartYear + 3)

@@ -4,7 +4,6 @@ using GALRIZO.BestiaPlugin.Service;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.VerticalStrategy;
 
 namespace GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.DataModelBuilder
 {

@@ -1,4 +1,3 @@
-using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.Models;
 using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage;

@@ -3,7 +3,6 @@ using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.ExpenseCapital.Models;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.Filters;
-using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.Models;
 using GALRIZO.BestiaPlugin.Service.ExpenseReports;
 using System;
 using System.Collections.Generic;

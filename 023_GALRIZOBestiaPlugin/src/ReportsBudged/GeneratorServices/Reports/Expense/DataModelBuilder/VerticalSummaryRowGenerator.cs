@@ -1,6 +1,5 @@
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.Filters;
-using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.Models;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service.ExpenseReports;
 using GALRIZO.BestiaPlugin.Service.ExpenseReports;
 using System;

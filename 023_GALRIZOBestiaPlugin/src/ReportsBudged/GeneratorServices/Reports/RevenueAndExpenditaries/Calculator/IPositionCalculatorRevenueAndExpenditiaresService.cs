@@ -1,7 +1,6 @@
 using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.RevenueAndExpenditaries.Models;
-using GALRIZO.BestiaPlugin.ReportsBudged.Helpers;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service.ExpenseReports;
 using System.Collections.Generic;

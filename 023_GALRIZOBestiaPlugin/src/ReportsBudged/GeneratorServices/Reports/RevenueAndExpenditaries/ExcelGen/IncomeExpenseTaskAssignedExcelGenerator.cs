@@ -4,7 +4,6 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.RevenueAn
 
     using System.Collections.Generic;
 
-    using Bestia.Common;
 
     using GALRIZO.BestiaPlugin.ExcellGenerator;
     using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.TaskAssignedIncomeExpense.Models;

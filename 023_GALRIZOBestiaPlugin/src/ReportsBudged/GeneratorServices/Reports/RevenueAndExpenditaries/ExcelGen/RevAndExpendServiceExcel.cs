@@ -3,7 +3,6 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.RevenueAn
     #region Using
     using System.Collections.Generic;
 
-    using Bestia.Common;
 
     using GALRIZO.BestiaPlugin.ExcellGenerator;
     using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.RevenueAndExpenditaries.Models;

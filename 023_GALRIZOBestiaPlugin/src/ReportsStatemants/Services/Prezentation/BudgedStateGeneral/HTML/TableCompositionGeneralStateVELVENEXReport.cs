@@ -1,4 +1,3 @@
-using GALRIZO.BestiaPlugin.Basic.CommonHelpers;
 using GALRIZO.BestiaPlugin.Service;
 using GALRIZO.BestiaPlugin.Service.VelvenexXMLElements;
 using GALRIZO.BestiaPlugin.Utils;

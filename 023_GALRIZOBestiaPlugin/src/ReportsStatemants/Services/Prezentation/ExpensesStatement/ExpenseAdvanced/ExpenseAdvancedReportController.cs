@@ -4,7 +4,7 @@ using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.ExpensesState
 using GALRIZO.BestiaPlugin.Service;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using static GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage;
+using GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage;
 
 namespace GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.ExpensesStatement.ExpenseAdvanced
 {

@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Forms;
+using Solmeren.WindowsForms.Splash.Common;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service;
 using GALRIZO.BestiaPlugin.Service;
@@ -77,7 +78,7 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services.BugedServices
                     if (dialogResult == DialogResult.OK)
                     {
                         WaitFormInternal.ShowWaitForm("Finanse Publiczne", "Generowanie raportu",
-                                        Enums.WaitFormPosition.TopRigth);
+                                        WaitFormPosition.TopRigth);
                         // The configuration is read from the form after it has closed, so it holds
                         // the user's final choice.
                         var reportConfiguration = form.ReportPartsConfiguration;

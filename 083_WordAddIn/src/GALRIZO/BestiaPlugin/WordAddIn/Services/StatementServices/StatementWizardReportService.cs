@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Forms;
+using Solmeren.WindowsForms.Splash.Common;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
@@ -78,7 +79,7 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services.StatementServices
                         if (dialogResult == DialogResult.OK)
                         {
                             WaitFormInternal.ShowWaitForm("Finanse Publiczne", "Generowanie raportu",
-                                        Enums.WaitFormPosition.TopRigth);
+                                        WaitFormPosition.TopRigth);
                             var executor = new StatementHtmlWizardExecutor(new StatementConfiguration(), statementPackage);
                             wizardOptionsModels = executor.GetGeneratedReportModels(partManager.GetAllParts(), result.LegalActMetric);
                         }

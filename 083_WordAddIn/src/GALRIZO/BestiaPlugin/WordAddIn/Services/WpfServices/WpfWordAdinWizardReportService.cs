@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Forms;
+using Solmeren.WindowsForms.Splash.Common;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
@@ -45,7 +46,7 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services.WpfServices
                 options.UserOptions.IsWizzard = isWizzard;
 
 
-                WaitFormInternal.ShowWaitForm("Finanse Publiczne", "Generowaie raportu", Enums.WaitFormPosition.TopRigth);               
+                WaitFormInternal.ShowWaitForm("Finanse Publiczne", "Generowaie raportu", WaitFormPosition.TopRigth);               
                 WpfReportWordAdinWizartHtml executor = new WpfReportWordAdinWizartHtml();
                 creatorOutput = executor.GetReportParts(options, isWizzard);
             }
