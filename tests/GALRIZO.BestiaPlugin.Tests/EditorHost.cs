@@ -1,0 +1,215 @@
+// The editor that loads the plug-in, as far as the tests need it: VELVENEX.UI with its LegislatorApiController.Singleton,
+// found by the plug-in API (LegislatorController) in the running process. It keeps documents as zip packages, records
+// what the plug-in appends to the open document and asks the suite's licence validator (077) about plug-in keys.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Xml.Linq;
+using Ionic.Zip;
+using Legislator.Security.Controllers;
+using Legislator.Security.Models;
+using VELVENEX.Editor.BrowserPlugin.API.Interfaces;
+using VELVENEX.Editor.Plugins.Core.API;
+
+namespace GALRIZO.BestiaPlugin.Tests
+{
+    public class EditorHost : IController
+    {
+        private static FieldInfo singletonField;
+
+        public EditorHost()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "bestia-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(Folder, "config"));
+            Directory.CreateDirectory(Path.Combine(Folder, "temp"));
+        }
+
+        public string Folder { get; }
+
+        public string TaxId { get; set; } = "1234567890";
+
+        public List<(string Content, DocumentContentType Type)> Appended { get; } = new List<(string, DocumentContentType)>();
+
+        public List<(DocumentPageKindType Kind, bool Landscape)> Breaks { get; } = new List<(DocumentPageKindType, bool)>();
+
+        public string LoadedDocument { get; private set; }
+
+        public string CurrentDocument { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Puts this editor in the process as VELVENEX.UI, so that LegislatorController hands it to the plug-in.
+        /// </summary>
+        public EditorHost Install()
+        {
+            if (singletonField == null)
+            {
+                var assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("VELVENEX.UI"), AssemblyBuilderAccess.Run);
+                var type = assembly.DefineDynamicModule("VELVENEX.UI").DefineType("VELVENEX.UI.LegislatorApiController", TypeAttributes.Public);
+                var field = type.DefineField("m_Singleton", typeof(IController), FieldAttributes.Public | FieldAttributes.Static);
+                var getter = type.DefineMethod("get_Singleton", MethodAttributes.Public | MethodAttributes.Static | MethodAttributes.SpecialName, typeof(IController), Type.EmptyTypes);
+                var il = getter.GetILGenerator();
+                il.Emit(OpCodes.Ldsfld, field);
+                il.Emit(OpCodes.Ret);
+                type.DefineProperty("Singleton", PropertyAttributes.None, typeof(IController), null).SetGetMethod(getter);
+                singletonField = type.CreateType().GetField("m_Singleton");
+            }
+            singletonField.SetValue(null, this);
+            return this;
+        }
+
+        public string GetDefaultTempDirectory() => Path.Combine(Folder, "temp");
+
+        public string GetDefaultConfigurationDirectory() => Path.Combine(Folder, "config");
+
+        public string GetCurrentDocumentPath() => CurrentDocument;
+
+        public string GetSkin() => "Office 2016 Colorful";
+
+        public void ClearMemory()
+        {
+        }
+
+        public void LogException(Exception ex)
+        {
+        }
+
+        public ILicenseKeyInfo ValidateLicenseKey(string key, int licenseType)
+        {
+            var validator = new LicenseKeyValidatorControllerSingleton();
+            if (validator.IsValid(key, TaxId, (LicenseType)licenseType, out string message, true))
+            {
+                return validator.GetLicenseKeyInfo(key, true);
+            }
+            return new LicenseKeyInfo(string.Empty, true);
+        }
+
+        public IEnumerable<ILegalActAuthor> GetAuthors() => new[]
+        {
+            new LegalActAuthor { NameNominative = "Rada Gminy Przykładowo", NameGenetive = "Rady Gminy Przykładowo", IsDefault = true },
+            new LegalActAuthor { NameNominative = "Wójt Gminy Przykładowo", NameGenetive = "Wójta Gminy Przykładowo" }
+        };
+
+        public IEnumerable<string> GetLegalActTypes() => new[] { "uchwala", "zarzadzenie" };
+
+        public ILegalActMetadata GetLegalActMetadata(string zipxFilePath) => throw new NotSupportedException();
+
+        public void CreateDocument(string zipxFilePath, string legalActType, ILegalActAuthor author, string number, DateTime date, string title)
+        {
+            var act = new XElement(legalActType, new XElement("metryka", new XElement("tytul", title), new XElement("numer", number),
+                new XElement("data", date.ToString("yyyy-MM-dd")), new XElement("organ", author?.NameNominative)));
+            Package(zipxFilePath, zip => zip.AddEntry("document.xml", act.ToString()));
+        }
+
+        public void CreateDocumentBasedOnXmlFile(string xmlFilePath, string zipxFilePath)
+        {
+            XElement.Load(xmlFilePath);
+            Package(zipxFilePath, zip => zip.AddFile(xmlFilePath, string.Empty).FileName = "document.xml");
+        }
+
+        /// <summary>
+        /// The editor makes the act's XML from an RTF text; the tests' editor has no RTF reader.
+        /// </summary>
+        public XElement CreateXmlBasedOnRtfFile(string rtfFilePath, ILegalActMetadata metadata) => throw new NotSupportedException("RTF");
+
+        public void ConvertRtfFileToDocx(string rtfFilePath, string docxFilePath) => throw new NotSupportedException("RTF");
+
+        public void ChangeDocumentMetadata(string zipxFilePath, string legalActType, ILegalActAuthor author, string number, DateTime date, string title)
+        {
+        }
+
+        public void ChangeDateAndNumber(string zipxFilePath, IDocumentBasicMetadata metadata)
+        {
+        }
+
+        public void LoadZipxFile(string zipxFilePath)
+        {
+            LoadedDocument = zipxFilePath;
+            CurrentDocument = zipxFilePath;
+        }
+
+        public void AppendFile(string zipxFilePath, string filePath) => AppendFile(zipxFilePath, filePath, string.Empty);
+
+        public void AppendFile(string zipxFilePath, string filePath, string internalDirectory) => Package(zipxFilePath, zip => zip.UpdateFile(filePath, internalDirectory));
+
+        public void AppendCustomFile(string zipxFilePath, string filePath) => AppendFile(zipxFilePath, filePath, "Custom");
+
+        public void AppendCustomFile(string zipxFilePath, string fileName, byte[] data) => Package(zipxFilePath, zip => zip.UpdateEntry("Custom/" + fileName, data));
+
+        public byte[] GetCustomFile(string zipxFilePath, string fileName) => GetFile(zipxFilePath, "Custom/" + fileName);
+
+        public byte[] GetFile(string zipxFilePath, string internalPath)
+        {
+            if (!File.Exists(zipxFilePath))
+            {
+                return null;
+            }
+            using (var zip = ZipFile.Read(zipxFilePath))
+            {
+                var entry = zip[internalPath.Replace('\\', '/')];
+                if (entry == null)
+                {
+                    return null;
+                }
+                using (var stream = new MemoryStream())
+                {
+                    entry.Extract(stream);
+                    return stream.ToArray();
+                }
+            }
+        }
+
+        public void RemoveFile(string zipxFilePath, string internalPath) => Package(zipxFilePath, zip => zip.RemoveEntry(internalPath));
+
+        public void ReloadFootnotes()
+        {
+        }
+
+        public void AppendDocumentContent(string content, DocumentContentType contentType, DocumentPositionType position) => Appended.Add((content, contentType));
+
+        public void AppendDocumentBreak(DocumentBreakType breakType, DocumentPageKindType pageKind, bool landscape) => Breaks.Add((pageKind, landscape));
+
+        public void FullSaveCurrentDocument()
+        {
+        }
+
+        public void SignDocument(string zipxFilePath, bool withoutDate)
+        {
+        }
+
+        public void CreateRequest(string[] zipxFilePaths)
+        {
+        }
+
+        public void PublishInSOLLALOR(string zipxFilePath)
+        {
+        }
+
+        public string SerializeObject(object value) => throw new NotSupportedException();
+
+        public T DeserializeObject<T>(string json) => throw new NotSupportedException();
+
+        /// <summary>
+        /// Names of the files in a package.
+        /// </summary>
+        public static List<string> Entries(string zipxFilePath)
+        {
+            using (var zip = ZipFile.Read(zipxFilePath))
+            {
+                return zip.Entries.Select(e => e.FileName).ToList();
+            }
+        }
+
+        private static void Package(string zipxFilePath, Action<ZipFile> action)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(zipxFilePath));
+            using (var zip = File.Exists(zipxFilePath) ? ZipFile.Read(zipxFilePath) : new ZipFile())
+            {
+                action(zip);
+                zip.Save(zipxFilePath);
+            }
+        }
+    }
+}
