@@ -2,7 +2,6 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services {
     using GALRIZO.BestiaPlugin.CommonServices;
     using GALRIZO.BestiaPlugin.Model;
     using GALRIZO.BestiaPlugin.Service;
-    using GALRIZO.BestiaPlugin.Exceptions;
 
     public class LicenseValidationServiceAddIn : ILicenseValidatorService {
         GALRIZO.BestiaPlugin.Licensing.IBestiaLicense bestialicenseValidator;

@@ -1,6 +1,5 @@
 using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Model;
-using GALRIZO.BestiaPlugin.ReportsBudged.Service.ReportParts;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models.Options;
 using GALRIZO.BestiaPlugin.ReportsWPF.Services.HTMLContentPaster;
@@ -10,7 +9,6 @@ using GALRIZO.BestiaPlugin.WordAddIn.Services.BugedServices;
 using GALRIZO.BestiaPlugin.WordAddIn.Services.StatementServices;
 using GALRIZO.BestiaPlugin.WordAddIn.Services.WpfServices;
 using VELVENEX.Editor.Plugins.Core.API;
-using VELVENEX.Editor.Plugins.Core.Api.Base.DependencyResolver;
 using VELVENEX.Editor.Plugins.Core.Security;
 using System;
 using System.Collections.Generic;

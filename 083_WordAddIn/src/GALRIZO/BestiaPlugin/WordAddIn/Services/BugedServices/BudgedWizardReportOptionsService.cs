@@ -53,13 +53,13 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services.BugedServices
                         throw new Exception(importedModel.ValidatinResult.Message);
                     }
 
-                    // The title is left empty and authors come from the online source; the
-                    // metadata form fills them in.
+                    // The title is left empty and the issuing body is typed in the metadata form,
+                    // since Word has no list of the editor's bodies.
                     var metricDefaultData = new MetricFormsDataArg()
                     {
-                        LegalActType = LegalActType.BudgetConfigurationLegalAct,
+                        LegalActType = LegalActType.uchwala,
                         LegalActTitle = string.Empty,
-                        AuthorInputType = AuthorInputType.LegislatorOnline
+                        AuthorInputType = AuthorInputType.Single
                     };
                     MetricCreatorFormDataServiceImp serice = new MetricCreatorFormDataServiceImp();
                     var result = serice.GetMetricData(metricDefaultData);

@@ -110,7 +110,7 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services.StatementServices
             var title = titleService.FormatTitle(package);           
             MetricFormsDataArg tmerticFormDataArgs = new MetricFormsDataArg()
             {
-                LegalActType = LegalActType.Statement,
+                LegalActType = LegalActType.sprawozdanie,
                 LegalActTitle = title               
                 
             };

@@ -4,7 +4,6 @@ using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.HtmlWizardGenerator;
-using GALRIZO.BestiaPlugin.ReportsStatemants.Services.StatementOptions;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Visualization;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models.Options;
 using GALRIZO.BestiaPlugin.ReportsWPF.Services.HTMLContentPaster;

@@ -59,7 +59,7 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services.WpfServices
                 return result;               
             }
             // Set only on the non-cancelled path, where UserOptions is needed by the generator.
-            result.UserOptions.ClientApplication = ClientApplication.WordAddIn;            
+            result.UserOptions.ClientApplication = ClientApplication.Magic;            
 
             return result;
         }
