@@ -49,7 +49,6 @@ namespace GALRIZO.BestiaPlugin.Tests
                 }
             }
             var text = string.Join("\n", editor.Appended.Select(a => a.Content));
-            File.WriteAllText("/tmp/bestia/income.xml", text);
             Assert.Contains("Wpływy z podatku od nieruchomości", text);
         }
     }
