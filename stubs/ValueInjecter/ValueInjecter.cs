@@ -42,7 +42,7 @@ namespace Omu.ValueInjecter
     {
         public static IValueInjection DefaultInjection { get; set; } = new SameNameAndTypeInjection();
 
-        public static object InjectFrom(object target, object source)
+        public static object InjectFrom(this object target, object source)
         {
             return DefaultInjection.Map(source, target);
         }

@@ -16,6 +16,7 @@ namespace Infrastructure.Interfaces
         void CreateNewDocument(NativeMessage message, Action<string> sendMessage);
         void OpenDocument(NativeMessage message, Action<string> sendMessage);
         void SignDocument(NativeMessage message, Action<string> sendMessage);
+        void OpenDocumentWithSigning(NativeMessage message, Action<string> sendMessage);
         void PublishInActsDatabase(NativeMessage message,Action<string> sendMessage);
         void PublishDocumentsInJournal(NativeMessage message, Action<string> sendMessage);
         void GetPing(NativeMessage message, Action<string> sendMessage);

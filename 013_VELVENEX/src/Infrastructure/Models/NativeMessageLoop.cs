@@ -42,7 +42,7 @@ namespace Infrastructure.Models
         {
 
 
-            // Names are case sensitive; unknown names get no reply at all.
+            // Names are case sensitive; an unknown name gets an error reply of its own.
             switch (nativeMessage.FunctionName)
             {
                 case "getDocumentTypes":
@@ -83,6 +83,8 @@ namespace Infrastructure.Models
                     GetPing(nativeMessage, message.SendMessage);
                     break;
                 default:
+                    message.SendMessage(JsonConvert.SerializeObject(new NativeMessage(nativeMessage, new List<object>(), "",
+                        string.Format("Nieznana nazwa funkcji: {0}", nativeMessage.FunctionName), false)));
                     break;
             }
 

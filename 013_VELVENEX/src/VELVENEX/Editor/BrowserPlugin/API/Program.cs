@@ -30,10 +30,17 @@ namespace VELVENEX.Editor.BrowserPlugin.API
             // and nothing written to stdout.
             try
             {
-                var handle = GetConsoleWindow();
+                try
+                {
+                    var handle = GetConsoleWindow();
 
-                // Hide
-                ShowWindow(handle, SW_HIDE);
+                    // Hide
+                    ShowWindow(handle, SW_HIDE);
+                }
+                catch (Exception)
+                {
+                    // Where kernel32 and user32 are not there (Mono) the host has no console window to hide.
+                }
                 var controller = new Controller();
                 IMessage messageModel = new BrowserMessage();
 

@@ -561,8 +561,6 @@ namespace VELVENEX.Editor.BrowserPlugin.API.Model
 
         private void DownloadFile(IOpenFileInfo openFileInfo, ISaveFileInfo saveFileInfo)
         {
-            // tutaj na potrzeby przykładu wzięty jest plik z folderu api i skopiowany do Temp-a
-
             var binding = new BasicHttpBinding();
             binding.MaxReceivedMessageSize = 600000000;
             var address = new EndpointAddress(openFileInfo.Url);
@@ -572,8 +570,14 @@ namespace VELVENEX.Editor.BrowserPlugin.API.Model
             var exampleFileName = string.IsNullOrEmpty(openFileInfo.FilePath) ? this.GenerateId() + ".zipx" : openFileInfo.FilePath;
             var filePath = Path.Combine(this.GetFolderPath(), exampleFileName);
 
-            var zipxFileExampleBytes = File.ReadAllBytes(@"C:\Projekty\VELVENEX\VELVENEX.Editor\VELVENEX.UI\bin\Release\api\TestowyZipx.zipx");
-            File.WriteAllBytes(filePath, zipxFileExampleBytes);
+            using (var client = new ZsiServices.LegislatorWSClient(binding, address))
+            {
+                File.WriteAllBytes(filePath, client.load(openFileInfo.Id));
+            }
+            if (saveFileInfo != null)
+            {
+                saveFileInfo.FilePath = filePath;
+            }
         }
 
         /// <summary>
