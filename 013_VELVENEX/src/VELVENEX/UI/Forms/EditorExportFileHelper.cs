@@ -1,0 +1,154 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using DevExpress.XtraRichEdit;
+using Solmeren.Common.Enumerations;
+using Solmeren.Core.UI.Views;
+using Solmeren.Zipx;
+
+namespace VELVENEX.UI.Forms
+{
+    /// <summary>
+    /// Export of an editor's document (backstage's Export and Print): the editor's own text written as PDF, DOCX, RTF,
+    /// HTML or plain text beside the package, or into the folder given. The official layouts of the act (the journal's
+    /// PDF, EDAP, the Magic document) are VELVENEX.Export's (issue 15) and are not done here.
+    /// </summary>
+    public class EditorExportFileHelper : IExportFileHelper
+    {
+        private readonly EditorForm m_Form;
+
+        public EditorExportFileHelper(EditorForm form)
+        {
+            m_Form = form;
+        }
+
+        private string FilePath(string directoryPath, string extension)
+        {
+            return Path.Combine(directoryPath ?? Path.GetDirectoryName(m_Form.FileName), Path.GetFileNameWithoutExtension(m_Form.FileName) + "." + extension);
+        }
+
+        public string ExportToPdfFile()
+        {
+            return ExportToPdfFile(null);
+        }
+
+        public string ExportToPdfFile(string directoryPath, bool fileNameSameLikeZipx = true)
+        {
+            string pdf = FilePath(directoryPath, "pdf");
+            m_Form.Editor.ExportToPdf(pdf);
+            return pdf;
+        }
+
+        public string ExportToPdf1aFile()
+        {
+            throw new NotSupportedException("Eksport do PDF/A należy do VELVENEX.Export.");
+        }
+
+        public string Export(ExportSaveFormat format)
+        {
+            return Export(format, (string)null);
+        }
+
+        public void Export(ExportSaveFormat previewFileType, string dir)
+        {
+            Export(previewFileType, dir, true);
+        }
+
+        private string Export(ExportSaveFormat format, string dir, bool _ = true)
+        {
+            switch (format)
+            {
+                case ExportSaveFormat.PDF:
+                    return ExportToPdfFile(dir);
+                case ExportSaveFormat.DOCX:
+                    return Save(dir, "docx", DocumentFormat.OpenXml);
+                case ExportSaveFormat.RTF:
+                    return Save(dir, "rtf", DocumentFormat.Rtf);
+                case ExportSaveFormat.HTML:
+                    return Save(dir, "html", DocumentFormat.Html);
+                case ExportSaveFormat.TXT:
+                    return Save(dir, "txt", DocumentFormat.PlainText);
+                default:
+                    throw new NotSupportedException("Eksport do formatu " + format + " należy do VELVENEX.Export.");
+            }
+        }
+
+        public void Export(string ext, string dir)
+        {
+            Export((ExportSaveFormat)Enum.Parse(typeof(ExportSaveFormat), ext.TrimStart('.'), true), dir);
+        }
+
+        private string Save(string dir, string extension, DocumentFormat format)
+        {
+            string file = FilePath(dir, extension);
+            bool modified = m_Form.Editor.Modified;
+            m_Form.Editor.SaveDocument(file, format);
+            m_Form.Editor.Modified = modified;
+            return file;
+        }
+
+        public void ShowPdfPreview()
+        {
+            ShowPdfFilePreview(ExportToPdfFile(LegislatorApiController.Singleton.GetDefaultTempDirectory()));
+        }
+
+        public void ShowPdfFilePreview(string filePath)
+        {
+            MainForm.Current?.ShowPrintPreview(filePath);
+        }
+
+        public void ShowDocxPreview()
+        {
+            Process.Start(Save(LegislatorApiController.Singleton.GetDefaultTempDirectory(), "docx", DocumentFormat.OpenXml));
+        }
+
+        public void ShowXpsPreview()
+        {
+            throw new NotSupportedException("Podgląd XPS należy do VELVENEX.Export.");
+        }
+
+        public void ShowOdtPreview()
+        {
+            throw new NotSupportedException("Podgląd ODT należy do VELVENEX.Export.");
+        }
+
+        public void ExportToEdap()
+        {
+            throw new NotSupportedException("Eksport do EDAP należy do VELVENEX.Export.");
+        }
+
+        public void ExportToMagic()
+        {
+            throw new NotSupportedException("Eksport do dokumentu Magic należy do VELVENEX.Export.");
+        }
+
+        /// <summary>
+        /// The document as a template of the editor (ZipxTemplates in the Legislator folder).
+        /// </summary>
+        public void ExportAsTemplate()
+        {
+            m_Form.Save(true, true, true);
+            string templates = Path.Combine(LegislatorApiController.Singleton.ConfigFileController.DefaultDirectory, "ZipxTemplates");
+            Directory.CreateDirectory(templates);
+            File.Copy(m_Form.FileName, Path.Combine(templates, Path.GetFileName(m_Form.FileName)), true);
+        }
+
+        public void SaveTemplateInGlobalDirectory()
+        {
+            m_Form.Save(true, true, true);
+            string templates = Path.Combine(LegislatorApiController.Singleton.ConfigFileController.GetGlobalDir(), "ZipxTemplates");
+            Directory.CreateDirectory(templates);
+            File.Copy(m_Form.FileName, Path.Combine(templates, Path.GetFileName(m_Form.FileName)), true);
+        }
+
+        public bool ExportAttachmentToPdf(string filePath, string pdfFilePath)
+        {
+            using (var control = new RichEditControl())
+            {
+                control.LoadDocument(filePath);
+                control.ExportToPdf(pdfFilePath);
+            }
+            return File.Exists(pdfFilePath);
+        }
+    }
+}

@@ -1,0 +1,268 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using Legislator.BackstageViewControls;
+using Legislator.BackstageViewControls.Controllers;
+using Legislator.DependencyInjection;
+using Legislator.Forms.Controllers;
+using Solmeren.Common.Interfeces.Forms;
+using Solmeren.Core.UI.Views;
+using Solmeren.Zipx;
+using VELVENEX.Editor.Plugins.Core;
+using VELVENEX.Editor.Plugins.Managment;
+
+namespace VELVENEX.UI.Forms
+{
+    /// <summary>
+    /// The editor's main window: the ribbon with the backstage (047) behind its "Plik" button, the documents as MDI
+    /// children (<see cref="EditorForm"/>), and the plug-ins' toolbar actions on the ribbon.
+    /// </summary>
+    public class MainForm : RibbonForm, IRibbonMainForm
+    {
+        public const string PLUGINS_PAGE = "Dodatki";
+
+        public static MainForm Current { get; private set; }
+
+        private readonly RibbonPage m_HomePage = new RibbonPage("Narzędzia główne") { Name = "pageHome" };
+
+        private readonly RibbonPage m_PluginsPage = new RibbonPage(PLUGINS_PAGE) { Name = "pagePlugins" };
+
+        public MainForm()
+        {
+            Current = this;
+            Name = "MainForm";
+            Text = "Legislator";
+            IsMdiContainer = true;
+            Size = new Size(1200, 800);
+            StartPosition = FormStartPosition.CenterScreen;
+
+            Ribbon = new RibbonControl();
+            Ribbon.BeginInit();
+            Ribbon.Pages.Add(m_HomePage);
+            Ribbon.Pages.Add(m_PluginsPage);
+            AddButton(m_HomePage, "Dokument", "Zapisz", (s, e) => ActiveEditor?.Save());
+            AddButton(m_HomePage, "Dokument", "Zapisz jako", (s, e) => ActiveEditor?.SaveAs());
+            AddButton(m_HomePage, "Dokument", "Podpisz", (s, e) => ActiveEditor?.Sign(false));
+            AddPluginActions();
+
+            BackstageView = DependencyInjectionController.Instance.GetInstance<LegislatorBackstageView>();
+            BackstageView.Ribbon = Ribbon;
+            Ribbon.ApplicationButtonDropDownControl = BackstageView;
+            Ribbon.EndInit();
+            Controls.Add(Ribbon);
+
+            var templates = DependencyInjectionController.Instance.GetInstance<ITemplatesControllerSingleton>();
+            templates.NewEmptyItemClick += (s, e) => NewDocument();
+            var startup = DependencyInjectionController.Instance.GetInstance<IStartupControllerSingleton>();
+            startup.NewEmptyItemClick += (s, e) => NewDocument();
+            startup.BrowseItemClick += (s, e) => BrowseDocument();
+            BackstageView.RecentlyUsedFilesController.RecentlyUsedClick += (s, e) => OpenFile(e.FileName);
+            BackstageView.RecentlyUsedFilesController.BrowseItemClick += (s, e) => BrowseDocument();
+        }
+
+        public LegislatorBackstageView BackstageView { get; }
+
+        public IPluginManagerControllerSingleton PluginManagerController => DependencyInjectionController.Instance.GetInstance<IPluginManagerControllerSingleton>();
+
+        private IMessageBoxControllerSingleton MessageBoxController => DependencyInjectionController.Instance.GetInstance<IMessageBoxControllerSingleton>();
+
+        public EditorForm ActiveEditor => ActiveMdiChild as EditorForm ?? MdiChildren.OfType<EditorForm>().FirstOrDefault();
+
+        private BarButtonItem AddButton(RibbonPage page, string groupText, string caption, ItemClickEventHandler click)
+        {
+            var group = page.Groups.Cast<RibbonPageGroup>().FirstOrDefault(g => g.Text == groupText);
+            if (group == null)
+            {
+                group = new RibbonPageGroup(groupText);
+                page.Groups.Add(group);
+            }
+            var item = new BarButtonItem(Ribbon.Manager, caption) { Name = "btn" + caption.Replace(" ", string.Empty) };
+            item.ItemClick += click;
+            group.ItemLinks.Add(item);
+            return item;
+        }
+
+        /// <summary>
+        /// The plug-ins' actions for the toolbar and the ribbon, each plug-in a group on the "Dodatki" page, by ButtonOrder.
+        /// </summary>
+        private void AddPluginActions()
+        {
+            foreach (PluginInfo plugin in PluginManagerController.GetPlugins())
+            {
+                var actions = plugin.Actions
+                    .Where(x => x.Visible && (x.ButtonLocation == ActionButtonLocation.Toolbar || x.ButtonLocation == ActionButtonLocation.Ribbon))
+                    .OrderBy(x => x.ButtonOrder);
+                foreach (var action in actions)
+                {
+                    var info = new PluginActionInfo { Action = action, PluginInfo = plugin };
+                    var item = AddButton(m_PluginsPage, plugin.Plugin.PluginName, action.Caption, (s, e) => ExecutePluginAction(info));
+                    item.Description = action.Description;
+                    item.Glyph = action.Icon16;
+                    item.LargeGlyph = action.Icon32;
+                    item.Enabled = action.Enabled;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs a plug-in's action; what it throws is shown, not passed on.
+        /// </summary>
+        public void ExecutePluginAction(PluginActionInfo info)
+        {
+            try
+            {
+                PluginManagerController.ExecuteAction(info);
+            }
+            catch (Exception ex)
+            {
+                MessageBoxController.ShowException(ex);
+            }
+        }
+
+        #region Documents
+
+        /// <summary>
+        /// Opens the package in an editor window, or shows the window it is open in.
+        /// </summary>
+        public EditorForm OpenFile(string filePath)
+        {
+            var open = MdiChildren.OfType<EditorForm>().FirstOrDefault(x => string.Equals(Path.GetFullPath(x.FileName), Path.GetFullPath(filePath), StringComparison.OrdinalIgnoreCase));
+            if (open != null)
+            {
+                open.Activate();
+                return open;
+            }
+            var form = new EditorForm(filePath) { MdiParent = this, WindowState = FormWindowState.Maximized };
+            form.Show();
+            MdiChildrenChanged?.Invoke(this, MdiChildren.Length, EventArgs.Empty);
+            form.FormClosed += (s, e) => MdiChildrenChanged?.Invoke(this, MdiChildren.Length - 1, EventArgs.Empty);
+            RefreshRecentlyUsedList(filePath);
+            HideBackstageView();
+            return form;
+        }
+
+        /// <summary>
+        /// A new act of the default issuing body's default type, in the Legislator temp folder, opened in the editor.
+        /// </summary>
+        public EditorForm NewDocument()
+        {
+            var api = LegislatorApiController.Singleton;
+            var author = api.GetAuthors().FirstOrDefault(x => x.IsDefault) ?? api.GetAuthors().FirstOrDefault();
+            var body = api.ConfigFileController.ConfigFile.LegislativeBodies.FirstOrDefault(x => x.NameGenitive == author?.NameGenetive);
+            string type = (body?.GetDefaultLegalActType() ?? CommonShared.Enumerations.LegalActType.uchwala).ToString();
+            string path = Path.Combine(api.GetDefaultTempDirectory(), "Nowy dokument " + DateTime.Now.ToString("yyyyMMddHHmmss") + ".zipx");
+            api.CreateDocument(path, type, author, string.Empty, DateTime.Now, Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.DEFAULT_TITLE);
+            return OpenFile(path);
+        }
+
+        private void BrowseDocument()
+        {
+            using (var dialog = new OpenFileDialog { Filter = "Dokumenty programu Legislator (*.zipx)|*.zipx" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    OpenFile(dialog.FileName);
+                }
+            }
+        }
+
+        #endregion
+
+        #region IRibbonMainForm
+
+        public event MdiChildrenChangedEventHandler MdiChildrenChanged;
+
+        public bool BackstageViewVisible => BackstageView.Visible && BackstageView.Parent != null;
+
+        public bool PreventPageChanging { set { } }
+
+        public void ShowWaitFormMessage(string message) => MessageBoxController.ShowWaitForm(message);
+
+        public void HideWaitForm() => MessageBoxController.HideWaitForm();
+
+        public DialogResult ShowBetterDialog(string message, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(this, message, Text, buttons, icon);
+
+        public new void ResumeLayout() => base.ResumeLayout();
+
+        public void RefreshRecentlyUsedList(string filePath = null, bool refresh = true)
+        {
+            if (filePath != null && File.Exists(filePath))
+            {
+                var info = new RecentlyUsedFileInfoController().GetRecentlyUsedFileInfo(new RecentlyUsedFileInfo(), filePath);
+                BackstageView.RecentlyUsedFilesController.Append(info);
+            }
+            if (refresh)
+            {
+                BackstageView.RefreshRecentlyUsed();
+            }
+        }
+
+        public void MinimizeOnWordOpen(string filePath = null)
+        {
+            WindowState = FormWindowState.Minimized;
+        }
+
+        public void ShowPrintPreview(string pdfFilePath = null)
+        {
+            ShowBackstageView();
+            BackstageView.ShowPrintPreview(pdfFilePath);
+        }
+
+        public void ShowExportTab(string tabName = null)
+        {
+            ShowBackstageView();
+            BackstageView.SelectExportTab(tabName);
+        }
+
+        public void ShowShareTab()
+        {
+            ShowBackstageView();
+            BackstageView.SelectShareTab();
+        }
+
+        public void ShowOptionsTab(string tabName = null)
+        {
+            ShowBackstageView();
+            BackstageView.SelectOptionsTab(tabName);
+        }
+
+        public IOpenedFile GetOpenFileResult(string filePath = null)
+        {
+            var editor = filePath == null ? ActiveEditor : MdiChildren.OfType<EditorForm>().FirstOrDefault(x => x.FileName == filePath);
+            return new OpenedFile { Succeed = editor != null, FilePath = editor?.FileName ?? filePath, EditorForm = editor };
+        }
+
+        private class OpenedFile : IOpenedFile
+        {
+            public bool Succeed { get; set; }
+            public string FilePath { get; set; }
+            public Form EditorForm { get; set; }
+            public bool IsMagicFile { get; set; }
+        }
+
+        public void ShowBackstageView()
+        {
+            BackstageView.InitializeBackstageView();
+            Ribbon.ShowBackstageView();
+        }
+
+        public void HideBackstageView(bool showStatusBar = true)
+        {
+            Ribbon.HideBackstageView();
+        }
+
+        public void DeleteTempFiles(string dir)
+        {
+            if (Directory.Exists(dir))
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        #endregion
+    }
+}
