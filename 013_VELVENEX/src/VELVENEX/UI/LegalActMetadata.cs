@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CommonShared.Extensions;
 using Solmeren.Zipx.Package.Properties.MarkElements;
 using VELVENEX.Editor.Plugins.Core.API;
 

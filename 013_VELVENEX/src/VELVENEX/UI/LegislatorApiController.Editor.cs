@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using CommonShared.Extensions;
 using DevExpress.XtraRichEdit;
+using RichFormat = DevExpress.XtraRichEdit.DocumentFormat;
 using Solmeren.CommonClasses.Networking;
 using Solmeren.Security.Forms;
 using Solmeren.Security.SBXML.Signing;
@@ -108,19 +110,15 @@ namespace VELVENEX.UI
             XElement act = XElement.Load(xmlFilePath);
             var mark = new Mark();
             mark.SetLegalActMark(act.Descendants().FirstOrDefault(x => x.Name.LocalName == "metryka"));
-            using (var zipx = new ZipxFileController())
-            {
-                zipx.CreateNew(mark, zipxFilePath);
-                zipx.Save(ZipxFiles.XML, act, true);
-            }
+            CreatePackage(zipxFilePath, mark, act);
         }
 
         public void ConvertRtfFileToDocx(string rtfFilePath, string docxFilePath)
         {
-            using (var server = new RichEditDocumentServer())
+            using (var server = new RichEditControl())
             {
-                server.LoadDocument(rtfFilePath, DocumentFormat.Rtf);
-                server.SaveDocument(docxFilePath, DocumentFormat.OpenXml);
+                server.LoadDocument(rtfFilePath, RichFormat.Rtf);
+                server.SaveDocument(docxFilePath, RichFormat.OpenXml);
             }
         }
 
@@ -133,9 +131,9 @@ namespace VELVENEX.UI
             var mark = new Mark(metadata.Type.GetEnumByName<CommonShared.Enumerations.LegalActType>(), Solmeren.Common.LegalActXml.Enumerations.LegalActStatus.Project,
                 metadata.Date, metadata.Number ?? string.Empty, author?.NameNominative ?? string.Empty, author?.NameGenetive ?? string.Empty, metadata.Title ?? string.Empty, true);
             XElement act = mark.GetEmptyLegalActWithNamespaces();
-            using (var server = new RichEditDocumentServer())
+            using (var server = new RichEditControl())
             {
-                server.LoadDocument(rtfFilePath, DocumentFormat.Rtf);
+                server.LoadDocument(rtfFilePath, RichFormat.Rtf);
                 foreach (string paragraph in server.Text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     act.Add(new XElement(act.Name.Namespace + "tekst", new XAttribute("id", string.Empty.GenerateId()), paragraph));
@@ -152,7 +150,7 @@ namespace VELVENEX.UI
             using (var control = new RichEditControl { Width = 595, Height = 842 })
             using (var bitmap = new System.Drawing.Bitmap(595, 842))
             {
-                control.LoadDocument(docxFilePath, DocumentFormat.OpenXml);
+                control.LoadDocument(docxFilePath, RichFormat.OpenXml);
                 control.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 595, 842));
                 bitmap.Save(jpgFilePath, System.Drawing.Imaging.ImageFormat.Jpeg);
             }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using CommonShared.Enumerations;
+using CommonShared.Extensions;
 using Legislator.BackstageViewControls.Controllers;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
@@ -346,17 +347,27 @@ namespace VELVENEX.UI
         #region Documents
 
         /// <summary>
-        /// A new package with the act's skeleton and its mark: type (an act type's name), issuing body, number, date and
-        /// title, the body's footnote from the configuration; the status is a draft.
+        /// A new package with its mark (type: an act type's name, issuing body, number, date and title; a draft) and the
+        /// act's skeleton made from the mark.
         /// </summary>
         public void CreateDocument(string zipxFilePath, string legalActType, ILegalActAuthor author, string number, DateTime date, string title)
         {
-            var mark = new Mark(legalActType.GetEnumByName<LegalActType>(), LegalActStatus.Project, date, number ?? string.Empty,
-                author?.NameNominative ?? string.Empty, author?.NameGenetive ?? string.Empty, title ?? string.Empty, true);
-            var body = author == null ? null : ConfigFileController.ConfigFile.LegislativeBodies.FirstOrDefault(x => x.NameGenitive == author.NameGenetive);
-            using (var zipx = new ZipxFileController())
+            CreatePackage(zipxFilePath, new Mark(legalActType.GetEnumByName<LegalActType>(), LegalActStatus.Project, date, number ?? string.Empty,
+                author?.NameNominative ?? string.Empty, author?.NameGenetive ?? string.Empty, title ?? string.Empty, true), null);
+        }
+
+        /// <summary>
+        /// A new package with the mark's data under the package's own id, and the act given or else the mark's skeleton.
+        /// </summary>
+        private static void CreatePackage(string zipxFilePath, Mark mark, XElement act)
+        {
+            using (var zipx = ZipxFileController.Create(zipxFilePath))
             {
-                zipx.CreateNew(mark, zipxFilePath, body?.FootnoteText);
+                var packageMark = zipx.GetMark();
+                packageMark.Status = mark.Status;
+                packageMark.FullTitle = mark.FullTitle;
+                zipx.SaveConfig(packageMark, true);
+                zipx.Save(ZipxFiles.XML, act ?? Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.CreateLegalAct(packageMark).XmlDocument, true);
             }
         }
 

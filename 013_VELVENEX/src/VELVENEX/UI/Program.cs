@@ -6,13 +6,16 @@ using System.Threading;
 using System.Windows.Forms;
 using Legislator.DependencyInjection;
 using VELVENEX.Editor.Plugins.Managment;
+using VELVENEX.UI.CommandLine;
+using VELVENEX.UI.CommandLine.Model;
 using VELVENEX.UI.Forms;
 
 namespace VELVENEX.UI
 {
     /// <summary>
     /// The editor (VELVENEX.UI.exe). Arguments: .zipx files to open; -sign before a file signs it once it is open;
-    /// -updater says the updater or the browser host started it (the files after it are opened as any other).
+    /// -updater says the updater or the browser host started it (the files after it are opened as any other); an .xml
+    /// file is a command-line instruction file (112), whose instructions are carried out.
     /// </summary>
     public static class Program
     {
@@ -67,6 +70,17 @@ namespace VELVENEX.UI
                 else if (arg.Equals("-updater", StringComparison.OrdinalIgnoreCase))
                 {
                 }
+                else if (File.Exists(arg) && Path.GetExtension(arg).ToLower() == ".xml")
+                {
+                    try
+                    {
+                        opened |= RunCommandLineFile(form, Path.GetFullPath(arg));
+                    }
+                    catch (Exception ex)
+                    {
+                        LegislatorApiController.Singleton.ShowException(ex);
+                    }
+                }
                 else if (File.Exists(arg))
                 {
                     try
@@ -89,6 +103,61 @@ namespace VELVENEX.UI
             {
                 form.ShowBackstageView();
             }
+        }
+
+        /// <summary>
+        /// Carries out an instruction file: a new document at its preferred path, or the documents to open; then signing,
+        /// blocking, the PDF or HTML, the request to the official mailbox and its wizard. Returns whether a document was
+        /// opened.
+        /// </summary>
+        public static bool RunCommandLineFile(MainForm form, string commandLineFilePath)
+        {
+            var api = LegislatorApiController.Singleton;
+            ICommandLineFile file;
+            using (var controller = new CommandLineFileController(Path.GetDirectoryName(typeof(Program).Assembly.Location)))
+            {
+                file = controller.GetCommandLineFile(commandLineFilePath);
+            }
+            EditorForm editor = null;
+            if (file.CreateNewFile && file.PrefferedFilePath.IsNotNullOrEmpty())
+            {
+                var author = api.GetAuthors().FirstOrDefault(x => x.IsDefault) ?? api.GetAuthors().FirstOrDefault();
+                api.CreateDocument(file.PrefferedFilePath, CommonShared.Enumerations.LegalActType.uchwala.ToString(), author, file.DocumentNumber,
+                    file.DocumentDate, file.DocumentTitle ?? Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.DEFAULT_TITLE);
+                editor = form.OpenFile(file.PrefferedFilePath);
+            }
+            foreach (string path in new[] { file.ExistingFilePath }.Concat(file.FilesToOpen).Where(File.Exists))
+            {
+                editor = form.OpenFile(path);
+            }
+            if (editor != null)
+            {
+                if (file.SignDocument)
+                {
+                    editor.Sign(false);
+                }
+                if (file.BlockDocument)
+                {
+                    editor.BlockDocument();
+                }
+                if (file.CreatePdf)
+                {
+                    editor.ExportFileHelper.Export(Solmeren.Common.Enumerations.ExportSaveFormat.PDF);
+                }
+                if (file.CreateHtml)
+                {
+                    editor.ExportFileHelper.Export(Solmeren.Common.Enumerations.ExportSaveFormat.HTML);
+                }
+            }
+            if (file.CreateRequest && file.FilesToPublish.Count > 0)
+            {
+                api.CreateRequest(file.FilesToPublish.ToArray());
+            }
+            else if (file.OpenMineroWizard)
+            {
+                api.CreateRequest(new string[0]);
+            }
+            return editor != null;
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using DevExpress.XtraRichEdit;
+using RichFormat = DevExpress.XtraRichEdit.DocumentFormat;
 using Solmeren.Common.Enumerations;
 using Solmeren.Core.UI.Views;
 using Solmeren.Zipx;
@@ -46,28 +47,28 @@ namespace VELVENEX.UI.Forms
 
         public string Export(ExportSaveFormat format)
         {
-            return Export(format, (string)null);
+            return ExportTo(format, null);
         }
 
         public void Export(ExportSaveFormat previewFileType, string dir)
         {
-            Export(previewFileType, dir, true);
+            ExportTo(previewFileType, dir);
         }
 
-        private string Export(ExportSaveFormat format, string dir, bool _ = true)
+        private string ExportTo(ExportSaveFormat format, string dir)
         {
             switch (format)
             {
                 case ExportSaveFormat.PDF:
                     return ExportToPdfFile(dir);
                 case ExportSaveFormat.DOCX:
-                    return Save(dir, "docx", DocumentFormat.OpenXml);
+                    return Save(dir, "docx", RichFormat.OpenXml);
                 case ExportSaveFormat.RTF:
-                    return Save(dir, "rtf", DocumentFormat.Rtf);
+                    return Save(dir, "rtf", RichFormat.Rtf);
                 case ExportSaveFormat.HTML:
-                    return Save(dir, "html", DocumentFormat.Html);
+                    return Save(dir, "html", RichFormat.Html);
                 case ExportSaveFormat.TXT:
-                    return Save(dir, "txt", DocumentFormat.PlainText);
+                    return Save(dir, "txt", RichFormat.PlainText);
                 default:
                     throw new NotSupportedException("Eksport do formatu " + format + " należy do VELVENEX.Export.");
             }
@@ -78,7 +79,7 @@ namespace VELVENEX.UI.Forms
             Export((ExportSaveFormat)Enum.Parse(typeof(ExportSaveFormat), ext.TrimStart('.'), true), dir);
         }
 
-        private string Save(string dir, string extension, DocumentFormat format)
+        private string Save(string dir, string extension, RichFormat format)
         {
             string file = FilePath(dir, extension);
             bool modified = m_Form.Editor.Modified;
@@ -99,7 +100,7 @@ namespace VELVENEX.UI.Forms
 
         public void ShowDocxPreview()
         {
-            Process.Start(Save(LegislatorApiController.Singleton.GetDefaultTempDirectory(), "docx", DocumentFormat.OpenXml));
+            Process.Start(Save(LegislatorApiController.Singleton.GetDefaultTempDirectory(), "docx", RichFormat.OpenXml));
         }
 
         public void ShowXpsPreview()

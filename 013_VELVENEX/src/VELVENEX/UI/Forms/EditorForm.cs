@@ -4,7 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using DevExpress.XtraBars.Ribbon;
+using CommonShared.Extensions;
 using DevExpress.XtraRichEdit;
+using RichFormat = DevExpress.XtraRichEdit.DocumentFormat;
 using Legislator.Configuration.Controllers;
 using Legislator.DependencyInjection;
 using Legislator.Editor;
@@ -15,6 +17,8 @@ using Solmeren.Core.UI.Views;
 using Solmeren.Security.Forms;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
+using Solmeren.Zipx.Package.Properties.FootnotesElements;
+using Solmeren.Zipx.Package.Properties.NotesElements;
 using VELVENEX.Editor.Plugins.Core.API;
 
 namespace VELVENEX.UI.Forms
@@ -125,8 +129,8 @@ namespace VELVENEX.UI.Forms
                 }
                 return false;
             }
-            Editor.SaveDocument(m_Zipx.GetFilePath(ZipxFiles.MAIN_EDIT), DocumentFormat.OpenXml);
-            Editor.SaveDocument(m_Zipx.GetFilePath(ZipxFiles.VELVENEX_EDIT), DocumentFormat.Html);
+            Editor.SaveDocument(m_Zipx.GetFilePath(ZipxFiles.MAIN_EDIT), RichFormat.OpenXml);
+            Editor.SaveDocument(m_Zipx.GetFilePath(ZipxFiles.VELVENEX_EDIT), RichFormat.Html);
             ZipxConf.AddToZipx(m_Zipx);
             m_Zipx.SaveLastModifierInfo();
             bool saved = m_Zipx.SaveAll();
@@ -283,7 +287,7 @@ namespace VELVENEX.UI.Forms
         public void ShowSignatures()
         {
             MessageBoxController.ShowInformation(string.Join(Environment.NewLine,
-                Solmeren.Security.SBXML.Verification.VerificationReport.GetSignersNames(m_Zipx, LegislatorApiController.Singleton.GetDefaultTempDirectory())));
+                Solmeren.Security.SBXML.Verification.VerificationController.GetSignersNames(m_Zipx, LegislatorApiController.Singleton.GetDefaultTempDirectory())));
         }
 
         public void AppendDateAndNumber()
