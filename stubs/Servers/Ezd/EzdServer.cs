@@ -1,7 +1,7 @@
 // Stand-in for the ezd system's file web API that the browser host (013) uploads documents to and downloads them from:
-// form posts (file_id, file_mime, file_name, file_content in Base64, file_hash SHA-256 in Base64) with the token in a
-// header, over HTTP on this machine. POST <base>/upload keeps the file under <folder>/<file_id>/; POST <base>/download
-// answers it as {"data": {...}}.
+// form posts (file_id, file_mime, file_name, file_content in Base64, file_hash SHA-256 in Base64) with the token in the
+// header the server names (EZDTOKEN unless told otherwise), over HTTP on this machine. POST <base>/upload keeps the file
+// under <folder>/<file_id>/; POST <base>/download answers it as {"data": {...}}. A call without the token is refused.
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -18,14 +18,17 @@ namespace Solmeren.StandIns.Ezd
         private readonly SmallHttpServer http;
         private readonly object sync = new object();
 
-        public EzdServer(int port, string folder)
+        public EzdServer(int port, string folder, string tokenHeader = "EZDTOKEN")
         {
             Folder = folder;
+            TokenHeader = tokenHeader;
             Directory.CreateDirectory(folder);
             http = new SmallHttpServer(port, null, Handle);
         }
 
         public string Folder { get; }
+
+        public string TokenHeader { get; }
 
         public string UploadUrl => http.BaseUrl + "upload";
 
@@ -44,6 +47,8 @@ namespace Solmeren.StandIns.Ezd
         {
             NameValueCollection form = HttpUtility.ParseQueryString(request.BodyText);
             string fileId = form["file_id"];
+            if (string.IsNullOrEmpty(request.Header(TokenHeader)))
+                return HttpResponseData.Text(401, "application/json", "{\"error\":\"token\"}");
             if (request.Method != "POST" || string.IsNullOrEmpty(fileId) || Path.GetFileName(fileId) != fileId)
                 return HttpResponseData.Text(400, "application/json", "{\"error\":\"file_id\"}");
 

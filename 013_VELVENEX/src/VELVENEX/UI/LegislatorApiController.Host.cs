@@ -55,8 +55,7 @@ namespace VELVENEX.UI
             OnMainForm(form =>
             {
                 form.RefreshRecentlyUsedList(zipxFilePath);
-                var editor = form.MdiChildren.OfType<EditorForm>().FirstOrDefault(x => string.Equals(x.FileName, zipxFilePath, StringComparison.OrdinalIgnoreCase));
-                editor?.OpenFile(zipxFilePath);
+                form.FindEditor(zipxFilePath)?.OpenFile(zipxFilePath);
             });
         }
 
@@ -72,7 +71,7 @@ namespace VELVENEX.UI
             }
             OnMainForm(form =>
             {
-                var editor = form.MdiChildren.OfType<EditorForm>().FirstOrDefault(x => string.Equals(x.FileName, zipxFilePath, StringComparison.OrdinalIgnoreCase));
+                var editor = form.FindEditor(zipxFilePath);
                 if (editor == null)
                 {
                     return;

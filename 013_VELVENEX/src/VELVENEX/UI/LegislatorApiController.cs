@@ -211,10 +211,18 @@ namespace VELVENEX.UI
 
         /// <summary>
         /// Opens the package with all its files extracted, runs the action and closes it; a package that cannot be
-        /// opened (a password not given) is an error.
+        /// opened (a password not given) is an error. A package open in the editor is worked on through the editor's
+        /// copy, so that the editor's next save keeps what was done.
         /// </summary>
         private static T WithZipx<T>(string zipxFilePath, Func<IZipxFileController, T> action)
         {
+            var editor = MainForm.Current?.FindEditor(zipxFilePath);
+            if (editor != null)
+            {
+                T result = action(editor.Zipx);
+                editor.ReloadPackageSettings();
+                return result;
+            }
             if (!File.Exists(zipxFilePath))
             {
                 throw new FileNotFoundException("Plik ZIPX nie istnieje!", zipxFilePath);

@@ -18,6 +18,8 @@ using Solmeren.Security.Forms;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.FootnotesElements;
+using Solmeren.Zipx.Package.Properties.MarkElements;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Solmeren.Zipx.Package.Properties.NotesElements;
 using VELVENEX.Editor.Plugins.Core.API;
 
@@ -50,6 +52,11 @@ namespace VELVENEX.UI.Forms
         }
 
         public LegislatorEditor Editor { get; }
+
+        /// <summary>
+        /// The package open in the window.
+        /// </summary>
+        public IZipxFileController Zipx => m_Zipx;
 
         public IMessageBoxControllerSingleton MessageBoxController => DependencyInjectionController.Instance.GetInstance<IMessageBoxControllerSingleton>();
 
@@ -194,6 +201,15 @@ namespace VELVENEX.UI.Forms
         #endregion
 
         #region What plug-ins do to the document
+
+        /// <summary>
+        /// The mark and the attachments' relations as the package holds them, after the API changed them.
+        /// </summary>
+        public void ReloadPackageSettings()
+        {
+            ZipxConf.Mark = m_Zipx.GetConfigFile<Mark>();
+            ZipxConf.InternalRelations = m_Zipx.GetConfigFile<InternalRelations>();
+        }
 
         public void ReloadFootnotes()
         {

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using CommonShared.Extensions;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using Legislator.BackstageViewControls;
@@ -72,6 +73,15 @@ namespace VELVENEX.UI.Forms
 
         public EditorForm ActiveEditor => ActiveMdiChild as EditorForm ?? MdiChildren.OfType<EditorForm>().FirstOrDefault();
 
+        /// <summary>
+        /// The window the package is open in, or null.
+        /// </summary>
+        public EditorForm FindEditor(string filePath)
+        {
+            return filePath.IsNullOrEmpty() ? null : MdiChildren.OfType<EditorForm>()
+                .FirstOrDefault(x => string.Equals(Path.GetFullPath(x.FileName), Path.GetFullPath(filePath), StringComparison.OrdinalIgnoreCase));
+        }
+
         private BarButtonItem AddButton(RibbonPage page, string groupText, string caption, ItemClickEventHandler click)
         {
             var group = page.Groups.Cast<RibbonPageGroup>().FirstOrDefault(g => g.Text == groupText);
@@ -130,7 +140,7 @@ namespace VELVENEX.UI.Forms
         /// </summary>
         public EditorForm OpenFile(string filePath)
         {
-            var open = MdiChildren.OfType<EditorForm>().FirstOrDefault(x => string.Equals(Path.GetFullPath(x.FileName), Path.GetFullPath(filePath), StringComparison.OrdinalIgnoreCase));
+            var open = FindEditor(filePath);
             if (open != null)
             {
                 open.Activate();

@@ -1,0 +1,63 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Security.Cryptography.X509Certificates;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Math;
+using Org.BouncyCastle.Pkcs;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.X509;
+
+namespace VELVENEX.UI.Tests
+{
+    /// <summary>
+    /// A signer's certificate made as a .pfx and installed with its key, as a signer installs one, in the Mono profile
+    /// of the test (XDG_CONFIG_HOME), its own root trusted there.
+    /// </summary>
+    public static class Signer
+    {
+        public static X509Certificate2 Install(string folder)
+        {
+            var keys = new RsaKeyPairGenerator();
+            keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
+            AsymmetricCipherKeyPair pair = keys.GenerateKeyPair();
+            var name = new X509Name("CN=Jan Kowalski, O=Urząd Miasta Przykładowo");
+            var generator = new X509V3CertificateGenerator();
+            generator.SetSerialNumber(BigInteger.ValueOf(DateTime.UtcNow.Ticks));
+            generator.SetIssuerDN(name);
+            generator.SetSubjectDN(name);
+            generator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+            generator.SetNotAfter(DateTime.UtcNow.AddYears(1));
+            generator.SetPublicKey(pair.Public);
+            generator.AddExtension(X509Extensions.KeyUsage, true, new KeyUsage(KeyUsage.DigitalSignature | KeyUsage.NonRepudiation));
+            var certificate = generator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", pair.Private));
+
+            var pkcs12 = new Pkcs12StoreBuilder().SetUseDerEncoding(true).Build();
+            pkcs12.SetKeyEntry("signer", new AsymmetricKeyEntry(pair.Private), new[] { new X509CertificateEntry(certificate) });
+            string pfx = Path.Combine(folder, "podpisujacy.pfx");
+            using (var file = File.Create(pfx))
+            {
+                pkcs12.Save(file, "haslo".ToCharArray(), new SecureRandom());
+            }
+            string cer = Path.Combine(folder, "podpisujacy.cer");
+            File.WriteAllBytes(cer, certificate.GetEncoded());
+            Certmgr("-add -c -p haslo My", pfx);
+            Certmgr("-add -c Trust", cer);
+            return new X509Certificate2(certificate.GetEncoded());
+        }
+
+        private static void Certmgr(string arguments, string file)
+        {
+            var start = new ProcessStartInfo("certmgr", arguments + " \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            using (var process = Process.Start(start))
+            {
+                process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+            }
+        }
+    }
+}
