@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 using Solmeren.StandIns;
+using Solmeren.StandIns.Crm;
+using Solmeren.StandIns.Epuap;
 using Solmeren.StandIns.OfficeMailbox;
 using Xunit;
 
@@ -34,7 +36,7 @@ namespace Solmeren.OfficeMailbox.Tests
                 process.WaitForExit();
             }
 
-            Mailbox = new OfficeMailboxServer(18443, certificate);
+            Mailbox = new OfficeMailboxServer(47443, certificate);
             Voivode = Mailbox.AddInstitution(new Institution { Name = "Urząd Wojewódzki w Opolu", NIP = "7540001234", VoivodeshipId = 8 });
             Commune = Mailbox.AddInstitution(new Institution
             {
@@ -43,12 +45,27 @@ namespace Solmeren.OfficeMailbox.Tests
                 Contacts = new[] { new Contact { ContactType = ContactType.Email, ContactData = "gmina@dobrzen.example" } },
                 Bodies = new[] { new Body { NameForm1 = "Rada Gminy Dobrzeń Wielki", NameForm2 = "Rady Gminy Dobrzeń Wielki" } }
             });
+            Epuap = new EpuapServer();
+            Epuap.AddBox(VoivodeBox);
+
+            Crm = new CrmServer(47090);
+            Crm.AddProject("Legislator");
+            Crm.AddProject("Produkt spoza listy");
+            Crm.AddFaq("Legislator", "Podpis", "Jak podpisać wniosek?", "Wybierz certyfikat i naciśnij Podpisz.");
+            Crm.AddFaq("Legislator Magic", "Edycja", "Jak dodać paragraf?", "Użyj polecenia Wstaw.");
+
             Clerk = Mailbox.AddUser(new User { LoginName = Login, Password = Password, FirstName = "Jan", LastName = "Kowalski", InstitutionId = Commune.Id, IsActive = true });
         }
 
         public string Profile { get; }
 
         public OfficeMailboxServer Mailbox { get; }
+
+        public const string VoivodeBox = "/uwopole/SkrytkaESP";
+
+        public EpuapServer Epuap { get; }
+
+        public CrmServer Crm { get; }
 
         public Institution Voivode { get; }
 
@@ -59,6 +76,8 @@ namespace Solmeren.OfficeMailbox.Tests
         public void Dispose()
         {
             Mailbox.Dispose();
+            Epuap.Dispose();
+            Crm.Dispose();
         }
     }
 
