@@ -1,6 +1,6 @@
 using System.IO;
 using Solmeren.OfficeMailbox.Forms.Models;
-using Solmeren.OfficeMailbox.RequestPdf.Models;
+using Solmeren.OfficeMailbox.RequestPdf.Model;
 using Solmeren.OfficeMailbox.RequestPdf.Services;
 using Solmeren.OfficeMailbox.Request;
 using System;
@@ -53,7 +53,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation
             document.ShowIsNotSendedLabel = generatePrevArgs.ShowNotSendedStatus;
 
             var controller = new PdfServiceController();
-            var bytes = controller.GenerateRequestPdfAcync(document);
+            var bytes = controller.GenerateRequestPdfAsync(document);
 
             return bytes;
         }

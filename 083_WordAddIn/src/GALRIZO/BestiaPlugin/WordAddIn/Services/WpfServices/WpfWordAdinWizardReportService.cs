@@ -1,9 +1,9 @@
 using GALRIZO.BestiaPlugin.Forms;
+using Solmeren.WindowsForms.Splash.Common;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.HtmlWizardGenerator;
-using GALRIZO.BestiaPlugin.ReportsStatemants.Services.StatementOptions;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services.Visualization;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models.Options;
 using GALRIZO.BestiaPlugin.ReportsWPF.Services.HTMLContentPaster;
@@ -45,7 +45,7 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services.WpfServices
                 options.UserOptions.IsWizzard = isWizzard;
 
 
-                WaitFormInternal.ShowWaitForm("Finanse Publiczne", "Generowaie raportu", Enums.WaitFormPosition.TopRigth);               
+                WaitFormInternal.ShowWaitForm("Finanse Publiczne", "Generowaie raportu", WaitFormPosition.TopRigth);               
                 WpfReportWordAdinWizartHtml executor = new WpfReportWordAdinWizartHtml();
                 creatorOutput = executor.GetReportParts(options, isWizzard);
             }
