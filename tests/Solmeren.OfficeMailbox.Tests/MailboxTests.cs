@@ -28,7 +28,7 @@ namespace Solmeren.OfficeMailbox.Tests
         /// <summary>
         /// A request package as the wizard packs it: Dokumenty/Wniosek/Wniosek.xml with the acts beside it.
         /// </summary>
-        private static string Package(int actBytes)
+        internal static string Package(int actBytes)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");
             using (var zip = ZipFile.Open(path, ZipArchiveMode.Create))
@@ -123,26 +123,31 @@ namespace Solmeren.OfficeMailbox.Tests
     }
 
     /// <summary>
-    /// Calls the v5 service in an application domain of its own: in the test host Mono's web services
-    /// replace the domain's configuration with the host program's, which would hide this test
-    /// assembly's settings from the tests that follow.
+    /// Makes a T in an application domain of its own and calls it there: in the test host Mono's web
+    /// services replace the domain's configuration with the host program's, which would hide this test
+    /// assembly's settings from the calls that follow (so one call of the v5 service a domain).
     /// </summary>
-    public class V5Recipients : MarshalByRefObject
+    public static class OwnDomain
     {
-        public static string[] Names(ServiceAuthorizationData authorization)
+        public static TResult Call<T, TResult>(Func<T, TResult> call) where T : MarshalByRefObject
         {
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
             AppDomain domain = AppDomain.CreateDomain("v5", null, setup);
             try
             {
-                var inside = (V5Recipients)domain.CreateInstanceAndUnwrap(typeof(V5Recipients).Assembly.FullName, typeof(V5Recipients).FullName);
-                return inside.Read(authorization.SystemOfficeName, authorization.Login, authorization.EncryptedPassword);
+                return call((T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName));
             }
             finally
             {
                 AppDomain.Unload(domain);
             }
         }
+    }
+
+    public class V5Recipients : MarshalByRefObject
+    {
+        public static string[] Names(ServiceAuthorizationData authorization) =>
+            OwnDomain.Call((V5Recipients v5) => v5.Read(authorization.SystemOfficeName, authorization.Login, authorization.EncryptedPassword));
 
         public string[] Read(string office, string login, string encryptedPassword)
         {

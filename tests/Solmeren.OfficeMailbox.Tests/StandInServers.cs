@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Xml.Linq;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 using Solmeren.StandIns;
 using Solmeren.StandIns.Crm;
@@ -11,8 +14,10 @@ using Xunit;
 namespace Solmeren.OfficeMailbox.Tests
 {
     /// <summary>
-    /// The servers' stand-ins the tests run against, on the ports the test configuration names, in a
-    /// Mono profile of their own (a temporary XDG_CONFIG_HOME) whose trust store holds their certificate.
+    /// The servers' stand-ins the tests run against, on free ports whose addresses the clients read from
+    /// their own settings (the test configuration's v4 endpoint and crm appSetting, in the files it names),
+    /// in a Mono profile of their own (a temporary XDG_CONFIG_HOME, whose trust store holds their certificate,
+    /// and XDG_DATA_HOME, the LocalApplicationData where the clients log).
     /// </summary>
     public sealed class StandInServers : IDisposable
     {
@@ -21,9 +26,12 @@ namespace Solmeren.OfficeMailbox.Tests
 
         public StandInServers()
         {
+            int mailboxPort = FreePort(), crmPort = FreePort();
+            Configure("https://localhost:" + mailboxPort + "/ws/UPEv4WebService.asmx", "http://localhost:" + crmPort + "/");
             Profile = Path.Combine(Path.GetTempPath(), "mailbox-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Profile);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Profile);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Profile);
 
             var certificate = SelfSignedCertificate.Create("localhost");
             string pem = Path.Combine(Profile, "localhost.pem");
@@ -36,7 +44,7 @@ namespace Solmeren.OfficeMailbox.Tests
                 process.WaitForExit();
             }
 
-            Mailbox = new OfficeMailboxServer(47443, certificate);
+            Mailbox = new OfficeMailboxServer(mailboxPort, certificate);
             Voivode = Mailbox.AddInstitution(new Institution { Name = "Urząd Wojewódzki w Opolu", NIP = "7540001234", VoivodeshipId = 8 });
             Commune = Mailbox.AddInstitution(new Institution
             {
@@ -48,13 +56,37 @@ namespace Solmeren.OfficeMailbox.Tests
             Epuap = new EpuapServer();
             Epuap.AddBox(VoivodeBox);
 
-            Crm = new CrmServer(47090);
+            Crm = new CrmServer(crmPort);
             Crm.AddProject("Legislator");
             Crm.AddProject("Produkt spoza listy");
             Crm.AddFaq("Legislator", "Podpis", "Jak podpisać wniosek?", "Wybierz certyfikat i naciśnij Podpisz.");
             Crm.AddFaq("Legislator Magic", "Edycja", "Jak dodać paragraf?", "Użyj polecenia Wstaw.");
 
             Clerk = Mailbox.AddUser(new User { LoginName = Login, Password = Password, FirstName = "Jan", LastName = "Kowalski", InstitutionId = Commune.Id, IsActive = true });
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Writes the files that the test configuration takes the v4 endpoint and the crm setting from, beside
+        /// it, before anything reads the configuration.
+        /// </summary>
+        private static void Configure(string mailboxUrl, string crmUrl)
+        {
+            string folder = Path.GetDirectoryName(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            new XElement("appSettings", new XElement("add", new XAttribute("key", "crm"), new XAttribute("value", crmUrl)))
+                .Save(Path.Combine(folder, "StandIns.appSettings.config"));
+            new XElement("client", new XElement("endpoint", new XAttribute("address", mailboxUrl), new XAttribute("binding", "basicHttpBinding"),
+                    new XAttribute("bindingConfiguration", "UPEv4WebServiceSoap"), new XAttribute("contract", "OfficeMailboxService.UPEv4WebServiceSoap"),
+                    new XAttribute("name", "UPEv4WebServiceSoap")))
+                .Save(Path.Combine(folder, "StandIns.client.config"));
         }
 
         public string Profile { get; }
