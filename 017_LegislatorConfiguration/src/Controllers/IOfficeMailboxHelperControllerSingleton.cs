@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Solmeren.Common.Responses;
 using Legislator.Configuration.Models;
 using Solmeren.OfficeMailbox.Services;
+using OfficeMailboxService = Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 
 namespace Legislator.Configuration.Controllers
 {

@@ -486,7 +486,7 @@ namespace Legislator.Configuration.Controllers
                 // stopping the import.
                 try
                 {
-                    address.AddressType = a.AddressType;
+                    address.AddressType = (InstitutionAddressType)a.AddressType;
                 }
                 catch
                 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using Legislator.DependencyInjection;
-using Legislator.ePUAP.UI.Controllers;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.Formatting;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
@@ -16,14 +15,6 @@ namespace VELVENEX.UI
     /// </summary>
     public partial class LegislatorApiController
     {
-        /// <summary>
-        /// The official mailbox's request wizard (020) with the documents to send.
-        /// </summary>
-        public void CreateRequest(string[] zipxFilePaths)
-        {
-            DependencyInjectionController.Instance.GetInstance<IMineroControllerSingleton>().ShowWizard(zipxFilePaths).ShowDialog();
-        }
-
         /// <summary>
         /// The document in the editor with the backstage's share tab, where it is published.
         /// </summary>

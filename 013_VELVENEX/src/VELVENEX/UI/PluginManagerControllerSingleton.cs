@@ -10,14 +10,12 @@ using VELVENEX.Editor.Plugins.Managment;
 namespace VELVENEX.UI
 {
     /// <summary>
-    /// The editor's plug-in host: each assembly in the Plugins folder beside the editor is loaded, an instance of each of
-    /// its public IPluginLegislator classes is made and its public IPluginLegislatorAction classes are its actions. A
-    /// plug-in that fails to load is logged and left out.
+    /// The editor's plug-in host: the plug-ins are the assemblies in the editor's folder built on the plug-in API
+    /// (VELVENEX.Editor.Plugins.Core); an instance of each public IPluginLegislator class of one is made, and the public
+    /// IPluginLegislatorAction classes beside it are its actions. A plug-in that fails to load is logged and left out.
     /// </summary>
     public class PluginManagerControllerSingleton : IPluginManagerControllerSingleton
     {
-        public const string PLUGINS_DIRECTORY_NAME = "Plugins";
-
         private List<PluginInfo> m_Plugins;
 
         public PluginManagerControllerSingleton(ILogFileControllerSingleton logFileController)
@@ -27,7 +25,7 @@ namespace VELVENEX.UI
 
         public ILogFileControllerSingleton LogFileController { get; }
 
-        public string PluginsDirectory => Path.Combine(Path.GetDirectoryName(typeof(PluginManagerControllerSingleton).Assembly.Location), PLUGINS_DIRECTORY_NAME);
+        public string PluginsDirectory => Path.GetDirectoryName(typeof(PluginManagerControllerSingleton).Assembly.Location);
 
         public IEnumerable<PluginInfo> GetPlugins()
         {
@@ -40,7 +38,10 @@ namespace VELVENEX.UI
                     {
                         try
                         {
-                            m_Plugins.AddRange(LoadPlugins(Assembly.LoadFrom(file)));
+                            if (IsBuiltOnPluginApi(file))
+                            {
+                                m_Plugins.AddRange(LoadPlugins(Assembly.LoadFrom(file)));
+                            }
                         }
                         catch (Exception ex)
                         {
@@ -50,6 +51,15 @@ namespace VELVENEX.UI
                 }
             }
             return m_Plugins;
+        }
+
+        /// <summary>
+        /// Whether the assembly references the plug-in API, read without running it.
+        /// </summary>
+        private static bool IsBuiltOnPluginApi(string file)
+        {
+            string api = typeof(IPluginLegislator).Assembly.GetName().Name;
+            return Assembly.ReflectionOnlyLoadFrom(file).GetReferencedAssemblies().Any(x => x.Name == api);
         }
 
         private static IEnumerable<PluginInfo> LoadPlugins(Assembly assembly)

@@ -46,6 +46,13 @@ namespace VELVENEX.UI
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // What a window's event throws is shown and logged; the editor goes on.
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            Application.ThreadException += (sender, e) =>
+            {
+                LegislatorApiController.Singleton.LogException(e.Exception);
+                LegislatorApiController.Singleton.ShowException(e.Exception);
+            };
             RegisterControllers();
             LegislatorApiController.Singleton.ConfigFileController.LoadConfigFile();
 

@@ -61,11 +61,23 @@ namespace VELVENEX.UI.Forms
             var startup = DependencyInjectionController.Instance.GetInstance<IStartupControllerSingleton>();
             startup.NewEmptyItemClick += (s, e) => NewDocument();
             startup.BrowseItemClick += (s, e) => BrowseDocument();
-            BackstageView.RecentlyUsedFilesController.RecentlyUsedClick += (s, e) => OpenFile(e.FileName);
+            BackstageView.RecentlyUsedFilesController.RecentlyUsedClick += (s, e) => OpenFile(e.FilePath);
             BackstageView.RecentlyUsedFilesController.BrowseItemClick += (s, e) => BrowseDocument();
         }
 
         public LegislatorBackstageView BackstageView { get; }
+
+        /// <summary>
+        /// The backstage lies on the form hidden, ready for the ribbon's "Plik" button, its items following the open
+        /// documents.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            BackstageView.Visible = false;
+            Controls.Add(BackstageView);
+            BackstageView.InitializeBackstageView();
+        }
 
         public IPluginManagerControllerSingleton PluginManagerController => DependencyInjectionController.Instance.GetInstance<IPluginManagerControllerSingleton>();
 
@@ -148,8 +160,9 @@ namespace VELVENEX.UI.Forms
             }
             var form = new EditorForm(filePath) { MdiParent = this, WindowState = FormWindowState.Maximized };
             form.Show();
-            MdiChildrenChanged?.Invoke(this, MdiChildren.Length, EventArgs.Empty);
-            form.FormClosed += (s, e) => MdiChildrenChanged?.Invoke(this, MdiChildren.Length - 1, EventArgs.Empty);
+            // The sender is the document window that is now in front (none when the last one closed).
+            MdiChildrenChanged?.Invoke(form, MdiChildren.Length, EventArgs.Empty);
+            form.FormClosed += (s, e) => MdiChildrenChanged?.Invoke(MdiChildren.FirstOrDefault(x => x != form) ?? (object)this, MdiChildren.Count(x => x != form), EventArgs.Empty);
             RefreshRecentlyUsedList(filePath);
             HideBackstageView();
             return form;
@@ -256,7 +269,6 @@ namespace VELVENEX.UI.Forms
 
         public void ShowBackstageView()
         {
-            BackstageView.InitializeBackstageView();
             Ribbon.ShowBackstageView();
         }
 
