@@ -168,15 +168,7 @@ namespace VELVENEX.UI.Tests
         [Fact]
         public void ADocumentToSignIsLoadedFromTheZsiServiceAndSignedWithTheSimpleSigningCertificate()
         {
-            var certificate = Signer.Install(Root);
-            var signing = ConfigFileController.ConfigFile.Administrative;
-            signing.UseUnqualifiedCertificates = true;
-            signing.SimpleSigning.UseSimpleSigning = true;
-            signing.SimpleSigning.SimpleSigningCertificate = certificate.SerialNumber;
-            signing.SimpleSigning.SimpleSigningXadesType = 1;
-            signing.SimpleSigning.SimpleSigningHashType = 2;
-            signing.SimpleSigning.SimpleSigningCommitmentType = 5;
-            SaveConfig();
+            UseSimpleSigning();
             Directory.CreateDirectory(Path.Combine(Zsi.Folder, "DOC-7"));
             File.Copy(CreateAct(), Path.Combine(Zsi.Folder, "DOC-7", "do-podpisu.zipx"));
             var open = new { FilePath = B64("do-podpisu.zipx"), Id = B64("DOC-7"), Token = B64("zsi-token"), Url = B64(Zsi.Url) };

@@ -13,17 +13,16 @@ using Xunit;
 namespace VELVENEX.UI.Tests
 {
     /// <summary>
-    /// An editor's surroundings of its own for each test: LocalApplicationData (on Mono XDG_DATA_HOME), the temp folder
-    /// and the Mono profile (XDG_CONFIG_HOME, its certificate stores) in a fresh folder; a configuration with a main
-    /// institution and two issuing bodies whose ApplicationPath is the folder of the editor under test; the ZSI and
-    /// ezd stand-ins. The tests that share it run one at a time.
+    /// An editor's surroundings of its own for each test: LocalApplicationData (on Mono XDG_DATA_HOME) and the temp
+    /// folder in a fresh folder; a configuration with a main institution and two issuing bodies whose ApplicationPath is
+    /// the folder of the editor under test; the ZSI and ezd stand-ins. The tests run one at a time.
     /// </summary>
     [CollectionDefinition("Editor", DisableParallelization = true)]
     public class EditorCollection { }
 
     public abstract class EditorTest : IDisposable
     {
-        private readonly string[] m_Variables = { "XDG_DATA_HOME", "XDG_CONFIG_HOME", "TMPDIR" };
+        private readonly string[] m_Variables = { "XDG_DATA_HOME", "TMPDIR" };
         private readonly string[] m_Previous;
 
         protected EditorTest()
@@ -48,6 +47,25 @@ namespace VELVENEX.UI.Tests
 
             Zsi = new ZsiServer(0, Path.Combine(Root, "zsi"));
             Ezd = new EzdServer(0, Path.Combine(Root, "ezd"));
+        }
+
+        private static readonly Lazy<System.Security.Cryptography.X509Certificates.X509Certificate2> SignerCertificate =
+            new Lazy<System.Security.Cryptography.X509Certificates.X509Certificate2>(Signer.Install);
+
+        /// <summary>
+        /// Simple signing with the signer's certificate (installed once in the run): XAdES-BES, the hash of the
+        /// certificate, proof of approval; unqualified certificates allowed.
+        /// </summary>
+        protected void UseSimpleSigning()
+        {
+            var signing = ConfigFileController.ConfigFile.Administrative;
+            signing.UseUnqualifiedCertificates = true;
+            signing.SimpleSigning.UseSimpleSigning = true;
+            signing.SimpleSigning.SimpleSigningCertificate = SignerCertificate.Value.SerialNumber;
+            signing.SimpleSigning.SimpleSigningXadesType = 1;
+            signing.SimpleSigning.SimpleSigningHashType = 2;
+            signing.SimpleSigning.SimpleSigningCommitmentType = 5;
+            SaveConfig();
         }
 
         private static LegislativeBodyData Body(string nominative, string genitive, bool isDefault, params string[] types)

@@ -14,12 +14,12 @@ using Org.BouncyCastle.X509;
 namespace VELVENEX.UI.Tests
 {
     /// <summary>
-    /// A signer's certificate made as a .pfx and installed with its key, as a signer installs one, in the Mono profile
-    /// of the test (XDG_CONFIG_HOME), its own root trusted there.
+    /// A signer's certificate made as a .pfx and installed with its key in the user's personal store, as a signer
+    /// installs one (Mono's certmgr), its own root trusted; both are removed when the test run ends.
     /// </summary>
     public static class Signer
     {
-        public static X509Certificate2 Install(string folder)
+        public static X509Certificate2 Install()
         {
             var keys = new RsaKeyPairGenerator();
             keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
@@ -37,6 +37,8 @@ namespace VELVENEX.UI.Tests
 
             var pkcs12 = new Pkcs12StoreBuilder().SetUseDerEncoding(true).Build();
             pkcs12.SetKeyEntry("signer", new AsymmetricKeyEntry(pair.Private), new[] { new X509CertificateEntry(certificate) });
+            string folder = Path.Combine(Path.GetTempPath(), "VelvenexUITests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
             string pfx = Path.Combine(folder, "podpisujacy.pfx");
             using (var file = File.Create(pfx))
             {
@@ -46,13 +48,23 @@ namespace VELVENEX.UI.Tests
             File.WriteAllBytes(cer, certificate.GetEncoded());
             Certmgr("-add -c -p haslo My", pfx);
             Certmgr("-add -c Trust", cer);
-            return new X509Certificate2(certificate.GetEncoded());
+            var installed = new X509Certificate2(certificate.GetEncoded());
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
+            {
+                foreach (var name in new[] { StoreName.My, StoreName.Root })
+                {
+                    var store = new X509Store(name, StoreLocation.CurrentUser);
+                    store.Open(OpenFlags.ReadWrite);
+                    store.Remove(installed);
+                    store.Close();
+                }
+            };
+            return installed;
         }
 
         private static void Certmgr(string arguments, string file)
         {
             var start = new ProcessStartInfo("certmgr", arguments + " \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
-            start.EnvironmentVariables["XDG_CONFIG_HOME"] = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
             using (var process = Process.Start(start))
             {
                 process.StandardOutput.ReadToEnd();

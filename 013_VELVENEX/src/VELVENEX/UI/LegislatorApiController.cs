@@ -109,16 +109,40 @@ namespace VELVENEX.UI
 
         /// <summary>
         /// The key's details when 077's validator accepts it as a plug-in key of that type for the main institution;
-        /// otherwise an empty, invalid key.
+        /// otherwise a refused key with the validator's reason.
         /// </summary>
         public ILicenseKeyInfo ValidateLicenseKey(string key, int licenseType)
         {
             var validator = LicenseKeyValidatorController;
             if (validator.IsValid(key, TaxId, (LicenseType)licenseType, out string message, true))
             {
-                return validator.GetLicenseKeyInfo(key, true);
+                return validator.KeyInfo;
             }
-            return new LicenseKeyInfo(string.Empty, true);
+            return new RefusedLicenseKey(key, message);
+        }
+
+        /// <summary>
+        /// A key the validator did not accept: nothing of it is valid.
+        /// </summary>
+        private sealed class RefusedLicenseKey : ILicenseKeyInfo
+        {
+            public RefusedLicenseKey(string key, string reason)
+            {
+                Key = key;
+                ExceptionText = reason;
+            }
+
+            public string Key { get; }
+            public int Version => 0;
+            public bool IndefiniteKey => false;
+            public bool ExpiredKey => false;
+            public DateTime ExpirationDate => DateTime.MinValue;
+            public string TaxNumber => string.Empty;
+            public LicenseType Type => LicenseType.UNKNOWN;
+            public int UserLimit => 0;
+            public bool IsValid => false;
+            public string ExceptionText { get; }
+            public void Dispose() { }
         }
 
         /// <summary>

@@ -67,6 +67,15 @@ namespace VELVENEX.UI.Forms
 
         public LegislatorBackstageView BackstageView { get; }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (Current == this)
+            {
+                Current = null;
+            }
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// The backstage lies on the form hidden, ready for the ribbon's "Plik" button, its items following the open
         /// documents.
@@ -215,7 +224,7 @@ namespace VELVENEX.UI.Forms
         {
             if (filePath != null && File.Exists(filePath))
             {
-                var info = new RecentlyUsedFileInfoController().GetRecentlyUsedFileInfo(new RecentlyUsedFileInfo(), filePath);
+                var info = new RecentlyUsedFileInfoController().GetRecentlyUsedFileInfo(new RecentlyUsedFileInfo { FilePath = filePath, ModifyDate = File.GetLastWriteTime(filePath) });
                 BackstageView.RecentlyUsedFilesController.Append(info);
             }
             if (refresh)

@@ -1,0 +1,139 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Legislator.BackstageViewControls;
+using Solmeren.Zipx;
+using VELVENEX.UI.Forms;
+using Xunit;
+
+namespace VELVENEX.UI.Tests
+{
+    /// <summary>
+    /// The editor: VELVENEX.UI.exe on an act, its main window with the backstage and the document windows, the
+    /// plug-ins' buttons.
+    /// </summary>
+    [Collection("Editor")]
+    public class EditorWindowTests : EditorTest
+    {
+        private MainForm m_Form;
+
+        private MainForm ShowMainForm()
+        {
+            m_Form = new MainForm();
+            m_Form.Show();
+            Application.DoEvents();
+            return m_Form;
+        }
+
+        public override void Dispose()
+        {
+            m_Form?.Dispose();
+            base.Dispose();
+        }
+
+        [Fact]
+        public void TheEditorProgramOpensTheActGivenAndListsItAmongTheRecentFiles()
+        {
+            string zipx = CreateAct();
+            string recent = Path.Combine(Root, "XDG_DATA_HOME", "Legislator", "RecentlyUsed.json");
+
+            using (var editor = StartProgram("VELVENEX.UI.exe", "\"" + zipx + "\""))
+            {
+                for (int i = 0; i < 120 && !(File.Exists(recent) && File.ReadAllText(recent).Contains(Path.GetFileName(zipx))); i++)
+                {
+                    Thread.Sleep(500);
+                }
+                bool running = !editor.HasExited;
+                if (running) editor.Kill();
+
+                Assert.True(running);
+                Assert.Contains(Path.GetFileName(zipx), File.ReadAllText(recent));
+            }
+        }
+
+        [Fact]
+        public void TheOpenedActShowsItsTextAndTheBackstageOffersTheDocumentsCommands()
+        {
+            var form = ShowMainForm();
+            var backstage = form.BackstageView;
+            Assert.False(backstage.Items.OfType<DevExpress.XtraBars.Ribbon.BackstageViewItemBase>().Single(x => x.Name == LegislatorBackstageView.BTN_SAVE).Enabled);
+
+            var editor = form.OpenFile(CreateAct());
+            Application.DoEvents();
+
+            Assert.Contains("w sprawie budżetu miasta", editor.Editor.Text);
+            var items = backstage.Items.OfType<DevExpress.XtraBars.Ribbon.BackstageViewItemBase>().Where(x => x.Name != null).ToDictionary(x => x.Name);
+            foreach (string name in new[] { LegislatorBackstageView.BTN_SAVE, LegislatorBackstageView.BTN_SAVEAS, LegislatorBackstageView.TAB_PRINT, LegislatorBackstageView.TAB_EXPORT, LegislatorBackstageView.TAB_OPENDOCS, LegislatorBackstageView.TAB_OPTIONS })
+            {
+                Assert.True(items[name].Enabled, name);
+            }
+            // Without a valid key the editor is the free viewer: it makes no new documents.
+            Assert.False(items[LegislatorBackstageView.TAB_NEWDOCS].Enabled);
+        }
+
+        [Fact]
+        public void WhatIsWrittenIsSavedIntoThePackageAndShownWhenItIsOpenedAgain()
+        {
+            string zipx = CreateAct();
+            var form = ShowMainForm();
+            var editor = form.OpenFile(zipx);
+            editor.Editor.Document.AppendText(" Uchwała wchodzi w życie z dniem podjęcia.");
+            Assert.True(editor.Modified);
+
+            Assert.True(editor.Save(true, false));
+            editor.Close();
+            var reopened = form.OpenFile(zipx);
+
+            Assert.False(reopened.Modified);
+            Assert.Contains("Uchwała wchodzi w życie z dniem podjęcia.", reopened.Editor.Text);
+            Assert.True(LegislatorApiController.Singleton.FileExistsInArchive(zipx, @"Content\LegalAct.dat"));
+        }
+
+        [Fact]
+        public void ABlockedDocumentOpensReadOnlyAndIsNotSaved()
+        {
+            string zipx = CreateAct();
+            using (var package = ZipxFileController.Open(zipx, forceExtractAll: true))
+            {
+                package.LockDocument();
+            }
+            var form = ShowMainForm();
+            var editor = form.OpenFile(zipx);
+            editor.Editor.Document.AppendText("zmiana");
+
+            Assert.True(editor.Editor.ReadOnly);
+            Assert.False(editor.Save(true, false));
+            Assert.False(LegislatorApiController.Singleton.FileExistsInArchive(zipx, @"Content\LegalAct.dat"));
+        }
+
+        [Fact]
+        public void APluginsToolbarActionRunsFromItsButton()
+        {
+            string zipx = CreateAct();
+            var api = LegislatorApiController.Singleton;
+            api.AppendCustomFile(zipx, "SaveFileInfo.json", System.Text.Encoding.UTF8.GetBytes("{\"Url\":\"" + Zsi.Url + "\",\"Token\":\"t\",\"Id\":\"\"}"));
+            var form = ShowMainForm();
+            form.OpenFile(zipx);
+
+            form.Ribbon.SelectedPage = form.Ribbon.Pages.Cast<DevExpress.XtraBars.Ribbon.RibbonPage>().Single(x => x.Text == MainForm.PLUGINS_PAGE);
+            Application.DoEvents();
+            Button button = Buttons(form.Ribbon).Single(x => x.Text == "Zapisz" && x.Parent?.Parent?.Text == "EllaNix");
+            button.PerformClick();
+
+            string id = (string)Newtonsoft.Json.Linq.JObject.Parse(System.Text.Encoding.UTF8.GetString(api.GetCustomFile(zipx, "SaveFileInfo.json")))["Id"];
+            Assert.NotEmpty(id);
+            Assert.NotNull(Zsi.GetFilePath(id));
+        }
+
+        private static System.Collections.Generic.IEnumerable<Button> Buttons(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is Button button) yield return button;
+                foreach (var inner in Buttons(child)) yield return inner;
+            }
+        }
+    }
+}
