@@ -14,7 +14,6 @@ using LegislatorWord.DocTree;
 using LegislatorWord.AddIn;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.Xml;
-using LegislatorWord.AddIn.RibbonBase;
 using LegislatorWord.LegalActs;
 using LegislatorWord.AddIn.Properties;
 using CommonShared;
@@ -892,7 +891,7 @@ namespace LegislatorWord.AddIn
         /// Hooks node-added events once per tree, guarded by the tree's own flag, so the handler is
         /// not attached twice. It then refreshes ribbon state for the new tree.
         /// </summary>
-        private void ThisAddIn_TreeAdded(object sender, EventArgs e)
+        protected void ThisAddIn_TreeAdded(object sender, EventArgs e)
         {
             try
             {
@@ -910,7 +909,7 @@ namespace LegislatorWord.AddIn
         /// Re-reads the document info before refreshing visibility, because InvalidateAll depends
         /// on ribbonEnabled and isTemplate. Errors leave the ribbon as it was.
         /// </summary>
-        private void Application_DocumentChange()
+        protected void Application_DocumentChange()
         {
             try
             {

@@ -5,15 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using Word = Microsoft.Office.Interop.Word;
 using Solmeren.Common;
-using LegislatorWord.DocTree.Logic.Node;
 using Solmeren.WindowsForms.Splash;
-using System.CommonShared;
 using LegislatorWord.Common;
 using LegislatorWord.Configuration;
-using LegislatorWord.DocTree.Logic.Bookmark;
-using LegislatorWord.DocTree.Logic.Content;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.Document.LegalBasis;
 using LegislatorWord.Document.Main;
 using LegislatorWord.JALTAVEL;
 using LegislatorWord.Xml;
@@ -24,7 +19,7 @@ using LegislatorWord.LegalActs;
 using LegislatorWord.Document;
 using LegislatorWord.Document.UserControls.Views;
 using LegislatorWord.AddIn.Behaviour;
-using LegislatorWord.Document.Documents;
+using Utils = LegislatorWord.AddIn.Behaviour.Utils;
 
 namespace LegislatorWord.AddIn
 {
@@ -41,7 +36,7 @@ namespace LegislatorWord.AddIn
             pCount = Utils.GetParagraphsCount(ActiveDoc);
 
             beforeParagraphNumber = 0;
-            breakType = WordParagraph.BreakType.None;
+            breakType = WordParagraph.BreakType.none;
             levelChanged = false;
             manyParagraphs = false;
             cursor = false;
@@ -94,7 +89,7 @@ namespace LegislatorWord.AddIn
                 int cursorNr = 0;
 
                 if (pars.Count > 0 &&
-                    pars[0].BreakBefore == WordParagraph.BreakType.Page)
+                    pars[0].BreakBefore == WordParagraph.BreakType.sectionBreakNextPage)
                 {
                     breakType = pars[0].BreakBefore;
                 }

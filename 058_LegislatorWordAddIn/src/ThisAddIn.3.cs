@@ -3,50 +3,30 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Solmeren.Recognition.LegalBasis;
 using LegislatorWord.AddIn.Behaviour;
-using LegislatorWord.AddIn.UserControls;
 using LegislatorWord.Common;
 using LegislatorWord.Configuration;
-using LegislatorWord.Document.Logic.Enum;
 using LegislatorWord.Document.Main;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using LegislatorWord.LegalActs.Formatting;
 using LegislatorWord.JALTAVEL;
-using SplashForm = LegislatorWord.AddIn.WaitForms.SplashForm;
 using Word = Microsoft.Office.Interop.Word;
 using Office = Microsoft.Office.Core;
 using System.Linq;
 using System.Xml;
 using Solmeren.Common;
 using DWord = DocumentFormat.OpenXml.Wordprocessing;
-using LegislatorWord.Document.Common;
 using LegislatorWord.Templates;
 using System.Reflection;
 using LegislatorWord.AddIn.Properties;
 using System.Drawing;
 using System.Drawing.Text;
 using Microsoft.Win32;
-using LegislatorWord.AddIn.ObjectModel;
 using Solmeren.WindowsForms.Splash;
-using Solmeren.Common.Configuration;
-using LegislatorWord.Document.Logic.Text.Legal;
-using LegislatorWord.AddIn.Common.Parser;
 using System.Threading.Tasks;
-using System.Windows.Forms.Integration;
 using CommonShared;
-using LegislatorWord.AddIn.Common;
-using LegislatorWord.DocTree.Common;
-using LegislatorWord.AddIn.UserControls.LoadPanel;
-using LegislatorWord.Document.Common.Text;
-using LegislatorWord.DocTree.Common.ImagesAndTables.Text;
 using LegislatorWord.Xml;
-using LegislatorWord.AddIn.ExtendedLabel;
-using LegislatorWord.Document.Common.Extensions;
 using ICSharpCode.SharpZipLib.Zip;
-using LegislatorWord.DocTree.Extensions;
-using LegislatorWord.DocTree.Common.Text;
-using LegislatorWord.DocTree.Common.BlockTables.CustomParts;
-using LegislatorWord.Document.Logic;
 using Microsoft.Office.Interop.Word;
 using Task = System.Threading.Tasks.Task;
 
@@ -239,7 +219,7 @@ namespace LegislatorWord.AddIn
                 SetWindowActivate();
                 try
                 {
-                    List<int> parentelements = Tree.WordMain.GetParentsParagraphsNumbersToRenumber(ref mainlegalbasisprovision, true);
+                    List<int> parentelements = Tree.WordMain.GetParentsParagraphsNumbersToRenumber(out mainlegalbasisprovision, true);
                     // The paragraph count is taken before any edit, so the number of paragraphs
                     // added can be worked out afterwards, for example 120 before and 123 after
                     // gives 3.
@@ -319,7 +299,7 @@ namespace LegislatorWord.AddIn
                                         parsingArgs.parsingDuringRemoving = true;
                                         parsingArgs.checkNoteReferences = NoteReferenceExist;
 
-                                        var elementNumberOffset = Tree.WordMain.ParagraphChanged(wordParagraph, ref list3, ref renumberFromHere, parsingArgs);
+                                        var elementNumberOffset = Tree.WordMain.ParagraphChanged(wordParagraph, out list3, out renumberFromHere, parsingArgs);
 
 
                                         if (elementNumberOffset != null)

@@ -18,17 +18,12 @@ using Solmeren.Recognition.LegalBasis;
 
 using VELVENEX.Editor.Plugins.Core;
 using VELVENEX.Editor.Plugins.Core.API;
-using VELVENEX.Editor.Plugins.Core.CacheController.Models;
-using VELVENEX.Editor.Plugins.Core.Library.Models;
 
 using LegislatorWord.AddIn.Behaviour;
 using LegislatorWord.AddIn.Properties;
 using LegislatorWord.Common;
-using LegislatorWord.Common.Image;
 using LegislatorWord.Configuration;
-using LegislatorWord.Document.InReLi;
 using LegislatorWord.Document.Main;
-using LegislatorWord.Document.NumberingConverter;
 using LegislatorWord.Document.ZTP;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
@@ -36,7 +31,6 @@ using LegislatorWord.DocTree.Logic.Paragraph;
 using LegislatorWord.LegalActs;
 using LegislatorWord.JALTAVEL;
 using LegislatorWord.Xml;
-using LegislatorWord.Xml.InReLi;
 
 using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Tools.Word;
@@ -47,10 +41,6 @@ using Utils = LegislatorWord.AddIn.Behaviour.Utils;
 
 namespace LegislatorWord.AddIn
 {
-    [System.Runtime.InteropServices.ComVisible(true)]
-    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [Microsoft.VisualStudio.Tools.Applications.Runtime.StartupObject(0)]
-    [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
     public sealed partial class ThisAddIn : IKeys
     {
         /// <summary>
@@ -81,7 +71,7 @@ namespace LegislatorWord.AddIn
                     // A binary attachment needs the document saved first. If the save is refused
                     // or fails, the method stops with a message and the document is left
                     // untouched.
-                    if (!LegislatorWord.Document.Main.WordMain.OnDocumentBeforeSave(activeDoc, Tree?.WordMain.Tree, ref noChange, ref noBackup, attributes, showError: false, askToAddKopiowaniePrzepisowFile: AddFileToMruList(activeDoc)))
+                    if (!LegislatorWord.Document.Main.WordMain.OnDocumentBeforeSave(activeDoc, Tree?.WordMain.Tree, ref noChange, ref noBackup, attributes, false, AddFileToMruList(activeDoc)))
                     {
                         SetMessageText("Aby wstawić załącznik binarny, należy zapisać dokument.");
                         return;
@@ -507,7 +497,7 @@ namespace LegislatorWord.AddIn
 
                 // odświeżanie drzewa dla nowo dodanych paragrafów
                 var order = new List<int>();
-                Tree.WordMain.NewParagraphs(false, GetTreeParagraphNr(firstParNrInWord, activeDoc), paragrafy, ref order, out var otherEdition, out var cross);
+                Tree.WordMain.NewParagraphs(false, GetTreeParagraphNr(firstParNrInWord, activeDoc), paragrafy, out order, out var otherEdition, out var cross, false, AutoRefreshTree);
 
                 SetActiveParagraphNumberAndCount(activeDoc);
 
@@ -577,7 +567,7 @@ namespace LegislatorWord.AddIn
             catch (Exception ex)
             {
                 paragraphChanging = false;
-                SetErrorText(toEventLog: true, "Wystąpił błąd podczas dodawania załącznika", ex);
+                SetErrorText(true, "Wystąpił błąd podczas dodawania załącznika", ex);
             }
         }
 
@@ -733,7 +723,7 @@ namespace LegislatorWord.AddIn
                     var addToRecentFileList = AddFileToMruList(activeDoc);
 
                     var attributes = GetAttributesOfDocument(activeDoc);
-                    LegislatorWord.Document.Main.WordMain.OnDocumentBeforeSave(activeDoc, Tree?.WordMain.Tree, ref noChange, ref noBackup, attributes, showError: false, askToAddKopiowaniePrzepisowFile: addToRecentFileList);
+                    LegislatorWord.Document.Main.WordMain.OnDocumentBeforeSave(activeDoc, Tree?.WordMain.Tree, ref noChange, ref noBackup, attributes, false, addToRecentFileList);
 
                     SetVisibilityOfErrorPanel(false);
 
@@ -790,7 +780,7 @@ namespace LegislatorWord.AddIn
                     noChange = false;
                     noBackup = false;
                     attributes = GetAttributesOfDocument(document);
-                    wordMainOK = LegislatorWord.Document.Main.WordMain.OnDocumentBeforeSave(document, Tree?.WordMain.Tree, ref noChange, ref noBackup, attributes, showError: false, askToAddKopiowaniePrzepisowFile: addToRecentFileList);
+                    wordMainOK = LegislatorWord.Document.Main.WordMain.OnDocumentBeforeSave(document, Tree?.WordMain.Tree, ref noChange, ref noBackup, attributes, false, addToRecentFileList);
                 }
 
                 if (!wordMainOK)
@@ -821,7 +811,7 @@ namespace LegislatorWord.AddIn
                         PrepareTree(document, out attributes, out pars, true, true);
 
                     string structure = null;
-                    var xmlPath2 = Tree.WordMain.CreateXML(XmlDirectory, Tree.WordMain.Tree, attributes, pars, ref xmlPath, ref generatedPars, document.Paragraphs.Count, info, Tree.WordMain.FirstTable, true, ref structure);
+                    var xmlPath2 = Tree.WordMain.CreateXML(XmlDirectory, Tree.WordMain.Tree, attributes, pars, out xmlPath, out generatedPars, document.Paragraphs.Count, info, Tree.WordMain.FirstTable, true, out structure);
                     if (xmlPath2 == null)
                         return null;
 
@@ -845,7 +835,7 @@ namespace LegislatorWord.AddIn
             catch (Exception ex)
             {
                 HideWaitForm();
-                SetErrorText(toEventLog: false, "Wystąpił błąd podczas generowania podglądu PDF", ex);
+                SetErrorText(false, "Wystąpił błąd podczas generowania podglądu PDF", ex);
             }
             finally
             {

@@ -12,37 +12,30 @@ using System.Reflection;
 using System.ComponentModel;
 using System.Collections.Concurrent;
 using Solmeren.Common.Interfeces.LegalActs;
-using LegislatorWord.Document.LegalActs;
 using VELVENEX.Editor.Plugins.Core;
 using LegislatorWord.Configuration;
 using Solmeren.Common;
 using LegislatorWord.Common;
 using LegislatorWord.Document.Main;
-using Solmeren.Common.Interfeces.BasicTypes;
 using System.Security.Cryptography;
 using LegislatorWord.Document.Main.Attributes;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using LegislatorWord.AddIn.Behaviour;
+using AddinBehaviour = LegislatorWord.AddIn.Behaviour;
 using LegislatorWord.DocTree.Logic;
 using System.Runtime.InteropServices;
 using System.Security;
 using LegislatorWord.AddIn.Services;
 using LegislatorWord.DocTree;
-using LegislatorWord.Document.Main.Change.Comments;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Tools;
 using Action = System.Action;
 using CommonShared;
 using System.Security.Authentication.ExtendedProtection;
 using Microsoft.VisualBasic;
-using LegislatorWord.Configuration.ImplementedInterfaces;
 
 namespace LegislatorWord.AddIn
 {
-    [ComVisible(true)]
-    [ClassInterface(ClassInterfaceType.None)]
-    [Microsoft.VisualStudio.Tools.Applications.Runtime.StartupObject(0)]
-    [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
     public sealed partial class ThisAddIn : AddInBase, IKeys
     {
         #region signature
@@ -127,7 +120,7 @@ namespace LegislatorWord.AddIn
                         // A null result from CreateXML means XML creation failed, and signing is
                         // abandoned before the document is protected or any file is added to the
                         // zipx.
-                        if (Tree.WordMain.CreateXML(XmlDirectory, Tree.WordMain.Tree, attributesInDocument, pageBreakSections, ref xmlFilePath, ref attachmentsIdList, document.Paragraphs.Count, legislatorInfo, Tree.WordMain.FirstTable, true, ref formattingXmlfilePath) == null)
+                        if (Tree.WordMain.CreateXML(XmlDirectory, Tree.WordMain.Tree, attributesInDocument, pageBreakSections, out xmlFilePath, out attachmentsIdList, document.Paragraphs.Count, legislatorInfo, Tree.WordMain.FirstTable, true, out formattingXmlfilePath) == null)
                         {
                             MCreatingXML = false;
                             return false;
@@ -268,13 +261,13 @@ namespace LegislatorWord.AddIn
                         Tree.WordMain.UnprotectWordDocument(document);
 
                         LegislatorWord.Document.Main.WordMain.OnDocumentBeforeSave(
-                            document: document, 
-                            rootTreeElement: Tree?.WordMain?.Tree, 
-                            onlyDateChanged: ref onlyDateChanged, 
-                            onlyNrOrDateChanged: ref onlyNrOrDateChanged, 
-                            attributes: attributesInDocument, 
-                            renewedName: false, 
-                            zipxFilePath: AddFileToMruList(legislatorInfo)
+                            document, 
+                            Tree?.WordMain?.Tree, 
+                            ref onlyDateChanged, 
+                            ref onlyNrOrDateChanged, 
+                            attributesInDocument, 
+                            false, 
+                            AddFileToMruList(legislatorInfo)
                         );
                     }
                     HideWaitForm();
@@ -467,7 +460,7 @@ namespace LegislatorWord.AddIn
 
             attributes = GetAttributesOfDocument(activeDoc);
 
-            bool success = LegislatorWord.Document.Main.WordMain.OnDocumentBeforeSave(document: activeDoc, rootTreeElement: Tree?.WordMain?.Tree, onlyDateChanged: ref onlyDateChanged, onlyNrOrDateChanged: ref onlyNrOrDateChanged, attributes: attributes, renewedName: false, zipxFilePath: null, hideWaitForm: hideWaitForm);                 
+            bool success = LegislatorWord.Document.Main.WordMain.OnDocumentBeforeSave(activeDoc, Tree?.WordMain?.Tree, ref onlyDateChanged, ref onlyNrOrDateChanged, attributes, false, null, hideWaitForm, AddFileToMruList(document));                 
             
             return success;
         }
@@ -738,13 +731,13 @@ namespace LegislatorWord.AddIn
                     attributes = GetAttributesOfDocument(doc);
 
                     updateFileName = LegislatorWord.Document.Main.WordMain.OnDocumentBeforeSave(
-                        document: doc, 
-                        rootTreeElement: Tree?.WordMain?.Tree, 
-                        onlyDateChanged: ref onlyDateChanged, 
-                        onlyNrOrDateChanged: ref onlyNrOrDateChanged, 
-                        attributes: attributes, 
-                        renewedName: false, 
-                        zipxFilePath: AddFileToMruList(info)
+                        doc, 
+                        Tree?.WordMain?.Tree, 
+                        ref onlyDateChanged, 
+                        ref onlyNrOrDateChanged, 
+                        attributes, 
+                        false, 
+                        AddFileToMruList(info)
                     );
                 }
                 else if (forceCreate)
@@ -1038,13 +1031,13 @@ namespace LegislatorWord.AddIn
                             Tree.WordMain.Tree, 
                             attributes, 
                             sections, 
-                            ref xmlFilePath, 
-                            ref attachmentsIdList, 
+                            out xmlFilePath, 
+                            out attachmentsIdList, 
                             NonTableParagraphsCount, 
                             LegislatorInfoControllerInstance.GetLegislatorInfo(doc), 
                             Tree.WordMain.FirstTable,
                             false, 
-                            ref formattingXmlfilePath);
+                            out formattingXmlfilePath);
                     }  
 
                     var rootEl = XElement.Load(xmlFilePath);

@@ -1,7 +1,5 @@
-using SOLMEREN.Templates.Enums;
 using Solmeren.Common;
 using Solmeren.Common.Interfeces;
-using Solmeren.WindowsForms.ImageViewer;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +9,6 @@ using LegislatorWord.DocTree.Logic;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Tools.Ribbon;
 using LegislatorWord.Xml;
-using LegislatorWord.AddIn.Xml;
 using Microsoft.Office.Interop.Word;
 using ApplicationEvents4_WindowActivateEventHandler = Microsoft.Office.Interop.Word.ApplicationEvents4_WindowActivateEventHandler;
 using Microsoft.Office.Tools.Word;
@@ -21,20 +18,12 @@ using System.Diagnostics;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Tools.Word;
 using System.Windows.Forms;
-using Services;
 using System.Configuration;
-using LegislatorWord.Configuration.Settings;
 using Word=Microsoft.Office.Interop.Word;
-using Solmeren.Recognition.AutoCorrect.Controllers;
-using Solmeren.Recognition.AutoCorrect.Abstractions;
 using Microsoft.VisualBasic;
 
 namespace LegislatorWord.AddIn
 {
-    [System.Runtime.InteropServices.ComVisible(true)]
-    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [Microsoft.VisualStudio.Tools.Applications.Runtime.StartupObject(0)]
-    [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
     public sealed partial class ThisAddIn :Microsoft.Office.Tools.AddInBase , IKeys
     {
         void app_DocumentChange()

@@ -1,18 +1,8 @@
 using VELVENEX.Editor.Plugins.Core.API;
 using Solmeren.Common;
-using Solmeren.Common.UserSettings;
 using Solmeren.ImageSpliter;
-using LegislatorWord.Common.Constants;
 using LegislatorWord.JALTAVEL;
 
-using LegislatorWord.Common.Controllers;
-using LegislatorWord.Document.UserSettings.UserSettings;
-using LegislatorWord.DocTree.Logic.Compiler;
-using LegislatorWord.LegalActs.Services;
-using Solmeren.Clearing.Creators;
-using LegislatorWord.JALTAVEL.Docx.Wename;
-using LegislatorWord.JALTAVEL.Docx;
-using X = LegislatorWord.DocTree.Logic.XmlConsts;
 
 using System;
 using System.Collections.Generic;
@@ -25,40 +15,25 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.IO;
-using LegislatorWord.Document.Synchronization;
-using mNameClearing = LegislatorWord.DocTree.Logic.FileNameCreators.NameClearing;
 using LegislatorWord.Common;
 using LegislatorWord.Configuration;
-using LegislatorWord.DocTree.Logic.GeoServerConnection.Context;
 using System.Xml.XPath;
 
-using LegislatorWord.Document.Services.Attributes;
-using LegislatorWord.Document.Services.Attributes.AddParagraph;
-using LegislatorWord.Document.Services.Attributes.AddDocGroup;
 
-using LegislatorWord.DocTree.Logic.GeoServerConnection.StatementApplier.ContextApplier;
-using LegislatorWord.AddIn.Exceptions;
-using LegislatorWord.AddIn.Extensions;
-using static LegislatorWord.Document.UserSettings.UserSettings.UserTypeLovSettings;
 using Microsoft.Office.Core;
-using attribute = LegislatorWord.Document.Services.Attributes;
-using Solmeren.Templates;
 using Microsoft.VisualBasic;
 using Solmeren.Recognition.LegalBasis;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.Document.Services.Attributes.RemoveParagraph;
-using Solmeren.Common.Document.UserSettings;
 using LegislatorWord.AddIn.Behaviour;
+using Utils = LegislatorWord.AddIn.Behaviour.Utils;
 using LegislatorWord.AddIn.Services;
 using LegislatorWord.AddIn.Services.RedactionMetric;
 using System.Xml.Serialization;
 
 namespace LegislatorWord.AddIn
 {
-    [ComVisible(true)]
-    [ClassInterface(ClassInterfaceType.None)]
     public sealed partial class ThisAddIn: IKeys
     {
         private static void SaveAttributes(string templateID, Microsoft.Office.Interop.Word.ContentControls cControls)
@@ -189,7 +164,7 @@ namespace LegislatorWord.AddIn
                         PrepareTree(Doc, out documentAttributes, out tableTree, true, true);
                         
                         //Zapisac do XML.zipx
-                        if (Tree.WordMain.CreateXML(XmlDirectory, Tree.WordMain.Tree, documentAttributes, tableTree, ref xmlFilePath, ref attFiles, Doc.Paragraphs.Count, info, Tree.WordMain.FirstTable, isRemoveNeedToSaveProjects: true, ref formattingSettings) != null)
+                        if (Tree.WordMain.CreateXML(XmlDirectory, Tree.WordMain.Tree, documentAttributes, tableTree, out xmlFilePath, out attFiles, Doc.Paragraphs.Count, info, Tree.WordMain.FirstTable, true, out formattingSettings) != null)
                         {
                             // The generated XML is reopened to mark it final ("finalny" = "tak")
                             // before it goes into the archive.

@@ -6,31 +6,19 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using LegislatorWord.DocTree;
-using LegislatorWord.DocTree.Logic.Level;
-using LegislatorWord.DocTree.StructureElement;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Settings;
 using Microsoft.Office.Tools.Word;
 using Microsoft.Office.Interop.Word;
 using Solmeren.WindowsForms.Splash;
 using LegislatorWord.AddIn.Behaviour;
-using LegislatorWord.AddIn.Controls;
-using LegislatorWord.AddIn.Core.Logic;
 using LegislatorWord.AddIn.Properties;
 using LegislatorWord.Configuration;
-using LegislatorWord.Configuration.Classes;
-using LegislatorWord.Configuration.Classes.Markers;
-using LegislatorWord.Configuration.Classes.UserSettings;
-using LegislatorWord.DocTree.Exceptions;
 using LegislatorWord.DocTree.TreeElem;
 using Path = System.IO.Path;
-using LegislatorWord.DocTree.Logic.Revision;
-using LegislatorWord.DocTree.Logic.Range;
 using LegislatorWord.DocTree.Logic;
 using VELVENEX.Editor.Plugins.Core.API;
 using LegislatorWord.Common;
 using LegislatorWord.Common.Xml;
-using LegislatorWord.Document.SdtControlTypeFormatingAssistant;
 using LegislatorWord.Document.Main;
 
 namespace LegislatorWord.AddIn
@@ -197,7 +185,7 @@ namespace LegislatorWord.AddIn
                 if (Tree.AutoAnalysis)
                 {
                     ParagraphChanged(ActiveParagraphNr, ActiveParagraphNr, false, null, true, false, true, false, null, true, false);
-                    if (WordMain.CheckTree(Tree.WordMain.Tree, doc, getAttachmentNodes, ref attNodes))
+                    if (WordMain.CheckTree(Tree.WordMain.Tree, doc, getAttachmentNodes, out attNodes))
                         return true;
                 }
 
@@ -316,7 +304,7 @@ namespace LegislatorWord.AddIn
                 try
                 {
 
-                    List<int> paragrNrs = Tree.WordMain.GetParentsParagraphsNumbersToRenumber(ref parentsMode, false);
+                    List<int> paragrNrs = Tree.WordMain.GetParentsParagraphsNumbersToRenumber(out parentsMode, false);
                     bool wasCanceled = false;
                     if (paragrNrs.Count > 0)
                     {
@@ -350,7 +338,7 @@ namespace LegislatorWord.AddIn
                                     ShowWaitFormOnLoad("Odświeżanie akapitów MS Word: " + i.ToString() + " / " + countStr);
 
                                     int paragrNr = Behaviour.Utils.GetWordParagraphNr(elem.ParagraphNumberOnTree, doc);
-                                    string paragrText = Behaviour.Utils.GetParagraphText(WApplication, doc, paragrNr).ParagraphTextInWord;
+                                    Range paragrText = Behaviour.Utils.GetParagraphText(WApplication, doc, paragrNr).ParagraphTextInWord;
 
                                     // The node's text is first brought in line with the current
                                     // Word paragraph, and only then is the renumbered value
@@ -394,7 +382,7 @@ namespace LegislatorWord.AddIn
                                     ShowWaitFormOnLoad("Przenumerowywanie numerów załączników: " + i.ToString() + " / " + countStr);
 
                                     int paragrNr = Behaviour.Utils.GetWordParagraphNr(elem.ParagraphNumberOnTree, doc);
-                                    string paragrText = Behaviour.Utils.GetParagraphText(WApplication, doc, paragrNr).ParagraphTextInWord;
+                                    Range paragrText = Behaviour.Utils.GetParagraphText(WApplication, doc, paragrNr).ParagraphTextInWord;
 
                                     Tree.WordMain.SetTextFromWordInTreeElem(elem.ParagraphNumberOnTree, paragrText);
 

@@ -1,9 +1,6 @@
-using LegislatorWord.Common.Sub;
 using LegislatorWord.DocTree.Logic;
-using LegislatorWord.DocTree.Logic.Node;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using LegislatorWord.Document.Main;
-using LegislatorWord.LegalActs.Document.WLR;
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Windows.Forms;

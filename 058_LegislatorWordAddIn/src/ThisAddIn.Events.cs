@@ -1,20 +1,11 @@
 using LegislatorWord.AddIn.Behaviour;
-using LegislatorWord.DocTree.Attributes.LegalAct;
+using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Errors;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Mappers.Base;
 using LegislatorWord.DocTree.Utils;
-using LegislatorWord.Document.Base;
-using LegislatorWord.Document.ControlsOfRibbon;
-using LegislatorWord.Document.ControlsOfRibbon.Base;
-using LegislatorWord.Document.Interop;
 using LegislatorWord.Document.Main;
-using LegislatorWord.Document.Section;
 using LegislatorWord.Document.UserControls;
 using LegislatorWord.Document.UserControls.Views;
-using LegislatorWord.Xml.Constant.V1;
-using LegislatorWord.Xml.Providers.V1;
-using LegislatorWord.Xml.Types.V1;
 using Microsoft.Office.Tools;
 using System;
 using System.Linq;
@@ -22,21 +13,13 @@ using System.Windows.Forms;
 using WordApp = Microsoft.Office.Interop.Word.Application;
 using WordDocument = Microsoft.Office.Interop.Word.Document;
 using SysWindowsForms = System.Windows.Forms;
-using LegislatorWord.Document.Section.Validation;
 using System.Collections.Generic;
 using LegislatorWord.DocTree.Logic;
 using Word = Microsoft.Office.Interop.Word;
-using LegislatorWord.DocTree.Logic.Paragraph.Attributes;
-using LegislatorWord.Document.Common.EasyValidation;
-using LegislatorWord.AddIn.Behaviour.Controls;
 using Microsoft.Win32;
-using LegislatorWord.Document.Common;
-using LegislatorWord.Document.Common.Enums;
 
 namespace LegislatorWord.AddIn
 {
-    [System.Security.Permissions.PermissionSetAttribute(
-        System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
     public sealed partial class ThisAddIn
     {
         public void SetErrorText(
@@ -107,7 +90,7 @@ namespace LegislatorWord.AddIn
                     }
                     catch
                     {
-                        MessageBox.Show(txt, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(txt, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
                 }
@@ -391,7 +374,7 @@ namespace LegislatorWord.AddIn
                         // A Roman numeral format fix returns paragraphs to be merged, while every
                         // other fix returns replacement paragraph text.
                         if (e.Entity.Key.Error != null &&
-                            e.Entity.Key.Error.Type == ErrorType.RomanNumeralFormat)
+                            e.Entity.Key.Error.Type == ErrorType.mergeWithUnit)
                         {
                             MergeParagraphs(list);
                         }
@@ -583,7 +566,7 @@ namespace LegislatorWord.AddIn
                 var list = Tree.WordMain.FixError(e.Entity, e.Entity2);
 
                 if (e.Entity2 != null &&
-                        e.Entity2.Type == ErrorType.RomanNumeralFormat)
+                        e.Entity2.Type == ErrorType.mergeWithUnit)
                 {
                     MergeParagraphs(list);
                 }
@@ -705,7 +688,7 @@ namespace LegislatorWord.AddIn
             }
         }
 
-        private void DrawTreeOnForm(bool drawTree)
+        private void DrawTreeOnForm(bool drawTree = false)
         {
             if (drawTree || AutoRefreshTree)
                 Tree.DrawTreeOnForm();

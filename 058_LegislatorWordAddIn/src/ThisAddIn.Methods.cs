@@ -10,26 +10,19 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using LegislatorWord.AddIn.Behaviour;
-using LegislatorWord.AddIn.Behaviour.TaskPanes;
-using LegislatorWord.Bases;
 using LegislatorWord.Common;
 using LegislatorWord.Configuration;
 using LegislatorWord.Document;
-using LegislatorWord.Document.Keys;
 using LegislatorWord.Document.Main;
-using LegislatorWord.Document.JALTAVEL;
 using LegislatorWord.Document.UserControls.Views;
 using LegislatorWord.Document.UserSettings;
-using LegislatorWord.DocTree.Bases;
-using LegislatorWord.DocTree.Converter;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.LegalActs;
-using LegislatorWord.LegalActs.Database;
-using LegislatorWord.LegalActs.Interfeces;
-using LegislatorWord.LegalActs.Logic;
-using LegislatorWord.LegalActs.Modifications;
 using LegislatorWord.Templates;
-using LegislatorWord.Xml.TreeScheme;
+using SettingsFile = LegislatorWord.Document.UserSettings.SettingsFile;
+using UserDocumentTypeSettings = LegislatorWord.Document.UserSettings.UserDocumentTypeSettings;
+using StructureElementValue = LegislatorWord.Document.UserSettings.StructureElementValue;
+using IconConverter = LegislatorWord.AddIn.Behaviour.IconConverter;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Tools;
@@ -135,7 +128,7 @@ namespace LegislatorWord.AddIn
         public void EditTemplate(Word.Document doc)
         {
             XElement metadata = null;
-            WordMain.SetTemplateMetadata(doc, ref metadata);
+            WordMain.SetTemplateMetadata(doc, out metadata);
             bool removedAllAttr = false;
             bool isEditable = false;
             LegislatorWord.Document.Main.WordMain.OnDocumentBeforeSave(doc, this.Tree != null ? this.Tree.WordMain.Tree : null, ref removedAllAttr, ref isEditable, new List<IDocGroupAttribute>(), false, AddFileToMruList(doc));
@@ -149,7 +142,7 @@ namespace LegislatorWord.AddIn
                 var tree = Tree;
                 Word.Document docTemplate = new Word.Document();
                 XElement metadata = null;
-                var b = WordMain.SetNewTemplateMetadata(docTemplate, doc, ref metadata);
+                var b = WordMain.SetNewTemplateMetadata(docTemplate, doc, out metadata);
                 // The setup can be declined. In that case nothing is copied and the empty new
                 // document is left open.
                 if (!b) { return; }

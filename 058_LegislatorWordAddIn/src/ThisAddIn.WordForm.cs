@@ -1,11 +1,7 @@
-using LegislatorWord.Common.Sub;
-using LegislatorWord.Configuration.Main;
+using System;
 using LegislatorWord.Document.Main;
 using LegislatorWord.Document.Main.Comparer;
-using LegislatorWord.DocTree.Data;
-using LegislatorWord.DocTree.Data.Legislatorsource;
 using LegislatorWord.DocTree.Logic;
-using LegislatorWord.DocTree.Logic.Node;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using Microsoft.Office.Interop.Word;
 using System.Collections.Generic;
@@ -119,7 +115,7 @@ namespace LegislatorWord.AddIn
                         if (p.Node != null)
                         {
                             DocTree.Errors.IErrorObject error = p.Node.Key.Error;
-                            if (error != null && error.Type == DocTree.Errors.ErrorType.Unit)
+                            if (error != null && error.Type == DocTree.Errors.ErrorType.structure)
                             {
                                 // Recurses with changingUnit false, so a fix that brings up
                                 // another unit error is handled the same way until no unit errors

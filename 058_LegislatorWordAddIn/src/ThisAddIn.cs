@@ -16,16 +16,15 @@ namespace LegislatorWord.AddIn
     using LegislatorWord.DocTree.Logic.Paragraph;
     using LegislatorWord.Document.UserSettings;
     using Solmeren.ImageSpliter;
-    using LegislatorWord.AddIn.UserControls;
 	using LegislatorWord.AddIn.Behaviour;
-	using LegislatorWord.AddIn.Managers;
+	using Utils = LegislatorWord.AddIn.Behaviour.Utils;
 	using Solmeren.WindowsForms;
 	using LegislatorWord.DocTree;
 	using LegislatorWord.Common.Configuration;
 	using LegislatorWord.Configuration;
 	using LegislatorWord.Templates;
+	using SettingsFile = LegislatorWord.Document.UserSettings.SettingsFile;
 
-	using ICommonElement = LegislatorWord.JALTAVEL.ICommonElement;
 	using Word = Microsoft.Office.Interop.Word;
 
     [System.Runtime.InteropServices.ComVisibleAttribute(true)]
@@ -86,7 +85,7 @@ namespace LegislatorWord.AddIn
         {
             try
             {
-                this.ShowWaitFormOnLoad("Przygotowanie do tworzenia treści XML");
+                ShowWaitFormOnLoad("Przygotowanie do tworzenia treści XML");
                 bool ignoreDocBindindings = false;
                 bool updateAttributes = false;
 
@@ -883,7 +882,7 @@ namespace LegislatorWord.AddIn
 			}
 		}
 
-		public void SetErrorText(bool stopAutoAnalysis, string txt, Exception ex)
+		public void SetErrorText(bool stopAutoAnalysis, string txt, Exception ex = null)
         {
             SetErrorText(stopAutoAnalysis, true, txt, ex);
         }

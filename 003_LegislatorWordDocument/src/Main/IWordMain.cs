@@ -1,3 +1,9 @@
+using System.Collections.Generic;
+using LegislatorWord.Configuration;
+using LegislatorWord.DocTree;
+using LegislatorWord.DocTree.Errors;
+using LegislatorWord.DocTree.Logic;
+using LegislatorWord.DocTree.Logic.Paragraph;
 using LegislatorWord.Common;
 using LegislatorWord.Document.UserControls.Views;
 
@@ -430,5 +436,28 @@ namespace LegislatorWord.Document.Main
         /// IAttachmentsManager.GetPropertiesOfAttachment(string tag) parses such a tag back.
         /// </summary>
         string GetTagOfAttachmentContentControl(LegislatorWord.DocTree.IAttachmentProperties attProps);
+
+        #region members of WordMain that the Word add-in calls through its tree view
+        IDocTableElement FirstTable { get; set; }
+        IWordParagraph ParagraphChanged(IWordParagraph paragraph, out List<int> nextParagraphsToParse, out bool undefinedElem, IParsingArgs args);
+        ITreeElem<IDocumentElement> RefreshTree(IWordParagraph par, ITreeElem<IDocumentElement> prevNode, bool withFormatting, out IWordParagraph changedParagraph, bool checkNoteReferences);
+        List<IWordParagraph> NewParagraphs(bool createNextEnter, int beforeParagraphNr, List<IWordParagraph> paragraphs, out List<int> nodesToRenumber, out bool levelChanged, out List<IWordParagraph> newParagraphs, bool textAfterParagraphIsEmpty, bool refreshTreeOnForm);
+        List<IWordParagraph> ParagraphsRemoved(int fromParagraphNr, int paragraphsCount, int documentParagraphsCount);
+        IWordParagraph CreateNextUnit(IWordParagraph p, string unitSymbol);
+        List<IWordParagraph> ChangeStructElemOfNodeAndNextNodesOfTheSameSymbol(ITreeElem<IDocumentElement> node, string p, List<ITreeElem<IDocumentElement>> nextNodesToChange);
+        List<IWordParagraph> ChangeLevelOfParagraphs(List<IWordParagraph> paragraphs, bool levelUp, out List<ITreeElem<IDocumentElement>> nodesWithChangedNewValueInChangingLevel1);
+        List<IWordParagraph> MatchNodeToNodeAfter(int parNr);
+        void ClearChangingLevelData(List<ITreeElem<IDocumentElement>> nodesWithChangedNewValueInChangingLevel, List<IWordParagraph> paragraphs);
+        List<IWordParagraph> FormatParagraphs(List<IWordParagraph> paragraphs);
+        List<int> GetParagraphsNumbersToRenumber(int paragraphNr, out List<int> childParagraphNodesToRenumber, out IWordParagraph firstChildNewValue, bool renumberChildsOfChild = false);
+        IWordParagraph SetNextValueOfParagraph(int paragraphNr, int previousParagraphNr = 0, bool getChildOfNode = false);
+        IWordParagraph SetNewValueOfNode(ITreeElem<IDocumentElement> node);
+        List<IWordParagraph> FixError(ITreeElem<IDocumentElement> node, IErrorObject error);
+        List<IWordParagraph> ShowFixErrorForm(ITreeElem<IDocumentElement> node);
+        List<IWordParagraph> GetMetricsParagraphsAfterLegalBasisToMerge(ITreeElem<IDocumentElement> node);
+        List<IWordParagraph> SetSignature();
+        string CreateXML(string xmlDirectoryMain, ITreeElem<IDocumentElement> tree, List<IDocGroupAttribute> attributes, List<IWordSection> sections, out string xmlFilePath, out List<string> attachmentsFiles, int paragaraphsCount, LegislatorInfo legislatorInfo, IDocTableElement documentFirstTable, bool createFormattingXml, out string formattingXmlFilePath);
+        void CreateXML(string xmlDirectory, List<IDocGroupAttribute> attributes, List<IWordSection> sections, int paragraphsCount, LegislatorInfo legislatorInfo, IDocTableElement documentFirstTable);
+        #endregion
     }
 }

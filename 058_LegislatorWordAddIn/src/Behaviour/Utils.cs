@@ -397,13 +397,13 @@ namespace LegislatorWord.AddIn.Behaviour
                 if (stop)
                 {
 
-                    ControlHelper.SuspendDrawing(Globals.ThisAddIn.GetTree());
+                    ControlHelper.SuspendDrawing((Control)Globals.ThisAddIn.GetTree());
                     Globals.ThisAddIn.Application.ScreenUpdating = false;
                 }
                 else
                 {
                     Globals.ThisAddIn.Application.ScreenUpdating = true;
-                    ControlHelper.ResumeDrawing(Globals.ThisAddIn.GetTree());
+                    ControlHelper.ResumeDrawing((Control)Globals.ThisAddIn.GetTree());
                 }
             }
         }
@@ -716,7 +716,7 @@ namespace LegislatorWord.AddIn.Behaviour
             }
 
             WdContentControlType type = WdContentControlType.wdContentControlRichText;
-            if (newAttr.Type == DocGroupAttribute.AttributeType.text_value)//to dotyczy tylko opcji DATE, reszta nie ma znaczenia
+            if (newAttr.Type == DocGroupAttribute.AttributeType.date)//to dotyczy tylko opcji DATE, reszta nie ma znaczenia
             {
                 type = WdContentControlType.wdContentControlDate;
             }
@@ -883,7 +883,7 @@ namespace LegislatorWord.AddIn.Behaviour
             {
                 parRange.Font.Spacing = format.Spacing;
             }
-            if (format.UpperCase == RangeFormat.UpperCaseType.firstLetterOfParagraph || format.UpperCase == RangeFormat.UpperCaseType.firstLetterOfWord)
+            if (format.UpperCase == RangeFormat.UpperCaseType.firstLetter || format.UpperCase == RangeFormat.UpperCaseType.all)
             {
                 parRange.Font.AllCaps = 0;
                 parRange.Font.SmallCaps = 0;
@@ -899,7 +899,7 @@ namespace LegislatorWord.AddIn.Behaviour
                             // skipped, so footnote markers keep their case.
                             if (f.Font.Superscript == 0 && !string.IsNullOrWhiteSpace(f.Text) && f.Footnotes.Count == 0 && f.Endnotes.Count == 0 && f.Fields.Count == 0)
                             {
-                                if (write || format.UpperCase == RangeFormat.UpperCaseType.firstLetterOfWord)
+                                if (write || format.UpperCase == RangeFormat.UpperCaseType.all)
                                 {
                                     parRange.Characters[i].Text = f.Text.Substring(0, 1).ToUpper();
                                     write = false;
@@ -909,7 +909,7 @@ namespace LegislatorWord.AddIn.Behaviour
                                     parRange.Characters[i].Text = f.Text.Substring(0, 1).ToLower();
                                 }
 
-                                if (format.UpperCase == RangeFormat.UpperCaseType.firstLetterOfParagraph)
+                                if (format.UpperCase == RangeFormat.UpperCaseType.firstLetter)
                                 {
                                     break;
                                 }
@@ -922,7 +922,7 @@ namespace LegislatorWord.AddIn.Behaviour
                     }
                 }
             }
-            else if (format.UpperCase == RangeFormat.UpperCaseType.startOfWord)
+            else if (format.UpperCase == RangeFormat.UpperCaseType.firstLettersOfWords)
             {
                 parRange.Font.AllCaps = 0;
                 parRange.Font.SmallCaps = 0;
@@ -1011,7 +1011,7 @@ namespace LegislatorWord.AddIn.Behaviour
                     parRange.Font.Spacing = format.Spacing;
                 }
             }
-            if (format.UpperCase == RangeFormat.UpperCaseType.firstLetterOfParagraph || format.UpperCase == RangeFormat.UpperCaseType.firstLetterOfWord)
+            if (format.UpperCase == RangeFormat.UpperCaseType.firstLetter || format.UpperCase == RangeFormat.UpperCaseType.all)
             {
                 parRange.Font.AllCaps = 0;
                 parRange.Font.SmallCaps = 0;
@@ -1025,7 +1025,7 @@ namespace LegislatorWord.AddIn.Behaviour
                             var f = parRange.Characters[i];
                             if (f.Font.Superscript == 0 && !string.IsNullOrWhiteSpace(f.Text) && f.Footnotes.Count == 0 && f.Endnotes.Count == 0 && f.Fields.Count == 0)
                             {
-                                if (write || format.UpperCase == RangeFormat.UpperCaseType.firstLetterOfWord)
+                                if (write || format.UpperCase == RangeFormat.UpperCaseType.all)
                                 {
                                     parRange.Characters[i].Text = f.Text.Substring(0, 1).ToUpper();
                                     write = false;
@@ -1035,7 +1035,7 @@ namespace LegislatorWord.AddIn.Behaviour
                                     parRange.Characters[i].Text = f.Text.Substring(0, 1).ToLower();
                                 }
 
-                                if (format.UpperCase == RangeFormat.UpperCaseType.firstLetterOfParagraph)
+                                if (format.UpperCase == RangeFormat.UpperCaseType.firstLetter)
                                 {
                                     break;
                                 }
@@ -1048,7 +1048,7 @@ namespace LegislatorWord.AddIn.Behaviour
                     }
                 }
             }
-            else if (format.UpperCase == RangeFormat.UpperCaseType.startOfWord)
+            else if (format.UpperCase == RangeFormat.UpperCaseType.firstLettersOfWords)
             {
                 parRange.Font.AllCaps = 0;
                 parRange.Font.SmallCaps = 0;
@@ -1288,7 +1288,7 @@ namespace LegislatorWord.AddIn.Behaviour
             {
                 switch (LineSpacingRule.Type)
                 {
-                    case Paragraph_LineSpacingRule.SpacingType.exactly:
+                    case Paragraph_LineSpacingRule.SpacingType.Exactly:
                         if (r.ParagraphFormat.LineSpacingRule != WdLineSpacing.wdLineSpaceExactly)
                         {
                             r.ParagraphFormat.LineSpacingRule = WdLineSpacing.wdLineSpaceExactly;
@@ -1298,30 +1298,30 @@ namespace LegislatorWord.AddIn.Behaviour
                             r.ParagraphFormat.LineSpacing = LineSpacingRule.ValueInPoints;
                         }
                         break;
-                    case Paragraph_LineSpacingRule.SpacingType.single:
+                    case Paragraph_LineSpacingRule.SpacingType.One:
                         if (r.ParagraphFormat.LineSpacingRule != WdLineSpacing.wdLineSpaceSingle)
                         {
                             r.ParagraphFormat.LineSpacingRule = WdLineSpacing.wdLineSpaceSingle;
                         }
                         break;
-                    case Paragraph_LineSpacingRule.SpacingType.OnePointFive:
+                    case Paragraph_LineSpacingRule.SpacingType.OneAndHalf:
                         if (r.ParagraphFormat.LineSpacingRule != WdLineSpacing.wdLineSpace1pt5)
                         {
                             r.ParagraphFormat.LineSpacingRule = WdLineSpacing.wdLineSpace1pt5;
                         }
                         break;
-                    case Paragraph_LineSpacingRule.SpacingType.Double:
+                    case Paragraph_LineSpacingRule.SpacingType.Two:
                         if (r.ParagraphFormat.LineSpacingRule != WdLineSpacing.wdLineSpaceDouble)
                         {
                             r.ParagraphFormat.LineSpacingRule = WdLineSpacing.wdLineSpaceDouble;
                         }
                         break;
-                    case Paragraph_LineSpacingRule.SpacingType.defined:
+                    case Paragraph_LineSpacingRule.SpacingType.Tree:
                         if (r.ParagraphFormat.LineSpacingRule != WdLineSpacing.wdLineSpaceMultiple)
                         {
                             r.ParagraphFormat.LineSpacingRule = WdLineSpacing.wdLineSpaceMultiple;
                         }
-                        // The "defined" rule always means multiple spacing of three lines,
+                        // The triple rule always means multiple spacing of three lines,
                         // whatever value the rule holds.
                         if (r.ParagraphFormat.LineSpacing != application.LinesToPoints(3))
                         {
@@ -1347,7 +1347,7 @@ namespace LegislatorWord.AddIn.Behaviour
             if (i.TextTypeIndents.Count == 1)
             {
                 var textTypeIndent = i.TextTypeIndents[0];
-                if (textTypeIndent.Type == TextType_Indent.TextType.tab || textTypeIndent.Type == TextType_Indent.TextType.lastTab)
+                if (textTypeIndent.Type == TextType_Indent.TextType.TextAtTheRight || textTypeIndent.Type == TextType_Indent.TextType.MaxTextAtTheRight)
                 {
                     var tabSize = StringToPoints(fontName, fontSize, textTypeIndent.WordText);
                     textTypesPoints = parRange.PageSetup.PageWidth - parRange.PageSetup.RightMargin - parRange.PageSetup.LeftMargin - tabSize;

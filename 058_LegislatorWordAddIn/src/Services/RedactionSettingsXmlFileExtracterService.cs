@@ -1,4 +1,5 @@
 using System.IO;
+using System.Xml.Linq;
 using LegislatorWord.AddIn.Services.RedactionMetric;
 using LegislatorWord.Configuration;
 using LegislatorWord.Templates;

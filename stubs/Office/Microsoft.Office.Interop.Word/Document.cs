@@ -19,6 +19,8 @@ namespace Microsoft.Office.Interop.Word
             get => attachedTemplate;
             set => attachedTemplate = value is Template t ? t : value == null ? null : new Template(Convert.ToString(value));
         }
+        /// <summary>Close as reached through the _Document interface.</summary>
+        public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) => ((Document)this).Close(SaveChanges, OriginalFormat, RouteDocument);
     }
 
     public delegate void DocumentEvents2_ContentControlOnExitEventHandler(ContentControl ContentControl, ref bool Cancel);

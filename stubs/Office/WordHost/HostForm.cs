@@ -23,6 +23,9 @@ namespace WordHost
         readonly Panel panes = new Panel { Dock = DockStyle.Right, Width = 0 };
         readonly Timer refresh = new Timer { Interval = 1000 };
         IAddInEntry addIn;
+
+        /// <summary>The loaded add-in, as the host holds it.</summary>
+        internal object AddIn => addIn;
         CustomUI customUI;
         readonly List<RibbonBase> designer = new List<RibbonBase>();
         string shown;
@@ -115,6 +118,76 @@ namespace WordHost
                         }
             ShowDocument();
             return done;
+        }
+
+        /// <summary>What the dialogs that opened said (caption: text), in order.</summary>
+        internal readonly List<string> Dialogs = new List<string>();
+
+        /// <summary>Sees each dialog before it is answered; true when it answered the dialog itself.</summary>
+        internal Func<Form, bool> OnDialog;
+
+        /// <summary>The answer given to dialogs while no user is there.</summary>
+        internal DialogResult Answer = DialogResult.Yes;
+
+        /// <summary>
+        /// Without a user, each modal dialog that opens is noted, printed and closed with Answer (a button with that
+        /// result, OK for Yes, else its one button), unless OnDialog answers it.
+        /// </summary>
+        internal void AnswerDialogs(DialogResult answer)
+        {
+            Answer = answer;
+            var seen = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !f.IsDisposed).ToList())
+                {
+                    if (!seen.Add(form))
+                        continue;
+                    var field = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    string text = form.Text + ": " + (field?.GetValue(form) as string ?? string.Join(" ", Descendants(form).OfType<Label>().Select(l => l.Text)));
+                    Dialogs.Add(text);
+                    Console.WriteLine("okno: " + text);
+                    if (OnDialog != null && OnDialog(form))
+                        continue;
+                    var buttons = Descendants(form).OfType<Button>().ToList();
+                    var button = buttons.FirstOrDefault(b => b.DialogResult == Answer)
+                        ?? buttons.FirstOrDefault(b => Answer == DialogResult.Yes && b.DialogResult == DialogResult.OK)
+                        ?? buttons.FirstOrDefault(b => b.DialogResult != DialogResult.None);
+                    if (button != null) button.PerformClick();
+                    else form.DialogResult = Answer;
+                }
+            };
+            timer.Start();
+        }
+
+        internal static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent) =>
+            parent.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        /// <summary>Puts the cursor at a character position of the active document ("end": before its last mark).</summary>
+        internal void Cursor(string position)
+        {
+            int p = position == "end" ? App.ActiveDocument.Content.End - 1 : int.Parse(position);
+            App.Selection.SetRange(p, p);
+            App.RaiseSelectionChange();
+        }
+
+        /// <summary>Types text at the cursor as the keyboard would.</summary>
+        internal void TypeText(string text)
+        {
+            App.Selection.TypeText(text);
+            ShowDocument();
+        }
+
+        /// <summary>
+        /// A key the add-in's key-binding template takes over: its macro calls CallKey(code) on the object the add-in
+        /// hands to COM (RequestComAddInAutomationService).
+        /// </summary>
+        internal void Key(int code)
+        {
+            var automation = addIn?.RequestComAddInAutomationService() ?? throw new InvalidOperationException("Dodatek nie udostępnia obiektu automatyzacji.");
+            automation.GetType().GetMethod("CallKey").Invoke(automation, new object[] { code });
+            ShowDocument();
         }
 
         void BuildDesigner(RibbonBase ribbon)

@@ -1,13 +1,18 @@
 // Stand-in for Word as the host of an add-in (WordHost.exe). Word is not rebuilt: this opens or creates a
 // document in the Word stand-in, loads an add-in the way VSTO does, shows its ribbon beside the document's
 // text and calls the add-in's callbacks as Word would.
-//   WordHost.exe --addin bin/X.dll [--open a.docx] [--press buttonId]... [--save out.docx]
-// With --press or --save it runs without showing the window: it presses the buttons in order, saves the
-// active document and exits (0 when every press ran, 1 when one failed or was not found, 2 on a bad start).
+//   WordHost.exe --addin bin/X.dll [--open a.docx] [--press buttonId | --cursor pos | --type text | --key code]... [--save out.docx]
+// With --press or --save it runs without showing the window: in order it presses the buttons, puts the cursor at
+// a character position (or "end"), types text at the cursor and presses keys as the add-in's key-binding
+// template would (its macros call the add-in's CallKey(code) over COM), then saves the active document and exits
+// (0 when every step ran, 1 when one failed or was not found, 2 on a bad start). The dialogs the add-in opens on
+// the way are printed and answered as --answer says (yes, the default, takes OK/Yes; no; cancel).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("LegislatorWord.AddIn.Tests")]
 
 namespace WordHost
 {
@@ -16,8 +21,8 @@ namespace WordHost
         [STAThread]
         static int Main(string[] args)
         {
-            string addin = null, open = null, save = null;
-            var press = new List<string>();
+            string addin = null, open = null, save = null, answer = "yes";
+            var press = new List<(string Kind, string Value)>();
             for (int i = 0; i < args.Length; i++)
             {
                 string Next() => i + 1 < args.Length ? args[++i] : throw new ArgumentException("Brak wartości po " + args[i]);
@@ -25,15 +30,21 @@ namespace WordHost
                 {
                     case "--addin": addin = Next(); break;
                     case "--open": open = Next(); break;
-                    case "--press": press.Add(Next()); break;
+                    case "--press": press.Add(("press", Next())); break;
+                    case "--cursor": press.Add(("cursor", Next())); break;
+                    case "--type": press.Add(("type", Next())); break;
+                    case "--key": press.Add(("key", Next())); break;
                     case "--save": save = Next(); break;
+                    case "--answer": answer = Next(); break;
                     default:
-                        Console.Error.WriteLine("użycie: WordHost.exe --addin X.dll [--open a.docx] [--press id]... [--save out.docx]");
+                        Console.Error.WriteLine("użycie: WordHost.exe --addin X.dll [--open a.docx] [--press id | --cursor poz | --type tekst | --key kod]... [--save out.docx] [--answer yes|no|cancel]");
                         return 2;
                 }
             }
             Application.EnableVisualStyles();
             var host = new HostForm();
+            if (press.Count > 0 || save != null)
+                host.AnswerDialogs(answer == "no" ? DialogResult.No : answer == "cancel" ? DialogResult.Cancel : DialogResult.Yes);
             try
             {
                 if (addin != null) host.LoadAddIn(Path.GetFullPath(addin));
@@ -51,14 +62,17 @@ namespace WordHost
                 return 0;
             }
             int rc = 0;
-            foreach (var id in press)
+            foreach (var (kind, id) in press)
             {
                 try
                 {
-                    if (!host.Press(id)) { Console.Error.WriteLine("Nie ma przycisku: " + id); rc = 1; }
-                    else Console.WriteLine("naciśnięto: " + id);
+                    if (kind == "cursor") host.Cursor(id);
+                    else if (kind == "type") host.TypeText(id);
+                    else if (kind == "key") host.Key(int.Parse(id));
+                    else if (!host.Press(id)) { Console.Error.WriteLine("Nie ma przycisku: " + id); rc = 1; continue; }
+                    Console.WriteLine((kind == "press" ? "naciśnięto: " : kind + ": ") + id);
                 }
-                catch (Exception e) { Console.Error.WriteLine("Przycisk " + id + ": " + Inner(e)); rc = 1; }
+                catch (Exception e) { Console.Error.WriteLine("Krok " + kind + " " + id + ": " + Inner(e)); rc = 1; }
             }
             if (save != null)
             {

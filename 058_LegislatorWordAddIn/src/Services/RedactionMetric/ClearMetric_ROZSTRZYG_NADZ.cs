@@ -1,7 +1,6 @@
 using System.Linq;
 using Microsoft.Office.Interop.Word;
 using LegislatorWord.Document.UserControls.Views;
-using LegislatorWord.Document.CBLTController;
 using LegislatorWord.JALTAVEL;
 using LegislatorWord.AddIn.Behaviour;
 using Document = Microsoft.Office.Interop.Word.Document;

@@ -1,4 +1,3 @@
-using LegislatorWord.Document.CBLTController;
 using LegislatorWord.Document.UserControls.Views;
 using Microsoft.Office.Interop.Word;
 using Document = Microsoft.Office.Interop.Word.Document;

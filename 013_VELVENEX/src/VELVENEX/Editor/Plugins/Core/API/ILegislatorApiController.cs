@@ -68,6 +68,15 @@ namespace VELVENEX.Editor.Plugins.Core.API
 
         void SignPdfPades(DateTime signingDate, string pdfFilePath);
 
+        /// <summary>
+        /// The PDF of the act of a .zipx, made from its XML and attachments; returns the PDF's path. The Word add-in
+        /// opens the file itself, so it asks with <paramref name="openFile"/> false.
+        /// </summary>
+        string CreatePdfFile(string zipxFilePath, bool openFile);
+
+        /// <summary>Whether signing keeps a JALTAVEL copy of the act in its .zipx (a setting of the editor).</summary>
+        bool GetJaltavelMagicEnabled();
+
         bool CreateFirstPageJpgImage(string docxFilePath, string jpgFilePath);
 
         string GetCommandLinePrefferedFilePath(string commandLineFilePath);

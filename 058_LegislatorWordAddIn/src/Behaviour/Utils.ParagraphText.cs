@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using LegislatorWord.DocTree;
+using LegislatorWord.DocTree.Logic.Paragraph;
+using Microsoft.Office.Interop.Word;
+
+namespace LegislatorWord.AddIn.Behaviour
+{
+    using Document = Microsoft.Office.Interop.Word.Document;
+
+    public static partial class Utils
+    {
+        /// <summary>
+        /// The text of a Word paragraph as the tree reads it: the paragraph's range with the
+        /// content controls (attribute fields) that lie in it.
+        /// </summary>
+        public static IParagraphTextInEditor GetParagraphText(Microsoft.Office.Interop.Word.Application application, Document document, int paragraphNr)
+        {
+            return GetParagraphText(application, document, document.Paragraphs[paragraphNr]);
+        }
+
+        public static IParagraphTextInEditor GetParagraphText(Microsoft.Office.Interop.Word.Application application, Document document, Paragraph paragraph)
+        {
+            var text = new ParagraphTextInEditor(paragraph.Range);
+            foreach (ContentControl cc in GetContentControlsOfRange(document, paragraph.Range))
+                text.ContentControls.Add(new EditorContentControl(cc));
+            return text;
+        }
+    
+        /// <summary>
+        /// Writes a paragraph as its unit wants it: the label (number, symbol) before the text is
+        /// replaced by the unit's Value and Value2 in their formats, the text after the text is added
+        /// when missing, and with formatting the paragraph gets the unit's alignment, indents,
+        /// spacing and font. The text itself, with its notes and fields, stays. onlyChangeTextOfParagraph
+        /// writes the label alone; TextToWriteInWord replaces the whole paragraph's text.
+        /// </summary>
+        private static void SetParagraphText(Microsoft.Office.Interop.Word.Application application, Document document, int paragraphNr, IWordParagraph par,
+            Paragraph wordPar, bool withFormatting, bool onlyChangeTextOfParagraph)
+        {
+            if (par == null || par.DoNothing)
+                return;
+            Range range = wordPar.Range;
+            int start = range.Start;
+            if (!par.OnlyFormat)
+            {
+                if (par.TextToWriteInWord != null)
+                {
+                    document.Range(start, range.End - 1).Text = par.TextToWriteInWord;
+                }
+                else
+                {
+                    string current = (range.Text ?? "").TrimEnd('\r');
+                    int textStart = par.Text != null ? Math.Max(0, Math.Min(par.Text.StartRangeOfText, current.Length)) : current.Length;
+                    var labelRanges = (par.Value ?? new List<IWordParagraphRange>()).Concat(par.Value2 ?? new List<IWordParagraphRange>()).Where(r => r != null && r.Text != null).ToList();
+                    string label = string.Concat(labelRanges.Select(r => r.Text));
+                    if (current.Substring(0, textStart) != label)
+                    {
+                        document.Range(start, start + textStart).Text = label;
+                        int position = start;
+                        foreach (IWordParagraphRange labelRange in labelRanges)
+                        {
+                            if (labelRange.Format != null)
+                                FormatRange(null, labelRange.Format, position, position + labelRange.Text.Length, document);
+                            position += labelRange.Text.Length;
+                        }
+                    }
+                    string after = string.Concat((par.TextAfterText ?? new List<IWordParagraphRange>()).Where(r => r != null).Select(r => r.Text));
+                    range = wordPar.Range;
+                    current = (range.Text ?? "").TrimEnd('\r');
+                    if (after.Length > 0 && !current.EndsWith(after))
+                        document.Range(range.End - 1, range.End - 1).InsertAfter(after);
+                }
+            }
+            if (!withFormatting || onlyChangeTextOfParagraph)
+                return;
+            range = wordPar.Range;
+            string fontName = par.FontName ?? range.Font.Name;
+            float fontSize = par.FontSize > 0 ? par.FontSize : range.Font.Size;
+            SetParagraphAlignment(par.Alignment, wordPar);
+            if (par.LeftIndent != null)
+                SetIndent(false, par.LeftIndent, range, fontSize, fontName);
+            if (par.FirstLineIndent != null)
+                SetIndent(true, par.FirstLineIndent, range, fontSize, fontName);
+            SetParagraphSpacing(application, par, wordPar, fontSize);
+            if (!par.NotChangeFont)
+                SetParagraphFont(par.FontName, par.FontSize, wordPar);
+            if (par.FormatOfParagraph != null)
+                FormatRange(wordPar.Range, par.FormatOfParagraph);
+            if (par.Text != null && par.Text.FormatOfText != null)
+            {
+                range = wordPar.Range;
+                int textStart = range.Start + Math.Min(par.Text.StartRangeOfText, range.End - 1 - range.Start);
+                if (range.End - 1 > textStart)
+                    FormatRange(null, par.Text.FormatOfText, textStart, range.End - 1, document);
+            }
+        }
+    }
+}
