@@ -1,0 +1,170 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Legislator.DependencyInjection;
+using VELVENEX.Editor.Plugins.Managment;
+using VELVENEX.UI.CommandLine;
+using VELVENEX.UI.CommandLine.Model;
+using VELVENEX.UI.Forms;
+
+namespace VELVENEX.UI
+{
+    /// <summary>
+    /// The editor (VELVENEX.UI.exe). Arguments: .zipx files to open; -sign before a file signs it once it is open;
+    /// -updater says the updater or the browser host started it (the files after it are opened as any other); an .xml
+    /// file is a command-line instruction file (112), whose instructions are carried out.
+    /// </summary>
+    public static class Program
+    {
+        private static bool m_Registered;
+
+        /// <summary>
+        /// Registers the classes of the assemblies the editor loads in the container (each assembly's own registrar) and
+        /// the editor's plug-in host; a second call does nothing.
+        /// </summary>
+        public static void RegisterControllers()
+        {
+            if (m_Registered || LicenseManager.UsageMode != LicenseUsageMode.Runtime)
+            {
+                return;
+            }
+            m_Registered = true;
+            Legislator.Configuration.Program.Main();
+            Legislator.Forms.Program.Main();
+            Legislator.Security.Network.Program.Main();
+            Legislator.Security.Validators.Program.Main();
+            Legislator.BackstageViewControls.Program.Main();
+            DependencyInjectionController.Instance.Register<IPluginManagerControllerSingleton, PluginManagerControllerSingleton>(true);
+            DependencyInjectionController.Instance.Register<Legislator.BackstageViewControls.LegislatorBackstageView>();
+        }
+
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            // What a window's event throws is shown and logged; the editor goes on.
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            Application.ThreadException += (sender, e) =>
+            {
+                LegislatorApiController.Singleton.LogException(e.Exception);
+                LegislatorApiController.Singleton.ShowException(e.Exception);
+            };
+            RegisterControllers();
+            LegislatorApiController.Singleton.ConfigFileController.LoadConfigFile();
+
+            using (var form = new MainForm())
+            {
+                form.Shown += (sender, e) => OpenArguments(form, args ?? new string[0]);
+                Application.Run(form);
+            }
+            return 0;
+        }
+
+        private static void OpenArguments(MainForm form, string[] args)
+        {
+            bool sign = false;
+            bool opened = false;
+            foreach (string arg in args)
+            {
+                if (arg.Equals("-sign", StringComparison.OrdinalIgnoreCase))
+                {
+                    sign = true;
+                }
+                else if (arg.Equals("-updater", StringComparison.OrdinalIgnoreCase))
+                {
+                }
+                else if (File.Exists(arg) && Path.GetExtension(arg).ToLower() == ".xml")
+                {
+                    try
+                    {
+                        opened |= RunCommandLineFile(form, Path.GetFullPath(arg));
+                    }
+                    catch (Exception ex)
+                    {
+                        LegislatorApiController.Singleton.ShowException(ex);
+                    }
+                }
+                else if (File.Exists(arg))
+                {
+                    try
+                    {
+                        var editor = form.OpenFile(Path.GetFullPath(arg));
+                        opened = true;
+                        if (sign)
+                        {
+                            editor.Sign(false);
+                            sign = false;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        LegislatorApiController.Singleton.ShowException(ex);
+                    }
+                }
+            }
+            if (!opened)
+            {
+                form.ShowBackstageView();
+            }
+        }
+
+        /// <summary>
+        /// Carries out an instruction file: a new document at its preferred path, or the documents to open; then signing,
+        /// blocking, the PDF or HTML, the request to the official mailbox and its wizard. Returns whether a document was
+        /// opened.
+        /// </summary>
+        public static bool RunCommandLineFile(MainForm form, string commandLineFilePath)
+        {
+            var api = LegislatorApiController.Singleton;
+            ICommandLineFile file;
+            using (var controller = new CommandLineFileController(Path.GetDirectoryName(typeof(Program).Assembly.Location)))
+            {
+                file = controller.GetCommandLineFile(commandLineFilePath);
+            }
+            EditorForm editor = null;
+            if (file.CreateNewFile && file.PrefferedFilePath.IsNotNullOrEmpty())
+            {
+                var author = api.GetAuthors().FirstOrDefault(x => x.IsDefault) ?? api.GetAuthors().FirstOrDefault();
+                api.CreateDocument(file.PrefferedFilePath, CommonShared.Enumerations.LegalActType.uchwala.ToString(), author, file.DocumentNumber,
+                    file.DocumentDate, file.DocumentTitle ?? Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.DEFAULT_TITLE);
+                editor = form.OpenFile(file.PrefferedFilePath);
+            }
+            foreach (string path in new[] { file.ExistingFilePath }.Concat(file.FilesToOpen).Where(File.Exists))
+            {
+                editor = form.OpenFile(path);
+            }
+            if (editor != null)
+            {
+                if (file.SignDocument)
+                {
+                    editor.Sign(false);
+                }
+                if (file.BlockDocument)
+                {
+                    editor.BlockDocument();
+                }
+                if (file.CreatePdf)
+                {
+                    editor.ExportFileHelper.Export(Solmeren.Common.Enumerations.ExportSaveFormat.PDF);
+                }
+                if (file.CreateHtml)
+                {
+                    editor.ExportFileHelper.Export(Solmeren.Common.Enumerations.ExportSaveFormat.HTML);
+                }
+            }
+            if (file.CreateRequest && file.FilesToPublish.Count > 0)
+            {
+                api.CreateRequest(file.FilesToPublish.ToArray());
+            }
+            else if (file.OpenMineroWizard)
+            {
+                api.CreateRequest(new string[0]);
+            }
+            return editor != null;
+        }
+    }
+}
