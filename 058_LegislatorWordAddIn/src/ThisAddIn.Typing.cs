@@ -37,11 +37,14 @@ namespace LegislatorWord.AddIn
                     sel.Delete();
                 SetActiveParagraphNumberAndCount(activeDoc);
                 int nr = ActiveParagraphNr;
+                // the paragraph's label may change in the parse; the text after the cursor does not
+                int fromEnd = activeDoc.Paragraphs[nr].Range.End - sel.Start;
                 ParagraphChanged(nr, nr, false, null, false, false, false, false, null, true, false);
+                Word.Paragraph paragraph = activeDoc.Paragraphs[nr];
+                sel.SetRange(paragraph.Range.End - fromEnd, paragraph.Range.End - fromEnd);
 
                 ITreeElem<IDocumentElement> node = Tree.WordMain.GetNode(GetTreeParagraphNr(nr, activeDoc));
-                Word.Paragraph paragraph = activeDoc.Paragraphs[nr];
-                bool atEnd = sel.Start >= paragraph.Range.End - 1;
+                bool atEnd = fromEnd <= 1;
                 if (atEnd && node != null && node.Key.Text != null && node.Key.Text.IsEmptyText
                     && Tree.WordMain.ChangeLevelOnEnter(node.ParagraphNumberOnTree, true, out bool clearParagraph))
                 {

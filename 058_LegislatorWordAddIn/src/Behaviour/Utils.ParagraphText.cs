@@ -32,7 +32,8 @@ namespace LegislatorWord.AddIn.Behaviour
         /// Writes a paragraph as its unit wants it: the label (number, symbol) before the text is
         /// replaced by the unit's Value and Value2 in their formats, the text after the text is added
         /// when missing, and with formatting the paragraph gets the unit's alignment, indents,
-        /// spacing and font. The text itself, with its notes and fields, stays. onlyChangeTextOfParagraph
+        /// spacing and font. The text itself, with its notes and fields, stays, and so do the fields the label
+        /// names (its ranges with an attribute). onlyChangeTextOfParagraph
         /// writes the label alone; TextToWriteInWord replaces the whole paragraph's text.
         /// </summary>
         private static void SetParagraphText(Microsoft.Office.Interop.Word.Application application, Document document, int paragraphNr, IWordParagraph par,
@@ -51,12 +52,16 @@ namespace LegislatorWord.AddIn.Behaviour
                 else
                 {
                     string current = (range.Text ?? "").TrimEnd('\r');
-                    int textStart = par.Text != null ? Math.Max(0, Math.Min(par.Text.StartRangeOfText, current.Length)) : current.Length;
-                    var labelRanges = (par.Value ?? new List<IWordParagraphRange>()).Concat(par.Value2 ?? new List<IWordParagraphRange>()).Where(r => r != null && r.Text != null).ToList();
+                    // the label ends where the text starts; a unit without text is all label
+                    int textStart = par.Text == null || par.Text.IsEmptyText || string.IsNullOrEmpty(par.Text.Text) ? current.Length
+                        : Math.Min(par.Text.StartRangeOfText > 0 ? par.Text.StartRangeOfText : Math.Max(par.Text.EndRangeOfValue1, par.Text.EndRangeOfValue2), current.Length);
+                    var labelRanges = (par.Value ?? new List<IWordParagraphRange>()).Concat(par.Value2 ?? new List<IWordParagraphRange>()).Where(r => r != null && r.Text != null && string.IsNullOrEmpty(r.NewAttributeSymbol)).ToList();
                     string label = string.Concat(labelRanges.Select(r => r.Text));
-                    if (current.Substring(0, textStart) != label)
+                    if (current.Substring(0, textStart).TrimEnd() != label.TrimEnd())
                     {
-                        document.Range(start, start + textStart).Text = label;
+                        // typed over the old label, so that the cursor stands after the new one
+                        application.Selection.SetRange(start, start + textStart);
+                        application.Selection.TypeText(label);
                         int position = start;
                         foreach (IWordParagraphRange labelRange in labelRanges)
                         {

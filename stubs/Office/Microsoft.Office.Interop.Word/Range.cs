@@ -9,13 +9,29 @@ namespace Microsoft.Office.Interop.Word
 {
     public class Range
     {
-        internal Story Story;
+        Story story;
         int start, end;
+
+        /// <summary>The story of the range; a range on a story follows its edits.</summary>
+        internal Story Story
+        {
+            get => story;
+            set { if (story == value) return; story = value; value?.Ranges.Add(new WeakReference<Range>(this)); }
+        }
 
         internal Range(Story story, int start, int end)
         {
             Story = story;
             SetRange(start, end);
+        }
+
+        /// <summary>Follows an edit of its story: the characters from s to e were replaced by n others.</summary>
+        internal void Follow(int s, int e, int n)
+        {
+            int delta = n - (e - s);
+            start = start < s ? start : start >= e ? start + delta : s;
+            end = end <= s ? end : end >= e ? end + delta : s + n;
+            if (end < start) end = start;
         }
 
         public virtual int Start { get => start; set { start = Story.Clamp(value); if (end < start) end = start; } }

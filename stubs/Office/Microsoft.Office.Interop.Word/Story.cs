@@ -53,6 +53,8 @@ namespace Microsoft.Office.Interop.Word
         internal readonly List<CharFmt> Chars = new List<CharFmt>();
         internal readonly List<ParaFmt> Paras = new List<ParaFmt>();
         internal readonly List<Anchor> Anchors = new List<Anchor>();
+        /// <summary>The ranges on this story, which follow its edits as Word's ranges do.</summary>
+        internal readonly List<WeakReference<Range>> Ranges = new List<WeakReference<Range>>();
         internal int Version;
 
         internal Story(Document doc, WdStoryType type, ParaFmt first = null)
@@ -98,6 +100,12 @@ namespace Microsoft.Office.Interop.Word
                 a.End = a.End < s ? a.End : a.End >= e ? a.End + delta : s + text.Length;
                 if (a.End < a.Start) a.End = a.Start;
             }
+            // a range before the edit stays, one after it moves, one in the edited stretch shrinks to it; text put in at
+            // a range's start moves the range and text put in at its end stays outside it
+            Ranges.RemoveAll(w => !w.TryGetTarget(out _));
+            foreach (var w in Ranges)
+                if (w.TryGetTarget(out var r) && r.Story == this)
+                    r.Follow(s, e, text.Length);
             Version++;
             Doc?.Changed();
         }

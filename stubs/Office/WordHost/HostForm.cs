@@ -131,7 +131,7 @@ namespace WordHost
 
         /// <summary>
         /// Without a user, each modal dialog that opens is noted, printed and closed with Answer (a button with that
-        /// result, OK for Yes, else its one button), unless OnDialog answers it.
+        /// result, else its accept button for Yes and its cancel button otherwise, else its one button), unless OnDialog answers it.
         /// </summary>
         internal void AnswerDialogs(DialogResult answer)
         {
@@ -152,7 +152,7 @@ namespace WordHost
                         continue;
                     var buttons = Descendants(form).OfType<Button>().ToList();
                     var button = buttons.FirstOrDefault(b => b.DialogResult == Answer)
-                        ?? buttons.FirstOrDefault(b => Answer == DialogResult.Yes && b.DialogResult == DialogResult.OK)
+                        ?? (Answer == DialogResult.Yes ? form.AcceptButton as Button ?? buttons.FirstOrDefault(b => b.DialogResult == DialogResult.OK) : form.CancelButton as Button)
                         ?? buttons.FirstOrDefault(b => b.DialogResult != DialogResult.None);
                     if (button != null) button.PerformClick();
                     else form.DialogResult = Answer;
