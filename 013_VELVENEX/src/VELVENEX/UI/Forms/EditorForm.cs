@@ -211,9 +211,11 @@ namespace VELVENEX.UI.Forms
             ZipxConf.InternalRelations = m_Zipx.GetConfigFile<InternalRelations>();
         }
 
+        /// <summary>
+        /// The footnotes as the package holds them, after a plug-in wrote them.
+        /// </summary>
         public void ReloadFootnotes()
         {
-            m_Zipx.ExtractAll(FileName, forceExtractAll: true);
             ZipxConf.Footnotes = m_Zipx.GetConfigFile<Footnotes>();
         }
 
