@@ -10,15 +10,16 @@ using Solmeren.OfficeMailbox.Forms.Models;
 using Solmeren.OfficeMailbox.Forms.Presentation.Views.Controls;
 using Solmeren.OfficeMailbox.Providers.LegalActs;
 using Solmeren.OfficeMailbox.Request;
-using Solmeren.OfficeMailbox.RequestPdfModel;
+using Solmeren.OfficeMailbox.Common;
 using Solmeren.OfficeMailbox.Services;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 using Solmeren.OfficeMailbox.RequestPdf;
-using Solmeren.OfficeMailbox.RequestPdf.Models;
-using EventArgs = Solmeren.Common.Interfeces.EventArgs;
+using Solmeren.OfficeMailbox.RequestPdf.Model;
+using EventArgs = System.EventArgs;
 
 namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
 {
+    using ArchivePackage = Solmeren.ArchivePackages.ArchivePackage;
     /// <summary>
     /// Presenter for the last step: signing, saving and PDF preview of the request inside the
     /// archive package.
