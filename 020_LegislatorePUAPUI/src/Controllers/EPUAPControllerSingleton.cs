@@ -21,6 +21,8 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Solmeren.ePUAP.Client.FileRepo;
 using Solmeren.ePUAP.Models.Service;
+using AddressModel = Solmeren.ePUAP.Models.Service.AddressModel;
+using AttachmentModel = Solmeren.ePUAP.Models.Service.AttachmentModel;
 using Solmeren.OfficeMailbox.RequestPdf.Model;
 using Legislator.ePUAP.UI.Controls;
 

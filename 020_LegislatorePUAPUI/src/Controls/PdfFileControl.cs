@@ -302,7 +302,7 @@ namespace Legislator.ePUAP.UI.Controls
             // regulation" for every other type.
             if (Title.IsNullOrEmpty() && mineroRequest.TitleRequired)
             {
-                if (this.LegalActType == LegalActType.Oświadczenie || this.LegalActType == LegalActType.ZaproszenieDoZlozeniaDeklaracji)
+                if (this.LegalActType == LegalActType.oswiadczenie || this.LegalActType == LegalActType.ZaproszenieDoZlozeniaDeklaracji)
                 {
                     throw new Exception("Nie wpisano tytułu dokumentu!");
                 }

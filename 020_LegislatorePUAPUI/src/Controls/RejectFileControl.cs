@@ -185,7 +185,7 @@ namespace Legislator.ePUAP.UI.Controls
                     Id = description.Id,
                     AdditionalReceiver = xml.Attribute("AdditionalReceiver")?.Value,
                     Date = description.Date.ToDateTime(),
-                    LegalActType = legalActType.HasValue ? legalActType.Value : LegalActType.Nieokreslony,
+                    LegalActType = legalActType.HasValue ? legalActType.Value : LegalActType.nieokreslony,
                     LegislativeBodyNominative = description.LegislativeBodyNominative,
                     Name = xml.Attribute("nazwaPliku")?.Value,
                     Number = description.Number,

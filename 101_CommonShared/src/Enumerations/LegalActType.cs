@@ -1106,6 +1106,35 @@ namespace CommonShared.Enumerations
         zastrzezenie_pokontrolone,
 
         /// <summary>
+        /// A letter: the default kind of a PDF attachment in the official-mailbox request wizard (020).
+        /// </summary>
+        [Display(Name = "Pismo")]
+        [Description("Pismo")]
+        [GenetiveName("pisma")]
+        [Category("Pisma")]
+        [PluralName("Pisma")]
+        [Accusative("pismo")]
+        [ElementName("pismo")]
+        [XmlEnum("pismo")]
+        [EnumMember(Value = "pismo")]
+        Pismo,
+
+        /// <summary>
+        /// An invitation to submit a declaration, the attachment of an announcement of a group of deputies'
+        /// voting intentions (020).
+        /// </summary>
+        [Display(Name = "Zaproszenie do złożenia deklaracji")]
+        [Description("Zaproszenie do złożenia deklaracji")]
+        [GenetiveName("zaproszenia do złożenia deklaracji")]
+        [Category("Zaproszenia do złożenia deklaracji")]
+        [PluralName("Zaproszenia do złożenia deklaracji")]
+        [Accusative("zaproszenie do złożenia deklaracji")]
+        [ElementName("zaproszenie-do-zlozenia-deklaracji")]
+        [XmlEnum("zaproszenie-do-zlozenia-deklaracji")]
+        [EnumMember(Value = "zaproszenie-do-zlozenia-deklaracji")]
+        ZaproszenieDoZlozeniaDeklaracji,
+
+        /// <summary>
         /// none is explicitly -1, so it sits outside the 0-based run of the other members. The
         /// default value of the enum, 0, is therefore ustawa, not none. Code that treats
         /// default(LegalActType) as "unset" would read it as ustawa.

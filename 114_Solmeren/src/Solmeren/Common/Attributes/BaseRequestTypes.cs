@@ -14,5 +14,8 @@ namespace Solmeren.Common.Attributes
         RIO,
         [Symbol("" )]
         Other,
+        // A free-form letter with no category of its own (the request wizard's eNadzór letter, 020).
+        [Symbol("")]
+        Free,
     }
 }
