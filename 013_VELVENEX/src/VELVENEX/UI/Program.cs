@@ -37,6 +37,7 @@ namespace VELVENEX.UI
             Legislator.Security.Network.Program.Main();
             Legislator.Security.Validators.Program.Main();
             Legislator.BackstageViewControls.Program.Main();
+            Legislator.ePUAP.UI.Ioc.Program.Main();
             DependencyInjectionController.Instance.Register<IPluginManagerControllerSingleton, PluginManagerControllerSingleton>(true);
             DependencyInjectionController.Instance.Register<Legislator.BackstageViewControls.LegislatorBackstageView>();
         }
