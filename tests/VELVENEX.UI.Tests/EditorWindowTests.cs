@@ -92,6 +92,24 @@ namespace VELVENEX.UI.Tests
         }
 
         [Fact]
+        public void PrintingMakesThePdfOfTheEditorsTextAndTheFullExportThatOfTheActBesideIt()
+        {
+            var form = ShowMainForm();
+            var editor = form.OpenFile(CreateAct());
+            editor.Editor.Document.AppendText(" Tekst dopisany.");
+
+            string printed = editor.ExportFileHelper.ExportToPdfFile(Directory.CreateDirectory(Path.Combine(Root, "druk")).FullName);
+            string exported = editor.ExportFileHelper.Export(Solmeren.Common.Enumerations.ExportSaveFormat.FULL_PDF);
+
+            var print = new iTextSharp.text.pdf.PdfReader(printed);
+            Assert.Contains("Tekst dopisany.", System.Text.Encoding.GetEncoding(1252).GetString(print.GetPageContent(1)));
+            // The act's own layout (VELVENEX.Export): a PDF of its own, beside the package.
+            Assert.True(new iTextSharp.text.pdf.PdfReader(exported).NumberOfPages >= 1);
+            Assert.Equal(Path.ChangeExtension(editor.FileName, "pdf"), exported);
+            Assert.False(editor.Modified);
+        }
+
+        [Fact]
         public void ABlockedDocumentOpensReadOnlyAndIsNotSaved()
         {
             string zipx = CreateAct();

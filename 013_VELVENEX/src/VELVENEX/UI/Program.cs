@@ -38,6 +38,7 @@ namespace VELVENEX.UI
             Legislator.Security.Validators.Program.Main();
             Legislator.BackstageViewControls.Program.Main();
             Legislator.ePUAP.UI.Ioc.Program.Main();
+            VELVENEX.Editor.Process.Program.Main();
             DependencyInjectionController.Instance.Register<IPluginManagerControllerSingleton, PluginManagerControllerSingleton>(true);
             DependencyInjectionController.Instance.Register<Legislator.BackstageViewControls.LegislatorBackstageView>();
         }

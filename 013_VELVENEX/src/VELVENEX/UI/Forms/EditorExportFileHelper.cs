@@ -11,8 +11,9 @@ namespace VELVENEX.UI.Forms
 {
     /// <summary>
     /// Export of an editor's document (backstage's Export and Print): the editor's own text written as PDF, DOCX, RTF,
-    /// HTML or plain text beside the package, or into the folder given. The official layouts of the act (the journal's
-    /// PDF, EDAP, the Magic document) are VELVENEX.Export's (issue 15) and are not done here.
+    /// HTML or plain text beside the package, or into the folder given; the act of the package with its attachments in
+    /// the layout of VELVENEX.Export (ControllerLegislator) as the full PDF and as PDF/A. EDAP, XPS, ODT and the Magic
+    /// document are not made.
     /// </summary>
     public class EditorExportFileHelper : IExportFileHelper
     {
@@ -42,7 +43,24 @@ namespace VELVENEX.UI.Forms
 
         public string ExportToPdf1aFile()
         {
-            throw new NotSupportedException("Eksport do PDF/A należy do VELVENEX.Export.");
+            return ExportAct(null);
+        }
+
+        /// <summary>
+        /// The act of the saved package with its attachments as a PDF, by VELVENEX.Export.
+        /// </summary>
+        private string ExportAct(string dir)
+        {
+            if (m_Form.Modified)
+            {
+                m_Form.Save(true, false, true);
+            }
+            string pdf = FilePath(dir, "pdf");
+            using (var controller = new VELVENEX.Export.ControllerLegislator())
+            {
+                controller.ExportZipx(m_Form.Zipx, pdf, ExportSaveFormat.PDF);
+            }
+            return pdf;
         }
 
         public string Export(ExportSaveFormat format)
@@ -61,6 +79,9 @@ namespace VELVENEX.UI.Forms
             {
                 case ExportSaveFormat.PDF:
                     return ExportToPdfFile(dir);
+                case ExportSaveFormat.FULL_PDF:
+                case ExportSaveFormat.PDF2BIP:
+                    return ExportAct(dir);
                 case ExportSaveFormat.DOCX:
                     return Save(dir, "docx", RichFormat.OpenXml);
                 case ExportSaveFormat.RTF:
@@ -70,7 +91,7 @@ namespace VELVENEX.UI.Forms
                 case ExportSaveFormat.TXT:
                     return Save(dir, "txt", RichFormat.PlainText);
                 default:
-                    throw new NotSupportedException("Eksport do formatu " + format + " należy do VELVENEX.Export.");
+                    throw new NotSupportedException("Eksport do formatu " + format + " nie jest dostępny.");
             }
         }
 
@@ -105,22 +126,22 @@ namespace VELVENEX.UI.Forms
 
         public void ShowXpsPreview()
         {
-            throw new NotSupportedException("Podgląd XPS należy do VELVENEX.Export.");
+            throw new NotSupportedException("Podgląd XPS nie jest dostępny.");
         }
 
         public void ShowOdtPreview()
         {
-            throw new NotSupportedException("Podgląd ODT należy do VELVENEX.Export.");
+            throw new NotSupportedException("Podgląd ODT nie jest dostępny.");
         }
 
         public void ExportToEdap()
         {
-            throw new NotSupportedException("Eksport do EDAP należy do VELVENEX.Export.");
+            throw new NotSupportedException("Eksport do EDAP nie jest dostępny.");
         }
 
         public void ExportToMagic()
         {
-            throw new NotSupportedException("Eksport do dokumentu Magic należy do VELVENEX.Export.");
+            throw new NotSupportedException("Eksport do dokumentu Magic nie jest dostępny.");
         }
 
         /// <summary>
