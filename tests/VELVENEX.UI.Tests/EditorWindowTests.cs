@@ -110,6 +110,28 @@ namespace VELVENEX.UI.Tests
         }
 
         [Fact]
+        public void AnInstructionFileMakesTheNewDocumentWhereItAsksAndTheSavedPathGoesBackIntoIt()
+        {
+            string preferred = Path.Combine(Root, "nowa.zipx"), instructions = Path.Combine(Root, "polecenie.xml");
+            using (var commandLine = new VELVENEX.UI.CommandLine.CommandLineFileController(EditorDirectory))
+            {
+                var file = commandLine.CreateNewFile(preferred);
+                file.DocumentNumber = "XV/1/2024";
+                file.DocumentDate = new DateTime(2024, 7, 1);
+                commandLine.SaveCommandLineFile(file, instructions);
+            }
+            var form = ShowMainForm();
+
+            Assert.True(VELVENEX.UI.Program.RunCommandLineFile(form, instructions));
+
+            Assert.Equal(preferred, form.ActiveEditor.FileName);
+            Assert.Equal("XV/1/2024", LegislatorApiController.Singleton.GetLegalActMetadata(preferred).Number);
+            string saved = Path.Combine(Root, "zapisana.zipx");
+            LegislatorApiController.Singleton.SaveCommandLineFilePath(instructions, saved, true);
+            Assert.Equal(saved, LegislatorApiController.Singleton.GetCommandLinePrefferedFilePath(instructions));
+        }
+
+        [Fact]
         public void ABlockedDocumentOpensReadOnlyAndIsNotSaved()
         {
             string zipx = CreateAct();
