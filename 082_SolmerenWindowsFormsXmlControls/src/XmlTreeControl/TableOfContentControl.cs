@@ -241,9 +241,9 @@ namespace Solmeren.WindowsForms.XmlControls.XmlTreeControl
         {
 
             RedactionalUnit unit = SelectedNode.Unit;
-            // Change history is hidden for text, attachment and regulation-basis units, whether or
-            // not the document is locked.
-            btnTrackingChangesReport.Visibility = unit == RedactionalUnit.Text || unit == RedactionalUnit.Attachment || unit == RedactionalUnit.RegulationBasis ? BarItemVisibility.Never : BarItemVisibility.Always;
+            // Change history is hidden for attachment and justification units, whether or not the
+            // document is locked.
+            btnTrackingChangesReport.Visibility = unit == RedactionalUnit.Zalacznik || unit == RedactionalUnit.Uzasadnienie ? BarItemVisibility.Never : BarItemVisibility.Always;
 
             if (documentIsLockedOrSigned)
             {
@@ -312,12 +312,12 @@ namespace Solmeren.WindowsForms.XmlControls.XmlTreeControl
                     }
                     Xml = newXml;
                 }
-                else if (xml.Name.LocalName.Equals(RedactionalUnit.Attachment.GetElementName()))
+                else if (xml.Name.LocalName.Equals(RedactionalUnit.Zalacznik.GetElementName()))
                 {
                     if (Xml.HasElement("zalaczniki"))
                     {
                         XElement attachments = Xml.GetElement(false, "zalaczniki");
-                        XElement attachmentToReplace = attachments.Descendants().Where(x => x.Name.LocalName.Equals(RedactionalUnit.Attachment.GetElementName()) && x.Attribute("id").Value().Equals(xml.Attribute("id").Value())).FirstOrDefault();
+                        XElement attachmentToReplace = attachments.Descendants().Where(x => x.Name.LocalName.Equals(RedactionalUnit.Zalacznik.GetElementName()) && x.Attribute("id").Value().Equals(xml.Attribute("id").Value())).FirstOrDefault();
 
                         if (attachmentToReplace.IsNotNull())
                         {
@@ -335,7 +335,7 @@ namespace Solmeren.WindowsForms.XmlControls.XmlTreeControl
                         Xml.Add(xml);
                     }
                 }
-                else if (xml.Name.LocalName.Equals(RedactionalUnit.RegulationBasis.GetElementName()))
+                else if (xml.Name.LocalName.Equals(RedactionalUnit.Uzasadnienie.GetElementName()))
                 {
                     if (Xml.HasElement("uzasadnienie"))
                     {
@@ -360,8 +360,8 @@ namespace Solmeren.WindowsForms.XmlControls.XmlTreeControl
         }
 
         /// <summary>
-        /// Handles direct children of "zalaczniki" and top-level tab elements. Only the four
-        /// attachment or comment kinds become nodes; anything else is skipped together with its
+        /// Handles direct children of "zalaczniki" and top-level tab elements. Only the two
+        /// attachment kinds and amendment markers become nodes; anything else is skipped together with its
         /// subtree. Their own id is passed down so that nested units know which attachment they
         /// belong to.
         /// </summary>
@@ -370,12 +370,11 @@ namespace Solmeren.WindowsForms.XmlControls.XmlTreeControl
             foreach (XElement element in elements)
             {
                 String unit = element.Name.LocalName;
-                if (unit == RedactionalUnit.AttachmentAttachment.GetElementName() ||
-                    unit == RedactionalUnit.AttachmentTable.GetElementName() ||
-                    unit == RedactionalUnit.BinaryAttachment.GetElementName() ||
-                    unit == RedactionalUnit.Comment.GetElementName())
+                if (unit == RedactionalUnit.Zalacznik.GetElementName() ||
+                    unit == RedactionalUnit.ZalacznikBinarny.GetElementName() ||
+                    unit == RedactionalUnit.ZnacznikNowelizacyjny.GetElementName())
                 {
-                    if (unit != RedactionalUnit.Comment.GetElementName())
+                    if (unit != RedactionalUnit.ZnacznikNowelizacyjny.GetElementName())
                     {
                         // m_AttachmentsCount is never reset in this class. Each Populate adds the
                         // attachments again on top of the earlier count.
@@ -389,12 +388,12 @@ namespace Solmeren.WindowsForms.XmlControls.XmlTreeControl
                     // renamed clone. The node then takes that tab's kind, while the document keeps
                     // the original element. The justification flag is checked first and wins when
                     // both are set.
-                    if (element.Name.LocalName == "zalacznik_bin" && element.Attribute("uzasadnienie").Value() == BooleanValues.Yes.GetDescription())
+                    if (element.Name.LocalName == "zalacznik_bin" && element.Attribute("uzasadnienie").Value() == BooleanValues.True.GetDescription())
                     {
                         XElement xml = element.Clone().Rename("uzasadnienie");
                         entity = new TableOfContentTreeElement(parent, xml, elementId);
                     }
-                    else if (element.Name.LocalName == "zalacznik_bin" && element.Attribute("osr").Value() == BooleanValues.Yes.GetDescription())
+                    else if (element.Name.LocalName == "zalacznik_bin" && element.Attribute("osr").Value() == BooleanValues.True.GetDescription())
                     {
                         XElement xml = element.Clone().Rename("osr");
                         entity = new TableOfContentTreeElement(parent, xml, elementId);
@@ -457,85 +456,42 @@ namespace Solmeren.WindowsForms.XmlControls.XmlTreeControl
 
         /// <summary>
         /// Decides whether an element name is shown as a node. In the amendments-only mode, no
-        /// attachment, table or annotation kinds are accepted. Comments are accepted there even
-        /// with the end-of-amendment marker text.
+        /// attachment kinds are accepted. Amendment markers are accepted there even with the
+        /// end-of-amendment marker text.
         /// </summary>
         private Boolean IsValidUnit(TableOfContentTreeElement parent, String name, String value)
         {
             if (PopulateOnlyAmendmentsUnits == false)
             {
                 return
-                    name == RedactionalUnit.TextSection.GetElementName() ||
-                    name == RedactionalUnit.Article.GetElementName() ||
-                    name == RedactionalUnit.Part.GetElementName() ||
-                    name == RedactionalUnit.Chapter.GetElementName() ||
-                    name == RedactionalUnit.Division.GetElementName() ||
-                    name == RedactionalUnit.Section.GetElementName() ||
-                    name == RedactionalUnit.Paragraph.GetElementName() ||
-                    name == RedactionalUnit.PointInDivision.GetElementName() ||
-                    name == RedactionalUnit.Point.GetElementName() ||
-                    name == RedactionalUnit.PointInArticle.GetElementName() ||
-                    name == RedactionalUnit.AlineaInParagraph.GetElementName() ||
-                    name == RedactionalUnit.AlineaInPoint.GetElementName() ||
-                    name == RedactionalUnit.Letter.GetElementName() ||
-                    name == RedactionalUnit.Indent.GetElementName() ||
-                    name == RedactionalUnit.AlineaInLetterIntroduction.GetElementName() ||
-                    name == RedactionalUnit.AlineaInIndent.GetElementName() ||
-                    (name == RedactionalUnit.Comment.GetElementName() && (value.Trim() != END_OF_AMENDMENTS)) ||
-                    name == RedactionalUnit.TextListSection.GetElementName() ||
-                    name == RedactionalUnit.TextList.GetElementName() ||
-                    name == RedactionalUnit.TextListArticle.GetElementName() ||
-                    name == RedactionalUnit.TextListArticlePoint.GetElementName() ||
-                    name == RedactionalUnit.TextListArticleLetter.GetElementName() ||
-                    name == RedactionalUnit.TextArticle.GetElementName() ||
-                    name == RedactionalUnit.TextArticlePoint.GetElementName() ||
-                    name == RedactionalUnit.TextArticleLetter.GetElementName() ||
-                    (parent != null && name == RedactionalUnit.AttachmentAttachment.GetElementName()) ||      //wyświetl podzespoły tylko dla załączników
-                    name == RedactionalUnit.TablesList.GetElementName() ||
-                    name == RedactionalUnit.AttachmentTable.GetElementName() ||
-                    name == RedactionalUnit.BinaryAttachment.GetElementName() ||
-                    name == RedactionalUnit.WordAttachment.GetElementName() ||
-                    name == RedactionalUnit.Annotation.GetElementName() ||
-                    (name == RedactionalUnit.StructuralFragment.GetElementName() && value.Trim().IsNotNullOrEmpty()) ||
-                    (name == RedactionalUnit.AttachmentAttachment.GetElementName() && value.Trim().IsNullOrEmpty()) ||       //pokaż wejścia poza załącznikiem jako linki kotwiczące
+                    name == RedactionalUnit.Artykul.GetElementName() ||
+                    name == RedactionalUnit.Czesc.GetElementName() ||
+                    name == RedactionalUnit.Rozdzial.GetElementName() ||
+                    name == RedactionalUnit.Dzial.GetElementName() ||
+                    name == RedactionalUnit.Oddzial.GetElementName() ||
+                    name == RedactionalUnit.Paragraf.GetElementName() ||
+                    name == RedactionalUnit.Punkt.GetElementName() ||
+                    name == RedactionalUnit.Litera.GetElementName() ||
+                    name == RedactionalUnit.Tiret.GetElementName() ||
+                    (name == RedactionalUnit.ZnacznikNowelizacyjny.GetElementName() && (value.Trim() != END_OF_AMENDMENTS)) ||
+                    (parent != null && name == RedactionalUnit.Zalacznik.GetElementName()) ||      //wyświetl podzespoły tylko dla załączników
+                    name == RedactionalUnit.ZalacznikBinarny.GetElementName() ||
+                    (name == RedactionalUnit.Zalacznik.GetElementName() && value.Trim().IsNullOrEmpty()) ||       //pokaż wejścia poza załącznikiem jako linki kotwiczące
                     false;
             }
             else
             {
                 return
-                    name == RedactionalUnit.TextSection.GetElementName() ||
-                    name == RedactionalUnit.Article.GetElementName() ||
-                    name == RedactionalUnit.Part.GetElementName() ||
-                    name == RedactionalUnit.Chapter.GetElementName() ||
-                    name == RedactionalUnit.Division.GetElementName() ||
-                    name == RedactionalUnit.Section.GetElementName() ||
-                    name == RedactionalUnit.Paragraph.GetElementName() ||
-                    name == RedactionalUnit.PointInDivision.GetElementName() ||
-                    name == RedactionalUnit.Point.GetElementName() ||
-                    name == RedactionalUnit.PointInArticle.GetElementName() ||
-                    name == RedactionalUnit.AlineaInParagraph.GetElementName() ||
-                    name == RedactionalUnit.AlineaInPoint.GetElementName() ||
-                    name == RedactionalUnit.Letter.GetElementName() ||
-                    name == RedactionalUnit.Indent.GetElementName() ||
-                    name == RedactionalUnit.AlineaInLetterIntroduction.GetElementName() ||
-                    name == RedactionalUnit.AlineaInIndent.GetElementName() ||
-                    name == RedactionalUnit.Comment.GetElementName() ||
-                    name == RedactionalUnit.TextListSection.GetElementName() ||
-                    name == RedactionalUnit.TextListPoint.GetElementName() ||
-                    name == RedactionalUnit.TextListLetter.GetElementName() ||
-                    name == RedactionalUnit.TextListSubPoint.GetElementName() ||
-                    name == RedactionalUnit.TextListSubLetter.GetElementName() ||
-                    name == RedactionalUnit.TextListSubSubPoint.GetElementName() ||
-                    name == RedactionalUnit.TextListSubSubLetter.GetElementName() ||
-                    name == RedactionalUnit.TextListPoint.GetElementName() ||
-                    name == RedactionalUnit.TextListSubPoint.GetElementName() ||
-                    name == RedactionalUnit.TextListSubLetter.GetElementName() ||
-                    name == RedactionalUnit.TextListSubSubPoint.GetElementName() ||
-                    name == RedactionalUnit.TextListSubSubLetter.GetElementName() ||
-                    name == RedactionalUnit.TextListArticle.GetElementName() ||
-                    name == RedactionalUnit.TextArticle.GetElementName() ||
-                    name == RedactionalUnit.TextArticlePoint.GetElementName() ||
-                    name == RedactionalUnit.TextListArticlePoint.GetElementName();
+                    name == RedactionalUnit.Artykul.GetElementName() ||
+                    name == RedactionalUnit.Czesc.GetElementName() ||
+                    name == RedactionalUnit.Rozdzial.GetElementName() ||
+                    name == RedactionalUnit.Dzial.GetElementName() ||
+                    name == RedactionalUnit.Oddzial.GetElementName() ||
+                    name == RedactionalUnit.Paragraf.GetElementName() ||
+                    name == RedactionalUnit.Punkt.GetElementName() ||
+                    name == RedactionalUnit.Litera.GetElementName() ||
+                    name == RedactionalUnit.Tiret.GetElementName() ||
+                    name == RedactionalUnit.ZnacznikNowelizacyjny.GetElementName();
             }
         }
 

@@ -213,6 +213,7 @@ namespace DevExpress.XtraBars
         public void RemoveAt(int index) { links.RemoveAt(index); OnChanged(); }
         public void Clear() { links.Clear(); OnChanged(); }
         public bool Contains(BarItem item) => links.Any(l => l.Item == item);
+        internal int IndexOf(BarItemLink link) => links.IndexOf(link);
         public IEnumerator<BarItemLink> GetEnumerator() => links.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => links.GetEnumerator();
         private void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
@@ -231,21 +232,32 @@ namespace DevExpress.XtraBars
         public bool BeginGroup { get; }
         public bool Visible { get; } = true;
         public BarItemPaintStyle PaintStyle { get; }
+        internal BarItemLink Link { get; set; }
     }
 
+    /// <summary>
+    /// The designer's links. They stay after initialisation, since code inserts into them later and
+    /// initialises again (010's tree adds its buttons so): each is linked once, after the link of the
+    /// one before it.
+    /// </summary>
     public class LinksInfo : Collection<LinkPersistInfo>
     {
         public void AddRange(LinkPersistInfo[] infos) { foreach (var info in infos) Add(info); }
 
         internal void MoveTo(BarItemLinkCollection links)
         {
+            int index = 0;
             foreach (var info in this)
             {
-                var link = links.Add(info.Item, info.BeginGroup);
-                link.Visible = info.Visible;
-                link.PaintStyle = info.PaintStyle;
+                if (info.Link == null)
+                {
+                    info.Link = links.Insert(Math.Min(index, links.Count), info.Item);
+                    info.Link.BeginGroup = info.BeginGroup;
+                    info.Link.Visible = info.Visible;
+                    info.Link.PaintStyle = info.PaintStyle;
+                }
+                index = links.IndexOf(info.Link) + 1;
             }
-            Clear();
         }
     }
 
@@ -305,7 +317,16 @@ namespace DevExpress.XtraBars
         public BarItem this[string name] => InnerList.Cast<BarItem>().FirstOrDefault(i => i.Name == name);
         public int Add(BarItem item) => List.Contains(item) ? List.IndexOf(item) : List.Add(item);
         public void AddRange(BarItem[] items) { foreach (var item in items) Add(item); }
-        public void Remove(BarItem item) => List.Remove(item);
+        /// <summary>An item removed from the manager leaves its bars too.</summary>
+        public void Remove(BarItem item)
+        {
+            List.Remove(item);
+            foreach (Bar bar in manager.Bars)
+            {
+                bar.ItemLinks.Remove(item);
+                foreach (var info in bar.LinksPersistInfo.Where(i => i.Item == item).ToList()) bar.LinksPersistInfo.Remove(info);
+            }
+        }
         public bool Contains(BarItem item) => List.Contains(item);
         public List<BarItem> ToList() => InnerList.Cast<BarItem>().ToList();
         protected override void OnInsertComplete(int index, object value) { if (manager != null) ((BarItem)value).Manager = manager; }
