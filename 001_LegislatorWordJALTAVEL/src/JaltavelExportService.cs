@@ -3,7 +3,6 @@ using LegislatorWord.Document.Main.Providers;
 using LegislatorWord.Document.UserSettings;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
-using LegislatorWord.JALTAVEL.Logic.Templete;
 using LegislatorWord.JALTAVEL.Templete;
 using LegislatorWord.JALTAVEL.TreeProcess;
 using LegislatorWord.JALTAVEL.TreeProcess.UnitsElements.MetricElements;

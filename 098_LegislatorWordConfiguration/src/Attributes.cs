@@ -21,19 +21,19 @@ namespace LegislatorWord.Configuration
             int sortOrderIndex = 1;
 
             // Place is the first field and gets sort order 1.
-            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, required: true, "Miejscowość", "miejscowosc", false, "wprowadź miejscowość"));
+            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Miejscowość", "miejscowosc", false, "wprowadź miejscowość"));
 
             IDocGroupAttribute attribute;
 
             attribute = new DocGroupAttribute(sortOrderIndex++, "Typ dokumentu", "typ_dokumentu", true, true);
             docGroupAttributes.Add(attribute);
 
-            attribute = new DocGroupAttribute(sortOrderIndex++, required: true, "Data dokumentu", "data_dokumentu", AttributeType.Date, true, true, "................");
+            attribute = new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Data dokumentu", "data_dokumentu", AttributeType.date, true, true, "................");
             IXmlConfig xmlConfig = new XmlConfig("metryka", "data");
             attribute.XmlConfigs.Add(xmlConfig);
             docGroupAttributes.Add(attribute);
 
-            attribute = new DocGroupAttribute(sortOrderIndex++, required: true, "Organ wydający", "organ_wydajacy", true, false, "wpisz nazwę organu wydającego");
+            attribute = new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Organ wydający", "organ_wydajacy", true, false, "wpisz nazwę organu wydającego");
             xmlConfig = new XmlConfig("metryka", "organ-wydajacy");
             attribute.XmlConfigs.Add(xmlConfig);
             xmlConfig = new XmlConfig("organ-wydajacy");
@@ -43,20 +43,20 @@ namespace LegislatorWord.Configuration
             attribute.XmlConfigs.Add(xmlConfig);
             docGroupAttributes.Add(attribute);
 
-            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, required: true, "Znak sprawy", "znak_sprawy", false, true, "wprowadź znak sprawy"));
-            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, required: false, "Sygnatura akt", "sygnatura", false, true, "wprowadź sygnaturę"));
+            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Znak sprawy", "znak_sprawy", false, true, "wprowadź znak sprawy"));
+            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: false, "Sygnatura akt", "sygnatura", false, true, "wprowadź sygnaturę"));
 
             // Multiple is set on a field here and on the party and signature fields; what each
             // value means is defined by the attribute type.
-            attribute = new DocGroupAttribute(sortOrderIndex++, required: true, "Adresat", "adresat", false, true, "wprowadź adresata"); attribute.Multiple = 1;
+            attribute = new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Adresat", "adresat", false, true, "wprowadź adresata"); attribute.Multiple = 1;
             docGroupAttributes.Add(attribute);
 
-            attribute = new DocGroupAttribute(sortOrderIndex++, required: true, "Nr dokumentu", "nr_dokumentu", false, true, "..........");
+            attribute = new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Nr dokumentu", "nr_dokumentu", false, true, "..........");
             xmlConfig = new XmlConfig("metryka", "numer");
             attribute.XmlConfigs.Add(xmlConfig);
             docGroupAttributes.Add(attribute);
 
-            attribute = new DocGroupAttribute(sortOrderIndex++, required: true, "Przedmiot regulacji", "przedmiot_regulacji", AttributeType.MultiParagraph, false, true, "w sprawie - określ przedmiot regulacji");
+            attribute = new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Przedmiot regulacji", "przedmiot_regulacji", AttributeType.memo, false, true, "w sprawie - określ przedmiot regulacji");
             // This config is a child "tytul" element under "metryka" that stores only the field's
             // value.
             xmlConfig = new XmlConfig("tytul"); xmlConfig.SaveOnlyAttributeValue = true; xmlConfig.ParentName = "metryka";
@@ -65,7 +65,7 @@ namespace LegislatorWord.Configuration
 
             // Two configs are added to this field: the one left in xmlConfig from the
             // regulation-subject field above, then a new one for "strona-porozumienia".
-            attribute = new DocGroupAttribute(sortOrderIndex++, required: false, "Strona porozumienia/umowy", "strona", true, "wprowadź stronę"); attribute.Multiple = 2;
+            attribute = new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: false, "Strona porozumienia/umowy", "strona", true, "wprowadź stronę"); attribute.Multiple = 2;
             attribute.ClearAttributeInCreatingTemplate = true;
             attribute.XmlConfigs.Add(xmlConfig);
             xmlConfig = new XmlConfig("strona-porozumienia");
@@ -73,25 +73,25 @@ namespace LegislatorWord.Configuration
             attribute.XmlConfigs.Add(xmlConfig);
             docGroupAttributes.Add(attribute);
 
-            attribute = new DocGroupAttribute(sortOrderIndex++, required: true, "Podstawa prawna", "podstawa_prawna", AttributeType.MultiParagraph, false, false, "wprowadź podstawę prawną");
-            xmlConfig = new XmlConfig("podstawa-prawna", XmlConfig.ValueTypes.IndentedParagraph);
+            attribute = new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Podstawa prawna", "podstawa_prawna", AttributeType.memo, false, false, "wprowadź podstawę prawną");
+            xmlConfig = new XmlConfig("podstawa-prawna", XmlConfig.ValueTypes.formattedText);
             attribute.XmlConfigs.Add(xmlConfig);
             docGroupAttributes.Add(attribute);
 
-            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, required: true, "Rozstrzygnięcie/sentencja", "rozstrzygniecie", false, false, "wprowadź rozstrzygnięcie"));
+            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Rozstrzygnięcie/sentencja", "rozstrzygniecie", false, false, "wprowadź rozstrzygnięcie"));
 
             // The signature is a root field with child fields. The given name, surname, function
             // and title fields below name "podpis" as their parent symbol.
-            attribute = new DocGroupAttribute(sortOrderIndex++, required: true, "Podpis", "podpis", true); attribute.RootAttribute = true; attribute.Multiple = 1;
-            xmlConfig = new XmlConfig("podpis", XmlConfig.ValueTypes.Default);
+            attribute = new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Podpis", "podpis", true); attribute.RootAttribute = true; attribute.Multiple = 1;
+            xmlConfig = new XmlConfig("podpis", XmlConfig.ValueTypes.text);
             xmlConfig.ParentName = "podpisy";
             // With this flag off, the signature's first paragraph is not written as plain text.
             xmlConfig.SaveFirstParagraphAsText = false;
             attribute.XmlConfigs.Add(xmlConfig);
             docGroupAttributes.Add(attribute);
 
-            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, required: true, "Data projektu", "data_projekt", AttributeType.Date, true, true, "................"));
-            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, required: true, "Numer projektu", "projekt_nr", false, "wprowadź numer projektu"));
+            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Data projektu", "data_projekt", AttributeType.date, true, true, "................"));
+            docGroupAttributes.Add(new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: true, "Numer projektu", "projekt_nr", false, "wprowadź numer projektu"));
 
             // Each signature part writes to its own element under "podpis": imie, nazwisko,
             // funkcja and tytul.

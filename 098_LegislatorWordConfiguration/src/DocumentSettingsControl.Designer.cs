@@ -19,7 +19,7 @@ namespace LegislatorWord.Configuration
 
         private void cbLineSpacing_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            label15.Visible = label16.Visible = numLineSpacing.Visible = cbLineSpacing.LineSpacingType == Paragraph_LineSpacingRule.SpacingType.MultipleForMM;
+            label15.Visible = label16.Visible = numLineSpacing.Visible = cbLineSpacing.LineSpacingType == Paragraph_LineSpacingRule.SpacingType.Exactly;
         }
 
         public float FontSize { get { return (float)numSize.Value; } set { numSize.Value = (decimal)value; } }
@@ -33,7 +33,7 @@ namespace LegislatorWord.Configuration
             get
             {
                 IParagraph_LineSpacingRule r = new Paragraph_LineSpacingRule(cbLineSpacing.LineSpacingType);
-                if (r.Type == Paragraph_LineSpacingRule.SpacingType.MultipleForMM)
+                if (r.Type == Paragraph_LineSpacingRule.SpacingType.Exactly)
                     r.ValueInPoints = (float)numLineSpacing.Value;
                 return r;
             }
@@ -42,14 +42,14 @@ namespace LegislatorWord.Configuration
                 if (value != null)
                 {
                     cbLineSpacing.LineSpacingType = value.Type;
-                    if (value.Type == Paragraph_LineSpacingRule.SpacingType.MultipleForMM)
+                    if (value.Type == Paragraph_LineSpacingRule.SpacingType.Exactly)
                     {
                         numLineSpacing.Value = (decimal)value.ValueInPoints;
                     }
                 }
                 else
                 {
-                    cbLineSpacing.LineSpacingType = Paragraph_LineSpacingRule.SpacingType.Single;
+                    cbLineSpacing.LineSpacingType = Paragraph_LineSpacingRule.SpacingType.One;
                     numLineSpacing.Value = 0;
                 }
             }
@@ -147,7 +147,7 @@ namespace LegislatorWord.Configuration
             // 
             // cbAlignment
             // 
-            this.cbAlignment.Alignment = Paragraph_Alignment.AlignmentType.UnSet;
+            this.cbAlignment.Alignment = Paragraph_Alignment.AlignmentType.none;
             this.cbAlignment.Location = new System.Drawing.Point(150, 60);
             this.cbAlignment.Name = "cbAlignment";
             this.cbAlignment.Size = new System.Drawing.Size(191, 21);
@@ -162,7 +162,7 @@ namespace LegislatorWord.Configuration
             // 
             // cbLineSpacing
             // 
-            this.cbLineSpacing.LineSpacingType = Paragraph_LineSpacingRule.SpacingType.Single;
+            this.cbLineSpacing.LineSpacingType = Paragraph_LineSpacingRule.SpacingType.One;
             this.cbLineSpacing.Location = new System.Drawing.Point(150, 87);
             this.cbLineSpacing.Name = "cbLineSpacing";
             this.cbLineSpacing.Size = new System.Drawing.Size(102, 21);

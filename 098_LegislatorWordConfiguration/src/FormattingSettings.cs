@@ -91,8 +91,8 @@ namespace LegislatorWord.Configuration
                 Formatting_Document doc = new Formatting_Document();
                 doc.FontSize = 11;
                 doc.FontName = "Times New Roman";
-                doc.Alignment = Paragraph_Alignment.AlignmentType.Justify;
-                doc.LineSpacing = new Paragraph_LineSpacingRule(Paragraph_LineSpacingRule.SpacingType.Auto);
+                doc.Alignment = Paragraph_Alignment.AlignmentType.justified;
+                doc.LineSpacing = new Paragraph_LineSpacingRule(Paragraph_LineSpacingRule.SpacingType.None);
                 uSet.DocumentSettings = doc;
 
                 // The list order matches the order of units in an act. GetSettings returns the
@@ -224,7 +224,7 @@ namespace LegislatorWord.Configuration
 
             SetFont(sEl, s);
 
-            if(s.Alignment != Paragraph_Alignment.AlignmentType.Undefined)
+            if(s.Alignment != Paragraph_Alignment.AlignmentType.none)
                 sEl.Paragraph_Alignment.Type = s.Alignment;
 
             // Only positive indents are applied. A value of 0 keeps the element's existing indent
@@ -249,7 +249,7 @@ namespace LegislatorWord.Configuration
         /// </summary>
         public static void SetUnitProperties(IStructureElement sEl, IFormatting_ElementStructure s)
         {
-            if (s.Alignment != Paragraph_Alignment.AlignmentType.Undefined)
+            if (s.Alignment != Paragraph_Alignment.AlignmentType.none)
                 sEl.Paragraph_Alignment.Type = s.Alignment;
 
             sEl.LineSpacingRule = s.LineSpacing;

@@ -1,6 +1,6 @@
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Logic.Paragraph.RangeFormat;
+using static LegislatorWord.DocTree.Logic.Paragraph.RangeFormat;
 
 namespace LegislatorWord.Configuration
 {
@@ -76,9 +76,9 @@ namespace LegislatorWord.Configuration
         {
             this.ElementType = elementType;
             this.FontStyle = FormattingSettings.FontStyle.regular;
-            this.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Left;
-            this.LineSpacing = new Paragraph_LineSpacingRule(Paragraph_LineSpacingRule.SpacingType.SingleAndHalf);
-            this.UpperCaseType = UpperCaseType.None;
+            this.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.left;
+            this.LineSpacing = new Paragraph_LineSpacingRule(Paragraph_LineSpacingRule.SpacingType.OneAndHalf);
+            this.UpperCaseType = UpperCaseType.none;
         }
 
 
@@ -89,7 +89,7 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_TypDokumentu()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.typDokumentu);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.FontStyle = FormattingSettings.FontStyle.bold;
             formatting.SpaceBefore = 18;
             formatting.SpaceAfter = 12;
@@ -104,11 +104,11 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_OrganWydajacy()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.organWydajacy);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.FontStyle = FormattingSettings.FontStyle.bold;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.Large;
+            formatting.UpperCaseType = UpperCaseType.all;
             formatting.FontSpacing = 1.10f;
             return formatting;
         }
@@ -116,10 +116,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_DataDokumentu()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.dataDokumentu);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.None;
+            formatting.UpperCaseType = UpperCaseType.none;
             return formatting;
         }
 
@@ -127,7 +127,7 @@ namespace LegislatorWord.Configuration
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.przedmiotRegulacji);
             formatting.FontStyle = FormattingSettings.FontStyle.bold;
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
             return formatting;
@@ -140,18 +140,18 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_PodstawaPrawna()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.podstawaPrawna);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Justified;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.justified;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
             formatting.FirstLineIdentInCm = 0.75f;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             return formatting;
         }
 
         public static Formatting_ElementStructure Settings_Preambula()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.preambula);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Justified;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.justified;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
             formatting.FirstLineIdentInCm = 0.75f;
@@ -165,10 +165,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Czesc()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.czesc);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.DisplaySymbol = "Część";
             return formatting;
         }
@@ -176,10 +176,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_CzescTytul()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.czescTytul);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.FontStyle = FormattingSettings.FontStyle.bold;
             return formatting;
         }
@@ -187,10 +187,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Ksiega()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.ksiega);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.DisplaySymbol = "Księga";
             return formatting;
         }
@@ -198,10 +198,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_KsiegaTytul()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.ksiegaTytul);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.FontStyle = FormattingSettings.FontStyle.bold;
             return formatting;
         }
@@ -209,10 +209,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Tytul()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.tytul);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.DisplaySymbol = "Tytuł";
             return formatting;
         }
@@ -220,10 +220,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_TytulTytul()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.tytulTytul);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.FontStyle = FormattingSettings.FontStyle.bold;
             return formatting;
         }
@@ -231,10 +231,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Dzial()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.dzial);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.DisplaySymbol = "Dział";
             return formatting;
         }
@@ -242,10 +242,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_DzialTytul()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.dzialTytul);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.FontStyle = FormattingSettings.FontStyle.bold;
             return formatting;
         }
@@ -253,10 +253,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Rozdzial()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.rozdzial);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.DisplaySymbol = "Rozdział";
             return formatting;
         }
@@ -264,10 +264,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_RozdzialTytul()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.rozdzialTytul);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.FontStyle = FormattingSettings.FontStyle.bold;
             return formatting;
         }
@@ -275,10 +275,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Oddzial()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.oddzial);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.DisplaySymbol = "Oddział";
             return formatting;
         }
@@ -286,10 +286,10 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_OddzialTytul()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.oddzialTytul);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Center;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.center;
             formatting.SpaceBefore = 12;
             formatting.SpaceAfter = 12;
-            formatting.UpperCaseType = UpperCaseType.FirstLetterUpCase;
+            formatting.UpperCaseType = UpperCaseType.firstLetter;
             formatting.FontStyle = FormattingSettings.FontStyle.bold;
             return formatting;
         }
@@ -301,7 +301,7 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Artykul()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.artykul);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Justified;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.justified;
             formatting.UnitBolded = true;
             formatting.SpaceBefore = 9;
             formatting.SpaceAfter = 6;
@@ -311,7 +311,7 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Paragraf()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.paragraf);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Justified;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.justified;
             formatting.UnitBolded = true;
             formatting.SpaceBefore = 9;
             formatting.SpaceAfter = 6;
@@ -324,7 +324,7 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Ustep()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.ustep);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Justified;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.justified;
             formatting.UnitBolded = false;
             formatting.SpaceBefore = 9;
             formatting.SpaceAfter = 6;
@@ -334,7 +334,7 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Punkt()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.punkt);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Justified;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.justified;
             formatting.UnitBolded = false;
             formatting.SpaceBefore = 6;
             formatting.SpaceAfter = 6;
@@ -344,7 +344,7 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Litera()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.litera);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Justified;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.justified;
             formatting.UnitBolded = false;
             formatting.SpaceBefore = 6;
             formatting.SpaceAfter = 6;
@@ -354,7 +354,7 @@ namespace LegislatorWord.Configuration
         public static Formatting_ElementStructure Settings_Tiret()
         {
             Formatting_ElementStructure formatting = new Formatting_ElementStructure(ElementTypes.tiret);
-            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Justified;
+            formatting.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.justified;
             formatting.UnitBolded = false;
             formatting.SpaceBefore = 6;
             formatting.SpaceAfter = 6;

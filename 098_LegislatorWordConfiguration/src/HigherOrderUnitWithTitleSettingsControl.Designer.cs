@@ -100,7 +100,7 @@ namespace LegislatorWord.Configuration
             this.mUnit.FontSpacing = 0F;
             this.mUnit.FontStyle = FormattingSettings.FontStyle.regular;
             this.mUnit.LeftIdentInCm = 0F;
-            lineSpacingRule1.Type = Paragraph_LineSpacingRule.SpacingType.single;
+            lineSpacingRule1.Type = Paragraph_LineSpacingRule.SpacingType.One;
             lineSpacingRule1.ValueInPoints = 0F;
             this.mUnit.LineSpacing = lineSpacingRule1;
             this.mUnit.Location = new System.Drawing.Point(3, 3);
@@ -135,7 +135,7 @@ namespace LegislatorWord.Configuration
             this.mTitle.FontSpacing = 0F;
             this.mTitle.FontStyle = FormattingSettings.FontStyle.regular;
             this.mTitle.LeftIdentInCm = 0F;
-            lineSpacingRule2.Type = Paragraph_LineSpacingRule.SpacingType.single;
+            lineSpacingRule2.Type = Paragraph_LineSpacingRule.SpacingType.One;
             lineSpacingRule2.ValueInPoints = 0F;
             this.mTitle.LineSpacing = lineSpacingRule2;
             this.mTitle.Location = new System.Drawing.Point(3, 3);

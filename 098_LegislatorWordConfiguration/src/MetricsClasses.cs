@@ -7,7 +7,7 @@ namespace LegislatorWord.Configuration
     using System.Drawing;
     using System.Windows.Forms;
     using CommonShared.Extensions;
-    using static LegislatorWord.DocTree.Logic.Formatting_ElementStructure;
+    using static LegislatorWord.Configuration.Formatting_ElementStructure;
 
     /// <summary>
     /// Fixed drop-down for paragraph alignment. The Alignment mapping relies on the item order
@@ -22,15 +22,15 @@ namespace LegislatorWord.Configuration
                 // Index -1 reads as UnSet. That is the state after construction, because nothing
                 // is selected yet.
                 if (SelectedIndex == 0)
-                    return Paragraph_Alignment.AlignmentType.Left;
+                    return Paragraph_Alignment.AlignmentType.left;
                 else if (SelectedIndex == 1)
-                    return Paragraph_Alignment.AlignmentType.Center;
+                    return Paragraph_Alignment.AlignmentType.center;
                 else if (SelectedIndex == 2)
-                    return Paragraph_Alignment.AlignmentType.Right;
+                    return Paragraph_Alignment.AlignmentType.right;
                 else if (SelectedIndex == 3)
-                    return Paragraph_Alignment.AlignmentType.Justified;
+                    return Paragraph_Alignment.AlignmentType.justified;
                 else
-                    return Paragraph_Alignment.AlignmentType.UnSet;
+                    return Paragraph_Alignment.AlignmentType.none;
             }
             set
             {
@@ -40,10 +40,10 @@ namespace LegislatorWord.Configuration
                     // setting UnSet cannot clear an earlier pick.
                     switch (value)
                     {
-                        case Paragraph_Alignment.AlignmentType.Left: SelectedIndex = 0; break;
-                        case Paragraph_Alignment.AlignmentType.Center: SelectedIndex = 1; break;
-                        case Paragraph_Alignment.AlignmentType.Right: SelectedIndex = 2; break;
-                        case Paragraph_Alignment.AlignmentType.Justified: SelectedIndex = 3; break;
+                        case Paragraph_Alignment.AlignmentType.left: SelectedIndex = 0; break;
+                        case Paragraph_Alignment.AlignmentType.center: SelectedIndex = 1; break;
+                        case Paragraph_Alignment.AlignmentType.right: SelectedIndex = 2; break;
+                        case Paragraph_Alignment.AlignmentType.justified: SelectedIndex = 3; break;
                     }
                     this.Invalidate();
                 }
@@ -68,10 +68,10 @@ namespace LegislatorWord.Configuration
         public AlignmentControl()
         {
             base.Items.Clear();
-            base.Items.Add(Paragraph_Alignment.AlignmentType.Left.GetDescription());
-            base.Items.Add(Paragraph_Alignment.AlignmentType.Center.GetDescription());
-            base.Items.Add(Paragraph_Alignment.AlignmentType.Right.GetDescription());
-            base.Items.Add(Paragraph_Alignment.AlignmentType.Justified.GetDescription());
+            base.Items.Add(Paragraph_Alignment.AlignmentType.left.GetDescription());
+            base.Items.Add(Paragraph_Alignment.AlignmentType.center.GetDescription());
+            base.Items.Add(Paragraph_Alignment.AlignmentType.right.GetDescription());
+            base.Items.Add(Paragraph_Alignment.AlignmentType.justified.GetDescription());
             // The hiding property has no effect on the base, so its value is copied into the real
             // ComboBox style here.
             base.DropDownStyle = DropDownStyle;
@@ -89,17 +89,17 @@ namespace LegislatorWord.Configuration
             {
                 // Any unmatched index, including -1, falls back to Single, not UnSet.
                 if (this.SelectedIndex == 0)
-                    return Paragraph_LineSpacingRule.SpacingType.Single;
+                    return Paragraph_LineSpacingRule.SpacingType.One;
                 else if (this.SelectedIndex == 1)
-                    return Paragraph_LineSpacingRule.SpacingType.SpaceHalf;
+                    return Paragraph_LineSpacingRule.SpacingType.OneAndHalf;
                 else if (this.SelectedIndex == 2)
-                    return Paragraph_LineSpacingRule.SpacingType.Duble;
+                    return Paragraph_LineSpacingRule.SpacingType.Two;
                 else if (this.SelectedIndex == 3)
-                    return Paragraph_LineSpacingRule.SpacingType.OnePointFive;
+                    return Paragraph_LineSpacingRule.SpacingType.Tree;
                 else if (this.SelectedIndex == 4)
-                    return Paragraph_LineSpacingRule.SpacingType.MultipleForMM;
+                    return Paragraph_LineSpacingRule.SpacingType.Exactly;
                 else
-                    return Paragraph_LineSpacingRule.SpacingType.Single;
+                    return Paragraph_LineSpacingRule.SpacingType.One;
             }
             set
             {
@@ -108,19 +108,19 @@ namespace LegislatorWord.Configuration
                     // UnSet has no item here and leaves the selection unchanged.
                     switch (value)
                     {
-                        case Paragraph_LineSpacingRule.SpacingType.Single:
+                        case Paragraph_LineSpacingRule.SpacingType.One:
                             SelectedIndex = 0;
                             break;
-                        case Paragraph_LineSpacingRule.SpacingType.SpaceHalf:
+                        case Paragraph_LineSpacingRule.SpacingType.OneAndHalf:
                             SelectedIndex = 1;
                             break;
-                        case Paragraph_LineSpacingRule.SpacingType.Duble:
+                        case Paragraph_LineSpacingRule.SpacingType.Two:
                             SelectedIndex = 2;
                             break;
-                        case Paragraph_LineSpacingRule.SpacingType.OnePointFive:
+                        case Paragraph_LineSpacingRule.SpacingType.Tree:
                             SelectedIndex = 3;
                             break;
-                        case Paragraph_LineSpacingRule.SpacingType.MultipleForMM:
+                        case Paragraph_LineSpacingRule.SpacingType.Exactly:
                             SelectedIndex = 4;
                             break;
                     }
@@ -138,11 +138,11 @@ namespace LegislatorWord.Configuration
         public LineSpacingMainControl()
         {
             base.Items.Clear();
-            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.Single.GetDescription());
-            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.SpaceHalf.GetDescription());
-            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.Duble.GetDescription());
-            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.OnePointFive.GetDescription());
-            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.MultipleForMM.GetDescription());
+            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.One.GetDescription());
+            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.OneAndHalf.GetDescription());
+            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.Two.GetDescription());
+            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.Tree.GetDescription());
+            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.Exactly.GetDescription());
             base.DropDownStyle = DropDownStyle;
             // Starts on Single so LineSpacingType is valid before any value is loaded.
             SelectedIndex = 0;
@@ -161,17 +161,17 @@ namespace LegislatorWord.Configuration
             {
                 // Both index 0 and -1 read as UnSet.
                 if (this.SelectedIndex == 1)
-                    return Paragraph_LineSpacingRule.SpacingType.Single;
+                    return Paragraph_LineSpacingRule.SpacingType.One;
                 else if (this.SelectedIndex == 2)
-                    return Paragraph_LineSpacingRule.SpacingType.SpaceHalf;
+                    return Paragraph_LineSpacingRule.SpacingType.OneAndHalf;
                 else if (this.SelectedIndex == 3)
-                    return Paragraph_LineSpacingRule.SpacingType.Duble;
+                    return Paragraph_LineSpacingRule.SpacingType.Two;
                 else if (this.SelectedIndex == 4)
-                    return Paragraph_LineSpacingRule.SpacingType.OnePointFive;
+                    return Paragraph_LineSpacingRule.SpacingType.Tree;
                 else if (this.SelectedIndex == 5)
-                    return Paragraph_LineSpacingRule.SpacingType.MultipleForMM;
+                    return Paragraph_LineSpacingRule.SpacingType.Exactly;
                 else
-                    return Paragraph_LineSpacingRule.SpacingType.UnSet;
+                    return Paragraph_LineSpacingRule.SpacingType.None;
             }
             set
             {
@@ -179,22 +179,22 @@ namespace LegislatorWord.Configuration
                 {
                     switch (value)
                     {
-                        case Paragraph_LineSpacingRule.SpacingType.UnSet:
+                        case Paragraph_LineSpacingRule.SpacingType.None:
                             SelectedIndex = 0;
                             break;
-                        case Paragraph_LineSpacingRule.SpacingType.Single:
+                        case Paragraph_LineSpacingRule.SpacingType.One:
                             SelectedIndex = 1;
                             break;
-                        case Paragraph_LineSpacingRule.SpacingType.SpaceHalf:
+                        case Paragraph_LineSpacingRule.SpacingType.OneAndHalf:
                             SelectedIndex = 2;
                             break;
-                        case Paragraph_LineSpacingRule.SpacingType.Duble:
+                        case Paragraph_LineSpacingRule.SpacingType.Two:
                             SelectedIndex = 3;
                             break;
-                        case Paragraph_LineSpacingRule.SpacingType.OnePointFive:
+                        case Paragraph_LineSpacingRule.SpacingType.Tree:
                             SelectedIndex = 4;
                             break;
-                        case Paragraph_LineSpacingRule.SpacingType.MultipleForMM:
+                        case Paragraph_LineSpacingRule.SpacingType.Exactly:
                             SelectedIndex = 5;
                             break;
                     }
@@ -212,12 +212,12 @@ namespace LegislatorWord.Configuration
         public LineSpacingControl()
         {
             base.Items.Clear();
-            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.UnSet.GetDescription());
-            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.Single.GetDescription());
-            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.SpaceHalf.GetDescription());
-            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.Duble.GetDescription());
-            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.OnePointFive.GetDescription());
-            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.MultipleForMM.GetDescription());
+            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.None.GetDescription());
+            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.One.GetDescription());
+            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.OneAndHalf.GetDescription());
+            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.Two.GetDescription());
+            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.Tree.GetDescription());
+            base.Items.Add(Paragraph_LineSpacingRule.SpacingType.Exactly.GetDescription());
             base.DropDownStyle = DropDownStyle;
             SelectedIndex = 0;
         }

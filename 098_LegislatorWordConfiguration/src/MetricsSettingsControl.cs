@@ -5,7 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using static LegislatorWord.DocTree.Logic.Formatting_ElementStructure;
+using static LegislatorWord.Configuration.Formatting_ElementStructure;
 
 namespace LegislatorWord.Configuration
 {
@@ -120,7 +120,7 @@ namespace LegislatorWord.Configuration
             // 
             // mSettings
             // 
-            this.mSettings.Alignment = Paragraph_Alignment.AlignmentType.Left;
+            this.mSettings.Alignment = Paragraph_Alignment.AlignmentType.left;
             this.mSettings.DisplaySymbol = null;
             this.mSettings.DisplaySymbols = "brak;WSZYSTKO WIELKĄ LITERĄ;Początek zdania wielką literą";
             this.mSettings.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -132,7 +132,7 @@ namespace LegislatorWord.Configuration
             this.mSettings.FontSpacing = 0F;
             this.mSettings.FontStyle = FormattingSettings.FontStyle.regular;
             this.mSettings.LeftIdentInCm = 0F;
-            paragraph_LineSpacingRule1.Type = Paragraph_LineSpacingRule.SpacingType.Single;
+            paragraph_LineSpacingRule1.Type = Paragraph_LineSpacingRule.SpacingType.One;
             paragraph_LineSpacingRule1.ValueInPoints = 0F;
             this.mSettings.LineSpacing = paragraph_LineSpacingRule1;
             this.mSettings.Location = new System.Drawing.Point(5, 43);

@@ -191,10 +191,10 @@ namespace LegislatorWord.Configuration
                 // button stays checked.
                 switch (value)
                 {
-                    case RangeFormat.UpperCaseType.lettersOnly:
+                    case RangeFormat.UpperCaseType.all:
                         rdUppALL.Checked = true;
                         break;
-                    case RangeFormat.UpperCaseType.firstLetterOnly:
+                    case RangeFormat.UpperCaseType.firstLetter:
                         rdUCFirstLetter.Checked = true;
                         break;
                 }

@@ -183,11 +183,11 @@ namespace LegislatorWord.Configuration
             // 
             // documentSettingsControl1
             // 
-            this.documentSettingsControl1.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Justify;
+            this.documentSettingsControl1.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.justified;
             this.documentSettingsControl1.Dock = System.Windows.Forms.DockStyle.Top;
             this.documentSettingsControl1.FontName = "Aharoni";
             this.documentSettingsControl1.FontSize = 0F;
-            paragraph_LineSpacingRule1.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.Single;
+            paragraph_LineSpacingRule1.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.One;
             paragraph_LineSpacingRule1.ValueInPoints = 0F;
             this.documentSettingsControl1.LineSpacing = paragraph_LineSpacingRule1;
             this.documentSettingsControl1.Location = new System.Drawing.Point(3, 3);
@@ -407,10 +407,10 @@ namespace LegislatorWord.Configuration
             // 
             // mTiret
             // 
-            this.mTiret.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Left;
+            this.mTiret.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.left;
             this.mTiret.Dock = System.Windows.Forms.DockStyle.Top;
             this.mTiret.ElementType = Formatting_ElementStructure.ElementTypes.tiret;
-            paragraph_LineSpacingRule2.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.Single;
+            paragraph_LineSpacingRule2.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.One;
             paragraph_LineSpacingRule2.ValueInPoints = 0F;
             this.mTiret.LineSpacing = paragraph_LineSpacingRule2;
             this.mTiret.Location = new System.Drawing.Point(0, 890);
@@ -423,10 +423,10 @@ namespace LegislatorWord.Configuration
             // 
             // mLitera
             // 
-            this.mLitera.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Left;
+            this.mLitera.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.left;
             this.mLitera.Dock = System.Windows.Forms.DockStyle.Top;
             this.mLitera.ElementType = Formatting_ElementStructure.ElementTypes.litera;
-            paragraph_LineSpacingRule3.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.Single;
+            paragraph_LineSpacingRule3.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.One;
             paragraph_LineSpacingRule3.ValueInPoints = 0F;
             this.mLitera.LineSpacing = paragraph_LineSpacingRule3;
             this.mLitera.Location = new System.Drawing.Point(0, 720);
@@ -439,10 +439,10 @@ namespace LegislatorWord.Configuration
             // 
             // mPunkt
             // 
-            this.mPunkt.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Left;
+            this.mPunkt.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.left;
             this.mPunkt.Dock = System.Windows.Forms.DockStyle.Top;
             this.mPunkt.ElementType = Formatting_ElementStructure.ElementTypes.punkt;
-            paragraph_LineSpacingRule4.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.Single;
+            paragraph_LineSpacingRule4.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.One;
             paragraph_LineSpacingRule4.ValueInPoints = 0F;
             this.mPunkt.LineSpacing = paragraph_LineSpacingRule4;
             this.mPunkt.Location = new System.Drawing.Point(0, 550);
@@ -455,10 +455,10 @@ namespace LegislatorWord.Configuration
             // 
             // mUstep
             // 
-            this.mUstep.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Left;
+            this.mUstep.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.left;
             this.mUstep.Dock = System.Windows.Forms.DockStyle.Top;
             this.mUstep.ElementType = Formatting_ElementStructure.ElementTypes.ustep;
-            paragraph_LineSpacingRule5.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.Single;
+            paragraph_LineSpacingRule5.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.One;
             paragraph_LineSpacingRule5.ValueInPoints = 0F;
             this.mUstep.LineSpacing = paragraph_LineSpacingRule5;
             this.mUstep.Location = new System.Drawing.Point(0, 380);
@@ -471,10 +471,10 @@ namespace LegislatorWord.Configuration
             // 
             // mPar
             // 
-            this.mPar.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Left;
+            this.mPar.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.left;
             this.mPar.Dock = System.Windows.Forms.DockStyle.Top;
             this.mPar.ElementType = Formatting_ElementStructure.ElementTypes.paragraf;
-            paragraph_LineSpacingRule6.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.Single;
+            paragraph_LineSpacingRule6.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.One;
             paragraph_LineSpacingRule6.ValueInPoints = 0F;
             this.mPar.LineSpacing = paragraph_LineSpacingRule6;
             this.mPar.Location = new System.Drawing.Point(0, 210);
@@ -487,10 +487,10 @@ namespace LegislatorWord.Configuration
             // 
             // mArt
             // 
-            this.mArt.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Left;
+            this.mArt.Alignment = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.left;
             this.mArt.Dock = System.Windows.Forms.DockStyle.Top;
             this.mArt.ElementType = Formatting_ElementStructure.ElementTypes.artykul;
-            paragraph_LineSpacingRule7.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.Single;
+            paragraph_LineSpacingRule7.Type = LegislatorWord.DocTree.Logic.Paragraph.Paragraph_LineSpacingRule.SpacingType.One;
             paragraph_LineSpacingRule7.ValueInPoints = 0F;
             this.mArt.LineSpacing = paragraph_LineSpacingRule7;
             this.mArt.Location = new System.Drawing.Point(0, 40);

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using Solmeren.Common.Method;
-using LegislatorWord.Common.Method;
 using LegislatorWord.Common;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Errors;
-using LegislatorWord.DocTree.Method;
 
 
 namespace LegislatorWord.DocTree
@@ -2559,7 +2556,7 @@ namespace LegislatorWord.DocTree
             {
                 // An undefined element with no error kind set is given the incorrect-unit kind, so
                 // it is not reported without a category.
-                if (key.Error.ErrorKind == ErrorKind.None)
+                if (key.Error.ErrorKind == ErrorKind.none)
                 {
                     if (key.IsUndefinedElement())
                     {

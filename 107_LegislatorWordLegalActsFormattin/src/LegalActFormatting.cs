@@ -1,6 +1,5 @@
 using Solmeren.Recognition.LegalBasis;
 using Solmeren.Recognition.LegalBasis.LegalBasis;
-using Solmeren.Recognition.LegalBasis.LegalPoint;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using LegislatorWord.DocumentTree.Data;
 
 namespace LegislatorWord.Document.Main
 {

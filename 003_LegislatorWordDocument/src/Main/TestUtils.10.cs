@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using LegislatorWord.Common.BasicClasses;
 using LegislatorWord.Document.Main;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
@@ -17,15 +16,15 @@ namespace LegislatorWord.Document.Main
         /// </summary>
         private static void AddKoniecCytowania(IStructureElement strElem)
         {
-            INextElement nextElement = new NextElement(NextElement.NextElementType.AtTheEndOfASpecificElement, "koniec_cytowania", StructureElement.Levels.Głowa, StructureElement.CountingTypes.ltCounter, false);
+            INextElement nextElement = new NextElement(NextElement.NextElementType.newElement, "koniec_cytowania", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElement);
             
             INextElement nextElementCytowanie = new NextElement(
-                NextElement.NextElementType.AtTheEndOfASpecificElement, 
+                NextElement.NextElementType.newElement, 
                 "cytowanie", 
-                StructureElement.Levels.Struktura, 
+                StructureElement.Levels.low, 
                 true, 
-                StructureElement.CountingTypes.ltCounter, 
+                StructureElement.CountingTypes.plus, 
                 false
             ); 
             // Both rules are added to the same element, so either of the two named elements can
@@ -58,50 +57,50 @@ namespace LegislatorWord.Document.Main
         /// </summary>
         private static void AddSpecialIndent_ArtParUstep_Cytowania(IStructureElement strElem)
         {
-            IParagraph_Indent paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
+            IParagraph_Indent paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
             IParagraph_Indent paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            ISpecialIndents specialIndents = new SpecialIndents(Condition.ConditionType.Name, tiretyZmieniajace, paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            ISpecialIndents specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, tiretyZmieniajace, paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
-            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
+            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
             paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
             // The letter rule matches both the changing letters and the announcement letter names,
             // merged into one list by Concat.
-            specialIndents = new SpecialIndents(Condition.ConditionType.Name, (literyZmieniajace.Concat(obwieszczenie_litera)).ToList(), paragraph_Indent, paragraph);
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, (literyZmieniajace.Concat(obwieszczenie_litera)).ToList(), paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
-            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
+            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
             paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstAktu));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentFirstLineIndent));
             // Only the point rule also accepts act text and a structure text type tied to "pkt",
             // so quoted points may carry body text and point-level structure, not just
             // annotations.
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Struktura, true, "pkt"));
-            specialIndents = new SpecialIndents(Condition.ConditionType.Name, (punktyZmieniajace.Concat(obwieszczenie_punktyUstepuDrugiego)).ToList(), paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.NewValueOfElementOfSymbol, true, "pkt"));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, (punktyZmieniajace.Concat(obwieszczenie_punktyUstepuDrugiego)).ToList(), paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
-            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
+            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
             // For articles, paragraphs and chapters both indents are centred, unlike the dash,
             // letter and point rules whose second indent uses the default type.
-            paragraph_Indent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            specialIndents = new SpecialIndents(Condition.ConditionType.Name, elementyZmieniajace_ArtParGl, paragraph_Indent, paragraph);
+            paragraph_Indent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, elementyZmieniajace_ArtParGl, paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
-            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
+            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
             paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            specialIndents = new SpecialIndents(Condition.ConditionType.Name, elementy_wyzszegoRzedu, paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, elementy_wyzszegoRzedu, paragraph_Indent, paragraph);
             // Higher-order elements get this indent only when the next element's name is one of
             // the changing elements; without this condition every higher-order element would
             // match.
-            specialIndents.AddCondition(new LegislatorWord.DocTree.Logic.Condition(LegislatorWord.DocTree.Logic.Condition.ConditionType.NextElementName, elementyZmieniajace));
+            specialIndents.AddCondition(new LegislatorWord.DocTree.Logic.Condition(LegislatorWord.DocTree.Logic.Condition.ConditionType.nodeAfterNodeIsOfMainBaseElemSymbol, elementyZmieniajace));
             strElem.AddSpecialIndent(specialIndents);
-            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
-            paragraph_Indent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            specialIndents = new SpecialIndents(Condition.ConditionType.Name, new List<string>(new string[]{"podstawaPrawna"}), paragraph_Indent, paragraph);
+            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
+            paragraph_Indent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, new List<string>(new string[]{"podstawaPrawna"}), paragraph_Indent, paragraph);
             // Legal basis is centred only when the attribute value is OBWIESZCZENIE.
-            specialIndents.AddCondition(new LegislatorWord.DocTree.Logic.Condition(LegislatorWord.DocTree.Logic.Condition.ConditionType.AttributeValue, "OBWIESZCZENIE"));
+            specialIndents.AddCondition(new LegislatorWord.DocTree.Logic.Condition(LegislatorWord.DocTree.Logic.Condition.ConditionType.isDocumentType, "OBWIESZCZENIE"));
             strElem.AddSpecialIndent(specialIndents);
         }
         /// <summary>
@@ -112,38 +111,38 @@ namespace LegislatorWord.Document.Main
         /// </summary>
         private static void AddSpecialIndent_ArtUstep_ArtPar_Pierwszy_Cytowania(IStructureElement strElem)
         {
-            IParagraph_Indent paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
+            IParagraph_Indent paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
             IParagraph_Indent paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            ISpecialIndents specialIndents = new SpecialIndents(Condition.ConditionType.OnlyCondition, tiretyZmieniajace, paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            ISpecialIndents specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType, tiretyZmieniajace, paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
-            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
+            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
             paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            specialIndents = new SpecialIndents(Condition.ConditionType.OnlyCondition, (literyZmieniajace.Concat(obwieszczenie_litera)).ToList(), paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType, (literyZmieniajace.Concat(obwieszczenie_litera)).ToList(), paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
-            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
+            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
             paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            specialIndents = new SpecialIndents(Condition.ConditionType.OnlyCondition, (punktyZmieniajace.Concat(obwieszczenie_punktyUstepuDrugiego)).ToList(), paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType, (punktyZmieniajace.Concat(obwieszczenie_punktyUstepuDrugiego)).ToList(), paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
-            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
+            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
             paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.AdnotacjaWA));
-            specialIndents = new SpecialIndents(Condition.ConditionType.OnlyCondition, elementyZmieniajace_ArtParGl, paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentRealLeftIndent));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType, elementyZmieniajace_ArtParGl, paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
-            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
+            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
             paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            specialIndents = new SpecialIndents(Condition.ConditionType.OnlyCondition, elementy_wyzszegoRzedu, paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType, elementy_wyzszegoRzedu, paragraph_Indent, paragraph);
             // As in the name-based variant, higher-order elements qualify only when followed by a
             // changing element.
-            specialIndents.AddCondition(new LegislatorWord.DocTree.Logic.Condition(LegislatorWord.DocTree.Logic.Condition.ConditionType.NextElementName, elementyZmieniajace));
+            specialIndents.AddCondition(new LegislatorWord.DocTree.Logic.Condition(LegislatorWord.DocTree.Logic.Condition.ConditionType.nodeAfterNodeIsOfMainBaseElemSymbol, elementyZmieniajace));
             strElem.AddSpecialIndent(specialIndents);
-            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
-            paragraph_Indent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            specialIndents = new SpecialIndents(Condition.ConditionType.OnlyCondition, new List<string>(new string[]{"podstawaPrawna"}), paragraph_Indent, paragraph);
+            paragraph = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
+            paragraph_Indent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType, new List<string>(new string[]{"podstawaPrawna"}), paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
         }
         /// <summary>
@@ -155,62 +154,62 @@ namespace LegislatorWord.Document.Main
         {
             // ZMIANA TIRETOW - cytowanie 1.1
             IParagraph_Indent paragraph = new Paragraph_Indent(true);
-            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
-            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Mail));
+            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
+            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemStartChar));
             IParagraph_Indent paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Mail));
-            ISpecialIndents specialIndents = new SpecialIndents(Condition.ConditionType.Name, tiretyZmieniajace, paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemStartChar));
+            ISpecialIndents specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, tiretyZmieniajace, paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
             
             // ZMIANA LITER - cytowanie 1.2
             paragraph = new Paragraph_Indent(true);
-            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
-            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Mail));
+            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
+            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemStartChar));
             paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Mail));
-            specialIndents = new SpecialIndents(Condition.ConditionType.Name, (literyZmieniajace.Concat(obwieszczenie_litera)).ToList(), paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemStartChar));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, (literyZmieniajace.Concat(obwieszczenie_litera)).ToList(), paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
             
             // ZMIANA PKT'OW - cytowanie 1.3
             paragraph = new Paragraph_Indent(true);
-            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
-            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Mail));
+            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
+            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemStartChar));
             paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Mail));
-            specialIndents = new SpecialIndents(Condition.ConditionType.Name, (punktyZmieniajace.Concat(obwieszczenie_punktyUstepuDrugiego)).ToList(), paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemStartChar));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, (punktyZmieniajace.Concat(obwieszczenie_punktyUstepuDrugiego)).ToList(), paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
             
             // cytowanie ART PAR UST
             paragraph = new Paragraph_Indent(true);
-            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
-            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Mail));
+            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
+            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemStartChar));
             // From here on the second indent is centred, so quoted articles, paragraphs and
             // sections, and legal basis, lay out centred while dashes, letters and points do not.
-            paragraph_Indent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Mail));
-            specialIndents = new SpecialIndents(Condition.ConditionType.Name, elementyZmieniajace_ArtParGl.ToList(), paragraph_Indent, paragraph);
+            paragraph_Indent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemStartChar));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, elementyZmieniajace_ArtParGl.ToList(), paragraph_Indent, paragraph);
             // This rule applies only inside a citation; the InCitation condition takes no name
             // list.
-            specialIndents.AddCondition(new LegislatorWord.DocTree.Logic.Condition(LegislatorWord.DocTree.Logic.Condition.ConditionType.InCitation));
+            specialIndents.AddCondition(new LegislatorWord.DocTree.Logic.Condition(LegislatorWord.DocTree.Logic.Condition.ConditionType.hasStartChar_Or_HasParentWithStartChar));
             strElem.AddSpecialIndent(specialIndents);
             
             // podstawa prawna
             paragraph = new Paragraph_Indent(true);
-            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
-            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Mail));
-            paragraph_Indent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.AtTheCenter);
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Adnotacja));
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Mail));
-            specialIndents = new SpecialIndents(Condition.ConditionType.Name, new List<string>(new string[]{"podstawaPrawna"}), paragraph_Indent, paragraph);
+            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
+            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemStartChar));
+            paragraph_Indent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.NumericValueInPoints);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemStartChar));
+            specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, new List<string>(new string[]{"podstawaPrawna"}), paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
         }
         /// <summary>
@@ -227,10 +226,10 @@ namespace LegislatorWord.Document.Main
         private static void AddSpecialIndent_UstepParagrafyNaSrodku(IStructureElement strElem)
         {
             IParagraph_Indent paragraph = new Paragraph_Indent(true);
-            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
+            paragraph.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
             IParagraph_Indent paragraph_Indent = new Paragraph_Indent();
-            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TekstJednolity));
-            ISpecialIndents specialIndents = new SpecialIndents(Condition.ConditionType.Name, art_par_pusty, paragraph_Indent, paragraph);
+            paragraph_Indent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PreviousLeftIndent));
+            ISpecialIndents specialIndents = new SpecialIndents(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType_SearchToFirstParentWithStartChar, art_par_pusty, paragraph_Indent, paragraph);
             strElem.AddSpecialIndent(specialIndents);
         }
         /// <summary>
@@ -245,18 +244,18 @@ namespace LegislatorWord.Document.Main
             element.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression("(?<TEXT>.*)"));
             // The element has no numbering and raises no semantic error, so loose text is accepted
             // as is.
-            element.NumberingType = (StructureElement.NumberingTypes.ntNone);
+            element.NumberingType = (StructureElement.NumberingTypes.BrakNumerowania);
             element.SemanticError = false;
             element.WithoutFormatting = true;
             // Allows paragraph-level content nested inside it at depths 1 through 5, each without
             // counting. Deeper nesting has no rule here.
-            element.AddNextElement(new NextElement(NextElement.NextElementType.AsElementInside, 1, StructureElement.Levels.Akapit, StructureElement.CountingTypes.ltNone, false));
-            element.AddNextElement(new NextElement(NextElement.NextElementType.AsElementInside, 2, StructureElement.Levels.Akapit, StructureElement.CountingTypes.ltNone, false));
-            element.AddNextElement(new NextElement(NextElement.NextElementType.AsElementInside, 3, StructureElement.Levels.Akapit, StructureElement.CountingTypes.ltNone, false));
-            element.AddNextElement(new NextElement(NextElement.NextElementType.AsElementInside, 4, StructureElement.Levels.Akapit, StructureElement.CountingTypes.ltNone, false));
-            element.AddNextElement(new NextElement(NextElement.NextElementType.AsElementInside, 5, StructureElement.Levels.Akapit, StructureElement.CountingTypes.ltNone, false));
+            element.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 1, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            element.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 2, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            element.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 3, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            element.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 4, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            element.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 5, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
             // Also lets a Głowa-level element follow as the next sibling.
-            element.AddNextElement(new NextElement(NextElement.NextElementType.NextElement, StructureElement.Levels.Głowa, StructureElement.CountingTypes.ltNone, false));
+            element.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             element.DisplaySymbol = "tresc_akapitowa";
             IParagraphRange range = new ParagraphRange();
             // The document display is a single empty range with a RangeFormat built from two false
@@ -265,12 +264,12 @@ namespace LegislatorWord.Document.Main
             element.DocDisplayValue.Add(range);
             range = new ParagraphRange();
             // The tree view shows the element by its third symbol form.
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ElementSymbol3));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             element.TreeDisplayValue = range;
             range = new ParagraphRange();
             // An end-of-format marker is added after the text so that formatting does not carry
             // past this element.
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.EndFormat));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemEndChar));
             element.DocDisplayTextAfterText.Add(range);
             // End characters must be set before docType.AddStructureElement, so the element is
             // complete when it is registered.

@@ -26,7 +26,7 @@ namespace LegislatorWord.Document.Main
             #endregion SPACE
 
             #region XMLCONFIG
-            IXmlConfig xmlConfig = new XmlConfig("tytul", XmlConfig.ValueTypes.TEXT);
+            IXmlConfig xmlConfig = new XmlConfig("tytul", XmlConfig.ValueTypes.text);
             structureElem.XmlConfigs.Add(xmlConfig);
             #endregion XMLCONFIG
 
@@ -35,49 +35,49 @@ namespace LegislatorWord.Document.Main
             #endregion REGEX
 
             #region NUMBERING
-            structureElem.NumberingType = (StructureElement.NumberingTypes.NUMERIC);
+            structureElem.NumberingType = (StructureElement.NumberingTypes.BrakNumerowania);
             #endregion NUMBERING
 
             #region ALIGNMENT
-            structureElem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.CENTER);
+            structureElem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.center);
 
             #endregion ALIGNMENT
 
             #region NEXTELEMENT
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "dzial", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "dzial", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
 
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "rozdzial", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "rozdzial", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
 
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "oddzial", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "oddzial", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
 
             // The conditioned "art" entry is added ahead of the unconditioned "art" entry further
             // down. It applies only when the parent is not named "USTAWA" and the parent names are
             // not in the "kodeks" list. Keep the conditioned entries ahead of the plain ones if
             // order matters during matching.
-            INextElement next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "art", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, true);
-            next.AddCondition(new Condition(Condition.ConditionType.PARENT_NAMES_ARE_NOT_EQUAL, "USTAWA"));
-            next.AddCondition(new Condition(Condition.ConditionType.PARENT_NAMES_ARE_NOT_IN_LIST, "kodeks"));
+            INextElement next = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, "USTAWA"));
+            next.AddCondition(new Condition(Condition.ConditionType.isNoDocumentAttribute, "kodeks"));
             structureElem.AddNextElement(next);
 
             // This mirrors the "art" entry above for codes: "par" follows under the same "USTAWA"
             // exclusion, but only when the parent names are in the "kodeks" list.
-            next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "par", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, true);
-            next.AddCondition(new Condition(Condition.ConditionType.PARENT_NAMES_ARE_NOT_EQUAL, "USTAWA"));
-            next.AddCondition(new Condition(Condition.ConditionType.PARENT_NAMES_ARE_IN_LIST, "kodeks"));
+            next = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, "USTAWA"));
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentAttribute, "kodeks"));
             structureElem.AddNextElement(next);
 
             // The same "par" target is registered a second time with no conditions. The condition
             // lists are the only difference between the two, so it also covers parents that the
             // entry above rejects.
-            next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "par", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, true);
+            next = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
             structureElem.AddNextElement(next);
 
             // These last "art" and "par" entries pass false where the earlier ones pass true. Each
             // target therefore appears in both variants of that flag.
-            next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "art", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             structureElem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "par", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             structureElem.AddNextElement(next);
             #endregion NEXTELEMENT
 
@@ -90,13 +90,13 @@ namespace LegislatorWord.Document.Main
             // The paragraph format is assigned directly. The ParagraphRange created just above is
             // replaced before it is ever used.
             IRangeFormat paragraphFormat = new RangeFormat(true, false);
-            paragraphFormat.UpperCase = (RangeFormat.UpperCaseType.NONECHANGE);
+            paragraphFormat.UpperCase = (RangeFormat.UpperCaseType.none);
             structureElem.FormatOfParagraph = (paragraphFormat);
 
             //tree
             paragraphRange = new ParagraphRange();
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, "Tytuł: "));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT_VALUE));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "Tytuł: "));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             structureElem.TreeDisplayValue = paragraphRange;
             #endregion DISPLAY
 
@@ -120,7 +120,7 @@ namespace LegislatorWord.Document.Main
             // numbering type), and a variant passed true. All three carry "\s*$" so that trailing
             // whitespace before the end of the paragraph still matches.
             structureElem.AddRegEx(new RegularExpression(oddzial_value + "\\s*$"));
-            structureElem.AddRegEx(new RegularExpression(oddzial_value_rzymskie + "\\s*$", StructureElement.NumberingTypes.UPPER_CASE_ROMAN_FORMAT));
+            structureElem.AddRegEx(new RegularExpression(oddzial_value_rzymskie + "\\s*$", StructureElement.NumberingTypes.CyfraRzymska));
             structureElem.AddRegEx(new RegularExpression(oddzial_value_blad2 + "\\s*$", true));
             #endregion REGEX
 
@@ -129,13 +129,13 @@ namespace LegislatorWord.Document.Main
             #endregion SEMANTIC
 
             #region XMLCONFIG
-            IXmlConfig xmlConfigOddzial = new XmlConfig("oddzial", XmlConfig.ValueTypes.TEXT);
+            IXmlConfig xmlConfigOddzial = new XmlConfig("oddzial", XmlConfig.ValueTypes.text);
             // The number is written as the "nr" attribute of the <oddzial> node. The division's
             // own text goes to a nested <tytul> node built from xmlConfigTytul, which is marked
             // z_numerem="tak".
-            xmlConfigOddzial.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.VALUE));
+            xmlConfigOddzial.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
 
-            IXmlConfig xmlConfigTytul = new XmlConfig("tytul", XmlConfig.ValueTypes.TEXT);
+            IXmlConfig xmlConfigTytul = new XmlConfig("tytul", XmlConfig.ValueTypes.text);
             xmlConfigTytul.DefaultAttributes.Add(new XmlAttribute("z_numerem", "tak"));
 
 
@@ -156,11 +156,11 @@ namespace LegislatorWord.Document.Main
             #endregion ADDITIONAL
 
             #region NUMBERING
-            structureElem.NumberingType = StructureElement.NumberingTypes.ARABIC_FORMAT;
+            structureElem.NumberingType = StructureElement.NumberingTypes.CyfraArabska;
             #endregion NUMBERING    
 
             #region ALIGNMENT
-            structureElem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.CENTER);
+            structureElem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.center);
 
             #endregion ALIGNMENT
 
@@ -168,37 +168,37 @@ namespace LegislatorWord.Document.Main
 
             // "art" and "par" may follow at a higher level. These entries use the six-argument
             // constructor, which sets an extra trailing flag to true.
-            INextElement next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "art", StructureElement.Levels.HIGHER_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, false, true);
+            INextElement next = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false, true);
             structureElem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "par", StructureElement.Levels.HIGHER_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, false, true);
+            next = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false, true);
             structureElem.AddNextElement(next);
 
 
             // The attachment and justification elements pass true in the fourth position, use
             // COUNTING, and sit at EQUAL_LEVEL, unlike the structural entries around them.
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "zalacznik",StructureElement.Levels.EQUAL_LEVEL, true, StructureElement.CountingTypes.COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik",StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "zalacznik_zalacznika",StructureElement.Levels.EQUAL_LEVEL, true, StructureElement.CountingTypes.COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika",StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "zalaczniki",StructureElement.Levels.EQUAL_LEVEL, true, StructureElement.CountingTypes.COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki",StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "zalaczniki_zalacznika",StructureElement.Levels.EQUAL_LEVEL, true, StructureElement.CountingTypes.COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika",StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "uzasadnienie",StructureElement.Levels.EQUAL_LEVEL, true, StructureElement.CountingTypes.COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie",StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
             // "par" is allowed at a higher level here only when the HAS_ELEMS condition holds.
             // This sits alongside the unconditioned "par" entry above.
-            next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "par", StructureElement.Levels.HIGHER_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, true);
-            next.AddCondition(new Condition(Condition.ConditionType.HAS_ELEMS));
+            next = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, true);
+            next.AddCondition(new Condition(Condition.ConditionType.isNextParagraphNrOnTree));
             structureElem.AddNextElement(next);
 
             // This lets a division title ("oddzial_tytul") follow the division one level higher.
             // OddzialTytul in turn lists "oddzial" at LOWER_LEVEL, so the pair links both ways.
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "oddzial_tytul", StructureElement.Levels.HIGHER_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, true));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "oddzial_tytul", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, true));
 
             // This is the fallback for free text after a division: EQUAL_LEVEL and COUNTING.
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.TEXT, StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
 
             #endregion NEXTELEMENT
@@ -216,21 +216,21 @@ namespace LegislatorWord.Document.Main
             paragraphRange = new ParagraphRange();
             // The document form is the symbol with its number, then a " " separator, then the
             // value, then a trailing " ". For example, number 2 with value X gives "Oddział 2 X ".
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.DISPLAY_SYMBOL_NUMBER));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT_SEPARATOR, " "));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT_VALUE));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT_AFTER_VALUE, " "));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfValueExists, " "));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextExists, " "));
             paragraphRange.Format = new RangeFormat(false, false);
             structureElem.DocDisplayValue.Add(paragraphRange);
 
             paragraphRange = new ParagraphRange();
             // The tree form appends the parent symbol after the value. Divisions with equal
             // numbers under different parents can then be told apart in the tree.
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.DISPLAY_SYMBOL_NUMBER));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " "));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT_VALUE));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " "));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.PARENT_SYMBOL));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             structureElem.TreeDisplayValue = paragraphRange;
 
             // An empty range is added so that DocDisplayTextAfterText holds one entry even though
@@ -244,7 +244,7 @@ namespace LegislatorWord.Document.Main
 
             //Format
             IRangeFormat format = new RangeFormat();
-            format.UpperCase = RangeFormat.UpperCaseType.NONECHANGE;
+            format.UpperCase = RangeFormat.UpperCaseType.none;
             structureElem.FormatOfText = format;
             // This works together with LevelUpStructureElemSymbol "rozdzial" and
             // LevelLowStructureElemSymbol "art" set above.
@@ -271,15 +271,15 @@ namespace LegislatorWord.Document.Main
             #endregion REGEX
 
             #region NUMBERING
-            structureElem.NumberingType = StructureElement.NumberingTypes.NUMERIC;
+            structureElem.NumberingType = StructureElement.NumberingTypes.BrakNumerowania;
             #endregion NUMBERING
 
             #region ALIGNMENT
-            structureElem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.CENTER);
+            structureElem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.center);
             // Centring alone is not enough here. A left indent of the HEADER text type is also
             // applied to this title.
             structureElem.Paragraph_LeftIndent = new Paragraph_Indent();
-            structureElem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.HEADER));
+            structureElem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
             #endregion ALIGNMENT
 
             #region SPACE
@@ -288,46 +288,46 @@ namespace LegislatorWord.Document.Main
             #endregion SPACE
 
             #region XMLCONFIG
-            IXmlConfig xmlConfig = new XmlConfig("tytul", XmlConfig.ValueTypes.TEXT);
+            IXmlConfig xmlConfig = new XmlConfig("tytul", XmlConfig.ValueTypes.text);
             structureElem.XmlConfigs.Add(xmlConfig);
             #endregion XMLCONFIG
 
             #region NEXTELEMENT
             // This uses the same conditioned "art"/"par" pattern as "tytul_tytul": acts named
             // "USTAWA" are excluded, and the "kodeks" list decides between "art" and "par".
-            INextElement next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "art", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, true);
-            next.AddCondition(new Condition(Condition.ConditionType.PARENT_NAMES_ARE_NOT_EQUAL, "USTAWA"));
-            next.AddCondition(new Condition(Condition.ConditionType.PARENT_NAMES_ARE_NOT_IN_LIST, "kodeks"));
+            INextElement next = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, "USTAWA"));
+            next.AddCondition(new Condition(Condition.ConditionType.isNoDocumentAttribute, "kodeks"));
             structureElem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "par", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, true);
-            next.AddCondition(new Condition(Condition.ConditionType.PARENT_NAMES_ARE_NOT_EQUAL, "USTAWA"));
-            next.AddCondition(new Condition(Condition.ConditionType.PARENT_NAMES_ARE_IN_LIST, "kodeks"));
+            next = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, "USTAWA"));
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentAttribute, "kodeks"));
             structureElem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "par", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, true);
+            next = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
             structureElem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "art", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             structureElem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "par", StructureElement.Levels.EQUAL_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             structureElem.AddNextElement(next);
 
 
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "zalacznik",StructureElement.Levels.EQUAL_LEVEL, true, StructureElement.CountingTypes.COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik",StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "zalacznik_zalacznika",StructureElement.Levels.EQUAL_LEVEL, true, StructureElement.CountingTypes.COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika",StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "zalaczniki",StructureElement.Levels.EQUAL_LEVEL, true, StructureElement.CountingTypes.COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki",StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "zalaczniki_zalacznika",StructureElement.Levels.EQUAL_LEVEL, true, StructureElement.CountingTypes.COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika",StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "uzasadnienie",StructureElement.Levels.EQUAL_LEVEL, true, StructureElement.CountingTypes.COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie",StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
             // "oddzial" at LOWER_LEVEL allows a new division to follow its title by stepping back
             // down in the hierarchy.
-            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.STRUCTURE_ELEMS, "oddzial", StructureElement.Levels.LOWER_LEVEL, StructureElement.CountingTypes.NOT_COUNTING, false));
+            structureElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "oddzial", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
 
 
             #endregion NEXTELEMENT
@@ -341,13 +341,13 @@ namespace LegislatorWord.Document.Main
             // As in TytulTytul, only the paragraph format is used. The ParagraphRange created just
             // before it is overwritten without being used.
             IRangeFormat paragraphFormat = new RangeFormat(true, false);
-            paragraphFormat.UpperCase = (RangeFormat.UpperCaseType.NONECHANGE);
+            paragraphFormat.UpperCase = (RangeFormat.UpperCaseType.none);
             structureElem.FormatOfParagraph = (paragraphFormat);
 
             //tree
             paragraphRange = new ParagraphRange();
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, "Tytuł: "));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT_VALUE));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "Tytuł: "));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             structureElem.TreeDisplayValue = paragraphRange;
             #endregion DISPLAY
 

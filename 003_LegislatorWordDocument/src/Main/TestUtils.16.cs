@@ -30,30 +30,30 @@ namespace LegislatorWord.Document.Main
               "czesc", "ksiega", "tytul", "dzial", "rozdzial", "oddzial" };
             elem1.DisplaySymbol2 = "CYFRA RZYMSKA ";
             elem1.SemanticError = true;
-            elem1.NumberingType = StructureElement.NumberingTypes.roman_cap;
+            elem1.NumberingType = StructureElement.NumberingTypes.CyfraRzymska;
 
-            IXmlConfig xmlConfig = new XmlConfig("cyfra-rzymska", XmlConfig.ValueTypes.from_textToken);
+            IXmlConfig xmlConfig = new XmlConfig("cyfra-rzymska", XmlConfig.ValueTypes.text);
             // The "nr" attribute takes the numbering actually computed for the node, not the text
             // typed in the paragraph.
-            xmlConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.from_ActualNumbering));
+            xmlConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
             elem1.XmlConfigs.Add(xmlConfig);
 
             elem1.Paragraph_LeftIndent = new Paragraph_Indent();
             elem1.Paragraph_LeftIndent.AddTextTypeIndent
-              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+              (new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
             elem1.Paragraph_FirstLineIndent = new Paragraph_Indent(true);
             elem1.Paragraph_FirstLineIndent.AddTextTypeIndent
-              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+              (new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
             // With afterParent counting, article numbering continues after the parent.
             // notNeededInEmptyPhase false means this successor is required even in the empty
             // phase.
-            INextElement ne = new NextElement(NextElement.NextElementType.existing, "art"
-              , StructureElement.Levels.samePage, StructureElement.CountingTypes.afterParent, notNeededInEmptyPhase: false);
+            INextElement ne = new NextElement(NextElement.NextElementType.newElement_childOfRenumberingGroupStructureElem, "art"
+              , StructureElement.Levels.low, StructureElement.CountingTypes.newValue, onEnter: false);
             elem1.AddNextElement(ne);
 
-            ne = new NextElement(NextElement.NextElementType.existing, "par"
-              , StructureElement.Levels.samePage, StructureElement.CountingTypes.afterParent, notNeededInEmptyPhase: false);
+            ne = new NextElement(NextElement.NextElementType.newElement_childOfRenumberingGroupStructureElem, "par"
+              , StructureElement.Levels.low, StructureElement.CountingTypes.newValue, onEnter: false);
             elem1.AddNextElement(ne);
 
             // These shared helpers add end-of-citation handling, special end characters and
@@ -71,20 +71,20 @@ namespace LegislatorWord.Document.Main
             // then ".". A second, unformatted range adds the trailing space. For example, a second
             // unit could display as "II. ".
             IParagraphRange range1 = new ParagraphRange();
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, "."));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
             range1.Format = new RangeFormat(true, false);
             elem1.DocDisplayValue.Add(range1);
             range1 = new ParagraphRange();
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, " "));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
             range1.Format = new RangeFormat(false, false);
             elem1.DocDisplayValue.Add(range1);
 
             // The tree label is built from a tab, ". " and the automatic numbering identifier.
             range1 = new ParagraphRange();
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, ". "));
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.IdentAutomNumbering));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, ". "));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             elem1.TreeDisplayValue = range1;
 
             docType.AddStructureElement(elem1);
@@ -115,7 +115,7 @@ namespace LegislatorWord.Document.Main
             elem1.DisplaySymbol2 = "CYFRA RZYMSKA ";
             elem1.SemanticError = true;
             elem1.NotCreateErrorIfHasPreviousElem = true;
-            elem1.NumberingType = StructureElement.NumberingTypes.roman_cap;
+            elem1.NumberingType = StructureElement.NumberingTypes.CyfraRzymska;
 
             // No XmlConfigs entry is added for this element. Export instead goes through the
             // element registered under "cyfraRzymskaWyzszegoRzedu", so that symbol must stay in
@@ -128,49 +128,49 @@ namespace LegislatorWord.Document.Main
 
             /// Następny element (struktura) dla elementu "cyfraRzymska" 
             ///  Płaska struktura
-            elem1.AddNextElement(new NextElement(NextElement.NextElementType.newElem, StructureElement.Levels.sameLevel,
-              StructureElement.CountingTypes.keepNumbering, notNeededInEmptyPhase: false));
+            elem1.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero,
+              StructureElement.CountingTypes.plus, onEnter: false));
             // Each conditional successor below is tied by its condition to "par" or
             // "ustep_kropka". The same successors are listed in WielkaLitera, so a change here
             // usually has to be repeated there.
-            INextElement ne = new NextElement(NextElement.NextElementType.conditional, "par_wstep_do_wylicz",
-              StructureElement.Levels.samePage, StructureElement.CountingTypes.keepNumbering);
-            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "par"));
+            INextElement ne = new NextElement(NextElement.NextElementType.newElement, "par_wstep_do_wylicz",
+              StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
+            ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, "par"));
             elem1.AddNextElement(ne);
 
-            ne = new NextElement(NextElement.NextElementType.conditional, "par", StructureElement.Levels.sameLevel
-              , StructureElement.CountingTypes.keepNumbering);
-            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "par"));
+            ne = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero
+              , StructureElement.CountingTypes.plus, false);
+            ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, "par"));
             elem1.AddNextElement(ne);
 
-            ne = new NextElement(NextElement.NextElementType.conditional, "ustep_dwukropek",
-              StructureElement.Levels.samePage, StructureElement.CountingTypes.keepNumbering);
-            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "ustep_kropka"));
+            ne = new NextElement(NextElement.NextElementType.newElement, "ustep_dwukropek",
+              StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
+            ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, "ustep_kropka"));
             elem1.AddNextElement(ne);
 
-            ne = new NextElement(NextElement.NextElementType.conditional, "ustep_kropka"
-              , StructureElement.Levels.sameLevel, StructureElement.CountingTypes.keepNumbering);
-            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "ustep_kropka"));
+            ne = new NextElement(NextElement.NextElementType.newElement, "ustep_kropka"
+              , StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
+            ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, "ustep_kropka"));
             elem1.AddNextElement(ne);
 
 
             // This is the only successor that CyfraRzymska has and WielkaLitera lacks. Content
             // paragraphs of type "trescJednostkiCyfraRzymskaWielkaLitera" can therefore follow
             // only a Roman-numeral unit.
-            ne = new NextElement(NextElement.NextElementType.existing, "trescJednostkiCyfraRzymskaWielkaLitera"
-              , StructureElement.Levels.samePage, StructureElement.CountingTypes.keepNumbering);
+            ne = new NextElement(NextElement.NextElementType.newElement_childOfRenumberingGroupStructureElem, "trescJednostkiCyfraRzymskaWielkaLitera"
+              , StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
             elem1.AddNextElement(ne);
 
             elem1.Paragraph_LeftIndent = new Paragraph_Indent();
             elem1.Paragraph_LeftIndent.AddTextTypeIndent
-              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_WITHOUT_NUMBERING));
+              (new TextType_Indent(TextType_Indent.TextType.ParentFirstLineIndent));
             elem1.Paragraph_LeftIndent.AddTextTypeIndent
-              (new TextType_Indent(TextType_Indent.TextType.WITH_TEXTTOKEN_WITHOUT_NUMBERING));
+              (new TextType_Indent(TextType_Indent.TextType.ElemValue));
             elem1.Paragraph_LeftIndent.AddTextTypeIndent
-              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+              (new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
             elem1.Paragraph_FirstLineIndent = new Paragraph_Indent(true);
             elem1.Paragraph_FirstLineIndent.AddTextTypeIndent
-              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+              (new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
 
             AddKoniecCytowania(elem1);
@@ -181,19 +181,19 @@ namespace LegislatorWord.Document.Main
             elem1.SpaceAfter = 9;
 
             IParagraphRange range1 = new ParagraphRange();
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, "."));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
             range1.Format = new RangeFormat(true, false);
             elem1.DocDisplayValue.Add(range1);
             range1 = new ParagraphRange();
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, " "));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
             range1.Format = new RangeFormat(false, false);
             elem1.DocDisplayValue.Add(range1);
 
             range1 = new ParagraphRange();
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, ". "));
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.IdentAutomNumbering));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, ". "));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             elem1.TreeDisplayValue = range1;
 
             docType.AddStructureElement(elem1);
@@ -222,7 +222,7 @@ namespace LegislatorWord.Document.Main
             elem1.DisplaySymbol2 = "CYFRA RZYMSKA ";
             elem1.SemanticError = true;
             elem1.NotCreateErrorIfHasPreviousElem = true;
-            elem1.NumberingType = StructureElement.NumberingTypes.upperCaseLetter;
+            elem1.NumberingType = StructureElement.NumberingTypes.WielkaLitera;
 
             // No XmlConfigs entry is added here either. Export relies on the element registered
             // under "wielkaLiteraWyzszegoRzedu", so renaming that symbol breaks this link.
@@ -232,39 +232,39 @@ namespace LegislatorWord.Document.Main
 
             /// Następny element (struktura) dla elementu "wielkaLitera" 
             ///  Płaska struktura
-            elem1.AddNextElement(new NextElement(NextElement.NextElementType.newElem, StructureElement.Levels.sameLevel,
-              StructureElement.CountingTypes.keepNumbering, notNeededInEmptyPhase: false));
-            INextElement ne = new NextElement(NextElement.NextElementType.conditional, "par_wstep_do_wylicz",
-              StructureElement.Levels.samePage, StructureElement.CountingTypes.keepNumbering);
-            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "par"));
+            elem1.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero,
+              StructureElement.CountingTypes.plus, onEnter: false));
+            INextElement ne = new NextElement(NextElement.NextElementType.newElement, "par_wstep_do_wylicz",
+              StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
+            ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, "par"));
             elem1.AddNextElement(ne);
 
-            ne = new NextElement(NextElement.NextElementType.conditional, "par", StructureElement.Levels.sameLevel
-              , StructureElement.CountingTypes.keepNumbering);
-            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "par"));
+            ne = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero
+              , StructureElement.CountingTypes.plus, false);
+            ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, "par"));
             elem1.AddNextElement(ne);
 
-            ne = new NextElement(NextElement.NextElementType.conditional, "ustep_dwukropek",
-              StructureElement.Levels.samePage, StructureElement.CountingTypes.keepNumbering);
-            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "ustep_kropka"));
+            ne = new NextElement(NextElement.NextElementType.newElement, "ustep_dwukropek",
+              StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
+            ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, "ustep_kropka"));
             elem1.AddNextElement(ne);
 
-            ne = new NextElement(NextElement.NextElementType.conditional, "ustep_kropka",
-              StructureElement.Levels.sameLevel, StructureElement.CountingTypes.keepNumbering);
-            ne.AddCondition(new Condition(Condition.ConditionType.withoutTextToken, "ustep_kropka"));
+            ne = new NextElement(NextElement.NextElementType.newElement, "ustep_kropka",
+              StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
+            ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, "ustep_kropka"));
             elem1.AddNextElement(ne);
 
 
             elem1.Paragraph_LeftIndent = new Paragraph_Indent();
             elem1.Paragraph_LeftIndent.AddTextTypeIndent
-              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_WITHOUT_NUMBERING));
+              (new TextType_Indent(TextType_Indent.TextType.ParentFirstLineIndent));
             elem1.Paragraph_LeftIndent.AddTextTypeIndent
-              (new TextType_Indent(TextType_Indent.TextType.WITH_TEXTTOKEN_WITHOUT_NUMBERING));
+              (new TextType_Indent(TextType_Indent.TextType.ElemValue));
             elem1.Paragraph_LeftIndent.AddTextTypeIndent
-              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+              (new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
             elem1.Paragraph_FirstLineIndent = new Paragraph_Indent(true);
             elem1.Paragraph_FirstLineIndent.AddTextTypeIndent
-              (new TextType_Indent(TextType_Indent.TextType.WITHOUT_TEXTTOKEN_BEFORE));
+              (new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
 
             AddKoniecCytowania(elem1);
@@ -275,19 +275,19 @@ namespace LegislatorWord.Document.Main
             elem1.SpaceAfter = 9;
 
             IParagraphRange range1 = new ParagraphRange();
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, "."));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
             range1.Format = new RangeFormat(true, false);
             elem1.DocDisplayValue.Add(range1);
             range1 = new ParagraphRange();
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, " "));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
             range1.Format = new RangeFormat(false, false);
             elem1.DocDisplayValue.Add(range1);
 
             range1 = new ParagraphRange();
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextContent, ". "));
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.IdentAutomNumbering));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, ". "));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             elem1.TreeDisplayValue = range1;
 
             docType.AddStructureElement(elem1);
@@ -308,7 +308,7 @@ namespace LegislatorWord.Document.Main
             // article or paragraph heading, and centred alignment. Without the alignment filter,
             // ordinary text lines would match.
             RegularExpression regex = new RegularExpression(dowolnyTekst_przynajmniejJedenZnak_bezArtPar);
-            regex.Alignment = Paragraph_Alignment.AlignmentType.Centerd;
+            regex.Alignment = Paragraph_Alignment.AlignmentType.center;
             elem1.AddRegEx(regex);
 
             elem1.ErrorDescription_ParentSymbols = new List<string>() { "zalacznik", "zalacznik_zalacznika",
@@ -319,21 +319,21 @@ namespace LegislatorWord.Document.Main
             elem1.WithoutFormatting = true;
             // Decimal numbering is set, but the tree display below shows only the text token and
             // no automatic number.
-            elem1.NumberingType = StructureElement.NumberingTypes.decimalNumber;
+            elem1.NumberingType = StructureElement.NumberingTypes.BrakNumerowania;
 
-            elem1.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Centerd);
+            elem1.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.center);
 
-            IXmlConfig xmlConfig = new XmlConfig("srodtytul", XmlConfig.ValueTypes.from_textToken);
+            IXmlConfig xmlConfig = new XmlConfig("srodtytul", XmlConfig.ValueTypes.text);
             // Child nodes are written beside the subtitle in the XML rather than nested inside it.
             // As a result, articles or paragraphs that follow a subtitle do not change depth in
             // the export.
             xmlConfig.ChildNodesSaveAtTheSameLevel = true;
             elem1.XmlConfigs.Add(xmlConfig);
 
-            elem1.AddNextElement(new NextElement(NextElement.NextElementType.existing, "par"
-              , StructureElement.Levels.samePage, StructureElement.CountingTypes.afterParent, notNeededInEmptyPhase: false));
-            elem1.AddNextElement(new NextElement(NextElement.NextElementType.existing, "art"
-              , StructureElement.Levels.samePage, StructureElement.CountingTypes.afterParent, notNeededInEmptyPhase: false));
+            elem1.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfRenumberingGroupStructureElem, "par"
+              , StructureElement.Levels.low, StructureElement.CountingTypes.newValue, onEnter: false));
+            elem1.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfRenumberingGroupStructureElem, "art"
+              , StructureElement.Levels.low, StructureElement.CountingTypes.newValue, onEnter: false));
 
             elem1.SpaceBefore = 9;
             elem1.SpaceAfter = 9;
@@ -341,7 +341,7 @@ namespace LegislatorWord.Document.Main
             // The tree shows only the subtitle text, formatted by the first RangeFormat flag.
             IParagraphRange range1 = new ParagraphRange();
             range1.Format = new RangeFormat(true, false);
-            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextToken));
+            range1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemText));
             elem1.TreeDisplayValue = range1;
 
             docType.AddStructureElement(elem1);

@@ -24,11 +24,11 @@ namespace LegislatorWord.Document.Main
             article.SameErrorElementSymbolsNotExists = false;
             article.SemanticErrorRegularExpr = new RegularExpression(art_value + ".*\\s*$");
             
-            IXmlConfig articleConfig = new XmlConfig("artykul", XmlConfig.ValueTypes.a);
+            IXmlConfig articleConfig = new XmlConfig("artykul", XmlConfig.ValueTypes.formattedText);
             // The nr attribute takes the short form of the article number, and the unit title
             // attribute has a fixed value.
-            articleConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.ShortValue));
-            articleConfig.DefaultAttributes.Add(new XmlAttribute("tytul-jednostki-redakcyjnej", XmlAttribute.XmlAttributeValueType.FixedValue));
+            articleConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
+            articleConfig.DefaultAttributes.Add(new XmlAttribute("tytul-jednostki-redakcyjnej", XmlAttribute.XmlAttributeValueType.mainUnitTitle));
             article.XmlConfigs.Add(articleConfig);
 
             // Accepts an article that may sit inside a quotation, in normal or empty form; the
@@ -59,66 +59,66 @@ namespace LegislatorWord.Document.Main
             // This rule is the same as the repealed-article rule above; taking either one out
             // leaves the other matching the same text.
             article.AddRegEx(new RegularExpression(art_value + @"(?<TEXT>\s*\(uchylony\))\s*\.\s*$"));
-            article.NumberingType = StructureElement.NumberingTypes.countingLevel;
+            article.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             // The next article of greater number is an allowed successor at the high level.
-            article.AddNextElement(new NextElement(NextElement.NextElementType.HIGHER_VALUE, StructureElement.Levels.HIGH, StructureElement.CountingTypes.none, true));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
             // Letter-type successors mark the higher units that may open right after an article
             // without taking part in its numbering.
-            article.AddNextElement(new NextElement("czesc", NextElement.NextElementType.LETTER, 0, StructureElement.Levels.NONE, StructureElement.CountingTypes.none, false));
-            article.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.LETTER, 0, StructureElement.Levels.NONE, StructureElement.CountingTypes.none, false));
-            article.AddNextElement(new NextElement("tytul", NextElement.NextElementType.LETTER, 0, StructureElement.Levels.NONE, StructureElement.CountingTypes.none, false));
-            article.AddNextElement(new NextElement("dzial", NextElement.NextElementType.LETTER, 0, StructureElement.Levels.NONE, StructureElement.CountingTypes.none, false));
-            article.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.LETTER, 0, StructureElement.Levels.NONE, StructureElement.CountingTypes.none, false));
-            article.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.LETTER, 0, StructureElement.Levels.NONE, StructureElement.CountingTypes.none, false));
-            article.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.LETTER, 0, StructureElement.Levels.NONE, StructureElement.CountingTypes.none, false));
-            article.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.LETTER, 0, StructureElement.Levels.NONE, StructureElement.CountingTypes.none, false));
-            article.AddNextElement(new NextElement(NextElement.NextElementType.NEXT_LEVEL, "zalacznik", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false));
-            article.AddNextElement(new NextElement(NextElement.NextElementType.NEXT_LEVEL, "zalacznik_zalacznika", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false));
-            article.AddNextElement(new NextElement(NextElement.NextElementType.NEXT_LEVEL, "zalaczniki", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false));
-            article.AddNextElement(new NextElement(NextElement.NextElementType.NEXT_LEVEL, "zalaczniki_zalacznika", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false));
-            article.AddNextElement(new NextElement(NextElement.NextElementType.NEXT_LEVEL, "uzasadnienie", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false));
-            INextElement cyfraRzymskaElement = new NextElement(NextElement.NextElementType.NEXT_LEVEL, "cyfraRzymska", StructureElement.Levels.MEDIUM, true, StructureElement.CountingTypes.arabic, false);
+            article.AddNextElement(new NextElement("czesc", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            article.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            article.AddNextElement(new NextElement("tytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            article.AddNextElement(new NextElement("dzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            article.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            article.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            article.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            article.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            INextElement cyfraRzymskaElement = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.low, true, StructureElement.CountingTypes.plus, false);
             // A Roman-numeral unit may follow an article only when the current unit holds no
             // paragraph or article yet.
-            cyfraRzymskaElement.AddCondition(new Condition(Condition.ConditionType.DOES_NOT_CONTAIN, new List<string> { "par", "art" }));
+            cyfraRzymskaElement.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string> { "par", "art" }));
             article.AddNextElement(cyfraRzymskaElement);
-            INextElement wielkaLiteraElement = new NextElement(NextElement.NextElementType.NEXT_LEVEL, "wielkaLitera", StructureElement.Levels.MEDIUM, true, StructureElement.CountingTypes.arabic, false);
-            wielkaLiteraElement.AddCondition(new Condition(Condition.ConditionType.DOES_NOT_CONTAIN, new List<string> { "par", "art" }));
+            INextElement wielkaLiteraElement = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.low, true, StructureElement.CountingTypes.plus, false);
+            wielkaLiteraElement.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string> { "par", "art" }));
             article.AddNextElement(wielkaLiteraElement);
-            INextElement cyfraRzymskaWyzszegoRzeduElement = new NextElement(NextElement.NextElementType.HIGHER_VALUE_SPECIAL, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false, jednWyzszegorzedu0);
+            INextElement cyfraRzymskaWyzszegoRzeduElement = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0);
             // The higher-order Roman unit needs a base element in the parent and no paragraph or
             // article there; both conditions apply.
-            cyfraRzymskaWyzszegoRzeduElement.AddCondition(new Condition(Condition.ConditionType.HAS_BASE_ELEM_IN_PARENT));
-            cyfraRzymskaWyzszegoRzeduElement.AddCondition(new Condition(Condition.ConditionType.DOES_NOT_CONTAIN_IN_PARENT, new List<string> { "par", "art" }));
+            cyfraRzymskaWyzszegoRzeduElement.AddCondition(new Condition(Condition.ConditionType.hasEmptySpecialEndCharAndHasParentOfType));
+            cyfraRzymskaWyzszegoRzeduElement.AddCondition(new Condition(Condition.ConditionType.hasNoPreviousElemOfType, new List<string> { "par", "art" }));
             article.AddNextElement(cyfraRzymskaWyzszegoRzeduElement);
-            INextElement wielkaLiteraWyzszegoRzeduElement = new NextElement(NextElement.NextElementType.HIGHER_VALUE_SPECIAL, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false, jednWyzszegorzedu0);
-            wielkaLiteraWyzszegoRzeduElement.AddCondition(new Condition(Condition.ConditionType.HAS_BASE_ELEM_IN_PARENT));
-            wielkaLiteraWyzszegoRzeduElement.AddCondition(new Condition(Condition.ConditionType.DOES_NOT_CONTAIN_IN_PARENT, new List<string> { "par", "art" }));
+            INextElement wielkaLiteraWyzszegoRzeduElement = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0);
+            wielkaLiteraWyzszegoRzeduElement.AddCondition(new Condition(Condition.ConditionType.hasEmptySpecialEndCharAndHasParentOfType));
+            wielkaLiteraWyzszegoRzeduElement.AddCondition(new Condition(Condition.ConditionType.hasNoPreviousElemOfType, new List<string> { "par", "art" }));
             article.AddNextElement(wielkaLiteraWyzszegoRzeduElement);
             // Each higher structural unit is paired with its own jednWyzszegorzedu index, 0 to 5
             // from part down to subdivision; keep the pairs aligned if a level is added.
-            article.AddNextElement(new NextElement(NextElement.NextElementType.HIGHER_VALUE_SPECIAL, "czesc", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false, jednWyzszegorzedu0));
-            article.AddNextElement(new NextElement(NextElement.NextElementType.HIGHER_VALUE_SPECIAL, "ksiega", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false, jednWyzszegorzedu1));
-            article.AddNextElement(new NextElement(NextElement.NextElementType.HIGHER_VALUE_SPECIAL, "tytul", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false, jednWyzszegorzedu2));
-            article.AddNextElement(new NextElement(NextElement.NextElementType.HIGHER_VALUE_SPECIAL, "dzial", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false, jednWyzszegorzedu3));
-            article.AddNextElement(new NextElement(NextElement.NextElementType.HIGHER_VALUE_SPECIAL, "rozdzial", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false, jednWyzszegorzedu4));
-            article.AddNextElement(new NextElement(NextElement.NextElementType.HIGHER_VALUE_SPECIAL, "oddzial", StructureElement.Levels.HIGH, true, StructureElement.CountingTypes.arabic, false, jednWyzszegorzedu5));
-            INextElement ustep_pierwszy_dwukropek = new NextElement(NextElement.NextElementType.NEXT_LEVEL, "ustep_pierwszy_dwukropek", StructureElement.Levels.MEDIUM, StructureElement.CountingTypes.arabic, false);
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "czesc", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "ksiega", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu1));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "tytul", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu2));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "dzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu3));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "rozdzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu4));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "oddzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu5));
+            INextElement ustep_pierwszy_dwukropek = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
             ustep_pierwszy_dwukropek.ErrorDescription = "Scal artykuł i ustęp pierwszy w jedną jednostkę.";
-            ustep_pierwszy_dwukropek.ErrorType = ErrorType.ORDER;
-            ustep_pierwszy_dwukropek.ErrorKind = ErrorKind.ERROR;
+            ustep_pierwszy_dwukropek.ErrorType = ErrorType.structure;
+            ustep_pierwszy_dwukropek.ErrorKind = ErrorKind.structure_incorrectUnit;
             // These are added as syntactic errors, not plain successors: an article followed
             // straight by a first section is reported as an ordering error telling the user to
             // merge them into one unit.
             article.AddNextElementWithSyntacticError(ustep_pierwszy_dwukropek);
-            INextElement ustep_pierwszy_kropka = new NextElement(NextElement.NextElementType.NEXT_LEVEL, "ustep_pierwszy_kropka", StructureElement.Levels.MEDIUM, StructureElement.CountingTypes.arabic, false);
+            INextElement ustep_pierwszy_kropka = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
             ustep_pierwszy_kropka.ErrorDescription = "Scal artykuł i ustęp pierwszy w jedną jednostkę.";
-            ustep_pierwszy_kropka.ErrorKind = ErrorKind.ERROR;
-            ustep_pierwszy_kropka.ErrorType = ErrorType.ORDER;
+            ustep_pierwszy_kropka.ErrorKind = ErrorKind.structure_incorrectUnit;
+            ustep_pierwszy_kropka.ErrorType = ErrorType.structure;
             // Same rule as the colon variant, for a first section that ends in a full stop.
             article.AddNextElementWithSyntacticError(ustep_pierwszy_kropka);
-            article.AddNextElement(new NextElement("srodtytul", NextElement.NextElementType.LETTER, 0, StructureElement.Levels.NONE, StructureElement.CountingTypes.arabic, false));
-            article.AddNextElement(new NextElement(NextElement.NextElementType.NEXT_LEVEL, "srodtytul", StructureElement.Levels.HIGH, StructureElement.CountingTypes.arabic, false));
+            article.AddNextElement(new NextElement("srodtytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
+            article.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "srodtytul", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
             // Variants in this list count as the same element as an article for numbering and
             // ordering, so a changing or empty article keeps the sequence running.
             article.SameElementsSymbols = new List<string> {
@@ -142,39 +142,39 @@ namespace LegislatorWord.Document.Main
             // The number part is formatted bold as a separate range from the text after it, which
             // gets no special format.
             IParagraphRange articleValuePart1 = new ParagraphRange();
-            articleValuePart1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SERIAL_NUMBER));
+            articleValuePart1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             // A hard space after the dot keeps "Art." and its number on one line in the document.
-            articleValuePart1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.FIXED_DOT, "." + HARD_SPACE));
-            articleValuePart1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TITLE_ORDINAL_NUMBER));
-            articleValuePart1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.FIXED_DOT, "."));
+            articleValuePart1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "." + HARD_SPACE));
+            articleValuePart1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            articleValuePart1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
             articleValuePart1.Format = new RangeFormat(true, false);
             article.DocDisplayValue.Add(articleValuePart1);
             IParagraphRange articleValuePart2 = new ParagraphRange();
-            articleValuePart2.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT_AFTER_VALUE, textAfterValaue));
+            articleValuePart2.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextExists, textAfterValaue));
             articleValuePart2.Format = new RangeFormat(false, false);
             article.DocDisplayValue.Add(articleValuePart2);
             article.Paragraph_LeftIndent = new Paragraph_Indent();
-            article.Paragraph_FirstLineIndent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.TAB_STOP);
+            article.Paragraph_FirstLineIndent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.GlobalLeftIndent);
             // DisplayValue
             IParagraphRange displayValue = new ParagraphRange();
-            displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SERIAL_NUMBER));
-            displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.FIXED_DOT, "."));
-            displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TITLE_ORDINAL_NUMBER));
+            displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             // In the outline a plain space follows the number, and the unrecognised text is shown
             // after it so the tree entry can be read.
-            displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.FIXED_DOT, " "));
-            displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.UNRECOGNIZED_TEXT));
+            displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             article.TreeDisplayValue = displayValue;
             // DisplayTextAfterText
             IParagraphRange displayTextAfterText = new ParagraphRange();
             // A dot is added after the article text in the document.
-            displayTextAfterText.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.DOT));
+            displayTextAfterText.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemEndChar));
             article.DocDisplayTextAfterText.Add(displayTextAfterText);
             // Moving an article down one level produces a section ending in a full stop.
             article.LevelLowStructureElemSymbol = "ustep_kropka";
             IRangeFormat articleFormat = new RangeFormat();
             // Switches off forced upper case for article text.
-            articleFormat.UpperCase = RangeFormat.UpperCaseType.WYLACZ;
+            articleFormat.UpperCase = RangeFormat.UpperCaseType.none;
             article.FormatOfText = articleFormat;
             // Space before an article paragraph, in points.
             article.SpaceBefore = 9f;

@@ -56,10 +56,10 @@ namespace LegislatorWord.Document.Main
             // Serialised under the shared "artykul" tag, so in XML an empty article looks like any
             // other article. Only the structure element symbol tells them apart.
             xmlcfg = new XmlConfig
-                ("artykul", XmlConfig.ValueTypes.ValueTypeElementBaseSymbol_FixedList);
+                ("artykul", XmlConfig.ValueTypes.formattedText);
 
             // "nr" is filled from the element's own value, meaning the article number.
-            xmlcfg.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.ValueSupplied));
+            xmlcfg.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
 
             // Marks the article symbol as centred in the XML. This matches the Center paragraph
             // alignment set below.
@@ -68,7 +68,7 @@ namespace LegislatorWord.Document.Main
 
             strEl.EndChar = ".";
 
-            strEl.NumberingType = StructureElement.NumberingTypes.NumberWithChildsMemory;
+            strEl.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
 
             // All three article kinds share base symbol "art". Numbering and level changes
             // therefore treat them as one kind of element.
@@ -78,49 +78,49 @@ namespace LegislatorWord.Document.Main
 
             // The trailing false on this entry differs from the entries that pass true. The flag's
             // meaning is defined in NextElement.
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "art_pusty", StructureElement.Levels.tenSam, StructureElement.CountingTypes.Freely, false));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_pusty", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
 
             // Dodane 27-11-2013 (#pod pusty artykul nie mozna wstawic)
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "ustep_pierwszy_dwukropek", StructureElement.Levels.nizszy_o_jeden, StructureElement.CountingTypes.DownOne));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "ustep_pierwszy_kropka", StructureElement.Levels.nizszy_o_jeden, StructureElement.CountingTypes.DownOne));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
 
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "pkt_kropka", StructureElement.Levels.nizszy_o_jeden, StructureElement.CountingTypes.DownOne));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "pkt_dwukropek", StructureElement.Levels.nizszy_o_jeden, StructureElement.CountingTypes.DownOne));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
             // These "Child" entries allow moving up to a higher-level unit (part, book, title and
             // so on) with the counter reset to 0.
-            strEl.AddNextElement(new NextElement("czesc", NextElement.NextElementType.Child, 0, StructureElement.Levels.wyzszy, StructureElement.CountingTypes.Freely));
-            strEl.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.Child, 0, StructureElement.Levels.wyzszy, StructureElement.CountingTypes.Freely));
-            strEl.AddNextElement(new NextElement("tytul", NextElement.NextElementType.Child, 0, StructureElement.Levels.wyzszy, StructureElement.CountingTypes.Freely));
-            strEl.AddNextElement(new NextElement("dzial", NextElement.NextElementType.Child, 0, StructureElement.Levels.wyzszy, StructureElement.CountingTypes.Freely));
-            strEl.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.Child, 0, StructureElement.Levels.wyzszy, StructureElement.CountingTypes.Freely));
-            strEl.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.Child, 0, StructureElement.Levels.wyzszy, StructureElement.CountingTypes.Freely));
-            strEl.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.Child, 0, StructureElement.Levels.wyzszy, StructureElement.CountingTypes.Freely));
-            strEl.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.Child, 0, StructureElement.Levels.wyzszy, StructureElement.CountingTypes.Freely));
+            strEl.AddNextElement(new NextElement("czesc", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            strEl.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            strEl.AddNextElement(new NextElement("tytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            strEl.AddNextElement(new NextElement("dzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            strEl.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            strEl.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            strEl.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            strEl.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
 
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "zalacznik", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "zalacznik_zalacznika", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "zalaczniki", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "zalaczniki_zalacznika", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "uzasadnienie", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
             // These optional different-level entries tie each higher unit to its own
             // jednWyzszegorzedu list (0 to 5). Keep each pairing in step with the matching list
             // when adding a level.
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.RoznyPoziomOptional, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false, jednWyzszegorzedu0));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.RoznyPoziomOptional, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false, jednWyzszegorzedu0));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.RoznyPoziomOptional, "czesc", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false, jednWyzszegorzedu0));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.RoznyPoziomOptional, "ksiega", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false, jednWyzszegorzedu1));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.RoznyPoziomOptional, "tytul", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false, jednWyzszegorzedu2));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.RoznyPoziomOptional, "dzial", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false, jednWyzszegorzedu3));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.RoznyPoziomOptional, "rozdzial", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false, jednWyzszegorzedu4));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.RoznyPoziomOptional, "oddzial", StructureElement.Levels.tenSam, true, StructureElement.CountingTypes.DownOne, false, jednWyzszegorzedu5));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "czesc", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "ksiega", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu1));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "tytul", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu2));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "dzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu3));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "rozdzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu4));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "oddzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu5));
 
             // pt1, końcowy podpunkt do wstawiania treści jednostki, na samym końcu
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "trescJednostkiDwukropek", StructureElement.Levels.nizszy_o_jeden, StructureElement.CountingTypes.DownOne));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "trescJednostkiDwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
             // Only this entry of the pair passes the extra true flag. Per the comment above, both
             // "trescJednostki" entries are kept at the very end of the list.
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "trescJednostki", StructureElement.Levels.nizszy_o_jeden, StructureElement.CountingTypes.DownOne, true));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "trescJednostki", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
 
-            strEl.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Center);
+            strEl.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.center);
 
             // These shared helpers add further next-elements and end characters. Calling them
             // after the explicit entries places their additions after this element's own list.
@@ -133,15 +133,15 @@ namespace LegislatorWord.Document.Main
             elem = new ParagraphRange();
             // Rendered as "<symbol>. <number>." followed by a plain single space. The first range
             // uses RangeFormat(true, false) and the second uses (false, false).
-            elem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ParSymbol));
-            elem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ConstValue, ". "));
-            elem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ParValue));
-            elem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ConstValue, "."));
+            elem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            elem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, ". "));
+            elem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            elem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
             elem.Format = new RangeFormat(true, false);
             strEl.DocDisplayValue.Add(elem);
 
             elem = new ParagraphRange();
-            elem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ConstValue, " "));
+            elem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
             elem.Format = new RangeFormat(false, false);
             strEl.DocDisplayValue.Add(elem);
 
@@ -173,16 +173,16 @@ namespace LegislatorWord.Document.Main
             // it, including any further colons.
             strEl.AddRegEx(new RegularExpression(art_value + "(?<TEXT>.*):\\s*$"));
 
-            strEl.NumberingType = StructureElement.NumberingTypes.NumberWithChildsMemory;
+            strEl.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
 
             // These entries only allow descent one level into point elements; no same-level or
             // higher entries are added here.
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "pkt_zm_dod", StructureElement.Levels.nizszy_o_jeden, StructureElement.CountingTypes.DownOne));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "pkt_zm", StructureElement.Levels.nizszy_o_jeden, StructureElement.CountingTypes.DownOne));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "pkt_zm_uchyl", StructureElement.Levels.nizszy_o_jeden, StructureElement.CountingTypes.DownOne));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_dod", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_uchyl", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
             // Only the plain "pkt" and "pkt_dwukropek" entries pass the extra true flag.
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "pkt", StructureElement.Levels.nizszy_o_jeden, StructureElement.CountingTypes.DownOne, true));
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "pkt_dwukropek", StructureElement.Levels.nizszy_o_jeden, StructureElement.CountingTypes.DownOne, true));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
 
             AddKoniecCytowania(strEl);
             // false is passed through to AddLiteraTiretBlad.
@@ -205,7 +205,7 @@ namespace LegislatorWord.Document.Main
 
             // Marked as a word element that combines parent "art" and child "par". The child part
             // is rendered through ChildSymbol in DocDisplayValue2.
-            strEl.ElemType = StructureElement.StructureElementType.JestemElementemSlownym;
+            strEl.ElemType = StructureElement.StructureElementType.value_parentChild;
             strEl.ParentChildElementType_ParentSymbol = "art";
             strEl.ParentChildElementType_ChildSymbol = "par";
             strEl.BaseElementSymbol = "art";
@@ -234,27 +234,27 @@ namespace LegislatorWord.Document.Main
             strEl.ErrorSameElementsSymbols = new List<string> { "art_par_pierwszy_kropka", "art_par_pierwszy_dwukropek" };
             strEl.EndChar = ".";
 
-            strEl.NumberingType = StructureElement.NumberingTypes.NumberWithChildsMemory;
+            strEl.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
 
             IRangeFormat prevFormat = new RangeFormat();
             // Text is formatted in sentence case, with the first letter upper case.
-            prevFormat.UpperCase = RangeFormat.UpperCaseType.Sentence;
+            prevFormat.UpperCase = RangeFormat.UpperCaseType.firstLetter;
             strEl.FormatOfText = prevFormat;
 
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "par_slubowanie", StructureElement.Levels.tenSam, StructureElement.CountingTypes.DownOne));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_slubowanie", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "par", StructureElement.Levels.tenSam, StructureElement.CountingTypes.DownOne, true));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
 
-            strEl.AddNextElement(new NextElement(NextElement.NextElementType.Samodzielny, "par_wstep_do_wylicz", StructureElement.Levels.tenSam, StructureElement.CountingTypes.DownOne));
+            strEl.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_wstep_do_wylicz", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
-            INextElement nExl = new NextElement(NextElement.NextElementType.Samodzielny, "cyfraRzymska", StructureElement.Levels.nizszy_o_jeden, true, StructureElement.CountingTypes.DownOne, false);
+            INextElement nExl = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.low, true, StructureElement.CountingTypes.plus, false);
             // Roman numerals and capital letters may follow only when the
             // DistanceOfBaseElementMoreThan condition holds for "par" and "art".
-            nExl.AddCondition(new Condition(Condition.ConditionType.DistanceOfBaseElementMoreThan, new List<string>() { "par", "art" }));
+            nExl.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string>() { "par", "art" }));
             strEl.AddNextElement(nExl);
 
-            nExl = new NextElement(NextElement.NextElementType.Samodzielny, "wielkaLitera", StructureElement.Levels.nizszy_o_jeden, true, StructureElement.CountingTypes.DownOne, false);
-            nExl.AddCondition(new Condition(Condition.ConditionType.DistanceOfBaseElementMoreThan, new List<string>() { "par", "art" }));
+            nExl = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.low, true, StructureElement.CountingTypes.plus, false);
+            nExl.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string>() { "par", "art" }));
             strEl.AddNextElement(nExl);
 
             AddKoniecCytowania(strEl);
@@ -266,36 +266,36 @@ namespace LegislatorWord.Document.Main
             ParagraphRange range;
 
             range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ParSymbol));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ConstValue, ". "));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ParValue));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ConstValue, "."));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, ". "));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
             range.Format = new RangeFormat(true, false);
             strEl.DocDisplayValue.Add(range);
 
             range = new ParagraphRange();
             // The second display part renders " § <child number>." and is followed by
             // textAfterValaue, which cannot be deleted.
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ConstValue, " § "));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ChildSymbol));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ConstValue, "."));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " § "));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemChildValue));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
             range.Format = new RangeFormat(false, false);
             strEl.DocDisplayValue2.Add(range);
 
             range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ConstValueNoDelete, textAfterValaue));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextExists, textAfterValaue));
             range.Format = new RangeFormat(false, false);
             strEl.DocDisplayValue2.Add(range);
 
             // The tree label has no space: "<symbol>.<number>".
             range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ParSymbol));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ConstValue, "."));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ParValue));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             strEl.TreeDisplayValue = range;
 
             range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ParText));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             strEl.DocDisplayTextAfterText.Add(range);
 
             docType.AddStructureElement(strEl);

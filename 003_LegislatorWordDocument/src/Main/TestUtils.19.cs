@@ -10,7 +10,7 @@ namespace LegislatorWord.Document.Main
         public static void ArtykulParagrafPierwszyDwukropek(DocumentGroup docType)
         {
             StructureElement artykul_paragraf_pierwszy_dwukropek = new StructureElement("art_par_pierwszy_dwukropek", "artykuł-paragraf pierwszy-dwukropek", docType);
-            artykul_paragraf_pierwszy_dwukropek.ElemType = StructureElement.StructureElementType.LOW;
+            artykul_paragraf_pierwszy_dwukropek.ElemType = StructureElement.StructureElementType.value_parentChild;
             artykul_paragraf_pierwszy_dwukropek.ParentChildElementType_ParentSymbol = "art";
             artykul_paragraf_pierwszy_dwukropek.ParentChildElementType_ChildSymbol = "par_wstep_do_wylicz";
             artykul_paragraf_pierwszy_dwukropek.SameErrorElementSymbolsNotExists = false;
@@ -23,16 +23,16 @@ namespace LegislatorWord.Document.Main
             // the base symbol below.
             artykul_paragraf_pierwszy_dwukropek.AddRegEx(new RegularExpression(art_par1_value + "(?<TEXT2>.*):\\s*$"));
             artykul_paragraf_pierwszy_dwukropek.EndChar = ":";
-            artykul_paragraf_pierwszy_dwukropek.NumberingType = StructureElement.NumberingTypes.NORMALNA;
+            artykul_paragraf_pierwszy_dwukropek.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             artykul_paragraf_pierwszy_dwukropek.BaseElementSymbol = "art_par_pierwszy_kropka";
-            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "pkt_zm_dod", StructureElement.Levels.EQUAL, StructureElement.CountingTypes.EQUAL, false));
-            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "pkt_zm", StructureElement.Levels.EQUAL, StructureElement.CountingTypes.EQUAL, false));
-            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "pkt_zm_uchyl", StructureElement.Levels.EQUAL, StructureElement.CountingTypes.EQUAL, false));
+            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_dod", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
+            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
+            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_uchyl", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
             // Of the allowed following units, only "pkt" has the last flag set to true.
-            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "pkt", StructureElement.Levels.EQUAL, StructureElement.CountingTypes.EQUAL, true));
-            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "pkt_dwukropek", StructureElement.Levels.EQUAL, StructureElement.CountingTypes.EQUAL, false));
-            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "cyfraRzymska", StructureElement.Levels.EQUAL, StructureElement.CountingTypes.EQUAL, false));
-            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "wielkaLitera", StructureElement.Levels.EQUAL, StructureElement.CountingTypes.EQUAL, false));
+            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, true));
+            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
+            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
+            artykul_paragraf_pierwszy_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
             // The element is registered before the shared helpers are applied, whereas the oath
             // variant applies AddTrescJednostki before registering.
             docType.AddStructureElement(artykul_paragraf_pierwszy_dwukropek);
@@ -56,7 +56,7 @@ namespace LegislatorWord.Document.Main
             artykul_paragraf_pierwszy_slubowanie.SameErrorElementSymbolsNotExists = true;
             // The final true argument is set only on the first oath paragraph. The general colon
             // variant sets the same flag only on "pkt", in the entry that adds it.
-            artykul_paragraf_pierwszy_slubowanie.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "slubowanie_pierwszyAkapit", StructureElement.Levels.EQUAL, StructureElement.CountingTypes.EQUAL, true));
+            artykul_paragraf_pierwszy_slubowanie.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "slubowanie_pierwszyAkapit", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, true));
             AddTrescJednostki(artykul_paragraf_pierwszy_slubowanie);
             docType.AddStructureElement(artykul_paragraf_pierwszy_slubowanie);
         }
@@ -83,9 +83,9 @@ namespace LegislatorWord.Document.Main
             // The semantic check accepts any text after the paragraph prefix, so it only tests how
             // the line begins.
             paragraf.SemanticErrorRegularExpr = new RegularExpression(par_value + ".*\\s*$");
-            IXmlConfig paragrafXml = new XmlConfig("paragraf", XmlConfig.ValueTypes.TEXT);
-            paragrafXml.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.NUMBER));
-            paragrafXml.DefaultAttributes.Add(new XmlAttribute("tytul-jednostki-redakcyjnej", XmlAttribute.XmlAttributeValueType.TEXT));
+            IXmlConfig paragrafXml = new XmlConfig("paragraf", XmlConfig.ValueTypes.formattedText);
+            paragrafXml.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
+            paragrafXml.DefaultAttributes.Add(new XmlAttribute("tytul-jednostki-redakcyjnej", XmlAttribute.XmlAttributeValueType.mainUnitTitle));
             paragraf.XmlConfigs.Add(paragrafXml);
             // The global pattern strips the "^" anchor from par_value and paragraf_pusty_value so
             // either can follow any leading quotation characters; this lets a paragraph be
@@ -107,77 +107,77 @@ namespace LegislatorWord.Document.Main
             // recognised as "par".
             paragraf.AddRegEx(new RegularExpression(par_value + "(?<TEXT>((\\s+.+|[^\\s^1].*)[^:\\.„”“”]))\\s*$", true));
             paragraf.AddRegEx(new RegularExpression(par_value + "(?<TEXT>\\s*\\(uchylony\\))\\s*\\.\\s*$"));
-            paragraf.NumberingType = StructureElement.NumberingTypes.NORMALNA;
+            paragraf.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
 
             // An element-group change may follow at the same or a higher counting level. It is the
             // first next-element entry and the only one here that names no symbol.
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.ELEMENTGROUP_CHANGE, StructureElement.Levels.TO_HIGH, StructureElement.CountingTypes.EQUAL_OR_HIGH, true));
-            paragraf.AddNextElement(new NextElement("czesc", NextElement.NextElementType.UNIT, 0, StructureElement.Levels.ANY, StructureElement.CountingTypes.EQUAL_OR_HIGH, false));
-            paragraf.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.UNIT, 0, StructureElement.Levels.ANY, StructureElement.CountingTypes.EQUAL_OR_HIGH, false));
-            paragraf.AddNextElement(new NextElement("tytul", NextElement.NextElementType.UNIT, 0, StructureElement.Levels.ANY, StructureElement.CountingTypes.EQUAL_OR_HIGH, false));
-            paragraf.AddNextElement(new NextElement("dzial", NextElement.NextElementType.UNIT, 0, StructureElement.Levels.ANY, StructureElement.CountingTypes.EQUAL_OR_HIGH, false));
-            paragraf.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.UNIT, 0, StructureElement.Levels.ANY, StructureElement.CountingTypes.EQUAL_OR_HIGH, false));
-            paragraf.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.UNIT, 0, StructureElement.Levels.ANY, StructureElement.CountingTypes.EQUAL_OR_HIGH, false));
-            paragraf.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.UNIT, 0, StructureElement.Levels.ANY, StructureElement.CountingTypes.EQUAL_OR_HIGH, false));
-            paragraf.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.UNIT, 0, StructureElement.Levels.ANY, StructureElement.CountingTypes.EQUAL_OR_HIGH, false));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            paragraf.AddNextElement(new NextElement("czesc", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
+            paragraf.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
+            paragraf.AddNextElement(new NextElement("tytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
+            paragraf.AddNextElement(new NextElement("dzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
+            paragraf.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
+            paragraf.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
+            paragraf.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
+            paragraf.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "zalacznik", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false));
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "zalacznik_zalacznika", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false));
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "zalaczniki", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false));
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "zalaczniki_zalacznika", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
 
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "uzasadnienie", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
 
             // A Roman numeral may follow directly only when no "par" or "art" parent exists. The
             // entries further down handle the case where such a parent does exist.
-            INextElement nextEl = new NextElement(NextElement.NextElementType.PARAGRAPH, "cyfraRzymska", StructureElement.Levels.EQUAL, true, StructureElement.CountingTypes.EQUAL, false);
-            nextEl.AddCondition(new Condition(Condition.ConditionType.PARENT_DOESNT_EXIST, new List<string>() { "par", "art" }));
+            INextElement nextEl = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.low, true, StructureElement.CountingTypes.newValue, false);
+            nextEl.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string>() { "par", "art" }));
             paragraf.AddNextElement(nextEl);
 
-            nextEl = new NextElement(NextElement.NextElementType.PARAGRAPH, "wielkaLitera", StructureElement.Levels.EQUAL, true, StructureElement.CountingTypes.EQUAL, false);
-            nextEl.AddCondition(new Condition(Condition.ConditionType.PARENT_DOESNT_EXIST, new List<string>() { "par", "art" }));
+            nextEl = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.low, true, StructureElement.CountingTypes.newValue, false);
+            nextEl.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string>() { "par", "art" }));
             paragraf.AddNextElement(nextEl);
 
             // Each higher-order unit is passed a different jednWyzszegorzedu value, from 0 for
             // "czesc" to 5 for "oddzial". The Roman-numeral and capital-letter variants share 0
             // with "czesc".
-            nextEl = new NextElement(NextElement.NextElementType.ELEMENTGROUP_NORMAL, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false, jednWyzszegorzedu0);
+            nextEl = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false, jednWyzszegorzedu0);
             // ALWAYS is added before PARENT_EXIST. The same pair is repeated for the
             // capital-letter variant below, so keep both entries in step.
-            nextEl.AddCondition(new Condition(Condition.ConditionType.ALWAYS));
-            nextEl.AddCondition(new Condition(Condition.ConditionType.PARENT_EXIST, new List<string>() { "par", "art" }));
+            nextEl.AddCondition(new Condition(Condition.ConditionType.hasEmptySpecialEndCharAndHasParentOfType));
+            nextEl.AddCondition(new Condition(Condition.ConditionType.hasNoPreviousElemOfType, new List<string>() { "par", "art" }));
             paragraf.AddNextElement(nextEl);
 
-            nextEl = new NextElement(NextElement.NextElementType.ELEMENTGROUP_NORMAL, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false, jednWyzszegorzedu0);
-            nextEl.AddCondition(new Condition(Condition.ConditionType.ALWAYS));
-            nextEl.AddCondition(new Condition(Condition.ConditionType.PARENT_EXIST, new List<string>() { "par", "art" }));
+            nextEl = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false, jednWyzszegorzedu0);
+            nextEl.AddCondition(new Condition(Condition.ConditionType.hasEmptySpecialEndCharAndHasParentOfType));
+            nextEl.AddCondition(new Condition(Condition.ConditionType.hasNoPreviousElemOfType, new List<string>() { "par", "art" }));
             paragraf.AddNextElement(nextEl);
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.ELEMENTGROUP_NORMAL, "czesc", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false, jednWyzszegorzedu0));
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.ELEMENTGROUP_NORMAL, "ksiega", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false, jednWyzszegorzedu1));
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.ELEMENTGROUP_NORMAL, "tytul", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false, jednWyzszegorzedu2));
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.ELEMENTGROUP_NORMAL, "dzial", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false, jednWyzszegorzedu3));
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.ELEMENTGROUP_NORMAL, "rozdzial", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false, jednWyzszegorzedu4));
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.ELEMENTGROUP_NORMAL, "oddzial", StructureElement.Levels.TO_HIGH, true, StructureElement.CountingTypes.EQUAL, false, jednWyzszegorzedu5));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "czesc", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false, jednWyzszegorzedu0));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "ksiega", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false, jednWyzszegorzedu1));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "tytul", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false, jednWyzszegorzedu2));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "dzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false, jednWyzszegorzedu3));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "rozdzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false, jednWyzszegorzedu4));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "oddzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false, jednWyzszegorzedu5));
 
             // A paragraph followed directly by an opening "ustęp" is still accepted as a
             // structure, but it is flagged with a syntactic error that asks the user to merge the
             // two into one unit.
-            INextElement next = new NextElement(NextElement.NextElementType.PARAGRAPH, "ustep_pierwszy_dwukropek", StructureElement.Levels.EQUAL, StructureElement.CountingTypes.EQUAL, false);//paragraf::paragraf-ustep_pierwszy_dwukropek
+            INextElement next = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false);//paragraf::paragraf-ustep_pierwszy_dwukropek
             next.ErrorDescription = "Scal paragraf i ustęp pierwszy w jedną jednostkę.";
-            next.ErrorType = ErrorType.OTHER;
-            next.ErrorKind = ErrorKind.SYNTACTIC;
+            next.ErrorType = ErrorType.structure;
+            next.ErrorKind = ErrorKind.structure_incorrectUnit;
             paragraf.AddNextElementWithSyntacticError(next);
 
             // This is the full-stop counterpart of the entry above. It carries the same message
             // and the same error classification.
-            next = new NextElement(NextElement.NextElementType.PARAGRAPH, "ustep_pierwszy_kropka", StructureElement.Levels.EQUAL, StructureElement.CountingTypes.EQUAL, false);//paragraf::paragraf-ustep_pierwszy_kropka
+            next = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false);//paragraf::paragraf-ustep_pierwszy_kropka
             next.ErrorDescription = "Scal paragraf i ustęp pierwszy w jedną jednostkę.";
-            next.ErrorKind = ErrorKind.SYNTACTIC;
-            next.ErrorType = ErrorType.OTHER;
+            next.ErrorKind = ErrorKind.structure_incorrectUnit;
+            next.ErrorType = ErrorType.structure;
             paragraf.AddNextElementWithSyntacticError(next);
 
-            paragraf.AddNextElement(new NextElement("srodtytul", NextElement.NextElementType.UNIT, 0, StructureElement.Levels.ANY, StructureElement.CountingTypes.EQUAL, false));
-            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.PARAGRAPH, "srodtytul", StructureElement.Levels.TO_HIGH, StructureElement.CountingTypes.EQUAL, false));
+            paragraf.AddNextElement(new NextElement("srodtytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            paragraf.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "srodtytul", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
 
             AddKoniecCytowania(paragraf);
             AddSpecialEndChars(paragraf);
@@ -207,10 +207,10 @@ namespace LegislatorWord.Document.Main
             paragraf.EndChar = ".";
 
             DocTree.Logic.Paragraph.IParagraphRange range = new DocTree.Logic.Paragraph.ParagraphRange();
-            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.SYMBOL));//paragraf
-            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.TEXT, TestUtils.HARD_SPACE));//\u00A0
-            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.NUMBER));//1
-            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.TEXT, "."));//.
+            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.elemDisplaySymbol));//paragraf
+            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.characters, TestUtils.HARD_SPACE));//\u00A0
+            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.elemValue));//1
+            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.characters, "."));//.
             // Only this first range passes true as the first format argument. The tab range below
             // passes false.
             range.Format = new DocTree.Logic.Paragraph.RangeFormat(true, false);//paragraf && 1 && .
@@ -219,31 +219,31 @@ namespace LegislatorWord.Document.Main
             range = new DocTree.Logic.Paragraph.ParagraphRange();
             // The tab separates the number from the text, and the first-line indent below is
             // tab-based to line up with it.
-            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.TAB, textAfterValaue));//\t
+            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.charactersIfTextExists, textAfterValaue));//\t
             range.Format = new DocTree.Logic.Paragraph.RangeFormat(false, false);//\t
             paragraf.DocDisplayValue.Add(range);
 
             paragraf.Paragraph_LeftIndent = new DocTree.Logic.Paragraph.Paragraph_Indent();
-            paragraf.Paragraph_FirstLineIndent = new DocTree.Logic.Paragraph.Paragraph_Indent(DocTree.Logic.Paragraph.Paragraph_Indent.ParagraphIndentType.TABULATOR);
+            paragraf.Paragraph_FirstLineIndent = new DocTree.Logic.Paragraph.Paragraph_Indent(DocTree.Logic.Paragraph.Paragraph_Indent.ParagraphIndentType.GlobalLeftIndent);
 
             // The tree form has no space between the symbol and the number, for example "§1 ". The
             // zone ends after the trailing space.
             range = new DocTree.Logic.Paragraph.ParagraphRange();
-            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.SYMBOL));
-            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.NUMBER));
-            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.TEXT, " "));
-            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.ZONE_END));
+            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.elemDisplaySymbol));
+            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.elemValue));
+            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.characters, " "));
+            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.first30characters));
             paragraf.TreeDisplayValue = range;//paragraf && 1 && " " i koniec zoneRange
 
             // The title, when present, is shown after "§" and the number.
             range = new DocTree.Logic.Paragraph.ParagraphRange();//opcjonalnie 
-            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.TITLE));//tytuł
+            range.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.mainUnitTitle));//tytuł
             paragraf.DocDisplayTextAfterText.Add(range);//tytuł pokazujemy po znaku § i numerze
 
             DocTree.Logic.Paragraph.IRangeFormat format = new DocTree.Logic.Paragraph.RangeFormat();
             // Only the first character of the text is capitalised, so for example "w sprawie"
             // becomes "W sprawie".
-            format.UpperCase = DocTree.Logic.Paragraph.RangeFormat.UpperCaseType.CAPITAL;//format zmieniający pierwszy znak stringa na wielką literę
+            format.UpperCase = DocTree.Logic.Paragraph.RangeFormat.UpperCaseType.firstLetter;//format zmieniający pierwszy znak stringa na wielką literę
             paragraf.FormatOfText = format;
 
             // This space before the paragraph is the only spacing set by this method.

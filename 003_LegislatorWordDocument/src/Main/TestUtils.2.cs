@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.XML;
 
 namespace LegislatorWord.Document.Main
 {
@@ -37,7 +36,7 @@ namespace LegislatorWord.Document.Main
             // variant counts as the same element when checking siblings.
             newStructureElement.ErrorSameElementsSymbols = new List<string>(new string[] { "obwieszczenie_pkt", "obwieszczenie_pkt_brakZnaku", "obwieszczenie_pkt_kropka" });
 
-            newStructureElement.NumberingType = StructureElement.NumberingTypes.Nothing;
+            newStructureElement.NumberingType = StructureElement.NumberingTypes.CyfraArabska;
             // EndChar ";" marks this as a middle point of the list; the final point is the
             // "kropka" variant with ".", and the one before "stan prawny" is the variant without a
             // mark.
@@ -50,48 +49,48 @@ namespace LegislatorWord.Document.Main
             // After a semicolon point either another point follows at the same level or the list
             // closes with a "kropka" or "brakZnaku" point; the Next counting type advances the
             // number.
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.Higher, StructureElement.Levels.Paragraph, StructureElement.CountingTypes.Next, true));
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.SpecificSymbols, "obwieszczenie_pkt_kropka", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.Next, false));
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.SpecificSymbols, "obwieszczenie_pkt_brakZnaku", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.Next, false));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_pkt_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_pkt_brakZnaku", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
             AddDisableOnEnterCondition(newStructureElement);
 
             // First-line indent is sized from the number, while the left indent below takes the
             // level index plus the text before the interval.
             newStructureElement.Paragraph_FirstLineIndent = new Paragraph_Indent(true);
-            newStructureElement.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Number));
+            newStructureElement.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
             //interwałowe
             newStructureElement.Paragraph_LeftIndent = new Paragraph_Indent();
-            newStructureElement.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.LevelIndex));
-            newStructureElement.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TextBeforeInterval));
+            newStructureElement.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentRealLeftIndent));
+            newStructureElement.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemValue));
 
 
             newStructureElement.DisplaySymbol = "Pkt.";
 
             IParagraphRange newParRange;
             newParRange = new ParagraphRange();
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Value));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             // The document shows the number followed by ")", e.g. value 3 displays as "3)", with
             // textAfterValaue as a separate range.
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.CharacterAfterValue, ")"));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, ")"));
             newParRange.Format = new RangeFormat(false, false);
             newStructureElement.DocDisplayValue.Add(newParRange);
             newParRange = new ParagraphRange();
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextAfterValue, textAfterValaue));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextExists, textAfterValaue));
             newParRange.Format = new RangeFormat(false, false);
             newStructureElement.DocDisplayValue.Add(newParRange);
 
 
             newParRange = new ParagraphRange();
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             // The tree shows text then value with a space between them.
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.CharacterAfterValue, " "));
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Value));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             newParRange.Format = new RangeFormat(false, false);
             newStructureElement.TreeDisplayValue = newParRange;
             newParRange = new ParagraphRange();
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ErrorDescription));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             newStructureElement.DocDisplayTextAfterText.Add(newParRange);
 
 
@@ -110,11 +109,11 @@ namespace LegislatorWord.Document.Main
             // two variants would match one line.
             newStructureElement.AddRegEx(new RegularExpression(pkt_value + "(?<TEXT>.*" + punkty_znakiKoncowe_bezZnakow + @")\s*$"));
 
-            newStructureElement.NumberingType = StructureElement.NumberingTypes.Nothing;
+            newStructureElement.NumberingType = StructureElement.NumberingTypes.CyfraArabska;
 
             // Keep counting means the "stan prawny" point continues without taking a new point
             // number.
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.SpecificSymbols, "obwieszczenie_pkt_stanPrawny", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.Keep, true));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_pkt_stanPrawny", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
 
             AddSpecialEndChars(newStructureElement);
             AddDisableOnEnterCondition(newStructureElement);
@@ -134,18 +133,18 @@ namespace LegislatorWord.Document.Main
 
             newStructureElement.AddRegEx(new RegularExpression(pkt_value + punkt_text + @"\.\s*$"));
 
-            newStructureElement.NumberingType = StructureElement.NumberingTypes.Nothing;
+            newStructureElement.NumberingType = StructureElement.NumberingTypes.CyfraArabska;
 
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.SpecificSymbols, "obwieszczenie_ustep_drugi_dwukropek", StructureElement.Levels.Passage, StructureElement.CountingTypes.Keep, true));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_ustep_drugi_dwukropek", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, true));
 
             // Attachment and justification followers use the overload with an extra true and are
             // not obligatory, unlike the second passage.
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.SpecificSymbols, "zalacznik", StructureElement.Levels.Paragraph, true, StructureElement.CountingTypes.Keep, false));
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.SpecificSymbols, "zalacznik_zalacznika", StructureElement.Levels.Paragraph, true, StructureElement.CountingTypes.Keep, false));
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.SpecificSymbols, "zalaczniki", StructureElement.Levels.Paragraph, true, StructureElement.CountingTypes.Keep, false));
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.SpecificSymbols, "zalaczniki_zalacznika", StructureElement.Levels.Paragraph, true, StructureElement.CountingTypes.Keep, false));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
 
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.SpecificSymbols, "uzasadnienie", StructureElement.Levels.Paragraph, true, StructureElement.CountingTypes.Keep, false));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
 
             AddSpecialEndChars(newStructureElement);
             AddDisableOnEnterCondition(newStructureElement);
@@ -163,7 +162,7 @@ namespace LegislatorWord.Document.Main
             newStructureElement.ChangeLevelOnEnter = true;
             // LetterFragment numbering with NewValueOfFirstElement sets the fixed phrase used as
             // the value of the first such element instead of a counted number.
-            newStructureElement.NumberingType = StructureElement.NumberingTypes.LetterFragment;
+            newStructureElement.NumberingType = StructureElement.NumberingTypes.BrakNumerowania;
             newStructureElement.NewValueOfFirstElement = "oraz zmian wynikających z przepisów ogłoszonych przed dniem";
 
 
@@ -186,7 +185,7 @@ namespace LegislatorWord.Document.Main
             newStructureElement.EndChar = ".";
 
             newStructureElement.SpaceBefore = 6;
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.SpecificSymbols, "obwieszczenie_ustep_drugi_dwukropek", StructureElement.Levels.Passage, StructureElement.CountingTypes.Keep, true));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_ustep_drugi_dwukropek", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, true));
             // This follower list allows either the second passage or directly a point of that
             // passage.
             NextElement newNe = new NextElement(new List<string>(new string[] { "obwieszczenie_ustep_drugi_dwukropek", "obwieszczenie_pktUstepuDrugiego" })); 
@@ -197,23 +196,23 @@ namespace LegislatorWord.Document.Main
 
             IParagraphRange newParRange;
             newParRange = new ParagraphRange();
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Value));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             // The value is preceded by a space in the document display.
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextBeforeValue, " "));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfValueExists, " "));
             newParRange.Format = new RangeFormat(false, false);
             newStructureElement.DocDisplayValue.Add(newParRange);
 
             newStructureElement.Paragraph_LeftIndent = new Paragraph_Indent();
             // Left indent here depends on the start bracket rather than on the number width used
             // by the numbered points.
-            newStructureElement.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.StartBracket));
+            newStructureElement.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentFirstLineIndent));
 
             newParRange = new ParagraphRange();
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Value));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             newStructureElement.TreeDisplayValue = newParRange;
 
             newParRange = new ParagraphRange();
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ErrorDescription));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             newStructureElement.DocDisplayTextAfterText.Add(newParRange);
 
             docType.AddStructureElement(newStructureElement);
@@ -245,7 +244,7 @@ namespace LegislatorWord.Document.Main
 
             newStructureElement.SpaceBefore = 9;
             newStructureElement.EndChar = ":";
-            newStructureElement.NumberingType = StructureElement.NumberingTypes.Nothing;
+            newStructureElement.NumberingType = StructureElement.NumberingTypes.CyfraArabska;
             // The passage always starts with the value "2", matching the ValueContainsText filter
             // below.
             newStructureElement.NewValueOfFirstElement = "2";
@@ -257,12 +256,12 @@ namespace LegislatorWord.Document.Main
 
             IParagraphRange newParRange;
             newParRange = new ParagraphRange();
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Value));
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.CharacterAfterValue, "."));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
             newParRange.Format = new RangeFormat(false, false);
             newStructureElement.DocDisplayValue.Add(newParRange);
             newParRange = new ParagraphRange();
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.CharacterAfterValue, textAfterValaue));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, textAfterValaue));
             newParRange.Format = new RangeFormat(false, false);
             newStructureElement.DocDisplayValue.Add(newParRange);
 
@@ -270,7 +269,7 @@ namespace LegislatorWord.Document.Main
             // The static wording is displayed only when the value contains "2", which
             // NewValueOfFirstElement guarantees for the first passage.
             string wzor = @"Podany w załączniku do niniejszego obwieszczenia jednolity tekst ........ nie obejmuje:";
-            IParagraphElement pe = new ParagraphElement(ParagraphElementType.ParElemType.StaticText, wzor);
+            IParagraphElement pe = new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextNotExists, wzor);
             pe.ValueContainsText = new List<string>(new string[] { "2" });
             newParRange.AddParElem(pe);
             newParRange.Format = new RangeFormat(false, false);
@@ -278,22 +277,22 @@ namespace LegislatorWord.Document.Main
 
 
 
-            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.SpecificSymbols, "obwieszczenie_pktUstepuDrugiego", StructureElement.Levels.Point, StructureElement.CountingTypes.Keep, true));
+            newStructureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_pktUstepuDrugiego", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, true));
 
             newParRange = new ParagraphRange();
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ErrorDescription));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             newStructureElement.DocDisplayTextAfterText.Add(newParRange);
 
             newParRange = new ParagraphRange();
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text));
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.CharacterAfterValue, " "));
-            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Value));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            newParRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             newStructureElement.TreeDisplayValue = newParRange;
 
 
             IRangeFormat rf = new RangeFormat();
             // FirstToUpper capitalises the first letter of the passage text.
-            rf.UpperCase = RangeFormat.UpperCaseType.FirstToUpper;
+            rf.UpperCase = RangeFormat.UpperCaseType.firstLetter;
             newStructureElement.FormatOfText = rf;
 
 
@@ -330,7 +329,7 @@ namespace LegislatorWord.Document.Main
 
             newStructureElement.SpaceBefore = 9;
             newStructureElement.EndChar = ":";
-            newStructureElement.NumberingType = StructureElement.NumberingTypes.Nothing;
+            newStructureElement.NumberingType = StructureElement.NumberingTypes.CyfraArabska;
             newStructureElement.NewValueOfFirstElement = "2";
 
 
@@ -338,7 +337,7 @@ namespace LegislatorWord.Document.Main
 
 
             IRangeFormat rf = new RangeFormat();
-            rf.UpperCase = RangeFormat.UpperCaseType.FirstToUpper;
+            rf.UpperCase = RangeFormat.UpperCaseType.firstLetter;
             newStructureElement.FormatOfText = rf;
 
 

@@ -1,6 +1,5 @@
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.UserExtensions;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -27,18 +26,18 @@ namespace LegislatorWord.Document.Main
             str.AddRegEx(new RegularExpression(par_value + @"(?<TEXT>.*):\s*$"));
 
             str.SameErrorElementSymbolsNotExists = false;
-            str.NumberingType = StructureElement.NumberingTypes.ArabicNumber;
+            str.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
 
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "cyfraRzymska", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "wielkaLitera", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "pkt_zm_dod", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "pkt_zm", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "pkt_zm_uchyl", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_dod", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_uchyl", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
             // Of the allowed following units, only "pkt" and "pkt_dwukropek" pass true as the last
             // argument, while the amended-point variants and the Roman or capital-letter markers
             // pass false.
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "pkt", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, true));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "pkt_dwukropek", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, true));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
 
             AddKoniecCytowania(str);
             AddUstepBlad(str);
@@ -86,13 +85,13 @@ namespace LegislatorWord.Document.Main
             str.SameErrorElementSymbolsNotExists = false;  //chcemy, żeby program napisał błąd, że powinien być inny elem, ale mimo,ze ten pasuje wypisuje komunikat
             str.LevelLowStructureElemSymbol = "pkt";
             str.EndChar = ".";
-            str.NumberingType = StructureElement.NumberingTypes.ArabicNumber;
+            str.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             str.BaseElementSymbol = "par";
             // Pressing Enter creates another unit of the same base symbol "par".
             str.BaseNextEnterElementSymbol = str.BaseElementSymbol;
 
             str.Paragraph_LeftIndent = new Paragraph_Indent();
-            str.Paragraph_FirstLineIndent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.Right);
+            str.Paragraph_FirstLineIndent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.GlobalLeftIndent);
 
             AddSpecialIndent_ArtParUstep_Cytowania(str);
 
@@ -136,53 +135,53 @@ namespace LegislatorWord.Document.Main
             str.ChangingLevelOnEnter_ClearParagraph = false;
             str.AddNewLineIfCreatedAsNextEnter = true;
             str.EndChar = ".";
-            str.NumberingType = StructureElement.NumberingTypes.ArabicNumber;
+            str.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             str.BaseElementSymbol = "par";
             // This repeats the assignment made right after the constructor.
             str.SemanticError = true;
-            var parConf = new XmlConfig("paragraf", XmlConfig.ValueTypes.Brak);
-            parConf.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.Numerowanie));
+            var parConf = new XmlConfig("paragraf", XmlConfig.ValueTypes.formattedText);
+            parConf.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
             parConf.DefaultAttributes.Add(new XmlAttribute("symbol-wysrodkowany", "tak"));
             str.XmlConfigs.Add(parConf);
 
             // Another empty paragraph may follow at the level above, counted across all elements.
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "par_pusty", StructureElement.Levels.PoziomWyzej, StructureElement.CountingTypes.Wszystkie, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "ustep_pierwszy_dwukropek", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "ustep_pierwszy_kropka", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "pkt_kropka", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "pkt_dwukropek", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_pusty", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
 
-            str.AddNextElement(new NextElement("czesc", NextElement.NextElementType.KategoriaTyp, 0, StructureElement.Levels.Wszystkie, StructureElement.CountingTypes.Wszystkie, false));
-            str.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.KategoriaTyp, 0, StructureElement.Levels.Wszystkie, StructureElement.CountingTypes.Wszystkie, false));
-            str.AddNextElement(new NextElement("tytul", NextElement.NextElementType.KategoriaTyp, 0, StructureElement.Levels.Wszystkie, StructureElement.CountingTypes.Wszystkie, false));
-            str.AddNextElement(new NextElement("dzial", NextElement.NextElementType.KategoriaTyp, 0, StructureElement.Levels.Wszystkie, StructureElement.CountingTypes.Wszystkie, false));
-            str.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.KategoriaTyp, 0, StructureElement.Levels.Wszystkie, StructureElement.CountingTypes.Wszystkie, false));
-            str.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.KategoriaTyp, 0, StructureElement.Levels.Wszystkie, StructureElement.CountingTypes.Wszystkie, false));
-            str.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.KategoriaTyp, 0, StructureElement.Levels.Wszystkie, StructureElement.CountingTypes.Wszystkie, false));
-            str.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.KategoriaTyp, 0, StructureElement.Levels.Wszystkie, StructureElement.CountingTypes.Wszystkie, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "zalacznik", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "zalacznik_zalacznika", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "zalaczniki", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "zalaczniki_zalacznika", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "uzasadnienie", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false));
+            str.AddNextElement(new NextElement("czesc", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            str.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            str.AddNextElement(new NextElement("tytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            str.AddNextElement(new NextElement("dzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            str.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            str.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            str.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            str.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
             // Each higher-order unit has its own jednWyzszegorzedu value from 0 to 5. The
             // Roman-numeral and capital-letter units share 0 with "czesc".
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementNaWyzszymPoziomieTyp, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false, jednWyzszegorzedu0));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementNaWyzszymPoziomieTyp, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false, jednWyzszegorzedu0));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementNaWyzszymPoziomieTyp, "czesc", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false, jednWyzszegorzedu0));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementNaWyzszymPoziomieTyp, "ksiega", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false, jednWyzszegorzedu1));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementNaWyzszymPoziomieTyp, "tytul", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false, jednWyzszegorzedu2));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementNaWyzszymPoziomieTyp, "dzial", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false, jednWyzszegorzedu3));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementNaWyzszymPoziomieTyp, "rozdzial", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false, jednWyzszegorzedu4));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementNaWyzszymPoziomieTyp, "oddzial", StructureElement.Levels.PoziomWyzej, true, StructureElement.CountingTypes.WlasnieTworzony, false, jednWyzszegorzedu5));
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "trescJednostkiDwukropek", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, false));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "czesc", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "ksiega", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu1));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "tytul", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu2));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "dzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu3));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "rozdzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu4));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "oddzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu5));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "trescJednostkiDwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
             // "trescJednostki" is the only following unit in this list that passes true as the
             // last argument.
-            str.AddNextElement(new NextElement(NextElement.NextElementType.ElementTyp, "trescJednostki", StructureElement.Levels.JedenPoziom, StructureElement.CountingTypes.WlasnieTworzony, true));
+            str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "trescJednostki", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
 
 
 
-            str.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Center);
+            str.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.center);
 
             AddKoniecCytowania(str);
             AddSpecialEndChars(str);
@@ -193,10 +192,10 @@ namespace LegislatorWord.Document.Main
             // with RangeFormat(false, false).
             ParagraphRange paragraphRange = new ParagraphRange();
 
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.NumberingIn));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.String, " "));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.EndChar));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.String, "."));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
 
 
             paragraphRange.Format = new RangeFormat(true, false);
@@ -204,7 +203,7 @@ namespace LegislatorWord.Document.Main
             str.DocDisplayValue.Add(paragraphRange);
 
             paragraphRange = new ParagraphRange();
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.String, " "));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
             paragraphRange.Format = new RangeFormat(false, false);
 
             str.DocDisplayValue.Add(paragraphRange);
@@ -234,7 +233,7 @@ namespace LegislatorWord.Document.Main
 
             str.SameErrorElementSymbolsNotExists = false;  //chcemy, żeby program napisał błąd, że powinien być inny elem, ale mimo,ze ten pasuje wypisuje komunikat
             str.EndChar = ":";
-            str.NumberingType = StructureElement.NumberingTypes.ArabicNumber;
+            str.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             // Its base symbol is "par_pierwszy_kropka", not "par". Pressing Enter continues with
             // "par_wstep_do_wylicz", the enumeration-introducing paragraph.
             str.BaseElementSymbol = "par_pierwszy_kropka";

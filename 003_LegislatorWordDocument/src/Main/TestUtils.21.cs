@@ -38,8 +38,8 @@ namespace LegislatorWord.Document.Main
             // the bracket is still recognised.
             pkt.AddRegEx(new RegularExpression(@"^\s*(?<VALUE>[0-9]+[a-zA-Z]*)\)\s*(?<TEXT>)$", true));
 
-            XmlConfig xmlConfig = new XmlConfig("punkt", XmlConfig.ValueTypes.CountingNumbers);
-            xmlConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.Weak));
+            XmlConfig xmlConfig = new XmlConfig("punkt", XmlConfig.ValueTypes.formattedText);
+            xmlConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
             pkt.XmlConfigs.Add(xmlConfig);
             pkt.ErrorDescription_ParentSymbols = new List<string>() { "zalacznik", "zalacznik_zalacznika", "art", "par", "ustep_kropka" };
             pkt.DisplaySymbol2 = "pkt ";
@@ -50,7 +50,7 @@ namespace LegislatorWord.Document.Main
             // quotation-start prefix instead of being anchored to the start of the line.
             pkt.GlobalRegularExpr = new RegularExpression(poczatekCytowania_wszystkieZnaki + pkt_value.Replace("^", "") + @".*\s*$");
             pkt.SemanticError = true;
-            pkt.NumberingType = StructureElement.NumberingTypes.Value;
+            pkt.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             pkt.EndChar = ";";
             pkt.LevelLowStructureElemSymbol = "lit";
             pkt.LevelUpStructureElemSymbol = "ustep_kropka";
@@ -58,21 +58,21 @@ namespace LegislatorWord.Document.Main
             INextElement nextElement;
 
             //pkt
-            pkt.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "pkt_zm_dod", StructureElement.Levels.First, StructureElement.CountingTypes.Always, false));
-            pkt.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "pkt_zm", StructureElement.Levels.First, StructureElement.CountingTypes.Always, false));
+            pkt.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_dod", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            pkt.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
             // Unlike the two entries above, which count Always, this one and the following entries
             // use NotIfFirstParentElemAction.
-            pkt.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "pkt_zm_uchyl_kropka", StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction, false));
+            pkt.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_uchyl_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             // This entry only applies when a parent element named "OBWIESZCZENIE" exists.
-            nextElement = new NextElement(NextElement.NextElementType.StructureElement, "obwieszczenie_pktUstepuDrugiego", StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction, false);
-            nextElement.AddCondition(new Condition(Condition.ConditionType.IfParentElementNameExits, new List<string>() { "OBWIESZCZENIE" }));
+            nextElement = new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_pktUstepuDrugiego", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+            nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string>() { "OBWIESZCZENIE" }));
             pkt.AddNextElement(nextElement);
-            pkt.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "pkt_kropka", StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction, false));
-            pkt.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "pkt_dwukropek", StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction, false));
+            pkt.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            pkt.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             // A plain sentence may follow a point; this is the only entry in this list whose last
             // flag is true.
-            pkt.AddNextElement(new NextElement(NextElement.NextElementType.Sentence, StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction, true));
-            pkt.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "pkt_brakZnaku", StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction, false));
+            pkt.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            pkt.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_brakZnaku", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
 
             //pkt_lub
             pkt.SameElementsSymbols = new List<string>() { "pkt_lub" };
@@ -93,12 +93,12 @@ namespace LegislatorWord.Document.Main
 
             // Only the Unknown text type gets a first-line indent. The number and the text after
             // it are indented through the left indent below.
-            pkt.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Unknown));
+            pkt.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
             pkt.Paragraph_LeftIndent = new Paragraph_Indent();
 
-            pkt.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TextAfterGenericName));
-            pkt.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.GenericName));
+            pkt.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemValue));
+            pkt.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentRealLeftIndent));
 
 
             AddSpecialIndent_Cytowania(pkt);
@@ -108,15 +108,15 @@ namespace LegislatorWord.Document.Main
 
             //value
             IParagraphRange range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.GenericName));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             // The number is shown with ")" after it, as in "1)".
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Prefix, ")"));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, ")"));
             range.Format = new RangeFormat();
             pkt.DocDisplayValue.Add(range);
 
             //text value
             range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextAfterGenericName, textAfterValaue));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextExists, textAfterValaue));
             range.Format = new RangeFormat();
             pkt.DocDisplayValue.Add(range);
 
@@ -124,9 +124,9 @@ namespace LegislatorWord.Document.Main
             range = new ParagraphRange();
             // The tree label puts the number before the generic name with a space between, as in
             // "1 pkt".
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Number));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Prefix, " "));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.GenericName));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             range.Format = new RangeFormat();
             pkt.TreeDisplayValue = range;
 
@@ -134,7 +134,7 @@ namespace LegislatorWord.Document.Main
             range = new ParagraphRange();
             // When text is written back from the tree, the semicolon, colon or full stop is
             // appended after the point text.
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SemicolonColonPoint));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             pkt.DocDisplayTextAfterText.Add(range);
             // The element is registered only after it is fully configured, so every setting above
             // is in place when it is added.
@@ -174,49 +174,49 @@ namespace LegislatorWord.Document.Main
             // another point.
             pkt_kropka.AddRegEx(new RegularExpression(pkt_value + punkt_text + "\\.\\s*$"));
             pkt_kropka.EndChar = ".";
-            pkt_kropka.NumberingType = StructureElement.NumberingTypes.Value;
+            pkt_kropka.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
 
             //ustep
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.ChildValue, 1, StructureElement.Levels.Second, StructureElement.CountingTypes.NotIfFirstParentElemAction, true) { ChildElem = true });
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.ChildValue, 2, StructureElement.Levels.Second, StructureElement.CountingTypes.NotIfFirstParentElemAction) { ChildElem = true });
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.ChildValue, 3, StructureElement.Levels.Second, StructureElement.CountingTypes.NotIfFirstParentElemAction) { ChildElem = true });
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 1, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, true) { ChildElem = true });
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 2, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false) { ChildElem = true });
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 3, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false) { ChildElem = true });
 
             // HierarchicElement entries let a paragraph, section or article follow directly. Only
             // ustep_kropka, par and art have the flag true; the larger divisions do not.
-            pkt_kropka.AddNextElement(new NextElement("ustep_kropka", NextElement.NextElementType.HierarchicElement, 0, StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction, true));
-            pkt_kropka.AddNextElement(new NextElement("par", NextElement.NextElementType.HierarchicElement, 0, StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction, true));
-            pkt_kropka.AddNextElement(new NextElement("art", NextElement.NextElementType.HierarchicElement, 0, StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction, true));
-            pkt_kropka.AddNextElement(new NextElement("czesc", NextElement.NextElementType.HierarchicElement, 0, StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction));
-            pkt_kropka.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.HierarchicElement, 0, StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction));
-            pkt_kropka.AddNextElement(new NextElement("tytul", NextElement.NextElementType.HierarchicElement, 0, StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction));
-            pkt_kropka.AddNextElement(new NextElement("dzial", NextElement.NextElementType.HierarchicElement, 0, StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction));
-            pkt_kropka.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.HierarchicElement, 0, StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction));
-            pkt_kropka.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.HierarchicElement, 0, StructureElement.Levels.First, StructureElement.CountingTypes.NotIfFirstParentElemAction));
-            pkt_kropka.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.HierarchicElement, 0, StructureElement.Levels.Second, StructureElement.CountingTypes.NotIfFirstParentElemAction));
-            pkt_kropka.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.HierarchicElement, 0, StructureElement.Levels.Second, StructureElement.CountingTypes.NotIfFirstParentElemAction));
+            pkt_kropka.AddNextElement(new NextElement("ustep_kropka", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            pkt_kropka.AddNextElement(new NextElement("par", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            pkt_kropka.AddNextElement(new NextElement("art", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            pkt_kropka.AddNextElement(new NextElement("czesc", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            pkt_kropka.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            pkt_kropka.AddNextElement(new NextElement("tytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            pkt_kropka.AddNextElement(new NextElement("dzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            pkt_kropka.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            pkt_kropka.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            pkt_kropka.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            pkt_kropka.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
 
             // These Always-counted elements all pass true before the counting type, unlike the
             // entries above.
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "zalacznik", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false));
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "zalacznik_zalacznika", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false));
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "zalaczniki", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false));
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "zalaczniki_zalacznika", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false));
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "uzasadnienie", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
             // These entries are recognised by their start words. Each one passes one of
             // jednWyzszegorzedu0 to 5: cyfraRzymskaWyzszegoRzedu, wielkaLiteraWyzszegoRzedu and
             // czesc share the 0 set, and the later units take sets 1 to 5 in order.
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SentenceStartWords, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false, jednWyzszegorzedu0));
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SentenceStartWords, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false, jednWyzszegorzedu0));
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SentenceStartWords, "czesc", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false, jednWyzszegorzedu0));
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SentenceStartWords, "ksiega", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false, jednWyzszegorzedu1));
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SentenceStartWords, "tytul", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false, jednWyzszegorzedu2));
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SentenceStartWords, "dzial", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false, jednWyzszegorzedu3));
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SentenceStartWords, "rozdzial", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false, jednWyzszegorzedu4));
-            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SentenceStartWords, "oddzial", StructureElement.Levels.First, true, StructureElement.CountingTypes.Always, false, jednWyzszegorzedu5));
-            // These entries use HierarchicElementChild at Levels.Second for par and
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "czesc", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "ksiega", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu1));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "tytul", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu2));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "dzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu3));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "rozdzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu4));
+            pkt_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "oddzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu5));
+            // These entries use HierarchicElementChild at Levels.up for par and
             // ustep_pierwszy_kropka.
-            pkt_kropka.AddNextElement(new NextElement("par", NextElement.NextElementType.HierarchicElementChild, 0, StructureElement.Levels.Second, StructureElement.CountingTypes.NotIfFirstParentElemAction));
-            pkt_kropka.AddNextElement(new NextElement("ustep_pierwszy_kropka", NextElement.NextElementType.HierarchicElementChild, 0, StructureElement.Levels.Second, StructureElement.CountingTypes.NotIfFirstParentElemAction));
+            pkt_kropka.AddNextElement(new NextElement("par", NextElement.NextElementType.nextEnterElementOfElemFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            pkt_kropka.AddNextElement(new NextElement("ustep_pierwszy_kropka", NextElement.NextElementType.nextEnterElementOfElemFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
 
             // The helper calls here come in a different order from the one used in Punkt_Srednik.
             AddSpecialEndChars(pkt_kropka);
@@ -236,24 +236,24 @@ namespace LegislatorWord.Document.Main
 
             pkt_dwukropek.SameErrorElementSymbolsNotExists = false;
             pkt_dwukropek.AddRegEx(new RegularExpression(pkt_value + punkt_text + ":\\s*$"));
-            pkt_dwukropek.NumberingType = StructureElement.NumberingTypes.Value;
+            pkt_dwukropek.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             pkt_dwukropek.EndChar = ":";
-            // The colon introduces letters. The lit entries below use Levels.Zero, so they open a
+            // The colon introduces letters. The lit entries below use Levels.low, so they open a
             // level beneath the point.
             AddEmptyLine(pkt_dwukropek, true);
 
             //literka - zmieniona, dodana, uchylona, uchylona kropka
-            pkt_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "lit_zm_dod", StructureElement.Levels.Zero, StructureElement.CountingTypes.Always));
-            pkt_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "lit_zm", StructureElement.Levels.Zero, StructureElement.CountingTypes.Always));
-            pkt_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "lit_zm_uchyl", StructureElement.Levels.Zero, StructureElement.CountingTypes.Always));
+            pkt_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_zm_dod", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            pkt_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_zm", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            pkt_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_zm_uchyl", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
 
             // This entry only applies when a parent element named "OBWIESZCZENIE" exists.
-            INextElement next_pkt_dwukropek = new NextElement(NextElement.NextElementType.StructureElement, "obwieszczenie_lit", StructureElement.Levels.Zero, StructureElement.CountingTypes.Always);
-            next_pkt_dwukropek.AddCondition(new Condition(Condition.ConditionType.IfParentElementNameExits, new List<string>() { "OBWIESZCZENIE" }));
+            INextElement next_pkt_dwukropek = new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_lit", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
+            next_pkt_dwukropek.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string>() { "OBWIESZCZENIE" }));
 
             pkt_dwukropek.AddNextElement(next_pkt_dwukropek);
-            pkt_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "lit", StructureElement.Levels.Zero, StructureElement.CountingTypes.Always, true));
-            pkt_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StructureElement, "lit_dwukropek", StructureElement.Levels.Zero, StructureElement.CountingTypes.Always, true));
+            pkt_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
+            pkt_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
 
             AddTrescJednostki(pkt_dwukropek);
             AddLiteraTiretBlad(pkt_dwukropek, true);
@@ -276,12 +276,12 @@ namespace LegislatorWord.Document.Main
             // punkty_znakiKoncowe_bezZnakow, so a line ending in ";", "." or ":" should be taken
             // by the other variants instead.
             pkt_brakZnaku.AddRegEx(new RegularExpression(pkt_value + "(?<TEXT>.*" + punkty_znakiKoncowe_bezZnakow + ")\\s*$"));
-            pkt_brakZnaku.NumberingType = StructureElement.NumberingTypes.Value;
+            pkt_brakZnaku.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
 
             // A common closing part of the enumeration may follow, but only when the base parent
             // element is "tiret".
-            INextElement pkt_brakZnaku_next_zm_brakZnaku = new NextElement(NextElement.NextElementType.StructureElement, "pkt_czesc_wpolna_wylicz", StructureElement.Levels.First, StructureElement.CountingTypes.Always, true);
-            pkt_brakZnaku_next_zm_brakZnaku.AddCondition(new Condition(Condition.ConditionType.IfBaseParentElemIs, new List<string> { "tiret" }));
+            INextElement pkt_brakZnaku_next_zm_brakZnaku = new NextElement(NextElement.NextElementType.newElement, "pkt_czesc_wpolna_wylicz", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
+            pkt_brakZnaku_next_zm_brakZnaku.AddCondition(new Condition(Condition.ConditionType.hasFirstParentOfMainBaseType, new List<string> { "tiret" }));
             pkt_brakZnaku.AddNextElement(pkt_brakZnaku_next_zm_brakZnaku);
 
             AddKoniecCytowania(pkt_brakZnaku);

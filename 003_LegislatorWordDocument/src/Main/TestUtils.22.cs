@@ -20,7 +20,7 @@ namespace LegislatorWord.Document.Main
             se.SemanticError = false;
             se.LevelUp = true;
             se.ChangeLevelOnEnter = true;
-            se.NumberingType = StructureElement.NumberingTypes.WiersznikaZSeparatorem;
+            se.NumberingType = StructureElement.NumberingTypes.BrakNumerowania;
             // The first element always takes czescWspolnaString as its value, because the text
             // carries no number of its own to parse.
             se.NewValueOfFirstElement = czescWspolnaString;
@@ -30,9 +30,9 @@ namespace LegislatorWord.Document.Main
             se.IsUnit = true;
 
             LegislatorWord.DocTree.Logic.XmlConfig xmlconfig;
-            xmlconfig = new XmlConfig("pauza", XmlConfig.ValueTypes.Text);
+            xmlconfig = new XmlConfig("pauza", XmlConfig.ValueTypes.formattedText);
             LegislatorWord.DocTree.Logic.XmlAttribute xmlAttribute;
-            xmlAttribute = new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.Text);
+            xmlAttribute = new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue);
             xmlconfig.DefaultAttributes.Add(xmlAttribute);
             se.XmlConfigs.Add(xmlconfig);
 
@@ -51,44 +51,44 @@ namespace LegislatorWord.Document.Main
             // The three DrugiSam entries differ only in their count (1, 2, 3), and only the first
             // has the true flag in the fifth argument. They cover up to three following siblings
             // of the same kind at the same or a higher level.
-            se.AddNextElement(new NextElement(NextElement.NextElementType.DrugiSam, 1, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku, true, true));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.DrugiSam, 2, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku, false, true));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.DrugiSam, 3, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku, false, true));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 1, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, true, true));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 2, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false, true));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 3, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false, true));
             // start 13.04. fix: 7632
-            se.AddNextElement(new NextElement("ustep_kropka", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku, true));
-            se.AddNextElement(new NextElement("art", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku, true));
-            se.AddNextElement(new NextElement("par", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku, true));
-            se.AddNextElement(new NextElement("czesc", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement("tytul", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement("dzial", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku));
+            se.AddNextElement(new NextElement("ustep_kropka", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            se.AddNextElement(new NextElement("art", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            se.AddNextElement(new NextElement("par", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            se.AddNextElement(new NextElement("czesc", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement("tytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement("dzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
             // end 13.04. fix: 7632
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "zalacznik", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "zalacznik_zalacznika", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "zalaczniki", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "zalaczniki_zalacznika", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "uzasadnienie", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
             // Each higher division takes its own jednWyzszegorzedu constant, index 0 to 5, in
             // order from cyfraRzymska and wielkaLitera (both 0) through czesc (0) to oddzial (5).
             // Keep the pairing if a division is added or moved.
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieWyzsze, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem, false, jednWyzszegorzedu0));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieWyzsze, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem, false, jednWyzszegorzedu0));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieWyzsze, "czesc", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem, false, jednWyzszegorzedu0));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieWyzsze, "ksiega", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem, false, jednWyzszegorzedu1));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieWyzsze, "tytul", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem, false, jednWyzszegorzedu2));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieWyzsze, "dzial", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem, false, jednWyzszegorzedu3));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieWyzsze, "rozdzial", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem, false, jednWyzszegorzedu4));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieWyzsze, "oddzial", StructureElement.Levels.TenSam, true, StructureElement.CountingTypes.WiersznikaZSeparatorem, false, jednWyzszegorzedu5));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "czesc", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "ksiega", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu1));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "tytul", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu2));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "dzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu3));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "rozdzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu4));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "oddzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu5));
             // SpaceBefore is set among the next elements. It does not depend on their order, but
             // keep it before the final "par" entry so the layout of the list does not change.
             se.SpaceBefore = 6;
             // "par" appears a second time here as Nastepny, next to the InnyNadX entry above, so
             // it can follow as either kind of transition.
-            se.AddNextElement(new NextElement("par", NextElement.NextElementType.Nastepny, 0, StructureElement.Levels.PoSameMSamyAleWieksze, StructureElement.CountingTypes.CyfryArabskieOdRoku));
+            se.AddNextElement(new NextElement("par", NextElement.NextElementType.nextEnterElementOfElemFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
 
             AddKoniecCytowania(se);
             AddSpecialEndChars(se);
@@ -100,30 +100,30 @@ namespace LegislatorWord.Document.Main
             pr = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
             // The shown text is czescWspolnaString followed by textAfterValaue, both unformatted.
             // No numeric value is printed for this element.
-            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.Text, czescWspolnaString));
+            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.characters, czescWspolnaString));
             pr.Format = new LegislatorWord.DocTree.Logic.Paragraph.RangeFormat(false, false);
             se.DocDisplayValue.Add(pr);
 
             pr = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
-            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.Text, textAfterValaue));
+            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.characters, textAfterValaue));
             pr.Format = new LegislatorWord.DocTree.Logic.Paragraph.RangeFormat(false, false);
             se.DocDisplayValue.Add(pr);
 
             pr = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
             // In the structure tree the element is shown as its Id followed by a single space.
-            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.Id));
-            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.Text, " "));
+            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.elemDisplaySymbol));
+            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.characters, " "));
             se.TreeDisplayValue = pr;
 
             se.Paragraph_LeftIndent = new LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Indent();
-            se.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TextElement));
+            se.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
             // The second indent entry has the true flag. It applies the indent from the start of
             // the enumeration, so the common part lines up with the text that introduces the list
             // and not with the points.
-            se.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PocPozWykaluPoczWykaluWyliczenia, true));
+            se.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentFirstLineIndent, true));
 
             pr = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
-            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.Koniec));
+            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.first30characters));
             // The Koniec element is appended after the text so that the closing character is shown
             // at the end of the paragraph.
             se.DocDisplayTextAfterText.Add(pr);
@@ -144,9 +144,9 @@ namespace LegislatorWord.Document.Main
             se.IsUnit = true;
 
             XmlConfig xmlconfig;
-            xmlconfig = new XmlConfig("litera", XmlConfig.ValueTypes.Text);
+            xmlconfig = new XmlConfig("litera", XmlConfig.ValueTypes.formattedText);
             XmlAttribute xmlAttribute;
-            xmlAttribute = new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.Text);
+            xmlAttribute = new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue);
             xmlconfig.DefaultAttributes.Add(xmlAttribute);
             se.XmlConfigs.Add(xmlconfig);
 
@@ -170,7 +170,7 @@ namespace LegislatorWord.Document.Main
 
             se.DisplaySymbol2 = "lit. ";
             se.EndChar = ",";
-            se.NumberingType = StructureElement.NumberingTypes.LiteraZPrzecinkiem;
+            se.NumberingType = StructureElement.NumberingTypes.Litera;
 
             se.LevelLowStructureElemSymbol = "tiret";
             se.LevelUpStructureElemSymbol = "pkt";
@@ -179,23 +179,23 @@ namespace LegislatorWord.Document.Main
             se.SpaceBefore = 6;
             TestUtils.AddEmptyLine(se, false);
 
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "lit_zm_dod", StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "lit_zm", StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "lit_zm_uchyl", StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_zm_dod", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_zm_uchyl", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             NextElement ne;
-            ne = new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "obwieszczenie_lit", StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku);
+            ne = new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_lit", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             // An obwieszczenie_lit is allowed next only when the nearest ancestor with a value has
             // the value "OBWIESZCZENIE".
-            ne.AddCondition(new Condition(Condition.ConditionType.FirstAncWithVal_Typu_Wartosci, new List<string>(new string[] { "OBWIESZCZENIE" })));
+            ne.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string>(new string[] { "OBWIESZCZENIE" })));
             se.AddNextElement(ne);
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "lit_srednik", StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "lit_dwukropek", StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "lit_zm_uchyl_kropka", StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "lit_kropka", StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_srednik", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_zm_uchyl_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             // This Inny entry sits before lit_brakZnaku, so a letter with no closing character is
             // tried last among the following candidates.
-            se.AddNextElement(new NextElement(NextElement.NextElementType.Inny, StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku, true));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.WszystkieNizszeW_Top, "lit_brakZnaku", StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_brakZnaku", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
 
             // lit_lub is treated as the same element as lit, so a letter ending in "lub" or "oraz"
             // continues the series.
@@ -213,35 +213,35 @@ namespace LegislatorWord.Document.Main
 
             IParagraphRange pr;
             pr = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
-            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.Value));
-            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.Text, ")"));
+            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.elemValue));
+            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.characters, ")"));
             pr.Format = new LegislatorWord.DocTree.Logic.Paragraph.RangeFormat(false, false);
             se.DocDisplayValue.Add(pr);
 
             pr = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
             // The text after the value is added as a Separator. The left and first-line indents
             // below are measured from that separator.
-            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.Separator, textAfterValaue));
+            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.charactersIfTextExists, textAfterValaue));
             pr.Format = new LegislatorWord.DocTree.Logic.Paragraph.RangeFormat(false, false);
             se.DocDisplayValue.Add(pr);
 
             se.Paragraph_LeftIndent = new LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Indent();
-            se.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ValueElement));
-            se.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Separator));
+            se.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ElemValue));
+            se.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentRealLeftIndent));
 
             // The true argument sets this first-line indent apart from the left indent. It is
             // based only on the separator, so wrapped lines align under the text and not under
             // "a)".
             se.Paragraph_FirstLineIndent = new LegislatorWord.DocTree.Logic.Paragraph.Paragraph_Indent(true);
-            se.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Separator));
+            se.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentRealLeftIndent));
             
             pr = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
-            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(ParagraphElementType.ParElemType.Id));
-            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(ParagraphElementType.ParElemType.Value));
+            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             se.TreeDisplayValue = pr;
 
             pr = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
-            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.Koniec));
+            pr.AddParElem(new LegislatorWord.DocTree.Logic.Paragraph.ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.first30characters));
             se.DocDisplayTextAfterText.Add(pr);
             
             docType.AddStructureElement(se);
@@ -277,7 +277,7 @@ namespace LegislatorWord.Document.Main
 
             // After a semicolon the next line may go back up to a point ("pkt") and does not have
             // to be another letter.
-            se.AddNextElement(new NextElement("pkt", NextElement.NextElementType.InnyNadX, 0, StructureElement.Levels.TenSam, StructureElement.CountingTypes.CyfryArabskieOdRoku, true));
+            se.AddNextElement(new NextElement("pkt", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
 
             AddKoniecCytowania(se);
             AddTrescJednostki(se);

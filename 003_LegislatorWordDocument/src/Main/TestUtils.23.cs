@@ -29,44 +29,44 @@ namespace LegislatorWord.Document.Main
 
       // Followers flagged true here resume a higher unit (paragraph, article, section) after the
       // last letter, which is the usual way a full-stop letter is followed.
-      strElem.AddNextElement(new NextElement("ustep_kropka", NextElement.NextElementType.Ustep, 0, Levels.Up, StructureElement.CountingTypes.NoSpace, true));
-      strElem.AddNextElement(new NextElement("art", NextElement.NextElementType.Ustep, 0, Levels.Up, CountingTypes.NoSpace, true));
-      strElem.AddNextElement(new NextElement("par", NextElement.NextElementType.Ustep, 0, Levels.Up, CountingTypes.NoSpace, true));
+      strElem.AddNextElement(new NextElement("ustep_kropka", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.zero, StructureElement.CountingTypes.newValue, true));
+      strElem.AddNextElement(new NextElement("art", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.zero, CountingTypes.newValue, true));
+      strElem.AddNextElement(new NextElement("par", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.zero, CountingTypes.newValue, true));
 
       // A further letter on the same level is accepted with this flag combination, distinct from
       // the higher-unit followers above.
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.This, 2, Levels.Level, StructureElement.CountingTypes.NoSpace, false, true));
-      strElem.AddNextElement(new NextElement("czesc", NextElement.NextElementType.Ustep, 0, Levels.Up, CountingTypes.NoSpace, false));
-      strElem.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.Ustep, 0, Levels.Up, CountingTypes.NoSpace, false));
-      strElem.AddNextElement(new NextElement("tytul", NextElement.NextElementType.Ustep, 0, Levels.Up, CountingTypes.NoSpace, false));
-      strElem.AddNextElement(new NextElement("dzial", NextElement.NextElementType.Ustep, 0, Levels.Up, CountingTypes.NoSpace, false));
-      strElem.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.Ustep, 0, Levels.Up, CountingTypes.NoSpace, false));
-      strElem.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.Ustep, 0, Levels.Up, CountingTypes.NoSpace, false));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 2, Levels.up, StructureElement.CountingTypes.newValue, false, true));
+      strElem.AddNextElement(new NextElement("czesc", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.zero, CountingTypes.newValue, false));
+      strElem.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.zero, CountingTypes.newValue, false));
+      strElem.AddNextElement(new NextElement("tytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.zero, CountingTypes.newValue, false));
+      strElem.AddNextElement(new NextElement("dzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.zero, CountingTypes.newValue, false));
+      strElem.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.zero, CountingTypes.newValue, false));
+      strElem.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.zero, CountingTypes.newValue, false));
       // Higher-order Roman-numeral and capital-letter units are accepted at the same level rather
       // than one level up, unlike the division units above them.
-      strElem.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.Ustep, 0, Levels.Level, CountingTypes.NoSpace, false));
-      strElem.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.Ustep, 0, Levels.Level, CountingTypes.NoSpace, false));
-      strElem.AddNextElement(new NextElement("cyfraRzymska", NextElement.NextElementType.Ustep, 0, Levels.Level, CountingTypes.NoSpace, false));
-      strElem.AddNextElement(new NextElement("wielkaLitera", NextElement.NextElementType.Ustep, 0, Levels.Level, CountingTypes.NoSpace, false));
+      strElem.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.up, CountingTypes.newValue, false));
+      strElem.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.up, CountingTypes.newValue, false));
+      strElem.AddNextElement(new NextElement("cyfraRzymska", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.up, CountingTypes.newValue, false));
+      strElem.AddNextElement(new NextElement("wielkaLitera", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, Levels.up, CountingTypes.newValue, false));
 
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.Element, "zalacznik", Levels.Up, true, CountingTypes.Space, false));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.Element, "zalacznik_zalacznika", Levels.Up, true, CountingTypes.Space, false));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.Element, "zalaczniki", Levels.Up, true, CountingTypes.Space, false));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.Element, "zalaczniki_zalacznika", Levels.Up, true, CountingTypes.Space, false));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.Element, "uzasadnienie", Levels.Up, true, CountingTypes.Space, false));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", Levels.zero, true, CountingTypes.plus, false));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", Levels.zero, true, CountingTypes.plus, false));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki", Levels.zero, true, CountingTypes.plus, false));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", Levels.zero, true, CountingTypes.plus, false));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", Levels.zero, true, CountingTypes.plus, false));
 
       // Division units registered again as error followers, each carrying its own message value;
       // the same symbols also appear above as plain followers, so both entries exist side by side.
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.ElementError, "cyfraRzymskaWyzszegoRzedu", Levels.Up, true, CountingTypes.Space, false, jednWyzszegorzedu0));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.ElementError, "wielkaLiteraWyzszegoRzedu", Levels.Up, true, CountingTypes.Space, false, jednWyzszegorzedu0));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.ElementError, "czesc", Levels.Up, true, CountingTypes.Space, false, jednWyzszegorzedu0));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.ElementError, "ksiega", Levels.Up, true, CountingTypes.Space, false, jednWyzszegorzedu1));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.ElementError, "tytul", Levels.Up, true, CountingTypes.Space, false, jednWyzszegorzedu2));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.ElementError, "dzial", Levels.Up, true, CountingTypes.Space, false, jednWyzszegorzedu3));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.ElementError, "rozdzial", Levels.Up, true, CountingTypes.Space, false, jednWyzszegorzedu4));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.ElementError, "oddzial", Levels.Up, true, CountingTypes.Space, false, jednWyzszegorzedu5));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "cyfraRzymskaWyzszegoRzedu", Levels.zero, true, CountingTypes.plus, false, jednWyzszegorzedu0));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "wielkaLiteraWyzszegoRzedu", Levels.zero, true, CountingTypes.plus, false, jednWyzszegorzedu0));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "czesc", Levels.zero, true, CountingTypes.plus, false, jednWyzszegorzedu0));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "ksiega", Levels.zero, true, CountingTypes.plus, false, jednWyzszegorzedu1));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "tytul", Levels.zero, true, CountingTypes.plus, false, jednWyzszegorzedu2));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "dzial", Levels.zero, true, CountingTypes.plus, false, jednWyzszegorzedu3));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "rozdzial", Levels.zero, true, CountingTypes.plus, false, jednWyzszegorzedu4));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "oddzial", Levels.zero, true, CountingTypes.plus, false, jednWyzszegorzedu5));
       // A section symbol directly after a letter on the same level is registered as an error.
-      strElem.AddNextElement(new NextElement("par", NextElement.NextElementType.Error, 0, Levels.Level, CountingTypes.NoSpace, false));
+      strElem.AddNextElement(new NextElement("par", NextElement.NextElementType.nextEnterElementOfElemFromUpLevel_startFromParentOfType, 0, Levels.up, CountingTypes.newValue, false));
 
       // The closing-quotation and unit-text followers are appended last, after the structural
       // followers.
@@ -95,15 +95,15 @@ namespace LegislatorWord.Document.Main
 
       // Both shared-wording followers below are allowed only when a dash item is near on the same
       // level, so shared wording is tied to a letter that listed dashes.
-      ICondition cond1 = new Condition(Condition.ConditionType.Different_Element_On_Same_Level_Is_Near, new List<string> { "tiret" });
+      ICondition cond1 = new Condition(Condition.ConditionType.hasParentOfType, new List<string> { "tiret" });
 
       INextElement nextElem;
 
-      nextElem = new NextElement(NextElement.NextElementType.Element, "lit_czesc_wpolna_srednik", Levels.Up, CountingTypes.Space, true);
+      nextElem = new NextElement(NextElement.NextElementType.newElement, "lit_czesc_wpolna_srednik", Levels.zero, CountingTypes.plus, true);
       nextElem.AddCondition(cond1);
       strElem.AddNextElement(nextElem);
 
-      nextElem = new NextElement(NextElement.NextElementType.Element, "lit_czesc_wpolna_kropka", Levels.Up, CountingTypes.Space, false);
+      nextElem = new NextElement(NextElement.NextElementType.newElement, "lit_czesc_wpolna_kropka", Levels.zero, CountingTypes.plus, false);
       nextElem.AddCondition(cond1);
       strElem.AddNextElement(nextElem);
 
@@ -120,7 +120,7 @@ namespace LegislatorWord.Document.Main
     /// </summary>
     private static void AddEmptyLine(StructureElement strElem, bool lowLevel)
     {
-      INextElement nextElem = new NextElement(NextElement.NextElementType.Element, "pustaLiniaPoCytowaniu", lowLevel == true ? Levels.LevelDown : Levels.Up, CountingTypes.Space, false);
+      INextElement nextElem = new NextElement(NextElement.NextElementType.newElement, "pustaLiniaPoCytowaniu", lowLevel == true ? Levels.low : Levels.zero, CountingTypes.plus, false);
 
       // This follower is never itself reported as an error element.
       nextElem.IsNotPossibleErrorElement = true;
@@ -136,27 +136,27 @@ namespace LegislatorWord.Document.Main
       string info = "Treść jednostki redakcyjnej powinna być zapisana w jednym akapicie (nawet wówczas, gdy składa się z kilku zdań). Proponowane rozwiązanie:" + Environment.NewLine + Environment.NewLine +
           "- scal treść od nowego akapitu z treścią jednostki, lub" + Environment.NewLine + Environment.NewLine + "- oznacz treść rozpoczynającą się od nowego akapitu jako osobną jednostkę (np. jako osobny ustęp / punkt / literę).";
 
-      INextElement nextElem = new NextElement(NextElement.NextElementType.Element, "trescJednostkiDwukropek", Levels.LevelDown, CountingTypes.Space, false);
+      INextElement nextElem = new NextElement(NextElement.NextElementType.newElement, "trescJednostkiDwukropek", Levels.low, CountingTypes.plus, false);
       nextElem.ErrorDescription = info;
       // Clearing the parent's syntactic error lets the hint replace it, and Informacja keeps it an
       // information rather than a hard error.
       nextElem.ClearParentSyntacticError = true;
-      nextElem.ErrorType = ErrorType.Informacja;
+      nextElem.ErrorType = ErrorType.structure;
       // The condition lists both continuation symbols, so the parsed node is removed whether the
       // spilled text ends in a colon or not.
-      nextElem.AddCondition(new Condition(Condition.ConditionType.Delete_Parsed_Node, new List<string>() { "trescJednostkiDwukropek", "trescJednostki" }));
-      nextElem.AddCondition(new Condition(Condition.ConditionType.Change_Symbol_When_Next_Is_Empty_Line));
+      nextElem.AddCondition(new Condition(Condition.ConditionType.nodeAfterNodeIsNOTOfMainBaseElemSymbol, new List<string>() { "trescJednostkiDwukropek", "trescJednostki" }));
+      nextElem.AddCondition(new Condition(Condition.ConditionType.nodeAfterHasNOTNewValue));
 
       // Registered through the syntactic-error path, so the hint applies only where the
       // continuation is otherwise a structural fault.
       strElem.AddNextElementWithSyntacticError(nextElem);
 
-      nextElem = new NextElement(NextElement.NextElementType.Element, "trescJednostki", Levels.LevelDown, CountingTypes.Space, false);
+      nextElem = new NextElement(NextElement.NextElementType.newElement, "trescJednostki", Levels.low, CountingTypes.plus, false);
       nextElem.ErrorDescription = info;
       nextElem.ClearParentSyntacticError = true;
-      nextElem.ErrorType = ErrorType.Informacja;
-      nextElem.AddCondition(new Condition(Condition.ConditionType.Change_Symbol_When_Next_Is_Empty_Line));
-      nextElem.AddCondition(new Condition(Condition.ConditionType.Delete_Parsed_Node, new List<string>() { "trescJednostkiDwukropek", "trescJednostki" }));
+      nextElem.ErrorType = ErrorType.structure;
+      nextElem.AddCondition(new Condition(Condition.ConditionType.nodeAfterHasNOTNewValue));
+      nextElem.AddCondition(new Condition(Condition.ConditionType.nodeAfterNodeIsNOTOfMainBaseElemSymbol, new List<string>() { "trescJednostkiDwukropek", "trescJednostki" }));
 
       strElem.AddNextElementWithSyntacticError(nextElem);
     }
@@ -174,12 +174,12 @@ namespace LegislatorWord.Document.Main
       // Passing true keeps the post-quotation empty line one level down, inside the letter's dash
       // list.
       AddEmptyLine(strElem, true);
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.Element, "tiret_zm_dod", Levels.LevelDown, CountingTypes.Space, false));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.Element, "tiret_zm", Levels.LevelDown, CountingTypes.Space, false));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.Element, "tiret_zm_uchyl", Levels.LevelDown, CountingTypes.Space, false));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_zm_dod", Levels.low, CountingTypes.plus, false));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_zm", Levels.low, CountingTypes.plus, false));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_zm_uchyl", Levels.low, CountingTypes.plus, false));
       // Plain and colon-ending dashes carry true, unlike the amendment dash variants above them.
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.Element, "tiret", Levels.LevelDown, CountingTypes.Space, true));
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.Element, "tiret_dwukropek", Levels.LevelDown, CountingTypes.Space, true));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret", Levels.low, CountingTypes.plus, true));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_dwukropek", Levels.low, CountingTypes.plus, true));
       AddPunktBlad(strElem);
       AddKoniecCytowania(strElem);
 
@@ -205,15 +205,15 @@ namespace LegislatorWord.Document.Main
       strElem.ParseIfNodeAfterIsParsed = true;
       // Numbering is automatic and the first element gets czescWspolnaString as its value instead
       // of a letter.
-      strElem.NumberingType = NumberingTypes.Automatic;
+      strElem.NumberingType = NumberingTypes.Litera;
       strElem.NewValueOfFirstElement = czescWspolnaString;
       strElem.SameErrorElementSymbolsNotExists = false;
       // Both shared-wording variants are treated as the same symbol when duplicates are checked.
       strElem.ErrorSameElementsSymbols = new List<string>() { "lit_czesc_wpolna_kropka", "lit_czesc_wpolna_srednik" };
       strElem.IsUnit = true;
       // Exported as a "pauza" element whose nr attribute is numbered incrementally.
-      IXmlConfig xmlConf = new XmlConfig("pauza", ValueTypes.Yes);
-      xmlConf.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.Incremental));
+      IXmlConfig xmlConf = new XmlConfig("pauza", ValueTypes.formattedText);
+      xmlConf.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
       strElem.XmlConfigs.Add(xmlConf);
       strElem.AddRegEx(new RegularExpression(lit_czWsp_value + litera_czWsp_text + "\\.\\s*$"));
       strElem.EndChar = ".";
@@ -230,25 +230,25 @@ namespace LegislatorWord.Document.Main
       IParagraphRange parRangeElem = new ParagraphRange();
       // In the document the shared-wording marker is shown first and textAfterValaue second; in
       // the tree only the value is shown.
-      parRangeElem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.CountingTypeSequenceContent, czescWspolnaString));
+      parRangeElem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, czescWspolnaString));
       parRangeElem.Format = new RangeFormat(false, false);
       strElem.DocDisplayValue.Add(parRangeElem);
 
       parRangeElem = new ParagraphRange();
 
-      parRangeElem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.CountingTypeSequenceContent, textAfterValaue));
+      parRangeElem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, textAfterValaue));
       parRangeElem.Format = new RangeFormat(false, false);
       strElem.DocDisplayValue.Add(parRangeElem);
 
       strElem.Paragraph_LeftIndent = new Paragraph_Indent();
-      strElem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Nr));
+      strElem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
       parRangeElem = new ParagraphRange();
-      parRangeElem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Value));
+      parRangeElem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
       strElem.TreeDisplayValue = parRangeElem;
 
       parRangeElem = new ParagraphRange();
-      parRangeElem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text));
+      parRangeElem.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
       strElem.DocDisplayTextAfterText.Add(parRangeElem);
       docType.AddStructureElement(strElem);
     }
@@ -273,7 +273,7 @@ namespace LegislatorWord.Document.Main
       AddSpecialEndChars(strElem);
       strElem.EndChar = ";";
       // Only one further element of this same kind may follow, on the same level.
-      strElem.AddNextElement(new NextElement(NextElement.NextElementType.This, 1, Levels.Level, CountingTypes.NoSpace, true));
+      strElem.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 1, Levels.up, CountingTypes.newValue, true));
       AddKoniecCytowania(strElem);
       strElem.DisplaySymbol = "cz. wsp. wylicz lit";
       docType.AddStructureElement(strElem);

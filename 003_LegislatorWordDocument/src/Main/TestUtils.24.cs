@@ -6,63 +6,17 @@ namespace LegislatorWord.Document.Main
 {
     public static partial class TestUtils { 
 
-        static string zalacznik = "ust|pkt|lit|tiret";
 
-        static string zalaczniki = "art|par|ust|pkt|lit|tiret";
 
-        /// <summary>
-        /// Matches a trailing lone comma, or whitespace, an optional "lub", one to three non-space
-        /// characters and an optional period at line end, e.g. " lit. a." or " lub 2)". Public so
-        /// other units can reuse it as their EndTextOnTree.
-        /// </summary>
-        public static string endTextOnTree = "^(\\s*,\\s*$|\\s+(lub\\s+)?\\S{1,3}\\.?\\s*$)";
 
-        static string literyTirety_znakiKoncowe = N.U + N.DQ + N.SQ + N.DQ1 + N.SQ1 + N.DQs + N.SQs + "!" + "\\)";
 
-        static string poczatekCytowania_wszystkieZnaki = "[" + N.NLP + N.NLP1 + N.NLP + N.NLP7 + "]*\\s*";
-        static string tiretSgn = N.wk + N.dash + "-" + N.nd + N.mi + "_";
 
-        /// <summary>
-        /// Any Unicode dash punctuation at line start opens an item, so hyphen, en dash and em dash
-        /// are all accepted.
-        /// </summary>
-        static string tiret_value = "^\\p{Pd}";
 
-        /// <summary>
-        /// Item body after the leading dash: at least one whitespace, then letters or digits, with
-        /// further words separated by dashes or whitespace. It has no anchor at the end, so each
-        /// variant appends its own closing mark and "\s*$".
-        /// </summary>
-        static string litera_text = "\\s+[" + N.MinusFX + "a-zA-ZąćęńłóśźżĄĆĘŃŁÓŚŹŻaa1ëä0-9]" 
-            + "+(\\p{Pd}|\\s+)*[" + N.MinusFX + "a-zA-ZąćęńłóśźżĄĆĘŃŁÓŚŹŻaa1ëä0-9]*(\\s+(\\p{Pd}|\\s+)*[" + N.MinusFX + "a-zA-ZąćęńłóśźżĄĆĘŃŁÓŚŹŻaa1ëä0-9]*)*";
 
-        /// <summary>
-        /// Same body, optionally followed by a comma and "lub" or "oraz". With no "$" anchor, this
-        /// pattern also matches any line the body pattern matches.
-        /// </summary>
-        static string litera_text_lubOraz = litera_text + "(," + N.Space + "(lub|oraz))?";
 
-        /// <summary>
-        /// Higher-order units, largest set first: each shorter list drops the next-smaller unit.
-        /// Tiret_Kropka pairs a following unit with the list just above it, e.g. "ksiega" with
-        /// jednWyzszegorzedu1, "oddzial" with jednWyzszegorzedu5.
-        /// </summary>
-        static List<string> jednWyzszegorzedu5 = new List<string>() { "ksiega", "tytul", "dzial", "rozdzial", "cyfraRzymskaWyzszegoRzedu", "wielkaLiteraWyzszegoRzedu" };
-        static List<string> jednWyzszegorzedu4 = new List<string>() { "ksiega", "tytul", "dzial", "cyfraRzymskaWyzszegoRzedu", "wielkaLiteraWyzszegoRzedu" };
-        static List<string> jednWyzszegorzedu3 = new List<string>() { "ksiega", "tytul", "cyfraRzymskaWyzszegoRzedu", "wielkaLiteraWyzszegoRzedu" };
-        static List<string> jednWyzszegorzedu2 = new List<string>() { "ksiega", "cyfraRzymskaWyzszegoRzedu", "wielkaLiteraWyzszegoRzedu" };
-        static List<string> jednWyzszegorzedu1 = new List<string>() { "cyfraRzymskaWyzszegoRzedu", "wielkaLiteraWyzszegoRzedu" };
-        /// <summary>
-        /// Attachment, justification and part units, given to the error rules for the
-        /// Roman-numeral, capital-letter and "czesc" units.
-        /// </summary>
-        static List<string> jednWyzszegorzedu0 = new List<string>() { "zalacznik", "zalacznik_zalacznika", "zalaczniki", "zalaczniki_zalacznika", "uzasadnienie", "czesc" };
 
-        static string textAfterValaue = " -";
 
-        public static string TIRET_CZESC_WSPOLNA_BASE = "tiret_czesc_wpolna_kropka";
 
-		static string uzasadnienie = @"\s+nr\s+[0-9]+" + N.NLP_numer7;
 
         /// <summary>
         /// Base dash item ending with a comma. The other variants point BaseElementSymbol at
@@ -82,7 +36,7 @@ namespace LegislatorWord.Document.Main
             IXmlConfig xmlConfig = new XmlConfig("tiret");
             // Each item gets an "nr" attribute one higher than the previous one under the same
             // parent.
-            xmlConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.IncreasedByOneInParentAttribute));
+            xmlConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
             tiret.XmlConfigs.Add(xmlConfig);
 
             // The item must end in a comma, optionally followed by whitespace.
@@ -102,7 +56,7 @@ namespace LegislatorWord.Document.Main
 
             tiret.EndChar = ",";
 
-            tiret.NumberingType = StructureElement.NumberingTypes.NUMBERIC;
+            tiret.NumberingType = StructureElement.NumberingTypes.Kolejnosc;
 
             tiret.SemanticError = true;
             // Any line that starts with a dash is checked semantically, whatever its ending.
@@ -121,41 +75,41 @@ namespace LegislatorWord.Document.Main
 
             // Each follow-up continues the same numbering under its own symbol: after a comma item
             // may come a semicolon, period, colon, amendment or unmarked variant.
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "tiret_srednik",
-                             StructureElement.Levels.NextLevel, StructureElement.CountingTypes.Restart, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_srednik",
+                             StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "tiret_zm_uchyl_kropka",
-                           StructureElement.Levels.NextLevel, StructureElement.CountingTypes.Restart, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_zm_uchyl_kropka",
+                           StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "tiret_zm_dod",
-              StructureElement.Levels.NextLevel, StructureElement.CountingTypes.Restart, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_zm_dod",
+              StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "tiret_zm",
-                       StructureElement.Levels.NextLevel, StructureElement.CountingTypes.Restart, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_zm",
+                       StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "tiret_zm_uchyl",
-           StructureElement.Levels.NextLevel, StructureElement.CountingTypes.Restart, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_zm_uchyl",
+           StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
 
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "tiret_kropka",
-                            StructureElement.Levels.NextLevel, StructureElement.CountingTypes.Restart, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_kropka",
+                            StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "tiret_dwukropek",
-                         StructureElement.Levels.NextLevel, StructureElement.CountingTypes.Restart, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_dwukropek",
+                         StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
             // An ending unit may follow after the base item; the earlier count is dropped and
             // numbering restarts.
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.TerminatingElementsAfterBaseElement,
-                                                   StructureElement.Levels.NextLevel, StructureElement.CountingTypes.PrevDestroyAndRestart, true));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.sameElement,
+                                                   StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
 
             // A base or ending unit one level lower may follow, for example returning from the
             // dash item to its parent's sibling, again restarting the count.
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.BaseElementOrTerminatingElements, 1,
-                                               StructureElement.Levels.NextLowerLevel,
-                                               StructureElement.CountingTypes.PrevDestroyAndRestart, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 1,
+                                               StructureElement.Levels.up,
+                                               StructureElement.CountingTypes.newValue, false));
 
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "tiret_brakZnaku",
-                      StructureElement.Levels.NextLevel, StructureElement.CountingTypes.Restart, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_brakZnaku",
+                      StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
 
             // A "lub" or "oraz" item counts as the same element as this one for sibling numbering.
@@ -177,12 +131,12 @@ namespace LegislatorWord.Document.Main
             tiret.DisplaySymbol = "–";
 
             IParagraphRange range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Symbol));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             range.Format = new RangeFormat(false, false);
             tiret.DocDisplayValue.Add(range);
 
             range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text, textAfterValaue));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, textAfterValaue));
             range.Format = new RangeFormat(false, false);
             tiret.DocDisplayValue.Add(range);
 
@@ -190,19 +144,19 @@ namespace LegislatorWord.Document.Main
             // indent is built from the structure text alone, giving a hanging indent under the
             // dash.
             tiret.Paragraph_LeftIndent = new Paragraph_Indent();
-            tiret.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.SymbolText));
-            tiret.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.StructText));
+            tiret.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
+            tiret.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentRealLeftIndent));
             tiret.Paragraph_FirstLineIndent = new Paragraph_Indent(true);
-            tiret.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.StructText));
+            tiret.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentRealLeftIndent));
 
             // Tree view shows the word "tiret" and a tab, not the dash itself.
             range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text, "tiret"));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tab));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "tiret"));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             tiret.TreeDisplayValue = range;
 
             range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.LineBreak));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             tiret.DocDisplayTextAfterText.Add(range);
 
             docType.AddStructureElement(tiret);
@@ -252,11 +206,11 @@ namespace LegislatorWord.Document.Main
 
             // The double-dash follow-up applies only when the next element is empty, so Enter on a
             // colon item opens a first double dash.
-            ICondition condition = new Condition(Condition.ConditionType.NextElement_Empty);
+            ICondition condition = new Condition(Condition.ConditionType.nodeAfterHasNOTNewValue);
 
-            INextElement nextElem = new NextElement(NextElement.NextElementType.SameIncreasedNumber, "tiretpodwojne",
-                                                    StructureElement.Levels.SubdivisionLevel,
-                                                    StructureElement.CountingTypes.Restart, true);
+            INextElement nextElem = new NextElement(NextElement.NextElementType.newElement, "tiretpodwojne",
+                                                    StructureElement.Levels.low,
+                                                    StructureElement.CountingTypes.plus, true);
             nextElem.AddCondition(condition);
             tiret.AddNextElement(nextElem);
 
@@ -291,8 +245,8 @@ namespace LegislatorWord.Document.Main
             AddEmptyLine(tiret, false);
 
 
-            tiret.AddNextElement(new NextElement("pkt", NextElement.NextElementType.AlwaysNextNumber,
-                0, StructureElement.Levels.NextLevel, StructureElement.CountingTypes.PrevDestroyAndRestart, true));
+            tiret.AddNextElement(new NextElement("pkt", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType,
+                0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
 
 
             AddKoniecCytowania(tiret);
@@ -321,78 +275,78 @@ namespace LegislatorWord.Document.Main
             tiret.SameErrorElementSymbolsNotExists = false;
             AddEmptyLine(tiret, false);
 
-            tiret.AddNextElement(new NextElement("ustep_kropka", NextElement.NextElementType.AlwaysNextNumber,
-                0, StructureElement.Levels.NextLevel, StructureElement.CountingTypes.PrevDestroyAndRestart, true));
-            tiret.AddNextElement(new NextElement("art", NextElement.NextElementType.AlwaysNextNumber,
-                0, StructureElement.Levels.NextLevel, StructureElement.CountingTypes.PrevDestroyAndRestart, true));
-            tiret.AddNextElement(new NextElement("par", NextElement.NextElementType.AlwaysNextNumber,
-                0, StructureElement.Levels.NextLevel, StructureElement.CountingTypes.PrevDestroyAndRestart, true));
+            tiret.AddNextElement(new NextElement("ustep_kropka", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType,
+                0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            tiret.AddNextElement(new NextElement("art", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType,
+                0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            tiret.AddNextElement(new NextElement("par", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType,
+                0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
             // A base or ending element up to three levels lower may follow, covering a return to
             // point, paragraph or article level.
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.BaseElementOrTerminatingElements, 3,
-                 StructureElement.Levels.NextLowerLevel, StructureElement.CountingTypes.PrevDestroyAndRestart, false, true));
-            tiret.AddNextElement(new NextElement("czesc", NextElement.NextElementType.AlwaysNextNumber));
-            tiret.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.AlwaysNextNumber));
-            tiret.AddNextElement(new NextElement("tytul", NextElement.NextElementType.AlwaysNextNumber));
-            tiret.AddNextElement(new NextElement("dzial", NextElement.NextElementType.AlwaysNextNumber));
-            tiret.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.AlwaysNextNumber));
-            tiret.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.AlwaysNextNumber));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 3,
+                 StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false, true));
+            tiret.AddNextElement(new NextElement("czesc", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            tiret.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            tiret.AddNextElement(new NextElement("tytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            tiret.AddNextElement(new NextElement("dzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            tiret.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            tiret.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             // Roman-numeral and capital-letter higher-order units start one level lower and do not
             // repeat the number.
-            tiret.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.AlwaysNextNumber,
-                0, StructureElement.Levels.NextLowerLevel, StructureElement.CountingTypes.PrevDestroyAndRestart, false));
-            tiret.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.AlwaysNextNumber,
-                0, StructureElement.Levels.NextLowerLevel, StructureElement.CountingTypes.PrevDestroyAndRestart, false));
+            tiret.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType,
+                0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            tiret.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType,
+                0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
 
             // Attachment and justification units continue the same numbering in a restarted count.
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "zalacznik",
-                StructureElement.Levels.NextLevel, true, StructureElement.CountingTypes.Restart, false));
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "zalacznik_zalacznika",
-                StructureElement.Levels.NextLevel, true, StructureElement.CountingTypes.Restart, false));
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "zalaczniki",
-                StructureElement.Levels.NextLevel, true, StructureElement.CountingTypes.Restart, false));
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "zalaczniki_zalacznika",
-                StructureElement.Levels.NextLevel, true, StructureElement.CountingTypes.Restart, false));
-            tiret.AddNextElement(new NextElement(NextElement.NextElementType.SameIncreasedNumber, "uzasadnienie",
-                StructureElement.Levels.NextLevel, true, StructureElement.CountingTypes.Restart, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik",
+                StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika",
+                StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki",
+                StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika",
+                StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            tiret.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie",
+                StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
             //jednaWyzszegoRzedu
 
-            INextElement nextElem = new NextElement(NextElement.NextElementType.Error, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.NextLevel,
-                                                                              true, StructureElement.CountingTypes.Restart, false, jednWyzszegorzedu0);
+            INextElement nextElem = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.zero,
+                                                                              true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0);
             tiret.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.Error, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.NextLevel,
-                                                                             true, StructureElement.CountingTypes.Restart, false, jednWyzszegorzedu0);
+            nextElem = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.zero,
+                                                                             true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0);
             tiret.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.Error, "czesc", StructureElement.Levels.NextLevel,
-                                                                              true, StructureElement.CountingTypes.Restart, false, jednWyzszegorzedu0);
+            nextElem = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "czesc", StructureElement.Levels.zero,
+                                                                              true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0);
             tiret.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.Error, "ksiega", StructureElement.Levels.NextLevel,
-                                                                              true, StructureElement.CountingTypes.Restart, false, jednWyzszegorzedu1);
+            nextElem = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "ksiega", StructureElement.Levels.zero,
+                                                                              true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu1);
             tiret.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.Error, "tytul", StructureElement.Levels.NextLevel,
-                                                                              true, StructureElement.CountingTypes.Restart, false, jednWyzszegorzedu2);
+            nextElem = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "tytul", StructureElement.Levels.zero,
+                                                                              true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu2);
             tiret.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.Error, "dzial", StructureElement.Levels.NextLevel,
-                                                                              true, StructureElement.CountingTypes.Restart, false, jednWyzszegorzedu3);
+            nextElem = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "dzial", StructureElement.Levels.zero,
+                                                                              true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu3);
             tiret.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.Error, "rozdzial", StructureElement.Levels.NextLevel,
-                                                                              true, StructureElement.CountingTypes.Restart, false, jednWyzszegorzedu4);
+            nextElem = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "rozdzial", StructureElement.Levels.zero,
+                                                                              true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu4);
             tiret.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.Error, "oddzial", StructureElement.Levels.NextLevel,
-                                                                              true, StructureElement.CountingTypes.Restart, false, jednWyzszegorzedu5);
+            nextElem = new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "oddzial", StructureElement.Levels.zero,
+                                                                              true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu5);
             tiret.AddNextElement(nextElem);
 
             // "par" may come before this element.
-            tiret.AddNextElement(new NextElement("par", NextElement.NextElementType.BeforeElement, 0,
-                StructureElement.Levels.NextLowerLevel, StructureElement.CountingTypes.PrevDestroyAndRestart, false));
+            tiret.AddNextElement(new NextElement("par", NextElement.NextElementType.nextEnterElementOfElemFromUpLevel_startFromParentOfType, 0,
+                StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
 
 
             AddKoniecCytowania(tiret);
@@ -426,28 +380,28 @@ namespace LegislatorWord.Document.Main
 
             // Common-part follow-ups are allowed only when the previous structure element is not
             // the comma item "tiret".
-            ICondition condition = new Condition(Condition.ConditionType.IsNotPreviousStructureElementEqual,
+            ICondition condition = new Condition(Condition.ConditionType.hasNoPreviousElemOfType,
                 new List<string>() { "tiret" });
 
             // Only the semicolon common part passes true as its last argument. The period and
             // comma common parts pass false.
-            INextElement nextElem = new NextElement(NextElement.NextElementType.SameIncreasedNumber,
-                "tiret_czesc_wpolna_srednik", StructureElement.Levels.NextLevel,
-                StructureElement.CountingTypes.Restart, true);
+            INextElement nextElem = new NextElement(NextElement.NextElementType.newElement,
+                "tiret_czesc_wpolna_srednik", StructureElement.Levels.zero,
+                StructureElement.CountingTypes.plus, true);
             nextElem.AddCondition(condition);
             tiret.AddNextElement(nextElem);
 
             // Named by a public constant so other definitions can refer to the period common part
             // by the same symbol.
-            nextElem = new NextElement(NextElement.NextElementType.SameIncreasedNumber,
-                TIRET_CZESC_WSPOLNA_BASE, StructureElement.Levels.NextLevel,
-                StructureElement.CountingTypes.Restart, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement,
+                TIRET_CZESC_WSPOLNA_BASE, StructureElement.Levels.zero,
+                StructureElement.CountingTypes.plus, false);
             nextElem.AddCondition(condition);
             tiret.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.SameIncreasedNumber,
-                "tiret_czesc_wpolna_przecinek", StructureElement.Levels.NextLevel,
-                StructureElement.CountingTypes.Restart, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement,
+                "tiret_czesc_wpolna_przecinek", StructureElement.Levels.zero,
+                StructureElement.CountingTypes.plus, false);
             nextElem.AddCondition(condition);
             tiret.AddNextElement(nextElem);
 

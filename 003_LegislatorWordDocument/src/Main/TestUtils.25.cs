@@ -14,14 +14,14 @@ namespace LegislatorWord.Document.Main
             StructureElement tiret_cw = new StructureElement(
                 symbol: TIRET_CZESC_WSPOLNA_BASE,
                 name: "tiret - czesc wspolna wyliczenia",
-                parentDocType: docType)
+                docGroup: docType)
             {
                 LevelLowStructureElemSymbol = "tiretpodwojne_czesc_wpolna_kropka",
                 LevelUpStructureElemSymbol = "tiret",
                 SemanticError = false,
                 LevelUp = true,
                 ChangeLevelOnEnter = true,
-                NumberingType = StructureElement.NumberingTypes.BASE,
+                NumberingType = StructureElement.NumberingTypes.BrakNumerowania,
                 NewValueOfFirstElement = czescWspolnaString,
                 SameErrorElementSymbolsNotExists = false,
                 ParseIfNodeAfterIsParsed = true,
@@ -31,8 +31,8 @@ namespace LegislatorWord.Document.Main
             tiret_cw.AddRegEx(new RegularExpression(tiret_czWsp_value + litera_czWsp_text + "\\.\\s*$"));
             tiret_cw.IsUnit = true;
 
-            IXmlConfig conf = new XmlConfig(node: "pauza", valueType: XmlConfig.ValueTypes.NON_LEAF);
-            conf.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.CONFIG_NR));
+            IXmlConfig conf = new XmlConfig(elementName: "pauza", valueType: XmlConfig.ValueTypes.formattedText);
+            conf.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
             {
                 tiret_cw.XmlConfigs.Add(conf);
             }
@@ -58,29 +58,29 @@ namespace LegislatorWord.Document.Main
             // The document shows the fixed shared-part text followed by the text placed after the
             // value, both in plain type.
             IParagraphRange pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, czescWspolnaString));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, czescWspolnaString));
             pr.Format = new RangeFormat(bold: false, italic: false);
             tiret_cw.DocDisplayValue.Add(pr);
 
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, textAfterValaue));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, textAfterValaue));
             pr.Format = new RangeFormat(bold: false, italic: false);
             tiret_cw.DocDisplayValue.Add(pr);
 
             // Left indent applies to both text types; unlike the double dash there is no
             // first-line indent.
             tiret_cw.Paragraph_LeftIndent = new Paragraph_Indent();
-            tiret_cw.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.BOTH));
+            tiret_cw.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
             // The tree shows only the list number, since the shared part carries no numbering of
             // its own.
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.LISTNUM));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             tiret_cw.TreeDisplayValue = pr;
 
             // A tab separates the label from the unit text in the document.
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TAB));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             tiret_cw.DocDisplayTextAfterText.Add(pr);
 
             docType.AddStructureElement(tiret_cw);
@@ -95,7 +95,7 @@ namespace LegislatorWord.Document.Main
             StructureElement tiret_cw = new StructureElement(
                 symbol: "tiret_czesc_wpolna_srednik",
                 name: "tiret - czesc wspolna wyliczenia",
-                parentDocType: docType)
+                docGroup: docType)
             {
                 BaseElementSymbol = TIRET_CZESC_WSPOLNA_BASE,
                 SemanticError = false,
@@ -127,7 +127,7 @@ namespace LegislatorWord.Document.Main
             StructureElement tiret_cw = new StructureElement(
                 symbol: "tiret_czesc_wpolna_przecinek",
                 name: "tiret - czesc wspolna wyliczenia",
-                parentDocType: docType)
+                docGroup: docType)
             {
                 BaseElementSymbol = TIRET_CZESC_WSPOLNA_BASE,
                 SemanticError = false,
@@ -149,7 +149,7 @@ namespace LegislatorWord.Document.Main
 
             // After a comma the text may move one level up into the parent's list, with no
             // counting and no level reset of the numbering.
-            tiret_cw.AddNextElement(new NextElement(NextElement.NextElementType.PARENT_LEVELUP_RESET, 1, StructureElement.Levels.THIRD, StructureElement.CountingTypes.NO_COUNTING, true));
+            tiret_cw.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 1, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, true));
 
             AddKoniecCytowania(tiret_cw);
             AddSpecialEndChars(tiret_cw);
@@ -167,7 +167,7 @@ namespace LegislatorWord.Document.Main
             StructureElement tirtp = new StructureElement(
                 symbol: "tiretpodwojne",
                 name: "tiret podwojne",
-                parentDocType: docType)
+                docGroup: docType)
             {
                 SameErrorElementSymbolsNotExists = false,
             };
@@ -178,12 +178,12 @@ namespace LegislatorWord.Document.Main
             tirtp.EndChar = ",";
             // Unlike the shared part, double dashes are counted numerically, so the tree label
             // below can show a value.
-            tirtp.NumberingType = StructureElement.NumberingTypes.NUMERIC;
+            tirtp.NumberingType = StructureElement.NumberingTypes.Kolejnosc;
             tirtp.SpaceBefore = 6;
             tirtp.IsUnit = true;
 
-            IXmlConfig conf = new XmlConfig(node: "tiret", valueType: XmlConfig.ValueTypes.NON_LEAF);
-            conf.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.CONFIG_NR));
+            IXmlConfig conf = new XmlConfig(elementName: "tiret", valueType: XmlConfig.ValueTypes.formattedText);
+            conf.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
             {
                 tirtp.XmlConfigs.Add(conf);
             }
@@ -212,15 +212,15 @@ namespace LegislatorWord.Document.Main
             tirtp.DisplaySymbol2 = "tiret podwójne";
             AddEmptyLine(tirtp, false);
             // Next units at the same level continue the count (FULL), whatever ending they carry.
-            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL, "tiretpodwojne_srednik", StructureElement.Levels.SECOND, StructureElement.CountingTypes.FULL, false));
-            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL, "tiretpodwojne_kropka", StructureElement.Levels.SECOND, StructureElement.CountingTypes.FULL, false));
-            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL, "tiretpodwojne_brakZnaku", StructureElement.Levels.SECOND, StructureElement.CountingTypes.FULL, false));
+            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiretpodwojne_srednik", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiretpodwojne_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiretpodwojne_brakZnaku", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
             // A following unnumbered element at the same level is allowed without counting.
-            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.NO_NUMBERING, StructureElement.Levels.SECOND, StructureElement.CountingTypes.NO_COUNTING, true));
+            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
             // Move one or two levels up through the parents and reset counting there; two steps
             // return above the enclosing tiret.
-            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.PARENT_LEVELUP_RESET, 1, StructureElement.Levels.THIRD, StructureElement.CountingTypes.NO_COUNTING, false));
-            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.PARENT_LEVELUP_RESET, 2, StructureElement.Levels.THIRD, StructureElement.CountingTypes.NO_COUNTING, false));
+            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 1, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            tirtp.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 2, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
             AddKoniecCytowania(tirtp);
             AddSpecialEndChars(tirtp);
             AddTrescJednostki(tirtp);
@@ -230,33 +230,33 @@ namespace LegislatorWord.Document.Main
             tirtp.DisplaySymbol = "–";
 
             IParagraphRange pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.LISTNUM));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             pr.Format = new RangeFormat(bold: false, italic: false);
             tirtp.DocDisplayValue.Add(pr);
 
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, textAfterValaue));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, textAfterValaue));
             pr.Format = new RangeFormat(bold: false, italic: false);
             tirtp.DocDisplayValue.Add(pr);
 
             tirtp.Paragraph_LeftIndent = new Paragraph_Indent();
-            tirtp.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.BOTH));
+            tirtp.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
             // TEXTPAR paragraphs get both a left indent and a negative first-line indent, which
             // gives a hanging dash: the first line starts left of the text that follows.
-            tirtp.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TEXTPAR));
+            tirtp.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentRealLeftIndent));
 
-            tirtp.Paragraph_FirstLineIndent = new Paragraph_Indent(negative: true);
-            tirtp.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TEXTPAR));
+            tirtp.Paragraph_FirstLineIndent = new Paragraph_Indent(minus: true);
+            tirtp.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentRealLeftIndent));
 
             // The tree shows a short fixed label with the numeric value, since two double dashes
             // would look alike without it.
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, "tiret podw."));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.VALUE));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "tiret podw."));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             tirtp.TreeDisplayValue = pr;
 
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TAB));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             tirtp.DocDisplayTextAfterText.Add(pr);
 
             docType.AddStructureElement(tirtp);
@@ -271,7 +271,7 @@ namespace LegislatorWord.Document.Main
             StructureElement tirtp_srednik = new StructureElement(
                 symbol: "tiretpodwojne_srednik",
                 name: "tiret podwojne",
-                parentDocType: docType)
+                docGroup: docType)
             {
                 BaseElementSymbol = "tiretpodwojne",
                 SameErrorElementSymbolsNotExists = false,
@@ -281,7 +281,7 @@ namespace LegislatorWord.Document.Main
             AddEmptyLine(tirtp_srednik, false);
             // After a semicolon the next unit may be a lit one level above, found by parent
             // symbol, with no counting.
-            tirtp_srednik.AddNextElement(new NextElement("lit", NextElement.NextElementType.PARENT_SYMBOL, 1, StructureElement.Levels.THIRD, StructureElement.CountingTypes.NO_COUNTING, true));
+            tirtp_srednik.AddNextElement(new NextElement("lit", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 1, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, true));
             AddKoniecCytowania(tirtp_srednik);
             AddSpecialEndChars(tirtp_srednik);
             AddTrescJednostki(tirtp_srednik);
@@ -297,7 +297,7 @@ namespace LegislatorWord.Document.Main
             StructureElement tirtp_kropka = new StructureElement(
                 symbol: "tiretpodwojne_kropka",
                 name: "tiret",
-                parentDocType: docType)
+                docGroup: docType)
             {
                 BaseElementSymbol = "tiretpodwojne",
                 SameErrorElementSymbolsNotExists = false,
@@ -307,43 +307,43 @@ namespace LegislatorWord.Document.Main
             AddEmptyLine(tirtp_kropka, false);
             // A parent ustep, article or paragraph at depth 0 may follow directly. These three are
             // flagged true, while the higher units below are not.
-            tirtp_kropka.AddNextElement(new NextElement("ustep_kropka", NextElement.NextElementType.PARENT_SYMBOL, 0, StructureElement.Levels.SECOND, StructureElement.CountingTypes.NO_COUNTING, true));
-            tirtp_kropka.AddNextElement(new NextElement("art", NextElement.NextElementType.PARENT_SYMBOL, 0, StructureElement.Levels.SECOND, StructureElement.CountingTypes.NO_COUNTING, true));
-            tirtp_kropka.AddNextElement(new NextElement("par", NextElement.NextElementType.PARENT_SYMBOL, 0, StructureElement.Levels.SECOND, StructureElement.CountingTypes.NO_COUNTING, true));
+            tirtp_kropka.AddNextElement(new NextElement("ustep_kropka", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            tirtp_kropka.AddNextElement(new NextElement("art", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
+            tirtp_kropka.AddNextElement(new NextElement("par", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
             // Go up to four parent levels and reset there; the extra final true sets this option
             // apart from the plain resets.
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.PARENT_LEVELUP_RESET, 4, StructureElement.Levels.THIRD, StructureElement.CountingTypes.NO_COUNTING, false, true));
-            tirtp_kropka.AddNextElement(new NextElement("czesc", NextElement.NextElementType.PARENT_SYMBOL, 0, StructureElement.Levels.SECOND, StructureElement.CountingTypes.NO_COUNTING, false));
-            tirtp_kropka.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.PARENT_SYMBOL, 0, StructureElement.Levels.SECOND, StructureElement.CountingTypes.NO_COUNTING, false));
-            tirtp_kropka.AddNextElement(new NextElement("tytul", NextElement.NextElementType.PARENT_SYMBOL, 0, StructureElement.Levels.SECOND, StructureElement.CountingTypes.NO_COUNTING, false));
-            tirtp_kropka.AddNextElement(new NextElement("dzial", NextElement.NextElementType.PARENT_SYMBOL, 0, StructureElement.Levels.SECOND, StructureElement.CountingTypes.NO_COUNTING, false));
-            tirtp_kropka.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.PARENT_SYMBOL, 0, StructureElement.Levels.SECOND, StructureElement.CountingTypes.NO_COUNTING, false));
-            tirtp_kropka.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.PARENT_SYMBOL, 0, StructureElement.Levels.SECOND, StructureElement.CountingTypes.NO_COUNTING, false));
-            tirtp_kropka.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.PARENT_SYMBOL, 0, StructureElement.Levels.THIRD, StructureElement.CountingTypes.NO_COUNTING, false));
-            tirtp_kropka.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.PARENT_SYMBOL, 0, StructureElement.Levels.THIRD, StructureElement.CountingTypes.NO_COUNTING, false));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 4, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false, true));
+            tirtp_kropka.AddNextElement(new NextElement("czesc", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            tirtp_kropka.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            tirtp_kropka.AddNextElement(new NextElement("tytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            tirtp_kropka.AddNextElement(new NextElement("dzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            tirtp_kropka.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            tirtp_kropka.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            tirtp_kropka.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            tirtp_kropka.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
 
             // Annexes, annexes to annexes and the justification may start straight after a closing
             // double dash and are counted in full.
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL, "zalacznik", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false));
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL, "zalacznik_zalacznika", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL, "zalaczniki", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false));
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL, "zalaczniki_zalacznika", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL, "uzasadnienie", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
             // Higher-order units each take their own jednWyzszegorzedu value, passed in the same
             // order the units are listed.
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL_WYZSZEGO_RZEDU, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false, jednWyzszegorzedu0));
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL_WYZSZEGO_RZEDU, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false, jednWyzszegorzedu0));
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL_WYZSZEGO_RZEDU, "czesc", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false, jednWyzszegorzedu0));
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL_WYZSZEGO_RZEDU, "ksiega", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false, jednWyzszegorzedu1));
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL_WYZSZEGO_RZEDU, "tytul", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false, jednWyzszegorzedu2));
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL_WYZSZEGO_RZEDU, "dzial", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false, jednWyzszegorzedu3));
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL_WYZSZEGO_RZEDU, "rozdzial", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false, jednWyzszegorzedu4));
-            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.SYMBOL_WYZSZEGO_RZEDU, "oddzial", StructureElement.Levels.SECOND, true, StructureElement.CountingTypes.FULL, false, jednWyzszegorzedu5));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "czesc", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "ksiega", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu1));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "tytul", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu2));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "dzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu3));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "rozdzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu4));
+            tirtp_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "oddzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu5));
             // A par parent may follow with its counting reset.
-            tirtp_kropka.AddNextElement(new NextElement("par", NextElement.NextElementType.PARENT_SYMBOL_RESET, 0, StructureElement.Levels.THIRD, StructureElement.CountingTypes.NO_COUNTING, false));
+            tirtp_kropka.AddNextElement(new NextElement("par", NextElement.NextElementType.nextEnterElementOfElemFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
             AddKoniecCytowania(tirtp_kropka);
             AddSpecialEndChars(tirtp_kropka);
             AddTrescJednostki(tirtp_kropka);
@@ -359,7 +359,7 @@ namespace LegislatorWord.Document.Main
             StructureElement tirtp_bez_znaku = new StructureElement(
                 symbol: "tiretpodwojne_brakZnaku",
                 name: "tiret podwojne",
-                parentDocType: docType)
+                docGroup: docType)
             {
                 BaseElementSymbol = "tiretpodwojne",
 
@@ -375,16 +375,16 @@ namespace LegislatorWord.Document.Main
 
             // The three shared-part continuations below are offered only when the previous element
             // is a tiret, so a double dash elsewhere cannot open one.
-            ICondition conditionPrewVal = new Condition(Condition.ConditionType.PREV_ELEM_IS_OF_TYPE, new List<string>() { "tiret" });
+            ICondition conditionPrewVal = new Condition(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType, new List<string>() { "tiret" });
 
             // Only the semicolon continuation passes true in its last argument; the full-stop and
             // comma continuations pass false.
-            INextElement czwSr = new NextElement(NextElement.NextElementType.SYMBOL, "tiretpodwojne_czesc_wpolna_srednik", StructureElement.Levels.SECOND, StructureElement.CountingTypes.FULL, true);
+            INextElement czwSr = new NextElement(NextElement.NextElementType.newElement, "tiretpodwojne_czesc_wpolna_srednik", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
             czwSr.AddCondition(conditionPrewVal);
-            INextElement czwKr = new NextElement(NextElement.NextElementType.SYMBOL, "tiretpodwojne_czesc_wpolna_kropka", StructureElement.Levels.SECOND, StructureElement.CountingTypes.FULL, false);
+            INextElement czwKr = new NextElement(NextElement.NextElementType.newElement, "tiretpodwojne_czesc_wpolna_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             czwKr.AddCondition(conditionPrewVal);
 
-            INextElement czwPrz = new NextElement(NextElement.NextElementType.SYMBOL, "tiretpodwojne_czesc_wpolna_przecinek", StructureElement.Levels.SECOND, StructureElement.CountingTypes.FULL, false);
+            INextElement czwPrz = new NextElement(NextElement.NextElementType.newElement, "tiretpodwojne_czesc_wpolna_przecinek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             czwPrz.AddCondition(conditionPrewVal);
 
             // Continuations are added in the order semicolon, full stop, comma.

@@ -1,4 +1,3 @@
-using LegislatorWord.Document.Validation;
 
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
@@ -20,7 +19,7 @@ namespace LegislatorWord.Document.Main
             curntElement.LevelUpStructureElemSymbol = "tiretpodwojne";
             curntElement.LevelUp = true;
             curntElement.ChangeLevelOnEnter = true;
-            curntElement.NumberingType = StructureElement.NumberingTypes.Disabled;
+            curntElement.NumberingType = StructureElement.NumberingTypes.BrakNumerowania;
 
             curntElement.NewValueOfFirstElement = czescWspolnaString;
 
@@ -30,8 +29,8 @@ namespace LegislatorWord.Document.Main
             // role depends on what follows.
             curntElement.ParseIfNodeAfterIsParsed = true;
             curntElement.IsUnit = true;
-            IXmlConfig xmlConfig = new XmlConfig("pauza", XmlConfig.ValueTypes.Default);
-            xmlConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.ValueAttr));
+            IXmlConfig xmlConfig = new XmlConfig("pauza", XmlConfig.ValueTypes.formattedText);
+            xmlConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
             curntElement.XmlConfigs.Add(xmlConfig);
             // All three end-mark variants of the double-dash closing part are listed, so clashes
             // between them are handled as one group rather than as unrelated elements.
@@ -50,22 +49,22 @@ namespace LegislatorWord.Document.Main
 
             curntElement.DisplaySymbol = "cz. wsp. wylicz tiret podw";
             IParagraphRange pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.STRUCTURE_ELEMENT_NO));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, textAfterValaue));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, textAfterValaue));
 
             IRangeFormat rngFrmt = new RangeFormat(false, false);
             pr.Format = rngFrmt;
             curntElement.DocDisplayValue.Add(pr);
 
             curntElement.Paragraph_LeftIndent = new Paragraph_Indent();
-            curntElement.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.TRESC));
+            curntElement.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.INDENT_STRING));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             curntElement.TreeDisplayValue = pr;
 
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TAB));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             curntElement.DocDisplayTextAfterText.Add(pr);
             docType.AddStructureElement(curntElement);
         }
@@ -87,7 +86,7 @@ namespace LegislatorWord.Document.Main
             curntElement.EndChar = ";";
             AddEmptyLine(curntElement, false);
 
-            curntElement.AddNextElement(new NextElement("lit", NextElement.NextElementType.POZIOM_WYLICZENIA, 1, StructureElement.Levels.ARTYKUL, StructureElement.CountingTypes.LETTER, true)); //w ogolnym przypadku taka obsługa
+            curntElement.AddNextElement(new NextElement("lit", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 1, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, true)); //w ogolnym przypadku taka obsługa
 
             AddKoniecCytowania(curntElement);
             AddSpecialEndChars(curntElement);
@@ -122,7 +121,7 @@ namespace LegislatorWord.Document.Main
             curntElement.EndChar = ",";
             AddEmptyLine(curntElement, false);
 
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WYLICZENIE, 1, StructureElement.Levels.ARTYKUL, StructureElement.CountingTypes.LETTER, true)); //w ogolnym przypadku taka obsługa
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 1, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, true)); //w ogolnym przypadku taka obsługa
 
             AddKoniecCytowania(curntElement);
             AddSpecialEndChars(curntElement);
@@ -138,7 +137,7 @@ namespace LegislatorWord.Document.Main
         public static void ArtykulUstepPierwszyKropka(DocumentGroup docType)
         {
             StructureElement curntElement = new StructureElement("art_ustep_pierwszy_kropka", "artykuł-ustęp pierwszy", docType) ;
-            curntElement.ElemType = StructureElement.StructureElementType.Parent__Child;
+            curntElement.ElemType = StructureElement.StructureElementType.value_parentChild;
             curntElement.ParentChildElementType_ParentSymbol = "art";
             curntElement.ParentChildElementType_ChildSymbol = "ustep_kropka";
 
@@ -167,31 +166,31 @@ namespace LegislatorWord.Document.Main
             curntElement.ErrorSameElementsSymbols = new List<string>() { "art_ustep_pierwszy_kropka", "art_ustep_pierwszy_dwukropek" };
 
             curntElement.EndChar = ".";
-            curntElement.NumberingType = StructureElement.NumberingTypes.Arabic;
+            curntElement.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
 
             // DOTCHANGE upper-casing of the text is driven by the full stop at the end.
-            curntElement.FormatOfText = new RangeFormat() { UpperCase = RangeFormat.UpperCaseType.DOTCHANGE };
+            curntElement.FormatOfText = new RangeFormat() { UpperCase = RangeFormat.UpperCaseType.none };
 
             AddSpecialEndChars(curntElement);
             AddSpecialIndent_ArtParUstep_Cytowania(curntElement);
 
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "ustep_slubowanie", StructureElement.Levels.USTEP, StructureElement.CountingTypes.ARABIC, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_slubowanie", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
 
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "ustep_dwukropek", StructureElement.Levels.USTEP, StructureElement.CountingTypes.ARABIC, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
             // Among the possible following elements, only the full-stop paragraph is flagged as
             // the default; the others are offered as alternatives.
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "ustep_kropka", StructureElement.Levels.USTEP, StructureElement.CountingTypes.ARABIC, true));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "art_ustep_pierwszy_kropka", StructureElement.Levels.ARTYKUL, StructureElement.CountingTypes.ARABIC, false));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "art_ustep_pierwszy_dwukropek", StructureElement.Levels.ARTYKUL, StructureElement.CountingTypes.ARABIC, false));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "art", StructureElement.Levels.ARTYKUL, StructureElement.CountingTypes.ARABIC, false));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "art_wstep_do_wylicz", StructureElement.Levels.ARTYKUL, StructureElement.CountingTypes.ARABIC, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_ustep_pierwszy_kropka", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_ustep_pierwszy_dwukropek", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_wstep_do_wylicz", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
             // Roman-numeral and capital-letter points may follow only when the previous element is
             // neither a section nor an article.
-            NextElement nextElement = new NextElement(NextElement.NextElementType.WZOR, "cyfraRzymska", StructureElement.Levels.PUNKT, true, StructureElement.CountingTypes.ARABIC, false);
-            nextElement.AddCondition(new Condition(Condition.ConditionType.PREVIOUS_ELEMENT_NOT_ON_LIST, new List<string>() { "par", "art" }));
+            NextElement nextElement = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false);
+            nextElement.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string>() { "par", "art" }));
             curntElement.AddNextElement(nextElement);
-            nextElement = new NextElement(NextElement.NextElementType.WZOR, "wielkaLitera", StructureElement.Levels.PUNKT, true, StructureElement.CountingTypes.ARABIC, false);
-            nextElement.AddCondition(new Condition(Condition.ConditionType.PREVIOUS_ELEMENT_NOT_ON_LIST, new List<string>() { "par", "art" }));
+            nextElement = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false);
+            nextElement.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string>() { "par", "art" }));
             curntElement.AddNextElement(nextElement);
 
             AddKoniecCytowania(curntElement);
@@ -202,10 +201,10 @@ namespace LegislatorWord.Document.Main
             // The main display is built as indent string, full stop with hard space, the number,
             // and a closing full stop.
             IParagraphRange pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.INDENT_STRING));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, $".{HARD_SPACE}"));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.STRUCTURE_ELEMENT_NO));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, "."));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, $".{HARD_SPACE}"));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
 
             IRangeFormat rngFrmt = new RangeFormat(true, false);
             pr.Format = rngFrmt;
@@ -214,29 +213,29 @@ namespace LegislatorWord.Document.Main
             // The second display puts a hard space before the element value and closes it with a
             // full stop; the next range adds the indent string without bold.
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, HARD_SPACE));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.STRUCTURE_ELEMENT_VALUE));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, "."));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, HARD_SPACE));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemChildValue));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
             rngFrmt = new RangeFormat(false, false);
             pr.Format = rngFrmt;
             curntElement.DocDisplayValue2.Add(pr);
 
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.INDENT_STRING_NO_BOLD, textAfterValaue));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextExists, textAfterValaue));
             rngFrmt = new RangeFormat(false, false);
             pr.Format = rngFrmt;
             curntElement.DocDisplayValue2.Add(pr);
 
             // In the tree, the indent string is followed by a full stop and then the number.
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.INDENT_STRING));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
 
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, "."));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.STRUCTURE_ELEMENT_NO));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             curntElement.TreeDisplayValue = pr;
 
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TAB));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             curntElement.DocDisplayTextAfterText.Add(pr);
 
             docType.AddStructureElement(curntElement);
@@ -247,7 +246,7 @@ namespace LegislatorWord.Document.Main
         {
             StructureElement curntElement = new StructureElement("art_ustep_pierwszy_dwukropek", "artykuł-ustęp pierwszy-dwukropek", docType);
 
-            curntElement.ElemType = StructureElement.StructureElementType.Parent__Child;
+            curntElement.ElemType = StructureElement.StructureElementType.value_parentChild;
             curntElement.ParentChildElementType_ParentSymbol = "art";
             curntElement.ParentChildElementType_ChildSymbol = "ustep_dwukropek";
 
@@ -257,21 +256,21 @@ namespace LegislatorWord.Document.Main
             // below it.
             curntElement.AddRegEx(new RegularExpression($@"{art_ustep1_value}(?<TEXT2>.*):\s*$"));
             curntElement.EndChar = ":";
-            curntElement.NumberingType = StructureElement.NumberingTypes.Arabic;
+            curntElement.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             // The full-stop first paragraph is the base, so this variant shares its numbering and
             // layout and changes only the ending.
             curntElement.BaseElementSymbol = "art_ustep_pierwszy_kropka";
 
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "pkt_zm_dod", StructureElement.Levels.PUNKT, StructureElement.CountingTypes.ARABIC, false));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "pkt_zm", StructureElement.Levels.PUNKT, StructureElement.CountingTypes.ARABIC, false));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "pkt_zm_uchyl", StructureElement.Levels.PUNKT, StructureElement.CountingTypes.ARABIC, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_dod", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_uchyl", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
             // A plain point is the default next element, because a colon opens an enumeration.
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "pkt", StructureElement.Levels.PUNKT, StructureElement.CountingTypes.ARABIC, true));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "pkt_dwukropek", StructureElement.Levels.PUNKT, StructureElement.CountingTypes.ARABIC, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "cyfraRzymska", StructureElement.Levels.PUNKT, StructureElement.CountingTypes.ARABIC, false));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.WZOR, "wielkaLitera", StructureElement.Levels.PUNKT, StructureElement.CountingTypes.ARABIC, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
             AddKoniecCytowania(curntElement);
             AddSpecialEndChars(curntElement);

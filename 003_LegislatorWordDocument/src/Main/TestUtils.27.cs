@@ -12,7 +12,7 @@ namespace LegislatorWord.Document.Main
         public static void ParagrafUstepPierwszyKropka(DocumentGroup docType)
         {
             StructureElement el = new StructureElement("par_ustep_pierwszy_kropka", "paragraf-ustęp pierwszy", docType);
-            el.ElemType = StructureElement.StructureElementType.CounterParentChild;
+            el.ElemType = StructureElement.StructureElementType.value_parentChild;
             el.ParentChildElementType_ParentSymbol = "par";
             el.ParentChildElementType_ChildSymbol = "ustep_kropka";
             el.BaseElementSymbol = "par";
@@ -36,58 +36,58 @@ namespace LegislatorWord.Document.Main
             // marker and a closing full stop are accepted as its body.
             el.AddRegEx(new RegularExpression(par_ustep1_value + "(?<TEXT2>\\s*\\(uchylony\\))\\s*\\.\\s*$"));
             el.EndChar = ".";
-            el.NumberingType = StructureElement.NumberingTypes.Ciagle;
+            el.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             
             //USTEPY
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "ustep_zm", StructureElement.Levels.Child, StructureElement.CountingTypes.Standard, true));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "ustep_slubowanie", StructureElement.Levels.Child));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "ustep_dwukropek", StructureElement.Levels.Child));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_zm", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_slubowanie", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
             // Subsections that follow stay children of the paragraph, while the first-subsection
             // and "par" entries below step back to the parent level.
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "ustep_kropka", StructureElement.Levels.Child, StructureElement.CountingTypes.Standard, true));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
             
             //PAR_USTEP_PIERWSZY
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "par_ustep_pierwszy_kropka", StructureElement.Levels.Parent));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "par_ustep_pierwszy_dwukropek", StructureElement.Levels.Parent));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "par", StructureElement.Levels.Parent));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "par_wstep_do_wylicz", StructureElement.Levels.Parent));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_ustep_pierwszy_kropka", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_ustep_pierwszy_dwukropek", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_wstep_do_wylicz", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
            
             //LITERY
-            INextElement ne = new NextElement(NextElement.NextElementType.Element, "cyfraRzymska", StructureElement.Levels.Brother, true);
+            INextElement ne = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false);
             // Roman numeral and capital-letter units may follow only when a "par" or "art" lies on
             // the tree path, as in a paragraph that is nested in an article.
-            ne.AddCondition(new Condition(Condition.ConditionType.FollowingElementSymbolIn_AnyElementInTreePath, new System.Collections.Generic.List<string>() { "par", "art" }));
+            ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new System.Collections.Generic.List<string>() { "par", "art" }));
             el.AddNextElement(ne);
-            ne = new NextElement(NextElement.NextElementType.Element, "wielkaLitera", StructureElement.Levels.Brother, true);
-            ne.AddCondition(new Condition(Condition.ConditionType.FollowingElementSymbolIn_AnyElementInTreePath, new System.Collections.Generic.List<string>() { "par", "art" }));
+            ne = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false);
+            ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new System.Collections.Generic.List<string>() { "par", "art" }));
             el.AddNextElement(ne);
             el.DisplaySymbol = "Par";
 
             IParagraphRange pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.NumberOrLetter));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             // HARD_SPACE keeps the number on the same line as the text that follows it when the
             // document is laid out.
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.FixText, HARD_SPACE));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ErrorOrAddText));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.FixText, "."));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, HARD_SPACE));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
             pr.Format = new RangeFormat(true, false);
             el.DocDisplayValue.Add(pr);
             pr = new ParagraphRange();
             // The second document form uses the full number, then textAfterValaue, and gets a
             // different RangeFormat from the first form.
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.FullNumberOrLetter));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.FixText, "."));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextAfter, textAfterValaue));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemChildValue));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextExists, textAfterValaue));
             pr.Format = new RangeFormat(false, false);
             el.DocDisplayValue2.Add(pr);
 
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.NumberOrLetter));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.FixText, "."));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ErrorOrAddText));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             el.TreeDisplayValue = pr;
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ArticleSymbol));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             el.DocDisplayTextAfterText.Add(pr);
             AddKoniecCytowania(el);
             AddSpecialEndChars(el);
@@ -103,7 +103,7 @@ namespace LegislatorWord.Document.Main
         public static void ParagrafUstepPierwszyDwukropek(DocumentGroup docType)
         {
             StructureElement el = new StructureElement("par_ustep_pierwszy_dwukropek", "paragraf-ustęp pierwszy-dwukropek", docType);
-            el.ElemType = StructureElement.StructureElementType.CounterParentChild;
+            el.ElemType = StructureElement.StructureElementType.value_parentChild;
             el.ParentChildElementType_ParentSymbol = "par";
             el.ParentChildElementType_ChildSymbol = "ustep_dwukropek";
             el.SameErrorElementSymbolsNotExists = false;
@@ -112,21 +112,21 @@ namespace LegislatorWord.Document.Main
             el.BaseElemsSymbolsInChangingLevel = new System.Collections.Generic.List<string>() { "par_ustep_pierwszy_kropka", "par_wstep_do_wylicz", "par" };
             el.AddRegEx(new RegularExpression(par_ustep1_value + "(?<TEXT2>.*):\\s*$"));
             el.EndChar = ":";
-            el.NumberingType = StructureElement.NumberingTypes.Ciagle;
+            el.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             // The base symbol points at the full-stop variant rather than at "par", so this unit
             // resolves through that definition.
             el.BaseElementSymbol = "par_ustep_pierwszy_kropka";
 
             //PKT
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "pkt_zm_dod", StructureElement.Levels.Brother));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "pkt_zm", StructureElement.Levels.Brother));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "pkt_zm_uchyl", StructureElement.Levels.Brother));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_dod", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_uchyl", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             // Of the point units, only plain "pkt" carries the standard counting and true flag.
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "pkt", StructureElement.Levels.Brother, StructureElement.CountingTypes.Standard, true));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "pkt_dwukropek", StructureElement.Levels.Brother));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             //LITERY
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "cyfraRzymska", StructureElement.Levels.Brother));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.Element, "wielkaLitera", StructureElement.Levels.Brother));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             
             AddSpecialEndChars(el);
             AddTrescJednostki(el);

@@ -4,8 +4,6 @@ using LegislatorWord.Common;
 using LegislatorWord.DocTree.Errors;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.Document.AST;
-using LegislatorWord.MeltazaIntegration.Model;
 
 namespace LegislatorWord.Document.Main
 {
@@ -51,12 +49,12 @@ namespace LegislatorWord.Document.Main
             // not match.
             ustep_kropka.GlobalRegularExpr = new RegularExpression(poczatekCytowania_wszystkieZnaki + ustep_value.Replace("^", "") + ".*\\s*$");
             ustep_kropka.LevelLowStructureElemSymbol = "pkt";
-            IXmlConfig xmlConfig = new XmlConfig("ustep", XmlConfig.ValueTypes.Numeric);
-            xmlConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.CustomAttribute));
+            IXmlConfig xmlConfig = new XmlConfig("ustep", XmlConfig.ValueTypes.formattedText);
+            xmlConfig.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
             ustep_kropka.XmlConfigs.Add(xmlConfig);
 
             IRangeFormat rangeFormat = new RangeFormat();
-            rangeFormat.UpperCase = RangeFormat.UpperCaseType.text;
+            rangeFormat.UpperCase = RangeFormat.UpperCaseType.none;
             ustep_kropka.FormatOfText = rangeFormat;
             ustep_kropka.ErrorDescription_ParentSymbols = new List<string> { "zalacznik", "zalacznik_zalacznika", "art", "par" };
             ustep_kropka.DisplaySymbol2 = "ust. ";
@@ -66,51 +64,51 @@ namespace LegislatorWord.Document.Main
             ustep_kropka.ErrorSameElementsSymbols = new List<string> { "ustep_kropka", "ustep_dwukropek" };
             ustep_kropka.SameElementsSymbols = new List<string> { "ustep_zm", "ustep_kropka", "ustep_dwukropek" };
             ustep_kropka.EndChar = ".";
-            ustep_kropka.NumberingType = StructureElement.NumberingTypes.Decimal;
+            ustep_kropka.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             // A new paragraph typed after an existing one starts at 2, because ust. 1 is then
             // ustep_pierwszy_kropka. Renumbering, and a first paragraph inside a parent's child
             // structure, start at 1 instead.
             ustep_kropka.NewValueOfFirstElement = "2";
             ustep_kropka.RenumberingNewValueOfFirstElement = "1";
             ustep_kropka.NewValueOfFirstElement_inParentChildStructureElem = "1";
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "ustep_zm", StructureElement.Levels.Middle, StructureElement.CountingTypes.Symbol, false));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "ustep_slubowanie", StructureElement.Levels.Middle, StructureElement.CountingTypes.Symbol, false));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "ustep_dwukropek", StructureElement.Levels.Middle, StructureElement.CountingTypes.Symbol, false));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.End, StructureElement.Levels.Middle, StructureElement.CountingTypes.Symbol, true));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_slubowanie", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
             // Parent entries 1 to 4 come back up to the enclosing levels, for example the next
             // article or section, one level per entry.
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.Parent, 1, StructureElement.Levels.High, StructureElement.CountingTypes.Symbol, false));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.Parent, 2, StructureElement.Levels.High, StructureElement.CountingTypes.Symbol, false));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.Parent, 3, StructureElement.Levels.High, StructureElement.CountingTypes.Symbol, false));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.Parent, 4, StructureElement.Levels.High, StructureElement.CountingTypes.Symbol, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 1, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 2, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 3, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel, 4, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
 
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElemHigherLevel, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.Middle, true, StructureElement.CountingTypes.Auto, false, jednWyzszegorzedu0));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElemHigherLevel, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.Middle, true, StructureElement.CountingTypes.Auto, false, jednWyzszegorzedu0));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElemHigherLevel, "czesc", StructureElement.Levels.Middle, true, StructureElement.CountingTypes.Auto, false, jednWyzszegorzedu0));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "czesc", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu0));
 
             // The jednWyzszegorzedu offsets differ by heading depth (title 2, division 3, chapter
             // 4), while Roman numeral, capital letter and part share offset 0.
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElemHigherLevel, "tytul", StructureElement.Levels.Middle, true, StructureElement.CountingTypes.Auto, false, jednWyzszegorzedu2));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElemHigherLevel, "dzial", StructureElement.Levels.Middle, true, StructureElement.CountingTypes.Auto, false, jednWyzszegorzedu3));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElemHigherLevel, "rozdzial", StructureElement.Levels.Middle, true, StructureElement.CountingTypes.Auto, false, jednWyzszegorzedu4));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "tytul", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu2));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "dzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu3));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement_childOfParentsSymbols, "rozdzial", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false, jednWyzszegorzedu4));
 
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "zalacznik", StructureElement.Levels.Middle, true, StructureElement.CountingTypes.Auto, false));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "zalacznik_zalacznika", StructureElement.Levels.Middle, true, StructureElement.CountingTypes.Auto, false));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "zalaczniki", StructureElement.Levels.Middle, true, StructureElement.CountingTypes.Auto, false));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "zalaczniki_zalacznika", StructureElement.Levels.Middle, true, StructureElement.CountingTypes.Auto, false));
-            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "uzasadnienie", StructureElement.Levels.Middle, true, StructureElement.CountingTypes.Auto, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
+            ustep_kropka.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
 
             // Roman-numeral and capital-letter units can follow only when the text lies inline in
             // a § or article. The IfTextInline condition restricts this. Without it, these units
             // would be taken as headings of a higher level.
-            INextElement nextElement = new NextElement(NextElement.NextElementType.StrElem, "cyfraRzymska", StructureElement.Levels.Low, true, StructureElement.CountingTypes.Auto, false);
-            nextElement.AddCondition(new Condition(Condition.ConditionType.IfTextInline, new List<string>() { "par", "art" }));
+            INextElement nextElement = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.low, true, StructureElement.CountingTypes.plus, false);
+            nextElement.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string>() { "par", "art" }));
             ustep_kropka.AddNextElement(nextElement);
-            nextElement = new NextElement(NextElement.NextElementType.StrElem, "wielkaLitera", StructureElement.Levels.Low, true, StructureElement.CountingTypes.Auto, false);
-            nextElement.AddCondition(new Condition(Condition.ConditionType.IfTextInline, new List<string>() { "par", "art" }));
+            nextElement = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.low, true, StructureElement.CountingTypes.plus, false);
+            nextElement.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string>() { "par", "art" }));
             ustep_kropka.AddNextElement(nextElement);
             // The Condition entry for "par" at offset 0 lets a § follow on the high level.
-            ustep_kropka.AddNextElement(new NextElement("par", NextElement.NextElementType.Condition, 0, StructureElement.Levels.High, StructureElement.CountingTypes.Symbol, false));
+            ustep_kropka.AddNextElement(new NextElement("par", NextElement.NextElementType.nextEnterElementOfElemFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
 
             AddKoniecCytowania(ustep_kropka);
             AddSpecialEndChars(ustep_kropka);
@@ -121,17 +119,17 @@ namespace LegislatorWord.Document.Main
             // Display in the document is the paragraph number followed by ".", then the code value
             // stored in textAfterValaue, both unformatted.
             ParagraphRange paragraphRange = new ParagraphRange();
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.StructureElementValue));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text, "."));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
             paragraphRange.Format = new RangeFormat(false, false);
             ustep_kropka.DocDisplayValue.Add(paragraphRange);
             paragraphRange = new ParagraphRange();
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.CodeValue, textAfterValaue));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextExists, textAfterValaue));
             paragraphRange.Format = new RangeFormat(false, false);
             ustep_kropka.DocDisplayValue.Add(paragraphRange);
-            ustep_kropka.Paragraph_FirstLineIndent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.Inches);
+            ustep_kropka.Paragraph_FirstLineIndent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.GlobalLeftIndent);
             ustep_kropka.Paragraph_LeftIndent = new Paragraph_Indent();
-            ustep_kropka.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.StructureElementBeginning));
+            ustep_kropka.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
             AddSpecialIndent_ArtParUstep_Cytowania(ustep_kropka);
             AddSpecialIndent_ArtUstep_ArtPar_Pierwszy_Cytowania(ustep_kropka);
@@ -139,12 +137,12 @@ namespace LegislatorWord.Document.Main
             // The tree shows the element number, a ".", and then the value. For example, the third
             // paragraph numbered 3 would show as "3.3".
             paragraphRange = new ParagraphRange();
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ElementNumber));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text, "."));
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.StructureElementValue));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             ustep_kropka.TreeDisplayValue = paragraphRange;
             paragraphRange = new ParagraphRange();
-            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TreeDisplayValue));
+            paragraphRange.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             ustep_kropka.DocDisplayTextAfterText.Add(paragraphRange);
 
             // Called after the other indent rules are added. It presumably overrides them for
@@ -165,20 +163,20 @@ namespace LegislatorWord.Document.Main
             ustep_dwukropek.EndChar = ":";
             ustep_dwukropek.AddRegEx(new RegularExpression(ustep_value + @"(?<TEXT>.*):\s*$"));
             ustep_dwukropek.SameErrorElementSymbolsNotExists = false;
-            ustep_dwukropek.NumberingType = StructureElement.NumberingTypes.Decimal;
+            ustep_dwukropek.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             // This entry applies only under an OBWIESZCZENIE document. Amendment points are listed
             // before plain "pkt" so they are tried first, and only "pkt" and "pkt_dwukropek" pass
             // true.
-            INextElement nextElement = new NextElement(NextElement.NextElementType.StrElem, "obwieszczenie_pktUstepuDrugiego", StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, false);
-            nextElement.AddCondition(new Condition(Condition.ConditionType.IfParentDocType, new List<string>() { "OBWIESZCZENIE" }));
+            INextElement nextElement = new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_pktUstepuDrugiego", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
+            nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string>() { "OBWIESZCZENIE" }));
             ustep_dwukropek.AddNextElement(nextElement);
-            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "pkt_zm_dod", StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, false));
-            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "pkt_zm", StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, false));
-            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "pkt_zm_uchyl", StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, false));
-            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "pkt", StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, true));
-            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "pkt_dwukropek", StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, true));
-            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "cyfraRzymska", StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, false));
-            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.StrElem, "wielkaLitera", StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, false));
+            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_dod", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_uchyl", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
+            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
+            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            ustep_dwukropek.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
 
             // Passing false flags both letters and dashes placed directly under this paragraph,
             // and each error asks for points instead.
@@ -201,10 +199,10 @@ namespace LegislatorWord.Document.Main
             if (!onlyTiret)
                 foreach (var s in new List<string>() { "lit_dwukropek", "lit", "lit_brakZnaku", "lit_srednik", "lit_kropka" })
                 {
-                    point = new NextElement(NextElement.NextElementType.StrElem, s, StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, false);
+                    point = new NextElement(NextElement.NextElementType.newElement, s, StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
                     point.ErrorDescription = "NIEPRAWIDŁOWA JEDNOSTKA. Zamień litery na punkty.";
-                    point.ErrorType = ErrorType.Error;
-                    point.ErrorKind = ErrorKind.JednostkaRedakcyjna;
+                    point.ErrorType = ErrorType.structure;
+                    point.ErrorKind = ErrorKind.structure_incorrectUnit;
                     // The correction applies to this element and to the following ones of the same
                     // type, so the whole run is converted together.
                     point.CorrectStructElemSymbolOfElemAndNextElemsOfTheSameType = "pkt";
@@ -212,10 +210,10 @@ namespace LegislatorWord.Document.Main
                 }
             foreach (var s in new List<string>() { "tiret_dwukropek", "tiret", "tiret_brakZnaku", "tiret_srednik", "tiret_kropka" })
             {
-                point = new NextElement(NextElement.NextElementType.StrElem, s, StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, false);
+                point = new NextElement(NextElement.NextElementType.newElement, s, StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
                 point.ErrorDescription = "NIEPRAWIDŁOWA JEDNOSTKA. Zamień tirety na " + (onlyTiret ? "litery" : "punkty");
-                point.ErrorKind = ErrorKind.JednostkaRedakcyjna;
-                point.ErrorType = ErrorType.Error;
+                point.ErrorKind = ErrorKind.structure_incorrectUnit;
+                point.ErrorType = ErrorType.structure;
                 point.CorrectStructElemSymbolOfElemAndNextElemsOfTheSameType = onlyTiret ? "lit" : "pkt";
                 strElem.AddNextElementWithSyntacticError(point);
             }
@@ -229,10 +227,10 @@ namespace LegislatorWord.Document.Main
             INextElement point;
             foreach (var s in new List<string>() { "ustep_pierwszy_dwukropek", "ustep_pierwszy_kropka" })
             {
-                point = new NextElement(NextElement.NextElementType.StrElem, s, StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, false);
+                point = new NextElement(NextElement.NextElementType.newElement, s, StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
                 point.ErrorDescription = "NIEPRAWIDŁOWA JEDNOSTKA. Zamień ustępy na punkty.";
-                point.ErrorType = ErrorType.Error;
-                point.ErrorKind = ErrorKind.JednostkaRedakcyjna;
+                point.ErrorType = ErrorType.structure;
+                point.ErrorKind = ErrorKind.structure_incorrectUnit;
                 point.CorrectStructElemSymbolOfElemAndNextElemsOfTheSameType = "pkt";
                 strElem.AddNextElementWithSyntacticError(point);
             }
@@ -246,10 +244,10 @@ namespace LegislatorWord.Document.Main
             INextElement point;
             foreach (var s in new List<string>() { "pkt_dwukropek", "pkt", "pkt_brakZnaku", "pkt_srednik", "pkt_kropka" })
             {
-                point = new NextElement(NextElement.NextElementType.StrElem, s, StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, false);
+                point = new NextElement(NextElement.NextElementType.newElement, s, StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
                 point.ErrorDescription = "NIEPRAWIDŁOWA JEDNOSTKA. Zamień punkty na tirety.";
-                point.ErrorKind = ErrorKind.JednostkaRedakcyjna;
-                point.ErrorType = ErrorType.Error;
+                point.ErrorKind = ErrorKind.structure_incorrectUnit;
+                point.ErrorType = ErrorType.structure;
                 point.CorrectStructElemSymbolOfElemAndNextElemsOfTheSameType = "tiretpodwojne";
                 strElem.AddNextElementWithSyntacticError(point);
             }
@@ -263,10 +261,10 @@ namespace LegislatorWord.Document.Main
             INextElement point;
             foreach (var s in new List<string>() { "lit_dwukropek", "lit", "lit_brakZnaku", "lit_srednik", "lit_kropka" })
             {
-                point = new NextElement(NextElement.NextElementType.StrElem, s, StructureElement.Levels.Low, StructureElement.CountingTypes.Auto, false);
+                point = new NextElement(NextElement.NextElementType.newElement, s, StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
                 point.ErrorDescription = "NIEPRAWIDŁOWA JEDNOSTKA. Zamień litery na tirety.";
-                point.ErrorType = ErrorType.Error;
-                point.ErrorKind = ErrorKind.JednostkaRedakcyjna;
+                point.ErrorType = ErrorType.structure;
+                point.ErrorKind = ErrorKind.structure_incorrectUnit;
                 point.CorrectStructElemSymbolOfElemAndNextElemsOfTheSameType = "tiretpodwojne";
                 strElem.AddNextElementWithSyntacticError(point);
             }
@@ -293,7 +291,7 @@ namespace LegislatorWord.Document.Main
             ustep_pierwszy_kropka.LevelLowStructureElemSymbol = "pkt";
             ustep_pierwszy_kropka.SameErrorElementSymbolsNotExists = false;
             ustep_pierwszy_kropka.EndChar = ".";
-            ustep_pierwszy_kropka.NumberingType = StructureElement.NumberingTypes.Decimal;
+            ustep_pierwszy_kropka.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             ustep_pierwszy_kropka.BaseElementSymbol = "ustep_kropka";
             ustep_pierwszy_kropka.BaseNextEnterElementSymbol = ustep_pierwszy_kropka.BaseElementSymbol;
             ustep_pierwszy_kropka.NewValueOfFirstElement = "1";
@@ -301,11 +299,11 @@ namespace LegislatorWord.Document.Main
 
             // For an OBWIESZCZENIE in the tekstJednolity state, the entry passes true. The
             // unconditional entry below allows the same element with false in every other case.
-            INextElement nextElement = new NextElement(NextElement.NextElementType.StrElem, "obwieszczenie_ustep_drugi_dwukropek_ktoryStanowi", StructureElement.Levels.Middle, StructureElement.CountingTypes.Auto, true);
-            nextElement.AddCondition(new Condition(Condition.ConditionType.IfParentDocType, "OBWIESZCZENIE"));
-            nextElement.AddCondition(new Condition(Condition.ConditionType.IfParentState, "obwieszczenie_tekstJednolity"));
+            INextElement nextElement = new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_ustep_drugi_dwukropek_ktoryStanowi", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
+            nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentType, "OBWIESZCZENIE"));
+            nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentAttribute, "obwieszczenie_tekstJednolity"));
             ustep_pierwszy_kropka.AddNextElement(nextElement);
-            nextElement = new NextElement(NextElement.NextElementType.StrElem, "obwieszczenie_ustep_drugi_dwukropek_ktoryStanowi", StructureElement.Levels.Middle, StructureElement.CountingTypes.Auto, false);
+            nextElement = new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_ustep_drugi_dwukropek_ktoryStanowi", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             ustep_pierwszy_kropka.AddNextElement(nextElement);
 
             AddSpecialIndent_ArtParUstep_Cytowania(ustep_pierwszy_kropka);

@@ -23,7 +23,7 @@ namespace LegislatorWord.Document.Main
             // trailing whitespace. The base symbol is the full-stop variant, so this unit is
             // treated as its colon-ending form.
             unit.AddRegEx(new RegularExpression(ustep_pierwszy_value + @"(?<TEXT>.*):\s*$"));
-            unit.NumberingType = StructureElement.NumberingTypes.kropka;
+            unit.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
 
             // Shared behaviour is attached in this order: citation indents, end of citation,
             // special end characters, unit content, the Enter disable condition and
@@ -58,8 +58,8 @@ namespace LegislatorWord.Document.Main
             // Each oath-opening variant hands off to "slubowanie_pierwszyAkapit" at the same level
             // with the count increased. A new variant must keep this symbol in step with the one
             // built in Slubowanie_PierwszyAkapit.
-            unit.AddNextElement(new NextElement(NextElement.NextElementType.SymbolParagrafu, "slubowanie_pierwszyAkapit",
-                StructureElement.Levels.Same, StructureElement.CountingTypes.Increased, true));
+            unit.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "slubowanie_pierwszyAkapit",
+                StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
 
             docType.AddStructureElement(unit);
         }
@@ -76,8 +76,8 @@ namespace LegislatorWord.Document.Main
             // characters and citation indents are added here, but not in the plain article
             // version.
             unit.BaseElementSymbol = "art_ustep_pierwszy_kropka";
-            unit.AddNextElement(new NextElement(NextElement.NextElementType.SymbolParagrafu, "slubowanie_pierwszyAkapit",
-                StructureElement.Levels.Same, StructureElement.CountingTypes.Increased, true));
+            unit.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "slubowanie_pierwszyAkapit",
+                StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
 
             // Dodaj akcje
             AddSpecialEndChars(unit);
@@ -95,8 +95,8 @@ namespace LegislatorWord.Document.Main
             unit.BaseElementSymbol = "par";
             unit.EndChar = ":";
             unit.SameErrorElementSymbolsNotExists = true;
-            unit.AddNextElement(new NextElement(NextElement.NextElementType.SymbolParagrafu, "slubowanie_pierwszyAkapit",
-                StructureElement.Levels.Same, StructureElement.CountingTypes.Increased, true));
+            unit.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "slubowanie_pierwszyAkapit",
+                StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
 
             docType.AddStructureElement(unit);
         }
@@ -111,8 +111,8 @@ namespace LegislatorWord.Document.Main
             unit.SameErrorElementSymbolsNotExists = true;
             // This mirrors the article first-paragraph oath variant, using the paragraph symbols.
             unit.BaseElementSymbol = "par_ustep_pierwszy_kropka";
-            unit.AddNextElement(new NextElement(NextElement.NextElementType.SymbolParagrafu, "slubowanie_pierwszyAkapit",
-                StructureElement.Levels.Same, StructureElement.CountingTypes.Increased, true));
+            unit.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "slubowanie_pierwszyAkapit",
+                StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
 
             // Dodaj akcje
             AddSpecialEndChars(unit);
@@ -129,8 +129,8 @@ namespace LegislatorWord.Document.Main
             unit.AddRegEx(new RegularExpression(ustep_value + @"(?<TEXT>.*\s+[sś]lubowanie.*):$"));
             unit.EndChar = ":";
             unit.BaseElementSymbol = "ustep_kropka";
-            unit.AddNextElement(new NextElement(NextElement.NextElementType.SymbolParagrafu, "slubowanie_pierwszyAkapit",
-                StructureElement.Levels.Same, StructureElement.CountingTypes.Increased, true));
+            unit.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "slubowanie_pierwszyAkapit",
+                StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
             // Even for a plain paragraph oath opening, elements with the same error symbol are
             // disallowed.
             unit.SameErrorElementSymbolsNotExists = true;
@@ -142,7 +142,7 @@ namespace LegislatorWord.Document.Main
         {
             StructureElement unit = new StructureElement("slubowanie_pierwszyAkapit", "ślubowanie-pierwszy akapit", docType);
 
-            unit.NumberingType = StructureElement.NumberingTypes.bez_numeracji;
+            unit.NumberingType = StructureElement.NumberingTypes.BrakNumerowania;
             // The captured VALUE word is replaced by this form, so a match on "slubuje" is
             // rewritten to the standard spelling.
             unit.NewValueOfFirstElement = "Ślubuję";
@@ -153,29 +153,29 @@ namespace LegislatorWord.Document.Main
 
             // Only marker kind 1 is registered with the final flag set to true. Kinds 2 to 5 are
             // registered with it false, and each moves one level up at the same count.
-            unit.AddNextElement(new NextElement(NextElement.NextElementType.RodzajMarkera,
-                1, StructureElement.Levels.Up, StructureElement.CountingTypes.Same, true));
-            unit.AddNextElement(new NextElement(NextElement.NextElementType.RodzajMarkera,
-                2, StructureElement.Levels.Up, StructureElement.CountingTypes.Same, false));
-            unit.AddNextElement(new NextElement(NextElement.NextElementType.RodzajMarkera,
-                3, StructureElement.Levels.Up, StructureElement.CountingTypes.Same, false));
-            unit.AddNextElement(new NextElement(NextElement.NextElementType.RodzajMarkera,
-                4, StructureElement.Levels.Up, StructureElement.CountingTypes.Same, false));
-            unit.AddNextElement(new NextElement(NextElement.NextElementType.RodzajMarkera,
-                5, StructureElement.Levels.Up, StructureElement.CountingTypes.Same, false));
+            unit.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel,
+                1, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, true));
+            unit.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel,
+                2, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            unit.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel,
+                3, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            unit.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel,
+                4, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            unit.AddNextElement(new NextElement(NextElement.NextElementType.elementFromUpLevel,
+                5, StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
             // After the oath paragraph, a paragraph-symbol element may follow one level down, with
             // its count increased.
-            unit.AddNextElement(new NextElement(NextElement.NextElementType.SymbolParagrafu,
-                StructureElement.ParagraphElementSymbol, StructureElement.Levels.Down, StructureElement.CountingTypes.Increased, false));
+            unit.AddNextElement(new NextElement(NextElement.NextElementType.newElement,
+                StructureElement.ParagraphElementSymbol, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
             unit.DisplaySymbol = "ślubowanie";
 
             // The document form is an opening quote, then the text, then a space. No closing quote
             // is added here because the pattern already keeps it inside TEXT.
             IParagraphRange rlist = new ParagraphRange();
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, "„"));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tekst));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " "));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "„"));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
             rlist.Format = new RangeFormat(false, false);
             unit.DocDisplayValue.Add(rlist);
             unit.Paragraph_LeftIndent = new Paragraph_Indent();
@@ -183,11 +183,11 @@ namespace LegislatorWord.Document.Main
             // In the outline tree this unit shows only the remove command, so the oath text does
             // not appear as a tree label.
             rlist = new ParagraphRange();
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.PolecenieUsuń));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             unit.TreeDisplayValue = rlist;
             // An Enter is emitted after the text, so whatever follows starts on a new paragraph.
             rlist = new ParagraphRange();
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Enter));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             unit.DocDisplayTextAfterText.Add(rlist);
 
             docType.AddStructureElement(unit);
@@ -203,8 +203,8 @@ namespace LegislatorWord.Document.Main
             // default behaviour. The comma/semicolon/colon ending and the third pattern pass
             // continueAfterCheck, so matching goes on after them.
             unit.AddRegEx(new RegularExpression(art_value + zm_uchylenie_text + @"\.\s*$"));
-            unit.AddRegEx(new RegularExpression(art_value + zm_uchylenie_text + @"[,;:]\s*$", continueAfterCheck: true));
-            unit.AddRegEx(new RegularExpression(art_value + zm_uchylenie_text2 + @"[^\.„”“”]?)\s*$", continueAfterCheck: true));
+            unit.AddRegEx(new RegularExpression(art_value + zm_uchylenie_text + @"[,;:]\s*$", syntacticError: true));
+            unit.AddRegEx(new RegularExpression(art_value + zm_uchylenie_text2 + @"[^\.„”“”]?)\s*$", syntacticError: true));
 
             unit.EndChar = ".";
             unit.BaseElementSymbol = "art";
@@ -215,10 +215,10 @@ namespace LegislatorWord.Document.Main
             // The tree label is the remove command, a full stop, the text, then " - uchylający".
             IParagraphRange rlist = new ParagraphRange();
             rlist = new ParagraphRange();
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.PolecenieUsuń));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, "."));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tekst));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " - uchylający"));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - uchylający"));
             unit.TreeDisplayValue = rlist;
 
             docType.AddStructureElement(unit);
@@ -233,8 +233,8 @@ namespace LegislatorWord.Document.Main
             // The paragraph version uses the same three-pattern order and flags as the article
             // version, with paragraph values.
             unit.AddRegEx(new RegularExpression(par_value + zm_uchylenie_text + @"\.\s*$"));
-            unit.AddRegEx(new RegularExpression(par_value + zm_uchylenie_text + @"[,;:]\s*$", continueAfterCheck: true));
-            unit.AddRegEx(new RegularExpression(par_value + zm_uchylenie_text2 + @"[^\.„”“”]?)\s*$", continueAfterCheck: true));
+            unit.AddRegEx(new RegularExpression(par_value + zm_uchylenie_text + @"[,;:]\s*$", syntacticError: true));
+            unit.AddRegEx(new RegularExpression(par_value + zm_uchylenie_text2 + @"[^\.„”“”]?)\s*$", syntacticError: true));
 
             unit.EndChar = ".";
             unit.BaseElementSymbol = "par";
@@ -244,10 +244,10 @@ namespace LegislatorWord.Document.Main
 
             IParagraphRange rlist = new ParagraphRange();
             rlist = new ParagraphRange();
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.PolecenieUsuń));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, "."));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tekst));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " - uchylający"));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - uchylający"));
             unit.TreeDisplayValue = rlist;
 
             docType.AddStructureElement(unit);
@@ -263,8 +263,8 @@ namespace LegislatorWord.Document.Main
             // checking, and the third pattern excludes semicolons and full stops from its final
             // character class.
             unit.AddRegEx(new RegularExpression(pkt_value + zm_uchylenie_text + @";\s*$"));
-            unit.AddRegEx(new RegularExpression(pkt_value + zm_uchylenie_text + @"[,:]\s*$", continueAfterCheck: true));
-            unit.AddRegEx(new RegularExpression(pkt_value + zm_uchylenie_text2 + @"[^;\.„”“”]?)\s*$", continueAfterCheck: true));
+            unit.AddRegEx(new RegularExpression(pkt_value + zm_uchylenie_text + @"[,:]\s*$", syntacticError: true));
+            unit.AddRegEx(new RegularExpression(pkt_value + zm_uchylenie_text2 + @"[^;\.„”“”]?)\s*$", syntacticError: true));
 
             unit.EndChar = ";";
             unit.BaseElementSymbol = "pkt";
@@ -276,10 +276,10 @@ namespace LegislatorWord.Document.Main
 
             IParagraphRange rlist = new ParagraphRange();
             rlist = new ParagraphRange();
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.PolecenieUsuń));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " "));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tekst));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " - uchylający"));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - uchylający"));
             unit.TreeDisplayValue = rlist;
 
 
@@ -312,10 +312,10 @@ namespace LegislatorWord.Document.Main
 
             IParagraphRange rlist = new ParagraphRange();
             rlist = new ParagraphRange();
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.PolecenieUsuń));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " "));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tekst));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " - uchylający"));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - uchylający"));
             unit.TreeDisplayValue = rlist;
 
 
@@ -334,8 +334,8 @@ namespace LegislatorWord.Document.Main
             // For letters, a comma is the regular ending, a colon continues checking, and the
             // third pattern excludes the comma, semicolon and full stop as its last character.
             unit.AddRegEx(new RegularExpression(lit_value + zm_uchylenie_text + @",\s*$"));
-            unit.AddRegEx(new RegularExpression(lit_value + zm_uchylenie_text + @"[:]\s*$", continueAfterCheck: true));
-            unit.AddRegEx(new RegularExpression(lit_value + zm_uchylenie_text2 + @"[^,;\.„”“”]?)\s*$", continueAfterCheck: true));
+            unit.AddRegEx(new RegularExpression(lit_value + zm_uchylenie_text + @"[:]\s*$", syntacticError: true));
+            unit.AddRegEx(new RegularExpression(lit_value + zm_uchylenie_text2 + @"[^,;\.„”“”]?)\s*$", syntacticError: true));
             // All three letter repeal symbols are listed together. Keep this list identical in all
             // three letter methods.
             unit.ErrorSameElementsSymbols = new List<string>(new string[] { "lit_zm_uchyl", "lit_zm_uchyl_kropka", "lit_zm_uchyl_srednik" });
@@ -347,12 +347,12 @@ namespace LegislatorWord.Document.Main
 
             IParagraphRange rlist = new ParagraphRange();
             rlist = new ParagraphRange();
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.PolecenieUsuń));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " "));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tekst));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             // Letter labels use the feminine "uchylająca", while articles, paragraphs and points
             // use "uchylający".
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " - uchylająca"));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - uchylająca"));
             unit.TreeDisplayValue = rlist;
 
             docType.AddStructureElement(unit);
@@ -372,10 +372,10 @@ namespace LegislatorWord.Document.Main
 
             IParagraphRange rlist = new ParagraphRange();
             rlist = new ParagraphRange();
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.PolecenieUsuń));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " "));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tekst));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " - uchylająca"));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - uchylająca"));
             unit.TreeDisplayValue = rlist;
 
             docType.AddStructureElement(unit);
@@ -395,10 +395,10 @@ namespace LegislatorWord.Document.Main
 
             IParagraphRange rlist = new ParagraphRange();
             rlist = new ParagraphRange();
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.PolecenieUsuń));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " "));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tekst));
-            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ZnakSpecjalny, " - uchylająca"));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            rlist.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - uchylająca"));
             unit.TreeDisplayValue = rlist;
 
             docType.AddStructureElement(unit);

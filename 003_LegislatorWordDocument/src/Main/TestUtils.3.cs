@@ -42,11 +42,11 @@ namespace LegislatorWord.Document.Main
 			elem.AddRegEx(new RegularExpression(@"^\s*(?<VALUE>[0-9]+[a-zA-Z]*)\)\s*(?<TEXT>)$", true));
 			// Standard numbering, combined with the bare "1)" pattern above, lets a typed "3)" on
 			// an empty line be recognised as point 3 of the notice.
-			elem.NumberingType = StructureElement.NumberingTypes.Standard;
+			elem.NumberingType = StructureElement.NumberingTypes.CyfraArabska;
 			elem.EndChar = ":";
 			// On Enter a letter is created one level down, uncounted. Its symbol must stay equal
 			// to the letter element registered below.
-			elem.AddNextElement(new NextElement(NextElement.NextElementType.CreateNew, "obwieszczenie_lit", StructureElement.Levels.Sub, StructureElement.CountingTypes.NotCounted, false));
+			elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_lit", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
 			// Both the point and the letter fall back to "art_zm" as the base element for Enter.
 			elem.BaseNextEnterElementSymbol = "art_zm";
 			AddDisableOnEnterCondition(elem);
@@ -55,40 +55,40 @@ namespace LegislatorWord.Document.Main
 			// the right text and text types. With both set, the number hangs to the left of the
 			// wrapped body.
 			elem.Paragraph_FirstLineIndent = new Paragraph_Indent(true);
-			elem.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.Num));
+			elem.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.ParentLeftIndent));
 
 			elem.Paragraph_LeftIndent = new Paragraph_Indent();
-			elem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.RightText));
-			elem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.Text));
+			elem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.ParentRealLeftIndent));
+			elem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.ElemValue));
 
 			elem.DisplaySymbol = "Pkt. obw";
 
 			IParagraphRange range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Numbering));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
 			// The ")" text is placed right after the number, so point 3 is written as "3)". This
 			// is the same form the recognition patterns expect.
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Space, ")"));
-			range.Format = new RangeFormat(false);
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, ")"));
+			range.Format = new RangeFormat(false, false);
 			elem.DocDisplayValue.Add(range);
 
 			range = new ParagraphRange();
 			// The text after the value is concatenated to the following text rather than being
 			// shown as a separate run.
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Concatenate_ToNextText, textAfterValaue));
-			range.Format = new RangeFormat(false);
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextExists, textAfterValaue));
+			range.Format = new RangeFormat(false, false);
 			elem.DocDisplayValue.Add(range);
 
 			range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tabulator));
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Space, " "));
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Numbering));
-			range.Format = new RangeFormat(false);
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+			range.Format = new RangeFormat(false, false);
 			// The tree shows a tab, a space and the number. For point 3 the node reads as a tab
 			// followed by " 3".
 			elem.TreeDisplayValue = range;
 
 			range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextAfterText));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
 			elem.DocDisplayTextAfterText.Add(range);
 
 			docType.AddStructureElement(elem);
@@ -116,10 +116,10 @@ namespace LegislatorWord.Document.Main
 			elem.DisplaySymbol2 = "lit. ";
 			elem.ConvertListToText = true;
 
-			IXmlConfig xmlCfg = new XmlConfig("litera", XmlConfig.ValueTypes.Literals);
+			IXmlConfig xmlCfg = new XmlConfig("litera", XmlConfig.ValueTypes.formattedText);
 			// The "nr" attribute takes a character value, matching letter numbering such as "a",
 			// "b" and "c".
-			xmlCfg.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.Char));
+			xmlCfg.DefaultAttributes.Add(new XmlAttribute("nr", XmlAttribute.XmlAttributeValueType.unitValue));
 			elem.XmlConfigs.Add(xmlCfg);
 
 			elem.CanBePrim = true;
@@ -128,33 +128,33 @@ namespace LegislatorWord.Document.Main
 
 
 			IParagraphRange range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Numbering));
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Space, ")"));
-			range.Format = new RangeFormat(false);
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, ")"));
+			range.Format = new RangeFormat(false, false);
 			elem.DocDisplayValue.Add(range);
 
 			range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Concatenate_ToNextText, textAfterValaue));
-			range.Format = new RangeFormat(false);
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextExists, textAfterValaue));
+			range.Format = new RangeFormat(false, false);
 			elem.DocDisplayValue.Add(range);
 
 			elem.Paragraph_LeftIndent = new Paragraph_Indent();
-			elem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.Text));
-			elem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.Text2));
+			elem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.ElemValue));
+			elem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.ParentFirstLineIndent));
 
 			elem.Paragraph_FirstLineIndent = new Paragraph_Indent(true);
-			elem.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.Text2));
+			elem.Paragraph_FirstLineIndent.AddTextTypeIndent(new TextType_Indent(LegislatorWord.DocTree.Logic.Paragraph.TextType_Indent.TextType.ParentFirstLineIndent));
 
 			range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tabulator));
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Numbering));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
 			// In the tree the number is followed by " - obw", so letter b shows as a tab followed
 			// by "b - obw". This tells it apart from ordinary letters.
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Space, " - obw"));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - obw"));
 
 			elem.TreeDisplayValue = range;
 			range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TextAfterText));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
 			elem.DocDisplayTextAfterText.Add(range);
 
 			docType.AddStructureElement(elem);
@@ -163,7 +163,7 @@ namespace LegislatorWord.Document.Main
 		public static void Rozpatrzenie(DocumentGroup docType)
 		{
 			StructureElement elem = new StructureElement("rozpatrzenie", "rozpatrzenie", docType);
-			elem.ElemType = StructureElement.StructureElementType.F;
+			elem.ElemType = StructureElement.StructureElementType.value_simple;
 			elem.SemanticError = false;
 			elem.WithoutFormatting = true;
 			elem.FormattingOnlyIfCreatedAsNextEnter = true;
@@ -172,8 +172,8 @@ namespace LegislatorWord.Document.Main
 			// by Enter.
 			elem.AddRegEx(new RegularExpression(dowolnyTekst));
 
-			elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Left);
-			var nextElem = new NextElement(NextElement.NextElementType.CreateNew, "uzasadnienie", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, true);
+			elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
+			var nextElem = new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
 			// The "uzasadnienie" follow-up is offered only when Enter is pressed at the end of the
 			// document.
 			nextElem.OnEnterOnlyIfEndOfDocument = true;
@@ -181,25 +181,25 @@ namespace LegislatorWord.Document.Main
 			elem.AddNextElement(nextElem);
 			// The empty-line follow-up is added after the "uzasadnienie" entry. It starts a new
 			// list instead of continuing the current count.
-			elem.AddNextElement(new NextElement(NextElement.NextElementType.CreateEmptyLine, StructureElement.Levels.Main, StructureElement.CountingTypes.CreateNewList, true));
+			elem.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
 
 			// This spacing is 9 points, which is larger than the 6 points used for points and
 			// letters.
 			elem.SpaceBefore = 9;
 
 			elem.Paragraph_LeftIndent = new Paragraph_Indent();
-			elem.Paragraph_FirstLineIndent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.None);
+			elem.Paragraph_FirstLineIndent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.GlobalLeftIndent);
 
 			elem.DisplaySymbol = "rozpatrzenie";
 			IParagraphRange range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Numbering));
-			range.Format = new RangeFormat(false);
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+			range.Format = new RangeFormat(false, false);
 			// Only the first letter of the numbering text is upper-cased.
-			range.Format.UpperCase = RangeFormat.UpperCaseType.FirstLetter;
+			range.Format.UpperCase = RangeFormat.UpperCaseType.firstLetter;
 			elem.DocDisplayValue.Add(range);
 
 			range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tabulator));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
 			elem.TreeDisplayValue = range;
 
 			docType.AddStructureElement(elem);
@@ -208,18 +208,18 @@ namespace LegislatorWord.Document.Main
 		public static void StronyPostanawiaja(DocumentGroup docType)
 		{
 			StructureElement elem = new StructureElement("stronyPostanawiaja", "strony postanawiaja", docType);
-			elem.ElemType = StructureElement.StructureElementType.F;
+			elem.ElemType = StructureElement.StructureElementType.value_simple;
 			elem.SemanticError = false;
 			elem.WithoutFormatting = true;
 			elem.AddRegEx(new RegularExpression(stronyPostanawiaja));
 
 			// After this phrase the legal basis is created after the end of the current element,
 			// at the main level.
-			var nextElem = new NextElement(NextElement.NextElementType.CreateAfterEnd_Full, "podstawaPrawna", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			var nextElem = new NextElement(NextElement.NextElementType.nextEnterElementOfElem, "podstawaPrawna", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem);
 
 			IParagraphRange range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.CalculatedText2));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemText));
 			elem.TreeDisplayValue = range;
 
 			docType.AddStructureElement(elem);
@@ -229,30 +229,30 @@ namespace LegislatorWord.Document.Main
 		{
 			StructureElement elem = new StructureElement("pomiedzy", "pomiędzy", docType);
 			elem.SemanticError = false;
-			elem.ElemType = StructureElement.StructureElementType.F;
+			elem.ElemType = StructureElement.StructureElementType.value_simple;
 			elem.SemanticError = false;
 			elem.WithoutFormatting = true;
 			elem.FormattingOnlyIfCreatedAsNextEnter = true;
 			elem.AddRegEx(new RegularExpression(pomiedzy));
 			
-			elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Left);
-			var nextElem = new NextElement(NextElement.NextElementType.CreateNew, "stronaPorozumienia", StructureElement.Levels.Sub, StructureElement.CountingTypes.NotCounted, false);
+			elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
+			var nextElem = new NextElement(NextElement.NextElementType.newElement, "stronaPorozumienia", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false);
 
 			elem.AddNextElement(nextElem);
 			// Two follow-ups are offered, one for an agreement party and one for an empty party
 			// line, both one level down.
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "stronaPorozumieniaPustaLinia", StructureElement.Levels.Sub, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "stronaPorozumieniaPustaLinia", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false);
 
 			elem.AddNextElement(nextElem);
 			elem.DisplaySymbol = "pomiędzy";
 			IParagraphRange range = new ParagraphRange();
 			// The document shows the fixed text "zawarty pomiędzy:" in place of the typed value.
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.CombinedText, "zawarty pomiędzy:"));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextNotExists, "zawarty pomiędzy:"));
 			range.Format = new RangeFormat(true, false);
 			elem.DocDisplayValue.Add(range);
 
 			range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tabulator));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
 			elem.TreeDisplayValue = range;
 			// The chained assignment sets both the space before and the space after to 6.
 			elem.SpaceBefore = elem.SpaceAfter = 6;
@@ -263,28 +263,28 @@ namespace LegislatorWord.Document.Main
 		{
 			StructureElement elem = new StructureElement("pomiedzy_a", "pomiędzy a", docType);
 			elem.SemanticError = false;
-			elem.ElemType = StructureElement.StructureElementType.F;
+			elem.ElemType = StructureElement.StructureElementType.value_simple;
 			elem.FormattingOnlyIfCreatedAsNextEnter = true;
 			elem.AddRegEx(new RegularExpression(pomiedzy_a));
-			elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Left);
+			elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
 			// Unlike "pomiedzy", the parties after "a" are created at the main level, not one
 			// level down.
-			var nextElem = new NextElement(NextElement.NextElementType.CreateNew, "stronaPorozumienia", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			var nextElem = new NextElement(NextElement.NextElementType.newElement, "stronaPorozumienia", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 
 			elem.AddNextElement(nextElem);
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "stronaPorozumieniaPustaLinia", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "stronaPorozumieniaPustaLinia", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 
 			elem.AddNextElement(nextElem);
 			// The display symbol is the single word "a". The document shows the numbering followed
 			// by the combined text "a".
 			elem.DisplaySymbol = "a";
 			IParagraphRange range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Numbering));
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.CombinedText, "a"));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextNotExists, "a"));
 			elem.DocDisplayValue.Add(range);
 
 			range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tabulator));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
 			elem.TreeDisplayValue = range;
 			// Both the space before and the space after are set to 9.
 			elem.SpaceBefore = elem.SpaceAfter = 9;
@@ -295,56 +295,56 @@ namespace LegislatorWord.Document.Main
 		{
 			StructureElement elem = new StructureElement("pomiedzy_strona", "strona", docType);
 			elem.SemanticError = false;
-			elem.ElemType = StructureElement.StructureElementType.F;
+			elem.ElemType = StructureElement.StructureElementType.value_simple;
 			elem.WithoutFormatting = true;
 			elem.FormattingOnlyIfCreatedAsNextEnter = true;
 			elem.AddRegEx(new RegularExpression(pomiedzy_strona));
 
-			elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Left);
+			elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
 			// After a party line, Enter can continue with any top-level unit of the act, from part
 			// down to article, or with the legal basis or the conclusion date.
-			var nextElem = new NextElement(NextElement.NextElementType.CreateNew, "czesc", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			var nextElem = new NextElement(NextElement.NextElementType.newElement, "czesc", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 
 			elem.AddNextElement(nextElem);
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "ksiega", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "ksiega", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem);
 			
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "tytul", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "tytul", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem);
 
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "dzial", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "dzial", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem);
 
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "rozdzial", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "rozdzial", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem); 
 
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "oddzial", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "oddzial", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem);
 
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "par", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem);
 
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "art", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem);
 
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "podstawaPrawna", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "podstawaPrawna", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem);
 
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "dataZawarcia", StructureElement.Levels.Main, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "dataZawarcia", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem);
 
 			// Only the party entries are created one level down. They are kept last so the
 			// structural units above stay at the main level.
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "stronaPorozumienia", StructureElement.Levels.Sub, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "stronaPorozumienia", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem);
-			nextElem = new NextElement(NextElement.NextElementType.CreateNew, "stronaPorozumieniaPustaLinia", StructureElement.Levels.Sub, StructureElement.CountingTypes.NotCounted, false);
+			nextElem = new NextElement(NextElement.NextElementType.newElement, "stronaPorozumieniaPustaLinia", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false);
 			elem.AddNextElement(nextElem);
 			
 			elem.DisplaySymbol = "pomiędzy...";
 			IParagraphRange range = new ParagraphRange();
 
 			range = new ParagraphRange();
-			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Tabulator));
+			range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
 			// The tree node shows only a tab, and no document display value is set for this
 			// element.
 			elem.TreeDisplayValue = range;

@@ -3,14 +3,8 @@ using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using System.Data.SqlClient;
 using Solmeren.Common;
-using Solmeren.Common.Controls;
 using System.Windows.Forms;
-using LegislatorWord.Templates.DataObjects;
 using System.Runtime.Remoting.Messaging;
-using static LegislatorWord.MeltazaIntegration.Logic.MeltazaSolmerenLogicAbstract;
-using LegislatorWord.MeltazaIntegration.Logic;
-using static LegislatorWord.MeltazaIntegration.Logic.MeltazaSolmerenLogic;
-using LegislatorWord.Templates.Database;
 
 namespace LegislatorWord.Document.Main
 {
@@ -56,7 +50,7 @@ namespace LegislatorWord.Document.Main
             pr1 = new ParagraphRange();
             // The tree shows a fixed label with no element type or number, unlike the semicolon
             // variant below.
-            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.astPatternTextTemplates, "tiret uchylający") );
+            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "tiret uchylający") );
             tiret_zm.TreeDisplayValue = pr1;
 
 
@@ -82,7 +76,7 @@ namespace LegislatorWord.Document.Main
 
             var pr1 = new ParagraphRange();
             pr1 = new ParagraphRange();
-            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.astPatternTextTemplates, "tiret uchylający") );
+            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "tiret uchylający") );
             // Here the error list is set after the display range is built, unlike in the comma
             // variant. The order of these assignments does not interact.
             tiret_zm.ErrorSameElementsSymbols = new List<string>() { "tiret_zm_uchyl", "tiret_zm_uchyl_kropka", "tiret_zm_uchyl_srednik" };
@@ -115,10 +109,10 @@ namespace LegislatorWord.Document.Main
             // Unlike the other two variants, this label is built from the element type, a space,
             // the element's number and a fixed suffix. For element type "tiret" and number 3, it
             // reads "tiret 3 - uchylający".
-            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.astPatternElementType));
-            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.astPatternTextTemplates, " "));
-            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.astPatternTextNumber));
-            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.astPatternTextTemplates, " - uchylający"));
+            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - uchylający"));
             tiret_zm.TreeDisplayValue = pr1;
 
 
@@ -167,62 +161,62 @@ namespace LegislatorWord.Document.Main
             // All of the following entries are at the same level and counted. Each accepts a
             // quoted unit of any kind, such as an article, paragraph, point, letter, indent or
             // chapter.
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_zm_gl", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_zm", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_zm_dod", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par_zm_gl", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par_zm", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par_zm_dod", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_ustep_pierwszy_slubowanie", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_ustep_pierwszy_dwukropek", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_ustep_pierwszy_kropka", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_par_pierwszy_slubowanie", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_par_pierwszy_dwukropek", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_par_pierwszy_kropka", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_slubowanie", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_wstep_do_wylicz", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art_pusty", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "art", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par_ustep_pierwszy_slubowanie", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par_ustep_pierwszy_dwukropek", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par_ustep_pierwszy_kropka", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par_slubowanie", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par_wstep_do_wylicz", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par_pierwszy_kropka", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par_pierwszy_dwukropek", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par_pusty", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "par", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "lit_srednik", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "lit_dwukropek", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "lit_kropka", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "lit", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "lit_brakZnaku", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "pkt_dwukropek", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "pkt_kropka", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "pkt", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "pkt_brakZnaku", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "tiret_dwukropek", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "tiret_kropka", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "tiret", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "tiret_srednik", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "tiret_brakZnaku", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "tiretpodwojne_kropka", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "tiretpodwojne", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "tiretpodwojne_srednik", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "tiretpodwojne_brakZnaku", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "ustep_slubowanie", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "ustep_dwukropek", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "ustep_pierwszy_kropka", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "ustep_pierwszy_dwukropek", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "ustep_kropka", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "rozdzial", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_zm_gl", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_zm_dod", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_zm_gl", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_zm_dod", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_ustep_pierwszy_slubowanie", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_ustep_pierwszy_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_ustep_pierwszy_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_par_pierwszy_slubowanie", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_par_pierwszy_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_par_pierwszy_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_slubowanie", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_wstep_do_wylicz", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_pusty", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_ustep_pierwszy_slubowanie", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_ustep_pierwszy_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_ustep_pierwszy_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_slubowanie", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_wstep_do_wylicz", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_pierwszy_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_pierwszy_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_pusty", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_srednik", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "lit_brakZnaku", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_brakZnaku", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_srednik", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiret_brakZnaku", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiretpodwojne_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiretpodwojne", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiretpodwojne_srednik", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "tiretpodwojne_brakZnaku", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_slubowanie", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "rozdzial", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
             // The citation element uses a different constructor overload with no start characters.
             // The extra true comes before the counting type.
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, "cytowanie", StructureElement.Levels.Same, true, StructureElement.CountingTypes.Counting, false));
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "cytowanie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false));
             // A plain paragraph is also allowed after the article, under the same quotation-mark
             // rule.
-            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.Fixed, StructureElement.ParagraphElementSymbol, StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false, examStartChar, otherStartChars));
-            var nextElement = new NextElement(NextElement.NextElementType.Fixed, "pustaLiniaPoCytowaniu", StructureElement.Levels.Same, StructureElement.CountingTypes.Counting, false);
+            art_zm.AddNextElement(new NextElement(NextElement.NextElementType.newElement, StructureElement.ParagraphElementSymbol, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false, examStartChar, otherStartChars));
+            var nextElement = new NextElement(NextElement.NextElementType.newElement, "pustaLiniaPoCytowaniu", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             // The empty line after a citation is allowed after the article, but it is never
             // reported as an erroneous element.
             nextElement.IsNotPossibleErrorElement = true;
@@ -232,10 +226,10 @@ namespace LegislatorWord.Document.Main
             pr1 = new ParagraphRange();
             // The label is built from the element type, a full stop, the number and a fixed
             // suffix. For element type "art" and number 5, it reads "art.5 - zmieniający".
-            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.astPatternElementType));
-            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.astPatternTextTemplates, "."));
-            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.astPatternTextNumber));
-            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.astPatternTextTemplates, " - zmieniający"));
+            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            pr1.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - zmieniający"));
             art_zm.TreeDisplayValue = pr1;
 
 

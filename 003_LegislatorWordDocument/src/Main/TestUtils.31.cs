@@ -42,9 +42,9 @@ namespace LegislatorWord.Document.Main
             par = new ParagraphRange();
             // The tree label is built from the parts in the order they are added. A leading space,
             // the number and a suffix give labels such as " 5 - zmieniający".
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SPACE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.VALUE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " - zmieniający"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - zmieniający"));
             se.TreeDisplayValue = par;
             docType.AddStructureElement(se);
         }
@@ -65,11 +65,11 @@ namespace LegislatorWord.Document.Main
             se.BaseNextEnterElementSymbol = "art_zm";
             IParagraphRange par = new ParagraphRange();
             par = new ParagraphRange();
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SPACE));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             // The section label puts ". " before the number, giving " . 3 - zmieniający".
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, ". "));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.VALUE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " - zmieniający"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, ". "));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - zmieniający"));
             se.TreeDisplayValue = par;
             docType.AddStructureElement(se);
         }
@@ -86,10 +86,10 @@ namespace LegislatorWord.Document.Main
             se.BaseNextEnterElementSymbol = "art_zm";
             IParagraphRange par = new ParagraphRange();
             par = new ParagraphRange();
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SPACE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " "));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.VALUE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " - zmieniający"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - zmieniający"));
             se.TreeDisplayValue = par;
             // When a point sits under a plain paragraph or article, that parent is switched to its
             // main amending counterpart. Without these entries, a list of amending points would
@@ -113,11 +113,11 @@ namespace LegislatorWord.Document.Main
             se.BaseNextEnterElementSymbol = "art_zm";
             IParagraphRange par = new ParagraphRange();
             par = new ParagraphRange();
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SPACE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " "));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.VALUE));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             // The feminine suffix follows the gender of "litera".
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " - zmieniająca"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - zmieniająca"));
             se.TreeDisplayValue = par;
             docType.AddStructureElement(se);
         }
@@ -135,7 +135,7 @@ namespace LegislatorWord.Document.Main
             IParagraphRange par = new ParagraphRange();
             par = new ParagraphRange();
             // An indent has no number in its label. Only fixed text is shown.
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, "tiret zmieniający"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "tiret zmieniający"));
             se.TreeDisplayValue = par;
             docType.AddStructureElement(se);
         }
@@ -159,11 +159,11 @@ namespace LegislatorWord.Document.Main
             se.BaseNextEnterElementSymbol = "art_zm";
             IParagraphRange par = new ParagraphRange();
             par = new ParagraphRange();
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SPACE));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             // No space between the dot and the number, so the label reads " .5 - dodający".
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, "."));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.VALUE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " - dodający"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - dodający"));
             se.TreeDisplayValue = par;
 
             docType.AddStructureElement(se);
@@ -184,9 +184,9 @@ namespace LegislatorWord.Document.Main
             se.BaseNextEnterElementSymbol = "art_zm";
             IParagraphRange par = new ParagraphRange();
             par = new ParagraphRange();
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SPACE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.VALUE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " - dodający"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - dodający"));
             se.TreeDisplayValue = par;
 
             docType.AddStructureElement(se);
@@ -205,10 +205,10 @@ namespace LegislatorWord.Document.Main
             se.BaseNextEnterElementSymbol = "art_zm";
             IParagraphRange par = new ParagraphRange();
             par = new ParagraphRange();
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SPACE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " "));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.VALUE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " - dodający"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - dodający"));
             se.TreeDisplayValue = par;
             // Same parent substitution as for an amending point, so adding points also hang from
             // the main amending paragraph or article.
@@ -233,10 +233,10 @@ namespace LegislatorWord.Document.Main
             se.BaseNextEnterElementSymbol = "art_zm";
             IParagraphRange par = new ParagraphRange();
             par = new ParagraphRange();
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SPACE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " "));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.VALUE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " - dodająca"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - dodająca"));
             se.TreeDisplayValue = par;
 
             docType.AddStructureElement(se);
@@ -255,7 +255,7 @@ namespace LegislatorWord.Document.Main
             se.BaseNextEnterElementSymbol = "art_zm";
             IParagraphRange par = new ParagraphRange();
             par = new ParagraphRange();
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, "tiret dodający"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "tiret dodający"));
             se.TreeDisplayValue = par;
             docType.AddStructureElement(se);
         }
@@ -282,10 +282,10 @@ namespace LegislatorWord.Document.Main
             se.BaseNextEnterElementSymbol = "art_wstep_do_wylicz";
             IParagraphRange par = new ParagraphRange();
             par = new ParagraphRange();
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SPACE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, "."));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.VALUE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " - zm. główny"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - zm. główny"));
             se.TreeDisplayValue = par;
             docType.AddStructureElement(se);
         }
@@ -305,10 +305,10 @@ namespace LegislatorWord.Document.Main
             se.BaseNextEnterElementSymbol = "par_wstep_do_wylicz";
             IParagraphRange par = new ParagraphRange();
             par = new ParagraphRange();
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SPACE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, "."));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.VALUE));
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.TEXT, " - zm. główny"));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, "."));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " - zm. główny"));
             se.TreeDisplayValue = par;
             docType.AddStructureElement(se);
         }
@@ -323,41 +323,41 @@ namespace LegislatorWord.Document.Main
             se.SemanticError = false;
             // Registered as a part, so it separates structure without being a numbered unit
             // itself.
-            se.ElemType = StructureElement.StructureElementType.PART;
+            se.ElemType = StructureElement.StructureElementType.value_simple;
             // Formatting is not applied to this element, since a blank line has nothing to format.
             se.WithoutFormatting = true;
             se.AddRegEx(new RegularExpression("^\\s*$"));
             // The next-element entries list what may follow the blank line on the same level under
             // hierarchical counting: any numbered element, a static numbered element, or an annex,
             // annex to an annex, annex lists or justification.
-            se.AddNextElement(new NextElement(NextElement.NextElementType.NUMERATION_ALL,
-                                       StructureElement.Levels.SAME,
-                                       StructureElement.CountingTypes.HIERARC, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.sameElement,
+                                       StructureElement.Levels.zero,
+                                       StructureElement.CountingTypes.plus, false));
             // The empty symbol in this static-numeration entry is passed as written.
-            se.AddNextElement(new NextElement(NextElement.NextElementType.STATIC_NUMERATION, "",
-                                       StructureElement.Levels.SAME,
-                                       StructureElement.CountingTypes.HIERARC, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.nextEnterOfNodeBefore, "",
+                                       StructureElement.Levels.zero,
+                                       StructureElement.CountingTypes.plus, false));
             // For the annex and justification entries, NOT_EXIST_OR_FREE_NUMBER means the next
             // element is accepted only if no such element exists yet or its number is still free.
-            se.AddNextElement(new NextElement(NextElement.NextElementType.NOT_EXIST_OR_FREE_NUMBER, "zalacznik",
-                          StructureElement.Levels.SAME, true,
-                          StructureElement.CountingTypes.HIERARC, false));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.NOT_EXIST_OR_FREE_NUMBER, "zalacznik_zalacznika",
-                StructureElement.Levels.SAME, true,
-                StructureElement.CountingTypes.HIERARC, false));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.NOT_EXIST_OR_FREE_NUMBER, "zalaczniki",
-                StructureElement.Levels.SAME, true,
-                StructureElement.CountingTypes.HIERARC, false));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.NOT_EXIST_OR_FREE_NUMBER, "zalaczniki_zalacznika",
-                StructureElement.Levels.SAME, true,
-                StructureElement.CountingTypes.HIERARC, false));
-            se.AddNextElement(new NextElement(NextElement.NextElementType.NOT_EXIST_OR_FREE_NUMBER, "uzasadnienie",
-                StructureElement.Levels.SAME, true,
-                StructureElement.CountingTypes.HIERARC, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik",
+                          StructureElement.Levels.zero, true,
+                          StructureElement.CountingTypes.plus, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika",
+                StructureElement.Levels.zero, true,
+                StructureElement.CountingTypes.plus, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki",
+                StructureElement.Levels.zero, true,
+                StructureElement.CountingTypes.plus, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika",
+                StructureElement.Levels.zero, true,
+                StructureElement.CountingTypes.plus, false));
+            se.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie",
+                StructureElement.Levels.zero, true,
+                StructureElement.CountingTypes.plus, false));
             se.DisplaySymbol = "pusta linia";
             IParagraphRange par = new ParagraphRange();
             // The label is a single space. The readable name comes from DisplaySymbol.
-            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SPACE));
+            par.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
 
             se.TreeDisplayValue = par;
             docType.AddStructureElement(se);

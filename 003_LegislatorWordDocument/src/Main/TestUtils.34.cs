@@ -1,8 +1,6 @@
 using System;
-using LegislatorWord.DocTree.Util;
 using System.Collections.Generic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.Document.UtilInternal;
 using LegislatorWord.DocTree.Logic;
 using System.Windows.Forms;
 
@@ -18,19 +16,19 @@ namespace LegislatorWord.Document.Main
         public static void TypDokumentu(DocumentGroup docType)
         {
             StructureElement element = new StructureElement("typDokumentu", "typ dokumentu", docType);
-            element.ElemType = StructureElement.StructureElementType.DocumentType;
+            element.ElemType = StructureElement.StructureElementType.attr;
 
             List<IRegExAttribute> attributes = new List<IRegExAttribute>();
-            IRegExAttribute attribute = new RegExAttribute("nr_dokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.DocumentNumber));
+            IRegExAttribute attribute = new RegExAttribute("nr_dokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr2));
             attribute.CreateField = true;
             attributes.Add(attribute);
-            attribute = new RegExAttribute("typ_dokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.DocumentType));
+            attribute = new RegExAttribute("typ_dokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr));
             attribute.CreateField = true;
             attributes.Add(attribute);
-            attribute = new RegExAttribute("organ_wydajacy", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.IssuingAuthority));
+            attribute = new RegExAttribute("organ_wydajacy", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr3));
             attribute.CreateField = true;
             attributes.Add(attribute);
-            attribute = new RegExAttribute("data_dokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.DocumentDate));
+            attribute = new RegExAttribute("data_dokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr4));
             attribute.CreateField = true;
             attributes.Add(attribute);
 
@@ -139,87 +137,87 @@ namespace LegislatorWord.Document.Main
             element.AddRegEx(new RegularExpression("^" + umowa_partnerstwa, attributes, umowaPartnerstwaSmb, false));
             element.AddRegEx(new RegularExpression("^" + umowa, attributes, umowaSmb, false));
 
-            element.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Center);
+            element.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.center);
 
             // The next-element rules are added in order. The rules for lists and specific types
             // come first, and the unconditional single rules come after them, so the order here
             // may decide which rule applies first.
-            INextElement next = new NextElement(NextElement.NextElementType.Single, "dataDokumentu", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, true);
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "USTAWA" }));
+            INextElement next = new NextElement(NextElement.NextElementType.newElement, "dataDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "USTAWA" }));
             element.AddNextElement(next);
 
             // The list overloads describe the expected sequence of following elements for the
             // listed types. For "POROZUMIENIE" the list names "stronaPorozumienia" twice, once for
             // each party, around "pomiedzy_a".
             next = new NextElement(new List<string> { "dataDokumentu", "przedmiotRegulacji" });
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "INFORMACJA", "USTAWA", "ANEKS" }));
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "INFORMACJA", "USTAWA", "ANEKS" }));
             element.AddNextElement(next);
 
             next = new NextElement(new List<string> { "organWydajacy", "dataDokumentu", "przedmiotRegulacji" });
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "UCHWAŁA", "ZARZĄDZENIE", "ROZPORZĄDZENIE", "POSTANOWIENIE", "KOMUNIKAT" }));
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "UCHWAŁA", "ZARZĄDZENIE", "ROZPORZĄDZENIE", "POSTANOWIENIE", "KOMUNIKAT" }));
             element.AddNextElement(next);
 
             // Same sequence as the rule above, kept as its own rule for "OBWIESZCZENIE" only.
             next = new NextElement(new List<string> { "organWydajacy", "dataDokumentu", "przedmiotRegulacji" });
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "OBWIESZCZENIE" }));
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "OBWIESZCZENIE" }));
             element.AddNextElement(next);
 
             next = new NextElement(new List<string> { "organWydajacy", "dataDokumentu", "podstawaPrawna", "stwierdzenieNiewaznosci", "rozstrzygniecie", "uzasadnienie", "trescUzasadnienia" });
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "ROZSTRZYG_NADZ" }));
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "ROZSTRZYG_NADZ" }));
             element.AddNextElement(next);
 
             next = new NextElement(new List<string> { "przedmiotRegulacji", "dataZawarciaPomiedzy", "stronaPorozumienia", "pomiedzy_a", "stronaPorozumienia", "podstawaPrawna" });
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "POROZUMIENIE" }));
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "POROZUMIENIE" }));
             element.AddNextElement(next);
 
             // Of the single "organWydajacy" and "dataDokumentu" rules, the first carries true as
             // its last argument and the second carries false. Their type lists differ too: "WYROK"
             // and "SPRAWOZDANIE" may be followed by the issuing body, but "SPRAWOZDANIE" is not
             // listed for the date.
-            next = new NextElement(NextElement.NextElementType.Single, "organWydajacy", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, true);
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "UCHWAŁA", "ROZSTRZYG_NADZ", "ZARZĄDZENIE", "ROZPORZĄDZENIE", "OBWIESZCZENIE", "POSTANOWIENIE", "KOMUNIKAT", "WYROK", "SPRAWOZDANIE" }));
+            next = new NextElement(NextElement.NextElementType.newElement, "organWydajacy", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "UCHWAŁA", "ROZSTRZYG_NADZ", "ZARZĄDZENIE", "ROZPORZĄDZENIE", "OBWIESZCZENIE", "POSTANOWIENIE", "KOMUNIKAT", "WYROK", "SPRAWOZDANIE" }));
             element.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Single, "dataDokumentu", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, false);
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "UCHWAŁA", "ZARZĄDZENIE", "ROZPORZĄDZENIE", "OBWIESZCZENIE", "POSTANOWIENIE", "POROZUMIENIE", "ANEKS", "KOMUNIKAT", "WYROK" }));
+            next = new NextElement(NextElement.NextElementType.newElement, "dataDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "UCHWAŁA", "ZARZĄDZENIE", "ROZPORZĄDZENIE", "OBWIESZCZENIE", "POSTANOWIENIE", "POROZUMIENIE", "ANEKS", "KOMUNIKAT", "WYROK" }));
             element.AddNextElement(next);
 
             // This rule has no condition, so "przedmiotRegulacji" may follow a heading of any
             // type.
-            next = new NextElement(NextElement.NextElementType.Single, "przedmiotRegulacji", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "przedmiotRegulacji", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             element.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Single, "dataZawarciaPomiedzy", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, false);
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "POROZUMIENIE", "ANEKS" }));
+            next = new NextElement(NextElement.NextElementType.newElement, "dataZawarciaPomiedzy", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "POROZUMIENIE", "ANEKS" }));
             element.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Single, "dataZawarcia", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, false);
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "POROZUMIENIE", "ANEKS" }));
+            next = new NextElement(NextElement.NextElementType.newElement, "dataZawarcia", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "POROZUMIENIE", "ANEKS" }));
             element.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Single, "pomiedzy_strona", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, false);
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "POROZUMIENIE", "ANEKS" }));
+            next = new NextElement(NextElement.NextElementType.newElement, "pomiedzy_strona", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "POROZUMIENIE", "ANEKS" }));
             element.AddNextElement(next);
 
             // These unconditional rules apply to every type. They act as fallbacks beside the
             // conditional rules above.
-            next = new NextElement(NextElement.NextElementType.Single, "podstawaPrawna", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "podstawaPrawna", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             element.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Single, "dataDokumentu", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "dataDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             element.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Single, "organWydajacy", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "organWydajacy", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             element.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Single, "trescUmowy", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, false);
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, new List<string> { "UMOWA", "UMOWA-PARTNERSTWA" }));
+            next = new NextElement(NextElement.NextElementType.newElement, "trescUmowy", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "UMOWA", "UMOWA-PARTNERSTWA" }));
             element.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Single, "trescDokumentu", StructureElement.Levels.Lower, StructureElement.CountingTypes.Continuous, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "trescDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             // textOfDocument lists the types whose body is "trescDokumentu", as opposed to
             // "trescUmowy" for agreements.
-            next.AddCondition(new Condition(Condition.ConditionType.DocumentTypeIn, textOfDocument));
+            next.AddCondition(new Condition(Condition.ConditionType.isDocumentType, textOfDocument));
             element.AddNextElement(next);
 
             // The spacing values are in points: 18 before the heading and 12 after it.
@@ -234,14 +232,14 @@ namespace LegislatorWord.Document.Main
             // spellings, with and without Polish diacritics, are listed so that either form
             // suppresses it. For example, "UCHWAŁA" gets " Nr" and "USTAWA" does not. The same
             // list guards the number on the next range, and the two lists must stay in step.
-            IParagraphElement parElem = new ParagraphElement(ParagraphElementType.ParElemType.ConditionalText, " Nr");
+            IParagraphElement parElem = new ParagraphElement(ParagraphElementType.ParElemType.charactersIfValue2Exists, " Nr");
             parElem.ValueNotContainsText = new List<string> { "ustawa", "rozporzadzenie", "rozporządzenie", "zarzadzenie", "zarządzenie", "obwieszczenie", "decyzja", "porozumienie", "aneks", "komunikat", "informacja", "sprawozdanie", "wyrok", "ogłoszenie", "ogloszenie" };
             range.AddParElem(parElem);
             range.AddRangeAtTheEndOfParagraph = true;
             element.DocDisplayValue.Add(range);
 
             range = new ParagraphRange();
-            parElem = new ParagraphElement("nr_dokumentu", ParagraphElementType.ParElemType.ConditionalAttribute);
+            parElem = new ParagraphElement("nr_dokumentu", ParagraphElementType.ParElemType.textBeforeAttributeValuePlusAttributeValue);
             parElem.ValueNotContainsText = new List<string> { "ustawa", "rozporzadzenie", "rozporządzenie", "zarzadzenie", "zarządzenie", "obwieszczenie", "decyzja", "porozumienie", "aneks", "komunikat", "informacja", "sprawozdanie", "wyrok", "ogłoszenie", "ogloszenie" };
             range.AddParElem(parElem);
             range.AddRangeAtTheEndOfParagraph = true;
@@ -250,17 +248,17 @@ namespace LegislatorWord.Document.Main
             // This range always appends a space and the document number, whatever the type. The
             // two conditional ranges above add to it only for types outside the list.
             range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(" ", ParagraphElementType.ParElemType.AttributeSeparator));
-            range.AddParElem(new ParagraphElement("nr_dokumentu", ParagraphElementType.ParElemType.Attribute));
+            range.AddParElem(new ParagraphElement(" ", ParagraphElementType.ParElemType.textBeforeAttributeValuePlusAttributeValueIfTextNotExists));
+            range.AddParElem(new ParagraphElement("nr_dokumentu", ParagraphElementType.ParElemType.attr2));
             range.AddRangeAtTheEndOfParagraph = true;
             element.DocDisplayValue.Add(range);
 
             // In the tree view the heading shows as the element name, a space, and the element
             // number, for example "typ dokumentu 5".
             range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ElementName));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text, " "));
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ElementNumber));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " "));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             element.TreeDisplayValue = range;
 
             // Registration is the last step, so the element is added to docType only once fully

@@ -1,65 +1,21 @@
 using LegislatorWord.DocTree.Errors;
 using LegislatorWord.DocTree.Logic;
-using LegislatorWord.DocTree.Logic.CSS;
 using System.Collections.Generic;
 
 namespace LegislatorWord.Document.Main
 {
-    public static class TestUtils
+    public static partial class TestUtils
     {
         #region Variable
 
-        private static string zalacznik = "zalacznik";
-        public static string uchwalaSmb = "U";
-        public static string zarzadzenieSmb = "Z";
-        public static string rozporzadzenieSmb = "R";
-        public static string postanowienieSmb = "Postanowienie";
-        public static string aneksSmb = "Aneks";
-        public static string komunikatSmb = "Komunikat";
-        public static string informacjaSmb = "Informacja";
-        /// <summary>
-        /// This holds the symbols used as the parallel condition for trescDokumentu after the legal
-        /// basis. The order does not matter to a membership check.
-        /// </summary>
-        public static List<string> textOfDocument = new List<string> { uchwalaSmb, zarzadzenieSmb, rozporzadzenieSmb, postanowienieSmb, aneksSmb, komunikatSmb, informacjaSmb };
 
 
         #region paragraph
 
-        /// <summary>
-        /// Matches "U" followed by a dot or space, then NUMBER: digits, optionally with letters and
-        /// a dot, for example "12a.". Next comes an optional council name (Powiat/Miasto/Gmina
-        /// stems, up to 6 more letters). After whitespace, an optional "W sprawie" part captures
-        /// the rest of the line in TRESC.
-        /// </summary>
-        private static string uchwala = "^\\s*(U)[. ](?<NUMBER>(((\\d+)|(\\d+[a-zA-Z]+))\\.?))([ .]?(Rady (Powia|Miej|Gmin|Mias)\\w{0,6}\\.*))*(\\s\\s*((W\\s{0,2}sprawie\\s{0,2}(?<TRESC>.*)))?)?";
-        /// <summary>
-        /// This uses the same number form as uchwala, but it must be followed by "Stron". Any text
-        /// after whitespace goes to TRESC.
-        /// </summary>
-        private static string stronyPostanawiaja = "^\\s*(U)[. ](?<NUMBER>(((\\d+)|(\\d+[a-zA-Z]+))\\.?))([ .]?(Stron))(\\s\\s*((?<TRESC>.*)))?";
-        /// <summary>
-        /// Matches at least one character, of which at least one is not whitespace. An empty or
-        /// whitespace-only paragraph is not agreement text.
-        /// </summary>
-        private static string dowolnyTekst_przynajmniejJedenZnak = @"^(?!\s*\Z)[\s\S]{1,}$";
 
 
         #region podstawa prawna
 
-        /// <summary>
-        /// Matches any line starting "Na podstawie art" with any number of dots, so the whole line
-        /// counts as the legal basis.
-        /// </summary>
-        private static string podstawaPrawnaCalosc = "^\\s*(Na\\s*podstawie\\s*art\\.*\\s*.*)$";
-        /// <summary>
-        /// Matches "Na podstawie" with an optional dash, then skips spaces and commas. TRESC takes
-        /// everything up to the first colon, and a final colon is optional. For example, "Na
-        /// podstawie art. 18 ust. 2:" gives TRESC "art. 18 ust. 2".
-        /// </summary>
-        private static string podstawaPrawnaCalosc2 = "^\\s*(Na\\s*podstawie\\s*\\p{Pd}?)[ \\,]*(?<TRESC>[^:]*)(:?)$";
-        private static string uzasadnienie = "^\\s*Uzasadnienie:$";
-        private static string pomiedzy = "^\\s*Pomiędzy:$";
         #endregion
         #endregion
 
@@ -77,7 +33,7 @@ namespace LegislatorWord.Document.Main
             // formatting. Any editorial unit, annex or justification may follow it, with automatic
             // numbering at any level.
             StructureElement strElem = new StructureElement("trescUmowy", "treść umowy", docType);
-            strElem.ElemType = StructureElement.StructureElementType.structureElement;
+            strElem.ElemType = StructureElement.StructureElementType.value_simple;
             strElem.SemanticError = false;
             strElem.WithoutFormatting = true;
             // This is the only pattern, so any paragraph with visible text qualifies as agreement
@@ -85,84 +41,84 @@ namespace LegislatorWord.Document.Main
             RegularExpression regEx = new RegularExpression(dowolnyTekst_przynajmniejJedenZnak);
             strElem.AddRegEx(regEx);
             //oprócz tekstu dowolnego są dostępne dowolne jednostki redakcyjne
-            INextElement nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "par_pusty", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            INextElement nextElem = new NextElement(NextElement.NextElementType.newElement, "par_pusty", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "art_pusty", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "art_pusty", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "czesc", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "czesc", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "ksiega", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "ksiega", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "tytul", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "tytul", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "dzial", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "dzial", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "rozdzial", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "rozdzial", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "oddzial", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "oddzial", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "par", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "art", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "cyfraRzymska", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "wielkaLitera", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "zalacznik", StructureElement.Levels.any,
-            StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.up,
+            StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "zalacznik_zalacznika", StructureElement.Levels.any,
-            StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.up,
+            StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "zalaczniki_zalacznika", StructureElement.Levels.any,
-            StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.up,
+            StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "uzasadnienie", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
 
             //oprócz występujących standardowych elementów są dostępne określone atrybuty
 
-            nextElem = new NextElement(NextElement.NextElementType.otherAttribute,
-                StructureElement.Levels.any,
-                StructureElement.CountingTypes.none, false);
+            nextElem = new NextElement(NextElement.NextElementType.sameElement,
+                StructureElement.Levels.up,
+                StructureElement.CountingTypes.newValue, false);
             strElem.AddNextElement(nextElem);
             // 12 points above and below, the same spacing as the legal basis.
             strElem.SpaceBefore = 12;
@@ -174,7 +130,7 @@ namespace LegislatorWord.Document.Main
             DocTree.Logic.Paragraph.IParagraphRange treeDisplayValue = new DocTree.Logic.Paragraph.ParagraphRange();
             treeDisplayValue = new DocTree.Logic.Paragraph.ParagraphRange();
             // The tree node shows the element's own text.
-            treeDisplayValue.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.text));
+            treeDisplayValue.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.elemText));
             strElem.TreeDisplayValue = treeDisplayValue;
 
             docType.AddStructureElement(strElem);
@@ -192,7 +148,7 @@ namespace LegislatorWord.Document.Main
             // The legal basis is an auxiliary element. Which units may follow it depends on the
             // document type through parallel conditions.
             StructureElement strElem = new StructureElement("podstawaPrawna", "podstawaPrawna", docType);
-            strElem.ElemType = StructureElement.StructureElementType.auxiliaryElement;
+            strElem.ElemType = StructureElement.StructureElementType.attr;
             strElem.SemanticError = false;
             // The clause is expected to end with ":". This matches the closing phrases below,
             // which all end in a colon.
@@ -202,7 +158,7 @@ namespace LegislatorWord.Document.Main
 
             IRegExAttribute attr = new RegExAttribute("podstawa_prawna",
                 new PartOfAttributeValue(
-                    DocTree.Logic.PartOfAttributeValue.PartOfAttributeValueType.Value),
+                    DocTree.Logic.PartOfAttributeValue.PartOfAttributeValueType.attr),
                 true);
 
             // The legal basis is treated as a main root element of the document tree.
@@ -217,109 +173,109 @@ namespace LegislatorWord.Document.Main
             strElem.AddRegEx(new RegularExpression(@"^\s*(?<VALUE>(Na\s*podstawie\s*))$", attr));
 
             strElem.SemanticError = false;
-            strElem.Paragraph_Alignment = new DocTree.Logic.Paragraph.Paragraph_Alignment(DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.naSzerokosc);
+            strElem.Paragraph_Alignment = new DocTree.Logic.Paragraph.Paragraph_Alignment(DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.justified);
 
 
             // This is the only entry that is true in the last argument. "par" is offered on Enter
             // only at the end of the document. The plain "par" entry further down still allows a
             // paragraph anywhere else.
-            INextElement nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "par", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, true);
+            INextElement nextElem = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, true);
             nextElem.OnEnterOnlyIfEndOfDocument = true;
             strElem.AddNextElement(nextElem);
 
             //oprócz tekstu dowolnego są dostępne dowolne jednostki redakcyjne
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "par_pusty", StructureElement.Levels.any,
-            StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "par_pusty", StructureElement.Levels.up,
+            StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "art_pusty", StructureElement.Levels.any,
-            StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "art_pusty", StructureElement.Levels.up,
+            StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "czesc", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "czesc", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "ksiega", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "ksiega", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "tytul", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "tytul", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "dzial", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "dzial", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "rozdzial", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "rozdzial", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "oddzial", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "oddzial", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "par", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "art", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "cyfraRzymska", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "wielkaLitera", StructureElement.Levels.any,
-                StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.up,
+                StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement,
-                "stwierdzenieNiewaznosci", StructureElement.Levels.any, StructureElement.CountingTypes.automatic, true);
+            nextElem = new NextElement(NextElement.NextElementType.newElement,
+                "stwierdzenieNiewaznosci", StructureElement.Levels.up, StructureElement.CountingTypes.plus, true);
             // stwierdzenieNiewaznosci is allowed only in parallel with the ROZSTRZYG_NADZ type. It
             // is the second entry passing true in that argument.
-            nextElem.AddCondition(new Condition(Condition.ConditionType.parallel, "ROZSTRZYG_NADZ"));
+            nextElem.AddCondition(new Condition(Condition.ConditionType.isDocumentType, "ROZSTRZYG_NADZ"));
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "uzasadnienie", StructureElement.Levels.any,
-              StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.up,
+              StructureElement.CountingTypes.plus, false);
 
             // uzasadnienie after the legal basis is offered only for ROZSTRZYG_NADZ, unlike the
             // body, where it is always offered.
-            nextElem.AddCondition(new Condition(Condition.ConditionType.parallel, new List<string> { "ROZSTRZYG_NADZ" }));
+            nextElem.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "ROZSTRZYG_NADZ" }));
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "rozpatrzenie",
-                 StructureElement.Levels.any, StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "rozpatrzenie",
+                 StructureElement.Levels.up, StructureElement.CountingTypes.plus, false);
             // rozpatrzenie is offered only for DECYZJA.
-            nextElem.AddCondition(new Condition(Condition.ConditionType.parallel, new List<string> { "DECYZJA" }));
+            nextElem.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "DECYZJA" }));
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "pomiedzy",
-                StructureElement.Levels.any, StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "pomiedzy",
+                StructureElement.Levels.up, StructureElement.CountingTypes.plus, false);
 
             // pomiedzy, which opens the list of parties, is allowed for POROZUMIENIE and ANEKS.
             // stronyPostanawiaja is allowed for POROZUMIENIE only.
-            nextElem.AddCondition(new Condition(Condition.ConditionType.parallel, new List<string> {
+            nextElem.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> {
                 "POROZUMIENIE", "ANEKS" }));
 
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "stronyPostanawiaja",
-                StructureElement.Levels.any, StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "stronyPostanawiaja",
+                StructureElement.Levels.up, StructureElement.CountingTypes.plus, false);
 
-            nextElem.AddCondition(new Condition(Condition.ConditionType.parallel, new List<string> {
+            nextElem.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> {
                 "POROZUMIENIE"  }));
 
             strElem.AddNextElement(nextElem);
@@ -327,41 +283,41 @@ namespace LegislatorWord.Document.Main
             // The extra trailing false sets these two entries apart. They exist to report
             // ErrorDescription, which tells the user to turn a first section into a paragraph or
             // article.
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "ustep_pierwszy_kropka",
-                StructureElement.Levels.any, StructureElement.CountingTypes.automatic, false, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_kropka",
+                StructureElement.Levels.up, StructureElement.CountingTypes.plus, false, false);
             nextElem.ErrorDescription = "NIEPRAWIDŁOWA JEDNOSTKA. Zamień ustęp na paragraf/artykuł";
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "ustep_pierwszy_dwukropek",
-                StructureElement.Levels.any, StructureElement.CountingTypes.automatic, false, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_dwukropek",
+                StructureElement.Levels.up, StructureElement.CountingTypes.plus, false, false);
             nextElem.ErrorDescription = "NIEPRAWIDŁOWA JEDNOSTKA. Zamień ustęp na paragraf/artykuł";
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "srodtytul",
-                StructureElement.Levels.any, StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "srodtytul",
+                StructureElement.Levels.up, StructureElement.CountingTypes.plus, false);
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement,
-              "trescDokumentu", StructureElement.Levels.any, StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement,
+              "trescDokumentu", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false);
             // Two trescDokumentu entries are registered. This one is conditioned on the listed
             // upper-case type names. The next one is conditioned on the short symbols in
             // textOfDocument.
-            nextElem.AddCondition(new Condition(Condition.ConditionType.parallel, new List<string> { "KOMUNIKAT",
+            nextElem.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "KOMUNIKAT",
                 "INFORMACJA",  "SPRAWOZDANIE", "WYROK", "OGŁOSZENIE", }));
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement,
-                "trescDokumentu", StructureElement.Levels.any, StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement,
+                "trescDokumentu", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false);
             // textOfDocument holds the symbols U, Z, R and the name symbols. Any new document-type
             // symbol must be added there to get trescDokumentu after the legal basis.
-            nextElem.AddCondition(new Condition(Condition.ConditionType.parallel, textOfDocument));
+            nextElem.AddCondition(new Condition(Condition.ConditionType.isDocumentType, textOfDocument));
             strElem.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement,
-                "trescMetrykowa", StructureElement.Levels.any, StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement,
+                "trescMetrykowa", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false);
             // This is keyed by matchCssClass rather than parallel, so it checks the CSS class
             // against the U/Z/R symbols.
-            nextElem.AddCondition(new Condition(Condition.ConditionType.matchCssClass, new List<string> { uchwalaSmb, zarzadzenieSmb, rozporzadzenieSmb }));
+            nextElem.AddCondition(new Condition(Condition.ConditionType.isDocumentAttribute, new List<string> { uchwalaSmb, zarzadzenieSmb, rozporzadzenieSmb }));
 
             // The syntax-error follow-ups are added after all the normal next elements.
             AddTrescPodstawaPrawna(strElem);
@@ -384,7 +340,7 @@ namespace LegislatorWord.Document.Main
             // This is the starting text inserted for a new legal basis. SetCursorAfterText places
             // the cursor after "Na podstawie art." so the user keeps typing the article reference.
             DocTree.Logic.Paragraph.IParagraphElement docDisplayPE = new DocTree.Logic.Paragraph.ParagraphElement(
-                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.customText, "Na podstawie art.");
+                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.charactersIfTextNotExists, "Na podstawie art.");
             docDisplay.AddParElem(docDisplayPE);
             docDisplayPE.SetCursorAfterText = true;
 
@@ -401,7 +357,7 @@ namespace LegislatorWord.Document.Main
             // Z and R share "zarządza się". Informacja and Komunikat get "informuję". Aneks gets
             // "strony ustalają".
             docDisplayPE = new DocTree.Logic.Paragraph.ParagraphElement(
-                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.customText,
+                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.charactersIfTextNotExists,
                 " uchwala się, co następuje:");
             docDisplay.AddParElem(docDisplayPE);
             docDisplayPE.IsDocumentTypeSymbol = uchwalaSmb;
@@ -410,7 +366,7 @@ namespace LegislatorWord.Document.Main
 
             docDisplay = new DocTree.Logic.Paragraph.ParagraphRange();
             docDisplayPE = new DocTree.Logic.Paragraph.ParagraphElement(
-                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.customText,
+                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.charactersIfTextNotExists,
                 " zarządza się, co następuje:");
             docDisplay.AddParElem(docDisplayPE);
             // IsDocumentTypeSymbols takes a list, so one phrase can serve several types. The
@@ -420,7 +376,7 @@ namespace LegislatorWord.Document.Main
 
             docDisplay = new DocTree.Logic.Paragraph.ParagraphRange();
             docDisplayPE = new DocTree.Logic.Paragraph.ParagraphElement(
-                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.customText,
+                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.charactersIfTextNotExists,
                 " informuję:");
             docDisplay.AddParElem(docDisplayPE);
             docDisplayPE.IsDocumentTypeSymbols = new List<string> { informacjaSmb, komunikatSmb };
@@ -428,7 +384,7 @@ namespace LegislatorWord.Document.Main
 
             docDisplay = new DocTree.Logic.Paragraph.ParagraphRange();
             docDisplayPE = new DocTree.Logic.Paragraph.ParagraphElement(
-                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.customText,
+                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.charactersIfTextNotExists,
                 " strony ustalają, co następuje:");
             docDisplay.AddParElem(docDisplayPE);
             docDisplayPE.IsDocumentTypeSymbols = new List<string> { aneksSmb };
@@ -443,13 +399,13 @@ namespace LegislatorWord.Document.Main
 
             // In the tree, the node shows the document-type tip instead of its text.
             treeDisplayValue.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(
-                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.tipOfDocument));
+                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.first30characters));
             strElem.TreeDisplayValue = treeDisplayValue;
 
             DocTree.Logic.Paragraph.IParagraphRange docDisplayTextAfterText = new DocTree.Logic.Paragraph.ParagraphRange();
             // A tabulator is placed after the clause text in the document display.
             docDisplayTextAfterText.AddParElem(new DocTree.Logic.Paragraph.ParagraphElement(
-                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.tabulator));
+                DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.elemEndChar));
             strElem.DocDisplayTextAfterText.Add(docDisplayTextAfterText);
 
             docType.AddStructureElement(strElem);
@@ -466,32 +422,32 @@ namespace LegislatorWord.Document.Main
             //wyświetlanie błędu
             string errorDesc = string.Format(@"Treść podstawy prawnej powinna być zapisana w jednym akapicie (nawet wówczas, gdy składa się z kilku zdań). Proponowane rozwiązanie:{1}{1}- scal treść od nowego akapitu z treścią podstawy prawnej.", postanowienieSmb, System.Environment.NewLine);
 
-            // Levels.same keeps the offending unit text at the legal basis's own level. It goes
+            // Levels.zero keeps the offending unit text at the legal basis's own level. It goes
             // through AddNextElementWithSyntacticError, so it is still accepted but flagged with
             // errorDesc rather than being rejected.
-            INextElement nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "trescJednostki",
-                StructureElement.Levels.same, StructureElement.CountingTypes.automatic, false);
+            INextElement nextElem = new NextElement(NextElement.NextElementType.newElement, "trescJednostki",
+                StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElem.ErrorDescription = errorDesc;
             // Once the text is merged back into one paragraph, the parent's syntax error is
             // cleared along with this one, so a stale error does not stay on the legal basis.
             nextElem.ClearParentSyntacticError = true;
-            nextElem.ErrorType = ErrorType.SyntaxError;
-            nextElem.AddCondition(new Condition(Condition.ConditionType.previousElement, new List<string> { "trescJednostki",
+            nextElem.ErrorType = ErrorType.structure;
+            nextElem.AddCondition(new Condition(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType, new List<string> { "trescJednostki",
                                                                                             "trescJednostkiDwukropek"}));
-            nextElem.AddCondition(new Condition(Condition.ConditionType.parallel, new List<string> { uchwalaSmb,zarzadzenieSmb,
+            nextElem.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { uchwalaSmb,zarzadzenieSmb,
                                                                                             rozporzadzenieSmb, postanowienieSmb}));
             strElem.AddNextElementWithSyntacticError(nextElem);
 
             // This mirrors the entry above for unit text ending in a colon. Both must keep the
             // same conditions, or only one form of the split paragraph would be reported.
-            nextElem = new NextElement(NextElement.NextElementType.customStructuralElement, "trescJednostkiDwukropek",
-                StructureElement.Levels.same, StructureElement.CountingTypes.automatic, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "trescJednostkiDwukropek",
+                StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElem.ErrorDescription = errorDesc;
             nextElem.ClearParentSyntacticError = true;
-            nextElem.ErrorType = ErrorType.SyntaxError;
-            nextElem.AddCondition(new Condition(Condition.ConditionType.previousElement, new List<string> { "trescJednostki",
+            nextElem.ErrorType = ErrorType.structure;
+            nextElem.AddCondition(new Condition(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType, new List<string> { "trescJednostki",
                                                                                             "trescJednostkiDwukropek"}));
-            nextElem.AddCondition(new Condition(Condition.ConditionType.parallel, new List<string> { uchwalaSmb,zarzadzenieSmb,
+            nextElem.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { uchwalaSmb,zarzadzenieSmb,
                                                                                             rozporzadzenieSmb, postanowienieSmb}));
             strElem.AddNextElementWithSyntacticError(nextElem);
         }

@@ -13,8 +13,8 @@ namespace LegislatorWord.Document.Main
         public static void Podpis(DocumentGroup docType)
         {
             StructureElement podpis = new StructureElement("podpis", "podpis", docType);
-            podpis.ElemType = StructureElement.StructureElementType.PreText;
-            podpis.NumberingType = StructureElement.NumberingTypes.No;
+            podpis.ElemType = StructureElement.StructureElementType.attr;
+            podpis.NumberingType = StructureElement.NumberingTypes.BrakNumerowania;
             podpis.RootElement = true;
             podpis.SaveInUserSettingsFileAsDocumentTypeAttribute = true;
             podpis.MainRootElement = true;
@@ -29,14 +29,14 @@ namespace LegislatorWord.Document.Main
             podpis.CreatingAttributeSymbol = "podpis"; //#210609	PODPIS as attribute
 
             // lista dziedziczonych elementów
-            podpis.AddNextElement(new NextElement(NextElement.NextElementType.Text, "zalacznik", StructureElement.Levels.None, true, StructureElement.CountingTypes.No, false));
+            podpis.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
             // These six names are the only element types offered after a signature; each must
             // match a symbol registered elsewhere for docType.
-            podpis.AddNextElement(new NextElement(NextElement.NextElementType.Text, "zalacznik_zalacznika", StructureElement.Levels.None, true, StructureElement.CountingTypes.No, false));
-            podpis.AddNextElement(new NextElement(NextElement.NextElementType.Text, "zalaczniki", StructureElement.Levels.None, true, StructureElement.CountingTypes.No, false));
-            podpis.AddNextElement(new NextElement(NextElement.NextElementType.Text, "zalaczniki_zalacznika", StructureElement.Levels.None, true, StructureElement.CountingTypes.No, false));
-            podpis.AddNextElement(new NextElement(NextElement.NextElementType.Text, "uzasadnienie", StructureElement.Levels.None, true, StructureElement.CountingTypes.No, false));
-            podpis.AddNextElement(new NextElement(NextElement.NextElementType.Text, "doWiadomosci", StructureElement.Levels.None, true, StructureElement.CountingTypes.No, false));
+            podpis.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
+            podpis.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
+            podpis.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
+            podpis.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
+            podpis.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "doWiadomosci", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
 
             podpis.SemanticError = false;
             podpis.DisplaySymbol = "PODPIS";
@@ -49,9 +49,9 @@ namespace LegislatorWord.Document.Main
             // Tree node reads as bookmark, then ": ", then hotspot, e.g. "PODPIS: ...podpis...".
             // This instance replaces the one created just above.
             tree = new ParagraphRange();
-            tree.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Bookmark));
-            tree.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text, ": "));
-            tree.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Hotspot));
+            tree.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
+            tree.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, ": "));
+            tree.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             podpis.TreeDisplayValue = tree;
             // Must stay last so docType receives the complete element.
             docType.AddStructureElement(podpis);

@@ -15,13 +15,13 @@ namespace LegislatorWord.Document.Main
         {
             IStructureElement elemType;
             elemType = new StructureElement("stronaPorozumienia", "strona", docType);
-            elemType.ElemType = StructureElement.StructureElementType.logical;
+            elemType.ElemType = StructureElement.StructureElementType.value_simple;
             elemType.SaveInUserSettingsFileAsDocumentTypeAttribute = false;
             elemType.SemanticError = false;
             // Formatting is applied only when the paragraph arises from a following Enter, not
             // when an existing paragraph is merely recognised.
             elemType.FormattingOnlyIfCreatedAsNextEnter = true;
-            elemType.NumberingType = StructureElement.NumberingTypes.no;
+            elemType.NumberingType = StructureElement.NumberingTypes.BrakNumerowania;
             // The same text is the POROZUMIENIE entry of DocDisplayValue below. Change both
             // together.
             elemType.NewValueOfFirstElement = " [strona porozumienia] z siedzibą w ..........";
@@ -31,61 +31,61 @@ namespace LegislatorWord.Document.Main
             // Any paragraph with at least one character can match. This is why the document-type
             // conditions and the order of followers decide what is actually offered.
             elemType.AddRegEx(new RegularExpression(dowolnyTekst_przynajmniejJedenZnak_bezArtPar));
-            ((StructureElement)elemType).Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.naCalejSzerokosci);
+            ((StructureElement)elemType).Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.justified);
 
             //naturalne dzieci
             INextElement nel;
             // "pomiedzy_a" is offered only in POROZUMIENIE and ANEKS documents. It is the only
             // follower here at level2 that is matched by element type. All others except the
             // factory and blank-line entries are level_3.
-            nel = new NextElement(NextElement.NextElementType.elemType, "pomiedzy_a", StructureElement.Levels.level2, StructureElement.CountingTypes.elemType, false);
-            nel.AddCondition(new Condition(Condition.ConditionType.documentTypeSymbol, new List<string>() { "POROZUMIENIE", "ANEKS" }));
+            nel = new NextElement(NextElement.NextElementType.newElement, "pomiedzy_a", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+            nel.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string>() { "POROZUMIENIE", "ANEKS" }));
             ((StructureElement)elemType).AddNextElement(nel);
             //ta struktura tekstowa jest dzieckiem "pomocniczym" żeby mozliwie elastycznie troche uporzadkować stronę porozumienia i aneksu do niej
 
             INextElement el;
             // The level_3 followers from here to "zalacznik" form the same set that the blank-line
             // type lists. Keep the two lists in step when a unit is added or removed.
-            el = new NextElement(NextElement.NextElementType.elemType, "czesc", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "czesc", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "ksiega", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "ksiega", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "tytul", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "tytul", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "dzial", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "dzial", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "rozdzial", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "rozdzial", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "oddzial", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "oddzial", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "par", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "par_pusty", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "par_pusty", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "art", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "art_pusty", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "art_pusty", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            nel = new NextElement(NextElement.NextElementType.elemType, "podstawaPrawna", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            nel = new NextElement(NextElement.NextElementType.newElement, "podstawaPrawna", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             // Legal basis and subject of regulation carry the same document-type condition as
             // "pomiedzy_a". The other level_3 followers have no condition, so they are offered in
             // every document type of the group.
-            nel.AddCondition(new Condition(Condition.ConditionType.documentTypeSymbol, new List<string>() { "POROZUMIENIE", "ANEKS" })); 
+            nel.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string>() { "POROZUMIENIE", "ANEKS" })); 
             ((StructureElement)elemType).AddNextElement((INextElement)nel);
-            nel = new NextElement(NextElement.NextElementType.elemType, "przedmiotRegulacji", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
-            nel.AddCondition(new Condition(Condition.ConditionType.documentTypeSymbol, new List<string>() { "POROZUMIENIE", "ANEKS" }));
+            nel = new NextElement(NextElement.NextElementType.newElement, "przedmiotRegulacji", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
+            nel.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string>() { "POROZUMIENIE", "ANEKS" }));
             ((StructureElement)elemType).AddNextElement((INextElement)nel);
-            el = new NextElement(NextElement.NextElementType.elemType, "zalacznik", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
 
             //wariantowo
-            ((StructureElement)elemType).AddNextElement(new NextElement(NextElement.NextElementType.factory, StructureElement.Levels.level2, StructureElement.CountingTypes.sameLevel, false));
+            ((StructureElement)elemType).AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
             // This follower lets the blank line after a party paragraph be recognised as
             // "stronaPorozumieniaPustaLinia". That type is registered by
             // StronaPorozumieniaPustaLinia below, so both methods must be called for the same
             // docType.
-            nel = new NextElement(NextElement.NextElementType.elemType, "stronaPorozumieniaPustaLinia", StructureElement.Levels.level2, StructureElement.CountingTypes.elemType, false);
+            nel = new NextElement(NextElement.NextElementType.newElement, "stronaPorozumieniaPustaLinia", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement(nel);
 
             ((StructureElement)elemType).SpaceBefore = 6;
@@ -98,10 +98,10 @@ namespace LegislatorWord.Document.Main
 
             // The default document text depends on the document type. POROZUMIENIE gets the
             // placeholder with the seat field, ANEKS gets an empty text element.
-            pe = new ParagraphElement(ParagraphElementType.ParElemType.tekst, " [strona porozumienia] z siedzibą w ..........");
+            pe = new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextNotExists, " [strona porozumienia] z siedzibą w ..........");
             pe.IsDocumentTypeSymbol = "POROZUMIENIE";
             ptr.AddParElem(pe);
-            pe = new ParagraphElement(ParagraphElementType.ParElemType.tekst, "");
+            pe = new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextNotExists, "");
             pe.IsDocumentTypeSymbol = "ANEKS";
             ptr.AddParElem(pe);
 
@@ -112,7 +112,7 @@ namespace LegislatorWord.Document.Main
             // The tree shows the unit's designation rather than its text, so long party names do
             // not fill the tree.
             ptr = new ParagraphRange();
-            ptr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.oznaczenie));
+            ptr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             ((StructureElement)elemType).TreeDisplayValue = ptr;
 
             docType.AddStructureElement((IStructureElement)elemType);
@@ -127,11 +127,11 @@ namespace LegislatorWord.Document.Main
         {
             IStructureElement elemType;
             elemType = new StructureElement("stronaPorozumieniaPustaLinia", "pusta linia", docType);
-            elemType.ElemType = StructureElement.StructureElementType.logical;
+            elemType.ElemType = StructureElement.StructureElementType.value_simple;
             elemType.SaveInUserSettingsFileAsDocumentTypeAttribute = false;
             elemType.SemanticError = false;
             elemType.WithoutFormatting = true;
-            elemType.NumberingType = StructureElement.NumberingTypes.no;
+            elemType.NumberingType = StructureElement.NumberingTypes.BrakNumerowania;
             // Matches only empty or whitespace-only paragraphs. A line holding any visible
             // character is not taken as this type.
             elemType.AddRegEx(new RegularExpression(@"^\s*$"));
@@ -139,38 +139,38 @@ namespace LegislatorWord.Document.Main
             INextElement nel;
             // Unlike in the party paragraph, these two followers have no document-type condition
             // here. The blank line itself is reachable only as a follower of stronaPorozumienia.
-            nel = new NextElement(NextElement.NextElementType.elemType, "przedmiotRegulacji", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            nel = new NextElement(NextElement.NextElementType.newElement, "przedmiotRegulacji", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)nel);
-            nel = new NextElement(NextElement.NextElementType.elemType, "podstawaPrawna", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            nel = new NextElement(NextElement.NextElementType.newElement, "podstawaPrawna", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)nel);
 
             INextElement el;
-            el = new NextElement(NextElement.NextElementType.elemType, "czesc", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "czesc", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "ksiega", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "ksiega", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "tytul", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "tytul", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "dzial", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "dzial", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "rozdzial", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "rozdzial", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "oddzial", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "oddzial", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "par", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "par_pusty", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "par_pusty", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "art", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "art_pusty", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "art_pusty", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
-            el = new NextElement(NextElement.NextElementType.elemType, "zalacznik", StructureElement.Levels.level_3, StructureElement.CountingTypes.elemType, false);
+            el = new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)el);
             // This follower is declared as a regex type with the name "pomiedzy" at level2. It is
             // unlike the elemType "pomiedzy_a" used by the party paragraph, so the two are
             // resolved differently.
-            nel = new NextElement(NextElement.NextElementType.regex, "pomiedzy", StructureElement.Levels.level2, StructureElement.CountingTypes.elemType, false);
+            nel = new NextElement(NextElement.NextElementType.nextEnterElementOfElem, "pomiedzy", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             ((StructureElement)elemType).AddNextElement((INextElement)nel);
 
             ((StructureElement)elemType).SpaceBefore = 0;
@@ -179,7 +179,7 @@ namespace LegislatorWord.Document.Main
             // The tree label is the designation alone, matching the party paragraph.
             IParagraphRange ptr;
             ptr = new ParagraphRange();
-            ptr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.oznaczenie));
+            ptr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             ((StructureElement)elemType).TreeDisplayValue = ptr;
             docType.AddStructureElement((IStructureElement)elemType);
         }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using LegislatorWord.Document.Main;
 namespace LegislatorWord.Document.Main
 {
-    public static class TestUtils
+    public static partial class TestUtils
     {
         /// <summary>
         /// These z_ fragments end in a closing parenthesis and an end anchor without opening the

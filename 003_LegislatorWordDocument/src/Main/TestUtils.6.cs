@@ -14,8 +14,8 @@ namespace LegislatorWord.Document.Main
         public static void ZalacznikZalacznika(DocumentGroup docType)
         {
             var zalacznikZalacznika = new StructureElement("zalacznik_zalacznika", "zalacznik zalacznika", docType);
-            zalacznikZalacznika.ElemType = StructureElement.StructureElementType.PartialStructuralElement;
-            zalacznikZalacznika.NumberingType = StructureElement.NumberingTypes.NoNumbering;
+            zalacznikZalacznika.ElemType = StructureElement.StructureElementType.attr;
+            zalacznikZalacznika.NumberingType = StructureElement.NumberingTypes.CyfraArabska;
             // Prim forms of the attachment are allowed here even though numbering is off.
             zalacznikZalacznika.CanBePrim = true;
             // These three flags follow the same pattern as the issuing-body and date elements.
@@ -29,7 +29,7 @@ namespace LegislatorWord.Document.Main
             // the more specific patterns are tried.
             zalacznikZalacznika.GlobalRegularExpr = new RegularExpression("\\s*za[lł][aą]cznik.*");
 
-            IRegExAttribute attribXX = new RegExAttribute("zalacznik_do_typDokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.PartBeofAttributeValueType));
+            IRegExAttribute attribXX = new RegExAttribute("zalacznik_do_typDokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr));
 
             // The text appended here closes a group left open in
             // zalacznikZalacznikaZTypemDokumentu and anchors the match at the end of the
@@ -41,7 +41,7 @@ namespace LegislatorWord.Document.Main
             // This ties the attachment to its parent through attributes. zalacznik_do_typDokumentu
             // is read against the parent's zalacznik_tytul and zalacznik_typDokumentu, and
             // AttributeParent in the tree label below relies on this link.
-            IParentObject parentObjectX = new ParentObject(ParentObject.ParentObjectType.Attribute, "zalacznik_tytul", "zalacznik_typDokumentu", "zalacznik_do_typDokumentu");
+            IParentObject parentObjectX = new ParentObject(ParentObject.ParentObjectType.elemToFind, "zalacznik_tytul", "zalacznik_typDokumentu", "zalacznik_do_typDokumentu", ParentObject.AttributeComparisonType.similar);
             zalacznikZalacznika.ParentObject = parentObjectX;
 
             // The same ")$" rule applies to the second pattern. It is registered with false and
@@ -50,24 +50,24 @@ namespace LegislatorWord.Document.Main
             zalacznikZalacznika.AddRegEx(new RegularExpression(zalacznikZalacznikaZTypemDokumentu2 + ")$", false));
 
             zalacznikZalacznika.ChildElemOfElemSymbol = "zalacznik";
-            zalacznikZalacznika.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Left);
+            zalacznikZalacznika.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
             zalacznikZalacznika.Paragraph_LeftIndent = new Paragraph_Indent();
 
             List<IParagraphElement> parElemsX = new List<IParagraphElement>();
-            parElemsX.Add(new ParagraphElement(ParagraphElementType.ParElemType.SpaceBeforeSymbol));
+            parElemsX.Add(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
 
             // After an attachment to an attachment, an ordinary attachment may follow on the same
             // level and continue its numbering. An Enter-created attachment in the last entry
             // continues the same numbering.
-            INextElement nextElemZ = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznik", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            INextElement nextElemZ = new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             zalacznikZalacznika.AddNextElement(nextElemZ);
 
-            zalacznikZalacznika.AddNextElement(new NextElement(NextElement.NextElementType.WhiteLine, StructureElement.Levels.SameLevel, StructureElement.CountingTypes.NoCounting, false));
+            zalacznikZalacznika.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             // A justification may follow one level deeper. This constructor takes no counting
             // type.
-            zalacznikZalacznika.AddNextElement(new NextElement(NextElement.NextElementType.SymbolNode, "uzasadnienie", StructureElement.Levels.NextLevel, true));
+            zalacznikZalacznika.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.up, true, StructureElement.CountingTypes.newValue, false));
 
-            INextElement nextElemX = new NextElement(NextElement.NextElementType.EnterSymbolNode, "zalacznik", StructureElement.Levels.Enter, StructureElement.CountingTypes.ContinueNumbering, false);
+            INextElement nextElemX = new NextElement(NextElement.NextElementType.nextEnterElementOfElem, "zalacznik", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
             zalacznikZalacznika.AddNextElement(nextElemX);
 
             // These spacing values are in points. Attachments and the descriptive text use 12,
@@ -76,14 +76,14 @@ namespace LegislatorWord.Document.Main
             zalacznikZalacznika.DisplaySymbol = "Załącznik ";
 
             IParagraphRange docDisplayValueX = new ParagraphRange();
-            docDisplayValueX.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.SpaceBeforeSymbol));
+            docDisplayValueX.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             zalacznikZalacznika.DocDisplayValue.Add(docDisplayValueX);
 
             docDisplayValueX = new ParagraphRange();
-            docDisplayValueX.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ElementSymbolValue));
-            docDisplayValueX.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Attribute));
-            docDisplayValueX.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Str, " do "));
-            docDisplayValueX.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.AttributeParent));
+            docDisplayValueX.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
+            docDisplayValueX.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.attr1));
+            docDisplayValueX.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " do "));
+            docDisplayValueX.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue2));
             // The tree label is built as symbol value, attribute, " do ", then the parent
             // attribute, giving the form "Załącznik <attribute> do <parent attribute>". Only the
             // spaces in " do " separate the parts, so they must stay.
@@ -98,34 +98,34 @@ namespace LegislatorWord.Document.Main
         {
             StructureElement zalacznikOrganWydajacy = new StructureElement("zalacznik_organWydajacy", "zalacznik-organ wydajacy", docType);
 
-            zalacznikOrganWydajacy.ElemType = StructureElement.StructureElementType.PartialStructuralElement;
+            zalacznikOrganWydajacy.ElemType = StructureElement.StructureElementType.attr;
             zalacznikOrganWydajacy.AttachmentLegislativeBody = true;
             zalacznikOrganWydajacy.FormattingOnlyIfCreatedAsNextEnter = true;
             zalacznikOrganWydajacy.WithoutFormatting = true;
             zalacznikOrganWydajacy.NotFormatIfSyntacticError = true;
             zalacznikOrganWydajacy.AddRegEx(new RegularExpression(organWydajacyZalacznik));
 
-            zalacznikOrganWydajacy.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Left);
+            zalacznikOrganWydajacy.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
             zalacznikOrganWydajacy.Paragraph_LeftIndent = new Paragraph_Indent();
             // Formatting is also skipped when the parent has a syntax error, so a broken
             // attachment header leaves this line as typed. The date element uses the same rule.
             zalacznikOrganWydajacy.NotFormatIfSyntacticErrorOfParent = true;
             // The left indent is taken from the PartOfZalacznikAP text type and is not a fixed
             // value, so it follows whatever indent that type defines.
-            zalacznikOrganWydajacy.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PartOfZalacznikAP));
+            zalacznikOrganWydajacy.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
-            INextElement nextElemt = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznik_dataDokumentu", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, true);
+            INextElement nextElemt = new NextElement(NextElement.NextElementType.newElement, "zalacznik_dataDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
             // The date element is offered here only when a BRELEMENT holds one of these values.
             // They are compared as exact strings, so the Polish letters in "ZARZĄDZENIE" and
             // "ROZPORZĄDZENIE" and the underscore in "ROZSTRZYG_NADZ" must stay as they are.
-            nextElemt.AddCondition(new Condition(Condition.ConditionType.ExistsBRELEMENT_WithValue, new List<string>() { "UCHWAŁA", "ROZSTRZYG_NADZ", "ZARZĄDZENIE", "ROZPORZĄDZENIE", "OBWIESZCZENIE", "POSTANOWIENIE" }));
+            nextElemt.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string>() { "UCHWAŁA", "ROZSTRZYG_NADZ", "ZARZĄDZENIE", "ROZPORZĄDZENIE", "OBWIESZCZENIE", "POSTANOWIENIE" }));
 
             zalacznikOrganWydajacy.AddNextElement(nextElemt);
-            zalacznikOrganWydajacy.AddNextElement(new NextElement(NextElement.NextElementType.WhiteLine, StructureElement.Levels.SameLevel, StructureElement.CountingTypes.NoCounting));
+            zalacznikOrganWydajacy.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
 
             // The same date element is also listed as an alternative with no condition and false
             // as the last flag. This keeps it reachable when the condition above fails.
-            INextElement nextElem = new NextElement(NextElement.NextElementType.AlternativeSymbolNode, "zalacznik_dataDokumentu", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            INextElement nextElem = new NextElement(NextElement.NextElementType.nextEnterElementOfElemAndBaseElemsOfElem, "zalacznik_dataDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             zalacznikOrganWydajacy.AddNextElement(nextElem);
 
             zalacznikOrganWydajacy.SpaceBefore = 9.0f;
@@ -133,19 +133,19 @@ namespace LegislatorWord.Document.Main
             zalacznikOrganWydajacy.DisplaySymbol = "organ wydający";
 
             IParagraphRange docDisplayValue = new ParagraphRange();
-            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Attribute));
+            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.attr1));
             // This repeater over organ_wydajacy follows the attribute, so an issuing body written
             // over several values is shown in full and not only its first value.
-            IParagraphElement parElem = new ParagraphElement("organ_wydajacy", null, null, ParagraphElementType.ParElemType.Repeter);
+            IParagraphElement parElem = new ParagraphElement("organ_wydajacy", null, null, ParagraphElementType.ParElemType.textBeforeAttributeValuePlusAttributeValue);
             docDisplayValue.AddParElem(parElem);
             docDisplayValue.Format = new RangeFormat(false, false);
             // This upper-cases the issuing body in the document. The range itself is created
             // unformatted in the line above, so only this setting applies.
-            docDisplayValue.Format.UpperCase = RangeFormat.UpperCaseType.GoodRange;
+            docDisplayValue.Format.UpperCase = RangeFormat.UpperCaseType.all;
             zalacznikOrganWydajacy.DocDisplayValue.Add(docDisplayValue);
 
             docDisplayValue = new ParagraphRange();
-            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ElementSymbolValue));
+            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             zalacznikOrganWydajacy.TreeDisplayValue = docDisplayValue;
 
             docType.AddStructureElement(zalacznikOrganWydajacy);
@@ -161,7 +161,7 @@ namespace LegislatorWord.Document.Main
             // TextingElementAllValues together with dowolnyTekst accepts any paragraph text. That
             // is why this element is placed after the more specific attachment elements in the
             // chain.
-            trescMetrykowaZalacznik.ElemType = StructureElement.StructureElementType.TextingElementAllValues;
+            trescMetrykowaZalacznik.ElemType = StructureElement.StructureElementType.value_simple;
             trescMetrykowaZalacznik.SemanticError = false;
             trescMetrykowaZalacznik.WithoutFormatting = true;
             RegularExpression regExXYZ = new RegularExpression(dowolnyTekst);
@@ -169,30 +169,30 @@ namespace LegislatorWord.Document.Main
 
             // The attachment kinds and the justification follow on the next level down. The title,
             // date and issuing-body parts below stay on the same level as this text.
-            INextElement nextElemZ = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznik", StructureElement.Levels.NextLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            INextElement nextElemZ = new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false);
             trescMetrykowaZalacznik.AddNextElement(nextElemZ);
-            nextElemZ = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznik_zalacznika", StructureElement.Levels.NextLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            nextElemZ = new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false);
             trescMetrykowaZalacznik.AddNextElement(nextElemZ);
-            nextElemZ = new NextElement(NextElement.NextElementType.SymbolNode, "zalaczniki_zalacznika", StructureElement.Levels.NextLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            nextElemZ = new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false);
             trescMetrykowaZalacznik.AddNextElement(nextElemZ);
-            trescMetrykowaZalacznik.AddNextElement(new NextElement(NextElement.NextElementType.SymbolNode, "uzasadnienie", StructureElement.Levels.NextLevel, true));
+            trescMetrykowaZalacznik.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.up, true, StructureElement.CountingTypes.newValue, false));
 
 
-            INextElement nextElem = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznik_tytulParagrafowy", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            INextElement nextElem = new NextElement(NextElement.NextElementType.newElement, "zalacznik_tytulParagrafowy", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             trescMetrykowaZalacznik.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznik_tytul", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "zalacznik_tytul", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             trescMetrykowaZalacznik.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznik_dataDokumentu", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "zalacznik_dataDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             trescMetrykowaZalacznik.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznik_organWydajacy", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "zalacznik_organWydajacy", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             trescMetrykowaZalacznik.AddNextElement(nextElem);
 
             // A blank line is accepted between the parts without counting, so it never shifts the
             // numbering.
-            trescMetrykowaZalacznik.AddNextElement(new NextElement(NextElement.NextElementType.WhiteLine, StructureElement.Levels.SameLevel, StructureElement.CountingTypes.NoCounting));
+            trescMetrykowaZalacznik.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
 
             trescMetrykowaZalacznik.SpaceBefore = 12.0f;
             trescMetrykowaZalacznik.SpaceAfter = 12.0f;
@@ -200,7 +200,7 @@ namespace LegislatorWord.Document.Main
 
             IParagraphRange docDisplayValue = new ParagraphRange();
             docDisplayValue = new ParagraphRange();
-            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ElementSymbolValue));
+            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             trescMetrykowaZalacznik.TreeDisplayValue = docDisplayValue;
 
             docType.AddStructureElement(trescMetrykowaZalacznik);
@@ -214,36 +214,36 @@ namespace LegislatorWord.Document.Main
         {
             var zalacznikDataDokumentu = new StructureElement("zalacznik_dataDokumentu", "zalacznik - data dokumentu", docType);
 
-            zalacznikDataDokumentu.ElemType = StructureElement.StructureElementType.PartialStructuralElement;
+            zalacznikDataDokumentu.ElemType = StructureElement.StructureElementType.attr;
             zalacznikDataDokumentu.SemanticError = false;
             zalacznikDataDokumentu.AttachmentDocumentDate = true;
             zalacznikDataDokumentu.FormattingOnlyIfCreatedAsNextEnter = true;
             zalacznikDataDokumentu.WithoutFormatting = true;
             zalacznikDataDokumentu.NotFormatIfSyntacticError = true;
             zalacznikDataDokumentu.AddRegEx(new RegularExpression(dataDokumentuZalacznik));
-            zalacznikDataDokumentu.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Left);
+            zalacznikDataDokumentu.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
             zalacznikDataDokumentu.Paragraph_LeftIndent = new Paragraph_Indent();
             zalacznikDataDokumentu.NotFormatIfSyntacticErrorOfParent = true;
-            zalacznikDataDokumentu.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.PartOfZalacznikAP));
+            zalacznikDataDokumentu.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
-            INextElement nextElem = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznikPustaLiniaPoZalaczniku", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            INextElement nextElem = new NextElement(NextElement.NextElementType.newElement, "zalacznikPustaLiniaPoZalaczniku", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             zalacznikDataDokumentu.AddNextElement(nextElem);
 
             // Only this target and zalacznik_tytul pass true as the last flag. The other
             // successors of the date pass false.
-            nextElem = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznikBinarny", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, true);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "zalacznikBinarny", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
             zalacznikDataDokumentu.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznik_tytulParagrafowy", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "zalacznik_tytulParagrafowy", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             zalacznikDataDokumentu.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznik_tytul", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, true);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "zalacznik_tytul", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
             zalacznikDataDokumentu.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznik_przedmiotRegulacji", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "zalacznik_przedmiotRegulacji", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             zalacznikDataDokumentu.AddNextElement(nextElem);
 
-            nextElem = new NextElement(NextElement.NextElementType.SymbolNode, "trescMetrykowaZalacznika", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            nextElem = new NextElement(NextElement.NextElementType.newElement, "trescMetrykowaZalacznika", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             zalacznikDataDokumentu.AddNextElement(nextElem);
 
             zalacznikDataDokumentu.SpaceBefore = 9.0f;
@@ -251,22 +251,22 @@ namespace LegislatorWord.Document.Main
             zalacznikDataDokumentu.DisplaySymbol = "z dnia";
 
             IParagraphRange docDisplayValue = new ParagraphRange();
-            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ElementSymbolValue));
+            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             // The date is shown as the "z dnia" symbol, a space given here, the data_dokumentu
             // value, then " r.", giving the form "z dnia <data_dokumentu> r.". If the attribute is
             // empty, the result depends on how AttributeValue handles a missing value.
-            IParagraphElement parElem = new ParagraphElement("data_dokumentu", " ", null, ParagraphElementType.ParElemType.AttributeValue);
+            IParagraphElement parElem = new ParagraphElement("data_dokumentu", " ", null, ParagraphElementType.ParElemType.textBeforeAttributeValuePlusAttributeValueIfValueNotExists);
             parElem.TextAfterAttribute = " r.";
             docDisplayValue.AddParElem(parElem);
             docDisplayValue.Format = new RangeFormat(false, false);
             zalacznikDataDokumentu.DocDisplayValue.Add(docDisplayValue);
 
             docDisplayValue = new ParagraphRange();
-            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ElementSymbolValue));
+            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             // In the tree the space is a separate StrBeforeAttribute element, so the tree label
             // and the document text are built independently and must be kept in step by hand.
-            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.StrBeforeAttribute, " "));
-            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Attribute));
+            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfValueExists, " "));
+            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.attr1));
             zalacznikDataDokumentu.TreeDisplayValue = docDisplayValue;
 
             docType.AddStructureElement(zalacznikDataDokumentu);
@@ -280,13 +280,13 @@ namespace LegislatorWord.Document.Main
             var zalacznikPrzedmiotRegulacji = new StructureElement("zalacznik_przedmiotRegulacji", "załącznik - przedmiot regulacji", docType);
 
             zalacznikPrzedmiotRegulacji.SemanticError = false;
-            zalacznikPrzedmiotRegulacji.ElemType = StructureElement.StructureElementType.TextingElementAllValues;
+            zalacznikPrzedmiotRegulacji.ElemType = StructureElement.StructureElementType.value_simple;
 
             // When Enter is pressed after the subject of regulation, the next element is based on
             // zalacznik_dataDokumentu, which is the element that lists
             // zalacznik_przedmiotRegulacji as its successor.
             zalacznikPrzedmiotRegulacji.BaseNextEnterElementSymbol = "zalacznik_dataDokumentu";
-            zalacznikPrzedmiotRegulacji.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Center);
+            zalacznikPrzedmiotRegulacji.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.center);
             zalacznikPrzedmiotRegulacji.AddRegEx(new RegularExpression(przedmiotRegulacji));
 
             zalacznikPrzedmiotRegulacji.SpaceBefore = 9.0f;
@@ -302,7 +302,7 @@ namespace LegislatorWord.Document.Main
             zalacznikPrzedmiotRegulacji.FormatOfParagraph = rangeFormat;
 
             docDisplayValue = new ParagraphRange();
-            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.ElementSymbolValue));
+            docDisplayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemValue));
             zalacznikPrzedmiotRegulacji.TreeDisplayValue = docDisplayValue;
 
             docType.AddStructureElement(zalacznikPrzedmiotRegulacji);
@@ -319,46 +319,46 @@ namespace LegislatorWord.Document.Main
             // the parts and units to "art" and the blank-line entry. Each one stays on the same
             // level and continues numbering.
             var nextElements = new List<INextElement>();
-            var elem = new NextElement(NextElement.NextElementType.SymbolNode, "obwieszczenie_ustep_pierwszy_dwukropek", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            var elem = new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_ustep_pierwszy_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
 
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "ustep_pierwszy_kropka", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
             
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "ustep_pierwszy_dwukropek", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
             
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "czesc", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "czesc", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
             
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "ksiega", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "ksiega", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
             
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "tytul", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "tytul", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
             
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "dzial", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "dzial", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
             
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "rozdzial", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "rozdzial", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
             
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "oddzial", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "oddzial", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
             
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
             
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
             
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "par", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
             
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "art", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
 
-            elem = new NextElement(NextElement.NextElementType.SymbolNode, "zalacznikParagrafowyPustaLinia", StructureElement.Levels.SameLevel, StructureElement.CountingTypes.ContinueNumbering, false);
+            elem = new NextElement(NextElement.NextElementType.newElement, "zalacznikParagrafowyPustaLinia", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             nextElements.Add(elem);
 
             return nextElements;

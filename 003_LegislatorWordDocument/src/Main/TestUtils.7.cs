@@ -2,22 +2,10 @@ using System.Windows.Forms;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.Document.MetaDataInDocument;
-using LegislatorWord.Document.Parser;
-using LegislatorWord.Document.ParserPlugins;
-using LegislatorWord.Document.Serialization;
-using Solmeren.Common.ApplicationContext;
-using Solmeren.Common.ApplicationContext.Extension;
 using LegislatorWord.Common.Extensions;
 using Aspose.Words;
 using Aspose.Words.Tables;
-using Solmeren.Representation.Extension;
-using LegislatorWord.Document.Handlers;
-using LegislatorWord.Document.Interfaces;
-using LegislatorWord.Document.KeyboardProcessing;
-using LegislatorWord.Document.Representation;
 using LegislatorWord.Common;
-using LegislatorWord.Meltaza.Document.Parser;
 
 namespace LegislatorWord.Document.Main
 {
@@ -32,106 +20,106 @@ namespace LegislatorWord.Document.Main
         {
             StructureElement elem = new StructureElement("zalacznik_tytulParagrafowy", "tytuł załącznika", docType);
             elem.SemanticError = false;
-            elem.ElemType = StructureElement.StructureElementType.UniqueElement;
+            elem.ElemType = StructureElement.StructureElementType.attr;
             // The whole match of the title pattern is written into the zalacznik_typDokumentu
             // attribute, so the document type is read from the title line itself.
-            IRegExAttribute regExAtt = new RegExAttribute("zalacznik_typDokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.WholeAttributeRegEx));
+            IRegExAttribute regExAtt = new RegExAttribute("zalacznik_typDokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr));
 
             // The pattern only matches left-aligned paragraphs; the alignment set below has to
             // agree with it.
-            elem.AddRegEx(new RegularExpression(tytulParagrafowy, Paragraph_Alignment.AlignmentType.Left, regExAtt)); //1
+            elem.AddRegEx(new RegularExpression(tytulParagrafowy, Paragraph_Alignment.AlignmentType.left, regExAtt)); //1
             // Both title variants share zalacznik_tytul as their base symbol, so their successors
             // can resolve against the same base element.
             elem.BaseElementSymbol = "zalacznik_tytul"; //3                
 
             //typ paragrafu
             // lewy
-            elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Left);
+            elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
 
-            INextElement next = new NextElement(NextElement.NextElementType.Symbol, "dataZawarciaPomiedzyZeStrona", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            INextElement next = new NextElement(NextElement.NextElementType.newElement, "dataZawarciaPomiedzyZeStrona", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "dataZawarciaPomiedzy", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "dataZawarciaPomiedzy", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "dataZawarcia", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "dataZawarcia", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "pomiedzy_strona", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "pomiedzy_strona", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "pomiedzy", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "pomiedzy", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "obwieszczenie_ustep_pierwszy_dwukropek", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "obwieszczenie_ustep_pierwszy_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "ustep_pierwszy_kropka", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "ustep_pierwszy_dwukropek", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "zalacznikBinarny", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "zalacznikBinarny", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "czesc", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "czesc", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "ksiega", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "ksiega", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "tytul", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "tytul", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "dzial", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "dzial", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "rozdzial", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "rozdzial", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "oddzial", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "oddzial", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymskaWyzszegoRzedu", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "wielkaLiteraWyzszegoRzedu", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "par", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "art", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "zalacznikParagrafowyPustaLinia", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "zalacznikParagrafowyPustaLinia", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
             // BaseNextSymbol takes its target from a symbol rather than a fixed element name, and
             // NotCreateAttributes keeps this transition from creating attributes of its own, so
             // the type captured by the title's pattern is not duplicated or overwritten by the
             // following element.
-            next = new NextElement(NextElement.NextElementType.BaseNextSymbol, "typDokumentu",
-                StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.nextEnterElementOfElemAndBaseElemsOfElem, "typDokumentu",
+                StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             next.NotCreateAttributes = true;
             elem.AddNextElement(next);
 
             // Nested annexes and a following annex are registered at paragraph level, while the
             // other successors stay at OtherLevel.
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalacznik", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalacznik_zalacznika", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalaczniki_zalacznika", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "zalacznik_tytulParagrafowy_dalszaCzesc", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "zalacznik_tytulParagrafowy_dalszaCzesc", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
             // Only this final entry passes true, and it is the last in the list; the earlier, more
             // specific candidates are registered before it so that annex content is not taken for
             // one of the structural units above.
-            next = new NextElement(NextElement.NextElementType.Symbol, "trescZalacznikowa", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, true);
+            next = new NextElement(NextElement.NextElementType.newElement, "trescZalacznikowa", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
             elem.AddNextElement(next);
 
             // The title gets 12 points of space before and after, and the text is forced to upper
@@ -139,15 +127,15 @@ namespace LegislatorWord.Document.Main
             elem.SpaceBefore = 12;
             elem.SpaceAfter = 12;
             IRangeFormat rf = new RangeFormat(true, false);
-            rf.UpperCase = RangeFormat.UpperCaseType.UpperCase;
+            rf.UpperCase = RangeFormat.UpperCaseType.all;
             elem.FormatOfParagraph = rf;
             elem.DisplaySymbol = "tytuł załącznika par.";
 
             IParagraphRange pr = new ParagraphRange();
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.RegEx));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemText));
             // The tree shows the matched text followed by the base element symbol.
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.BaseElementSym));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             elem.TreeDisplayValue = pr;
 
             docType.AddStructureElement(elem);
@@ -160,60 +148,60 @@ namespace LegislatorWord.Document.Main
         {
             StructureElement elem = new StructureElement("zalacznik_tytulParagrafowy_dalszaCzesc", "tytuł załącznika", docType);
             elem.SemanticError = false;
-            elem.ElemType = StructureElement.StructureElementType.OptionalElement;
+            elem.ElemType = StructureElement.StructureElementType.value_simple;
 
             // The pattern accepts any non-empty text but is meant to exclude lines that open an
             // article or a paragraph, so those are not absorbed into the title.
-            elem.AddRegEx(new RegularExpression(dowolnyTekst_przynajmniejJedenZnak_bezArtPar, Paragraph_Alignment.AlignmentType.Left)); //1                        
+            elem.AddRegEx(new RegularExpression(dowolnyTekst_przynajmniejJedenZnak_bezArtPar, Paragraph_Alignment.AlignmentType.left)); //1                        
             elem.BaseElementSymbol = "zalacznik_tytul"; //3                
             //typ paragrafu
             // lewy
-                elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Left);
+                elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
 
             // Unlike the first title line, the continuation passes true for the binary annex
             // entry, so the two rules differ here and should not be aligned without checking how
             // the flag is read.
-            INextElement next = new NextElement(NextElement.NextElementType.Symbol, "zalacznikBinarny", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, true);
+            INextElement next = new NextElement(NextElement.NextElementType.newElement, "zalacznikBinarny", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.Symbol, "czesc", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "czesc", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.Symbol, "ksiega", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "ksiega", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.Symbol, "tytul", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "tytul", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.Symbol, "dzial", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "dzial", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.Symbol, "rozdzial", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "rozdzial", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.Symbol, "oddzial", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "oddzial", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.Symbol, "par", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "par", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.Symbol, "art", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.Symbol, "zalacznikParagrafowyPustaLinia", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "zalacznikParagrafowyPustaLinia", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
             // This is the only self-reference in the list and, like the content entry below it, it
             // passes true while the structural units above pass false.
-            next = new NextElement(NextElement.NextElementType.Symbol, "zalacznik_tytulParagrafowy_dalszaCzesc", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, true);
+            next = new NextElement(NextElement.NextElementType.newElement, "zalacznik_tytulParagrafowy_dalszaCzesc", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
             // A continuation may follow another continuation only under the NextElementIsEmpty
             // condition, so a multi-line title keeps chaining while the condition holds instead of
             // swallowing the body of the annex.
-            next.AddCondition(new Condition(Condition.ConditionType.NextElementIsEmpty));
+            next.AddCondition(new Condition(Condition.ConditionType.textIsNotEmpty));
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.Symbol, "trescZalacznikowa", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, true);
+            next = new NextElement(NextElement.NextElementType.newElement, "trescZalacznikowa", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
             elem.AddNextElement(next);
 
             elem.SpaceBefore = 12;
             elem.SpaceAfter = 12;
             IRangeFormat rf = new RangeFormat(true, false);
-            rf.UpperCase = RangeFormat.UpperCaseType.UpperCase;
+            rf.UpperCase = RangeFormat.UpperCaseType.all;
             elem.FormatOfParagraph = rf;
             elem.DisplaySymbol = "tytuł załącznika par";
 
             IParagraphRange pr = new ParagraphRange();
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.RegEx));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemText));
             elem.TreeDisplayValue = pr;
 
             docType.AddStructureElement(elem);
@@ -229,43 +217,43 @@ namespace LegislatorWord.Document.Main
         {
             StructureElement elem = new StructureElement("zalacznik_tytul", "tytuł załącznika", docType);
             elem.SemanticError = false;
-            elem.ElemType = StructureElement.StructureElementType.UniqueElement;
-            IRegExAttribute regExAtt = new RegExAttribute("zalacznik_typDokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.WholeAttributeRegEx));
+            elem.ElemType = StructureElement.StructureElementType.attr;
+            IRegExAttribute regExAtt = new RegExAttribute("zalacznik_typDokumentu", new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr));
 
-            elem.AddRegEx(new RegularExpression(tytulZalacznika, Paragraph_Alignment.AlignmentType.Left, regExAtt)); //1
+            elem.AddRegEx(new RegularExpression(tytulZalacznika, Paragraph_Alignment.AlignmentType.left, regExAtt)); //1
             //automatyczne wyciąganie wartości atrybutu z wyrażenia regularnego
-            IXmlConfig xmlConfig = new XmlConfig("tytul", XmlConfig.ValueTypes.RegularExpressionValue);
+            IXmlConfig xmlConfig = new XmlConfig("tytul", XmlConfig.ValueTypes.text);
             // The XmlConfig takes its value from the regular expression match, so the title text
             // and the document type are filled from the same line.
             elem.XmlConfigs.Add(xmlConfig); //2
 
             //typ paragrafu
             // lewy
-                elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Left);
+                elem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
 
-            INextElement next = new NextElement(NextElement.NextElementType.Symbol, "zalacznikBinarny", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            INextElement next = new NextElement(NextElement.NextElementType.newElement, "zalacznikBinarny", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.BaseNext, StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
                 // The generic BaseNext entry carries a NextElementIsEmpty condition; the explicit
                 // binary annex entry is registered before it.
-                next.AddCondition(new Condition(Condition.ConditionType.NextElementIsEmpty));
+                next.AddCondition(new Condition(Condition.ConditionType.textIsNotEmpty));
             elem.AddNextElement(next);
-            next = new NextElement(NextElement.NextElementType.Symbol, "zalacznikPustaLinia", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false);
+            next = new NextElement(NextElement.NextElementType.newElement, "zalacznikPustaLinia", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
             elem.AddNextElement(next);
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalacznik", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalacznik_zalacznika", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalaczniki_zalacznika", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            next = new NextElement(NextElement.NextElementType.Symbol, "trescZalacznikowa", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, true);
+            next = new NextElement(NextElement.NextElementType.newElement, "trescZalacznikowa", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
             elem.AddNextElement(next);
 
             elem.SpaceBefore = 12;
             elem.SpaceAfter = 12;
             IRangeFormat rf = new RangeFormat(true, false);
-            rf.UpperCase = RangeFormat.UpperCaseType.UpperCase;
+            rf.UpperCase = RangeFormat.UpperCaseType.all;
             elem.FormatOfParagraph = rf;
             // The tree prefixes the value with this label; the trailing space separates it from
             // the matched text.
@@ -273,8 +261,8 @@ namespace LegislatorWord.Document.Main
 
             IParagraphRange pr = new ParagraphRange();
             pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.RegEx));
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.BaseElementSym));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemText));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
             elem.TreeDisplayValue = pr;
 
             docType.AddStructureElement(elem);
@@ -288,7 +276,7 @@ namespace LegislatorWord.Document.Main
         {
             StructureElement elem = new StructureElement("zalacznikParagrafowyPustaLinia", "pusta linia", docType);
             elem.SemanticError = false;
-            elem.ElemType = StructureElement.StructureElementType.OptionalElement;
+            elem.ElemType = StructureElement.StructureElementType.value_simple;
             // WithoutFormatting is set so a blank line is recognised without alignment, spacing or
             // case checks; none of those are configured for this element.
             elem.WithoutFormatting = true;
@@ -303,18 +291,18 @@ namespace LegislatorWord.Document.Main
 
             elem.DisplaySymbol = "pusta linia";
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalacznik", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalacznik_zalacznika", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalaczniki_zalacznika", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
             // The extra true argument, passed only on the uzasadnienie entry in both blank-line
             // rules, sets it apart from the other paragraph-level successors.
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "uzasadnienie", StructureElement.Levels.Paragraph, true, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.up, true, StructureElement.CountingTypes.plus, false));
 
             IParagraphRange pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.RegEx));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemText));
 
             elem.TreeDisplayValue = pr;
 
@@ -329,32 +317,32 @@ namespace LegislatorWord.Document.Main
         {
             StructureElement elem = new StructureElement("zalacznikPustaLinia", "pusta linia", docType);
             elem.SemanticError = false;
-            elem.ElemType = StructureElement.StructureElementType.OptionalElement;
+            elem.ElemType = StructureElement.StructureElementType.value_simple;
             elem.WithoutFormatting = true;
             elem.AddRegEx(new RegularExpression(@"^\s*$")); //1            
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.BaseNext, StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalacznik", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalacznik_zalacznika", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "zalaczniki_zalacznika", StructureElement.Levels.Paragraph, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
 
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Symbol, "uzasadnienie", StructureElement.Levels.Paragraph, true, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.up, true, StructureElement.CountingTypes.plus, false));
 
             // A Text entry with an empty value is registered between the paragraph-level
             // successors and the annex content fallback; what it accepts depends on how
             // NextElement treats an empty text value.
-            elem.AddNextElement(new NextElement(NextElement.NextElementType.Text, "", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, false));
+            elem.AddNextElement(new NextElement(NextElement.NextElementType.nextEnterOfNodeBefore, "", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
-            INextElement next = new NextElement(NextElement.NextElementType.Symbol, "trescZalacznikowa", StructureElement.Levels.OtherLevel, StructureElement.CountingTypes.CountElement, true);
+            INextElement next = new NextElement(NextElement.NextElementType.newElement, "trescZalacznikowa", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
             elem.AddNextElement(next);
 
             elem.DisplaySymbol = "pusta linia";
 
             IParagraphRange pr = new ParagraphRange();
-            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.RegEx));
+            pr.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemText));
 
             elem.TreeDisplayValue = pr;
 

@@ -1,17 +1,9 @@
-using LegislatorWord.Commons.Commons;
-using LegislatorWord.Commons.Utils;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.Meltaza;
-using LegislatorWord.Parser;
-using LegislatorWord.Parser.Ustawa;
 using LegislatorWord.Xml;
 using System.Collections.Generic;
 using System.Linq;
 using NextElement = LegislatorWord.DocTree.Logic.NextElement;
-using Paragraph = LegislatorWord.DocTree.Logic.Paragraph.Paragraph;
-using LegislatorWord.Parser.WspolneElementyParserow;
-using LegislatorWord.Parser.WspolneElementyParserow.PodzialElement;
 
 namespace LegislatorWord.Document.Main
 {
@@ -25,7 +17,7 @@ namespace LegislatorWord.Document.Main
 
             var rstrElem = new StructureElement("zalaczniki_dataDokumentu", "zalaczniki - data dokumentu", docType)
             {
-                ElemType = StructureElement.StructureElementType.RecognitionError,
+                ElemType = StructureElement.StructureElementType.attr,
                 SemanticError = false,
                 AttachmentDocumentDate = true
             };
@@ -37,36 +29,36 @@ namespace LegislatorWord.Document.Main
             rstrElem.WithoutFormatting = true;
             rstrElem.NotFormatIfSyntacticError = true;
 
-            rstrElem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.Left);
+            rstrElem.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
             rstrElem.Paragraph_LeftIndent = new Paragraph_Indent();
             // The left indent is computed from the Precalcs_R text type rather than a fixed value.
-            rstrElem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.Precalcs_R));
+            rstrElem.Paragraph_LeftIndent.AddTextTypeIndent(new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent));
 
             // After the date line, the document may move to a new attachment, a binary attachment,
             // an attachment title, or free attachment content. Each of these is a separate
             // structural element.
-            INextElement nextElement = new NextElement(NextElement.NextElementType.Osobno, "zalacznik",
-                StructureElement.Levels.Structural);
+            INextElement nextElement = new NextElement(NextElement.NextElementType.newElement, "zalacznik",
+                StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             rstrElem.AddNextElement(nextElement);
 
-            nextElement = new NextElement(NextElement.NextElementType.Osobno, "zalacznikPustaLiniaPoZalaczniku",
-                StructureElement.Levels.Structural);
+            nextElement = new NextElement(NextElement.NextElementType.newElement, "zalacznikPustaLiniaPoZalaczniku",
+                StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             rstrElem.AddNextElement(nextElement);
 
-            nextElement = new NextElement(NextElement.NextElementType.Osobno, "zalacznikBinarny",
-                StructureElement.Levels.Structural);
+            nextElement = new NextElement(NextElement.NextElementType.newElement, "zalacznikBinarny",
+                StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             rstrElem.AddNextElement(nextElement);
 
-            nextElement = new NextElement(NextElement.NextElementType.Osobno, "zalacznik_tytulParagrafowy",
-                StructureElement.Levels.Structural);
+            nextElement = new NextElement(NextElement.NextElementType.newElement, "zalacznik_tytulParagrafowy",
+                StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             rstrElem.AddNextElement(nextElement);
 
-            nextElement = new NextElement(NextElement.NextElementType.Osobno, "zalacznik_tytul",
-                StructureElement.Levels.Structural);
+            nextElement = new NextElement(NextElement.NextElementType.newElement, "zalacznik_tytul",
+                StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             rstrElem.AddNextElement(nextElement);
 
-            nextElement = new NextElement(NextElement.NextElementType.Osobno, "trescZalacznikowa",
-                StructureElement.Levels.Structural);
+            nextElement = new NextElement(NextElement.NextElementType.newElement, "trescZalacznikowa",
+                StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             rstrElem.AddNextElement(nextElement);
 
             rstrElem.SpaceBefore = 9;
@@ -76,20 +68,20 @@ namespace LegislatorWord.Document.Main
             // the static " r.". The tree shows the text followed by the keywords.
             rstrElem.DisplaySymbol = "z dnia";
             IParagraphRange range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemText));
 
-            range.AddParElem(new ParagraphElement("data_dokumentu", " ", ParagraphElementType.ParElemType.Global_DocDate));
+            range.AddParElem(new ParagraphElement("data_dokumentu", " ", null, ParagraphElementType.ParElemType.textBeforeAttributeValuePlusAttributeValue));
 
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.StaticText, " r."));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.characters, " r."));
             range.Format = new RangeFormat();
             rstrElem.DocDisplayValue.Add(range);
 
             range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemText));
 
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Space, " "));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.charactersIfTextExists, " "));
 
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Keywords));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
             rstrElem.TreeDisplayValue = range;
 
             docType.AddStructureElement(rstrElem);
@@ -101,7 +93,7 @@ namespace LegislatorWord.Document.Main
         {
             var rstrElem = new StructureElement("zalacznikBinarny", "załącznik binarny", docType)
             {
-                ElemType = StructureElement.StructureElementType.Text,
+                ElemType = StructureElement.StructureElementType.value_simple,
                 SemanticError = false
             };
 
@@ -110,17 +102,17 @@ namespace LegislatorWord.Document.Main
             rstrElem.AddRegEx(new RegularExpression("^(?<TEXT>.*)$"));
             rstrElem.WithoutFormatting = true;
 
-            INextElement nextElement = new NextElement(NextElement.NextElementType.Osobno, "zalacznik",
-                StructureElement.Levels.Structural);
+            INextElement nextElement = new NextElement(NextElement.NextElementType.newElement, "zalacznik",
+                StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             rstrElem.AddNextElement(nextElement);
 
-            nextElement = new NextElement(NextElement.NextElementType.Osobno, "zalacznik_zalacznika",
-                StructureElement.Levels.Structural);
+            nextElement = new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika",
+                StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
             rstrElem.AddNextElement(nextElement);
 
             // The justification element may follow the attachment content. The extra true argument
             // is set only on this follower.
-            rstrElem.AddNextElement(new NextElement(NextElement.NextElementType.Osobno, "uzasadnienie", StructureElement.Levels.Structural, true));
+            rstrElem.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false));
 
 
             rstrElem.SpaceBefore = 9;
@@ -129,7 +121,7 @@ namespace LegislatorWord.Document.Main
             rstrElem.DisplaySymbol = "treść załącznika";
 
             IParagraphRange range = new ParagraphRange();
-            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.Text));
+            range.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemText));
             rstrElem.TreeDisplayValue = range;
 
             docType.AddStructureElement(rstrElem);
@@ -160,7 +152,7 @@ namespace LegislatorWord.Document.Main
             // An empty endchar means the quotation closes with only a quote character. Every quote
             // form in allChars is accepted as an equivalent ending.
             endchar = "";
-            var csec = new SpecialEndChar(Condition.ConditionType.JestKwalifikowany,
+            var csec = new SpecialEndChar(Condition.ConditionType.hasParentOfType,
                 "obwieszczenie_pktUstepuDrugiego", "”" + endchar, AddCharToStrings(endchar, allChars));
 
             // The except pattern stops this rule from firing on point, letter or tiret text that
@@ -168,8 +160,8 @@ namespace LegislatorWord.Document.Main
             csec.ExceptRegExText = punktLiteraTiretTextCudzyslowy_pojedynczyEndChar;
 
 
-            var nextElement = new NextElement(NextElement.NextElementType.Sekwencja,
-                "art_zm", StructureElement.Levels.Structural, StructureElement.CountingTypes.BezWymagan, true);
+            var nextElement = new NextElement(NextElement.NextElementType.nextEnterOfNodeBefore,
+                "art_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
 
             csec.AddNextElement(nextElement);
             // The ending with no punctuation treats ".", ";" and "," after the quote as errors.
@@ -178,11 +170,11 @@ namespace LegislatorWord.Document.Main
             csec.ErrorEndChars = GetErrorEndChars(new List<string>() { ".", ";", "," }, allChars);
             strElem.AddSpecialEndChar(csec);
 
-            csec = new SpecialEndChar(Condition.ConditionType.JakPoprzedzany, "podstawaPrawna", "”" + endchar, AddCharToStrings(endchar, allChars));
+            csec = new SpecialEndChar(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType, "podstawaPrawna", "”" + endchar, AddCharToStrings(endchar, allChars));
 
             csec.ExceptRegExText = punktLiteraTiretTextCudzyslowy_pojedynczyEndChar;
-            nextElement = new NextElement(NextElement.NextElementType.Sekwencja,
-                "art_zm", StructureElement.Levels.Structural, StructureElement.CountingTypes.BezWymagan, true);
+            nextElement = new NextElement(NextElement.NextElementType.nextEnterOfNodeBefore,
+                "art_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
 
             csec.AddNextElement(nextElement);
 
@@ -191,11 +183,11 @@ namespace LegislatorWord.Document.Main
 
             endchar = ".";
 
-            csec = new SpecialEndChar(Condition.ConditionType.JakPoprzedzany, "podstawaPrawna", "”" + endchar, AddCharToStrings(endchar, allChars));
+            csec = new SpecialEndChar(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType, "podstawaPrawna", "”" + endchar, AddCharToStrings(endchar, allChars));
 
             csec.ExceptRegExText = punktLiteraTiretTextCudzyslowy_pojedynczyEndChar;
-            nextElement = new NextElement(NextElement.NextElementType.Sekwencja,
-                "art_zm", StructureElement.Levels.Structural, StructureElement.CountingTypes.BezWymagan, true);
+            nextElement = new NextElement(NextElement.NextElementType.nextEnterOfNodeBefore,
+                "art_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
 
             csec.AddNextElement(nextElement);
             // For a "." ending, a bare quote, a different mark, or the mark doubled after the dot
@@ -209,7 +201,7 @@ namespace LegislatorWord.Document.Main
 
 
             endchar = ".";
-            csec = new SpecialEndChar(Condition.ConditionType.JakPoprzedzany, elementyZmieniajace_ArtPar,
+            csec = new SpecialEndChar(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType, elementyZmieniajace_ArtPar,
                 "”" + endchar,
                 AddCharToStrings(endchar, allChars));
 
@@ -217,55 +209,55 @@ namespace LegislatorWord.Document.Main
             // After a quotation ending with ".", the next element may be any higher-level unit.
             // The Roman-numeral and capital-letter units at the end are registered with false in
             // the last argument, unlike the others.
-            csec.AddNextElement(new NextElement(elementyNajwyzsze1, NextElement.NextElementType.RuchomeZWykazu, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("czesc", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("tytul", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("dzial", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, false));
-            csec.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, false));
+            csec.AddNextElement(new NextElement(elementyNajwyzsze1, NextElement.NextElementType.firstParentOfSymbol_startFromFirstWithoutStartChar, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("czesc", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("tytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("dzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("oddzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            csec.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
             csec.ErrorEndChars = GetErrorEndChars(new List<string>() { "", ";", ",", ";.", ",.", ".." }, allChars);
 
             strElem.AddSpecialEndChar(csec);
             endchar = ".";
-            csec = new SpecialEndChar(Condition.ConditionType.JakPoprzedzany,
+            csec = new SpecialEndChar(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType,
                 elementyZmieniajace1.Concat(elementyZmieniajace_Glowne).ToList(), "”" + endchar,
                 AddCharToStrings(endchar, allChars));
 
             csec.ExceptRegExText = punktLiteraTiretTextCudzyslowy_pojedynczyEndChar;
-            csec.AddNextElement(new NextElement(elementyNajwyzsze1, NextElement.NextElementType.RuchomeZWykazu, 0, StructureElement.Levels.Structural,
-                StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("czesc", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural,
-                StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural,
-                StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("tytul", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural,
-                StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("dzial", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural,
-                StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural,
-                StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
-            csec.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, false));
-            csec.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.Ruchome, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, false));
+            csec.AddNextElement(new NextElement(elementyNajwyzsze1, NextElement.NextElementType.firstParentOfSymbol_startFromFirstWithoutStartChar, 0, StructureElement.Levels.zero,
+                StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("czesc", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero,
+                StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("ksiega", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero,
+                StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("tytul", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero,
+                StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("dzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero,
+                StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("rozdzial", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero,
+                StructureElement.CountingTypes.plus, true));
+            csec.AddNextElement(new NextElement("cyfraRzymskaWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            csec.AddNextElement(new NextElement("wielkaLiteraWyzszegoRzedu", NextElement.NextElementType.elementFromUpLevel_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
             csec.ErrorEndChars = GetErrorEndChars(new List<string>() { "", ";", ",", ";.", ",.", ".." }, allChars);
 
             strElem.AddSpecialEndChar(csec);
 
             endchar = ";";
-            csec = new SpecialEndChar(Condition.ConditionType.JakPoprzedzany,
+            csec = new SpecialEndChar(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType,
                 elementyZmieniajace1.Concat(elementyZmieniajace_Glowne).ToList(), "”" + endchar,
                 AddCharToStrings(endchar, allChars));
 
             csec.ExceptRegExText = punktLiteraTiretTextCudzyslowy_pojedynczyEndChar;
-            nextElement = new NextElement(punkty1, NextElement.NextElementType.RuchomeZWykazu, 0,
-                StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, true);
+            nextElement = new NextElement(punkty1, NextElement.NextElementType.firstParentOfSymbol_startFromFirstWithoutStartChar, 0,
+                StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
             // A following point is allowed only when the quoting element is not one of the article
             // or paragraph amending elements. This keeps a ";" ending from continuing into points
             // of an article-level amendment.
-            nextElement.AddCondition(new Condition(Condition.ConditionType.NieJestWWykazie, elementyZmieniajace_ArtPar));
+            nextElement.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, elementyZmieniajace_ArtPar));
             csec.AddNextElement(nextElement);
             // For a ";" ending, a missing mark, "." or ",", or a doubled mark ending in ";" is an
             // error.
@@ -274,20 +266,20 @@ namespace LegislatorWord.Document.Main
             strElem.AddSpecialEndChar(csec);
 
             endchar = ",";
-            csec = new SpecialEndChar(Condition.ConditionType.JakPoprzedzany,
+            csec = new SpecialEndChar(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType,
                 elementyZmieniajace1.Concat(elementyZmieniajace_Glowne).ToList(), "”" + endchar,
                 AddCharToStrings(endchar, allChars));
 
             csec.ExceptRegExText = punktLiteraTiretTextCudzyslowy_pojedynczyEndChar;
             // A "," ending continues with a letter or a tiret, never with a point. The same
             // article and paragraph exclusion applies as for ";".
-            nextElement = new NextElement(litery1, NextElement.NextElementType.RuchomeZWykazu, 0,
-                StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, true);
-            nextElement.AddCondition(new Condition(Condition.ConditionType.NieJestWWykazie, elementyZmieniajace_ArtPar));
+            nextElement = new NextElement(litery1, NextElement.NextElementType.firstParentOfSymbol_startFromFirstWithoutStartChar, 0,
+                StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
+            nextElement.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, elementyZmieniajace_ArtPar));
             csec.AddNextElement(nextElement);
-            nextElement = new NextElement(tirety1, NextElement.NextElementType.RuchomeZWykazu, 0,
-                StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, true);
-            nextElement.AddCondition(new Condition(Condition.ConditionType.NieJestWWykazie, elementyZmieniajace_ArtPar));
+            nextElement = new NextElement(tirety1, NextElement.NextElementType.firstParentOfSymbol_startFromFirstWithoutStartChar, 0,
+                StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true);
+            nextElement.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, elementyZmieniajace_ArtPar));
             csec.AddNextElement(nextElement);
             // For a "," ending, a missing mark, ";" or ".", or a doubled mark ending in "," is an
             // error.
@@ -303,11 +295,11 @@ namespace LegislatorWord.Document.Main
             // quotation. An ending added after this loop would not get these two followers.
             foreach (var item in strElem.SpecialEndChars)
             {
-                nextElement = new NextElement(NextElement.NextElementType.Osobno,
-                        "pustaLiniaPoCytowaniu", StructureElement.Levels.Structural) { IsNotPossibleErrorElement = true };
+                nextElement = new NextElement(NextElement.NextElementType.newElement,
+                        "pustaLiniaPoCytowaniu", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false) { IsNotPossibleErrorElement = true };
                 item.AddNextElement(nextElement);
-                nextElement = new NextElement(NextElement.NextElementType.Osobno,
-                        "powinnoByc", StructureElement.Levels.Structural) { IsNotPossibleErrorElement = true };
+                nextElement = new NextElement(NextElement.NextElementType.newElement,
+                        "powinnoByc", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false) { IsNotPossibleErrorElement = true };
                 item.AddNextElement(nextElement);
             }
         }
@@ -408,7 +400,7 @@ namespace LegislatorWord.Document.Main
 
             AddListToList(".", out endchar, out endall);
 
-            SpecialEndChar csec = new SpecialEndChar(Condition.ConditionType.JakPoprzedzany,
+            SpecialEndChar csec = new SpecialEndChar(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType,
                 cytowania_obwieszczenie, endchar, endall);
 
             // The double-quote rules use the pattern for a doubled end character, so that
@@ -417,7 +409,7 @@ namespace LegislatorWord.Document.Main
 
             // Sequences are counted from the obwieszczenie quotation list, so the next element
             // continues the numbering inside the announcement.
-            csec.AddNextElement(new NextElement(elementyNajwyzsze1, cytowania_obwieszczenie, NextElement.NextElementType.SekwencjaZWykazu, 0, StructureElement.Levels.Structural, StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
+            csec.AddNextElement(new NextElement(elementyNajwyzsze1, cytowania_obwieszczenie, NextElement.NextElementType.firstParentOfSymbol_startFromParentOfType, 0, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
 
             strElem.AddSpecialEndChar(csec);
 
@@ -427,29 +419,29 @@ namespace LegislatorWord.Document.Main
 
             AddListToList(";", out endchar, out endall);
 
-            csec = new SpecialEndChar(Condition.ConditionType.JakPoprzedzany,
+            csec = new SpecialEndChar(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType,
                 cytowania_obwieszczenie, endchar, endall);
 
             csec.ExceptRegExText = punktLiteraTiretTextCudzyslowy_podwojnyEndChar;
 
             // A ";" after a double closing continues with a point of the second paragraph of the
             // announcement.
-            csec.AddNextElement(new NextElement(obwieszczenie_punktyUstepuDrugiego, cytowania_obwieszczenie, NextElement.NextElementType.SekwencjaZWykazu, 0, StructureElement.Levels.Structural,
-                StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
+            csec.AddNextElement(new NextElement(obwieszczenie_punktyUstepuDrugiego, cytowania_obwieszczenie, NextElement.NextElementType.firstParentOfSymbol_startFromParentOfType, 0, StructureElement.Levels.zero,
+                StructureElement.CountingTypes.plus, true));
 
             strElem.AddSpecialEndChar(csec);
 
 
             AddListToList(",", out endchar, out endall);
 
-            csec = new SpecialEndChar(Condition.ConditionType.JakPoprzedzany,
+            csec = new SpecialEndChar(Condition.ConditionType.hasParentOfType_Or_NodeBeforeIsOfType,
                 cytowania_obwieszczenie, endchar, endall);
 
             csec.ExceptRegExText = punktLiteraTiretTextCudzyslowy_podwojnyEndChar;
 
             // A "," after a double closing continues with an announcement letter.
-            csec.AddNextElement(new NextElement(obwieszczenie_litera, cytowania_obwieszczenie, NextElement.NextElementType.SekwencjaZWykazu, 0, StructureElement.Levels.Structural,
-                StructureElement.CountingTypes.WszystkieZPodwymaganiami, true));
+            csec.AddNextElement(new NextElement(obwieszczenie_litera, cytowania_obwieszczenie, NextElement.NextElementType.firstParentOfSymbol_startFromParentOfType, 0, StructureElement.Levels.zero,
+                StructureElement.CountingTypes.plus, true));
 
             strElem.AddSpecialEndChar(csec);
 

@@ -19,7 +19,7 @@ namespace LegislatorWord.Document.Main
                 "stwierdzenie nieważności",
                 docType);
             stwierdzenieNiewaznosci.SemanticError = false;
-            stwierdzenieNiewaznosci.ElemType = StructureElementType.Text;
+            stwierdzenieNiewaznosci.ElemType = StructureElementType.value_simple;
             // Like rozstrzygniecie, trescUzasadnienia and trescDoWiadomosci, this element is
             // marked WithoutFormatting. Formatting applies only when the element is created by
             // Enter.
@@ -30,25 +30,25 @@ namespace LegislatorWord.Document.Main
             // first element is then set to the fixed wording below.
             stwierdzenieNiewaznosci.AddRegEx(new RegularExpression(stwierdzamNiewaznosc));
             stwierdzenieNiewaznosci.NewValueOfFirstElement = "stwierdzam nieważność";
-            stwierdzenieNiewaznosci.Paragraph_Alignment = new Paragraph.Paragraph_Alignment(Paragraph.Paragraph_Alignment.AlignmentType.Justified);
+            stwierdzenieNiewaznosci.Paragraph_Alignment = new Paragraph.Paragraph_Alignment(Paragraph.Paragraph_Alignment.AlignmentType.justified);
             // The two follow-on rules differ in level and in the final flag. "uzasadnienie" is
             // offered at Paragraph level with false, and "rozstrzygniecie" at Element level with
             // true. Both use UpLevel1.
-            INextElement ne = new NextElement(true, NextElementType.Any, "uzasadnienie", Levels.Paragraph, CountingTypes.UpLevel1, false);
+            INextElement ne = new NextElement(true, NextElementType.newElement, "uzasadnienie", Levels.zero, CountingTypes.plus, false);
             stwierdzenieNiewaznosci.AddNextElement(ne);
-            ne = new NextElement(true, NextElementType.Any, "rozstrzygniecie", Levels.Element, CountingTypes.UpLevel1, true);
+            ne = new NextElement(true, NextElementType.newElement, "rozstrzygniecie", Levels.low, CountingTypes.plus, true);
             stwierdzenieNiewaznosci.AddNextElement(ne);
 
             stwierdzenieNiewaznosci.DisplaySymbol = "stwierdzam_niewaznosc";
             Paragraph.IParagraphRange r = new Paragraph.ParagraphRange();
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.ElementNumber));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.elemValue));
             // The display range for the element number is formatted with the first RangeFormat
             // flag set (true, false). The body elements below use (false, false).
             r.Format = new Paragraph.RangeFormat(true, false);
             stwierdzenieNiewaznosci.DocDisplayValue.Add(r);
 
             r = new Paragraph.ParagraphRange();
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.ElementText));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.elemText));
             stwierdzenieNiewaznosci.TreeDisplayValue = r;
 
             stwierdzenieNiewaznosci.SpaceBefore = 9;
@@ -67,34 +67,34 @@ namespace LegislatorWord.Document.Main
                 "uzasadnienie",
                 docType);
             uzasadnienie.SemanticError = false;
-            uzasadnienie.ElemType = StructureElementType.Text;
+            uzasadnienie.ElemType = StructureElementType.value_simple;
             // RootElement is set both on the structure element and on its XmlConfig. The same
             // pairing appears in DoWiadomosci, so keep the two in step when changing either.
             uzasadnienie.RootElement = true;
 
             uzasadnienie.AddRegEx(new RegularExpression(TestUtils.uzasadnienie));
             // The XML value type here is Element, while "do-wiadomosci" uses Paragraph.
-            IXmlConfig x = new XmlConfig("uzasadnienie", XmlConfig.ValueTypes.Element);
+            IXmlConfig x = new XmlConfig("uzasadnienie", XmlConfig.ValueTypes.text);
             x.RootElement = true;
             uzasadnienie.XmlConfigs.Add(x);
             uzasadnienie.NewValueOfFirstElement = "Uzasadnienie";
-            uzasadnienie.Paragraph_Alignment = new Paragraph.Paragraph_Alignment(Paragraph.Paragraph_Alignment.AlignmentType.Justified);
+            uzasadnienie.Paragraph_Alignment = new Paragraph.Paragraph_Alignment(Paragraph.Paragraph_Alignment.AlignmentType.justified);
             Paragraph.IRangeFormat firstelementFormat = new Paragraph.RangeFormat(true, false);
             // Only the beginning of the first element is upper-cased, giving the "Uzasadnienie"
             // heading. The body elements are forced to AllSmall.
-            firstelementFormat.UpperCase = Paragraph.RangeFormat.UpperCaseType.TheBeginning;
+            firstelementFormat.UpperCase = Paragraph.RangeFormat.UpperCaseType.firstLetter;
             uzasadnienie.FormatOfParagraph = firstelementFormat;
 
-            INextElement ne = new NextElement(NextElementType.Any, "trescUzasadnienia", Levels.Element, CountingTypes.UpLevel1, true);
+            INextElement ne = new NextElement(NextElementType.newElement, "trescUzasadnienia", Levels.low, CountingTypes.plus, true);
             uzasadnienie.AddNextElement(ne);
 
             uzasadnienie.DisplaySymbol = "uzasadnienie";
             Paragraph.IParagraphRange r = new Paragraph.ParagraphRange();
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.ElementNumber));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.elemValue));
             uzasadnienie.DocDisplayValue.Add(r);
 
             r = new Paragraph.ParagraphRange();
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.FirstElementText));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.elemDisplayValue));
             uzasadnienie.TreeDisplayValue = r;
 
             uzasadnienie.SpaceBefore = 9;
@@ -112,7 +112,7 @@ namespace LegislatorWord.Document.Main
                 "rozstrzygniecie",
                 "rozstrzygnięcie",
                 docType);
-            rozstrzygniecie.ElemType = StructureElementType.Text;
+            rozstrzygniecie.ElemType = StructureElementType.value_simple;
             rozstrzygniecie.SemanticError = false;
             rozstrzygniecie.WithoutFormatting = true;
             rozstrzygniecie.FormattingOnlyIfCreatedAsNextEnter = true;
@@ -122,13 +122,13 @@ namespace LegislatorWord.Document.Main
             // dowolnyTekst pattern. Their role comes from the follow-on rules that lead to them,
             // not from the pattern.
             rozstrzygniecie.AddRegEx(new RegularExpression(dowolnyTekst));
-            rozstrzygniecie.Paragraph_Alignment = new Paragraph.Paragraph_Alignment(Paragraph.Paragraph_Alignment.AlignmentType.Left);
-            INextElement ne = new NextElement(NextElementType.Any, "uzasadnienie", StructureElement.Levels.ParagraphElement, StructureElement.CountingTypes.UpLevel1, true);
+            rozstrzygniecie.Paragraph_Alignment = new Paragraph.Paragraph_Alignment(Paragraph.Paragraph_Alignment.AlignmentType.left);
+            INextElement ne = new NextElement(NextElementType.newElement, "uzasadnienie", StructureElement.Levels.up, StructureElement.CountingTypes.plus, true);
             // This rule is limited to Enter at the end of the document, so the "uzasadnienie" rule
             // only applies there. The BelowLevel rule added next has no such limit.
             ne.OnEnterOnlyIfEndOfDocument = true;
             rozstrzygniecie.AddNextElement(ne);
-            rozstrzygniecie.AddNextElement(new NextElement(NextElement.NextElementType.BelowLevel, StructureElement.Levels.Paragraph, StructureElement.CountingTypes.EqualsLevel, true));
+            rozstrzygniecie.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true));
             rozstrzygniecie.SpaceBefore = 9;
             rozstrzygniecie.Paragraph_LeftIndent = new Paragraph.Paragraph_Indent();
             // The first-line indent is a fixed 21.26, while trescUzasadnienia and the first
@@ -137,15 +137,15 @@ namespace LegislatorWord.Document.Main
 
             rozstrzygniecie.DisplaySymbol = "rozstrzygniecie";
             Paragraph.IParagraphRange r = new Paragraph.ParagraphRange();
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.ElementNumber));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.elemValue));
             r.Format = new Paragraph.RangeFormat(false, false);
             // The number range in the document display is forced to lower case.
-            r.Format.UpperCase = Paragraph.RangeFormat.UpperCaseType.AllSmall;
+            r.Format.UpperCase = Paragraph.RangeFormat.UpperCaseType.all;
             rozstrzygniecie.DocDisplayValue.Add(r);
 
             r = new Paragraph.ParagraphRange();
             // The tree shows the rule (TreeRule), not the element text.
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.TreeRule));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.first30characters));
             rozstrzygniecie.TreeDisplayValue = r;
 
             docType.AddStructureElement(rozstrzygniecie);
@@ -161,34 +161,34 @@ namespace LegislatorWord.Document.Main
                 "trescUzasadnienia",
                 "treść uzasadnienia",
                 docType);
-            trescUzasadnienia.ElemType = StructureElementType.Text;
+            trescUzasadnienia.ElemType = StructureElementType.value_simple;
             trescUzasadnienia.SemanticError = false;
             trescUzasadnienia.WithoutFormatting = true;
             trescUzasadnienia.AddRegEx(new RegularExpression(dowolnyTekst));
             trescUzasadnienia.FormattingOnlyIfCreatedAsNextEnter = true;
-            trescUzasadnienia.Paragraph_Alignment = new Paragraph.Paragraph_Alignment(Paragraph.Paragraph_Alignment.AlignmentType.Left);
+            trescUzasadnienia.Paragraph_Alignment = new Paragraph.Paragraph_Alignment(Paragraph.Paragraph_Alignment.AlignmentType.left);
             // Both "zalacznik" and "zalaczniki" are offered at the same level, so either annex
             // form can follow the justification body. The third rule allows a BelowLevel element
             // at Paragraph level. All three use false, unlike the follow-on rules of
             // rozstrzygniecie.
-            trescUzasadnienia.AddNextElement(new NextElement(NextElementType.Any, "zalacznik", StructureElement.Levels.ParagraphElement, StructureElement.CountingTypes.EqualsLevel, false));
-            trescUzasadnienia.AddNextElement(new NextElement(NextElementType.Any, "zalaczniki", StructureElement.Levels.ParagraphElement, StructureElement.CountingTypes.EqualsLevel, false));
-            trescUzasadnienia.AddNextElement(new NextElement(NextElement.NextElementType.BelowLevel, StructureElement.Levels.Paragraph, StructureElement.CountingTypes.EqualsLevel, false));
+            trescUzasadnienia.AddNextElement(new NextElement(NextElementType.newElement, "zalacznik", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            trescUzasadnienia.AddNextElement(new NextElement(NextElementType.newElement, "zalaczniki", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            trescUzasadnienia.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             trescUzasadnienia.SpaceBefore = 9;
             Paragraph.IRangeFormat trescUzasadnieniaFormat = new Paragraph.RangeFormat(false, false);
-            trescUzasadnieniaFormat.UpperCase = Paragraph.RangeFormat.UpperCaseType.AllSmall;
+            trescUzasadnieniaFormat.UpperCase = Paragraph.RangeFormat.UpperCaseType.all;
             trescUzasadnienia.FormatOfParagraph = trescUzasadnieniaFormat;
             trescUzasadnienia.Paragraph_LeftIndent = new Paragraph.Paragraph_Indent();
-            trescUzasadnienia.Paragraph_FirstLineIndent = new Paragraph.Paragraph_Indent(Paragraph.Paragraph_Indent.ParagraphIndentType.FirstLineDefault);
+            trescUzasadnienia.Paragraph_FirstLineIndent = new Paragraph.Paragraph_Indent(Paragraph.Paragraph_Indent.ParagraphIndentType.GlobalLeftIndent);
             trescUzasadnienia.DisplaySymbol = "tresc_uzasadnienia";
             Paragraph.IParagraphRange r = new Paragraph.ParagraphRange();
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.ElementNumber));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.elemValue));
             r.Format = new Paragraph.RangeFormat(false, false);
-            r.Format.UpperCase = Paragraph.RangeFormat.UpperCaseType.AllSmall;
+            r.Format.UpperCase = Paragraph.RangeFormat.UpperCaseType.all;
             trescUzasadnienia.DocDisplayValue.Add(r);
 
             r = new Paragraph.ParagraphRange();
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.TreeRule));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.first30characters));
             trescUzasadnienia.TreeDisplayValue = r;
 
             docType.AddStructureElement(trescUzasadnienia);
@@ -206,22 +206,22 @@ namespace LegislatorWord.Document.Main
                 docType);
             doWiadomosci.SemanticError = false;
             // This is the only element in the file typed as Unit, not Text.
-            doWiadomosci.ElemType = StructureElementType.Unit;
+            doWiadomosci.ElemType = StructureElementType.unitText;
             doWiadomosci.RootElement = true;
             doWiadomosci.AddRegEx(new RegularExpression(TestUtils.doWiadomosci));
-            IXmlConfig x = new XmlConfig("do-wiadomosci", XmlConfig.ValueTypes.Paragraph);
+            IXmlConfig x = new XmlConfig("do-wiadomosci", XmlConfig.ValueTypes.formattedText);
             x.RootElement = true;
             doWiadomosci.XmlConfigs.Add(x);
             // Only "trescDoWiadomosci" follows this heading, one level up, and it uses the same
             // Element/UpLevel1/true rule as uzasadnienie to trescUzasadnienia.
-            INextElement ne = new NextElement(NextElementType.Any, "trescDoWiadomosci", Levels.Element, CountingTypes.UpLevel1, true);
+            INextElement ne = new NextElement(NextElementType.newElement, "trescDoWiadomosci", Levels.low, CountingTypes.plus, true);
             doWiadomosci.AddNextElement(ne);
             doWiadomosci.DisplaySymbol = "do wiadomości";
             Paragraph.IParagraphRange r = new Paragraph.ParagraphRange();
 
             r = new Paragraph.ParagraphRange();
             // The tree shows the element's text. This element adds no document display range.
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.ElementText));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.elemText));
             doWiadomosci.TreeDisplayValue = r;
             docType.AddStructureElement(doWiadomosci);
         }
@@ -236,22 +236,22 @@ namespace LegislatorWord.Document.Main
                 "trescDoWiadomosci",
                 "treść do wiadomości",
                 docType);
-            trescDoWiadomosci.ElemType = StructureElementType.Text;
+            trescDoWiadomosci.ElemType = StructureElementType.value_simple;
             trescDoWiadomosci.SemanticError = false;
             trescDoWiadomosci.WithoutFormatting = true;
             trescDoWiadomosci.AddRegEx(new RegularExpression(dowolnyTekst));
-            trescDoWiadomosci.Paragraph_Alignment = new Paragraph.Paragraph_Alignment(Paragraph.Paragraph_Alignment.AlignmentType.Left);
+            trescDoWiadomosci.Paragraph_Alignment = new Paragraph.Paragraph_Alignment(Paragraph.Paragraph_Alignment.AlignmentType.left);
             // These follow-on rules match those of trescUzasadnienia, so the body of the notes can
             // also be followed by annexes.
-            trescDoWiadomosci.AddNextElement(new NextElement(NextElementType.Any, "zalacznik", StructureElement.Levels.ParagraphElement, StructureElement.CountingTypes.EqualsLevel, false));
-            trescDoWiadomosci.AddNextElement(new NextElement(NextElementType.Any, "zalaczniki", StructureElement.Levels.ParagraphElement, StructureElement.CountingTypes.EqualsLevel, false));
-            trescDoWiadomosci.AddNextElement(new NextElement(NextElement.NextElementType.BelowLevel, StructureElement.Levels.Paragraph, StructureElement.CountingTypes.EqualsLevel, false));
+            trescDoWiadomosci.AddNextElement(new NextElement(NextElementType.newElement, "zalacznik", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            trescDoWiadomosci.AddNextElement(new NextElement(NextElementType.newElement, "zalaczniki", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
+            trescDoWiadomosci.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             trescDoWiadomosci.SpaceBefore = 9;
 
             Paragraph.IParagraphRange r = new Paragraph.ParagraphRange();
 
             r = new Paragraph.ParagraphRange();
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.TreeRule));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.first30characters));
             trescDoWiadomosci.TreeDisplayValue = r;
 
             docType.AddStructureElement(trescDoWiadomosci);
@@ -278,7 +278,7 @@ namespace LegislatorWord.Document.Main
             ustep_pierwszy.AddRegEx(new RegularExpression(ustep_pierwszy_value + @"(?<TEXT>Na\s*podstawie\s*art.*[^:])\s*$", true));
             ustep_pierwszy.IsUnit = true;
             ustep_pierwszy.XmlConfig_BaseElementSymbol = "ustep_kropka";
-            ustep_pierwszy.NumberingType = NumberingTypes.Default;
+            ustep_pierwszy.NumberingType = NumberingTypes.CyfraArabska;
             // Child numbering is registered for "pkt" only, matching the "obwieszczenie_pkt"
             // follow-on element.
             ustep_pierwszy.NumberingChildsSymbols = new List<string> { "pkt" };
@@ -289,7 +289,7 @@ namespace LegislatorWord.Document.Main
             // The end character is a colon, the same as the first pattern's required ending,
             // because the paragraph introduces the list of points that follows.
             ustep_pierwszy.EndChar = ":";
-            ustep_pierwszy.NumberingType = NumberingTypes.Default;
+            ustep_pierwszy.NumberingType = NumberingTypes.CyfraArabska;
 
             // The disable-on-enter condition is added after the patterns and numbering settings
             // are in place, and before the display ranges are built.
@@ -297,14 +297,14 @@ namespace LegislatorWord.Document.Main
 
             ustep_pierwszy.DisplaySymbol = "Ust";
             Paragraph.IParagraphRange r = new Paragraph.ParagraphRange();
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.ElementNumber));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.elemValue));
             // The document display is built from ranges in order: the number followed by a period,
             // then textAfterValaue, then the preset paragraph text.
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.SimpleCharacter, "."));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.characters, "."));
             r.Format = new Paragraph.RangeFormat(false, false);
             ustep_pierwszy.DocDisplayValue.Add(r);
             r = new Paragraph.ParagraphRange();
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.SimpleCharacter, textAfterValaue));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.characters, textAfterValaue));
             r.Format = new Paragraph.RangeFormat(false, false);
             ustep_pierwszy.DocDisplayValue.Add(r);
             r = new Paragraph.ParagraphRange();
@@ -315,20 +315,20 @@ namespace LegislatorWord.Document.Main
             string firstParagraph = "Na podstawie art. 16 ...... ustawy z dnia 20 lipca 2000 r. o ogłaszaniu aktów normatywnych i niektórych innych aktów prawnych" +
                 " (Dz. U. z 2011 r. Nr 197, poz. 1172 i Nr 232, poz. 1378) ogłasza się w załączniku do niniejszego obwieszczenia jednolity tekst" +
                 " ........, z uwzględnieniem zmian wprowadzonych:";
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.ParagraphText, firstParagraph));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.charactersIfTextNotExists, firstParagraph));
             r.Format = new Paragraph.RangeFormat(false, false);
             ustep_pierwszy.DocDisplayValue.Add(r);
 
             ustep_pierwszy.Paragraph_LeftIndent = new Paragraph.Paragraph_Indent();
-            ustep_pierwszy.Paragraph_FirstLineIndent = new Paragraph.Paragraph_Indent(Paragraph.Paragraph_Indent.ParagraphIndentType.FirstLineDefault);
+            ustep_pierwszy.Paragraph_FirstLineIndent = new Paragraph.Paragraph_Indent(Paragraph.Paragraph_Indent.ParagraphIndentType.GlobalLeftIndent);
 
             // This is the only next-element rule in the file built with a sixth argument (true).
             // Keep that argument if the target "obwieszczenie_pkt" or its level is changed.
             ustep_pierwszy.AddNextElement(new NextElement(
-                NextElementType.Any,
+                NextElementType.newElement,
                 "obwieszczenie_pkt",
-                StructureElement.Levels.Element,
-                StructureElement.CountingTypes.UpLevel1,
+                StructureElement.Levels.low,
+                StructureElement.CountingTypes.plus,
                 true,
                 true
                 ));
@@ -336,20 +336,20 @@ namespace LegislatorWord.Document.Main
 
             r = new Paragraph.ParagraphRange();
             // After the text, only the paragraph formatting level is displayed.
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.ParagraphFormattingLevel));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.elemDisplaySymbol));
             ustep_pierwszy.DocDisplayTextAfterText.Add(r);
 
             r = new Paragraph.ParagraphRange();
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.ElementText));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.elemText));
             // A single space keeps the text and the number apart in the tree, for example "ustep"
             // followed by the number.
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.SimpleCharacter, " "));
-            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.ElementNumber));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.characters, " "));
+            r.AddParElem(new Paragraph.ParagraphElement(Paragraph.ParagraphElementType.ParElemType.elemValue));
             ustep_pierwszy.TreeDisplayValue = r;
             // A RangeFormat built without arguments and set to AllSmall is applied to the
             // element's text.
             Paragraph.IRangeFormat firstElementFormat = new Paragraph.RangeFormat();
-            firstElementFormat.UpperCase = Paragraph.RangeFormat.UpperCaseType.AllSmall;
+            firstElementFormat.UpperCase = Paragraph.RangeFormat.UpperCaseType.all;
             ustep_pierwszy.FormatOfText = firstElementFormat;
             docType.AddStructureElement(ustep_pierwszy);
         }

@@ -19,15 +19,10 @@ using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Legislator.Common.Helpers;
-using LegislatorWord.DocTree.Misc;
 using LegislatorWord.Configuration;
-using LegislatorWord.DocTree.Logic.Super;
 using LegislatorWord.Document.Main;
-using LegislatorWord.DocTree.Logic.StructureElement;
-using LegislatorWord.VolumeNumbersConversion.Common;
+using static LegislatorWord.DocTree.Logic.StructureElement;
 using LegislatorWord.Document.UserControls.Views;
-using LegislatorWord.Document.SuperStructure;
 
 namespace LegislatorWord.Document.UserControls {
 	public partial class LTree : UserControl, ILTreeView {

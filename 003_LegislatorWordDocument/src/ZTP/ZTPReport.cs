@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Errors;
 using LegislatorWord.DocTree.Logic;
-using LegislatorWord.Document.AsposeUtils;
+using static XmlParser.AposeUtils.AsposeUtils;
 using LegislatorWord.Document.Properties;
 using AP = Aspose.Words.Paragraph;
 using AR = Aspose.Words.Run;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Logic.DraftLaw_SubParagraphParts;
 using System.Xml.Serialization;
 
 namespace LegislatorWord.DocTree.Logic

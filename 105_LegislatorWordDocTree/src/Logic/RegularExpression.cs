@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using LegislatorWord.DocTree.Logic.RegulatedText;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using Microsoft.Office.Interop.Word;
 using LegislatorWord.DocTree.Utils;

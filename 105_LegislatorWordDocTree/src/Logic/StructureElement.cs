@@ -1,6 +1,4 @@
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Logic.Paragraph.Conditions;
-using LegislatorWord.DocTree.Logic.Value;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using AttributeAttribute = LegislatorWord.DocTree.Logic.Attribute;
 using CommonShared.Extensions;
 using LegislatorWord.Document.Main.Providers.Interfaces;
 using LegislatorWord.Document.UserControls;
@@ -7,7 +6,6 @@ using System.Windows.Forms;
 using LegislatorWord.Document.Main.Models;
 using System;
 using AttrValue = LegislatorWord.Document.Main.Enumerations.BooleanValues;
-using CommonShared.Forms;
 
 namespace LegislatorWord.Document.Main.Attributes
 {

@@ -3,7 +3,6 @@ using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using LegislatorWord.Document.Forms;
 using LegislatorWord.Document.Main.Comparer;
-using LegislatorWord.Document.Main.Service;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Range = Microsoft.Office.Interop.Word.Range;
-using LegislatorWord.Document.EditorFunctionality;
 
 namespace LegislatorWord.Document.Main.Providers
 {

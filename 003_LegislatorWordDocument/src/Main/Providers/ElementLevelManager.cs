@@ -1,5 +1,3 @@
-using LegislatorTypesConverter;
-using LegislatorWord.Base;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.Document.UserControls.Views;

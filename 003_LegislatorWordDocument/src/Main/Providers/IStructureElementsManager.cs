@@ -3,7 +3,7 @@ using LegislatorWord.Document.UserSettings;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Logic.StructureElement;
+using static LegislatorWord.DocTree.Logic.StructureElement;
 
 namespace LegislatorWord.Document.Main.Providers
 {

@@ -2,7 +2,7 @@ using LegislatorWord.Document.Main.Models;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Logic.StructureElement;
+using static LegislatorWord.DocTree.Logic.StructureElement;
 using System;
 using System.Collections.Generic;
 using System.Linq;

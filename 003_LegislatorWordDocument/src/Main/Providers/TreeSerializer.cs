@@ -1,10 +1,8 @@
 using CommonShared.Extensions;
 using LegislatorWord.Common.Xml;
-using LegislatorWord.Document.Main.DAL.Readers;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.TreeElem;
 using LegislatorWord.Xml;
-using LegislatorWord.Xml.Xml;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Word;
 using System;

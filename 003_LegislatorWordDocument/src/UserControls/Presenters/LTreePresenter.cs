@@ -1,12 +1,9 @@
 using LegislatorWord.Document.Main;
-using LegislatorWord.Document.Template;
 using LegislatorWord.Document.UserControls.Views;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using LegislatorWord.DocTree.Utils;
-using LegislatorWord.DocTree.Wrappers;
 using LegislatorWord.Common;
-using LegislatorWord.Common.Paragrafy;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -4,7 +4,6 @@ using LegislatorWord.Common.Extensions;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Logic.Table;
 using LegislatorWord.Templates;
 using Microsoft.Office.Interop.Word;
 using System;
@@ -16,7 +15,6 @@ using Solmeren.Common;
 using Solmeren.Common.Interfeces;
 using CommonShared.Extensions;
 using async = Solmeren.Common;
-using LegislatorWord.DocTree.Logic.Interfaces;
 
 namespace LegislatorWord.Xml
 {

@@ -4,15 +4,10 @@ using VELVENEX.Editor.Plugins.Core.Controllers.ViewHelpers;
 using VELVENEX.Editor.Plugins.Core.Document;
 using VELVENEX.Editor.Plugins.Core.Document.ElemController;
 using VELVENEX.Editor.Plugins.Core.Forms.PathForm;
-using LegislatorWord.Common.Logic;
-using LegislatorWord.Common.Unsortered;
 using LegislatorWord.Configuration;
-using LegislatorWord.Configuration.CounterExtension;
 using LegislatorWord.DocTree;
-using LegislatorWord.DocTree.Extensions;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Logic.Styles;
 using LegislatorWord.Templates;
 using Microsoft.Office.Interop.Word;
 using System;
@@ -606,14 +601,14 @@ namespace LegislatorWord.Xml
 									el.Add(content);
 								}
 							}
-							else if (conf.ValueType == XmlConfig.ValueTypes.Table)
+							else if (conf.ValueType == XmlConfig.ValueTypes.firstChildFormattedText)
 							{
 								// A child without its own XML config is written as this node's
 								// text. The child is then marked so it is not exported a second
 								// time.
 								if (node.Child is not null && node.Child.Key.StructureElem.GetXmlConfig().Count == 0)
 								{
-									el.Add(GetContent(xml, XmlConfig.ValueTypes.Text,
+									el.Add(GetContent(xml, XmlConfig.ValueTypes.text,
 										node.Child.Key.GetRangeOfText(), sections, node.ParagraphNumberInWord, null));
 									childOfNodeSavedAsNodeText = true;
 									el.Attribute("wyrownanie").Value = "wyjustowane";

@@ -1,12 +1,8 @@
 using Solmeren.Common;
-using Solmeren.Common.Dev;
-using Solmeren.Exceptions;
 using Solmeren.Extensions;
 using Solmeren.WindowsForms.Splash;
-using LegislatorWord.Configuration.Properties;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.Templates.Document;
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Collections.Generic;
@@ -15,18 +11,11 @@ using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using System.Linq;
-using LegislatorWord.Templates.Xml.Logic;
-using LegislatorWord.Common.Controllers;
 using CommonShared;
-using LegislatorWord.DocTree.StructureElement;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.Common;
 using LegislatorWord.Configuration;
-using LegislatorWord.Xml.XMLS.Base.Elements;
-using LegislatorWord.Xml.XMLS.Base.Properties;
-using LegislatorWord.Xml.XMLS.Base.Logic;
 using System.Windows.Forms;
-using LegislatorWord.Configuration.ConfigurationSob;
 
 namespace LegislatorWord.Xml
 {

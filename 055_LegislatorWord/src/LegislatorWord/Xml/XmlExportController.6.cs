@@ -371,7 +371,7 @@ namespace LegislatorWord.Xml
 				{
 						switch (valueType)
 						{
-							case LegislatorWord.DocTree.Logic.XmlConfig.ValueTypes.ElementValue:
+							case LegislatorWord.DocTree.Logic.XmlConfig.ValueTypes.text:
 								if (range.Text != null)
 								{
 									// Plain-value elements keep the raw range text after
@@ -380,7 +380,7 @@ namespace LegislatorWord.Xml
 									content = new Object[] {new XText(StripNonValidXMLCharacters(range.Text))};
 								}
 								break;
-							case LegislatorWord.DocTree.Logic.XmlConfig.ValueTypes.ElementList:
+							case LegislatorWord.DocTree.Logic.XmlConfig.ValueTypes.formattedText:
 								if (range.Text != null)
 								{
 									content = GetContentOfRange(xml, range, sections, paragraphNrInWord, rangeXmlFromWord);

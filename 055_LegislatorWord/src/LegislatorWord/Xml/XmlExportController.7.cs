@@ -10,7 +10,7 @@ using Word = Microsoft.Office.Interop.Word;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using LegislatorWord.DocTree;
-using LegislatorWord.DocTree.Logic.XmlAttribute;
+using static LegislatorWord.DocTree.Logic.XmlAttribute;
 
 using CommonShared;
 

@@ -6,12 +6,10 @@ using System.Net.Cache;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
-using Solmeren.Common.Interfeces.LegalActGeneration;
 using VELVENEX.Editor.Plugins.Core.API.Controllers;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Templates;
 using LegislatorWord.Common;
 using LegislatorWord.Common.Xml;
 using LegislatorWord.Templates;
@@ -22,7 +20,7 @@ using LegislatorWord.Common.Configuration;
 using Solmeren.WindowsForms.Splash;
 using VELVENEX.Editor.Plugins.Core.API;
 using System.Windows;
-using LegislatorWord.DocTree.Logic.XmlConfig;
+using static LegislatorWord.DocTree.Logic.XmlConfig;
 using Solmeren.Common.Interfeces;
 
 namespace LegislatorWord.Xml
@@ -270,7 +268,7 @@ namespace LegislatorWord.Xml
                 XElement retval = new XElement(N("akapit"));
 
                 var formatting = GetParagraphXmlFromWord(paragraphNrInWord);
-                retval.Add(GetContent(xml, ValueTypes.TekstJednolity, range, sections, paragraphNrInWord, formatting),
+                retval.Add(GetContent(xml, ValueTypes.formattedText, range, sections, paragraphNrInWord, formatting),
                     new XAttribute("akapit_nr", paragraphNrInWord),
                     new XAttribute("wyrownanie", GetAlignment(range))
                    );

@@ -10,15 +10,11 @@ using System.Xml.XPath;
 using Solmeren.WindowsForms.Splash;
 using LegislatorWord.Common.Extensions;
 using LegislatorWord.DocTree;
-using LegislatorWord.DocTree.ChartDocument;
 using LegislatorWord.DocTree.ENadzorDocument;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Logic.Text;
 using LegislatorWord.Templates;
-using LegislatorWord.Templates.Shared;
 using Microsoft.Office.Interop.Word;
-using Microsoft.Office.Interop.Word.Extensions;
 using Paragraph = Microsoft.Office.Interop.Word.Paragraph;
 using Table = Microsoft.Office.Interop.Word.Table;
 

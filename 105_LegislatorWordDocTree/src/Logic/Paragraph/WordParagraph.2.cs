@@ -1,12 +1,5 @@
-using Solmeren.Common.Script;
-using Solmeren.Common.Text;
 using CommonShared;
-using LegislatorWord.DocTree.Aop;
-using LegislatorWord.DocTree.Logic.Laws;
-using LegislatorWord.DocTree.Logic.Settings;
 using LegislatorWord.DocTree.TreeElem;
-using LegislatorWord.DocTree.Utilities;
-using LegislatorWord.DocTree.Word;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

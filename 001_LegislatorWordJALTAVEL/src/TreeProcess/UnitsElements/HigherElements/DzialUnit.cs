@@ -1,5 +1,4 @@
 using LegislatorWord.JALTAVEL.Extensions;
-using LegislatorWord.JALTAVEL.TreeProcess.UnitsElements.ActUnitElements;
 
 namespace LegislatorWord.JALTAVEL.TreeProcess.UnitsElements.HigherElements
 {
