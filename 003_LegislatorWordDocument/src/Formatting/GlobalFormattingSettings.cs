@@ -55,7 +55,7 @@ namespace LegislatorWord.Document.Formatting
             {
                 if (Formatting_Settings == null)
                 {
-                    return DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.Justified;
+                    return DocTree.Logic.Paragraph.Paragraph_Alignment.AlignmentType.justified;
                 }
                 return Formatting_Settings.DocumentSettings.Alignment;
             }
@@ -69,7 +69,7 @@ namespace LegislatorWord.Document.Formatting
                 {
                     // A new instance is returned on each call without settings, so results are not
                     // shared.
-                    return new Paragraph_LineSpacingRule(Paragraph_LineSpacingRule.SpacingType.Single);
+                    return new Paragraph_LineSpacingRule(Paragraph_LineSpacingRule.SpacingType.One);
                 }
                 return Formatting_Settings.DocumentSettings.LineSpacing;
             }

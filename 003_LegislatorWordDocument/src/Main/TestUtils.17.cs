@@ -106,14 +106,14 @@ namespace LegislatorWord.Document.Main
             INextElement ustep_pierwszy_dwukropek = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
             ustep_pierwszy_dwukropek.ErrorDescription = "Scal artykuł i ustęp pierwszy w jedną jednostkę.";
             ustep_pierwszy_dwukropek.ErrorType = ErrorType.structure;
-            ustep_pierwszy_dwukropek.ErrorKind = ErrorKind.structure_incorrectUnit;
+            ustep_pierwszy_dwukropek.ErrorKind = ErrorKind.structure_parUstep;
             // These are added as syntactic errors, not plain successors: an article followed
             // straight by a first section is reported as an ordering error telling the user to
             // merge them into one unit.
             article.AddNextElementWithSyntacticError(ustep_pierwszy_dwukropek);
             INextElement ustep_pierwszy_kropka = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false);
             ustep_pierwszy_kropka.ErrorDescription = "Scal artykuł i ustęp pierwszy w jedną jednostkę.";
-            ustep_pierwszy_kropka.ErrorKind = ErrorKind.structure_incorrectUnit;
+            ustep_pierwszy_kropka.ErrorKind = ErrorKind.structure_parUstep;
             ustep_pierwszy_kropka.ErrorType = ErrorType.structure;
             // Same rule as the colon variant, for a first section that ends in a full stop.
             article.AddNextElementWithSyntacticError(ustep_pierwszy_kropka);

@@ -165,14 +165,14 @@ namespace LegislatorWord.Document.Main
             INextElement next = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false);//paragraf::paragraf-ustep_pierwszy_dwukropek
             next.ErrorDescription = "Scal paragraf i ustęp pierwszy w jedną jednostkę.";
             next.ErrorType = ErrorType.structure;
-            next.ErrorKind = ErrorKind.structure_incorrectUnit;
+            next.ErrorKind = ErrorKind.structure_parUstep;
             paragraf.AddNextElementWithSyntacticError(next);
 
             // This is the full-stop counterpart of the entry above. It carries the same message
             // and the same error classification.
             next = new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false);//paragraf::paragraf-ustep_pierwszy_kropka
             next.ErrorDescription = "Scal paragraf i ustęp pierwszy w jedną jednostkę.";
-            next.ErrorKind = ErrorKind.structure_incorrectUnit;
+            next.ErrorKind = ErrorKind.structure_parUstep;
             next.ErrorType = ErrorType.structure;
             paragraf.AddNextElementWithSyntacticError(next);
 

@@ -513,24 +513,24 @@ namespace LegislatorWord.Document.Main
                 Formatting_Settings.LoadSettings_Oddzial(sEl);
                 Formatting_Settings.LoadSettings_OddzialTytul(GetStructureElement(DocumentGroup, "oddzial_tytul"), sEl);
 
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "art"), Formatting_ElementStructure.ElementTypes.ART);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "par"), Formatting_ElementStructure.ElementTypes.PAR);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "ustep_kropka"), Formatting_ElementStructure.ElementTypes.USTEP);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_ustep_pierwszy_dwukropek"), Formatting_ElementStructure.ElementTypes.USTEP);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_ustep_drugi_dwukropek"), Formatting_ElementStructure.ElementTypes.USTEP);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "pkt"), Formatting_ElementStructure.ElementTypes.PKT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pktUstepuDrugiego"), Formatting_ElementStructure.ElementTypes.PKT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pkt"), Formatting_ElementStructure.ElementTypes.PKT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pkt_stanPrawny"), Formatting_ElementStructure.ElementTypes.PKT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "lit"), Formatting_ElementStructure.ElementTypes.LIT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_lit"), Formatting_ElementStructure.ElementTypes.LIT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "tiret"), Formatting_ElementStructure.ElementTypes.TIRET);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "art"), Formatting_ElementStructure.ElementTypes.artykul);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "par"), Formatting_ElementStructure.ElementTypes.paragraf);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "ustep_kropka"), Formatting_ElementStructure.ElementTypes.ustep);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_ustep_pierwszy_dwukropek"), Formatting_ElementStructure.ElementTypes.ustep);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_ustep_drugi_dwukropek"), Formatting_ElementStructure.ElementTypes.ustep);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "pkt"), Formatting_ElementStructure.ElementTypes.punkt);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pktUstepuDrugiego"), Formatting_ElementStructure.ElementTypes.punkt);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pkt"), Formatting_ElementStructure.ElementTypes.punkt);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pkt_stanPrawny"), Formatting_ElementStructure.ElementTypes.punkt);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "lit"), Formatting_ElementStructure.ElementTypes.litera);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_lit"), Formatting_ElementStructure.ElementTypes.litera);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "tiret"), Formatting_ElementStructure.ElementTypes.tiret);
 
                 // Sets bolding for the combined forms where the first paragraph or section sits in
                 // the same line as its article or paragraph.
-                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "art_par_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.ART, Formatting_ElementStructure.ElementTypes.PAR);
-                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "art_ustep_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.ART, Formatting_ElementStructure.ElementTypes.USTEP);
-                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "par_ustep_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.PAR, Formatting_ElementStructure.ElementTypes.USTEP);
+                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "art_par_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.artykul, Formatting_ElementStructure.ElementTypes.paragraf);
+                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "art_ustep_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.artykul, Formatting_ElementStructure.ElementTypes.ustep);
+                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "par_ustep_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.paragraf, Formatting_ElementStructure.ElementTypes.ustep);
 
                 GlobalFormattingSettings.Formatting_Settings = Formatting_Settings;
             }
@@ -583,7 +583,7 @@ namespace LegislatorWord.Document.Main
                     bool breakO = false;
                     foreach (var cond in attachment.DisableOnEnterConditions)
                     {
-                        if (cond.Type == Condition.ConditionType.not_do_next_enter)
+                        if (cond.Type == Condition.ConditionType.disableNextEnter)
                         {
                             breakO = true;
                             break;
@@ -591,14 +591,14 @@ namespace LegislatorWord.Document.Main
                     }
                     if (!breakO)
                     {
-                        attachment.DisableOnEnterConditions.Add(new LegislatorWord.DocTree.Logic.Condition(Condition.ConditionType.not_do_next_enter));
+                        attachment.DisableOnEnterConditions.Add(new LegislatorWord.DocTree.Logic.Condition(Condition.ConditionType.disableNextEnter));
                     }
                 }
                 else
                 {
                     if (attachment.Symbol == "zalacznik" || attachment.Symbol == "zalaczniki")
                     {
-                        attachment.BreakBefore = breakBefore ? WordParagraph.BreakType.page : WordParagraph.BreakType.none;
+                        attachment.BreakBefore = breakBefore ? WordParagraph.BreakType.sectionBreakNextPage : WordParagraph.BreakType.none;
                     }
                     bool removed = false;
                     while (!removed)
@@ -606,7 +606,7 @@ namespace LegislatorWord.Document.Main
                         ICondition toRemove = null;
                         foreach (var cond in attachment.DisableOnEnterConditions)
                         {
-                            if (cond.Type == Condition.ConditionType.not_do_next_enter)
+                            if (cond.Type == Condition.ConditionType.disableNextEnter)
                             {
                                 toRemove = cond;
                                 break;
@@ -760,12 +760,12 @@ namespace LegislatorWord.Document.Main
                 string name = basis.Title;
                 string paragraf = "art. ";
                 string title = "Ustawa ";
-                if (basis.Type == CommonShared.Enumerations.LegalActType.resolution)
+                if (basis.Type == CommonShared.Enumerations.LegalActType.uchwala)
                 {
                     paragraf = "§ ";
                     title = "Uchwała ";
                 }
-                else if (basis.Type == CommonShared.Enumerations.LegalActType.ordinance)
+                else if (basis.Type == CommonShared.Enumerations.LegalActType.rozporzadzenie)
                 {
                     paragraf = "§ ";
                     title = "Rozporządzenie ";
@@ -943,7 +943,7 @@ namespace LegislatorWord.Document.Main
 
                 IDocumentElement docElem = null;
                 ITreeElem<IDocumentElement> parentOfNode = null;
-                level = Levels.same;
+                level = Levels.zero;
                 prevElemOfNewNode = null;
 
                 TreeNode newLNode = null;
@@ -961,7 +961,7 @@ namespace LegislatorWord.Document.Main
                         {
                             foreach (var cond in previousNode.Key.StructureElem.DisableOnEnterConditions)
                             {
-                                if (cond.Type == Condition.ConditionType.not_do_next_enter || DocumentElement.ConditionFulfilled(cond, previousNode, Tree, DocumentType, ElementStructure.AdditionalConditionType.none))
+                                if (cond.Type == Condition.ConditionType.disableNextEnter || DocumentElement.ConditionFulfilled(cond, previousNode, Tree, DocumentType, ElementStructure.AdditionalConditionType.none))
                                 {
                                     createNextEnter = false;
                                     break;
@@ -995,12 +995,12 @@ namespace LegislatorWord.Document.Main
                         // A positive levelsCount always means the new element sits that many
                         // levels up the tree.
                         if (levelsCount > 0)
-                            level = Levels.down;
+                            level = Levels.up;
                         if (docElem != null)
                         {
                             if (lastParagarph)
                             {
-                                if (level == Levels.same)
+                                if (level == Levels.zero)
                                 {
                                     newNode = tree.AddNode(previousNode, docElem, par.NrOnTree);
 
@@ -1009,7 +1009,7 @@ namespace LegislatorWord.Document.Main
                                         newLNode = formTree.AddNodeAfterNode(previousNode, newNode);
                                     }
                                 }
-                                else if (level == Levels.up)
+                                else if (level == Levels.low)
                                 {
                                     newNode = previousNode.AddFirstChilNode(docElem, par.NrOnTree);
                                     previousNode.Key.ExpandedOnTree = true;
@@ -1018,7 +1018,7 @@ namespace LegislatorWord.Document.Main
                                         newLNode = formTree.AddFirstChildNode(previousNode, newNode);
                                     }
                                 }
-                                else if (level == Levels.down)
+                                else if (level == Levels.up)
                                 {
                                     ITreeElem<IDocumentElement> upTreeElem = previousNode.GetUpElement(levelsCount);
                                     newNode = tree.AddNode(upTreeElem, docElem, par.NrOnTree);
@@ -1035,7 +1035,7 @@ namespace LegislatorWord.Document.Main
                                 // move under the new sibling. This keeps the paragraphs that
                                 // follow in document order.
                                 ITreeElem<IDocumentElement> child = previousNode.Child;
-                                if (level != Levels.up)
+                                if (level != Levels.low)
                                 {
                                     newNode = Tree.AddNode(previousNode, docElem, par.NrOnTree);
                                     previousNode.Child = null;
@@ -1060,16 +1060,16 @@ namespace LegislatorWord.Document.Main
                                         newLNode.Parent.Expand();
                                     }
                                 }
-                                if (level == Levels.same)
+                                if (level == Levels.zero)
                                 {
                                     prevElemOfNewNode = previousNode;
                                 }
-                                else if (level == Levels.up)
+                                else if (level == Levels.low)
                                 {
                                     prevElemOfNewNode = previousNode;
                                     levelChanged = true;
                                 }
-                                else if (level == Levels.down)
+                                else if (level == Levels.up)
                                 {
                                     prevElemOfNewNode = previousNode.GetUpElement(levelsCount);
                                     levelChanged = true;
@@ -1085,7 +1085,7 @@ namespace LegislatorWord.Document.Main
                             {
                                 if (previousNode.Child != null)
                                 {
-                                    level = Levels.up;
+                                    level = Levels.low;
                                 }
                                 newNode = CreateUndefinedNewTreeElement(docType, previousNode, par, formTree, out firstChildOfNode);
 
@@ -1148,7 +1148,7 @@ namespace LegislatorWord.Document.Main
                         {
                             if (previousNode.Child != null)
                             {
-                                level = Levels.up;
+                                level = Levels.low;
                             }
                             newNode = CreateUndefinedNewTreeElement(docType, previousNode, par, formTree, out firstChildOfNode);
                             if (formTree != null)
@@ -1198,7 +1198,7 @@ namespace LegislatorWord.Document.Main
                 {
                     if (previousNode != null && previousNode.Child != null)
                     {
-                        level = Levels.up;
+                        level = Levels.low;
                     }
                     newNode = CreateUndefinedNewTreeElement(docType, previousNode, par, formTree, out firstChildOfNode);
 
@@ -1333,7 +1333,7 @@ namespace LegislatorWord.Document.Main
                 IDocumentElement prevDocEl = node.Key;
                 DocumentGroup docType = prevDocEl.StructureElem.DocumentGroup;
                 IDocumentElement newPar = null;
-                level = Levels.same;
+                level = Levels.zero;
                 levelsCount = 0;
                 if (docType.GetStructureElement(prevDocEl.StructureElem.Symbol) != null)
                 {

@@ -141,11 +141,11 @@ namespace LegislatorWord.Document.UserControls
             {
                 // Interpunction and Punctuation are different enum values; only Interpunction gets
                 // the interpunction icon, while Punctuation shares the formatting icon.
-                if (errorType == ErrorType.Interpunction)
+                if (errorType == ErrorType.punctuation)
                 {
                     return Resources.ikony_typy_bledow_interpunkcja;
                 }
-                if (errorType == ErrorType.Punctuation || errorType == ErrorType.Format)
+                if (errorType == ErrorType.multiSpaces || errorType == ErrorType.mergeWithUnit)
                 {
                     return Resources.ikony_typy_bledow_formatowanie;
                 }
@@ -185,23 +185,23 @@ namespace LegislatorWord.Document.UserControls
 
             // Looks up the row for each of the five known error types by the composite key. A node
             // yields zero to five rows.
-            DataRow punctRow = dt.Rows.Find(new object[] { node.NodeId, GetErrorDescription(ErrorType.Punctuation) });
+            DataRow punctRow = dt.Rows.Find(new object[] { node.NodeId, GetErrorDescription(ErrorType.multiSpaces) });
             if (punctRow != null)
                 rows.Add(punctRow);
 
-            DataRow critRow = dt.Rows.Find(new object[] { node.NodeId, GetErrorDescription(ErrorType.Format) });
+            DataRow critRow = dt.Rows.Find(new object[] { node.NodeId, GetErrorDescription(ErrorType.mergeWithUnit) });
             if (critRow != null)
                 rows.Add(critRow);
 
-            DataRow contRow = dt.Rows.Find(new object[] { node.NodeId, GetErrorDescription(ErrorType.Structure) });
+            DataRow contRow = dt.Rows.Find(new object[] { node.NodeId, GetErrorDescription(ErrorType.structure) });
             if (contRow != null)
                 rows.Add(contRow);
 
-            DataRow interRow = dt.Rows.Find(new object[] { node.NodeId, GetErrorDescription(ErrorType.Interpunction) });
+            DataRow interRow = dt.Rows.Find(new object[] { node.NodeId, GetErrorDescription(ErrorType.punctuation) });
             if (interRow != null)
                 rows.Add(interRow);
 
-            DataRow warnRow = dt.Rows.Find(new object[] { node.NodeId, GetErrorDescription(ErrorType.Warning) });
+            DataRow warnRow = dt.Rows.Find(new object[] { node.NodeId, GetErrorDescription(ErrorType.numbering) });
             if (warnRow != null)
                 rows.Add(warnRow);
 
@@ -393,7 +393,7 @@ namespace LegislatorWord.Document.UserControls
             errObj = null;
             // Uses grid order, so after sorting this is the interpunction error with the lowest
             // line number.
-            DataGridViewRow rowGrid = gvErrors.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["ErrorTypeName"].Value.ToString().Equals(GetErrorDescription(ErrorType.Interpunction))).FirstOrDefault();
+            DataGridViewRow rowGrid = gvErrors.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["ErrorTypeName"].Value.ToString().Equals(GetErrorDescription(ErrorType.punctuation))).FirstOrDefault();
             if (rowGrid != null)
             {
                 errObj = rowGrid.Cells["ErrorObject"].Value as IErrorObject;
@@ -406,7 +406,7 @@ namespace LegislatorWord.Document.UserControls
 
         public int GetAllPunctErrorsCount()
         {
-            return gvErrors.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["ErrorTypeName"].Value.ToString().Equals(GetErrorDescription(ErrorType.Interpunction))).Count();
+            return gvErrors.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["ErrorTypeName"].Value.ToString().Equals(GetErrorDescription(ErrorType.punctuation))).Count();
         }
 
         public void FixAllPuctErrors()

@@ -541,7 +541,7 @@ namespace LegislatorWord.Document.UserControls {
 								bool binAtag = false;
 								if (binaryFile) {
 									try {
-										binAtag = doc.StructureElem.BaseStructureElem.ElemType == StructureElementType.bin_attachment;
+										binAtag = doc.StructureElem.BaseStructureElem.ElemType == StructureElementType.binaryFile;
 									} catch { }
 								}
 								node.Text = attributes + ((binaryFile && !binAtag) ? " - plik binarny" : "");
@@ -558,7 +558,7 @@ namespace LegislatorWord.Document.UserControls {
 				} else if (n.Key.ErrorDescription != null && n.Key.Error != null) {
 					// A system error is red. Any other error is black when unit text is allowed,
 					// otherwise blue.
-					node.ForeColor = n.Key.Error.Type == ErrorType.SystemError ? Color.Red : wMain.GlobalFormattingSettings.AllowUnitText ? Color.Black : Color.Blue;
+					node.ForeColor = n.Key.Error.Type == ErrorType.punctuation ? Color.Red : wMain.GlobalFormattingSettings.AllowUnitText ? Color.Black : Color.Blue;
 				} else if (n.Key.SyntacticError || n.Key.SyntacticErrorFromRegEx || n.Key.Error_CorrectEndChar != null) {
 					if (n.Key.Error != null) {
 						node.ForeColor = Color.Blue;
@@ -1063,7 +1063,7 @@ namespace LegislatorWord.Document.UserControls {
 					// When unit text is allowed, a leading semantic error is cleared on the
 					// element itself. The error list is then rebuilt, so only the remaining errors
 					// decide whether the error entry shows.
-					if (errList[0].Type == ErrorType.SemanticError && wMain.GlobalFormattingSettings.AllowUnitText) {
+					if (errList[0].Type == ErrorType.structure && wMain.GlobalFormattingSettings.AllowUnitText) {
 						element.Key.Error = null;
 						errList = element.GetAllErrors();
 					}

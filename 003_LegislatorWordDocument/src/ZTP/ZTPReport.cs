@@ -124,7 +124,7 @@ namespace LegislatorWord.Document.ZTP
             // whole loop, so errors after the first numbering error add no context.
             foreach (var error in errors)
             {
-                if(error.Type == ErrorType.Numbering)
+                if(error.Type == ErrorType.numbering)
                 {
                     if (node.Previous == null)
                     {
@@ -143,19 +143,19 @@ namespace LegislatorWord.Document.ZTP
                     }
                     
                 }
-                if (error.Type == ErrorType.Structure)
+                if (error.Type == ErrorType.structure)
                 {
                     // Division and KtoryToElement errors concern how the parent is split, so the
                     // parent's text is shown. Other structure kinds add no context.
-                    if (error.ErrorKind == ErrorKind.Division)
+                    if (error.ErrorKind == ErrorKind.structure_parUstep)
                     {
                         if(node.Parent != null)
                             nodes.Add(node.Parent);
                     }
-                    else if (error.ErrorKind == ErrorKind.KtoryToElement && node.Parent != null)
+                    else if (error.ErrorKind == ErrorKind.structure_enumaration && node.Parent != null)
                         nodes.Add(node.Parent);
                 }
-                else if(error.Type == ErrorType.MergeWithUnit)
+                else if(error.Type == ErrorType.mergeWithUnit)
                 {
                     // For a stray paragraph the parent is shown, and " w <parent>" is appended to
                     // the heading so it reads as a paragraph within that unit.
@@ -219,19 +219,19 @@ namespace LegislatorWord.Document.ZTP
 
             switch (error.Type)
             {
-                case ErrorType.Punctuation:
+                case ErrorType.punctuation:
                     AddPunctuationErrorInfo(ref builder, ref p, errNode, error);
                     break;
-                case ErrorType.Structure:
+                case ErrorType.structure:
                     AddStructureErrorInfo(ref builder, ref p, errNode, error);
                     break;
-                case ErrorType.MultipleSpaces:
+                case ErrorType.multiSpaces:
                     AddMultiSpacesErrorInfo(ref builder, ref p, errNode, error);
                     break;
-                case ErrorType.Numbering:
+                case ErrorType.numbering:
                     AddNumberingErrorInfo(ref builder, ref p, errNode, error);
                     break;
-                case ErrorType.MergeWithUnit:
+                case ErrorType.mergeWithUnit:
                     AddMergeWithUnitErrorInfo(ref builder, ref p, errNode, error);
                     break;
             }
@@ -368,15 +368,15 @@ namespace LegislatorWord.Document.ZTP
             string msg = "";
             switch (error.ErrorKind)
             {
-                case ErrorKind.KtoryToElement:
+                case ErrorKind.structure_enumaration:
                     msg = "nieprawidłowy rodzaj wyliczenia";
                     break;
-                case ErrorKind.Division:
+                case ErrorKind.structure_parUstep:
                     // Only "par" is reported as a paragraph. Every other symbol is described as an
                     // article.
                     msg = "nieprawidłowy podział " + (errNode.Key.StructureElem.GetMainBaseElementSymbol() == "par" ? "paragrafu" : "artykułu") + " na ustępy";
                     break;
-                case ErrorKind.Jednostka:
+                case ErrorKind.structure_incorrectUnit:
                     msg = "nieprawidłowa jednostka";
                     break;
             }
@@ -406,19 +406,19 @@ namespace LegislatorWord.Document.ZTP
 
             switch (error.Type)
             {
-                case ErrorType.Punctuation:
+                case ErrorType.punctuation:
                     AddPunctuationErrorSolutionInfo(ref b, ref p, err, error);
                     break;
-                case ErrorType.MultipleSpaces:
+                case ErrorType.multiSpaces:
                     AddMultiSpacesErrorSolutionInfo(ref b, ref p, err, error);
                     break;
-                case ErrorType.Structure:
+                case ErrorType.structure:
                     AddStructureErrorSolutionInfo(ref b, ref p, err, error);
                     break;
-                case ErrorType.Numbering:
+                case ErrorType.numbering:
                     AddNumberingErrorSolutionInfo(ref b, ref p, err, error);
                     break;
-                case ErrorType.MergeWithUnit:
+                case ErrorType.mergeWithUnit:
                     AddMergeWithUnitErrorSolutionInfo(ref b, ref p, err, error);
                     break;
             }
@@ -469,16 +469,16 @@ namespace LegislatorWord.Document.ZTP
             string msg = "";
             switch (error.ErrorKind)
             {
-                case ErrorKind.Jednostka:
+                case ErrorKind.structure_incorrectUnit:
                     msg = "zapoznaj się z Zasadami Techniki Prawodawczej";
                     break;
-                case ErrorKind.KtoryToElement:
+                case ErrorKind.structure_enumaration:
                     // The enumeration kind is chosen by searching the error description for Polish
                     // phrases. If neither "na punkty" nor "na litery" is present, it falls back to
                     // tirets.
                     msg = "w analizowanym przypadku powinno być wyliczenie " + (error.Description.Contains("na punkty") ? "punktami" : (error.Description.Contains("na litery") ? "literami" : "tiretami"));
                     break;
-                case ErrorKind.Division:
+                case ErrorKind.structure_parUstep:
                     msg = "treść oznaczona jako „ust.1” powinna być oznaczona jako „ust.2”, natomiast element znajdujący się powyżej należy oznaczyć jako „ust. 1”";
                     break;
             }
@@ -579,19 +579,19 @@ namespace LegislatorWord.Document.ZTP
                     error.Node = node;
                     switch (error.Type)
                     {
-                        case ErrorType.MergeWithUnit:
+                        case ErrorType.mergeWithUnit:
                             multipleSpacesErrors.Add(error);
                             break;
-                        case ErrorType.MultipleSpaces:
+                        case ErrorType.multiSpaces:
                             multipleSpacesErrors.Add(error);
                             break;
-                        case ErrorType.Punctuation:
+                        case ErrorType.punctuation:
                             punctuationErrors.Add(error);
                             break;
-                        case ErrorType.Structure:
+                        case ErrorType.structure:
                             structureErrors.Add(error);
                             break;
-                        case ErrorType.Numbering:
+                        case ErrorType.numbering:
                             numberingErrors.Add(error);
                             break;
                     }
@@ -599,10 +599,10 @@ namespace LegislatorWord.Document.ZTP
             }
             // Tables are emitted in a fixed order: structure, numbering, punctuation, formatting.
             // Empty buckets produce no table.
-            AddTableOfErrors(ref b, structureErrors, ErrorType.Structure);
-            AddTableOfErrors(ref b, numberingErrors, ErrorType.Numbering);
-            AddTableOfErrors(ref b, punctuationErrors, ErrorType.Punctuation);
-            AddTableOfErrors(ref b, multipleSpacesErrors, ErrorType.MultipleSpaces);
+            AddTableOfErrors(ref b, structureErrors, ErrorType.structure);
+            AddTableOfErrors(ref b, numberingErrors, ErrorType.numbering);
+            AddTableOfErrors(ref b, punctuationErrors, ErrorType.punctuation);
+            AddTableOfErrors(ref b, multipleSpacesErrors, ErrorType.multiSpaces);
         }
 
         private static void AddTableOfErrors(ref DocumentBuilder b, List<IErrorObject> errors, ErrorType errType)
@@ -612,16 +612,16 @@ namespace LegislatorWord.Document.ZTP
                 string titleOfTable = "";
                 switch (errType)
                 {
-                    case ErrorType.Punctuation:
+                    case ErrorType.punctuation:
                         titleOfTable = "Błędy interpunkcji - nieprawidłowy znak interpunkcyjny na końcu jednostki";
                         break;
-                    case ErrorType.Structure:
+                    case ErrorType.structure:
                         titleOfTable = "Błędy budowy";
                         break;
-                    case ErrorType.Numbering:
+                    case ErrorType.numbering:
                         titleOfTable = "Błędy numeracji";
                         break;
-                    case ErrorType.MultipleSpaces:
+                    case ErrorType.multiSpaces:
                         titleOfTable = "Błędy formatowania";
                         break;
                 }
@@ -644,21 +644,21 @@ namespace LegislatorWord.Document.ZTP
                 string element = "";
                 // A stray paragraph is labelled by its parent, so error.Node.Parent must be
                 // non-null for MergeWithUnit errors.
-                if (error.Type == ErrorType.MergeWithUnit)
+                if (error.Type == ErrorType.mergeWithUnit)
                     element = "akapit w " + error.Node.GetError_ElementDescription(error.Node.Parent);
                 else
                     element = error.Node.GetError_ElementDescription(error.Node);
                 // MultipleSpaces rows show the full text so every excess space can be highlighted.
                 // Other rows use the shortened text.
-                string nodeText = error.Type != ErrorType.MultipleSpaces ? GetNodeShortText(error.Node) : error.Node.Key.ParagraphTextInWord.Text.Replace("\r", "");
+                string nodeText = error.Type != ErrorType.multiSpaces ? GetNodeShortText(error.Node) : error.Node.Key.ParagraphTextInWord.Text.Replace("\r", "");
 
                 string errorDescription = "";
                 switch (errType)
                 {
-                    case ErrorType.Punctuation:
+                    case ErrorType.punctuation:
                         errorDescription = UppercaseFirst(GetPunctuationErrorSolutionInfoText(error.Node));
                         break;
-                    case ErrorType.Structure:
+                    case ErrorType.structure:
                         var errorDescStructurePart1 = GetStructureErrorInfo(error, error.Node);
                         errorDescStructurePart1 = UppercaseFirst(errorDescStructurePart1);
                         errorDescription = errorDescStructurePart1;
@@ -668,7 +668,7 @@ namespace LegislatorWord.Document.ZTP
                         // from the recommendation.
                         errorDescription += '\v' + errorDescStructurePart1;
                         break;
-                    case ErrorType.Numbering:
+                    case ErrorType.numbering:
                         var errorDescNumberingPart1 = GetNumberingErrorInfoText(error.Node);
                         errorDescNumberingPart1 = UppercaseFirst(errorDescNumberingPart1);
                         errorDescription = errorDescNumberingPart1;
@@ -676,10 +676,10 @@ namespace LegislatorWord.Document.ZTP
                         errorDescNumberingPart1 = UppercaseFirst(errorDescNumberingPart1);
                         errorDescription += '\v' + errorDescNumberingPart1;
                         break;
-                    case ErrorType.MultipleSpaces:
+                    case ErrorType.multiSpaces:
                         // This bucket also holds MergeWithUnit errors, so the real error.Type
                         // picks the message.
-                        if (error.Type == ErrorType.MultipleSpaces)
+                        if (error.Type == ErrorType.multiSpaces)
                             errorDescription = "Nadmiarowe spacje i/lub 'miękkie entery";
                         else
                             errorDescription = "Treść jednostki redakcyjnej powinna być zapisana w jednym akapicie";
@@ -749,7 +749,7 @@ namespace LegislatorWord.Document.ZTP
             cell.CellFormat.Width = ConvertUtil.MillimeterToPoint(80);
             cell.FirstParagraph.ParagraphFormat.Alignment = ParagraphAlignment.Left;
             cell.CellFormat.Orientation = TextOrientation.Horizontal;
-            if(errType == ErrorType.MultipleSpaces)
+            if(errType == ErrorType.multiSpaces)
             {
                 var informationRun = new AR(b.Document);
                 // Each soft line break gets a visible marker character before it, so the regex

@@ -191,7 +191,7 @@ namespace LegislatorWord.Document.Main.Provider
                 {
                     if (elemOfParagraph.Child.Key.ParentChildStructureElem == null)
                     {
-                        if (elemOfParagraph.Child.Key.StructureElem.NumberingType != StructureElement.NumberingTypes.Punkt)
+                        if (elemOfParagraph.Child.Key.StructureElem.NumberingType != StructureElement.NumberingTypes.BrakNumerowania)
                         {
                             IDocElemValue newFirstChildValue = elemOfParagraph.Child.Key.StructureElem.GetNewValue();
                             if (newFirstChildValue != null)

@@ -291,7 +291,7 @@ namespace LegislatorWord.Document.Main.Provider
           // A structure element with a main base element numbers by the base's numbering type;
           // elements with no numbering return null without being changed.
           StructureElement.NumberingTypes numberingType = node.Key.StructureElem.MainBaseStructureElem != null ? node.Key.StructureElem.MainBaseStructureElem.NumberingType : node.Key.StructureElem.NumberingType;
-          bool baseElemNumberingTypeIsNone = numberingType == StructureElement.NumberingTypes.NoNumbering;
+          bool baseElemNumberingTypeIsNone = numberingType == StructureElement.NumberingTypes.BrakNumerowania;
         if (!baseElemNumberingTypeIsNone)
             {
                 ITreeElem<IDocumentElement> pPrevious = node.Previous;

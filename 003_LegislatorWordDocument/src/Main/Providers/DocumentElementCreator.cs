@@ -55,7 +55,7 @@ namespace LegislatorWord.Document.Main.Providers
 
                 bool parentNode = false;
                 var newDocElems = new List<IDocumentElement>();
-                levelOfNewDocument = Levels.Item;
+                levelOfNewDocument = Levels.zero;
                 level = 0;
                 previousElem = null;
 
@@ -280,7 +280,7 @@ namespace LegislatorWord.Document.Main.Providers
             {
                 var newDocElems = new List<IDocumentElement>();
                 possibleNextStructElems = new List<IStructureElement>();
-                levelOfNewDocument = Levels.Item;
+                levelOfNewDocument = Levels.zero;
                 level = 0;
                 previousElem = null;
 
@@ -297,7 +297,7 @@ namespace LegislatorWord.Document.Main.Providers
                 foreach (var nextElement in structureElement.NextElemsWithSyntacticError)
                 {
                     nextElemsOfPrevNode = new List<INextElement>();
-                    if (!nodeBeforeUndefined || nextElement.LevelOnTree != Levels.Part || (nodeBeforeUndefined == false))
+                    if (!nodeBeforeUndefined || nextElement.LevelOnTree != Levels.low || (nodeBeforeUndefined == false))
                     {
                         if (nextElement.StructureElemOfNewElem != null)
                         {
@@ -345,7 +345,7 @@ namespace LegislatorWord.Document.Main.Providers
                 IParagraphTextInEditor paragraphTextFromWord = paragraph.TextFromWord;
                 var newDocElems = new List<IDocumentElement>();
                 possibleNextStructElems = new List<IStructureElement>();
-                levelOfNewDocument = Levels.Item;
+                levelOfNewDocument = Levels.zero;
                 level = 0;
                 previousElem = null;
 
@@ -435,7 +435,7 @@ namespace LegislatorWord.Document.Main.Providers
                 List<IDocumentElement> newDocElems = new List<IDocumentElement>();
                 previousElem = null;
                 level = 0;
-                levelOfNewDocument = Levels.Item;
+                levelOfNewDocument = Levels.zero;
                 // _prevElem is the tree element of the paragraph just before this node, looked up
                 // by paragraph number.
                 var _prevElem = tree.GetTreeElemOfParagraph(node.ParagraphNumberOnTree - 1);
@@ -444,15 +444,15 @@ namespace LegislatorWord.Document.Main.Providers
                 // element wins. The order of NextElems is therefore a priority order.
                 foreach (var nElem in nextElemsOfPrevNode)
                 {
-                    if (((nElem.ElemType == NextElement.NextElementType.Struct) || (nElem.ElemType == NextElement.NextElementType.StructSE)
-                        || (nElem.ElemType == NextElement.NextElementType.StructSEStop)))
+                    if (((nElem.ElemType == NextElement.NextElementType.nextEnterElementOfElem) || (nElem.ElemType == NextElement.NextElementType.nextEnterElementOfElemAndBaseElemsOfElem)
+                        || (nElem.ElemType == NextElement.NextElementType.nextEnterOfNodeBefore)))
                     {
                         // A structural next-element is used only when its condition holds for this
                         // position in the tree and for this document type.
                         if (ConditionOfNextElemFullfilled(nElem, prevNode, node.ParagraphNumberOnTree, tree, documentType))
                         {
                             IStructureElement structureElement;
-                            if ((nElem.ElemType == NextElement.NextElementType.Struct) || (nElem.ElemType == NextElement.NextElementType.StructSE))
+                            if ((nElem.ElemType == NextElement.NextElementType.nextEnterElementOfElem) || (nElem.ElemType == NextElement.NextElementType.nextEnterElementOfElemAndBaseElemsOfElem))
                             {
                                 structureElement = nElem.StructureElemOfNewElem;
                                 // Struct and StructSE next-elements are resolved by recursing into
@@ -556,7 +556,7 @@ namespace LegislatorWord.Document.Main.Providers
                                     // The substitute structure element is applied only when the
                                     // rule names a symbol and its new element is not of type
                                     // Parted.
-                                    if (!string.IsNullOrEmpty(nElem.SymbolOfNewElem) && nElem.StructureElemOfNewElem.ElemType != StructureElementType.Parted)
+                                    if (!string.IsNullOrEmpty(nElem.SymbolOfNewElem) && nElem.StructureElemOfNewElem.ElemType != StructureElementType.value_parentChild)
                                     {
                                         prevNodePrevNode.Key.StructureElem = GetStructureElement(documentGroup, nElem.SymbolOfNewElem);
                                         noExistsPrevNodePrevNode = true;
@@ -599,15 +599,15 @@ namespace LegislatorWord.Document.Main.Providers
                                             }
                                             if (noExistsPrevNodePrevNode)
                                             {
-                                                if (levelOfNewDocument == Levels.Part)
+                                                if (levelOfNewDocument == Levels.low)
                                                 {
-                                                    if (nElem.LevelOnTree == Levels.Item)
-                                                        levelOfNewDocument = Levels.Item;
+                                                    if (nElem.LevelOnTree == Levels.zero)
+                                                        levelOfNewDocument = Levels.zero;
                                                     previousElem = prevNode;
                                                 }
-                                                else if (levelOfNewDocument == Levels.Item)
+                                                else if (levelOfNewDocument == Levels.zero)
                                                 {
-                                                    levelOfNewDocument = Levels.SubItem;
+                                                    levelOfNewDocument = Levels.up;
                                                     level = level + 1;
                                                 }
                                                 else
@@ -716,7 +716,7 @@ namespace LegislatorWord.Document.Main.Providers
             foreach (var nextElement in sEl.NextElemsWithSyntacticError)
             {
                 nextElemsOfPrevNode = new List<INextElement>();
-                if (!nodeBeforeUndefined || nextElement.LevelOnTree != Levels.Part || (nodeBeforeUndefined == false))
+                if (!nodeBeforeUndefined || nextElement.LevelOnTree != Levels.low || (nodeBeforeUndefined == false))
                 {
                     if (nextElement.StructureElemOfNewElem != null)
                     {
@@ -760,7 +760,7 @@ namespace LegislatorWord.Document.Main.Providers
                 }
                 if (newDocElems.Count == 0)
                 {
-                    levelOfNewDocument = Levels.Item;
+                    levelOfNewDocument = Levels.zero;
                     level = 0;
                     previousElem = _prevElem;
                     if (newDocElems.Count == 0)
@@ -790,7 +790,7 @@ namespace LegislatorWord.Document.Main.Providers
             {
                 foreach (var nextEl in prevNodeStructureElem.NextElems)
                 {
-                    if (nextEl.LevelOnTree != Levels.Part)
+                    if (nextEl.LevelOnTree != Levels.low)
                     {
                         nextElemsOfPrevNode.Add(nextEl);
                     }
@@ -799,7 +799,7 @@ namespace LegislatorWord.Document.Main.Providers
                 {
                     foreach (var nextEl in GetStructureElement(documentGroup, prevNodeStructureElem.GetMainBaseElementSymbol()).NextElems)
                     {
-                        if (nextEl.LevelOnTree != Levels.Part)
+                        if (nextEl.LevelOnTree != Levels.low)
                         {
                             nextElemsOfPrevNode.Add(nextEl);
                         }

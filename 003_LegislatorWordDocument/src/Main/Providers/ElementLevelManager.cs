@@ -758,9 +758,9 @@ namespace LegislatorWord.Document.Main.Providers
                     {
                         switch (parentObject.TypeOfParent)
                         {
-                            case ParentObject.ParentObjectType.this_element_parent:
+                            case ParentObject.ParentObjectType.parentOfElemToFind:
                                 return prev.Parent;
-                            case ParentObject.ParentObjectType.element_of_last_next_records:
+                            case ParentObject.ParentObjectType.elemToFind:
                                 return prev;
                         }
                     }

@@ -36,7 +36,7 @@ namespace LegislatorWord.Document.Main.Providers
                     if (node != null)
                     {
                         error = node.Key.Error;
-                        if (error == null || error.Type != ErrorType.PunctuationError)
+                        if (error == null || error.Type != ErrorType.punctuation)
                             error = null;
                     }
                 }
@@ -45,13 +45,13 @@ namespace LegislatorWord.Document.Main.Providers
                 {
                     switch (error.Type)
                     {
-                        case ErrorType.PunctuationError:
+                        case ErrorType.punctuation:
                             return FixPunctuationError(node, error, tree, documentType, globalLeftIndent, documentGroup);
 
-                        case ErrorType.StructureError:
+                        case ErrorType.structure:
                             return FixStructureError(node, error, tree, documentType, globalLeftIndent, documentGroup, formTree, docTypes);
 
-                        case ErrorType.BrakPodstawy:
+                        case ErrorType.mergeWithUnit:
                             return MergeWithUnit(node, error, tree);
                     }
                 }
@@ -85,7 +85,7 @@ namespace LegislatorWord.Document.Main.Providers
                 for (; startNodeNr < endNr; startNodeNr++)
                 {
                     ITreeElem<IDocumentElement> startNode = tree.GetTreeElemOfParagraph(startNodeNr);
-                    if (startNode.Key.StructureElem.ElemType != StructureElement.StructureElementType.EditorRange)
+                    if (startNode.Key.StructureElem.ElemType != StructureElement.StructureElementType.unitText)
                         break;
 
                     nodesToChange.Add(startNode);
@@ -440,7 +440,7 @@ namespace LegislatorWord.Document.Main.Providers
             {
                 // For a parent/child range correction, both the node and its parent get new
                 // elements and share the same range element; the parent paragraph is regenerated.
-                if (elem.SyntacticError_CorrectElement.ElemType != StructureElement.StructureElementType.ParentChildRangesInSameParagraph)
+                if (elem.SyntacticError_CorrectElement.ElemType != StructureElement.StructureElementType.value_parentChild)
                 {
                     elem.StructureElem = elem.SyntacticError_CorrectElement;
                     elem.SyntacticError = false;

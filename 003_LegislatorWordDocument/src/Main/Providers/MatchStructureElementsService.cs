@@ -256,7 +256,7 @@ namespace LegislatorWord.Document.Main.Providers
                         // otherwise.
                         if (nodeAfterLL != null)
                         {
-                            if(structElemOfNextElse.ElemType == StructureElementType.PARENT_CHILD)
+                            if(structElemOfNextElse.ElemType == StructureElementType.value_parentChild)
                             { 
                                 if (nodeAfterLL.ParagraphNumberOnTree == node.ParagraphNumberOnTree + 1)
                                 {
@@ -889,7 +889,7 @@ namespace LegislatorWord.Document.Main.Providers
             bool structureElemChanged = true;
             if (node.KeyOfChangedLevel != null)
             {
-                if (node.KeyOfChangedLevel.ParentChildStructureElem == null && newStructElemOfNode.StructElem.ElemType != StructureElementType.PARENT_CHILD)
+                if (node.KeyOfChangedLevel.ParentChildStructureElem == null && newStructElemOfNode.StructElem.ElemType != StructureElementType.value_parentChild)
                 {
                     if (newStructElemOfNode.StructElem.Symbol == node.KeyOfChangedLevel.StructureElem.Symbol)
                     {
@@ -901,7 +901,7 @@ namespace LegislatorWord.Document.Main.Providers
                         structureElemChanged = false;
                     }
                 }
-                else if (node.KeyOfChangedLevel.ParentChildStructureElem != null && newStructElemOfNode.StructElem.ElemType == StructureElementType.PARENT_CHILD
+                else if (node.KeyOfChangedLevel.ParentChildStructureElem != null && newStructElemOfNode.StructElem.ElemType == StructureElementType.value_parentChild
                     && node.KeyOfChangedLevel.ParentChildStructureElem.GetMainBaseElementSymbol() == node.KeyOfChangedLevel.StructureElem.GetMainBaseElementSymbol()
                     && newStructElemOfNode.StructElem.GetEndChar() == node.KeyOfChangedLevel.ParentChildStructureElem.GetEndChar())
                 {
@@ -931,11 +931,11 @@ namespace LegislatorWord.Document.Main.Providers
             {
                 IDocumentElement newDocElem = null;
                 var displayText = "";
-                if (newStructElem.ElemType == StructureElementType.SINGLE)
+                if (newStructElem.ElemType == StructureElementType.value_simple)
                 {
                     newDocElem = new DocumentElement(newStructElem, newStructElem.GetNewValue(), nodeText);
                 }
-                else if (newStructElem.ElemType == StructureElementType.PARENT_CHILD)
+                else if (newStructElem.ElemType == StructureElementType.value_parentChild)
                 {
                     var parentStructElem = GetStructureElement(documentGroup, newStructElem.ParentChildElementType_ParentSymbol);
                     IDocElemValue newDocElemValue2 = null;

@@ -170,8 +170,8 @@ namespace LegislatorWord.Document.Main.Providers
         {
             // Both None and NotRenumbering are left out, so only elements whose numbering is meant
             // to change are picked.
-            return t.Key.StructureElem.NumberingType != StructureElement.NumberingTypes.None &&
-                   t.Key.StructureElem.NumberingType != StructureElement.NumberingTypes.NotRenumbering;
+            return t.Key.StructureElem.NumberingType != StructureElement.NumberingTypes.BrakNumerowania &&
+                   t.Key.StructureElem.NumberingType != StructureElement.NumberingTypes.Kolejnosc;
         }
 
         private void FormTreeRefreshNode(ITreeElem<IDocumentElement> node, ILTreeView formTree)

@@ -193,7 +193,7 @@ namespace LegislatorWord.Document.Main.Providers
             bool treeChanged = false;
             // A "ModOkreslony" error is dropped when unit text is allowed, and that alone counts
             // as a tree change.
-            if (node.Key.Error.IsNotNull() && node.Key.Error.Type == ErrorType.ModOkreslony && formatting.AllowUnitText)
+            if (node.Key.Error.IsNotNull() && node.Key.Error.Type == ErrorType.structure && formatting.AllowUnitText)
             {
                 node.Key.Error = null;
                 treeChanged = true;
@@ -902,14 +902,14 @@ namespace LegislatorWord.Document.Main.Providers
             {
                 foreach (INextElement nextOfNextElem in prevNodeStructureElem.NextElems)
                 {
-                    if (nextOfNextElem.LevelOnTree != StructureElement.Levels.level3)
+                    if (nextOfNextElem.LevelOnTree != StructureElement.Levels.low)
                         nextElemsOfPrevNode.Add(nextOfNextElem);
                 }
                 if (nextElemsOfPrevNode.Count == 0)
                 {
                     foreach (INextElement nextElem in this.GetStructureElement(documentGroup, prevNodeStructureElem.GetMainBaseElementSymbol()).NextElems)
                     {
-                        if (nextElem.LevelOnTree != StructureElement.Levels.level3)
+                        if (nextElem.LevelOnTree != StructureElement.Levels.low)
                             nextElemsOfPrevNode.Add(nextElem);
                     }
                 }

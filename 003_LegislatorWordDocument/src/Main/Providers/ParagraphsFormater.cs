@@ -67,7 +67,7 @@ namespace LegislatorWord.Document.Main.Providers
 
                             // Only inserted paragraphs have their Word text copied back into the
                             // tree element; other editor types keep the tree's text.
-                            if (paragraph.TextFromWord.Type == ParagraphTextInEditor.EditorType.Inserted)
+                            if (paragraph.TextFromWord.Type == ParagraphTextInEditor.EditorType.MSWord)
                                 RefreshTextFromWordInTreeElem(paragraph.NrOnTree, paragraph.TextFromWord.ParagraphTextInWord, node);
                         }
                     }
@@ -92,7 +92,7 @@ namespace LegislatorWord.Document.Main.Providers
                 if (par.FontSize == 0.0f)
                     par.FontSize = formatting.FontSize;
 
-                if (par.Alignment.Type == Paragraph_Alignment.AlignmentType.None)
+                if (par.Alignment.Type == Paragraph_Alignment.AlignmentType.none)
                     par.Alignment.Type = formatting.Alignment;
 
                 // A missing rule and a rule of type None are both replaced by the global line

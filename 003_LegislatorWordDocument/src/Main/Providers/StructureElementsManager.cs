@@ -482,13 +482,13 @@ namespace LegislatorWord.Document.Main.Providers
             // Params[0].
             switch (condition.Type)
             {
-                case Condition.ConditionType.EXISTS_DOCUMENT_TYPE:
+                case Condition.ConditionType.isDocumentType:
                     if (documentType != null)
                     {
                         return condition.Params.Contains(documentType.Symbol);
                     }
                     break;
-                case Condition.ConditionType.NOT_EXISTS_DOCUMENT_TYPE:
+                case Condition.ConditionType.isNoDocumentType:
                     if (documentType == null)
                     {
                         return true;
@@ -498,7 +498,7 @@ namespace LegislatorWord.Document.Main.Providers
                         return true;
                     }
                     break;
-                  case Condition.ConditionType.EXISTS_ATTRIBURE_IN_TREE:
+                  case Condition.ConditionType.hasAttribute:
                     foreach (IDocAttribute docAttr in tree.GetAllAttributesOfNodeAndNextNodesAndChildNodes())
                     {
                         if (docAttr.Attribute.Symbol == condition.Params[0])
@@ -507,7 +507,7 @@ namespace LegislatorWord.Document.Main.Providers
                         }
                     }
                     break;
-              case Condition.ConditionType.NOT_EXISTS_ATTRIBURE_IN_TREE:                   
+              case Condition.ConditionType.hasNoAttribute:                   
                     foreach (IDocAttribute docAttr in tree.GetAllAttributesOfNodeAndNextNodesAndChildNodes())
                     {
                         if (docAttr.Attribute.Symbol == condition.Params[0])
@@ -1107,7 +1107,7 @@ namespace LegislatorWord.Document.Main.Providers
                 // A null textToParse returns an empty list without trying any expression.
                 if (textToParse != null)
                 {
-                    if (sEl.ElemType == StructureElement.StructureElementType.Text)
+                    if (sEl.ElemType == StructureElement.StructureElementType.value_simple)
                     {
                         // Expressions are tried in order and the first match wins. With a next
                         // element, its special start chars and the allowed end chars take part in
@@ -1147,7 +1147,7 @@ namespace LegislatorWord.Document.Main.Providers
                             }
                         }
                     }
-                    else if (sEl.ElemType == StructureElement.StructureElementType.TextParentChildText)
+                    else if (sEl.ElemType == StructureElement.StructureElementType.value_parentChild)
                     {
                         foreach (RegularExpression regExpr in sEl.RegEx)
                         {
@@ -1207,7 +1207,7 @@ namespace LegislatorWord.Document.Main.Providers
                             }
                         }
                     }
-                    else if (sEl.ElemType == StructureElement.StructureElementType.Attribute || sEl.ElemType == StructureElement.StructureElementType.AttributeNotVisible)
+                    else if (sEl.ElemType == StructureElement.StructureElementType.attr || sEl.ElemType == StructureElement.StructureElementType.binaryFile)
                     {
                         string att = null;
                         string att2 = null;
@@ -1236,7 +1236,7 @@ namespace LegislatorWord.Document.Main.Providers
                             }
                         }
                     }
-                    else if (sEl.ElemType == StructureElement.StructureElementType.BreakLine)
+                    else if (sEl.ElemType == StructureElement.StructureElementType.unitText)
                     {
                         // A break line is recognised only in a paragraph without content controls,
                         // and only when no semantic error element claims the text first. The
@@ -1426,7 +1426,7 @@ namespace LegislatorWord.Document.Main.Providers
             foreach (INextElement nElem in nextElems)
             {
                 nElem2 = nElem;
-                if (changeLevel && nElem2.ElemType == NextElement.NextElementType.EXIST_ANY_ELEMENT_ON_UP_LEVEL)
+                if (changeLevel && nElem2.ElemType == NextElement.NextElementType.elementFromUpLevel)
                 {                    
                     // The next element is cloned before LevelsUpCount is adjusted, so the shared
                     // configuration is not altered. Example: a LevelsUpCount of 2 becomes 1 when
@@ -1497,7 +1497,7 @@ namespace LegislatorWord.Document.Main.Providers
                         foreach (INextElement nElem in sEl1.NextElems)
                         {
                             INextElement nElem2 = nElem;
-                            if (changeLevel && nElem2.ElemType == NextElement.NextElementType.EXIST_ANY_ELEMENT_ON_UP_LEVEL)
+                            if (changeLevel && nElem2.ElemType == NextElement.NextElementType.elementFromUpLevel)
                             {
                                 nElem2 = nElem.Clone();
                                 if (!levelUp)
@@ -1626,7 +1626,7 @@ namespace LegislatorWord.Document.Main.Providers
                 List<IDocumentElement> newDocElems = new List<IDocumentElement>();
                 IDocumentElement newDocElem = null;
                 // The out values keep these defaults when no element matches.
-                levelOfNewDocument = StructureElement.Levels.LEVEL_SAME_AS_HIER_LEVEL;
+                levelOfNewDocument = StructureElement.Levels.zero;
                 prevNodeWithSyntacticError_correctElem = null;
                 previousElem = null;
                 level = 0;
@@ -1687,7 +1687,7 @@ namespace LegislatorWord.Document.Main.Providers
                 bool add = false;
                 // After an undefined node, next elements at LEVEL_NEXT_ELEMENT are skipped. The
                 // plain paragraph element is never offered as a next element.
-                if ((nodeBeforeUndefined && nElem.LevelOnTree != StructureElement.Levels.LEVEL_NEXT_ELEMENT)
+                if ((nodeBeforeUndefined && nElem.LevelOnTree != StructureElement.Levels.low)
                     || !nodeBeforeUndefined)
                 {
                     if (nElem.StructureElemOfNewElem != null)
@@ -1740,13 +1740,13 @@ namespace LegislatorWord.Document.Main.Providers
                             }
                             StructureElement.StructureElementType type = unEl.ElemType;
                             // AttributeNotVisible is matched the same way as Attribute.
-                            if (unEl.ElemType == StructureElement.StructureElementType.AttributeNotVisible)
+                            if (unEl.ElemType == StructureElement.StructureElementType.binaryFile)
                             {
-                                type = StructureElement.StructureElementType.Attribute;
+                                type = StructureElement.StructureElementType.attr;
                             }
                             switch (type)
                             {
-                                case StructureElement.StructureElementType.Text:
+                                case StructureElement.StructureElementType.value_simple:
                                     {
                                         IDocElemValue value = null;
                                         IEditorRange editorRangeText = null;
@@ -1770,7 +1770,7 @@ namespace LegislatorWord.Document.Main.Providers
                                         }
                                     }
                                     break;
-                                case StructureElement.StructureElementType.Attribute:
+                                case StructureElement.StructureElementType.attr:
                                     {
                                         string att1 = null;
                                         string att2 = null;
@@ -1911,7 +1911,7 @@ namespace LegislatorWord.Document.Main.Providers
             try
             {
                 level = 0;
-                levelOfNextElem = StructureElement.Levels.LEVEL_SAME_AS_HIER_LEVEL;
+                levelOfNextElem = StructureElement.Levels.zero;
                 previousElem = null;
                 List<IStructureElement> sElems = new List<IStructureElement>();
                 // If the conditions fail, an empty list is returned and the out values keep their
@@ -1920,37 +1920,37 @@ namespace LegislatorWord.Document.Main.Providers
                 {
                     switch (nElem.ElemType)
                     {
-                        case NextElement.NextElementType.NEW_ELEMENT:
+                        case NextElement.NextElementType.newElement:
                             GetNewElement(nElem, prevNode, ref levelOfNextElem, ref previousElem, ref sElems);
                             break;
-                        case NextElement.NextElementType.NEW_ELEMENT_CHILD_OF_RENUMER_GROUP_SEL:
+                        case NextElement.NextElementType.newElement_childOfRenumberingGroupStructureElem:
                             GetNewElementChildOfRenumeberingGroupStructureElem(nElem, prevNode, ref levelOfNextElem, ref previousElem, ref sElems, tree, documentGroup);
                             break;
-                        case NextElement.NextElementType.NEW_ELEMENT_CHILD_OF_PARENTS_SYMBOL:
+                        case NextElement.NextElementType.newElement_childOfParentsSymbols:
                             GetNewElementChildOfParentsSymbol(nElem, prevNode, ref levelOfNextElem, ref previousElem, nodeParagraphNrOnTree, ref sElems, tree);
                             break;
-                        case NextElement.NextElementType.EXIST_ELEMENT_OF_SAME_TYPE:
+                        case NextElement.NextElementType.sameElement:
                             GetSameElement(nElem, prevNode, levelOfNextElem, ref previousElem, ref sElems, documentGroup);
                             break;
-                        case NextElement.NextElementType.EXIST_NEXT_ENTER_ELEMENT_OF_ELEM_AND_BASE_ELEMS_OF_ELEM:
+                        case NextElement.NextElementType.nextEnterElementOfElemAndBaseElemsOfElem:
                             GetNextEnterElementOfElemAndBaseElemsOfElem(nElem, prevNode, ref levelOfNextElem, ref level, ref previousElem, nodeParagraphNrOnTree, ref sElems, documentGroup, tree, documentType);
                             break;
-                        case NextElement.NextElementType.EXIST_NEXT_ENTER_ELEMENT_OF_ELEM:
+                        case NextElement.NextElementType.nextEnterElementOfElem:
                             GetNextEnterElementOfElem(nElem, prevNode, ref levelOfNextElem, ref level, ref previousElem, nodeParagraphNrOnTree, ref sElems, tree, documentType, documentGroup);
                             break;
-                        case NextElement.NextElementType.EXIST_ANY_ELEMENT_ON_UP_LEVEL:
+                        case NextElement.NextElementType.elementFromUpLevel:
                             GetElemetFromUpElement(nElem, prevNode, ref levelOfNextElem, ref level, ref previousElem, ref sElems, documentGroup);
                             break;
-                        case NextElement.NextElementType.EXIST_NEXT_ENTER_ELEMENT_OF_ELEM_FROM_UP_LEVEL_START_FROM_PARENT_OF_TYPE:
+                        case NextElement.NextElementType.nextEnterElementOfElemFromUpLevel_startFromParentOfType:
                             GetNextEnterElementOfElemFromUpLevelStartFromParentOfType(nElem, prevNode, ref levelOfNextElem, ref level, ref previousElem, nodeParagraphNrOnTree, ref sElems, tree, documentType, documentGroup);
                             break;
-                        case NextElement.NextElementType.EXIST_FIRST_ELEMENT_FROM_UP_LEVEL_START_FROM_PARENT_OF_TYPE:
+                        case NextElement.NextElementType.elementFromUpLevel_startFromParentOfType:
                             GetElementFromUpLevelStartFromParentOfType(nElem, prevNode, ref levelOfNextElem, ref level, ref previousElem, ref sElems);
                             break;
-                        case NextElement.NextElementType.EXIST_FIRST_PARENT_OF_SYMBOL_START_FROM_FIRST_WITHOUT_START_CHAR:
+                        case NextElement.NextElementType.firstParentOfSymbol_startFromFirstWithoutStartChar:
                             GetFirstParentOfSymbolStartFromFirstWithoutStartChar(nElem, prevNode, ref levelOfNextElem, ref level, ref previousElem, ref sElems);
                             break;
-                        case NextElement.NextElementType.EXIST_FIRST_PARENT_OF_SYMBOL_START_FROM_PARENT_OF_TYPE:
+                        case NextElement.NextElementType.firstParentOfSymbol_startFromParentOfType:
                             GetFirstParentOfSymbolStartFromParentOfType(nElem, prevNode, ref levelOfNextElem, ref level, ref previousElem, ref sElems);
                             break;
                     }
@@ -1997,15 +1997,15 @@ namespace LegislatorWord.Document.Main.Providers
                 sElems.Add(nElem.StructureElemOfNewElem);
                 switch (levelOfNextElem)
                 {
-                    case StructureElement.Levels.LEVEL_SAME_AS_HIER_LEVEL:
+                    case StructureElement.Levels.zero:
                         previousElem = prevNode;
                         break;
-                    case StructureElement.Levels.LEVEL_NEXT_ELEMENT:
+                    case StructureElement.Levels.low:
                         previousElem = prevNode;
                         break;
                     // For LEVEL_ONE_HIER_UP, the new element is attached after the parent of
                     // prevNode.
-                    case StructureElement.Levels.LEVEL_ONE_HIER_UP:
+                    case StructureElement.Levels.up:
                         previousElem = prevNode.Parent;
                         break;
                 }
@@ -2401,7 +2401,7 @@ namespace LegislatorWord.Document.Main.Providers
                         // climbed levels plus their own LevelsUpCount. Example: level 3 plus 1
                         // gives 4. Other next-element types are expanded recursively from the
                         // found node.
-                        if (nElem2.ElemType == NextElement.NextElementType.NEW_ELEMENT)
+                        if (nElem2.ElemType == NextElement.NextElementType.newElement)
                         {
                             if (!sElems2.Contains(nElem2.StructureElemOfNewElem))
                             {

@@ -43,7 +43,7 @@ namespace LegislatorWord.Document.Main.Providers
             {
                 // Simple elements produce exactly one document element; the first matching regex
                 // is used and the rest are skipped.
-                if (s.ElemType == StructureElement.StructureElementType.Simple)
+                if (s.ElemType == StructureElement.StructureElementType.value_simple)
                 {
                     foreach (RegularExpression r in s.RegEx)
                     {
@@ -62,7 +62,7 @@ namespace LegislatorWord.Document.Main.Providers
                         }
                     }
                 }
-                else if (s.ElemType == StructureElement.StructureElementType.Parent)//Type = 2 PARENT-child
+                else if (s.ElemType == StructureElement.StructureElementType.value_parentChild)//Type = 2 PARENT-child
                 {
                     IDocElemValue value2 = null;
                     IEditorRange text2= null;
@@ -92,8 +92,8 @@ namespace LegislatorWord.Document.Main.Providers
                     }
 
                 }
-                else if (s.ElemType == StructureElement.StructureElementType.AcceptedHeth ||
-                         s.ElemType == StructureElement.StructureElementType.AcceptedRegular)//Type 3/4 - akceptacje
+                else if (s.ElemType == StructureElement.StructureElementType.attr ||
+                         s.ElemType == StructureElement.StructureElementType.binaryFile)//Type 3/4 - akceptacje
                 {
                     foreach (RegularExpression r in s.RegEx)
                     {
@@ -124,7 +124,7 @@ namespace LegislatorWord.Document.Main.Providers
                         }
                     }
                 }
-                else if (s.ElemType == StructureElement.StructureElementType.SemanticError)//Type = 5 SemanticError                         
+                else if (s.ElemType == StructureElement.StructureElementType.unitText)//Type = 5 SemanticError                         
                 {
                     // Semantic-error elements are checked only for paragraphs with no content
                     // controls.

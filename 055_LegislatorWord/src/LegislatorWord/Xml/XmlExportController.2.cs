@@ -149,7 +149,7 @@ namespace LegislatorWord.Xml
                 ChartsOfRange = new List<XmlPicture>();
 
 
-                var actTypeName = CommonShared.Enumerations.LegalActType.Standard.GetDescription();
+                var actTypeName = CommonShared.Enumerations.LegalActType.nieokreslony.GetDescription();
                 var actTypeAttribute = attributes.Where(x => x.SourceAttribute != null && x.SourceAttribute.DocumentTypeAttribute).FirstOrDefault();
                 if (actTypeAttribute != null)
                 {

@@ -796,17 +796,17 @@ namespace LegislatorWord.Xml
                         // A Text attribute always uses its own value. Value and TextTitle
                         // attributes are read from the document element and are skipped when that
                         // element, or its part, is null.
-                        case (XmlAttributeValueType.Text):
+                        case (XmlAttributeValueType.characters):
                             xAttributes.Add(new XAttribute(att.Name, att.Value ?? string.Empty));
 
                             break;
-                        case (XmlAttributeValueType.Value):
+                        case (XmlAttributeValueType.unitValue):
                             if (docElem.IsNotNull() && docElem.Value.IsNotNull())
                                 {
                                 xAttributes.Add(new XAttribute(att.Name, docElem.Value.Value ?? string.Empty));
                                 };
                             break;
-                        case (XmlAttributeValueType.TextTitle):
+                        case (XmlAttributeValueType.mainUnitTitle):
                             if (docElem.IsNotNull() && docElem.Text.IsNotNull())
                                 {
                                 xAttributes.Add(new XAttribute(att.Name, docElem.Text.MainUnitTitle ?? string.Empty));

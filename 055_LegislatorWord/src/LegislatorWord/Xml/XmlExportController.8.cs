@@ -36,7 +36,7 @@ namespace LegislatorWord.Xml
         {
             try
             {
-                if (attr.Type == DocGroupAttribute.AttributeType.DateTimeSimple)
+                if (attr.Type == DocGroupAttribute.AttributeType.date)
                 {
                     // A value made only of '…' and '.' characters counts as an unfilled date and
                     // yields DateTime.MinValue instead of being parsed.
