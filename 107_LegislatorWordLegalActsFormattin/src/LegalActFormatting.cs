@@ -26,7 +26,7 @@ namespace LegislatorWord.LegalActs.Formatting
         public static List<UnitText> GetErrorUnitsOfText(string text)
         {
             List<UnitText> resultList = new List<UnitText>();
-            using (RecognitionController rc = new RecognitionController())
+            using (RecognitionController rc = new RecognitionController(null))
             {
                 string textLower = text.ToLower();
 

@@ -1,3 +1,4 @@
+using LegislatorWord.Xml;
 using CommonShared.Extensions;
 using LegislatorWord.Common.Extensions;
 using System;

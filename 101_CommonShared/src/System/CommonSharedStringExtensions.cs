@@ -47,6 +47,14 @@ namespace System
         }
 
         /// <summary>
+        /// Sprawdza czy niepusty tekst składa się wyłącznie z podanych znaków (np. same kropki i wielokropki).
+        /// </summary>
+        public static bool ContainsOnly(this string text, params char[] chars)
+        {
+            return !string.IsNullOrEmpty(text) && text.All(c => chars.Contains(c));
+        }
+
+        /// <summary>
         /// Generuje nowy identyfikator (GUID, wielkie litery, z myślnikami)
         /// </summary>
         public static string GenerateId()

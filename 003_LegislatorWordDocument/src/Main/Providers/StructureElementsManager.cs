@@ -1116,7 +1116,7 @@ namespace LegislatorWord.Document.Main.Providers
                         {
                             if (nElem != null)
                             {
-                                if (regExpr.IsMatch(paragraphTextFromWord, textToParse, startRangeOfFootNoteAtTheEnd, nElem.SpecialStartChar, nElem.OtherAsSpecialStartChars, spEndChars, ref value, ref text, ref foundSpecialEndChars, documentType, ref errorEndChars))
+                                if (regExpr.IsMatch(paragraphTextFromWord, textToParse, startRangeOfFootNoteAtTheEnd, nElem.SpecialStartChar, nElem.OtherAsSpecialStartChars, spEndChars, out value, out text, out foundSpecialEndChars, documentType, out errorEndChars))
                                 {
                                     newDocElem = new DocumentElement(sEl, value, text);
                                     newDocElem.SpecialStartChar = nElem.SpecialStartChar;
@@ -1133,7 +1133,7 @@ namespace LegislatorWord.Document.Main.Providers
                             }
                             else
                             {
-                                if (regExpr.IsMatch(paragraphTextFromWord, textToParse, startRangeOfFootNoteAtTheEnd, ref value, ref text, documentType))
+                                if (regExpr.IsMatch(paragraphTextFromWord, textToParse, startRangeOfFootNoteAtTheEnd, out value, out text, documentType))
                                 {
                                     newDocElem = new DocumentElement(sEl, value, text);
                                     SetAttributesFromRegularExpression(newDocElem, regExpr);
@@ -1157,7 +1157,7 @@ namespace LegislatorWord.Document.Main.Providers
                                 // child's structure element comes from
                                 // ParentChildElementType_ChildSymbol, so the two elements keep
                                 // their own symbols.
-                                if (regExpr.IsMatch(paragraphTextFromWord, textToParse, startRangeOfFootNoteAtTheEnd, nElem.SpecialStartChar, nElem.OtherAsSpecialStartChars, spEndChars, ref value, ref text, ref value2, ref text2, ref foundSpecialEndChars, documentType, ref errorEndChars))
+                                if (regExpr.IsMatch(paragraphTextFromWord, textToParse, startRangeOfFootNoteAtTheEnd, nElem.SpecialStartChar, nElem.OtherAsSpecialStartChars, spEndChars, out value, out text, out value2, out text2, out foundSpecialEndChars, documentType, out errorEndChars))
                                 {
                                     newDocElem = new DocumentElement(GetStructureElement(documentGroup, sEl.ParentChildElementType_ParentSymbol), value, text);
                                     newDocElem.SpecialStartChar = nElem.SpecialStartChar;
@@ -1180,7 +1180,7 @@ namespace LegislatorWord.Document.Main.Providers
                             }
                             else
                             {
-                                if (regExpr.IsMatch(paragraphTextFromWord, textToParse, startRangeOfFootNoteAtTheEnd, ref value, ref text, ref value2, ref text2, documentType))
+                                if (regExpr.IsMatch(paragraphTextFromWord, textToParse, startRangeOfFootNoteAtTheEnd, out value, out text, out value2, out text2, documentType))
                                 {
                                     newDocElem = new DocumentElement(GetStructureElement(documentGroup, sEl.ParentChildElementType_ParentSymbol), value, text);
                                     newDocElem.Value2 = value2; //uwaga: zgodnie z regulami Tutaj używane są takie wartości aby element drugi, dziecko, miał swój symbol, a nie symbol z pierwszego elementu
@@ -1217,7 +1217,7 @@ namespace LegislatorWord.Document.Main.Providers
                         {
                             // Attributes are created only when there is a next element that allows
                             // it; without a next element the flag is false.
-                            if (regExpr.IsMatch(paragraphTextFromWord, textToParse, ref att, ref att2, ref editorRangeText, ref attrs, documentType, nElem != null && !nElem.NotCreateAttributes))
+                            if (regExpr.IsMatch(paragraphTextFromWord, textToParse, out att, out att2, out editorRangeText, out attrs, documentType, nElem != null && !nElem.NotCreateAttributes))
                             {
                                 newDocElem = new DocumentElement(sEl);
                                 newDocElem.Value = new DocElemValue(att, true);
@@ -1248,7 +1248,7 @@ namespace LegislatorWord.Document.Main.Providers
                             {
                                 foreach (RegularExpression regExpr in sEl.RegEx)
                                 {
-                                    if (regExpr.IsMatch(paragraphTextFromWord, textToParse, 0, ref value, ref text, documentType))
+                                    if (regExpr.IsMatch(paragraphTextFromWord, textToParse, 0, out value, out text, documentType))
                                     {
                                         newDocElem = new DocumentElement(sEl, value, text);
                                         if (text != null)
@@ -1755,7 +1755,7 @@ namespace LegislatorWord.Document.Main.Providers
                                             // -1 is passed as the footnote start here. When
                                             // createDocumentElement is false, the first match only
                                             // reports true and no element is built.
-                                            if (regExpr.IsMatch(textFromWord, textToParse, -1, ref value, ref editorRangeText, documentType))
+                                            if (regExpr.IsMatch(textFromWord, textToParse, -1, out value, out editorRangeText, documentType))
                                             {
                                                 if (createDocumentElement)
                                                 {
@@ -1778,7 +1778,7 @@ namespace LegislatorWord.Document.Main.Providers
                                         IEditorRange text = null;
                                         foreach (RegularExpression regExpr in regEx)
                                         {
-                                            if (regExpr.IsMatch(textFromWord, textToParse, ref att1, ref att2, ref text, ref atts, documentType, false))
+                                            if (regExpr.IsMatch(textFromWord, textToParse, out att1, out att2, out text, out atts, documentType, false))
                                             {
                                                 if (createDocumentElement)
                                                 {

@@ -269,7 +269,7 @@ namespace LegislatorWord.Xml
 								{
 									// The group is added to mark, not to xml. The check above
 									// looks only at direct children of xml.
-									mark.Add(new XElement(N(name: "strony-porozumienia")));
+									mark.Add(new XElement(N(localName: "strony-porozumienia")));
 								}
 							}
 
@@ -382,7 +382,7 @@ namespace LegislatorWord.Xml
 						if (first && xmlConf.SaveFirstParagraphAsText)
 						{
 
-							element.Add(GetContent(xml, xmlConf.ValueType, range, sections, paragraphTextIndex: par.NrInWord, null),
+							element.Add(GetContent(xml, xmlConf.ValueType, range, sections, paragraphNrInWord: par.NrInWord, null),
 								new XAttribute("akapit_nr", par.NrInWord),
 							  new XAttribute("wyrownanie", GetAlignment(range)));
 						}

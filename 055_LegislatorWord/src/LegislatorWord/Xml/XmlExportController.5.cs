@@ -752,10 +752,10 @@ namespace LegislatorWord.Xml
                     equation.Range.Copy();
                     // The clipboard data is cast straight to MemoryStream; any other data type
                     // throws here.
-                    MemoryStream memStream = (MemoryStream)System.Windows.Clipboard.GetData("MathML");
+                    MemoryStream memStream = (MemoryStream)System.Windows.Forms.Clipboard.GetData("MathML");
                     if (memStream == null)
                     {
-                        memStream = (MemoryStream)System.Windows.Clipboard.GetData("MathML Presentation");
+                        memStream = (MemoryStream)System.Windows.Forms.Clipboard.GetData("MathML Presentation");
                     }
                     if (memStream != null)
                     {

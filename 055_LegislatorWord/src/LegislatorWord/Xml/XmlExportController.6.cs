@@ -28,7 +28,7 @@ namespace LegislatorWord.Xml
 					var rangeXml = GetWordXmlOfRange(rangeClone); // pobieram xml dla zakresu
 					paragraphWordXml = GetWordBodyXmlOfRange(rangeXml);
 					// pobieram wszystkie obrazy należące do zakresu
-					PicturesOfRange = SavePicturesOfRange(xmlDirectory, rangeClone, rangeXml);
+					PicturesOfRange = SavePicturesOfRange(xmlDirectory, rangeClone, rangeXml, "", false, "", false);
 					EquationsOfRange = SaveEquations(rangeClone);
 
 					//FENDEVIO_666

@@ -224,7 +224,7 @@ namespace LegislatorWord.Xml
                 XmlPicture xmlPicture = new XmlPicture();
                 string filename = null;
                 string mimeType = null;
-                foreach (XmlAttribute attribute in n.Attributes)
+                foreach (System.Xml.XmlAttribute attribute in n.Attributes)
                     {
                     if (attribute.Name == "pkg:name")
                         {
