@@ -1,8 +1,7 @@
 using VELVENEX.Editor.Plugins.Core.API;
 using LegislatorWord.Configuration;
-using LegislatorWord.Configuration.XML;
+using Ionic.Zip;
 using LegislatorWord.DocTree.Logic;
-using LegislatorWord.DocTree.Structures;
 using LegislatorWord.DocTree.Utils;
 using LegislatorWord.Templates.Forms;
 using Microsoft.Office.Interop.Word;

@@ -1,6 +1,5 @@
 using LegislatorWord.Configuration;
 using LegislatorWord.DocTree.Logic;
-using LegislatorWord.DocTree.Structures;
 using LegislatorWord.DocTree.Utils;
 using System;
 using System.Collections.Generic;

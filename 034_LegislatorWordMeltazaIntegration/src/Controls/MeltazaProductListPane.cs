@@ -9,7 +9,6 @@ using Solmeren.Zipx;
 using Solmeren.Zipx.Package;
 using Solmeren.Zipx.Package.Properties;
 using Solmeren.Zipx.Package.Properties.RelationsElements;
-using CommonShared.Controls;
 using CommonShared.Extensions;
 using CommonShared.Models.Recognition;
 using CommonShared.Models.BELTETO;
@@ -392,7 +391,7 @@ namespace LegislatorWord.MeltazaIntegration.Controls
                             Symbol = ddd.Package.Symbol,
                             TotalCount = ddd.Package.TotalCount,
                             Url = ddd.Package.Url,
-                            Type = SimilarLegalActUnitType.publication
+                            Type = SimilarLegalActUnitType.Similar
                         };
                     }
                     if (ddd.DecisionPackage.IsNotNull())
@@ -409,7 +408,7 @@ namespace LegislatorWord.MeltazaIntegration.Controls
                             Symbol = ddd.DecisionPackage.Symbol,
                             TotalCount = ddd.DecisionPackage.TotalCount,
                             Url = ddd.DecisionPackage.Url,
-                            Type = SimilarLegalActUnitType.decision
+                            Type = SimilarLegalActUnitType.Decision
                         };
                     }
                     container.Add(unit);

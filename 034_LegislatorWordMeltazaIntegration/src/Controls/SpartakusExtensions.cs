@@ -42,7 +42,7 @@ namespace LegislatorWord.MeltazaIntegration.Controls {
         public static IEnumerable<Relation> GetDecisionRelation(this LegalAct legalAct) {
             if (legalAct.Relations.IsNotNull()) {
                 return legalAct.Relations
-                    .Where(x => x.LegalActMark.IsNotNull() == true && (x.LegalActMark.Type == LegalActType.UOKiK || x.LegalActMark.Type == LegalActType.KRS));
+                    .Where(x => x.LegalActMark.IsNotNull() == true && (x.LegalActMark.Type == LegalActType.decyzja || x.LegalActMark.Type == LegalActType.postanowienie));
             }
             return null;
         }

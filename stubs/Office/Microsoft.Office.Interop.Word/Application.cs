@@ -114,6 +114,7 @@ namespace Microsoft.Office.Interop.Word
         }
         public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) => Quit(SaveChanges, OriginalFormat, RouteDocument);
         public void Quit(ref object SaveChanges) => Quit(SaveChanges);
+        public void Quit(object SaveChanges, ref object OriginalFormat, ref object RouteDocument) => Quit(SaveChanges, OriginalFormat, RouteDocument);
 
         public event ApplicationEvents4_DocumentChangeEventHandler DocumentChange;
         public event ApplicationEvents4_DocumentOpenEventHandler DocumentOpen;

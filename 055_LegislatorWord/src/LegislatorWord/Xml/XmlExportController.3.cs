@@ -1,9 +1,5 @@
 using Solmeren.WindowsForms.Splash;
 using VELVENEX.Editor.Plugins.Core;
-using VELVENEX.Editor.Plugins.Core.Controllers.ViewHelpers;
-using VELVENEX.Editor.Plugins.Core.Document;
-using VELVENEX.Editor.Plugins.Core.Document.ElemController;
-using VELVENEX.Editor.Plugins.Core.Forms.PathForm;
 using LegislatorWord.Configuration;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;

@@ -6,7 +6,6 @@ using System.Net.Cache;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
-using VELVENEX.Editor.Plugins.Core.API.Controllers;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
