@@ -76,10 +76,10 @@ namespace LegislatorWord.JALTAVEL
             WordMain main = new WordMain(documentGroups, documentTypes, new List<UserDocumentTypeSettings>());
 
             main.InitTree();
-            DocTree.DocTree tree = main.Tree;
+            ITreeElem<IDocumentElement> tree = main.Tree;
             
             // wczytujemy choinkę strukturalną od razu dla pierwszej grupy typu przykładowo
-            TreeElem<StructureElement> structureRoot = _structureElementsManager.GetStructureElement(main.DocumentGroup, "par_zm");
+            IStructureElement structureRoot = _structureElementsManager.GetStructureElement(main.DocumentGroup, "par_zm");
 
             return main;
         }

@@ -7,6 +7,7 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace LegislatorWord.JALTAVEL.Templete
 {
+    using Document = Microsoft.Office.Interop.Word.Document;
     /// <summary>
     /// Builds a document from a template and pastes source content into it through the clipboard.
     /// </summary>

@@ -35,6 +35,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using static LegislatorWord.DocTree.Logic.StructureElement;
+using UserDocumentTypeSettings = LegislatorWord.Document.UserSettings.UserDocumentTypeSettings;
 
 namespace LegislatorWord.Document.Main
 {
@@ -53,6 +54,8 @@ namespace LegislatorWord.Document.Main
         private IParagraphsRemovingService _paragraphsRemovingService;
         private IFilesManager _filesManager;
         private IDocumentManager _documentManager;
+        /// <summary>Paragraphs the error dialog's fix changed (ShowFixErrorForm).</summary>
+        private List<IWordParagraph> fixedParagraphText;
         private IDocumentXmlManager _documentXmlManager;
         private ITablesManager _tablesManager;
         private ITreeSerializer _treeSerializer;
@@ -165,6 +168,11 @@ namespace LegislatorWord.Document.Main
         }
 
         public ILTreeView FormTree { get; set; }
+
+        /// <summary>
+        /// The table that opens the document, before any paragraph of the tree (SetTable).
+        /// </summary>
+        public IDocTableElement FirstTable { get; set; }
 
         public ILErrorPanel FormErrorPanel { get; set; }
 
@@ -919,6 +927,156 @@ namespace LegislatorWord.Document.Main
             }
         }
         /// <summary>
+        /// New Word paragraphs (Enter, paste) become tree nodes. beforeParagraphNr is the tree
+        /// number of the paragraph the new ones go before, 0 at the end of the document; the
+        /// nodes from there on move by one number for each new paragraph. A paragraph created by
+        /// Enter after a unit gets the unit that follows it (CreateNewTreeElementOfParagraph); a
+        /// paragraph with text is parsed. Returns the paragraphs to write into Word.
+        /// nodesToRenumber gets the units of the same kind after a created unit, whose numbers
+        /// follow it; newParagraphs the extra paragraphs created at once (several same-level
+        /// elements).
+        /// </summary>
+        public List<IWordParagraph> NewParagraphs(bool createNextEnter, int beforeParagraphNr, List<IWordParagraph> paragraphs, out List<int> nodesToRenumber, out bool levelChanged, out List<IWordParagraph> newParagraphs, bool textAfterParagraphIsEmpty, bool refreshTreeOnForm)
+        {
+            try
+            {
+                nodesToRenumber = new List<int>();
+                levelChanged = false;
+                newParagraphs = new List<IWordParagraph>();
+                var result = new List<IWordParagraph>();
+                bool lastParagraph = beforeParagraphNr == 0;
+                ILTreeView formTree = refreshTreeOnForm ? FormTree : null;
+                foreach (IWordParagraph par in paragraphs)
+                {
+                    if (!lastParagraph && Tree != null)
+                    {
+                        var shifted = new List<ITreeElem<IDocumentElement>>();
+                        Tree.ParagraphNrPlus(par.NrOnTree, 1, ref shifted);
+                    }
+                    Levels level;
+                    ITreeElem<IDocumentElement> prevElemOfNewNode;
+                    bool nodeLevelChanged;
+                    IWordParagraph newParNotNextEnter;
+                    List<IWordParagraph> manyParagraphs;
+                    ITreeElem<IDocumentElement> newNode = CreateNewTreeElementOfParagraph(createNextEnter, lastParagraph, DocumentGroup, par, Tree, formTree,
+                        out level, out prevElemOfNewNode, out nodeLevelChanged, out newParNotNextEnter, out manyParagraphs, textAfterParagraphIsEmpty);
+                    levelChanged |= nodeLevelChanged;
+                    newParagraphs.AddRange(manyParagraphs);
+                    if (newNode == null)
+                    {
+                        continue;
+                    }
+                    newNode.EditorId = par.EditorId;
+                    newNode.ParagraphNumberInWord = par.NrInWord;
+                    if (!newNode.Key.IsUndefinedElement())
+                    {
+                        newNode.Key.ParagraphTextInWord = par.TextFromWord;
+                        IWordParagraph wordParagraph = newNode.Key.GetWordParagraph(newNode, Tree, DocumentType, GlobalFormattingSettings.GlobalLeftIndent);
+                        if (wordParagraph != null)
+                        {
+                            wordParagraph.NrInWord = par.NrInWord;
+                            _paragraphsFormater.SetParagraphFormatting(wordParagraph, GlobalFormattingSettings);
+                            result.Add(wordParagraph);
+                        }
+                        string mainSymbol = newNode.Key.StructureElem.GetMainBaseElementSymbol();
+                        foreach (ITreeElem<IDocumentElement> next in newNode.GetNextElems())
+                        {
+                            if (next.Key.StructureElem.GetMainBaseElementSymbol() == mainSymbol)
+                            {
+                                nodesToRenumber.Add(next.ParagraphNumberOnTree);
+                            }
+                        }
+                    }
+                    else if (newParNotNextEnter != null)
+                    {
+                        result.Add(newParNotNextEnter);
+                    }
+                    else if (par.TextFromWord != null && !par.TextFromWord.EmptyText)
+                    {
+                        var args = new ParsingArgs
+                        {
+                            parseNextParagraphs = true,
+                            parsingBeforeNewParagraph = !lastParagraph,
+                            withFormatting = true,
+                            drawTreeOnForm = refreshTreeOnForm,
+                            checkNoteReferences = true
+                        };
+                        List<int> nextParagraphsToParse;
+                        bool undefinedElem;
+                        IWordParagraph parsed = ParagraphChanged(newNode, par, out nextParagraphsToParse, null, out undefinedElem, args);
+                        if (parsed != null)
+                        {
+                            result.Add(parsed);
+                        }
+                    }
+                }
+                return result;
+            }
+            catch (Exception e)
+            {
+                throw new Exception("NewParagraphs: " + e.Message, e);
+            }
+        }
+
+        /// <summary>
+        /// The element Enter creates for the next-enter rule nextElem after node. Its value goes on
+        /// from the nearest unit of the same kind where the new one lands (the node itself at the
+        /// same level, an ancestor when going up); a rule that counts anew, or no such unit, gives
+        /// the element's first value. levelsCount is how many levels further up than the rule's
+        /// own LevelsUpCount that unit lies. Null when the rule names no known element.
+        /// </summary>
+        private IDocumentElement CreateNextEnterDocumentElement(INextElement nextElem, ITreeElem<IDocumentElement> node, IDocumentElement prevDocEl, out int levelsCount)
+        {
+            levelsCount = 0;
+            IStructureElement sEl = nextElem.StructureElemOfNewElem;
+            if (sEl == null && !string.IsNullOrEmpty(nextElem.SymbolOfNewElem))
+            {
+                sEl = GetStructureElement(prevDocEl.StructureElem.DocumentGroup, nextElem.SymbolOfNewElem);
+            }
+            if (sEl == null)
+            {
+                return null;
+            }
+            string mainSymbol = sEl.GetMainBaseElementSymbol();
+            ITreeElem<IDocumentElement> sameKind = null;
+            if (nextElem.LevelOnTree == Levels.zero)
+            {
+                if (node.Key.StructureElem.GetMainBaseElementSymbol() == mainSymbol)
+                {
+                    sameKind = node;
+                }
+            }
+            else if (nextElem.LevelOnTree == Levels.up)
+            {
+                int distance = 0;
+                ITreeElem<IDocumentElement> p = node.Parent;
+                while (p != null)
+                {
+                    distance++;
+                    if (p.Key.StructureElem.GetMainBaseElementSymbol() == mainSymbol)
+                    {
+                        sameKind = p;
+                        break;
+                    }
+                    p = p.Parent;
+                }
+                if (sameKind != null && distance > nextElem.LevelsUpCount)
+                {
+                    levelsCount = distance - nextElem.LevelsUpCount;
+                }
+            }
+            IDocElemValue value = sameKind != null && nextElem.CountingType != CountingTypes.newValue
+                ? sameKind.Key.GetNextValue()
+                : sEl.GetNewValue();
+            IDocumentElement newDocElem = new DocumentElement(sEl, value);
+            if (!string.IsNullOrEmpty(nextElem.SpecialStartChar))
+            {
+                newDocElem.SpecialStartChar = nextElem.SpecialStartChar;
+            }
+            return newDocElem;
+        }
+
+        /// <summary>
         /// Powoduje zawsze utworznie nowego elementu
         /// </summary>
         public ITreeElem<IDocumentElement> CreateNewTreeElementOfParagraph(bool createNextEnterElement, bool lastParagarph, DocumentGroup docType, IWordParagraph par, ITreeElem<IDocumentElement> tree, ILTreeView formTree, out Levels level, out ITreeElem<IDocumentElement> prevElemOfNewNode, out bool levelChanged, out IWordParagraph newParNotNextEnter, out List<IWordParagraph> newParagraphs, bool textAfterParagraphIsEmpty)
@@ -961,7 +1119,7 @@ namespace LegislatorWord.Document.Main
                         {
                             foreach (var cond in previousNode.Key.StructureElem.DisableOnEnterConditions)
                             {
-                                if (cond.Type == Condition.ConditionType.disableNextEnter || DocumentElement.ConditionFulfilled(cond, previousNode, Tree, DocumentType, ElementStructure.AdditionalConditionType.none))
+                                if (cond.Type == Condition.ConditionType.disableNextEnter || DocumentElement.ConditionFulfilled(cond, previousNode, Tree, DocumentType, 0))
                                 {
                                     createNextEnter = false;
                                     break;
@@ -3366,7 +3524,7 @@ namespace LegislatorWord.Document.Main
                             if (legislatorInfo.TemplateInfo == null || (legislatorInfo.TemplateInfo != null && string.IsNullOrEmpty(legislatorInfo.TemplateInfo.Name)))
                             {
                                 WaitForm.Hide();
-                                if (!AttributesController.SetTemplateMetadataDialog(Doc, ref docu, null))
+                                if (!AttributesController.SetTemplateMetadataDialog(Doc, out docu, null))
                                 {
                                     return false;
                                 }
@@ -3521,7 +3679,7 @@ namespace LegislatorWord.Document.Main
         public static bool SetTemplateMetadata(Document Doc, out XElement template)
         {
             template = null;
-            if (AttributesController.SetTemplateMetadataDialog(Doc, ref template, null))
+            if (AttributesController.SetTemplateMetadataDialog(Doc, out template, null))
             {
                 return true;
             }
@@ -3531,7 +3689,7 @@ namespace LegislatorWord.Document.Main
         public static bool SetNewTemplateMetadata(Document Doc, Document fromDocument, out XElement template)
         {
             template = null;
-            if (AttributesController.SetNewTemplateMetadataDialog(Doc, fromDocument, ref template, null))
+            if (AttributesController.SetNewTemplateMetadataDialog(Doc, fromDocument, out template, null))
             {
                 return true;
             }

@@ -992,7 +992,7 @@ namespace LegislatorWord.Document.UserControls {
 		}
 		private void btnRefresh_Click(object sender, EventArgs e) {
 			string volumesAttsJoinAttrTest;
-			List<IDocGroupAttribute> attrgrps = Templates.AttributesController.GetAttributesOfTemplate("C:\\Users\\jan.nowak\\Documents\\szablon_uchwala.docx", out volumesAttsJoinAttrTest);
+			List<IDocGroupAttribute> attrgrps = Templates.AttributesController.GetAttributesOfTemplate("C:\\Users\\jan.nowak\\Documents\\szablon_uchwala.docx", out volumesAttsJoinAttrTest, false);
 			
 			int ii = 1;
 			foreach (var attgrp in attrgrps) {

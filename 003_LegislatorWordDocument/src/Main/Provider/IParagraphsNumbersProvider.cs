@@ -1,5 +1,13 @@
 using System.Collections.Generic;
 
+using LegislatorWord.DocTree;
+using LegislatorWord.DocTree.Logic;
+using LegislatorWord.DocTree.Logic.Paragraph;
+using LegislatorWord.Document.Forms;
+using LegislatorWord.Document.Main.Comparer;
+using System;
+using System.Linq;
+using System.Windows.Forms;
 namespace LegislatorWord.Document.Main.Provider
 {
     /// <summary>
@@ -35,5 +43,6 @@ namespace LegislatorWord.Document.Main.Provider
         /// Works on tree paragraph numbers.
         /// </summary>
         int GetPreviousParagraphNrOnTree(int paragraphNr, DocTree.ITreeElem<DocTree.IDocumentElement> tree);
+        List<int> GetParagraphsNumbersToRenumber(int paragraphNr, out List<int> childParagraphNodesToRenumber, out IWordParagraph firstChildNewValue, bool renumberChildsOfChild, ITreeElem<IDocumentElement> Tree, DocumentType DocumentType, float GlobalLeftIndent);
     }
 }

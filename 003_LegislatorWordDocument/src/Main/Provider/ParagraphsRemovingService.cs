@@ -137,7 +137,7 @@ namespace LegislatorWord.Document.Main.Provider
                 // skipped when clearing.
                 for (int i = fromParagraphNr; i < paragraphsCount + fromParagraphNr; i++)
                 {
-                    ITreeElem<IDocumentElement> treeElem1 = tree.GetTreeElemOfParagraph((long)i);
+                    ITreeElem<IDocumentElement> treeElem1 = tree.GetTreeElemOfParagraph((int)i);
                     elementsToRemove.Add(treeElem1);
                     if (treeElem1 != null)
                     {
@@ -155,7 +155,7 @@ namespace LegislatorWord.Document.Main.Provider
 
                 // The anchor is the paragraph just before the range, moved into its child for
                 // parent-child units.
-                FirstParent = tree.GetTreeElemOfParagraph((long)(fromParagraphNr - 1));
+                FirstParent = tree.GetTreeElemOfParagraph((int)(fromParagraphNr - 1));
                 if (FirstParent != null)
                 {
                     if (FirstParent.Key.ParentChildStructureElem != null)
@@ -164,7 +164,7 @@ namespace LegislatorWord.Document.Main.Provider
                     }
                 }
 
-                LastNext = tree.GetTreeElemOfParagraph((long)(fromParagraphNr + paragraphsCount));
+                LastNext = tree.GetTreeElemOfParagraph((int)(fromParagraphNr + paragraphsCount));
                 int nodeLevel = FirstParent != null ? FirstParent.GetLevelOfNode() : 0;
 
                 List<ITreeElem<IDocumentElement>> childToChangeErrors = new List<ITreeElem<IDocumentElement>>();

@@ -98,7 +98,7 @@ namespace LegislatorWord.Document.Main.Provider
                         // the previous element's GetNextValue with the running value. Otherwise a
                         // numeric element always takes the first successor, and a non-numeric one
                         // takes the second when more than one exists.
-                        List<IDocElemValue> nextValues = prevWorkDocElemNewValue.GetNextValues();
+                        List<IDocElemValue> nextValues = previousDocElem.GetNextValues(prevWorkDocElemNewValue);
                         if (nextValues.Count == 0)
                         {
                           prevWorkDocElemNewValue = previousDocElem.GetNextValue(currentDocElemValue);
@@ -163,7 +163,7 @@ namespace LegislatorWord.Document.Main.Provider
                         // Only the first child symbol that yields any elements is numbered; after
                         // that, further symbols are skipped. Each numbered child is then handled
                         // recursively so that numbering carries into deeper levels.
-                        var childElems = rNode.Child.GetAllElemsOfMainSymbol(documentGroup.RenumberingGroupsStructureElemsSymbols, symbl, true, skipEditorIdOfHiddenElems:false);
+                        var childElems = rNode.Child.GetAllElemsOfMainSymbol(documentGroup.RenumberingGroupsStructureElemsSymbols, symbl, true, onlyTheSameSymbol: false);
                         var renumberedElems = RenumberNodes(childElems); 
                         renumberedNodes = renumberedNodes.Concat(renumberedElems).ToList();
                         // The node is marked as renumbered once a child list has been fetched, and
@@ -211,7 +211,7 @@ namespace LegislatorWord.Document.Main.Provider
                     foreach (string symbl in documentGroup.MainRenumberingStructureElemsSymbols)
                     {
                         var rElems = pParentTreeElem.GetAllElemsOfMainSymbol(documentGroup.RenumberingGroupsStructureElemsSymbols, symbl,
-                            paragraphNrOnTree == 0, skipEditorIdOfHiddenElems:false);
+                            paragraphNrOnTree == 0, onlyTheSameSymbol: false);
                         var renumberedElems = RenumberNodes(rElems);
                         foreach (ITreeElem<IDocumentElement> nd in rElems)
                         {
@@ -227,7 +227,7 @@ namespace LegislatorWord.Document.Main.Provider
                     foreach (string symbl in documentGroup.MainHierarchicalRenumberingStructureElemsSymbols)
                     {
                         var rElems = pParentTreeElem.GetAllElemsOfMainSymbol(documentGroup.RenumberingGroupsStructureElemsSymbols, symbl,
-                            paragraphNrOnTree == 0, skipEditorIdOfHiddenElems:false);
+                            paragraphNrOnTree == 0, onlyTheSameSymbol: false);
                         if (rElems.Count > 0)
                         {
                             var renumberedElems = RenumberNodes(rElems);

@@ -164,7 +164,7 @@ namespace LegislatorWord.Document.Main.Providers
         {
             try
             {                
-                IDocGroupAttribute attrInGroup = Attributes.GetAttributeBySymbol(documentGroup.Attributes, attrSymbol);
+                IDocGroupAttribute attrInGroup = LegislatorWord.Configuration.Attributes.GetAttributeBySymbol(documentGroup.Attributes, attrSymbol);
                 if (attrInGroup != null)
                 {
                     // A child is marked as required only when it is the main child. This also
@@ -187,7 +187,7 @@ namespace LegislatorWord.Document.Main.Providers
         {
             try
             {
-                return Attributes.GetAttributeBySymbol(documentGroup.Attributes, attrSymbol);
+                return LegislatorWord.Configuration.Attributes.GetAttributeBySymbol(documentGroup.Attributes, attrSymbol);
             }
             catch (Exception ex)
             {
@@ -197,7 +197,7 @@ namespace LegislatorWord.Document.Main.Providers
 
         public bool IsParentAttribute(string attrSymbol, DocumentGroup documentGroup)
         {
-            IDocGroupAttribute attrInGroup = Attributes.GetAttributeBySymbol(documentGroup.Attributes, attrSymbol);
+            IDocGroupAttribute attrInGroup = LegislatorWord.Configuration.Attributes.GetAttributeBySymbol(documentGroup.Attributes, attrSymbol);
             // An attribute counts as a parent only when it has at least one child. An unknown
             // symbol gives false.
             if (attrInGroup != null)            
@@ -374,7 +374,7 @@ namespace LegislatorWord.Document.Main.Providers
         {
             // The loaded attributes are appended to the group without any duplicate check, so
             // calling this twice adds every attribute twice.
-            List<IDocGroupAttribute> attrs = Attributes.LoadAllAttributes(); // ładowanie wszystkich dostępnych atrybutów
+            List<IDocGroupAttribute> attrs = LegislatorWord.Configuration.Attributes.LoadAllAttributes(); // ładowanie wszystkich dostępnych atrybutów
             foreach (IDocGroupAttribute attr in attrs)
                 docGroup.Attributes.Add(attr);
         }

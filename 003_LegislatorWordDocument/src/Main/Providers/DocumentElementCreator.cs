@@ -1,6 +1,7 @@
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
+using LegislatorWord.Document.Main.Models;
 using static LegislatorWord.DocTree.Logic.StructureElement;
 using System;
 using System.Collections.Generic;
@@ -45,7 +46,7 @@ namespace LegislatorWord.Document.Main.Providers
                 // parse can be separated from a note reference at the end of the paragraph.
                 // startRangeOfFootNoteAtTheEnd receives that reference's position and stays 0 when
                 // there is none.
-                string textToParse = EditorRange.SetText(paragraphTextFromWord, ref startRangeOfFootNoteAtTheEnd, documentGroup.FootNoteTextBeforeValue,
+                string textToParse = EditorRange.SetText(paragraphTextFromWord, out startRangeOfFootNoteAtTheEnd, documentGroup.FootNoteTextBeforeValue,
                     documentGroup.FootNoteTextAfterValue, documentGroup.EndNoteTextBeforeValue, documentGroup.EndNoteTextAfterValue, checkNoteReferences);
 
                 // The correct element recorded for a previous paragraph with a syntactic error is
@@ -218,6 +219,55 @@ namespace LegislatorWord.Document.Main.Providers
             }
         }
 
+        /// <summary>
+        /// Element that the node's paragraph becomes when it is re-matched as the given candidate:
+        /// the candidate's structure element with the node's value and text, and the attributes the
+        /// matching regular expression sets.
+        /// </summary>
+        public IDocumentElement CreateNewDocumentElement(StructElemWithRegEx newStructElemOfNode, ITreeElem<IDocumentElement> node, DocumentGroup documentGroup)
+        {
+            var docElem = CreateNewDocumentElement(newStructElemOfNode.StructElem, node, documentGroup);
+            if (newStructElemOfNode.RegEx != null)
+            {
+                docElem.RegEx = newStructElemOfNode.RegEx;
+                new AttributesManager().SetAttributesFromRegularExpression(docElem, newStructElemOfNode.RegEx);
+            }
+            return docElem;
+        }
+
+        /// <summary>
+        /// Element of the given structure element for the node's paragraph. It keeps the node's
+        /// value (a new value when the node has none) and text; renumbering corrects the value
+        /// later. A parent-child element (e.g. an article with its first section) returns the
+        /// parent, whose child starts with the first value of the child element.
+        /// </summary>
+        public IDocumentElement CreateNewDocumentElement(IStructureElement newStructElemOfNode, ITreeElem<IDocumentElement> node, DocumentGroup documentGroup)
+        {
+            IEditorRange text = node != null && node.Key != null ? node.Key.Text : null;
+            IDocElemValue value = node != null && node.Key != null ? node.Key.Value : null;
+            if (newStructElemOfNode.ElemType == StructureElementType.value_parentChild)
+            {
+                var parentStructElem = GetStructureElement(documentGroup, newStructElemOfNode.ParentChildElementType_ParentSymbol);
+                var childStructElem = GetStructureElement(documentGroup, newStructElemOfNode.ParentChildElementType_ChildSymbol);
+                var firstValue = childStructElem.NewValueOfFirstElement_inParentChildStructureElem;
+                if (firstValue == null && childStructElem.MainBaseStructureElem != null)
+                {
+                    firstValue = childStructElem.MainBaseStructureElem.NewValueOfFirstElement_inParentChildStructureElem;
+                }
+                IDocElemValue childValue = firstValue != null ? new DocElemValue(firstValue) : childStructElem.GetNewValue();
+                return _structureElementsManager.CreateParentChildDocumentElement(newStructElemOfNode,
+                    value ?? parentStructElem.GetNewValue(), text, childValue, text, documentGroup)[0];
+            }
+            var docElem = new DocumentElement(newStructElemOfNode, value ?? newStructElemOfNode.GetNewValue(), text ?? new EditorRange());
+            if (node != null && node.Key != null)
+            {
+                docElem.SpecialStartChar = node.Key.SpecialStartChar;
+                docElem.SpecialEndChars = node.Key.SpecialEndChars ?? new List<ISpecialEndChar>();
+                docElem.StartingNotesExists = node.Key.StartingNotesExists;
+            }
+            return docElem;
+        }
+
         private void InitializeFields()
         {
             _structureElementsManager = new StructureElementsManager();
@@ -244,7 +294,7 @@ namespace LegislatorWord.Document.Main.Providers
                 {
                     textToParse = paragraphTextFromWord.Text;
 
-                    textToParse = EditorRange.SetText(paragraphTextFromWord, ref startRangeOfFootNoteAtTheEnd,
+                    textToParse = EditorRange.SetText(paragraphTextFromWord, out startRangeOfFootNoteAtTheEnd,
                     documentGroup.FootNoteTextBeforeValue, documentGroup.FootNoteTextAfterValue,
                     documentGroup.EndNoteTextBeforeValue, documentGroup.EndNoteTextAfterValue, checkNoteReferences);
                 }

@@ -264,7 +264,7 @@ namespace LegislatorWord.Document.Main.Providers
         /// Supplies the export with the mark Id read from the package; id stays empty when there is
         /// no controller, no file or no parsable XML.
         /// </summary>
-        private void XmlExportController_ReadMarkId(string zipxFilePath, out string id)
+        private void XmlExportController_ReadMarkId(string zipxFilePath, ref string id)
         {
             id = string.Empty;
             var controller = LegislatorInfoController.ApiController;
@@ -289,7 +289,7 @@ namespace LegislatorWord.Document.Main.Providers
         /// Both names stay null when no API controller is available, so the export must cope with a
         /// missing issuing-body name.
         /// </summary>
-        private void XmlExportController_LegislativeBodyFromLegislatorConfig(string inputText, out string nameNominative, out string nameGenetive)
+        private void XmlExportController_LegislativeBodyFromLegislatorConfig(string inputText, ref string nameNominative, ref string nameGenetive)
         {
             nameNominative = null;
             nameGenetive = null;

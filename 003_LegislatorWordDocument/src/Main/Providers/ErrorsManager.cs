@@ -273,7 +273,7 @@ namespace LegislatorWord.Document.Main.Providers
                     IStructureElement semanticError_CorrectElement = wordNode.SemanticErrorElement != null ? wordNode.SemanticErrorElement.StructureElem : null;
                     if (nextNodesToChange != null && semanticError_CorrectElement != null)
                     {
-                        string textToParse = EditorRange.SetText(wordNode.Key.ParagraphTextInWord, ref startRangeOfFootNoteAtTheEnd, documentGroup.FootNoteTextBeforeValue, documentGroup.FootNoteTextAfterValue, documentGroup.EndNoteTextBeforeValue, documentGroup.EndNoteTextAfterValue, true);
+                        string textToParse = EditorRange.SetText(wordNode.Key.ParagraphTextInWord, out startRangeOfFootNoteAtTheEnd, documentGroup.FootNoteTextBeforeValue, documentGroup.FootNoteTextAfterValue, documentGroup.EndNoteTextBeforeValue, documentGroup.EndNoteTextAfterValue, true);
 
                         List<IDocumentElement> docElems = GetDocumentElemOfStructElem(semanticError_CorrectElement, wordNode.Key.ParagraphTextInWord, textToParse, startRangeOfFootNoteAtTheEnd, wordNode, null, true, tree, documentType, documentGroup, docTypes);
                         if (docElems.Count > 0)

@@ -30,6 +30,7 @@ namespace LegislatorWord.Document.Main.Providers
         /// </summary>
         int GetNrOfAttachment(ITreeElem<IDocumentElement> parent);
         IAttachmentProperties GetPropertiesOfAttachment(ITreeElem<IDocumentElement> Tree, DocumentGroup DocumentGroup, ITreeElem<IDocumentElement> node);
+        IAttachmentProperties GetPropertiesOfAttachment(ITreeElem<IDocumentElement> Tree, DocumentGroup DocumentGroup, ITreeElem<IDocumentElement> node, IParagraphTextInEditor editorText, out IEditorContentControl cControl);
         /// <summary>
         /// Reverse of GetTagOfAttachmentContentControl: it reads properties back from a tag.
         /// </summary>

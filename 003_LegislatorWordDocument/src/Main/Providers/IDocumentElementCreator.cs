@@ -2,6 +2,11 @@ using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.Document.Main.Models;
 
+using LegislatorWord.DocTree.Logic.Paragraph;
+using static LegislatorWord.DocTree.Logic.StructureElement;
+using System;
+using System.Collections.Generic;
+using System.Linq;
 namespace LegislatorWord.Document.Main.Providers
 {
     /// <summary>
@@ -14,5 +19,6 @@ namespace LegislatorWord.Document.Main.Providers
         /// </summary>
         IDocumentElement CreateNewDocumentElement(StructElemWithRegEx newStructElemOfNode, ITreeElem<IDocumentElement> node, DocumentGroup documentGroup);
         IDocumentElement CreateNewDocumentElement(IStructureElement newStructElemOfNode, ITreeElem<IDocumentElement> node, DocumentGroup documentGroup);
+        List<IDocumentElement> CreateDocumentElementOfNode(ITreeElem<IDocumentElement> node, ITreeElem<IDocumentElement> prevNode, IWordParagraph paragraph, out Levels levelOfNewDocument, out int level, out ITreeElem<IDocumentElement> previousElem, out IStructureElement prevNodeWithSyntacticError_correctElem, out List<IStructureElement> possibleNextStructElems, DocumentGroup documentGroup, ITreeElem<IDocumentElement> tree, DocumentType documentType, List<DocumentType> docTypes, bool checkNoteReferences);
     }
 }

@@ -2,6 +2,11 @@ using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using System.Collections.Generic;
 
+using LegislatorWord.Document.Main.Provider;
+using LegislatorWord.Document.UserControls.Views;
+using LegislatorWord.DocTree.Logic.Paragraph;
+using System;
+using System.Linq;
 namespace LegislatorWord.Document.Main.Providers
 {
     /// <summary>
@@ -18,5 +23,7 @@ namespace LegislatorWord.Document.Main.Providers
         /// Tests one node.
         /// </summary>
         bool IsNumberingTypeElem(ITreeElem<IDocumentElement> t);
+        List<IWordParagraph> RenumberNextNodesOfNode(ITreeElem<IDocumentElement> node, ITreeElem<IDocumentElement> tree, DocumentType documentType, float globalLeftIndent, ILTreeView formTree);
+        List<IWordParagraph> RenumberNode1(ITreeElem<IDocumentElement> node, ITreeElem<IDocumentElement> tree, DocumentType documentType, float globalLeftIndent, ILTreeView formTree);
     }
 }

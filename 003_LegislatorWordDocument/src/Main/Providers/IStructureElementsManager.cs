@@ -5,6 +5,9 @@ using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using static LegislatorWord.DocTree.Logic.StructureElement;
 
+using LegislatorWord.Document.Main.Comparer;
+using System;
+using System.Linq;
 namespace LegislatorWord.Document.Main.Providers
 {
     /// <summary>
@@ -211,5 +214,10 @@ namespace LegislatorWord.Document.Main.Providers
         List<IStructureElement> GetNextStructureElements(INextElement nElem, ITreeElem<IDocumentElement> prevNode, 
             out Levels levelOfNextElem, out int level, out ITreeElem<IDocumentElement> previousElem, 
             int nodeParagraphNrOnTree, ITreeElem<IDocumentElement> tree, DocumentType documentType, DocumentGroup documentGroup);
+        List<IDocumentElement> GetDocumentElemOfStructElem(IStructureElement sEl, IParagraphTextInEditor paragraphTextFromWord, string textToParse, int startRangeOfFootNoteAtTheEnd, ITreeElem<IDocumentElement> node, INextElement nElem, bool checkConditionOfSpecialEndChar, ITreeElem<IDocumentElement> tree, DocumentType documentType, DocumentGroup documentGroup, List<DocumentType> docTypes);
+        void GetNextStructElemsOfElems(ITreeElem<IDocumentElement> node, ref StructureElement.Levels levelOfNewDocument, ref int level, ref ITreeElem<IDocumentElement> previousElem, ref IStructureElement prevNodeWithSyntacticError_correctElem, IParagraphTextInEditor paragraphTextFromWord, int startRangeOfFootNoteAtTheEnd, string textToParse, ref List<IDocumentElement> newDocElems, ITreeElem<IDocumentElement> prevNode1, List<IStructureElement> nextStructElems, ITreeElem<IDocumentElement> tree, DocumentType documentType, DocumentGroup documentGroup, List<DocumentType> docTypes);
+        void GetNextStructElemsOfElems(ITreeElem<IDocumentElement> node, ITreeElem<IDocumentElement> prevNode, ref StructureElement.Levels levelOfNewDocument, ref int level, ref ITreeElem<IDocumentElement> previousElem, ref IStructureElement prevNodeWithSyntacticError_correctElement, string textToParse, int startRangeOfFootNoteAtTheEnd, ref List<IStructureElement> possibleNextStructElems, IParagraphTextInEditor paragraphTextFromWord, ref List<IDocumentElement> newDocElems, IStructureElement sEl, List<IStructureElement> nextStructElems, ITreeElem<IDocumentElement> tree, DocumentType documentType, DocumentGroup documentGroup, List<DocumentType> docTypes);
+        List<IDocumentElement> GetNewDocElemOfStructureElems(List<IStructureElement> sElems, INextElement nElem, IParagraphTextInEditor paragraphTextFromWord, ITreeElem<IDocumentElement> node, ITreeElem<IDocumentElement> prevNode, out StructureElement.Levels levelOfNewDocument, out int level, out ITreeElem<IDocumentElement> previousElem, bool checkConditionsOfSpecialEndChars, out IStructureElement prevNodeWithSyntacticError_correctElem, string textToParse, int startRangeOfFootNoteAtTheEnd, ref List<IStructureElement> nextStructElems, ITreeElem<IDocumentElement> tree, DocumentType documentType, DocumentGroup documentGroup, List<DocumentType> docTypes);
+        bool CreateSemanticErrorElement(IParagraphTextInEditor textFromWord, string textToParse, bool createDocumentElement, out IDocumentElement newDocElem, DocumentGroup documentGroup, DocumentType documentType);
     }
 }

@@ -1,5 +1,7 @@
 using LegislatorWord.DocTree;
 
+using LegislatorWord.Document.Main.Providers.Interfaces;
+using LegislatorWord.Document.UserControls.Views;
 namespace LegislatorWord.Document.Main.Providers
 {
     /// <summary>
@@ -13,5 +15,8 @@ namespace LegislatorWord.Document.Main.Providers
         /// </summary>
         void SetHasTable(int paragraphNr, bool hasTable, ITreeElem<IDocumentElement> tree, Document.UserControls.Views.ILTreeView formTree);
 
+        void ClearTables(IDocTableElement firstTable, ITreeElem<IDocumentElement> tree);
+
+        void SetTable(int paragraphNr, Microsoft.Office.Interop.Word.Table table, bool firstTableInDocument, bool signatureTable, ITreeElem<IDocumentElement> tree, ref IDocTableElement firstTable);
     }
 }

@@ -6,6 +6,8 @@ using LegislatorWord.DocTree.Logic.Paragraph;
 using Word = Microsoft.Office.Interop.Word;
 using LegislatorWord.Document.UserControls.Views;
 
+using LegislatorWord.Document.Main.Providers.Interfaces;
+using Microsoft.Office.Interop.Word;
 namespace LegislatorWord.Document.Main.Providers
 {
     /// <summary>
@@ -40,5 +42,6 @@ namespace LegislatorWord.Document.Main.Providers
         void SetTextFromWordInTreeElem(int paragraphNr, Word.Range rangeFromWord, ref ITreeElem<IDocumentElement> tree, 
             ref DocumentGroup documentGroup, ILTreeView formTree,
             ref DocumentType documentType, List<DocumentType> docTypes);
+        void RefreshTextFromWordInRenumberingTree(List<IWordParagraph> paragraphsToTRefresh, ref ITreeElem<IDocumentElement> tree);
     }
 }

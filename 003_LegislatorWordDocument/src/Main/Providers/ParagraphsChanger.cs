@@ -63,6 +63,206 @@ namespace LegislatorWord.Document.Main.Providers
         }
 
         /// <summary>
+        /// Parses one paragraph into its node: picks the structure element from the follow-on
+        /// rules of the node before (DocumentElementCreator), puts the element into the node
+        /// (SetNodeKey), moves the node to its level (SetNodeLevel), records errors and queues the
+        /// following paragraphs whose parse may change. prevNode null means the paragraph before
+        /// in the tree (its child when it holds a parent-child element, as in
+        /// CreateNewTreeElementOfParagraph). undefinedElem tells that no structure element fits.
+        /// Returns the paragraph as it should look in Word (label, text, formatting), or null when
+        /// the text did not change and there is nothing to write back.
+        /// </summary>
+        public IWordParagraph ParagraphChanged(ref ITreeElem<IDocumentElement> node, IWordParagraph paragraph, out List<int> nextParagraphsToParse,
+                                               ITreeElem<IDocumentElement> prevNode, out bool undefinedElem,
+                                               ref ITreeElem<IDocumentElement> tree, ILErrorPanel formErrorPanel, DocumentGroup documentGroup,
+                                               ref DocumentType documentType, List<DocumentType> docTypes, ILErrorPanel errorPanel,
+                                               ref int documentTypeParagraphNr, Formatting.IGlobalFormattingSettings formatting,
+                                               ILTreeView formTree, IParsingArgs args)
+        {
+            nextParagraphsToParse = new List<int>();
+            undefinedElem = false;
+            if (node == null || paragraph == null || paragraph.TextFromWord == null)
+            {
+                return null;
+            }
+            try
+            {
+                int nrOnTree = node.ParagraphNumberOnTree;
+                ITreeElem<IDocumentElement> prevNodeOfCreatingElem = prevNode;
+                if (prevNodeOfCreatingElem == null && nrOnTree > 1)
+                {
+                    prevNodeOfCreatingElem = tree.GetTreeElemOfParagraph(nrOnTree - 1);
+                }
+                if (prevNodeOfCreatingElem != null && prevNodeOfCreatingElem.Key.ParentChildStructureElem != null
+                    && prevNodeOfCreatingElem.Child != null && prevNodeOfCreatingElem.Child.ParagraphNumberOnTree == prevNodeOfCreatingElem.ParagraphNumberOnTree)
+                {
+                    prevNodeOfCreatingElem = prevNodeOfCreatingElem.Child;
+                }
+
+                bool textChanged = TextChanged(paragraph, node, args.changingLevel, args.parsingAsNextParagraph);
+                if (!textChanged && !args.creatingNewTree)
+                {
+                    node.Key.ParagraphTextInWord = paragraph.TextFromWord;
+                    undefinedElem = node.Key.IsUndefinedElement();
+                    return null;
+                }
+
+                // A node before that is parsed together with the next one (ParseIfNodeAfterIsParsed)
+                // goes first; the nested parse sets parsingDuringRemoving, which stops the recursion.
+                if (!args.parsingDuringRemoving && !args.creatingNewTree)
+                {
+                    ParseNodeBefore(prevNodeOfCreatingElem, paragraph, node, tree, ref documentType, docTypes, formErrorPanel, documentGroup,
+                                    errorPanel, ref documentTypeParagraphNr, formatting, formTree, args.checkNoteReferences);
+                }
+
+                StructureElement.Levels levelOfNewDocElem;
+                int level;
+                ITreeElem<IDocumentElement> previousElemOfNewDocumentElem;
+                IStructureElement prevNodeWithSyntacticError_correctElem;
+                List<IStructureElement> possibleNextStructElems;
+                List<IDocumentElement> newDocElems = CreateDocumentElementOfNode(node, prevNodeOfCreatingElem, paragraph, out levelOfNewDocElem, out level,
+                    out previousElemOfNewDocumentElem, out prevNodeWithSyntacticError_correctElem, out possibleNextStructElems,
+                    documentGroup, tree, documentType, docTypes, args.checkNoteReferences);
+                if (newDocElems == null)
+                {
+                    newDocElems = new List<IDocumentElement>();
+                }
+                newDocElems.RemoveAll(e => e == null);
+
+                IDocumentElement newDocElem;
+                node.SemanticErrorElement = null;
+                if (newDocElems.Count == 0)
+                {
+                    // Nothing fits after the node before: the paragraph stays undefined. When it
+                    // looks like a unit of another kind (a semantic error element), the error asks
+                    // for one of the units allowed here.
+                    undefinedElem = true;
+                    newDocElem = new DocumentElement(StructureElement.CreateUndefined(documentGroup), "",
+                        new EditorRange(paragraph.TextFromWord, args.checkNoteReferences));
+                    int startRangeOfNoteAtTheEnd;
+                    string textToParse = EditorRange.SetText(paragraph.TextFromWord, out startRangeOfNoteAtTheEnd, documentGroup.FootNoteTextBeforeValue,
+                        documentGroup.FootNoteTextAfterValue, documentGroup.EndNoteTextBeforeValue, documentGroup.EndNoteTextAfterValue, args.checkNoteReferences);
+                    IDocumentElement semanticErrorElem;
+                    if (CreateSemanticErrorElement(paragraph.TextFromWord, textToParse, true, out semanticErrorElem, documentGroup, documentType) && semanticErrorElem != null)
+                    {
+                        node.SemanticErrorElement = semanticErrorElem;
+                        string possible = GetPossibleStructureElemsDescription(possibleNextStructElems);
+                        if (!string.IsNullOrEmpty(possible))
+                        {
+                            newDocElem.ErrorDescription = "Zmień element jednostki redakcyjnej na: " + possible;
+                        }
+                    }
+                    newDocElems.Add(newDocElem);
+                }
+                else
+                {
+                    newDocElem = newDocElems[0];
+                }
+                foreach (IDocumentElement e in newDocElems)
+                {
+                    e.ParagraphTextInWord = paragraph.TextFromWord;
+                    e.TextInWord = paragraph.TextFromWord.Text;
+                    e.CreatedAsNextEnter = node.Key.CreatedAsNextEnter;
+                }
+
+                if (!undefinedElem)
+                {
+                    // Fields the user filled in content controls become attributes of the element;
+                    // an attribute that creates a root element decides the structure element.
+                    if (paragraph.TextFromWord.ContentControls != null && paragraph.TextFromWord.ContentControls.Count > 0)
+                    {
+                        foreach (IDocAttribute attr in GetUserFields(paragraph.TextFromWord, paragraph.TextFromWord.ContentControls, false, documentType, documentGroup))
+                        {
+                            if (!newDocElem.Attributes.Any(a => a.Attribute != null && attr.Attribute != null && a.Attribute.Symbol == attr.Attribute.Symbol))
+                            {
+                                newDocElem.Attributes.Add(attr);
+                            }
+                        }
+                    }
+                    if (newDocElem.Attributes.Count > 0)
+                    {
+                        CheckAttributteRootElements(newDocElem, documentGroup);
+                    }
+                    SetDocumentType(newDocElem, nrOnTree, ref documentType, docTypes, ref documentTypeParagraphNr);
+                    SetAttachmentProperties(newDocElem, paragraph.TextFromWord);
+                    CheckUnitTitle(newDocElem);
+                    if (previousElemOfNewDocumentElem != null && previousElemOfNewDocumentElem.Key != null && previousElemOfNewDocumentElem.Parent != null
+                        && CheckUnit(ref previousElemOfNewDocumentElem, newDocElem, documentGroup))
+                    {
+                        // A common part moved to an enclosing enumeration follows the unit it
+                        // closes, at that unit's level.
+                        levelOfNewDocElem = StructureElement.Levels.zero;
+                    }
+                }
+
+                bool structureElemChanged = SymbolOf(node.Key.StructureElem) != SymbolOf(newDocElem.StructureElem)
+                    || SymbolOf(node.Key.ParentChildStructureElem) != SymbolOf(newDocElem.ParentChildStructureElem);
+                bool levelChanged = !undefinedElem && LevelChanged(previousElemOfNewDocumentElem, levelOfNewDocElem, node.GetLevelOfNode());
+
+                if (prevNodeOfCreatingElem != null && !undefinedElem)
+                {
+                    SetErrorOfPrevNodeOfCreatingElem(prevNodeOfCreatingElem, prevNodeWithSyntacticError_correctElem,
+                        prevNodeWithSyntacticError_correctElem != null, args.creatingNewTree, errorPanel, formTree);
+                }
+
+                SetNodeKey(node, newDocElems, newDocElem, nrOnTree, structureElemChanged, out nextParagraphsToParse, textChanged,
+                           formTree, errorPanel, tree, args);
+
+                SetNodeLevel(node, previousElemOfNewDocumentElem, levelOfNewDocElem, null, undefinedElem, structureElemChanged,
+                             ref levelChanged, documentType, tree, documentGroup, formTree, args);
+
+                if (node.Key.AttachmentProperties != null)
+                {
+                    bool setAsChild;
+                    ITreeElem<IDocumentElement> attachmentPlace = SetLevelOfAttachment(tree, node, documentGroup, out setAsChild);
+                    if (attachmentPlace != null)
+                    {
+                        SetElementLevel(node, setAsChild ? StructureElement.Levels.low : StructureElement.Levels.zero, attachmentPlace, false, tree);
+                        levelChanged = true;
+                    }
+                }
+
+                if (!undefinedElem)
+                {
+                    ChangeParentSymbol(node, documentGroup, formTree);
+                }
+                if (formatting != null)
+                {
+                    SetNodeError(node, formatting);
+                }
+                RefreshErrorOnList(node, errorPanel);
+
+                SetNextParagraphsToParse(ref nextParagraphsToParse, node, node.Next, nrOnTree, args.parseNextParagraphs, node.Key.CreatedAsNextEnter,
+                                         undefinedElem, structureElemChanged, levelChanged, args.parsingBeforeNewParagraph, tree);
+
+                IWordParagraph result = node.Key.GetWordParagraph(node, tree, documentType, formatting != null ? formatting.GlobalLeftIndent : 0f);
+                if (result != null)
+                {
+                    result.NrOnTree = nrOnTree;
+                    result.NrInWord = paragraph.NrInWord;
+                    if (result.EditorId == null)
+                    {
+                        result.EditorId = paragraph.EditorId;
+                    }
+                    if (args.withFormatting && formatting != null)
+                    {
+                        SetParagraphFormatting(result, formatting);
+                    }
+                }
+                return result;
+            }
+            catch (Exception ex)
+            {
+                throw new Exception("ParagraphChanged: " + node.ParagraphNumberOnTree.ToString() + " " + ex.Message, ex);
+            }
+        }
+
+        private static string SymbolOf(IStructureElement structureElement)
+        {
+            return structureElement == null ? null : structureElement.Symbol;
+        }
+
+        /// <summary>
         /// Sprawdza czy w tytule znajdują się dodatkowe znaki nie będące częścią tytułu.
         /// </summary>
         /// <param name="documentElement"></param>

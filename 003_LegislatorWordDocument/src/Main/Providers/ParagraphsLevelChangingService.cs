@@ -278,6 +278,25 @@ namespace LegislatorWord.Document.Main.Providers
         }
 
         /// <summary>
+        /// Value that follows node (a unit of the kind of structureElem) when paragraphs change
+        /// level in one pass: it goes on from the value already handed out after node in this
+        /// pass (NextValueInChangingLevel), else from node's own value (its new element when it
+        /// changed level itself), under structureElem's numbering. The value is kept on node, so
+        /// the next paragraph of the pass continues from it.
+        /// </summary>
+        private IDocElemValue GetNextValueOfElementChangingLevel(ITreeElem<IDocumentElement> node, IStructureElement structureElem)
+        {
+            IDocElemValue prevValue = node.NextValueInChangingLevel;
+            if (prevValue == null)
+            {
+                prevValue = (node.KeyOfChangedLevel ?? node.Key).Value;
+            }
+            IDocElemValue value = new DocumentElement(structureElem).GetNextValue(prevValue);
+            node.NextValueInChangingLevel = value;
+            return value;
+        }
+
+        /// <summary>
         /// Reports whether pressing Enter on the paragraph changes its level and whether the new
         /// paragraph is cleared; returns false when the paragraph has no tree node.
         /// </summary>

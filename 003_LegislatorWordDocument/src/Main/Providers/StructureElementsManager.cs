@@ -930,7 +930,7 @@ namespace LegislatorWord.Document.Main.Providers
                         {
                             foreach (ITextType_Indent indent in sEl.Paragraph_LeftIndent.TextTypeIndents)
                             {
-                                if (indent.Type == TextType_Indent.TextType.EXIST_DOCUMENT_ELEMENT_FIRST_ELEM_IN_LIST_TO_LEVEL_1)
+                                if (indent.Type == TextType_Indent.TextType.NewValueOfElementOfSymbol)
                                 {
                                     indent.ElementStructureOfNewValue = GetStructureElement(docGroup, indent.ElementSymbolOfNewValue);
                                 }
@@ -946,7 +946,7 @@ namespace LegislatorWord.Document.Main.Providers
                         {
                             foreach (ITextType_Indent indent in sEl.Paragraph_FirstLineIndent.TextTypeIndents)
                             {
-                                if (indent.Type == TextType_Indent.TextType.EXIST_DOCUMENT_ELEMENT_FIRST_ELEM_IN_LIST_TO_LEVEL_1)
+                                if (indent.Type == TextType_Indent.TextType.NewValueOfElementOfSymbol)
                                 {
                                     indent.ElementStructureOfNewValue = GetStructureElement(docGroup, indent.ElementSymbolOfNewValue);
                                 }
@@ -962,7 +962,7 @@ namespace LegislatorWord.Document.Main.Providers
                         {
                             try
                             {
-                                if (indent.Type == TextType_Indent.TextType.EXIST_DOCUMENT_ELEMENT_FIRST_ELEM_IN_LIST_TO_LEVEL_1)
+                                if (indent.Type == TextType_Indent.TextType.NewValueOfElementOfSymbol)
                                 {
                                     indent.ElementStructureOfNewValue = GetStructureElement(docGroup, indent.ElementSymbolOfNewValue);
                                 }
@@ -975,7 +975,7 @@ namespace LegislatorWord.Document.Main.Providers
                         {
                             foreach (ITextType_Indent indent in spIndent.Paragraph_FirstLineIndent.TextTypeIndents)
                             {
-                                if (indent.Type == TextType_Indent.TextType.EXIST_DOCUMENT_ELEMENT_FIRST_ELEM_IN_LIST_TO_LEVEL_1)
+                                if (indent.Type == TextType_Indent.TextType.NewValueOfElementOfSymbol)
                                 {
                                     indent.ElementStructureOfNewValue = GetStructureElement(docGroup, indent.ElementSymbolOfNewValue);
                                 }

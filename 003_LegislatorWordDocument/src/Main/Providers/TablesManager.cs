@@ -6,6 +6,8 @@ namespace LegislatorWord.Document.Main.Providers
 {
     public class TablesManager: ITablesManager
     {
+        private IDocTableElement firstTableOfDocument;
+
         /// <summary>
         /// Set true, false value for table node existence
         /// </summary>
@@ -44,8 +46,32 @@ namespace LegislatorWord.Document.Main.Providers
         public void ClearTables(IDocTableElement firstTable, ITreeElem<IDocumentElement> tree)
         {
             firstTable = null;
+            firstTableOfDocument = null;
 
             tree.ClearTablesInChildsAndNextNodes();
+        }
+
+        /// <summary>
+        /// Binds a Word table to the node of the paragraph before it (the table of the document's first paragraph has
+        /// no such node and is kept as the document's first table). The first table is returned through firstTable.
+        /// </summary>
+        public void SetTable(int paragraphNr, Microsoft.Office.Interop.Word.Table table, bool firstTableInDocument, bool signatureTable, ITreeElem<IDocumentElement> tree, ref IDocTableElement firstTable)
+        {
+            IDocTableElement tableElement = new DocTableElement(table) { SignatureTable = signatureTable };
+            if (firstTableInDocument)
+            {
+                firstTableOfDocument = tableElement;
+            }
+            else
+            {
+                ITreeElem<IDocumentElement> node = tree.GetTreeElemOfParagraph(paragraphNr);
+                if (node != null)
+                {
+                    node.Key.Table = tableElement;
+                    node.Key.HasTable = true;
+                }
+            }
+            firstTable = firstTableOfDocument;
         }
     }
 }

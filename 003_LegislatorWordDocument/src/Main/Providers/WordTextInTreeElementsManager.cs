@@ -39,6 +39,118 @@ namespace LegislatorWord.Document.Main.Providers
             this.RefreshTextFromWordInTreeElem(paragraphNr, rangeFromWord, node);
         }
 
+        /// <summary>
+        /// Re-reads the node's text from its Word paragraph. The node keeps its structure element
+        /// and value; only the text range (positions after the label, notes) is taken again, by the
+        /// regular expression of the node's own element. When none of them matches any more, the
+        /// whole paragraph becomes the text.
+        /// </summary>
+        public void RefreshTextFromWordInTreeElem(int paragraphNr, Range rangeFromWord, ITreeElem<IDocumentElement> node)
+        {
+            if (node == null || node.Key == null || rangeFromWord == null)
+            {
+                return;
+            }
+            IParagraphTextInEditor paragraphText = new ParagraphTextInEditor(rangeFromWord);
+            var oldFormat = node.Key.Text != null ? node.Key.Text.FormatOfText : null;
+            IEditorRange newText = null;
+            IStructureElement sEl = node.Key.ParentChildStructureElem ?? node.Key.StructureElem;
+            string textToParse = EditorRange.SetText(paragraphText, out int startRangeOfNoteAtTheEnd, "", "", "", "", true);
+            if (sEl != null && sEl.RegEx != null && textToParse != null)
+            {
+                foreach (RegularExpression regEx in sEl.RegEx)
+                {
+                    if (sEl.ElemType == StructureElement.StructureElementType.value_parentChild)
+                    {
+                        if (regEx.IsMatch(paragraphText, textToParse, startRangeOfNoteAtTheEnd, out IDocElemValue v1, out IEditorRange t1, out IDocElemValue v2, out IEditorRange t2, null))
+                        {
+                            newText = t2;
+                            break;
+                        }
+                    }
+                    else if (regEx.IsMatch(paragraphText, textToParse, startRangeOfNoteAtTheEnd, out IDocElemValue value, out IEditorRange text, null))
+                    {
+                        newText = text;
+                        break;
+                    }
+                }
+            }
+            if (newText == null)
+            {
+                newText = new EditorRange(paragraphText, true);
+            }
+            if (newText.FormatOfText == null)
+            {
+                newText.FormatOfText = oldFormat;
+            }
+            node.Key.Text = newText;
+        }
+
+        /// <summary>
+        /// Parses the node's Word paragraph again as the node's structure element and puts the
+        /// result (value, text, end characters, attributes) into the node; the tree view shows the
+        /// node anew. A paragraph that no longer fits its element only gets its text refreshed; a
+        /// different element is the job of the paragraph-change path (ParagraphChanged).
+        /// </summary>
+        public void SetTextFromWordInTreeElem(int paragraphNr, Range rangeFromWord, ref ITreeElem<IDocumentElement> tree,
+            ref DocumentGroup documentGroup, ILTreeView formTree,
+            ref DocumentType documentType, List<DocumentType> docTypes)
+        {
+            if (tree == null || rangeFromWord == null)
+            {
+                return;
+            }
+            ITreeElem<IDocumentElement> node = tree.GetTreeElemOfParagraph(paragraphNr);
+            if (node == null || node.Key == null)
+            {
+                return;
+            }
+            IStructureElement sEl = node.Key.ParentChildStructureElem ?? node.Key.StructureElem;
+            IParagraphTextInEditor paragraphText = new ParagraphTextInEditor(rangeFromWord);
+            string textToParse = EditorRange.SetText(paragraphText, out int startRangeOfNoteAtTheEnd,
+                documentGroup.FootNoteTextBeforeValue, documentGroup.FootNoteTextAfterValue,
+                documentGroup.EndNoteTextBeforeValue, documentGroup.EndNoteTextAfterValue, true);
+            List<IDocumentElement> parsed = sEl == null ? new List<IDocumentElement>() :
+                GetDocumentElemOfStructElem(sEl, paragraphText, textToParse, startRangeOfNoteAtTheEnd, node, null, false,
+                    ref tree, documentType, docTypes, documentGroup);
+            IDocumentElement found = null;
+            foreach (var e in parsed)
+            {
+                if (e.StructureElem != null && node.Key.StructureElem != null && e.StructureElem.Symbol == node.Key.StructureElem.Symbol)
+                {
+                    found = e;
+                    break;
+                }
+            }
+            if (found == null && parsed.Count > 0)
+            {
+                found = parsed[0];
+            }
+            if (found != null)
+            {
+                node.Key.Value = found.Value;
+                node.Key.Value2 = found.Value2;
+                node.Key.Text = found.Text;
+                node.Key.StartingNotesExists = found.StartingNotesExists;
+                if (found.SpecialEndChars != null && found.SpecialEndChars.Count > 0)
+                {
+                    node.Key.SpecialEndChars = found.SpecialEndChars;
+                }
+                if (found.Attributes != null && found.Attributes.Count > 0)
+                {
+                    node.Key.Attributes = found.Attributes;
+                }
+            }
+            else
+            {
+                RefreshTextFromWordInTreeElem(paragraphNr, rangeFromWord, node);
+            }
+            if (formTree != null)
+            {
+                FormTreeRefreshNode(node, formTree);
+            }
+        }
+
         public void RefreshTextFromWordInRenumberingTree(List<IWordParagraph> paragraphsToTRefresh, ref ITreeElem<IDocumentElement> tree)
         {
             foreach (IWordParagraph item in paragraphsToTRefresh)
@@ -68,7 +180,7 @@ namespace LegislatorWord.Document.Main.Providers
         {
             return _structureElementsManager.
                 GetDocumentElemOfStructElem(sEl, paragraphTextFromWord, textToParse, startRangeOfFootNoteAtTheEnd, node, nElem, checkConditionOfSpecialEndChar,
-                                            ref tree, documentType,documentGroup, docTypes);
+                                            tree, documentType,documentGroup, docTypes);
         }
     }
 }
