@@ -174,22 +174,22 @@ namespace LegislatorWord.Document.Main
             AddSpecialEndChars(curntElement);
             AddSpecialIndent_ArtParUstep_Cytowania(curntElement);
 
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_slubowanie", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_slubowanie", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
             // Among the possible following elements, only the full-stop paragraph is flagged as
             // the default; the others are offered as alternatives.
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
             curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_ustep_pierwszy_kropka", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
             curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_ustep_pierwszy_dwukropek", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
             curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
             curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "art_wstep_do_wylicz", StructureElement.Levels.up, StructureElement.CountingTypes.plus, false));
             // Roman-numeral and capital-letter points may follow only when the previous element is
             // neither a section nor an article.
-            NextElement nextElement = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false);
+            NextElement nextElement = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.low, true, StructureElement.CountingTypes.plus, false);
             nextElement.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string>() { "par", "art" }));
             curntElement.AddNextElement(nextElement);
-            nextElement = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.zero, true, StructureElement.CountingTypes.plus, false);
+            nextElement = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.low, true, StructureElement.CountingTypes.plus, false);
             nextElement.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new List<string>() { "par", "art" }));
             curntElement.AddNextElement(nextElement);
 
@@ -261,16 +261,16 @@ namespace LegislatorWord.Document.Main
             // layout and changes only the ending.
             curntElement.BaseElementSymbol = "art_ustep_pierwszy_kropka";
 
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_dod", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_uchyl", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_dod", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_uchyl", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
 
             // A plain point is the default next element, because a colon opens an enumeration.
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
 
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
-            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
+            curntElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
 
             AddKoniecCytowania(curntElement);
             AddSpecialEndChars(curntElement);

@@ -39,12 +39,12 @@ namespace LegislatorWord.Document.Main
             el.NumberingType = StructureElement.NumberingTypes.CyfraArabskaLitera;
             
             //USTEPY
-            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_zm", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_slubowanie", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_slubowanie", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             // Subsections that follow stay children of the paragraph, while the first-subsection
             // and "par" entries below step back to the parent level.
-            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_kropka", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
             
             //PAR_USTEP_PIERWSZY
             el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_ustep_pierwszy_kropka", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
@@ -53,12 +53,12 @@ namespace LegislatorWord.Document.Main
             el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_wstep_do_wylicz", StructureElement.Levels.up, StructureElement.CountingTypes.newValue, false));
            
             //LITERY
-            INextElement ne = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false);
+            INextElement ne = new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.low, true, StructureElement.CountingTypes.newValue, false);
             // Roman numeral and capital-letter units may follow only when a "par" or "art" lies on
             // the tree path, as in a paragraph that is nested in an article.
             ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new System.Collections.Generic.List<string>() { "par", "art" }));
             el.AddNextElement(ne);
-            ne = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.zero, true, StructureElement.CountingTypes.newValue, false);
+            ne = new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.low, true, StructureElement.CountingTypes.newValue, false);
             ne.AddCondition(new Condition(Condition.ConditionType.hasNoParentOfType, new System.Collections.Generic.List<string>() { "par", "art" }));
             el.AddNextElement(ne);
             el.DisplaySymbol = "Par";
@@ -118,15 +118,15 @@ namespace LegislatorWord.Document.Main
             el.BaseElementSymbol = "par_ustep_pierwszy_kropka";
 
             //PKT
-            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_dod", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_uchyl", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_dod", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_zm_uchyl", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
             // Of the point units, only plain "pkt" carries the standard counting and true flag.
-            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, true));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt", StructureElement.Levels.low, StructureElement.CountingTypes.plus, true));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "pkt_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
             //LITERY
-            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
-            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "cyfraRzymska", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
+            el.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "wielkaLitera", StructureElement.Levels.low, StructureElement.CountingTypes.newValue, false));
             
             AddSpecialEndChars(el);
             AddTrescJednostki(el);
