@@ -159,7 +159,8 @@ namespace LegislatorWord.Document.Main.Providers
         }
 
         /// <summary>
-        /// Stores the file in the package's folder of additional files (Custom) under its own name.
+        /// Stores the file among the package's additional files (the plug-in API's custom files,
+        /// folder Custom) under its own name.
         /// </summary>
         public void AddAdditionalFileToZipx(Microsoft.Office.Interop.Word.Document doc, string filePath)
         {
@@ -168,7 +169,7 @@ namespace LegislatorWord.Document.Main.Providers
             {
                 return;
             }
-            Controller.AppendFileAs(zipx, filePath, ZipxFiles.CUSTOM + "/" + Path.GetFileName(filePath));
+            Controller.AppendCustomFile(zipx, filePath);
         }
 
         #endregion

@@ -9,8 +9,8 @@ using VELVENEX.Editor.Plugins.Core.API;
 namespace LegislatorWord.Document.UserControlsAndForms.Forms
 {
     /// <summary>
-    /// The additional files kept in one folder of the act's package: the list, opening a file (a
-    /// copy in the temp folder) and adding files.
+    /// The additional files of the act's package (the plug-in API's custom files, kept in one
+    /// folder): the list, opening a file (a copy in the temp folder) and adding files.
     /// </summary>
     public class frmZipxFiles : Form
     {
@@ -55,8 +55,10 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
             string name = (string)lstFiles.SelectedItem;
             string target = Path.Combine(Path.GetTempPath(), "LegislatorWord", Guid.NewGuid().ToString("N"), name);
             Directory.CreateDirectory(Path.GetDirectoryName(target));
-            if (controller.ExtractFileFromZipx(zipxFilePath, folder + "/" + name, target))
+            byte[] data = controller.GetCustomFile(zipxFilePath, name);
+            if (data != null)
             {
+                File.WriteAllBytes(target, data);
                 Process.Start(target);
             }
         }
@@ -67,7 +69,7 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
             {
                 if (ofd.ShowDialog(this) == DialogResult.OK)
                 {
-                    controller.AppendFileAs(zipxFilePath, ofd.FileName, folder + "/" + Path.GetFileName(ofd.FileName));
+                    controller.AppendCustomFile(zipxFilePath, ofd.FileName);
                     LoadFiles();
                 }
             }

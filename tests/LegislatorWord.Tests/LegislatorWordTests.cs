@@ -1,0 +1,296 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+using LegislatorWord.Configuration;
+using LegislatorWord.DocTree;
+using LegislatorWord.DocTree.Errors;
+using LegislatorWord.DocTree.Logic;
+using LegislatorWord.DocTree.Logic.Paragraph;
+using LegislatorWord.Document.Main;
+using LegislatorWord.Document.ZTP;
+using LegislatorWord.JALTAVEL;
+using LegislatorWord.Templates;
+using Xunit;
+using Word = Microsoft.Office.Interop.Word;
+
+public class LegislatorWordTests : IDisposable
+{
+    static readonly string[] Act =
+    {
+        "USTAWA",                               // 1
+        "z dnia 1 stycznia 2024 r.",            // 2
+        "o przykładowych sprawach",             // 3
+        "Rozdział 1",                           // 4
+        "Przepisy ogólne",                      // 5
+        "Art. 1. 1. Ustawa określa zasady:",    // 6
+        "1) pierwsze;",                         // 7
+        "2) drugie:",                           // 8
+        "a) litera a,",                         // 9
+        "b) litera b:",                         // 10
+        "– tiret pierwsze,",                    // 11
+        "– tiret drugie.",                      // 12
+        "2. Ustęp drugi.",                      // 13
+        "Art. 2. Artykuł drugi.",               // 14
+    };
+
+    /// <summary>The XML export shows the wait window; the host hides it when the export is over.</summary>
+    static void HideWaitForm()
+    {
+        Solmeren.WindowsForms.Splash.WaitForm.Hide();
+        for (int i = 0; i < 100 && Solmeren.WindowsForms.Splash.WaitForm.IsVisible(); i++) System.Threading.Thread.Sleep(100);
+    }
+
+    public void Dispose()
+    {
+        typeof(LegislatorInfoController).GetField("m_ApiController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    static void UseEditorApi(EditorApiDouble api)
+    {
+        typeof(LegislatorInfoController).GetField("m_ApiController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, api);
+    }
+
+    // ---- the act grammar (TestUtils through StructureElementsManager) ----
+
+    [Fact]
+    public void Grammar_loads_the_group_of_legal_acts_and_its_document_types()
+    {
+        var sem = new LegislatorWord.Document.Main.Providers.StructureElementsManager();
+        var groups = sem.LoadDocumentGroups();
+        Assert.Single(groups);
+        Assert.Equal("AKTY PRAWNE", groups[0].Symbol);
+        var types = sem.LoadDocumentTypes(groups[0]).Select(t => t.Symbol).ToList();
+        Assert.Contains("USTAWA", types);
+        Assert.Contains("UCHWAŁA", types);
+        var artWithColon = sem.GetStructureElement(groups[0], "art_ustep_pierwszy_dwukropek");
+        Assert.Equal(StructureElement.StructureElementType.value_parentChild, artWithColon.ElemType);
+        Assert.Equal("art", artWithColon.ParentChildElementType_ParentSymbol);
+        Assert.Equal("ustep_dwukropek", artWithColon.ParentChildElementType_ChildSymbol);
+        // After a section ending with a colon come its points, one level down.
+        var pkt = sem.GetStructureElement(groups[0], "ustep_dwukropek").NextElems.First(n => n.SymbolOfNewElem == "pkt");
+        Assert.Equal(StructureElement.Levels.low, pkt.LevelOnTree);
+    }
+
+    // ---- recognition by WordMain ----
+
+    [Fact]
+    public void WordMain_recognises_the_units_of_a_typed_act()
+    {
+        var act = new ActInWord(Act);
+        Assert.Equal("typDokumentu", act.Symbol(1));
+        Assert.Equal("rozdzial", act.Symbol(4));
+        Assert.Equal("rozdzial_tytul", act.Symbol(5));
+        Assert.Equal("art", act.Main.Tree.GetTreeElemOfParagraph(6).Key.StructureElem.Symbol);
+        Assert.Equal("ustep_dwukropek", act.Symbol(6));
+        Assert.Equal(new[] { "pkt", "pkt_dwukropek", "lit", "lit_dwukropek", "tiret", "tiret_kropka", "ustep_kropka", "art" },
+            Enumerable.Range(7, 8).Select(act.Symbol).ToArray());
+        Assert.Equal(new[] { "1", "2", "a", "b" }, new[] { 7, 8, 9, 10 }.Select(act.Value).ToArray());
+        // The hierarchy: chapter > article > section > point > letter > indent.
+        Assert.Equal("rozdzial", act.ParentSymbol(14));
+        Assert.Equal("ustep_dwukropek", act.ParentSymbol(7));
+        Assert.Equal("pkt_dwukropek", act.ParentSymbol(9));
+        Assert.Equal("lit_dwukropek", act.ParentSymbol(11));
+        Assert.Equal("art", act.ParentSymbol(13));
+        Assert.Equal("2", act.Value(13));
+        Assert.Equal("Ustęp drugi", act.Node(13).Key.Text.Text);
+        Assert.DoesNotContain(act.Nodes(), n => n.GetAllErrors().Count > 0);
+    }
+
+    [Fact]
+    public void A_letter_straight_after_an_article_is_a_structure_error_and_a_missing_full_stop_a_punctuation_error()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. Ustawa określa:", "a) litera;", "Art. 2. Drugi");
+        var letterErrors = act.Node(5).GetAllErrors();
+        Assert.Contains(letterErrors, e => e.Type == ErrorType.structure && e.Description.Contains("Zamień litery na punkty"));
+        var articleErrors = act.Node(6).GetAllErrors();
+        Assert.Contains(articleErrors, e => e.Type == ErrorType.punctuation && e.Description.Contains("[.]"));
+        Assert.Empty(act.Node(4).GetAllErrors());
+    }
+
+    // ---- parsing again after a change ----
+
+    [Fact]
+    public void A_changed_paragraph_is_parsed_again_and_moves_in_the_tree()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. 1. Ustawa określa:", "1) pierwsze;", "2) drugie.", "2. Ustęp drugi.");
+        Assert.Equal("ustep_kropka", act.Symbol(7));
+        Assert.Equal("art", act.ParentSymbol(7));
+
+        act.Doc.Paragraphs[7].Range.Text = "Art. 2. Artykuł drugi.";
+        List<int> next;
+        bool undefined;
+        var written = act.Main.ParagraphChanged(act.Paragraph(7), out next, out undefined,
+            new ParsingArgs { parseNextParagraphs = true, checkNoteReferences = true });
+
+        Assert.False(undefined);
+        Assert.Equal("art", act.Symbol(7));
+        Assert.Equal("2", act.Value(7));
+        Assert.Same(act.Main.Tree.GetTreeElemOfParagraph(4).Parent, act.Node(7).Parent);
+        Assert.Equal("Art. 2. ", ActInWord.Label(written));
+    }
+
+    [Fact]
+    public void A_paragraph_whose_text_did_not_change_is_not_written_back()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. Tekst.");
+        List<int> next;
+        bool undefined;
+        var written = act.Main.ParagraphChanged(act.Paragraph(4), out next, out undefined, new ParsingArgs { checkNoteReferences = true });
+        Assert.Null(written);
+        Assert.Equal("art", act.Symbol(4));
+    }
+
+    [Fact]
+    public void Text_that_is_no_unit_becomes_the_content_of_the_unit_before()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. 1. Ustawa określa:", "1) pierwsze;", "2) drugie.");
+        act.Doc.Paragraphs[6].Range.Text = "zwykły tekst bez oznaczenia";
+        List<int> next;
+        bool undefined;
+        act.Main.ParagraphChanged(act.Paragraph(6), out next, out undefined, new ParsingArgs { checkNoteReferences = true });
+        Assert.False(undefined);
+        Assert.Equal("trescJednostki", act.Symbol(6));
+    }
+
+    [Fact]
+    public void A_paragraph_that_fits_no_unit_stays_undefined()
+    {
+        var act = new ActInWord("§§§");
+        Assert.True(act.Node(1).Key.IsUndefinedElement(), act.Symbol(1));
+    }
+
+    // ---- renumbering ----
+
+    [Fact]
+    public void Renumbering_gives_the_articles_consecutive_numbers()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. Pierwszy.", "Art. 3. Trzeci.", "Art. 7. Siódmy.");
+        bool onlyMainDocument;
+        var parents = act.Main.GetParentsParagraphsNumbersToRenumber(out onlyMainDocument, false);
+        var renumbered = act.Main.RenumberTree(parents);
+        Assert.Equal(new[] { 5, 6 }, renumbered.Select(n => n.ParagraphNumberOnTree).ToArray());
+        var labels = renumbered.Select(n => ActInWord.Label(act.Main.SetNewValueOfNode(n))).ToArray();
+        Assert.Equal(new[] { "Art. 2. ", "Art. 3. " }, labels);
+        Assert.Equal("2", act.Value(5));
+        Assert.Equal("3", act.Value(6));
+        Assert.Equal("1", act.Value(4));
+    }
+
+    [Fact]
+    public void Renumbering_an_act_in_order_changes_nothing()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. Pierwszy.", "Art. 2. Drugi.");
+        bool onlyMainDocument;
+        Assert.Empty(act.Main.RenumberTree(act.Main.GetParentsParagraphsNumbersToRenumber(out onlyMainDocument, false)));
+    }
+
+    // ---- level change ----
+
+    [Fact]
+    public void A_point_moved_one_level_down_becomes_a_letter()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. 1. Ustawa określa:", "1) pierwsze;", "2) drugie.");
+        var p = act.Paragraph(6);
+        List<ITreeElem<IDocumentElement>> changedValues;
+        var written = act.Main.ChangeLevelOfParagraph(p, false, out changedValues, new List<IWordParagraph> { p });
+        Assert.Single(written);
+        Assert.Equal("a) ", ActInWord.Label(written[0]));
+        var newElem = act.Node(6).KeyOfChangedLevel;
+        Assert.Equal("lit", newElem.StructureElem.GetMainBaseElementSymbol());
+        Assert.Equal("a", newElem.Value.Value);
+    }
+
+    [Fact]
+    public void A_letter_moved_one_level_up_becomes_the_next_point()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. 1. Ustawa określa:", "1) pierwsze:", "a) litera a,", "b) litera b.");
+        var p = act.Paragraph(7);
+        List<ITreeElem<IDocumentElement>> changedValues;
+        var written = act.Main.ChangeLevelOfParagraph(p, true, out changedValues, new List<IWordParagraph> { p });
+        Assert.Single(written);
+        var newElem = act.Node(7).KeyOfChangedLevel;
+        Assert.Equal("pkt", newElem.StructureElem.GetMainBaseElementSymbol());
+        Assert.Equal("2", newElem.Value.Value);
+    }
+
+    // ---- the ZTP control and its report ----
+
+    [Fact]
+    public void The_ZTP_report_of_an_act_with_errors_is_written_as_PDF()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. Ustawa określa:", "a) litera;", "Art. 2. Drugi");
+        Assert.Equal(2, act.Nodes().Count(n => n.GetAllErrors().Count > 0));
+        foreach (var table in new[] { false, true })
+        {
+            string pdf = ZTPReport.CreateZTPReport(act.Main.Tree, new List<IDocGroupAttribute>(), "ustawa", table);
+            try
+            {
+                Assert.StartsWith("raportZgodnoscizZTP_ustawa_", Path.GetFileName(pdf));
+                Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(pdf), 0, 4));
+                Assert.True(new iTextSharp.text.pdf.PdfReader(pdf).NumberOfPages >= 1);
+            }
+            finally { File.Delete(pdf); }
+        }
+    }
+
+    // ---- exports ----
+
+    [Fact]
+    public void The_act_is_exported_to_EDAP_XML()
+    {
+        var act = new ActInWord(Act);
+        UseEditorApi(new EditorApiDouble());
+        string xmlFile, formattingFile;
+        List<string> attachments;
+        string dir = act.Main.CreateXML(Path.GetTempPath(), act.Main.Tree, new List<IDocGroupAttribute>(), new List<IWordSection>(),
+            out xmlFile, out attachments, act.Doc.Paragraphs.Count, new LegislatorInfo(), null, true, out formattingFile);
+        HideWaitForm();
+        try
+        {
+            Assert.True(File.Exists(xmlFile));
+            Assert.True(File.Exists(formattingFile));
+            var xml = XElement.Load(xmlFile);
+            XNamespace edap = "http://www.crd.gov.pl/xml/schematy/edap/2010/01/02";
+            Assert.Equal(edap, xml.Name.Namespace);
+            var chapter = xml.Element(edap + "rozdzial");
+            Assert.Equal("1", (string)chapter.Attribute("nr"));
+            var art1 = chapter.Elements(edap + "artykul").First();
+            Assert.Equal("1", (string)art1.Attribute("nr"));
+            var ust = art1.Elements(edap + "ustep").ToList();
+            Assert.Equal(new[] { "1", "2" }, ust.Select(u => (string)u.Attribute("nr")).ToArray());
+            var points = ust[0].Elements(edap + "punkt").ToList();
+            Assert.Equal(new[] { "1", "2" }, points.Select(u => (string)u.Attribute("nr")).ToArray());
+            Assert.Equal(new[] { "a", "b" }, points[1].Elements(edap + "litera").Select(u => (string)u.Attribute("nr")).ToArray());
+            Assert.Equal("2", (string)chapter.Elements(edap + "artykul").Last().Attribute("nr"));
+        }
+        finally { Directory.Delete(dir, true); }
+    }
+
+    [Fact]
+    public void The_act_is_exported_to_a_JALTAVEL_document_with_the_template_styles()
+    {
+        var act = new ActInWord(Act);
+        Word.Document jaltavel = new JaltavelExportService().ExportDocument(act.Main.Tree, act.Doc, "ustawa");
+        string StyleOf(int nr) => ((Word.Style)jaltavel.Paragraphs[nr].get_Style()).NameLocal;
+        Assert.StartsWith("OZN_RODZ_AKTU", StyleOf(1));
+        Assert.StartsWith("DATA_AKTU", StyleOf(2));
+        Assert.StartsWith("ROZDZ(ODDZ)_OZN", StyleOf(4));
+        Assert.StartsWith("ART(§)", StyleOf(6));
+        Assert.StartsWith("PKT", StyleOf(7));
+        Assert.StartsWith("LIT", StyleOf(9));
+        Assert.StartsWith("TIR", StyleOf(11));
+        Assert.StartsWith("UST(§)", StyleOf(13));
+        Assert.Equal("Art. 1. 1. Ustawa określa zasady:", jaltavel.Paragraphs[6].Range.Text.TrimEnd('\r'));
+        string docx = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".docx");
+        jaltavel.SaveAs2(docx);
+        try
+        {
+            var reopened = new Word.Application().Documents.Open(docx);
+            Assert.StartsWith("ART(§)", ((Word.Style)reopened.Paragraphs[6].get_Style()).NameLocal);
+        }
+        finally { File.Delete(docx); }
+    }
+}
