@@ -111,7 +111,7 @@ namespace DevExpress.XtraBars.Ribbon
         public void Remove(BackstageViewItemBase item) => List.Remove(item);
         public bool Contains(BackstageViewItemBase item) => List.Contains(item);
         public int IndexOf(BackstageViewItemBase item) => List.IndexOf(item);
-        IEnumerator<BackstageViewItemBase> IEnumerable<BackstageViewItemBase>.GetEnumerator() => List.Cast<BackstageViewItemBase>().GetEnumerator();
+        IEnumerator<BackstageViewItemBase> IEnumerable<BackstageViewItemBase>.GetEnumerator() => InnerList.Cast<BackstageViewItemBase>().GetEnumerator();
         protected override void OnInsertComplete(int index, object value) { ((BackstageViewItemBase)value).Owner = owner; owner.ShowItems(); }
         protected override void OnRemoveComplete(int index, object value) => owner.ShowItems();
         protected override void OnClearComplete() => owner.ShowItems();
@@ -163,9 +163,10 @@ namespace DevExpress.XtraBars.Ribbon
             set
             {
                 if (selectedTab == value) return;
+                var previous = selectedTab;
                 selectedTab = value;
                 ShowSelected();
-                OnSelectedTabChanged(value);
+                OnSelectedTabChanged(previous);
             }
         }
 
@@ -175,9 +176,10 @@ namespace DevExpress.XtraBars.Ribbon
         protected virtual BackstageViewInfo CreateViewInfo() => new Office2013BackstageViewInfo(this);
         protected virtual BackstageViewPainter CreatePainter() => new Office2013BackstageViewPainter();
 
+        /// <summary>Called with the tab selected before; SelectedTab is the new one.</summary>
         protected virtual void OnSelectedTabChanged(BackstageViewTabItem item)
         {
-            item?.RaiseSelectedChanged();
+            selectedTab?.RaiseSelectedChanged();
             SelectedTabChanged?.Invoke(this, EventArgs.Empty);
         }
 

@@ -1,4 +1,5 @@
 using GALRIZO.BestiaPlugin.Forms;
+using Solmeren.WindowsForms.Splash.Common;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service;
 using GALRIZO.BestiaPlugin.Service;
@@ -52,13 +53,13 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services.BugedServices
                         throw new Exception(importedModel.ValidatinResult.Message);
                     }
 
-                    // The title is left empty and authors come from the online source; the
-                    // metadata form fills them in.
+                    // The title is left empty and the issuing body is typed in the metadata form,
+                    // since Word has no list of the editor's bodies.
                     var metricDefaultData = new MetricFormsDataArg()
                     {
-                        LegalActType = LegalActType.BudgetConfigurationLegalAct,
+                        LegalActType = LegalActType.uchwala,
                         LegalActTitle = string.Empty,
-                        AuthorInputType = AuthorInputType.LegislatorOnline
+                        AuthorInputType = AuthorInputType.Single
                     };
                     MetricCreatorFormDataServiceImp serice = new MetricCreatorFormDataServiceImp();
                     var result = serice.GetMetricData(metricDefaultData);
@@ -77,7 +78,7 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services.BugedServices
                     if (dialogResult == DialogResult.OK)
                     {
                         WaitFormInternal.ShowWaitForm("Finanse Publiczne", "Generowanie raportu",
-                                        Enums.WaitFormPosition.TopRigth);
+                                        WaitFormPosition.TopRigth);
                         // The configuration is read from the form after it has closed, so it holds
                         // the user's final choice.
                         var reportConfiguration = form.ReportPartsConfiguration;
