@@ -76,6 +76,8 @@ public class EditorApiDouble : ILegislatorApiController
     public bool IsSigned(string zipxFilePath) { throw new NotSupportedException("IsSigned"); }
     public bool IsSignedPartial(string zipxFilePath) { throw new NotSupportedException("IsSignedPartial"); }
     public void SignPdfPades(DateTime signingDate, string pdfFilePath) { throw new NotSupportedException("SignPdfPades"); }
+    public string CreatePdfFile(string zipxFilePath, bool openFile) { throw new NotSupportedException("CreatePdfFile"); }
+    public bool GetJaltavelMagicEnabled() { throw new NotSupportedException("GetJaltavelMagicEnabled"); }
     public bool CreateFirstPageJpgImage(string docxFilePath, string jpgFilePath) { throw new NotSupportedException("CreateFirstPageJpgImage"); }
     public string GetCommandLinePrefferedFilePath(string commandLineFilePath) { throw new NotSupportedException("GetCommandLinePrefferedFilePath"); }
     public void SaveCommandLineFilePath(string commandLineFilePath, string zipxFilePath, bool documentClosed) { throw new NotSupportedException("SaveCommandLineFilePath"); }
