@@ -3,7 +3,6 @@ using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using LegislatorWord.Document.Forms;
 using LegislatorWord.Document.Main.Comparer;
-using LegislatorWord.Document.Main.Service;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +28,7 @@ namespace LegislatorWord.Document.Main.Provider
             try
             {
                 int result;
-                ITreeElem<IDocumentElement> elemOfParagraph = tree.GetTreeElemOfParagraph((long)paragraphNr);
+                ITreeElem<IDocumentElement> elemOfParagraph = tree.GetTreeElemOfParagraph((int)paragraphNr);
                 string elemSymbol = elemOfParagraph?.Key.StructureElem.GetMainBaseElementSymbol();
 
                 if (elemOfParagraph != null)
@@ -93,7 +92,7 @@ namespace LegislatorWord.Document.Main.Provider
             try
             {
                 int result;
-                ITreeElem<IDocumentElement> elemOfParagraph = Tree.GetTreeElemOfParagraph((long)paragraphNr);
+                ITreeElem<IDocumentElement> elemOfParagraph = Tree.GetTreeElemOfParagraph((int)paragraphNr);
                 string elemSymbol = elemOfParagraph?.Key.StructureElem.GetMainBaseElementSymbol();
 
                 if (elemOfParagraph != null)
@@ -130,7 +129,7 @@ namespace LegislatorWord.Document.Main.Provider
             childParagraphNodesToRenumber = new List<int>();
             firstChildNewValue = null;
 
-            ITreeElem<IDocumentElement> elemOfParagraph = Tree.GetTreeElemOfParagraph((long)paragraphNr);
+            ITreeElem<IDocumentElement> elemOfParagraph = Tree.GetTreeElemOfParagraph((int)paragraphNr);
             if (elemOfParagraph != null)
             {
                 List<ITreeElem<IDocumentElement>> nodesToRenumber = new List<ITreeElem<IDocumentElement>>();
@@ -192,7 +191,7 @@ namespace LegislatorWord.Document.Main.Provider
                 {
                     if (elemOfParagraph.Child.Key.ParentChildStructureElem == null)
                     {
-                        if (elemOfParagraph.Child.Key.StructureElem.NumberingType != StructureElement.NumberingTypes.Punkt)
+                        if (elemOfParagraph.Child.Key.StructureElem.NumberingType != StructureElement.NumberingTypes.BrakNumerowania)
                         {
                             IDocElemValue newFirstChildValue = elemOfParagraph.Child.Key.StructureElem.GetNewValue();
                             if (newFirstChildValue != null)
@@ -312,7 +311,7 @@ namespace LegislatorWord.Document.Main.Provider
 
                 if (paragraphNrOnTree > 0)
                 {
-                    pElement = tree.GetTreeElemOfParagraph((long)paragraphNrOnTree);
+                    pElement = tree.GetTreeElemOfParagraph((int)paragraphNrOnTree);
                 }
                 else
                 {
@@ -376,7 +375,7 @@ namespace LegislatorWord.Document.Main.Provider
         /// </summary>
         public int GetPreviousParagraphNrOnTree(int paragraphNr, ITreeElem<IDocumentElement> tree)
         {
-            ITreeElem<IDocumentElement> node = tree.GetTreeElemOfParagraph((long)paragraphNr);
+            ITreeElem<IDocumentElement> node = tree.GetTreeElemOfParagraph((int)paragraphNr);
             if (node != null && node.Previous != null)
             {
                 return node.Previous.ParagraphNumberOnTree;
