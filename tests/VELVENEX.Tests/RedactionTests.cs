@@ -1,0 +1,92 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using Solmeren.Zipx.Package.Properties.Formatting;
+using VELVENEX.Export.Redaction;
+using Xunit;
+
+namespace VELVENEX.Tests
+{
+    /// <summary>
+    /// The header piece draws its texts in times.ttf of the fonts folder (under Mono ~/.fonts): a TrueType serif font of
+    /// this machine is put there for the tests when none is, and taken away after them.
+    /// </summary>
+    public sealed class HeaderFont : IDisposable
+    {
+        private readonly string font = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "times.ttf");
+        private readonly bool added;
+
+        public HeaderFont()
+        {
+            if (File.Exists(font))
+                return;
+            var match = Process.Start(new ProcessStartInfo("fc-match", "-f %{file} \"DejaVu Serif\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            string source = match.StandardOutput.ReadToEnd().Trim();
+            match.WaitForExit();
+            Directory.CreateDirectory(Path.GetDirectoryName(font));
+            File.Copy(source, font);
+            added = true;
+        }
+
+        public void Dispose()
+        {
+            if (added)
+                File.Delete(font);
+        }
+    }
+
+    /// <summary>
+    /// The redaction export (068) of an act: its PDF with the journal's header piece on the first page and the journal's
+    /// page headers on the next, and its DOCX.
+    /// </summary>
+    public class RedactionTests : IClassFixture<HeaderFont>
+    {
+        private static ExportConfiguration Configuration(string folder) =>
+            new ExportConfiguration(XElement.Load(TestFiles.Data("uchwala.xml")), DocumentOptionsData.Default, XElement.Load(TestFiles.Data("redakcja.xml")), folder);
+
+        private static string PageText(iTextSharp.text.pdf.PdfReader pdf, int page) => Encoding.GetEncoding(1250).GetString(pdf.GetPageContent(page));
+
+        [Fact]
+        public void ThePdfOfTheActCarriesTheJournalsHeaderPieceAndPageHeaders()
+        {
+            string folder = TestFiles.NewFolder();
+            using (var controller = new RedactionController(folder, message => { }))
+            {
+                var result = controller.ExportToPDF(Configuration(folder), CancellationToken.None);
+
+                Assert.True(result.Success, result.ErrorMessage);
+                Assert.Equal(56, result.LastPageNumber);
+                var pdf = new iTextSharp.text.pdf.PdfReader(result.OutputPath);
+                Assert.Equal(2, pdf.NumberOfPages);
+                string first = PageText(pdf, 1);
+                Assert.Contains("(DZIENNIK URZĘDOWY)", first);
+                Assert.Contains("(WOJEWÓDZTWA MAZOWIECKIEGO)", first);
+                Assert.Contains("(Poz. 1234)", first);
+                Assert.Contains("(Warszawa, dnia ", first);
+                string second = PageText(pdf, 2);
+                Assert.Contains("(Dziennik Urzędowy Województwa Mazowieckiego)", second);
+                Assert.Contains("(– 56 –)", second);
+                Assert.Contains("(Poz. 1234)", second);
+            }
+        }
+
+        [Fact]
+        public void TheDocxOfTheActHoldsItsText()
+        {
+            string folder = TestFiles.NewFolder();
+            using (var controller = new RedactionController(folder, message => { }))
+            {
+                var result = controller.ExportToWord(Configuration(folder));
+
+                Assert.True(result.Success, result.ErrorMessage);
+                string text = new Aspose.Words.Document(result.OutputPath).GetText();
+                Assert.Contains("UCHWAŁA NR XII/98/2023", text);
+                Assert.Contains("§ 2. Dotacja może być udzielona:", text);
+                Assert.Contains("Wzór wniosku o dotację", text);
+            }
+        }
+    }
+}
