@@ -3,7 +3,6 @@ using LegislatorWord.Document.Main.Providers;
 using LegislatorWord.Document.UserSettings;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
-using LegislatorWord.JALTAVEL.Logic.Templete;
 using LegislatorWord.JALTAVEL.Templete;
 using LegislatorWord.JALTAVEL.TreeProcess;
 using LegislatorWord.JALTAVEL.TreeProcess.UnitsElements.MetricElements;
@@ -77,10 +76,10 @@ namespace LegislatorWord.JALTAVEL
             WordMain main = new WordMain(documentGroups, documentTypes, new List<UserDocumentTypeSettings>());
 
             main.InitTree();
-            DocTree.DocTree tree = main.Tree;
+            ITreeElem<IDocumentElement> tree = main.Tree;
             
             // wczytujemy choinkę strukturalną od razu dla pierwszej grupy typu przykładowo
-            TreeElem<StructureElement> structureRoot = _structureElementsManager.GetStructureElement(main.DocumentGroup, "par_zm");
+            IStructureElement structureRoot = _structureElementsManager.GetStructureElement(main.DocumentGroup, "par_zm");
 
             return main;
         }

@@ -10,20 +10,14 @@ using LegislatorWord.DocTree.ENadzorDocument;
 using LegislatorWord.DocTree.Errors;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Tests;
 using LegislatorWord.DocTree.Utils;
 using LegislatorWord.Document.Formatting;
 using LegislatorWord.Document.Main.Attributes;
 using LegislatorWord.Document.Main.Comparer;
-using LegislatorWord.Document.Main.Formatings;
 using LegislatorWord.Document.Main.Provider;
-using LegislatorWord.Document.Main.Provider.Handlers;
-using LegislatorWord.Document.Main.Provider.Handlers.Interfaces;
 using LegislatorWord.Document.Main.Providers;
 using LegislatorWord.Document.Main.Providers.Interfaces;
 using LegislatorWord.Document.UserControls;
-using LegislatorWord.Document.UserControls.Controls.Errors;
-using LegislatorWord.Document.UserControls.Panels.Orphans;
 using LegislatorWord.Document.UserControls.Views;
 using LegislatorWord.Document.UserControlsAndForms.Forms;
 using LegislatorWord.Document.UserSettings;
@@ -41,6 +35,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using static LegislatorWord.DocTree.Logic.StructureElement;
+using UserDocumentTypeSettings = LegislatorWord.Document.UserSettings.UserDocumentTypeSettings;
 
 namespace LegislatorWord.Document.Main
 {
@@ -59,6 +54,8 @@ namespace LegislatorWord.Document.Main
         private IParagraphsRemovingService _paragraphsRemovingService;
         private IFilesManager _filesManager;
         private IDocumentManager _documentManager;
+        /// <summary>Paragraphs the error dialog's fix changed (ShowFixErrorForm).</summary>
+        private List<IWordParagraph> fixedParagraphText;
         private IDocumentXmlManager _documentXmlManager;
         private ITablesManager _tablesManager;
         private ITreeSerializer _treeSerializer;
@@ -171,6 +168,11 @@ namespace LegislatorWord.Document.Main
         }
 
         public ILTreeView FormTree { get; set; }
+
+        /// <summary>
+        /// The table that opens the document, before any paragraph of the tree (SetTable).
+        /// </summary>
+        public IDocTableElement FirstTable { get; set; }
 
         public ILErrorPanel FormErrorPanel { get; set; }
 
@@ -519,24 +521,24 @@ namespace LegislatorWord.Document.Main
                 Formatting_Settings.LoadSettings_Oddzial(sEl);
                 Formatting_Settings.LoadSettings_OddzialTytul(GetStructureElement(DocumentGroup, "oddzial_tytul"), sEl);
 
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "art"), Formatting_ElementStructure.ElementTypes.ART);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "par"), Formatting_ElementStructure.ElementTypes.PAR);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "ustep_kropka"), Formatting_ElementStructure.ElementTypes.USTEP);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_ustep_pierwszy_dwukropek"), Formatting_ElementStructure.ElementTypes.USTEP);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_ustep_drugi_dwukropek"), Formatting_ElementStructure.ElementTypes.USTEP);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "pkt"), Formatting_ElementStructure.ElementTypes.PKT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pktUstepuDrugiego"), Formatting_ElementStructure.ElementTypes.PKT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pkt"), Formatting_ElementStructure.ElementTypes.PKT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pkt_stanPrawny"), Formatting_ElementStructure.ElementTypes.PKT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "lit"), Formatting_ElementStructure.ElementTypes.LIT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_lit"), Formatting_ElementStructure.ElementTypes.LIT);
-                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "tiret"), Formatting_ElementStructure.ElementTypes.TIRET);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "art"), Formatting_ElementStructure.ElementTypes.artykul);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "par"), Formatting_ElementStructure.ElementTypes.paragraf);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "ustep_kropka"), Formatting_ElementStructure.ElementTypes.ustep);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_ustep_pierwszy_dwukropek"), Formatting_ElementStructure.ElementTypes.ustep);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_ustep_drugi_dwukropek"), Formatting_ElementStructure.ElementTypes.ustep);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "pkt"), Formatting_ElementStructure.ElementTypes.punkt);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pktUstepuDrugiego"), Formatting_ElementStructure.ElementTypes.punkt);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pkt"), Formatting_ElementStructure.ElementTypes.punkt);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_pkt_stanPrawny"), Formatting_ElementStructure.ElementTypes.punkt);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "lit"), Formatting_ElementStructure.ElementTypes.litera);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "obwieszczenie_lit"), Formatting_ElementStructure.ElementTypes.litera);
+                Formatting_Settings.LoadSettings_Unit(GetStructureElement(DocumentGroup, "tiret"), Formatting_ElementStructure.ElementTypes.tiret);
 
                 // Sets bolding for the combined forms where the first paragraph or section sits in
                 // the same line as its article or paragraph.
-                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "art_par_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.ART, Formatting_ElementStructure.ElementTypes.PAR);
-                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "art_ustep_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.ART, Formatting_ElementStructure.ElementTypes.USTEP);
-                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "par_ustep_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.PAR, Formatting_ElementStructure.ElementTypes.USTEP);
+                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "art_par_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.artykul, Formatting_ElementStructure.ElementTypes.paragraf);
+                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "art_ustep_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.artykul, Formatting_ElementStructure.ElementTypes.ustep);
+                Formatting_Settings.SetUnitParentChildBolded(GetStructureElement(DocumentGroup, "par_ustep_pierwszy_kropka"), Formatting_ElementStructure.ElementTypes.paragraf, Formatting_ElementStructure.ElementTypes.ustep);
 
                 GlobalFormattingSettings.Formatting_Settings = Formatting_Settings;
             }
@@ -589,7 +591,7 @@ namespace LegislatorWord.Document.Main
                     bool breakO = false;
                     foreach (var cond in attachment.DisableOnEnterConditions)
                     {
-                        if (cond.Type == Condition.ConditionType.not_do_next_enter)
+                        if (cond.Type == Condition.ConditionType.disableNextEnter)
                         {
                             breakO = true;
                             break;
@@ -597,14 +599,14 @@ namespace LegislatorWord.Document.Main
                     }
                     if (!breakO)
                     {
-                        attachment.DisableOnEnterConditions.Add(new LegislatorWord.DocTree.Logic.Condition(Condition.ConditionType.not_do_next_enter));
+                        attachment.DisableOnEnterConditions.Add(new LegislatorWord.DocTree.Logic.Condition(Condition.ConditionType.disableNextEnter));
                     }
                 }
                 else
                 {
                     if (attachment.Symbol == "zalacznik" || attachment.Symbol == "zalaczniki")
                     {
-                        attachment.BreakBefore = breakBefore ? WordParagraph.BreakType.page : WordParagraph.BreakType.none;
+                        attachment.BreakBefore = breakBefore ? WordParagraph.BreakType.sectionBreakNextPage : WordParagraph.BreakType.none;
                     }
                     bool removed = false;
                     while (!removed)
@@ -612,7 +614,7 @@ namespace LegislatorWord.Document.Main
                         ICondition toRemove = null;
                         foreach (var cond in attachment.DisableOnEnterConditions)
                         {
-                            if (cond.Type == Condition.ConditionType.not_do_next_enter)
+                            if (cond.Type == Condition.ConditionType.disableNextEnter)
                             {
                                 toRemove = cond;
                                 break;
@@ -766,12 +768,12 @@ namespace LegislatorWord.Document.Main
                 string name = basis.Title;
                 string paragraf = "art. ";
                 string title = "Ustawa ";
-                if (basis.Type == CommonShared.Enumerations.LegalActType.resolution)
+                if (basis.Type == CommonShared.Enumerations.LegalActType.uchwala)
                 {
                     paragraf = "§ ";
                     title = "Uchwała ";
                 }
-                else if (basis.Type == CommonShared.Enumerations.LegalActType.ordinance)
+                else if (basis.Type == CommonShared.Enumerations.LegalActType.rozporzadzenie)
                 {
                     paragraf = "§ ";
                     title = "Rozporządzenie ";
@@ -925,6 +927,156 @@ namespace LegislatorWord.Document.Main
             }
         }
         /// <summary>
+        /// New Word paragraphs (Enter, paste) become tree nodes. beforeParagraphNr is the tree
+        /// number of the paragraph the new ones go before, 0 at the end of the document; the
+        /// nodes from there on move by one number for each new paragraph. A paragraph created by
+        /// Enter after a unit gets the unit that follows it (CreateNewTreeElementOfParagraph); a
+        /// paragraph with text is parsed. Returns the paragraphs to write into Word.
+        /// nodesToRenumber gets the units of the same kind after a created unit, whose numbers
+        /// follow it; newParagraphs the extra paragraphs created at once (several same-level
+        /// elements).
+        /// </summary>
+        public List<IWordParagraph> NewParagraphs(bool createNextEnter, int beforeParagraphNr, List<IWordParagraph> paragraphs, out List<int> nodesToRenumber, out bool levelChanged, out List<IWordParagraph> newParagraphs, bool textAfterParagraphIsEmpty, bool refreshTreeOnForm)
+        {
+            try
+            {
+                nodesToRenumber = new List<int>();
+                levelChanged = false;
+                newParagraphs = new List<IWordParagraph>();
+                var result = new List<IWordParagraph>();
+                bool lastParagraph = beforeParagraphNr == 0;
+                ILTreeView formTree = refreshTreeOnForm ? FormTree : null;
+                foreach (IWordParagraph par in paragraphs)
+                {
+                    if (!lastParagraph && Tree != null)
+                    {
+                        var shifted = new List<ITreeElem<IDocumentElement>>();
+                        Tree.ParagraphNrPlus(par.NrOnTree, 1, ref shifted);
+                    }
+                    Levels level;
+                    ITreeElem<IDocumentElement> prevElemOfNewNode;
+                    bool nodeLevelChanged;
+                    IWordParagraph newParNotNextEnter;
+                    List<IWordParagraph> manyParagraphs;
+                    ITreeElem<IDocumentElement> newNode = CreateNewTreeElementOfParagraph(createNextEnter, lastParagraph, DocumentGroup, par, Tree, formTree,
+                        out level, out prevElemOfNewNode, out nodeLevelChanged, out newParNotNextEnter, out manyParagraphs, textAfterParagraphIsEmpty);
+                    levelChanged |= nodeLevelChanged;
+                    newParagraphs.AddRange(manyParagraphs);
+                    if (newNode == null)
+                    {
+                        continue;
+                    }
+                    newNode.EditorId = par.EditorId;
+                    newNode.ParagraphNumberInWord = par.NrInWord;
+                    if (!newNode.Key.IsUndefinedElement())
+                    {
+                        newNode.Key.ParagraphTextInWord = par.TextFromWord;
+                        IWordParagraph wordParagraph = newNode.Key.GetWordParagraph(newNode, Tree, DocumentType, GlobalFormattingSettings.GlobalLeftIndent);
+                        if (wordParagraph != null)
+                        {
+                            wordParagraph.NrInWord = par.NrInWord;
+                            _paragraphsFormater.SetParagraphFormatting(wordParagraph, GlobalFormattingSettings);
+                            result.Add(wordParagraph);
+                        }
+                        string mainSymbol = newNode.Key.StructureElem.GetMainBaseElementSymbol();
+                        foreach (ITreeElem<IDocumentElement> next in newNode.GetNextElems())
+                        {
+                            if (next.Key.StructureElem.GetMainBaseElementSymbol() == mainSymbol)
+                            {
+                                nodesToRenumber.Add(next.ParagraphNumberOnTree);
+                            }
+                        }
+                    }
+                    else if (newParNotNextEnter != null)
+                    {
+                        result.Add(newParNotNextEnter);
+                    }
+                    else if (par.TextFromWord != null && !par.TextFromWord.EmptyText)
+                    {
+                        var args = new ParsingArgs
+                        {
+                            parseNextParagraphs = true,
+                            parsingBeforeNewParagraph = !lastParagraph,
+                            withFormatting = true,
+                            drawTreeOnForm = refreshTreeOnForm,
+                            checkNoteReferences = true
+                        };
+                        List<int> nextParagraphsToParse;
+                        bool undefinedElem;
+                        IWordParagraph parsed = ParagraphChanged(newNode, par, out nextParagraphsToParse, null, out undefinedElem, args);
+                        if (parsed != null)
+                        {
+                            result.Add(parsed);
+                        }
+                    }
+                }
+                return result;
+            }
+            catch (Exception e)
+            {
+                throw new Exception("NewParagraphs: " + e.Message, e);
+            }
+        }
+
+        /// <summary>
+        /// The element Enter creates for the next-enter rule nextElem after node. Its value goes on
+        /// from the nearest unit of the same kind where the new one lands (the node itself at the
+        /// same level, an ancestor when going up); a rule that counts anew, or no such unit, gives
+        /// the element's first value. levelsCount is how many levels further up than the rule's
+        /// own LevelsUpCount that unit lies. Null when the rule names no known element.
+        /// </summary>
+        private IDocumentElement CreateNextEnterDocumentElement(INextElement nextElem, ITreeElem<IDocumentElement> node, IDocumentElement prevDocEl, out int levelsCount)
+        {
+            levelsCount = 0;
+            IStructureElement sEl = nextElem.StructureElemOfNewElem;
+            if (sEl == null && !string.IsNullOrEmpty(nextElem.SymbolOfNewElem))
+            {
+                sEl = GetStructureElement(prevDocEl.StructureElem.DocumentGroup, nextElem.SymbolOfNewElem);
+            }
+            if (sEl == null)
+            {
+                return null;
+            }
+            string mainSymbol = sEl.GetMainBaseElementSymbol();
+            ITreeElem<IDocumentElement> sameKind = null;
+            if (nextElem.LevelOnTree == Levels.zero)
+            {
+                if (node.Key.StructureElem.GetMainBaseElementSymbol() == mainSymbol)
+                {
+                    sameKind = node;
+                }
+            }
+            else if (nextElem.LevelOnTree == Levels.up)
+            {
+                int distance = 0;
+                ITreeElem<IDocumentElement> p = node.Parent;
+                while (p != null)
+                {
+                    distance++;
+                    if (p.Key.StructureElem.GetMainBaseElementSymbol() == mainSymbol)
+                    {
+                        sameKind = p;
+                        break;
+                    }
+                    p = p.Parent;
+                }
+                if (sameKind != null && distance > nextElem.LevelsUpCount)
+                {
+                    levelsCount = distance - nextElem.LevelsUpCount;
+                }
+            }
+            IDocElemValue value = sameKind != null && nextElem.CountingType != CountingTypes.newValue
+                ? sameKind.Key.GetNextValue()
+                : sEl.GetNewValue();
+            IDocumentElement newDocElem = new DocumentElement(sEl, value);
+            if (!string.IsNullOrEmpty(nextElem.SpecialStartChar))
+            {
+                newDocElem.SpecialStartChar = nextElem.SpecialStartChar;
+            }
+            return newDocElem;
+        }
+
+        /// <summary>
         /// Powoduje zawsze utworznie nowego elementu
         /// </summary>
         public ITreeElem<IDocumentElement> CreateNewTreeElementOfParagraph(bool createNextEnterElement, bool lastParagarph, DocumentGroup docType, IWordParagraph par, ITreeElem<IDocumentElement> tree, ILTreeView formTree, out Levels level, out ITreeElem<IDocumentElement> prevElemOfNewNode, out bool levelChanged, out IWordParagraph newParNotNextEnter, out List<IWordParagraph> newParagraphs, bool textAfterParagraphIsEmpty)
@@ -949,7 +1101,7 @@ namespace LegislatorWord.Document.Main
 
                 IDocumentElement docElem = null;
                 ITreeElem<IDocumentElement> parentOfNode = null;
-                level = Levels.same;
+                level = Levels.zero;
                 prevElemOfNewNode = null;
 
                 TreeNode newLNode = null;
@@ -967,7 +1119,7 @@ namespace LegislatorWord.Document.Main
                         {
                             foreach (var cond in previousNode.Key.StructureElem.DisableOnEnterConditions)
                             {
-                                if (cond.Type == Condition.ConditionType.not_do_next_enter || DocumentElement.ConditionFulfilled(cond, previousNode, Tree, DocumentType, ElementStructure.AdditionalConditionType.none))
+                                if (cond.Type == Condition.ConditionType.disableNextEnter || DocumentElement.ConditionFulfilled(cond, previousNode, Tree, DocumentType, 0))
                                 {
                                     createNextEnter = false;
                                     break;
@@ -1001,12 +1153,12 @@ namespace LegislatorWord.Document.Main
                         // A positive levelsCount always means the new element sits that many
                         // levels up the tree.
                         if (levelsCount > 0)
-                            level = Levels.down;
+                            level = Levels.up;
                         if (docElem != null)
                         {
                             if (lastParagarph)
                             {
-                                if (level == Levels.same)
+                                if (level == Levels.zero)
                                 {
                                     newNode = tree.AddNode(previousNode, docElem, par.NrOnTree);
 
@@ -1015,7 +1167,7 @@ namespace LegislatorWord.Document.Main
                                         newLNode = formTree.AddNodeAfterNode(previousNode, newNode);
                                     }
                                 }
-                                else if (level == Levels.up)
+                                else if (level == Levels.low)
                                 {
                                     newNode = previousNode.AddFirstChilNode(docElem, par.NrOnTree);
                                     previousNode.Key.ExpandedOnTree = true;
@@ -1024,7 +1176,7 @@ namespace LegislatorWord.Document.Main
                                         newLNode = formTree.AddFirstChildNode(previousNode, newNode);
                                     }
                                 }
-                                else if (level == Levels.down)
+                                else if (level == Levels.up)
                                 {
                                     ITreeElem<IDocumentElement> upTreeElem = previousNode.GetUpElement(levelsCount);
                                     newNode = tree.AddNode(upTreeElem, docElem, par.NrOnTree);
@@ -1041,7 +1193,7 @@ namespace LegislatorWord.Document.Main
                                 // move under the new sibling. This keeps the paragraphs that
                                 // follow in document order.
                                 ITreeElem<IDocumentElement> child = previousNode.Child;
-                                if (level != Levels.up)
+                                if (level != Levels.low)
                                 {
                                     newNode = Tree.AddNode(previousNode, docElem, par.NrOnTree);
                                     previousNode.Child = null;
@@ -1066,16 +1218,16 @@ namespace LegislatorWord.Document.Main
                                         newLNode.Parent.Expand();
                                     }
                                 }
-                                if (level == Levels.same)
+                                if (level == Levels.zero)
                                 {
                                     prevElemOfNewNode = previousNode;
                                 }
-                                else if (level == Levels.up)
+                                else if (level == Levels.low)
                                 {
                                     prevElemOfNewNode = previousNode;
                                     levelChanged = true;
                                 }
-                                else if (level == Levels.down)
+                                else if (level == Levels.up)
                                 {
                                     prevElemOfNewNode = previousNode.GetUpElement(levelsCount);
                                     levelChanged = true;
@@ -1091,7 +1243,7 @@ namespace LegislatorWord.Document.Main
                             {
                                 if (previousNode.Child != null)
                                 {
-                                    level = Levels.up;
+                                    level = Levels.low;
                                 }
                                 newNode = CreateUndefinedNewTreeElement(docType, previousNode, par, formTree, out firstChildOfNode);
 
@@ -1154,7 +1306,7 @@ namespace LegislatorWord.Document.Main
                         {
                             if (previousNode.Child != null)
                             {
-                                level = Levels.up;
+                                level = Levels.low;
                             }
                             newNode = CreateUndefinedNewTreeElement(docType, previousNode, par, formTree, out firstChildOfNode);
                             if (formTree != null)
@@ -1204,7 +1356,7 @@ namespace LegislatorWord.Document.Main
                 {
                     if (previousNode != null && previousNode.Child != null)
                     {
-                        level = Levels.up;
+                        level = Levels.low;
                     }
                     newNode = CreateUndefinedNewTreeElement(docType, previousNode, par, formTree, out firstChildOfNode);
 
@@ -1339,7 +1491,7 @@ namespace LegislatorWord.Document.Main
                 IDocumentElement prevDocEl = node.Key;
                 DocumentGroup docType = prevDocEl.StructureElem.DocumentGroup;
                 IDocumentElement newPar = null;
-                level = Levels.same;
+                level = Levels.zero;
                 levelsCount = 0;
                 if (docType.GetStructureElement(prevDocEl.StructureElem.Symbol) != null)
                 {
@@ -3372,7 +3524,7 @@ namespace LegislatorWord.Document.Main
                             if (legislatorInfo.TemplateInfo == null || (legislatorInfo.TemplateInfo != null && string.IsNullOrEmpty(legislatorInfo.TemplateInfo.Name)))
                             {
                                 WaitForm.Hide();
-                                if (!AttributesController.SetTemplateMetadataDialog(Doc, ref docu, null))
+                                if (!AttributesController.SetTemplateMetadataDialog(Doc, out docu, null))
                                 {
                                     return false;
                                 }
@@ -3527,7 +3679,7 @@ namespace LegislatorWord.Document.Main
         public static bool SetTemplateMetadata(Document Doc, out XElement template)
         {
             template = null;
-            if (AttributesController.SetTemplateMetadataDialog(Doc, ref template, null))
+            if (AttributesController.SetTemplateMetadataDialog(Doc, out template, null))
             {
                 return true;
             }
@@ -3537,7 +3689,7 @@ namespace LegislatorWord.Document.Main
         public static bool SetNewTemplateMetadata(Document Doc, Document fromDocument, out XElement template)
         {
             template = null;
-            if (AttributesController.SetNewTemplateMetadataDialog(Doc, fromDocument, ref template, null))
+            if (AttributesController.SetNewTemplateMetadataDialog(Doc, fromDocument, out template, null))
             {
                 return true;
             }

@@ -1,6 +1,7 @@
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
+using LegislatorWord.Document.Main.Models;
 using static LegislatorWord.DocTree.Logic.StructureElement;
 using System;
 using System.Collections.Generic;
@@ -45,7 +46,7 @@ namespace LegislatorWord.Document.Main.Providers
                 // parse can be separated from a note reference at the end of the paragraph.
                 // startRangeOfFootNoteAtTheEnd receives that reference's position and stays 0 when
                 // there is none.
-                string textToParse = EditorRange.SetText(paragraphTextFromWord, ref startRangeOfFootNoteAtTheEnd, documentGroup.FootNoteTextBeforeValue,
+                string textToParse = EditorRange.SetText(paragraphTextFromWord, out startRangeOfFootNoteAtTheEnd, documentGroup.FootNoteTextBeforeValue,
                     documentGroup.FootNoteTextAfterValue, documentGroup.EndNoteTextBeforeValue, documentGroup.EndNoteTextAfterValue, checkNoteReferences);
 
                 // The correct element recorded for a previous paragraph with a syntactic error is
@@ -55,7 +56,7 @@ namespace LegislatorWord.Document.Main.Providers
 
                 bool parentNode = false;
                 var newDocElems = new List<IDocumentElement>();
-                levelOfNewDocument = Levels.Item;
+                levelOfNewDocument = Levels.zero;
                 level = 0;
                 previousElem = null;
 
@@ -218,6 +219,55 @@ namespace LegislatorWord.Document.Main.Providers
             }
         }
 
+        /// <summary>
+        /// Element that the node's paragraph becomes when it is re-matched as the given candidate:
+        /// the candidate's structure element with the node's value and text, and the attributes the
+        /// matching regular expression sets.
+        /// </summary>
+        public IDocumentElement CreateNewDocumentElement(StructElemWithRegEx newStructElemOfNode, ITreeElem<IDocumentElement> node, DocumentGroup documentGroup)
+        {
+            var docElem = CreateNewDocumentElement(newStructElemOfNode.StructElem, node, documentGroup);
+            if (newStructElemOfNode.RegEx != null)
+            {
+                docElem.RegEx = newStructElemOfNode.RegEx;
+                new AttributesManager().SetAttributesFromRegularExpression(docElem, newStructElemOfNode.RegEx);
+            }
+            return docElem;
+        }
+
+        /// <summary>
+        /// Element of the given structure element for the node's paragraph. It keeps the node's
+        /// value (a new value when the node has none) and text; renumbering corrects the value
+        /// later. A parent-child element (e.g. an article with its first section) returns the
+        /// parent, whose child starts with the first value of the child element.
+        /// </summary>
+        public IDocumentElement CreateNewDocumentElement(IStructureElement newStructElemOfNode, ITreeElem<IDocumentElement> node, DocumentGroup documentGroup)
+        {
+            IEditorRange text = node != null && node.Key != null ? node.Key.Text : null;
+            IDocElemValue value = node != null && node.Key != null ? node.Key.Value : null;
+            if (newStructElemOfNode.ElemType == StructureElementType.value_parentChild)
+            {
+                var parentStructElem = GetStructureElement(documentGroup, newStructElemOfNode.ParentChildElementType_ParentSymbol);
+                var childStructElem = GetStructureElement(documentGroup, newStructElemOfNode.ParentChildElementType_ChildSymbol);
+                var firstValue = childStructElem.NewValueOfFirstElement_inParentChildStructureElem;
+                if (firstValue == null && childStructElem.MainBaseStructureElem != null)
+                {
+                    firstValue = childStructElem.MainBaseStructureElem.NewValueOfFirstElement_inParentChildStructureElem;
+                }
+                IDocElemValue childValue = firstValue != null ? new DocElemValue(firstValue) : childStructElem.GetNewValue();
+                return _structureElementsManager.CreateParentChildDocumentElement(newStructElemOfNode,
+                    value ?? parentStructElem.GetNewValue(), text, childValue, text, documentGroup)[0];
+            }
+            var docElem = new DocumentElement(newStructElemOfNode, value ?? newStructElemOfNode.GetNewValue(), text ?? new EditorRange());
+            if (node != null && node.Key != null)
+            {
+                docElem.SpecialStartChar = node.Key.SpecialStartChar;
+                docElem.SpecialEndChars = node.Key.SpecialEndChars ?? new List<ISpecialEndChar>();
+                docElem.StartingNotesExists = node.Key.StartingNotesExists;
+            }
+            return docElem;
+        }
+
         private void InitializeFields()
         {
             _structureElementsManager = new StructureElementsManager();
@@ -244,7 +294,7 @@ namespace LegislatorWord.Document.Main.Providers
                 {
                     textToParse = paragraphTextFromWord.Text;
 
-                    textToParse = EditorRange.SetText(paragraphTextFromWord, ref startRangeOfFootNoteAtTheEnd,
+                    textToParse = EditorRange.SetText(paragraphTextFromWord, out startRangeOfFootNoteAtTheEnd,
                     documentGroup.FootNoteTextBeforeValue, documentGroup.FootNoteTextAfterValue,
                     documentGroup.EndNoteTextBeforeValue, documentGroup.EndNoteTextAfterValue, checkNoteReferences);
                 }
@@ -280,7 +330,7 @@ namespace LegislatorWord.Document.Main.Providers
             {
                 var newDocElems = new List<IDocumentElement>();
                 possibleNextStructElems = new List<IStructureElement>();
-                levelOfNewDocument = Levels.Item;
+                levelOfNewDocument = Levels.zero;
                 level = 0;
                 previousElem = null;
 
@@ -297,7 +347,7 @@ namespace LegislatorWord.Document.Main.Providers
                 foreach (var nextElement in structureElement.NextElemsWithSyntacticError)
                 {
                     nextElemsOfPrevNode = new List<INextElement>();
-                    if (!nodeBeforeUndefined || nextElement.LevelOnTree != Levels.Part || (nodeBeforeUndefined == false))
+                    if (!nodeBeforeUndefined || nextElement.LevelOnTree != Levels.low || (nodeBeforeUndefined == false))
                     {
                         if (nextElement.StructureElemOfNewElem != null)
                         {
@@ -345,7 +395,7 @@ namespace LegislatorWord.Document.Main.Providers
                 IParagraphTextInEditor paragraphTextFromWord = paragraph.TextFromWord;
                 var newDocElems = new List<IDocumentElement>();
                 possibleNextStructElems = new List<IStructureElement>();
-                levelOfNewDocument = Levels.Item;
+                levelOfNewDocument = Levels.zero;
                 level = 0;
                 previousElem = null;
 
@@ -435,7 +485,7 @@ namespace LegislatorWord.Document.Main.Providers
                 List<IDocumentElement> newDocElems = new List<IDocumentElement>();
                 previousElem = null;
                 level = 0;
-                levelOfNewDocument = Levels.Item;
+                levelOfNewDocument = Levels.zero;
                 // _prevElem is the tree element of the paragraph just before this node, looked up
                 // by paragraph number.
                 var _prevElem = tree.GetTreeElemOfParagraph(node.ParagraphNumberOnTree - 1);
@@ -444,15 +494,15 @@ namespace LegislatorWord.Document.Main.Providers
                 // element wins. The order of NextElems is therefore a priority order.
                 foreach (var nElem in nextElemsOfPrevNode)
                 {
-                    if (((nElem.ElemType == NextElement.NextElementType.Struct) || (nElem.ElemType == NextElement.NextElementType.StructSE)
-                        || (nElem.ElemType == NextElement.NextElementType.StructSEStop)))
+                    if (((nElem.ElemType == NextElement.NextElementType.nextEnterElementOfElem) || (nElem.ElemType == NextElement.NextElementType.nextEnterElementOfElemAndBaseElemsOfElem)
+                        || (nElem.ElemType == NextElement.NextElementType.nextEnterOfNodeBefore)))
                     {
                         // A structural next-element is used only when its condition holds for this
                         // position in the tree and for this document type.
                         if (ConditionOfNextElemFullfilled(nElem, prevNode, node.ParagraphNumberOnTree, tree, documentType))
                         {
                             IStructureElement structureElement;
-                            if ((nElem.ElemType == NextElement.NextElementType.Struct) || (nElem.ElemType == NextElement.NextElementType.StructSE))
+                            if ((nElem.ElemType == NextElement.NextElementType.nextEnterElementOfElem) || (nElem.ElemType == NextElement.NextElementType.nextEnterElementOfElemAndBaseElemsOfElem))
                             {
                                 structureElement = nElem.StructureElemOfNewElem;
                                 // Struct and StructSE next-elements are resolved by recursing into
@@ -556,7 +606,7 @@ namespace LegislatorWord.Document.Main.Providers
                                     // The substitute structure element is applied only when the
                                     // rule names a symbol and its new element is not of type
                                     // Parted.
-                                    if (!string.IsNullOrEmpty(nElem.SymbolOfNewElem) && nElem.StructureElemOfNewElem.ElemType != StructureElementType.Parted)
+                                    if (!string.IsNullOrEmpty(nElem.SymbolOfNewElem) && nElem.StructureElemOfNewElem.ElemType != StructureElementType.value_parentChild)
                                     {
                                         prevNodePrevNode.Key.StructureElem = GetStructureElement(documentGroup, nElem.SymbolOfNewElem);
                                         noExistsPrevNodePrevNode = true;
@@ -599,15 +649,15 @@ namespace LegislatorWord.Document.Main.Providers
                                             }
                                             if (noExistsPrevNodePrevNode)
                                             {
-                                                if (levelOfNewDocument == Levels.Part)
+                                                if (levelOfNewDocument == Levels.low)
                                                 {
-                                                    if (nElem.LevelOnTree == Levels.Item)
-                                                        levelOfNewDocument = Levels.Item;
+                                                    if (nElem.LevelOnTree == Levels.zero)
+                                                        levelOfNewDocument = Levels.zero;
                                                     previousElem = prevNode;
                                                 }
-                                                else if (levelOfNewDocument == Levels.Item)
+                                                else if (levelOfNewDocument == Levels.zero)
                                                 {
-                                                    levelOfNewDocument = Levels.SubItem;
+                                                    levelOfNewDocument = Levels.up;
                                                     level = level + 1;
                                                 }
                                                 else
@@ -716,7 +766,7 @@ namespace LegislatorWord.Document.Main.Providers
             foreach (var nextElement in sEl.NextElemsWithSyntacticError)
             {
                 nextElemsOfPrevNode = new List<INextElement>();
-                if (!nodeBeforeUndefined || nextElement.LevelOnTree != Levels.Part || (nodeBeforeUndefined == false))
+                if (!nodeBeforeUndefined || nextElement.LevelOnTree != Levels.low || (nodeBeforeUndefined == false))
                 {
                     if (nextElement.StructureElemOfNewElem != null)
                     {
@@ -760,7 +810,7 @@ namespace LegislatorWord.Document.Main.Providers
                 }
                 if (newDocElems.Count == 0)
                 {
-                    levelOfNewDocument = Levels.Item;
+                    levelOfNewDocument = Levels.zero;
                     level = 0;
                     previousElem = _prevElem;
                     if (newDocElems.Count == 0)
@@ -790,7 +840,7 @@ namespace LegislatorWord.Document.Main.Providers
             {
                 foreach (var nextEl in prevNodeStructureElem.NextElems)
                 {
-                    if (nextEl.LevelOnTree != Levels.Part)
+                    if (nextEl.LevelOnTree != Levels.low)
                     {
                         nextElemsOfPrevNode.Add(nextEl);
                     }
@@ -799,7 +849,7 @@ namespace LegislatorWord.Document.Main.Providers
                 {
                     foreach (var nextEl in GetStructureElement(documentGroup, prevNodeStructureElem.GetMainBaseElementSymbol()).NextElems)
                     {
-                        if (nextEl.LevelOnTree != Levels.Part)
+                        if (nextEl.LevelOnTree != Levels.low)
                         {
                             nextElemsOfPrevNode.Add(nextEl);
                         }
