@@ -1,55 +1,105 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Xml.Linq;
+using GALRIZO.BestiaPlugin.Controls.Reports;
 using GALRIZO.BestiaPlugin.Enums;
+using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.BudgedCreator;
-using GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Models;
+using GALRIZO.BestiaPlugin.Model.Config;
 using GALRIZO.BestiaPlugin.ReportsBudged.Service.ReportFactory;
 using GALRIZO.BestiaPlugin.Service;
 using Xunit;
 
 namespace GALRIZO.BestiaPlugin.Tests
 {
-    public class BudgetTests
+    /// <summary>
+    /// The budget resolution's single reports, made the way the action "Uchwała budżetowa" makes them once the key
+    /// check lets it through: the Besti@ file imported, the positions of the report, the report's XML (or else its
+    /// HTML) pasted into the editor's document.
+    /// </summary>
+    public class BudgetTests : PluginTestBase
     {
-        private readonly EditorHost editor;
-
-        public BudgetTests()
+        private string SingleReport(BudgedReportSingleMode mode, BudgedCreatorReportElement element, object settings)
         {
-            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("pl-PL");
-            editor = new EditorHost().Install();
-            new Plugin();
+            var importer = new BudgedImporter();
+            var model = importer.GetImportedAndProcesedModel(Data("budzet.xml"), new List<ParagrafGroupMappingItem>());
+            Assert.True(model.ValidatinResult.IsValid, model.ValidatinResult.Message);
+            var positions = importer.GetFilteredBugedPositionsForSingleReport(mode, model.Positions);
+            Assert.NotEmpty(positions);
+            var part = new CreatorReportPart(settings)
+            {
+                ReportElement = element, Generate = true, GenerateAsParagraph = true, ElementNumber = "1",
+                GenerateOutputKind = GenerateOutputKind.Paragraph
+            };
+            part.Positions.AddRange(positions);
+            var result = new BudgedReportFactory(Editor).GetReportXMLFromReportService(part, new XElement("akapit", new XElement("srodtytul", part.ReportElementDescription)));
+            using (var paste = new PasteReportToEditorService(Editor))
+            {
+                if (result != null && result.XmlElements.Count > 0)
+                {
+                    foreach (var xml in result.XmlElements)
+                    {
+                        paste.PasteXmlToLegislatorEditor(xml);
+                    }
+                }
+                else
+                {
+                    var service = new ReportGeneratorSingleModeService(positions);
+                    paste.PasteHtmlToEditor(service.GetReport(mode, settings), service.IsLandscape);
+                }
+            }
+            return string.Join("\n", Editor.Appended.Select(a => a.Content));
         }
-
-        private static string Data(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name);
 
         [Fact]
         public void IncomeReportGoesIntoTheEditor()
         {
-            var importer = new BudgedImporter();
-            var model = importer.GetImportedAndProcesedModel(Data("budzet.xml"), new System.Collections.Generic.List<Model.Config.ParagrafGroupMappingItem>());
-            Assert.True(model.ValidatinResult.IsValid, model.ValidatinResult.Message);
-            var positions = importer.GetFilteredBugedPositionsForSingleReport(BudgedReportSingleMode.Income, model.Positions);
-            var part = new CreatorReportPart(new Forms.GenerateReportFormOptionsIncome { ShowChapterColumn = true })
-            {
-                ReportElement = BudgedCreatorReportElement.Income, Generate = true, GenerateAsParagraph = true, ElementNumber = "1",
-                GenerateOutputKind = GenerateOutputKind.Paragraph
-            };
-            part.Positions.AddRange(positions);
-            var result = new BudgedReportFactory(editor).GetReportXMLFromReportService(part, new XElement("akapit"));
-            using (var paste = new PasteReportToEditorService(editor))
-            {
-                foreach (var element in result.XmlElements)
-                {
-                    paste.PasteXmlToLegislatorEditor(element);
-                }
-            }
-            var text = string.Join("\n", editor.Appended.Select(a => a.Content));
+            var text = Text(SingleReport(BudgedReportSingleMode.Income, BudgedCreatorReportElement.Income, new GenerateReportFormOptionsIncome { ShowChapterColumn = true }));
             Assert.Contains("Wpływy z podatku od nieruchomości", text);
+            Assert.Contains("1 200 000,00", text);
+        }
+
+        [Fact]
+        public void ExpenseReportGoesIntoTheEditor()
+        {
+            var text = Text(SingleReport(BudgedReportSingleMode.Expense, BudgedCreatorReportElement.Expense, new GenerateReportFormOptionsExpense { ShowParagraphColumn = true, ReportFormatVertical = true }));
+            Assert.Contains("Oświata i wychowanie", text);
+        }
+
+        [Fact]
+        public void RevenueAndExpenditureReportGoesIntoTheEditor()
+        {
+            var text = Text(SingleReport(BudgedReportSingleMode.RevenueExpenditaries, BudgedCreatorReportElement.RevenueExpenditaries, new GenerateReportFormOptionsRevenueAndExpenditaries
+            {
+                ShowDetails = true, AttachmentToExportList = new List<AttachmentType> { AttachmentType.Przychody, AttachmentType.Rozchody }
+            }));
+            Assert.Contains("1 900 000,00", text);
+        }
+
+        [Fact]
+        public void AssignedTasksReportGoesIntoTheEditor()
+        {
+            var text = Text(SingleReport(BudgedReportSingleMode.AssignedTaskIncomeExpense, BudgedCreatorReportElement.AssignedTaskVariantII, new ReportTaskAssignedConfigurationSettings()));
+            Assert.Contains("Świadczenia rodzinne", text);
+        }
+
+        [Fact]
+        public void AlcoholReportGoesIntoTheEditor()
+        {
+            var text = Text(SingleReport(BudgedReportSingleMode.AlcolohPrograme, BudgedCreatorReportElement.AlcoholPrograme, new GenerateReportFormOptionsExpense { ShowParagraphColumn = true }));
+            Assert.Contains("Przeciwdziałanie alkoholizmowi", text);
+        }
+
+        [Fact]
+        public void CapitalExpendituresReportGoesIntoTheEditor()
+        {
+            var text = Text(SingleReport(BudgedReportSingleMode.CapitalExpenditures, BudgedCreatorReportElement.CapitalExpenditures, new GenerateReportFormOptionsExpense { ShowParagraphColumn = true }));
+            Assert.Contains("Budowa sieci wodociągowej", text);
         }
     }
 }

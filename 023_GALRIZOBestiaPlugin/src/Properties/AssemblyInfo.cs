@@ -10,3 +10,6 @@ using System.Runtime.InteropServices;
 [assembly: Guid("8d51dee6-e893-4749-9719-b0dd58c7a82c")]
 [assembly: AssemblyVersion("2.3.0.0")]
 [assembly: AssemblyFileVersion("2.3.0.0")]
+
+// The tests run the actions' steps behind the key check, some of which are internal.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("GALRIZO.BestiaPlugin.Tests")]

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml.Linq;
+using GALRIZO.BestiaPlugin.Enums;
+using GALRIZO.BestiaPlugin.Model.BudgedCreator;
+using GALRIZO.BestiaPlugin.Model.ZipxXML;
+using GALRIZO.BestiaPlugin.ReportsBudged.Service;
+using GALRIZO.BestiaPlugin.ReportsBudged.Service.VELVENEXCreator;
+using GALRIZO.BestiaPlugin.Service;
+using Xunit;
+
+namespace GALRIZO.BestiaPlugin.Tests
+{
+    /// <summary>
+    /// The budget resolution wizard ("Importuj uchwałę budżetową") behind its key check: the parts of the resolution
+    /// from the Besti@ file as the creator's dialog sets them, the act's XML, the package made by the editor with the
+    /// Besti@ file and the Excel attachments, opened in the editor.
+    /// </summary>
+    public class BudgetWizardTests : PluginTestBase
+    {
+        private List<CreatorReportPart> Parts(Action<CreatorReportPart> choose = null)
+        {
+            var config = new PluginConfigFileService(Editor.GetDefaultConfigurationDirectory());
+            var model = new BudgedImporter().GetImportedAndProcesedModel(Data("budzet.xml"), config.PluginSettings.GetActiveParagrafOptions);
+            var manager = new Model.BudgedCreator.CreatorReportPartManager(new BudgedCreatorSourceService(model), config.PluginSettings.CreatorBudgedOptionConfiguraiton);
+            var parts = Enum.GetValues(typeof(BudgedCreatorReportElement)).Cast<BudgedCreatorReportElement>()
+                .Where(e => e != BudgedCreatorReportElement.None).Select(manager.GetReportPart).ToList();
+            int paragraph = 0, attachment = 0;
+            foreach (var part in parts)
+            {
+                part.Generate = part.ContainsSourceToGenerateElement;
+                choose?.Invoke(part);
+                if (part.Generate && part.ReportElement != BudgedCreatorReportElement.BudgedText)
+                {
+                    part.ElementNumber = (part.GenerateAsParagraph ? ++paragraph : ++attachment).ToString();
+                }
+            }
+            return parts;
+        }
+
+        private static ILegalActMetric Metric() => new LegalActMetric
+        {
+            ActType = Model.LegalActType.uchwala, ActNumber = "XX/123/2025", LegalActDate = new DateTime(2025, 12, 18), FileDate = DateTime.Now,
+            Title = "w sprawie uchwały budżetowej na rok 2026",
+            LegalActAutor = new VELVENEX.Editor.Plugins.Core.API.LegalActAuthor { NameNominative = "Rada Gminy Przykładowo", NameGenetive = "Rady Gminy Przykładowo" }
+        };
+
+        private string Create(List<CreatorReportPart> parts)
+        {
+            var repository = new BestiaXMLFileRepoService(Editor);
+            var response = new VelvenexDocumentXMLCreatorService(Editor).GetXMLDocument(parts, Metric());
+            string xmlFile = repository.SaveGeneratedLegalActXMLToTempFolder(response.Xml);
+            string package = repository.GetTempSaveFilePath();
+            Editor.CreateDocumentBasedOnXmlFile(xmlFile, package);
+            repository.SaveBestiaXMLInZipxFile(package, Data("budzet.xml"));
+            repository.AddExcelFilesToZipx(package, response.FilesExcel);
+            Editor.LoadZipxFile(package);
+            return package;
+        }
+
+        [Fact]
+        public void WizardMakesTheResolutionWithExcelAttachments()
+        {
+            string package = Create(Parts());
+            Assert.Equal(package, Editor.LoadedDocument);
+            var files = EditorHost.Entries(package);
+            Assert.Contains("Custom/uchwalabestia.xml", files);
+            Assert.Contains("Zalacznik1.lws", files);
+            var act = Encoding.UTF8.GetString(Editor.GetFile(package, "document.xml"));
+            Assert.Contains("Zalacznik1.lws", act);
+            Assert.Contains("Rady Gminy Przykładowo", act);
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace GALRIZO.BestiaPlugin.Tests
+{
+    /// <summary>
+    /// The plug-in as the editor has it: the editor in the process, the plug-in made by it, Polish number formats.
+    /// </summary>
+    public abstract class PluginTestBase
+    {
+        protected PluginTestBase()
+        {
+            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("pl-PL");
+            Editor = new EditorHost().Install();
+            Plugin = new Plugin();
+        }
+
+        protected EditorHost Editor { get; }
+
+        protected Plugin Plugin { get; }
+
+        protected static string Data(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name);
+
+        /// <summary>
+        /// The text of XML or HTML content, its pieces apart.
+        /// </summary>
+        protected static string Text(string content)
+        {
+            var root = XElement.Parse("<r>" + content.Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?>", string.Empty) + "</r>");
+            return string.Join("|", root.DescendantNodes().OfType<XText>().Select(t => t.Value.Replace((char)160, (char)32).Trim()).Where(t => t.Length > 0));
+        }
+    }
+}
