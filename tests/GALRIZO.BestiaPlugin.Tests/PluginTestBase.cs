@@ -30,7 +30,7 @@ namespace GALRIZO.BestiaPlugin.Tests
         /// </summary>
         protected static string Text(string content)
         {
-            var root = XElement.Parse("<r>" + content.Replace("<?xml version=\"1.0\" encoding=\"utf-16\"?>", string.Empty) + "</r>");
+            var root = XElement.Parse("<r>" + System.Text.RegularExpressions.Regex.Replace(content.TrimStart('\uFEFF'), @"<\?xml[^>]*\?>", string.Empty) + "</r>");
             return string.Join("|", root.DescendantNodes().OfType<XText>().Select(t => t.Value.Replace((char)160, (char)32).Trim()).Where(t => t.Length > 0));
         }
     }
