@@ -101,12 +101,31 @@ namespace GALRIZO.BestiaPlugin.Tests
             var act = new XElement(legalActType, new XElement("metryka", new XElement("tytul", title), new XElement("numer", number),
                 new XElement("data", date.ToString("yyyy-MM-dd")), new XElement("organ", author?.NameNominative)));
             Package(zipxFilePath, zip => zip.AddEntry("document.xml", act.ToString()));
+            AddProperties(zipxFilePath);
         }
 
         public void CreateDocumentBasedOnXmlFile(string xmlFilePath, string zipxFilePath)
         {
             XElement.Load(xmlFilePath);
             Package(zipxFilePath, zip => zip.AddFile(xmlFilePath, string.Empty).FileName = "document.xml");
+            AddProperties(zipxFilePath);
+        }
+
+        /// <summary>
+        /// A new package's footnotes as the editor's packages (Solmeren.Zipx) have them: none yet.
+        /// </summary>
+        private static void AddProperties(string zipxFilePath) =>
+            Package(zipxFilePath, zip => zip.AddEntry("Properties/footnotes.xml", new Solmeren.Zipx.Package.Properties.FootnotesElements.Footnotes().GetXml().ToString()));
+
+        /// <summary>
+        /// A new blank act opened in the editor, where the single reports are pasted.
+        /// </summary>
+        public EditorHost OpenNewDocument()
+        {
+            string zipx = Path.Combine(Folder, "open", Guid.NewGuid() + ".zipx");
+            CreateDocument(zipx, "uchwala", GetAuthors().First(), "XX/1/2026", new DateTime(2026, 1, 20), "w sprawie zmian w budżecie");
+            LoadZipxFile(zipx);
+            return this;
         }
 
         /// <summary>
@@ -114,7 +133,17 @@ namespace GALRIZO.BestiaPlugin.Tests
         /// </summary>
         public XElement CreateXmlBasedOnRtfFile(string rtfFilePath, ILegalActMetadata metadata) => throw new NotSupportedException("RTF");
 
-        public void ConvertRtfFileToDocx(string rtfFilePath, string docxFilePath) => throw new NotSupportedException("RTF");
+        /// <summary>
+        /// As the editor does it: the RTF read and saved as a Word document by the rich-text control.
+        /// </summary>
+        public void ConvertRtfFileToDocx(string rtfFilePath, string docxFilePath)
+        {
+            using (var control = new DevExpress.XtraRichEdit.RichEditControl())
+            {
+                control.LoadDocument(rtfFilePath, DevExpress.XtraRichEdit.DocumentFormat.Rtf);
+                control.SaveDocument(docxFilePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+            }
+        }
 
         public void ChangeDocumentMetadata(string zipxFilePath, string legalActType, ILegalActAuthor author, string number, DateTime date, string title)
         {

@@ -15,7 +15,7 @@ namespace GALRIZO.BestiaPlugin.Tests
         protected PluginTestBase()
         {
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = new CultureInfo("pl-PL");
-            Editor = new EditorHost().Install();
+            Editor = new EditorHost().Install().OpenNewDocument();
             Plugin = new Plugin();
         }
 
