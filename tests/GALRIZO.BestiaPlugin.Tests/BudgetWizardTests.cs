@@ -69,7 +69,7 @@ namespace GALRIZO.BestiaPlugin.Tests
             var files = EditorHost.Entries(package);
             Assert.Contains("Custom/uchwalabestia.xml", files);
             Assert.Contains("Zalacznik1.lws", files);
-            var act = Encoding.UTF8.GetString(Editor.GetFile(package, "document.xml"));
+            var act = Encoding.UTF8.GetString(Editor.GetFile(package, "akt.xml"));
             Assert.Contains("Zalacznik1.lws", act);
             Assert.Contains("Rady Gminy Przykładowo", act);
         }

@@ -1,6 +1,6 @@
 // The editor that loads the plug-in, as far as the tests need it: VELVENEX.UI with its LegislatorApiController.Singleton,
 // found by the plug-in API (LegislatorController) in the running process. It keeps documents as zip packages, records
-// what the plug-in appends to the open document and asks the suite's licence validator (077) about plug-in keys.
+// what the plug-in appends to the open document (packages made with Solmeren.Zipx as the editor makes them) and asks the suite's licence validator (077) about plug-in keys.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,7 +8,12 @@ using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Xml.Linq;
+using CommonShared.Enumerations;
+using CommonShared.Extensions;
 using Ionic.Zip;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.Zipx;
+using Solmeren.Zipx.Package.Properties.MarkElements;
 using Legislator.Security.Controllers;
 using Legislator.Security.Models;
 using VELVENEX.Editor.BrowserPlugin.API.Interfaces;
@@ -96,26 +101,36 @@ namespace GALRIZO.BestiaPlugin.Tests
 
         public ILegalActMetadata GetLegalActMetadata(string zipxFilePath) => throw new NotSupportedException();
 
-        public void CreateDocument(string zipxFilePath, string legalActType, ILegalActAuthor author, string number, DateTime date, string title)
-        {
-            var act = new XElement(legalActType, new XElement("metryka", new XElement("tytul", title), new XElement("numer", number),
-                new XElement("data", date.ToString("yyyy-MM-dd")), new XElement("organ", author?.NameNominative)));
-            Package(zipxFilePath, zip => zip.AddEntry("document.xml", act.ToString()));
-            AddProperties(zipxFilePath);
-        }
-
-        public void CreateDocumentBasedOnXmlFile(string xmlFilePath, string zipxFilePath)
-        {
-            XElement.Load(xmlFilePath);
-            Package(zipxFilePath, zip => zip.AddFile(xmlFilePath, string.Empty).FileName = "document.xml");
-            AddProperties(zipxFilePath);
-        }
+        /// <summary>
+        /// A package as the editor makes it (Solmeren.Zipx): the mark from the metadata, the act's skeleton in akt.xml.
+        /// </summary>
+        public void CreateDocument(string zipxFilePath, string legalActType, ILegalActAuthor author, string number, DateTime date, string title) =>
+            CreatePackage(zipxFilePath, new Mark(legalActType.GetEnumByName<LegalActType>(), LegalActStatus.Project, date, number ?? string.Empty,
+                author?.NameNominative ?? string.Empty, author?.NameGenetive ?? string.Empty, title ?? string.Empty, true), null);
 
         /// <summary>
-        /// A new package's footnotes as the editor's packages (Solmeren.Zipx) have them: none yet.
+        /// A package around an act's XML: its metric ("metryka") becomes the mark.
         /// </summary>
-        private static void AddProperties(string zipxFilePath) =>
-            Package(zipxFilePath, zip => zip.AddEntry("Properties/footnotes.xml", new Solmeren.Zipx.Package.Properties.FootnotesElements.Footnotes().GetXml().ToString()));
+        public void CreateDocumentBasedOnXmlFile(string xmlFilePath, string zipxFilePath)
+        {
+            XElement act = XElement.Load(xmlFilePath);
+            var mark = new Mark();
+            mark.SetLegalActMark(act.Descendants().FirstOrDefault(x => x.Name.LocalName == "metryka"));
+            CreatePackage(zipxFilePath, mark, act);
+        }
+
+        private static void CreatePackage(string zipxFilePath, Mark mark, XElement act)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(zipxFilePath));
+            using (var zipx = ZipxFileController.Create(zipxFilePath))
+            {
+                var packageMark = zipx.GetMark();
+                packageMark.Status = mark.Status;
+                packageMark.FullTitle = mark.FullTitle;
+                zipx.SaveConfig(packageMark, true);
+                zipx.Save(ZipxFiles.XML, act ?? Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.CreateLegalAct(packageMark).XmlDocument, true);
+            }
+        }
 
         /// <summary>
         /// A new blank act opened in the editor, where the single reports are pasted.
@@ -125,6 +140,7 @@ namespace GALRIZO.BestiaPlugin.Tests
             string zipx = Path.Combine(Folder, "open", Guid.NewGuid() + ".zipx");
             CreateDocument(zipx, "uchwala", GetAuthors().First(), "XX/1/2026", new DateTime(2026, 1, 20), "w sprawie zmian w budżecie");
             LoadZipxFile(zipx);
+            FullSaveCurrentDocument();
             return this;
         }
 
@@ -200,8 +216,18 @@ namespace GALRIZO.BestiaPlugin.Tests
 
         public void AppendDocumentBreak(DocumentBreakType breakType, DocumentPageKindType pageKind, bool landscape) => Breaks.Add((pageKind, landscape));
 
+        /// <summary>
+        /// The editor saves the open document with its configuration (ZipxConfiguration.AddToZipx), its footnotes among it.
+        /// </summary>
         public void FullSaveCurrentDocument()
         {
+            using (var zipx = ZipxFileController.Open(CurrentDocument))
+            {
+                if (!zipx.FileExists(ZipxFiles.FOOTNOTES))
+                {
+                    zipx.SaveConfig(new Solmeren.Zipx.Package.Properties.FootnotesElements.Footnotes(), true);
+                }
+            }
         }
 
         public void SignDocument(string zipxFilePath, bool withoutDate)

@@ -64,7 +64,7 @@ namespace GALRIZO.BestiaPlugin.Tests
 
             Assert.Equal(zipx, Editor.LoadedDocument);
             Assert.Contains("Custom/uchwalabestia.xml", EditorHost.Entries(zipx));
-            var act = Text(Encoding.UTF8.GetString(Editor.GetFile(zipx, "document.xml")));
+            var act = Text(Encoding.UTF8.GetString(Editor.GetFile(zipx, "akt.xml")));
             Assert.Contains("Wójta Gminy Przykładowo", act);
             Assert.Contains("2 610 000,00", act);     // income
             Assert.Contains("1 442 000,00", act);     // expense of the commissioned tasks

@@ -66,7 +66,7 @@ namespace GALRIZO.BestiaPlugin.Tests
             Assert.Equal(zipx, Editor.LoadedDocument);
             Assert.Equal("AttachmentData3.dat", response.GetAttachmentName());
             Assert.Contains("Content/AttachmentData3.dat", EditorHost.Entries(zipx));
-            var act = Text(Encoding.UTF8.GetString(Editor.GetFile(zipx, "document.xml")));
+            var act = Text(Encoding.UTF8.GetString(Editor.GetFile(zipx, "akt.xml")));
             Assert.Contains("Rady Gminy Przykładowo", act);
             Assert.Contains("Wieloletnia Prognoza Finansowa", act);
             Assert.Contains("10 800 000,00", act);                                           // income of 2026
@@ -82,6 +82,8 @@ namespace GALRIZO.BestiaPlugin.Tests
             string pasted = string.Join("\n", Editor.Appended.Select(a => a.Content));
             Assert.Contains("11 772 000,00", Text(pasted));                                  // income of 2029, the last year
             Assert.Contains("Wykonanie 2023", Text(pasted));                                 // the file asks for past years
+            var footnotes = Encoding.UTF8.GetString(Editor.GetFile(Editor.CurrentDocument, "Properties/footnotes.xml"));
+            Assert.Contains("Zgodnie z art. 227 ustawy", footnotes);                         // the forecast's footnotes join the document's
         }
 
         [Fact]
