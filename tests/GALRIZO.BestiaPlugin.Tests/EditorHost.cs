@@ -14,6 +14,7 @@ using Ionic.Zip;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.MarkElements;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Legislator.Security.Controllers;
 using Legislator.Security.Models;
 using VELVENEX.Editor.BrowserPlugin.API.Interfaces;
@@ -177,7 +178,27 @@ namespace GALRIZO.BestiaPlugin.Tests
 
         public void AppendFile(string zipxFilePath, string filePath) => AppendFile(zipxFilePath, filePath, string.Empty);
 
-        public void AppendFile(string zipxFilePath, string filePath, string internalDirectory) => Package(zipxFilePath, zip => zip.UpdateFile(filePath, internalDirectory));
+        /// <summary>
+        /// As the editor does it: an attachment's file (a worksheet, an attachment's data) put into the package gets its
+        /// entry among the package's parts (Properties/internal.xml), which the plug-in then completes.
+        /// </summary>
+        public void AppendFile(string zipxFilePath, string filePath, string internalDirectory)
+        {
+            Package(zipxFilePath, zip => zip.UpdateFile(filePath, internalDirectory));
+            string fileName = Path.GetFileName(filePath);
+            if (fileName.EndsWith(".lws", StringComparison.OrdinalIgnoreCase) || fileName.StartsWith("AttachmentData", StringComparison.Ordinal))
+            {
+                using (var zipx = ZipxFileController.Open(zipxFilePath))
+                {
+                    var relations = zipx.GetConfigFile<InternalRelations>() ?? new InternalRelations();
+                    if (!relations.ExistsByFileName(fileName))
+                    {
+                        relations.Add(SuperiorityType.Master, InternalRelationType.AttachmentBinary, filename: fileName);
+                        zipx.SaveConfig(relations, true);
+                    }
+                }
+            }
+        }
 
         public void AppendCustomFile(string zipxFilePath, string filePath) => AppendFile(zipxFilePath, filePath, "Custom");
 

@@ -82,8 +82,10 @@ namespace GALRIZO.BestiaPlugin.Tests
             string pasted = string.Join("\n", Editor.Appended.Select(a => a.Content));
             Assert.Contains("11 772 000,00", Text(pasted));                                  // income of 2029, the last year
             Assert.Contains("Wykonanie 2023", Text(pasted));                                 // the file asks for past years
-            var footnotes = Encoding.UTF8.GetString(Editor.GetFile(Editor.CurrentDocument, "Properties/footnotes.xml"));
-            Assert.Contains("Zgodnie z art. 227 ustawy", footnotes);                         // the forecast's footnotes join the document's
+            // the forecast's footnotes join the document's, as the editor reads them
+            var footnotes = new Solmeren.Zipx.Package.Properties.FootnotesElements.Footnotes(
+                XElement.Parse(Encoding.UTF8.GetString(Editor.GetFile(Editor.CurrentDocument, "Properties/footnotes.xml")).TrimStart('\uFEFF')));
+            Assert.Contains(footnotes, f => f.Text.Contains("Zgodnie z art. 227 ustawy"));
         }
 
         [Fact]

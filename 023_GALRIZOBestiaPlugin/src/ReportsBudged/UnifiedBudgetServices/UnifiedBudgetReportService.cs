@@ -204,7 +204,7 @@ wydatki bieżące <fragment wytluszczenie=""tak""> {2}</fragment>, wydatki mają
 
             //##### internal.xml ####################################
             XElement xmlInternal = Plugin.ThisPlugin.GetPluginController().GetFile(zipxFilePath, @"Properties\internal.xml").ToXElement();
-            string xmplTempl = @"<Item Id=""{0}"" ModifiedDate=""{1}"" xmlns=""http://zipx.org.pl/internal.xsd"">
+            string xmplTempl = @"<Item Id=""{0}"" ModifiedDate=""{1}"" xmlns=""http://zipx.example/internal.xsd"">
     <AllowReplaceHeaderWhenMarkChanged>true</AllowReplaceHeaderWhenMarkChanged>
     <AmendmentNumber></AmendmentNumber>
     <BinaryAttachmentName></BinaryAttachmentName>
@@ -225,7 +225,7 @@ wydatki bieżące <fragment wytluszczenie=""tak""> {2}</fragment>, wydatki mają
 
             // Each entry gets a fresh id. Number and FileName must match the wyspa element built
             // above.
-            string strInternalRows = String.Format(xmplTempl, CommonSharedStringExtensions.GenerateId(string.Empty), DateTime.Now.ToShortDateString(), newTestxtoXlsxName, AttachmentNumber, reportService.Title);
+            string strInternalRows = String.Format(xmplTempl, CommonSharedStringExtensions.GenerateId(string.Empty), System.Xml.XmlConvert.ToString(DateTime.Now, System.Xml.XmlDateTimeSerializationMode.Local), newTestxtoXlsxName, AttachmentNumber, reportService.Title);
             string internalXMLTempFile = Path.Combine(Path.GetTempPath(), @"Legislator\" + "internal.xml");
             XElement xmlInternalRowToAdd = XElement.Parse(strInternalRows);
             xmlInternal.Add(xmlInternalRowToAdd);
@@ -291,7 +291,7 @@ dochody bieżące <fragment wytluszczenie=""tak""> {2}</fragment>, dochody mają
 
             //##### internal.xml ####################################
             XElement xmlInternal = Plugin.ThisPlugin.GetPluginController().GetFile(zipxFilePath, @"Properties\internal.xml").ToXElement();
-            string xmplTempl = @"<Item Id=""{0}"" ModifiedDate=""{1}"" xmlns=""http://zipx.org.pl/internal.xsd"">
+            string xmplTempl = @"<Item Id=""{0}"" ModifiedDate=""{1}"" xmlns=""http://zipx.example/internal.xsd"">
     <AllowReplaceHeaderWhenMarkChanged>true</AllowReplaceHeaderWhenMarkChanged>
     <AmendmentNumber></AmendmentNumber>
     <BinaryAttachmentName></BinaryAttachmentName>
@@ -310,7 +310,7 @@ dochody bieżące <fragment wytluszczenie=""tak""> {2}</fragment>, dochody mają
     <Type>Master</Type>
   </Item>";
 
-            string strInternalRows = String.Format(xmplTempl, CommonSharedStringExtensions.GenerateId(string.Empty), DateTime.Now.ToShortDateString(), newTestxtoXlsxName, AttachmentNumber, reportService.Title);
+            string strInternalRows = String.Format(xmplTempl, CommonSharedStringExtensions.GenerateId(string.Empty), System.Xml.XmlConvert.ToString(DateTime.Now, System.Xml.XmlDateTimeSerializationMode.Local), newTestxtoXlsxName, AttachmentNumber, reportService.Title);
             string internalXMLTempFile = Path.Combine(Path.GetTempPath(), @"Legislator\" + "internal.xml");
             XElement xmlInternalRowToAdd = XElement.Parse(strInternalRows);
             xmlInternal.Add(xmlInternalRowToAdd);

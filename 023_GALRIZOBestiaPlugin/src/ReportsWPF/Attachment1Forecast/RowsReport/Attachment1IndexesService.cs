@@ -180,14 +180,14 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
                 InitializeIdexes(columnReport);
             }
 
-            XNamespace ns = "http://zipx.org.pl/footnotes.xsd";
+            XNamespace ns = "http://zipx.example/footnotes.xsd";
             List<XElement> footnotes = new List<XElement>();
             foreach(KeyValuePair<int,ModelIndex> item in this.indexes)
             {
                 ModelIndex index = item.Value;
                 // The timestamp is taken per item from the local clock in the current culture's
                 // format, so two calls, or two items in one call, can carry different values.
-                XAttribute createDateAttribute = new XAttribute("ModifiedDate", DateTime.Now.ToString());
+                XAttribute createDateAttribute = new XAttribute("ModifiedDate", DateTime.Now);
                 // The Id attribute comes from ModelIndex.Id, while the other outputs use the
                 // dictionary key; both were set to the same number in initialisation.
                 XElement footnoteItemElement = new XElement(ns + "Item",new XAttribute("Id",index.Id),createDateAttribute,new XElement(ns+"TabName","tabEdit"));

@@ -142,12 +142,12 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Services.HTMLContentPaster
         {
             if (footnotesContentContainer.IsNotNull())
             {
-                XNamespace xmlns = "http://zipx.org.pl/footnotes.xsd";
+                XNamespace xmlns = "http://zipx.example/footnotes.xsd";
                 List<XElement> response = new List<XElement>();
                 foreach (var footnote in footnotesContentContainer.Elements())
                 {
                     // Stamped with the local time in the current culture's format.
-                    XAttribute attrModiefiedDate = new XAttribute("ModifiedDate", DateTime.Now.ToString());
+                    XAttribute attrModiefiedDate = new XAttribute("ModifiedDate", DateTime.Now);
                     XElement element = new XElement(xmlns + "Item",
                              new XAttribute("Id", footnote.Attribute("ref").Value),
                 attrModiefiedDate,
