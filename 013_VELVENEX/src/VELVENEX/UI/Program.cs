@@ -37,6 +37,8 @@ namespace VELVENEX.UI
             Legislator.Security.Network.Program.Main();
             Legislator.Security.Validators.Program.Main();
             Legislator.BackstageViewControls.Program.Main();
+            Legislator.ePUAP.UI.Ioc.Program.Main();
+            VELVENEX.Editor.Process.Program.Main();
             DependencyInjectionController.Instance.Register<IPluginManagerControllerSingleton, PluginManagerControllerSingleton>(true);
             DependencyInjectionController.Instance.Register<Legislator.BackstageViewControls.LegislatorBackstageView>();
         }
@@ -46,6 +48,13 @@ namespace VELVENEX.UI
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // What a window's event throws is shown and logged; the editor goes on.
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+            Application.ThreadException += (sender, e) =>
+            {
+                LegislatorApiController.Singleton.LogException(e.Exception);
+                LegislatorApiController.Singleton.ShowException(e.Exception);
+            };
             RegisterControllers();
             LegislatorApiController.Singleton.ConfigFileController.LoadConfigFile();
 
