@@ -5,6 +5,10 @@ using System.Threading;
 using System.Linq;
 using System.Xml.Linq;
 
+// One editor and one plug-in in the process (Plugin.ThisPlugin, LegislatorApiController.Singleton), as in the editor:
+// the tests take turns.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GALRIZO.BestiaPlugin.Tests
 {
     /// <summary>

@@ -56,9 +56,9 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.Columns
                 table.Add(pageHeaderGenerator.GetValuesCells(pageHeader, headerGenerator));
 
 
-                // A table is kept only if it holds at least one "komorka" cell, so a page whose
+                // A table is kept only if it holds at least one cell ("komorka" in the act, "td" in HTML for Word), so a page whose
                 // rows and columns all came out empty leaves no table behind.
-                Boolean added = table.Descendants().Where(x => x.Name.LocalName == "komorka").Count() > 0;
+                Boolean added = table.Descendants().Where(x => x.Name.LocalName == "komorka" || x.Name.LocalName == "td").Count() > 0;
                 if (added)
                 {
                     root.Add(table);

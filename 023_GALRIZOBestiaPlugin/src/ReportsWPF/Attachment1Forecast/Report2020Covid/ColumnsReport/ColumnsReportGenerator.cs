@@ -57,7 +57,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Co
 
                 // A table counts as built only if it contains at least one "komorka" element;
                 // empty tables are dropped but the loop still runs for every header.
-                var isCreatedTable = xmlParagraph.Descendants().Where(x => x.Name.LocalName == "komorka").Count() > 0;
+                var isCreatedTable = xmlParagraph.Descendants().Where(x => x.Name.LocalName == "komorka" || x.Name.LocalName == "td").Count() > 0;
                 if (isCreatedTable)
                 {
                     results.Add(xmlParagraph);

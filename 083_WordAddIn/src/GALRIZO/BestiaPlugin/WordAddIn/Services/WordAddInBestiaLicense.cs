@@ -7,7 +7,13 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services {
     public class WordAddInBestiaLicense : IBestiaLicense {
         private LicenseKey licenseKey;
         public WordAddInBestiaLicense() {
-            this.licenseKey = new LicenceKeyApp();
+            // 064 reads its key tables from a resource that is not in this build, so the key reader cannot be made;
+            // then no key is valid (IsValid refuses every key) instead of the add-in failing.
+            try {
+                this.licenseKey = new LicenceKeyApp();
+            } catch (TypeInitializationException) {
+                this.licenseKey = null;
+            }
         }
         public WordAddInBestiaLicense(string keySerial):this() {
             this.LicenseSerialNumber = keySerial;
@@ -23,6 +29,9 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services {
         /// The details properties are refreshed on every call, even when the key itself is invalid.
         /// </summary>
         public bool IsValid() {
+            if (licenseKey == null) {
+                return false;
+            }
             bool isValid = licenseKey.IsValid(this.LicenseSerialNumber);
             this.Version = licenseKey.GetVersion();
             this.ExpirationDate = licenseKey.GetExpirationDate();

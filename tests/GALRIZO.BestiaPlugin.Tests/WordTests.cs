@@ -1,0 +1,111 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using GALRIZO.BestiaPlugin.ReportsWPF.Models;
+using GALRIZO.BestiaPlugin.ReportsWPF.Models.Options;
+using GALRIZO.BestiaPlugin.ReportsWPF.Services;
+using GALRIZO.BestiaPlugin.WordAddIn.Services.WpfServices;
+using Xunit;
+
+namespace GALRIZO.BestiaPlugin.Tests
+{
+    /// <summary>
+    /// The Word add-in "Finanse Publiczne" (083): its ribbon pressed in the Word host, and the multi-year forecast's
+    /// reports for Word made behind the add-in's Legislator licence check (which always refuses).
+    /// </summary>
+    public class WordTests : PluginTestBase
+    {
+        private static string Bin(string file) => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", file));
+
+        /// <summary>
+        /// WordHost with the add-in: presses the buttons, answers the dialogs with Cancel, prints what they say.
+        /// </summary>
+        private string PressInWord(params string[] buttons)
+        {
+            string home = Path.Combine(Editor.Folder, "word");
+            Directory.CreateDirectory(home);
+            var start = new ProcessStartInfo("mono", string.Join(" ", new[] { $"\"{Bin("WordHost.exe")}\"", "--addin", $"\"{Bin("GALRIZO.BestiaPlugin.WordAddIn.dll")}\"", "--answer", "cancel" }
+                .Concat(buttons.SelectMany(b => new[] { "--press", b })).Concat(new[] { "--save", $"\"{Path.Combine(home, "out.docx")}\"" })))
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = home
+            };
+            start.EnvironmentVariables["HOME"] = home;
+            using (var word = Process.Start(start))
+            {
+                string output = word.StandardOutput.ReadToEnd() + word.StandardError.ReadToEnd();
+                Assert.True(word.WaitForExit(120000), output);
+                Assert.True(word.ExitCode == 0, output);
+                return output;
+            }
+        }
+
+        [Fact]
+        public void ForecastReportsInWordStopAtTheLegislatorLicence()
+        {
+            string output = PressInWord("WpfSingleRaport", "WpfWizard");
+            const string refused = "okno: Finanse Publiczne: Brak licencja na program Legislator. Uruchom VELVENEX Legislator i sprawdź ustawienia w zakładce 'Opcje'.";
+            Assert.Equal(2, output.Split('\n').Count(l => l.Trim() == refused));
+        }
+
+        [Fact]
+        public void BudgetReportsInWordStartWithTheirFile()
+        {
+            string output = PressInWord("btnSelectBudgedReport", "btnBudgedCreator", "btnBudgedStatementCreator", "btnSelectStatementReport");
+            Assert.Equal(4, output.Split('\n').Count(l => l.StartsWith("okno: Wybierz plik xml")));
+        }
+
+        /// <summary>
+        /// The forecast file and the options as the add-in's source services hand them on after their dialogs.
+        /// </summary>
+        private sealed class ChosenForecast : IWpfWordWReportSourceService
+        {
+            private readonly string file;
+            public ChosenForecast(string file) { this.file = file; }
+
+            public WpfDataSourceModel GetOptionsWizzardReport()
+            {
+                var source = new WpfReportDataSourceService(new ForecastAndVentures()).GetReportSource(file);
+                source.UserOptions.ClientApplication = ClientApplication.Magic;
+                return source;
+            }
+        }
+
+        private sealed class ForecastAndVentures : IWpfOptionsService
+        {
+            public WpfReportOptions GetUserOptions(PlaningDocumentModel documentModel)
+            {
+                var options = new WpfReportOptions(documentModel);
+                options.WpfForecast.ShowInRaport = true;
+                options.ProjectWpf.ShowInRaport = true;
+                return options;
+            }
+        }
+
+        [Fact]
+        public void ForecastWizardForWordWritesTheResolutionsParts()
+        {
+            var parts = new WpfWordAdinWizardReportService(new ChosenForecast(Data("wpf.xml")), true).GenerateRaportsPartsToFiles();
+            Assert.EndsWith(".rtf", parts.First().FullPath);                                       // the resolution's text
+            Assert.Contains("Uchwala sie wieloletnia prognoze", File.ReadAllText(parts.First().FullPath));
+            Assert.EndsWith(".rtf", parts.Last().FullPath);                                        // the explanations
+            Assert.True(parts.Last().InsertPageBreak);
+            var tables = parts.Skip(1).Take(parts.Count - 2).ToList();
+            Assert.NotEmpty(tables);
+            Assert.All(tables, t => Assert.True(t.IsLanscapce));
+            string html = Text(string.Concat(tables.Select(t => File.ReadAllText(t.FullPath))));
+            Assert.Contains("10 800 000,00", html);                                              // income of 2026
+            Assert.Contains("Przebudowa drogi gminnej w Przykładowie", html);                     // a venture
+            Assert.Contains("Załącznik Nr 1", html);                                              // headers in the wizard
+        }
+
+        [Fact]
+        public void SingleForecastReportForWordHasOnlyTheTables()
+        {
+            var parts = new WpfWordAdinWizardReportService(new ChosenForecast(Data("wpf.xml"))).GenerateRaportsPartsToFiles();
+            Assert.All(parts, p => Assert.False(p.FullPath.EndsWith(".rtf")));
+            Assert.False(parts.First().InsertPageBreak);
+            Assert.All(parts.Skip(1), p => Assert.True(p.InsertPageBreak));
+        }
+    }
+}
