@@ -82,8 +82,14 @@ namespace GALRIZO.BestiaPlugin.Tests
         {
         }
 
+        /// <summary>
+        /// The keys the plug-in asked the editor about.
+        /// </summary>
+        public List<string> AskedKeys { get; } = new List<string>();
+
         public ILicenseKeyInfo ValidateLicenseKey(string key, int licenseType)
         {
+            AskedKeys.Add(key);
             var validator = new LicenseKeyValidatorControllerSingleton();
             if (validator.IsValid(key, TaxId, (LicenseType)licenseType, out string message, true))
             {
