@@ -28,7 +28,7 @@ namespace LegislatorWord.Xml
 					var rangeXml = GetWordXmlOfRange(rangeClone); // pobieram xml dla zakresu
 					paragraphWordXml = GetWordBodyXmlOfRange(rangeXml);
 					// pobieram wszystkie obrazy należące do zakresu
-					PicturesOfRange = SavePicturesOfRange(xmlDirectory, rangeClone, rangeXml);
+					PicturesOfRange = SavePicturesOfRange(xmlDirectory, rangeClone, rangeXml, "", false, "", false);
 					EquationsOfRange = SaveEquations(rangeClone);
 
 					//FENDEVIO_666
@@ -371,7 +371,7 @@ namespace LegislatorWord.Xml
 				{
 						switch (valueType)
 						{
-							case LegislatorWord.DocTree.Logic.XmlConfig.ValueTypes.ElementValue:
+							case LegislatorWord.DocTree.Logic.XmlConfig.ValueTypes.text:
 								if (range.Text != null)
 								{
 									// Plain-value elements keep the raw range text after
@@ -380,7 +380,7 @@ namespace LegislatorWord.Xml
 									content = new Object[] {new XText(StripNonValidXMLCharacters(range.Text))};
 								}
 								break;
-							case LegislatorWord.DocTree.Logic.XmlConfig.ValueTypes.ElementList:
+							case LegislatorWord.DocTree.Logic.XmlConfig.ValueTypes.formattedText:
 								if (range.Text != null)
 								{
 									content = GetContentOfRange(xml, range, sections, paragraphNrInWord, rangeXmlFromWord);

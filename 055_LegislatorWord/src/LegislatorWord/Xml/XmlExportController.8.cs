@@ -6,12 +6,9 @@ using System.Net.Cache;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
-using Solmeren.Common.Interfeces.LegalActGeneration;
-using VELVENEX.Editor.Plugins.Core.API.Controllers;
 using LegislatorWord.DocTree;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Templates;
 using LegislatorWord.Common;
 using LegislatorWord.Common.Xml;
 using LegislatorWord.Templates;
@@ -22,7 +19,7 @@ using LegislatorWord.Common.Configuration;
 using Solmeren.WindowsForms.Splash;
 using VELVENEX.Editor.Plugins.Core.API;
 using System.Windows;
-using LegislatorWord.DocTree.Logic.XmlConfig;
+using static LegislatorWord.DocTree.Logic.XmlConfig;
 using Solmeren.Common.Interfeces;
 
 namespace LegislatorWord.Xml
@@ -38,7 +35,7 @@ namespace LegislatorWord.Xml
         {
             try
             {
-                if (attr.Type == DocGroupAttribute.AttributeType.DateTimeSimple)
+                if (attr.Type == DocGroupAttribute.AttributeType.date)
                 {
                     // A value made only of '…' and '.' characters counts as an unfilled date and
                     // yields DateTime.MinValue instead of being parsed.
@@ -270,7 +267,7 @@ namespace LegislatorWord.Xml
                 XElement retval = new XElement(N("akapit"));
 
                 var formatting = GetParagraphXmlFromWord(paragraphNrInWord);
-                retval.Add(GetContent(xml, ValueTypes.TekstJednolity, range, sections, paragraphNrInWord, formatting),
+                retval.Add(GetContent(xml, ValueTypes.formattedText, range, sections, paragraphNrInWord, formatting),
                     new XAttribute("akapit_nr", paragraphNrInWord),
                     new XAttribute("wyrownanie", GetAlignment(range))
                    );
