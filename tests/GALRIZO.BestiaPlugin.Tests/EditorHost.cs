@@ -1,6 +1,6 @@
 // The editor that loads the plug-in, as far as the tests need it: VELVENEX.UI with its LegislatorApiController.Singleton,
 // found by the plug-in API (LegislatorController) in the running process. It keeps documents as zip packages, records
-// what the plug-in appends to the open document and asks the suite's licence validator (077) about plug-in keys.
+// what the plug-in appends to the open document (packages made with Solmeren.Zipx as the editor makes them) and asks the suite's licence validator (077) about plug-in keys.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,7 +8,13 @@ using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Xml.Linq;
+using CommonShared.Enumerations;
+using CommonShared.Extensions;
 using Ionic.Zip;
+using Solmeren.Common.LegalActXml.Enumerations;
+using Solmeren.Zipx;
+using Solmeren.Zipx.Package.Properties.MarkElements;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Legislator.Security.Controllers;
 using Legislator.Security.Models;
 using VELVENEX.Editor.BrowserPlugin.API.Interfaces;
@@ -76,8 +82,14 @@ namespace GALRIZO.BestiaPlugin.Tests
         {
         }
 
+        /// <summary>
+        /// The keys the plug-in asked the editor about.
+        /// </summary>
+        public List<string> AskedKeys { get; } = new List<string>();
+
         public ILicenseKeyInfo ValidateLicenseKey(string key, int licenseType)
         {
+            AskedKeys.Add(key);
             var validator = new LicenseKeyValidatorControllerSingleton();
             if (validator.IsValid(key, TaxId, (LicenseType)licenseType, out string message, true))
             {
@@ -96,17 +108,47 @@ namespace GALRIZO.BestiaPlugin.Tests
 
         public ILegalActMetadata GetLegalActMetadata(string zipxFilePath) => throw new NotSupportedException();
 
-        public void CreateDocument(string zipxFilePath, string legalActType, ILegalActAuthor author, string number, DateTime date, string title)
-        {
-            var act = new XElement(legalActType, new XElement("metryka", new XElement("tytul", title), new XElement("numer", number),
-                new XElement("data", date.ToString("yyyy-MM-dd")), new XElement("organ", author?.NameNominative)));
-            Package(zipxFilePath, zip => zip.AddEntry("document.xml", act.ToString()));
-        }
+        /// <summary>
+        /// A package as the editor makes it (Solmeren.Zipx): the mark from the metadata, the act's skeleton in akt.xml.
+        /// </summary>
+        public void CreateDocument(string zipxFilePath, string legalActType, ILegalActAuthor author, string number, DateTime date, string title) =>
+            CreatePackage(zipxFilePath, new Mark(legalActType.GetEnumByName<LegalActType>(), LegalActStatus.Project, date, number ?? string.Empty,
+                author?.NameNominative ?? string.Empty, author?.NameGenetive ?? string.Empty, title ?? string.Empty, true), null);
 
+        /// <summary>
+        /// A package around an act's XML: its metric ("metryka") becomes the mark.
+        /// </summary>
         public void CreateDocumentBasedOnXmlFile(string xmlFilePath, string zipxFilePath)
         {
-            XElement.Load(xmlFilePath);
-            Package(zipxFilePath, zip => zip.AddFile(xmlFilePath, string.Empty).FileName = "document.xml");
+            XElement act = XElement.Load(xmlFilePath);
+            var mark = new Mark();
+            mark.SetLegalActMark(act.Descendants().FirstOrDefault(x => x.Name.LocalName == "metryka"));
+            CreatePackage(zipxFilePath, mark, act);
+        }
+
+        private static void CreatePackage(string zipxFilePath, Mark mark, XElement act)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(zipxFilePath));
+            using (var zipx = ZipxFileController.Create(zipxFilePath))
+            {
+                var packageMark = zipx.GetMark();
+                packageMark.Status = mark.Status;
+                packageMark.FullTitle = mark.FullTitle;
+                zipx.SaveConfig(packageMark, true);
+                zipx.Save(ZipxFiles.XML, act ?? Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.CreateLegalAct(packageMark).XmlDocument, true);
+            }
+        }
+
+        /// <summary>
+        /// A new blank act opened in the editor, where the single reports are pasted.
+        /// </summary>
+        public EditorHost OpenNewDocument()
+        {
+            string zipx = Path.Combine(Folder, "open", Guid.NewGuid() + ".zipx");
+            CreateDocument(zipx, "uchwala", GetAuthors().First(), "XX/1/2026", new DateTime(2026, 1, 20), "w sprawie zmian w budżecie");
+            LoadZipxFile(zipx);
+            FullSaveCurrentDocument();
+            return this;
         }
 
         /// <summary>
@@ -114,7 +156,17 @@ namespace GALRIZO.BestiaPlugin.Tests
         /// </summary>
         public XElement CreateXmlBasedOnRtfFile(string rtfFilePath, ILegalActMetadata metadata) => throw new NotSupportedException("RTF");
 
-        public void ConvertRtfFileToDocx(string rtfFilePath, string docxFilePath) => throw new NotSupportedException("RTF");
+        /// <summary>
+        /// As the editor does it: the RTF read and saved as a Word document by the rich-text control.
+        /// </summary>
+        public void ConvertRtfFileToDocx(string rtfFilePath, string docxFilePath)
+        {
+            using (var control = new DevExpress.XtraRichEdit.RichEditControl())
+            {
+                control.LoadDocument(rtfFilePath, DevExpress.XtraRichEdit.DocumentFormat.Rtf);
+                control.SaveDocument(docxFilePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+            }
+        }
 
         public void ChangeDocumentMetadata(string zipxFilePath, string legalActType, ILegalActAuthor author, string number, DateTime date, string title)
         {
@@ -132,7 +184,27 @@ namespace GALRIZO.BestiaPlugin.Tests
 
         public void AppendFile(string zipxFilePath, string filePath) => AppendFile(zipxFilePath, filePath, string.Empty);
 
-        public void AppendFile(string zipxFilePath, string filePath, string internalDirectory) => Package(zipxFilePath, zip => zip.UpdateFile(filePath, internalDirectory));
+        /// <summary>
+        /// As the editor does it: an attachment's file (a worksheet, an attachment's data) put into the package gets its
+        /// entry among the package's parts (Properties/internal.xml), which the plug-in then completes.
+        /// </summary>
+        public void AppendFile(string zipxFilePath, string filePath, string internalDirectory)
+        {
+            Package(zipxFilePath, zip => zip.UpdateFile(filePath, internalDirectory));
+            string fileName = Path.GetFileName(filePath);
+            if (fileName.EndsWith(".lws", StringComparison.OrdinalIgnoreCase) || fileName.StartsWith("AttachmentData", StringComparison.Ordinal))
+            {
+                using (var zipx = ZipxFileController.Open(zipxFilePath))
+                {
+                    var relations = zipx.GetConfigFile<InternalRelations>() ?? new InternalRelations();
+                    if (!relations.ExistsByFileName(fileName))
+                    {
+                        relations.Add(SuperiorityType.Master, InternalRelationType.AttachmentBinary, filename: fileName);
+                        zipx.SaveConfig(relations, true);
+                    }
+                }
+            }
+        }
 
         public void AppendCustomFile(string zipxFilePath, string filePath) => AppendFile(zipxFilePath, filePath, "Custom");
 
@@ -171,8 +243,18 @@ namespace GALRIZO.BestiaPlugin.Tests
 
         public void AppendDocumentBreak(DocumentBreakType breakType, DocumentPageKindType pageKind, bool landscape) => Breaks.Add((pageKind, landscape));
 
+        /// <summary>
+        /// The editor saves the open document with its configuration (ZipxConfiguration.AddToZipx), its footnotes among it.
+        /// </summary>
         public void FullSaveCurrentDocument()
         {
+            using (var zipx = ZipxFileController.Open(CurrentDocument))
+            {
+                if (!zipx.FileExists(ZipxFiles.FOOTNOTES))
+                {
+                    zipx.SaveConfig(new Solmeren.Zipx.Package.Properties.FootnotesElements.Footnotes(), true);
+                }
+            }
         }
 
         public void SignDocument(string zipxFilePath, bool withoutDate)
