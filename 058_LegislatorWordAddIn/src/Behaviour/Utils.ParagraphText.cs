@@ -28,6 +28,12 @@ namespace LegislatorWord.AddIn.Behaviour
             return text;
         }
     
+        /// <summary>The text with every run of spaces (no-break ones too) as one space, trimmed.</summary>
+        private static string Spaces(string text) => System.Text.RegularExpressions.Regex.Replace(text.Replace('\u00A0', ' '), @"\s+", " ").Trim();
+
+        /// <summary>The text with its numbers (arabic and roman) left out.</summary>
+        private static string Numberless(string text) => System.Text.RegularExpressions.Regex.Replace(text, @"\b[IVXLCDM]+\b|\d+", "#");
+
         /// <summary>
         /// Writes a paragraph as its unit wants it: the label (number, symbol) before the text is
         /// replaced by the unit's Value and Value2 in their formats, the text after the text is added
@@ -55,9 +61,20 @@ namespace LegislatorWord.AddIn.Behaviour
                     // the label ends where the text starts; a unit without text is all label
                     int textStart = par.Text == null || par.Text.IsEmptyText || string.IsNullOrEmpty(par.Text.Text) ? current.Length
                         : Math.Min(par.Text.StartRangeOfText > 0 ? par.Text.StartRangeOfText : Math.Max(par.Text.EndRangeOfValue1, par.Text.EndRangeOfValue2), current.Length);
-                    var labelRanges = (par.Value ?? new List<IWordParagraphRange>()).Concat(par.Value2 ?? new List<IWordParagraphRange>()).Where(r => r != null && r.Text != null && string.IsNullOrEmpty(r.NewAttributeSymbol)).ToList();
+                    var allRanges = (par.Value ?? new List<IWordParagraphRange>()).Concat(par.Value2 ?? new List<IWordParagraphRange>()).Where(r => r != null && r.Text != null).ToList();
+                    var labelRanges = allRanges.Where(r => string.IsNullOrEmpty(r.NewAttributeSymbol)).ToList();
                     string label = string.Concat(labelRanges.Select(r => r.Text));
-                    if (current.Substring(0, textStart).TrimEnd() != label.TrimEnd())
+                    // the label stands as it should when it differs only in its spaces; a label with attribute fields
+                    // (the act's number, date...) is not typed as text: the fields keep it
+                    string full = Spaces(string.Concat(allRanges.Select(r => r.Text)));
+                    string head = Spaces(current.Substring(0, textStart));
+                    bool same = head == full || textStart == current.Length && full.Length > 0 && Spaces(current).StartsWith(full);
+                    // typed over is a label (a few words before the text: "Art. 12.", "§ 3."; a heading that is all
+                    // label, as "Rozdział IV", only for its numbers), never the user's text that the unit took for
+                    // its label (the act's title lines, the legal basis)
+                    bool mayType = !label.Contains("\r") && (head.Length == 0 || Numberless(head) == Numberless(full)
+                        || textStart < current.Length && head.Split(' ').Length <= 3);
+                    if (!same && mayType && labelRanges.Count == allRanges.Count)
                     {
                         // typed over the old label, so that the cursor stands after the new one
                         application.Selection.SetRange(start, start + textStart);
@@ -73,8 +90,22 @@ namespace LegislatorWord.AddIn.Behaviour
                     string after = string.Concat((par.TextAfterText ?? new List<IWordParagraphRange>()).Where(r => r != null).Select(r => r.Text));
                     range = wordPar.Range;
                     current = (range.Text ?? "").TrimEnd('\r');
-                    if (after.Length > 0 && !current.EndsWith(after))
-                        document.Range(range.End - 1, range.End - 1).InsertAfter(after);
+                    // only the closing marks (full stop, semicolon, colon...): the grammar's after-text of some units is
+                    // the tree's preview of the text (its first characters, "[pusta linia]" for none), not for the page.
+                    // They take the place of the marks the unit's text ends with (a fixed punctuation error).
+                    if (after.Length > 0 && !after.Any(char.IsLetterOrDigit))
+                    {
+                        string body = (par.Text?.Text ?? "").TrimEnd();
+                        int at = body.Length > 0 ? current.LastIndexOf(body, StringComparison.Ordinal) : -1;
+                        string tail = at >= 0 ? current.Substring(at + body.Length) : null;
+                        if (tail != null && tail.All(c => char.IsPunctuation(c) || char.IsWhiteSpace(c)))
+                        {
+                            if (tail.Trim() != after.Trim())
+                                document.Range(range.Start + at + body.Length, range.End - 1).Text = after;
+                        }
+                        else if (!current.EndsWith(after))
+                            document.Range(range.End - 1, range.End - 1).InsertAfter(after);
+                    }
                 }
             }
             if (!withFormatting || onlyChangeTextOfParagraph)

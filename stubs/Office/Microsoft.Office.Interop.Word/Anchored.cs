@@ -282,7 +282,10 @@ namespace Microsoft.Office.Interop.Word
         }
         public T Add(Range Range, ref object Reference, ref object Text) => Add(Range, Reference, Text);
 
-        /// <summary>Puts a note's mark over s..e of the story and its text, in order, into the notes story.</summary>
+        /// <summary>
+        /// Puts a note's mark over s..e of the story and its text, in order, into the notes story: as in Word, the note's
+        /// paragraph there starts with the note's own mark and a space, and the note's Range is the text after them.
+        /// </summary>
         internal static TN Attach<TN>(Document doc, Story story, int s, int e, bool endnote, string text) where TN : Note, new()
         {
             var notes = endnote ? doc.Endnotes_ : doc.Footnotes_;
@@ -290,10 +293,11 @@ namespace Microsoft.Office.Interop.Word
             note.Mark = new NoteAnchor { Note = note, Start = s, End = e };
             story.Add(note.Mark);
             var next = story.Anchors.OfType<NoteAnchor>().Where(n => n.Note.IsEndnote == endnote && n != note.Mark && n.Start >= s).OrderBy(n => n.Start).FirstOrDefault();
-            int at = next != null ? next.Note.Body.Start : notes.Length - 1;
-            notes.Splice(at, at, "\r");
-            foreach (var b in notes.Anchors) if (b.Start == at) { b.Start++; b.End = Math.Max(b.End, b.Start); }
-            note.Body = new NoteBody { Note = note, Start = at, End = at };
+            int at = next != null ? next.Note.Body.Start - 2 : notes.Length - 1;
+            notes.Splice(at, at, "\u0002 \r");
+            notes.SetChars(at, at + 1, c => c.Superscript = 1);
+            foreach (var b in notes.Anchors) if (b.Start == at) { b.Start += 3; b.End = Math.Max(b.End, b.Start); }
+            note.Body = new NoteBody { Note = note, Start = at + 2, End = at + 2 };
             notes.Add(note.Body);
             if (!string.IsNullOrEmpty(text)) note.Range.Text = text;
             return note;

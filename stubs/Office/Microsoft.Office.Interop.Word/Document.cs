@@ -157,18 +157,22 @@ namespace Microsoft.Office.Interop.Word
         public void Save()
         {
             if (path == null) throw new InvalidOperationException("Dokument nie ma jeszcze nazwy pliku.");
-            SaveAs2(path);
+            Save(path, null, false);
         }
 
         public void SaveAs2(object FileName = null, object FileFormat = null, object LockComments = null, object Password = null, object AddToRecentFiles = null,
             object WritePassword = null, object ReadOnlyRecommended = null, object EmbedTrueTypeFonts = null, object SaveNativePictureFormat = null,
             object SaveFormsData = null, object SaveAsAOCELetter = null, object Encoding = null, object InsertLineBreaks = null, object AllowSubstitutions = null,
             object LineEnding = null, object AddBiDiMarks = null, object CompatibilityMode = null)
+            => Save(FileName, FileFormat, FileName != null);
+
+        /// <summary>Saves to the file (Save: the document's own file, raising the before-save event without Save As).</summary>
+        private void Save(object FileName, object FileFormat, bool saveAsUI)
         {
             string file = FileName as string ?? path;
             if (file == null) throw new ArgumentException("Brak nazwy pliku.");
             file = System.IO.Path.GetFullPath(file);
-            if (!Application.RaiseBeforeSave(this, FileName != null)) return;
+            if (!Application.RaiseBeforeSave(this, saveAsUI)) return;
             var format = FileFormat is WdSaveFormat f ? f : FileFormat is int i ? (WdSaveFormat)i : WdSaveFormat.wdFormatDocumentDefault;
             if (format == WdSaveFormat.wdFormatPDF) { Pdf.Export(this, file, null); return; }
             if (format == WdSaveFormat.wdFormatText || format == WdSaveFormat.wdFormatUnicodeText)

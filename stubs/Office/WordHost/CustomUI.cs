@@ -232,6 +232,18 @@ namespace WordHost
             && MenuItems(x).Any(e => (string)e.Attribute("id") == (string)item.Attribute("id")));
 
         /// <summary>Presses a control by id: one in the ribbon, or an entry of a menu, dynamic menu or gallery.</summary>
+        /// <summary>
+        /// Whether the control with the id is there for the user: it and its tab, group and menus visible, and it enabled
+        /// (a callback that fails counts as its default, as in Word); null when the ribbon has no such control.
+        /// </summary>
+        internal bool? Shown(string id)
+        {
+            var e = xml.Descendants().FirstOrDefault(x => (string)x.Attribute("id") == id);
+            if (e == null) return null;
+            bool Safe(XElement x, string attr) { try { return Flag(x, attr, true); } catch { return true; } }
+            return Safe(e, "enabled") && new[] { e }.Concat(e.Ancestors()).All(x => x.Attribute("id") == null || Safe(x, "visible"));
+        }
+
         internal bool Press(string id)
         {
             foreach (var e in xml.Descendants().Where(e => (string)e.Attribute("id") == id))

@@ -107,6 +107,11 @@ namespace WordHost
         /// <summary>Presses a ribbon control by its id as a click would.</summary>
         internal bool Press(string id)
         {
+            if (customUI?.Shown(id) == false)
+            {
+                Console.WriteLine("niedostępny: " + id);
+                return false;
+            }
             bool done = customUI != null && customUI.Press(id);
             if (!done)
                 foreach (var r in designer)
@@ -117,8 +122,13 @@ namespace WordHost
                             foreach (var b in g.Items.OfType<RibbonButton>().Where(b => b.Name == id)) { b.PerformClick(); done = true; }
                         }
             ShowDocument();
+            // the window shows what the click changed (panes laid out, lists filled) before the next step
+            Application.DoEvents();
             return done;
         }
+
+        /// <summary>Whether the ribbon's control is there for the user (visible and enabled); null when it has none of the id.</summary>
+        internal bool? Shown(string id) => customUI?.Shown(id);
 
         /// <summary>What the dialogs that opened said (caption: text), in order.</summary>
         internal readonly List<string> Dialogs = new List<string>();
@@ -132,33 +142,71 @@ namespace WordHost
         /// <summary>
         /// Without a user, each modal dialog that opens is noted, printed and closed with Answer (a button with that
         /// result, else its accept button for Yes and its cancel button otherwise, else its one button), unless OnDialog answers it.
+        /// A dialog still open two seconds after its answer (one that refused the answer) is cancelled.
         /// </summary>
         internal void AnswerDialogs(DialogResult answer)
         {
             Answer = answer;
-            var seen = new HashSet<Form>();
+            var seen = new Dictionary<Form, int>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !f.IsDisposed).ToList())
                 {
-                    if (!seen.Add(form))
+                    if (seen.TryGetValue(form, out int ticks))
+                    {
+                        seen[form] = ++ticks;
+                        if (ticks == 20)
+                        {
+                            Dialogs.Add(form.Text + ": (anulowane)");
+                            Console.WriteLine("okno anulowane: " + form.Text);
+                            form.DialogResult = DialogResult.Cancel;
+                        }
                         continue;
+                    }
+                    seen[form] = 0;
                     var field = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     string text = form.Text + ": " + (field?.GetValue(form) as string ?? string.Join(" ", Descendants(form).OfType<Label>().Select(l => l.Text)));
                     Dialogs.Add(text);
                     Console.WriteLine("okno: " + text);
-                    if (OnDialog != null && OnDialog(form))
-                        continue;
-                    var buttons = Descendants(form).OfType<Button>().ToList();
-                    var button = buttons.FirstOrDefault(b => b.DialogResult == Answer)
-                        ?? (Answer == DialogResult.Yes ? form.AcceptButton as Button ?? buttons.FirstOrDefault(b => b.DialogResult == DialogResult.OK) : form.CancelButton as Button)
-                        ?? buttons.FirstOrDefault(b => b.DialogResult != DialogResult.None);
-                    if (button != null) button.PerformClick();
-                    else form.DialogResult = Answer;
+                    // Answered after this tick, so that a dialog the answer opens (a message) is seen by the next ticks.
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        if (OnDialog != null && OnDialog(form))
+                            return;
+                        if (AnswerFileDialog(form))
+                            return;
+                        var buttons = Descendants(form).OfType<Button>().ToList();
+                        var button = buttons.FirstOrDefault(b => b.DialogResult == Answer)
+                            ?? (Answer == DialogResult.Yes ? form.AcceptButton as Button ?? buttons.FirstOrDefault(b => b.DialogResult == DialogResult.OK) : form.CancelButton as Button)
+                            ?? buttons.FirstOrDefault(b => b.DialogResult != DialogResult.None);
+                        if (button != null) button.PerformClick();
+                        else form.DialogResult = Answer;
+                    }));
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>The paths typed, one each, into the next file dialogs (Save As, Open); with none left a file dialog is cancelled.</summary>
+        internal readonly Queue<string> FileNames = new Queue<string>();
+
+        /// <summary>A file dialog (Mono's common dialog form) gets the next of FileNames in its file name box and is confirmed.</summary>
+        private bool AnswerFileDialog(Form form)
+        {
+            if (form.GetType().FullName != "System.Windows.Forms.CommonDialog+DialogForm")
+                return false;
+            var box = Descendants(form).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+            if (box == null || FileNames.Count == 0)
+            {
+                Console.WriteLine("plik: (anulowano)");
+                form.DialogResult = DialogResult.Cancel;
+                return true;
+            }
+            box.Text = FileNames.Dequeue();
+            Console.WriteLine("plik: " + box.Text);
+            ((Button)form.AcceptButton).PerformClick();
+            return true;
         }
 
         internal static IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control parent) =>
@@ -183,6 +231,34 @@ namespace WordHost
         /// A key the add-in's key-binding template takes over: its macro calls CallKey(code) on the object the add-in
         /// hands to COM (RequestComAddInAutomationService).
         /// </summary>
+        /// <summary>
+        /// Word's own commands on the active document: save (Ctrl+S: the document's file) and close (the window's close
+        /// button: a changed document asks whether to save it).
+        /// </summary>
+        internal void WordCommand(string command)
+        {
+            var doc = App.ActiveDocument;
+            switch (command)
+            {
+                case "save":
+                    doc.Save();
+                    break;
+                case "close":
+                    object how = Word.WdSaveOptions.wdDoNotSaveChanges;
+                    if (!doc.Saved)
+                    {
+                        var answer = MessageBox.Show(this, "Czy chcesz zapisać zmiany w dokumencie " + doc.Name + "?", "Microsoft Word", MessageBoxButtons.YesNoCancel);
+                        if (answer == DialogResult.Cancel) return;
+                        if (answer == DialogResult.Yes) how = Word.WdSaveOptions.wdSaveChanges;
+                    }
+                    doc.Close(how);
+                    break;
+                default:
+                    throw new ArgumentException("Nieznane polecenie Worda: " + command);
+            }
+            ShowDocument();
+        }
+
         internal void Key(int code)
         {
             var automation = addIn?.RequestComAddInAutomationService() ?? throw new InvalidOperationException("Dodatek nie udostępnia obiektu automatyzacji.");
@@ -252,11 +328,14 @@ namespace WordHost
             App.RaiseSelectionChange();
         }
 
+        /// <summary>The add-in's task panes shown beside the document.</summary>
+        internal List<CustomTaskPane> Panes => factory.TaskPanes.SelectMany(c => c).Where(p => p.Visible && p.Control != null).ToList();
+
         void ShowPanes()
         {
             if (InvokeRequired) { BeginInvoke((Action)ShowPanes); return; }
             panes.Controls.Clear();
-            var visible = factory.TaskPanes.SelectMany(c => c).Where(p => p.Visible && p.Control != null).ToList();
+            var visible = Panes;
             foreach (var p in visible)
             {
                 var box = new GroupBox { Text = p.Title, Dock = DockStyle.Top, Height = Math.Max(200, Height / Math.Max(1, visible.Count) - 20) };

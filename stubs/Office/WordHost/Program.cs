@@ -1,12 +1,15 @@
 // Stand-in for Word as the host of an add-in (WordHost.exe). Word is not rebuilt: this opens or creates a
 // document in the Word stand-in, loads an add-in the way VSTO does, shows its ribbon beside the document's
 // text and calls the add-in's callbacks as Word would.
-//   WordHost.exe --addin bin/X.dll [--open a.docx] [--press buttonId | --cursor pos | --type text | --key code]... [--save out.docx]
-// With --press or --save it runs without showing the window: in order it presses the buttons, puts the cursor at
-// a character position (or "end"), types text at the cursor and presses keys as the add-in's key-binding
-// template would (its macros call the add-in's CallKey(code) over COM), then saves the active document and exits
-// (0 when every step ran, 1 when one failed or was not found, 2 on a bad start). The dialogs the add-in opens on
-// the way are printed and answered as --answer says (yes, the default, takes OK/Yes; no; cancel).
+//   WordHost.exe --addin bin/X.dll [--open a.docx] [--press buttonId | --cursor pos | --type text | --key code | --word save|close]...
+//                [--file path]... [--save out.docx] [--answer yes|no|cancel]
+// With steps or --save it runs without showing the window: in order it presses the buttons, puts the cursor at
+// a character position (or "end"), types text at the cursor, presses keys as the add-in's key-binding
+// template would (its macros call the add-in's CallKey(code) over COM) and gives Word's own Save and Close of the
+// active document, then saves the active document as --save says and exits (0 when every step ran, 1 when one
+// failed or was not found, 2 on a bad start). The dialogs the add-in opens on the way are printed and answered as
+// --answer says (yes, the default, takes OK/Yes; no; cancel); file dialogs get the --file paths in turn (none left:
+// cancelled).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +26,7 @@ namespace WordHost
         {
             string addin = null, open = null, save = null, answer = "yes";
             var press = new List<(string Kind, string Value)>();
+            var files = new List<string>();
             for (int i = 0; i < args.Length; i++)
             {
                 string Next() => i + 1 < args.Length ? args[++i] : throw new ArgumentException("Brak wartości po " + args[i]);
@@ -34,15 +38,18 @@ namespace WordHost
                     case "--cursor": press.Add(("cursor", Next())); break;
                     case "--type": press.Add(("type", Next())); break;
                     case "--key": press.Add(("key", Next())); break;
+                    case "--word": press.Add(("word", Next())); break;
+                    case "--file": files.Add(Next()); break;
                     case "--save": save = Next(); break;
                     case "--answer": answer = Next(); break;
                     default:
-                        Console.Error.WriteLine("użycie: WordHost.exe --addin X.dll [--open a.docx] [--press id | --cursor poz | --type tekst | --key kod]... [--save out.docx] [--answer yes|no|cancel]");
+                        Console.Error.WriteLine("użycie: WordHost.exe --addin X.dll [--open a.docx] [--press id | --cursor poz | --type tekst | --key kod | --word save|close]... [--file ścieżka]... [--save out.docx] [--answer yes|no|cancel]");
                         return 2;
                 }
             }
             Application.EnableVisualStyles();
             var host = new HostForm();
+            foreach (string file in files) host.FileNames.Enqueue(Path.GetFullPath(file));
             if (press.Count > 0 || save != null)
                 host.AnswerDialogs(answer == "no" ? DialogResult.No : answer == "cancel" ? DialogResult.Cancel : DialogResult.Yes);
             try
@@ -69,12 +76,13 @@ namespace WordHost
                     if (kind == "cursor") host.Cursor(id);
                     else if (kind == "type") host.TypeText(id);
                     else if (kind == "key") host.Key(int.Parse(id));
-                    else if (!host.Press(id)) { Console.Error.WriteLine("Nie ma przycisku: " + id); rc = 1; continue; }
+                    else if (kind == "word") host.WordCommand(id);
+                    else if (!host.Press(id)) { Console.Error.WriteLine((host.Shown(id) == false ? "Przycisk niedostępny: " : "Nie ma przycisku: ") + id); rc = 1; continue; }
                     Console.WriteLine((kind == "press" ? "naciśnięto: " : kind + ": ") + id);
                 }
                 catch (Exception e) { Console.Error.WriteLine("Krok " + kind + " " + id + ": " + Inner(e)); rc = 1; }
             }
-            if (save != null)
+            if (save != null && host.App.Documents.Count > 0)
             {
                 host.App.ActiveDocument.SaveAs2(Path.GetFullPath(save));
                 Console.WriteLine("zapisano: " + Path.GetFullPath(save));
