@@ -83,6 +83,23 @@ namespace WordAddInTests
             }
         }
 
+        /// <summary>The files of the test's folder (its temp folder too) that match the pattern.</summary>
+        public string[] Files(string pattern) => Directory.GetFiles(Folder, pattern, SearchOption.AllDirectories);
+
+        /// <summary>The add-in's log of the document (its errors).</summary>
+        public string Log(string docx)
+        {
+            string log = Path.Combine(data, "Legislator", "LegislatorWord", "Logs", Path.GetFileName(docx) + ".log");
+            return File.Exists(log) ? File.ReadAllText(log) : "";
+        }
+
+        /// <summary>The editor's recent files (Legislator.Mru.xml beside its configuration).</summary>
+        public string[] RecentFiles()
+        {
+            string mru = Path.Combine(data, "Legislator", "Legislator.Mru.xml");
+            return File.Exists(mru) ? XElement.Load(mru).Elements().Select(e => (string)e.Attribute("FilePath")).ToArray() : new string[0];
+        }
+
         /// <summary>The files of the package: their paths in it.</summary>
         public static string[] PackageFiles(string docx)
         {
@@ -109,7 +126,9 @@ namespace WordAddInTests
         public int ExitCode { get; }
         public string Output { get; }
         public string Error { get; }
-        public IEnumerable<string> Dialogs => Output.Split('\n').Where(l => l.StartsWith("okno: ")).Select(l => l.Substring(6).TrimEnd('\r'));
+        public IEnumerable<string> Dialogs => Lines("okno: ");
+        public IEnumerable<string> Paragraphs => Lines("akapit: ");
+        private IEnumerable<string> Lines(string prefix) => Output.Split('\n').Where(l => l.StartsWith(prefix)).Select(l => l.Substring(prefix.Length).TrimEnd('\r'));
         public override string ToString() => "kod " + ExitCode + "\n" + Output + "\n" + Error;
     }
 }

@@ -2,14 +2,14 @@
 // document in the Word stand-in, loads an add-in the way VSTO does, shows its ribbon beside the document's
 // text and calls the add-in's callbacks as Word would.
 //   WordHost.exe --addin bin/X.dll [--open a.docx] [--press buttonId | --cursor pos | --type text | --key code | --word save|close]...
-//                [--file path]... [--save out.docx] [--answer yes|no|cancel]
-// With steps or --save it runs without showing the window: in order it presses the buttons, puts the cursor at
-// a character position (or "end"), types text at the cursor, presses keys as the add-in's key-binding
+//                [--file path]... [--save out.docx] [--print] [--answer yes|no|cancel]
+// With steps, --save or --print it runs without showing the window: in order it presses the buttons, puts the
+// cursor at a character position (or "end"), types text at the cursor, presses keys as the add-in's key-binding
 // template would (its macros call the add-in's CallKey(code) over COM) and gives Word's own Save and Close of the
-// active document, then saves the active document as --save says and exits (0 when every step ran, 1 when one
-// failed or was not found, 2 on a bad start). The dialogs the add-in opens on the way are printed and answered as
-// --answer says (yes, the default, takes OK/Yes; no; cancel); file dialogs get the --file paths in turn (none left:
-// cancelled).
+// active document; then it prints the active document's paragraphs (--print), saves it as --save says and exits
+// (0 when every step ran, 1 when one failed or was not found, 2 on a bad start). The dialogs the add-in opens on
+// the way are printed and answered as --answer says (yes, the default, takes OK/Yes; no; cancel); file dialogs get
+// the --file paths in turn (none left: cancelled).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +25,7 @@ namespace WordHost
         static int Main(string[] args)
         {
             string addin = null, open = null, save = null, answer = "yes";
+            bool print = false;
             var press = new List<(string Kind, string Value)>();
             var files = new List<string>();
             for (int i = 0; i < args.Length; i++)
@@ -42,15 +43,16 @@ namespace WordHost
                     case "--file": files.Add(Next()); break;
                     case "--save": save = Next(); break;
                     case "--answer": answer = Next(); break;
+                    case "--print": print = true; break;
                     default:
-                        Console.Error.WriteLine("użycie: WordHost.exe --addin X.dll [--open a.docx] [--press id | --cursor poz | --type tekst | --key kod | --word save|close]... [--file ścieżka]... [--save out.docx] [--answer yes|no|cancel]");
+                        Console.Error.WriteLine("użycie: WordHost.exe --addin X.dll [--open a.docx] [--press id | --cursor poz | --type tekst | --key kod | --word save|close]... [--file ścieżka]... [--save out.docx] [--print] [--answer yes|no|cancel]");
                         return 2;
                 }
             }
             Application.EnableVisualStyles();
             var host = new HostForm();
             foreach (string file in files) host.FileNames.Enqueue(Path.GetFullPath(file));
-            if (press.Count > 0 || save != null)
+            if (press.Count > 0 || save != null || print)
                 host.AnswerDialogs(answer == "no" ? DialogResult.No : answer == "cancel" ? DialogResult.Cancel : DialogResult.Yes);
             try
             {
@@ -62,7 +64,7 @@ namespace WordHost
                 Console.Error.WriteLine("Nie można uruchomić dodatku: " + Inner(e));
                 return 2;
             }
-            if (press.Count == 0 && save == null)
+            if (press.Count == 0 && save == null && !print)
             {
                 Application.Run(host);
                 host.ShutdownAddIn();
@@ -82,6 +84,9 @@ namespace WordHost
                 }
                 catch (Exception e) { Console.Error.WriteLine("Krok " + kind + " " + id + ": " + Inner(e)); rc = 1; }
             }
+            if (print && host.App.Documents.Count > 0)
+                foreach (string paragraph in host.App.ActiveDocument.Content.Text.TrimEnd('\r').Split('\r'))
+                    Console.WriteLine("akapit: " + paragraph);
             if (save != null && host.App.Documents.Count > 0)
             {
                 host.App.ActiveDocument.SaveAs2(Path.GetFullPath(save));
