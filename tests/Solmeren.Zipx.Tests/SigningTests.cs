@@ -163,6 +163,21 @@ namespace Solmeren.Zipx.Tests
         }
 
         [Fact]
+        public void SignatureListOpensWithATabOfTheSigner()
+        {
+            var path = ZipxPackageTests.CreateAct();
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                SignAct(zipx, XadesType.BES);
+                using (var form = new Solmeren.Security.Forms.SignatureInfos.DigitalSignaturesListForm(zipx.GetXml()))
+                {
+                    var tabs = form.Controls.OfType<DevExpress.XtraTab.XtraTabControl>().Single().TabPages;
+                    Assert.Equal(new[] { " 1) Jan Kowalski" }, tabs.Cast<DevExpress.XtraTab.XtraTabPage>().Select(t => t.Text));
+                }
+            }
+        }
+
+        [Fact]
         public void TimestampedSignatureTakesItsTimestampFromTheServer()
         {
             var path = ZipxPackageTests.CreateAct();

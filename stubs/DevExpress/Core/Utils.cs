@@ -127,9 +127,27 @@ namespace DevExpress.Utils
         public AppearanceObject Disabled { get; } = new AppearanceObject();
     }
 
-    /// <summary>The stream of a designer's image collection; the images themselves are not in the tree, so it holds none.</summary>
+    /// <summary>
+    /// The stream of a designer's image collection. Here it is read from a picture that holds the
+    /// collection's square images side by side (a form's resource names it); the art is missing,
+    /// so those pictures are blank.
+    /// </summary>
     [Serializable]
-    public class ImageCollectionStreamer { }
+    public class ImageCollectionStreamer
+    {
+        public ImageCollectionStreamer() { }
+
+        public ImageCollectionStreamer(System.IO.Stream stream)
+        {
+            using (var strip = new Bitmap(stream))
+            {
+                for (int x = 0; x + strip.Height <= strip.Width; x += strip.Height)
+                    Images.Add(strip.Clone(new Rectangle(x, 0, strip.Height, strip.Height), strip.PixelFormat));
+            }
+        }
+
+        internal System.Collections.Generic.List<Image> Images { get; } = new System.Collections.Generic.List<Image>();
+    }
 
     /// <summary>Images kept by index and key, as an image list does.</summary>
     public class ImageCollection : Component, ISupportInitialize
@@ -141,7 +159,17 @@ namespace DevExpress.Utils
 
         public ImageList.ImageCollection Images => list.Images;
         public Size ImageSize { get => list.ImageSize; set => list.ImageSize = value; }
-        public ImageCollectionStreamer ImageStream { get; set; }
+        private ImageCollectionStreamer imageStream;
+
+        public ImageCollectionStreamer ImageStream
+        {
+            get => imageStream;
+            set
+            {
+                imageStream = value;
+                if (value != null) foreach (var image in value.Images) list.Images.Add(image);
+            }
+        }
         public ImageList ImageList => list;
 
         public void AddImage(Image image) => list.Images.Add(image);
