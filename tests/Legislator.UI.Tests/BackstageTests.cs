@@ -165,6 +165,34 @@ namespace Legislator.UI.Tests
         }
 
         [Fact]
+        public void PrintPageShowsThePdfAndListsTheSystemsPrinters()
+        {
+            string pdf = System.IO.Path.Combine(DataHome, "akt.pdf");
+            using (var file = System.IO.File.Create(pdf))
+            {
+                var document = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(document, file);
+                document.Open();
+                document.Add(new iTextSharp.text.Paragraph("Uchwala"));
+                document.NewPage();
+                document.Add(new iTextSharp.text.Paragraph("Strona druga"));
+                document.Close();
+            }
+            Legislator.BackstageViewControls.Program.Main();
+            using (var form = new Form { Size = new Size(1200, 800) })
+            {
+                form.Show();
+                Get<IPrintContentControlController>().LoadPdf(pdf, form);
+                Pump();
+
+                var page = All<Control>(form).First(c => c.GetType().Name == "PrintContainerControl_");
+                Assert.Equal(2, All<DevExpress.XtraPdfViewer.PdfViewer>(page).Single().PageCount);
+                // Its data (printers, then the one-sided default) are loaded when it is first shown.
+                Assert.StartsWith("<b>Druk jednostronny</b>", All<DropDownButton>(page).Single(b => b.Name == "btnDuplex").Text);
+            }
+        }
+
+        [Fact]
         public void AReopenedFileKeepsItsPlaceAndClearingKeepsThePinnedOnes()
         {
             var controller = Get<IRecentlyUsedFilesController>();

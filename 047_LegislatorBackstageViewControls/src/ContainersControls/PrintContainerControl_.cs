@@ -154,34 +154,47 @@ namespace Legislator.BackstageViewControls.ContainersControls
 			List<PrinterInfo> printersInfo = new List<PrinterInfo>();
 			int index = 1;
 
-			ManagementObjectSearcher searcher =
-				new ManagementObjectSearcher("SELECT * from Win32_Printer");
-
-			foreach (ManagementObject queryObj in searcher.Get())
+			// Without WMI (Mono) the printers come from System.Drawing.Printing, named as the system
+			// names them.
+			try
 			{
-				var shareName = queryObj.GetPropertyValue("ShareName").AsString();
-				if (shareName.IsNullOrWhiteSpace())
-					shareName = queryObj.GetPropertyValue("Caption").AsString();
-				if (shareName.IsNullOrWhiteSpace())
-					shareName = queryObj.GetPropertyValue("Name").AsString();
-				bool canDuplex = false;
-				// The code treats the value 3 in the WMI Capabilities array as duplex support. A
-				// null or empty array leaves canDuplex false.
-				ushort CAP_DUPLEX = 3;
-				ushort[] capabilities = (ushort[])queryObj.GetPropertyValue("Capabilities");
-				if (capabilities.IsNotNull() && capabilities.Length > 0)
+				ManagementObjectSearcher searcher =
+					new ManagementObjectSearcher("SELECT * from Win32_Printer");
+
+				foreach (ManagementObject queryObj in searcher.Get())
 				{
-					canDuplex = capabilities.Contains(CAP_DUPLEX);
+					var shareName = queryObj.GetPropertyValue("ShareName").AsString();
+					if (shareName.IsNullOrWhiteSpace())
+						shareName = queryObj.GetPropertyValue("Caption").AsString();
+					if (shareName.IsNullOrWhiteSpace())
+						shareName = queryObj.GetPropertyValue("Name").AsString();
+					bool canDuplex = false;
+					// The code treats the value 3 in the WMI Capabilities array as duplex support. A
+					// null or empty array leaves canDuplex false.
+					ushort CAP_DUPLEX = 3;
+					ushort[] capabilities = (ushort[])queryObj.GetPropertyValue("Capabilities");
+					if (capabilities.IsNotNull() && capabilities.Length > 0)
+					{
+						canDuplex = capabilities.Contains(CAP_DUPLEX);
+					}
+					printersInfo.Add(new PrinterInfo
+					{
+						Name = queryObj.GetPropertyValue("Name").AsString(),
+						ShareName = shareName,
+						Default = queryObj.GetPropertyValue("Default").ToBool(),
+						Index = index,
+						CanDuplex = canDuplex
+					});
+					index++;
 				}
-				printersInfo.Add(new PrinterInfo
+			}
+			catch (NotImplementedException)
+			{
+				foreach (string name in PrinterSettings.InstalledPrinters)
 				{
-					Name = queryObj.GetPropertyValue("Name").AsString(),
-					ShareName = shareName,
-					Default = queryObj.GetPropertyValue("Default").ToBool(),
-					Index = index,
-					CanDuplex = canDuplex
-				});
-				index++;
+					var settings = new PrinterSettings { PrinterName = name };
+					printersInfo.Add(new PrinterInfo { Name = name, ShareName = name, Caption = name, Default = settings.IsDefaultPrinter, Index = index++, CanDuplex = settings.CanDuplex });
+				}
 			}
 
 			Dictionary<String, Icon> printers = GetPrintersWithIcons(this.Handle);
@@ -282,7 +295,16 @@ namespace Legislator.BackstageViewControls.ContainersControls
 		private Dictionary<String, Icon> GetPrintersWithIcons(IntPtr hwndOwner)
 		{
 			Dictionary<String, Icon> printersWithIcons = new Dictionary<string, Icon>();
-			Shell32.IShellFolder packagesDesktopFolder = Shell32.GetDesktopFolder();
+			Shell32.IShellFolder packagesDesktopFolder;
+			// Without the Windows shell (Mono) there is no printers folder either.
+			try
+			{
+				packagesDesktopFolder = Shell32.GetDesktopFolder();
+			}
+			catch (DllNotFoundException)
+			{
+				return printersWithIcons;
+			}
 			try
 			{
 				IntPtr ppidl;
