@@ -307,11 +307,14 @@ namespace DevExpress.XtraBars.Ribbon
         /// <summary>Builds the panels again from their items, then repaints.</summary>
         public void Refresh(bool all) { ShowPanels(); Refresh(); }
 
-        /// <summary>A control the code adds itself (047's print page) is the content, in place of the panels.</summary>
+        /// <summary>
+        /// A control the code adds itself (047's print page), other than the designer's item containers, is the
+        /// content, in place of the panels.
+        /// </summary>
         protected override void OnControlAdded(ControlEventArgs e)
         {
             base.OnControlAdded(e);
-            if (e.Control == left || e.Control == right || e.Control == title) return;
+            if (e.Control == left || e.Control == right || e.Control == title || e.Control is RecentControlItemControlContainer) return;
             left.Visible = right.Visible = false;
             e.Control.BringToFront();
         }
