@@ -54,13 +54,13 @@ namespace DALDADOR.Common
 
             // The extension check is a substring match, so any extension containing the package
             // format text passes, not only an exact match.
-            if (!string.IsNullOrEmpty(filePath) && Path.GetExtension(filePath).ToLower().Contains(FileFormats.PAKIET.GetDescription()) && File.Exists(filePath))
+            if (!string.IsNullOrEmpty(filePath) && Path.GetExtension(filePath).ToLower().Contains(FileFormats.Zip.GetDescription()) && File.Exists(filePath))
 
             {
 
                 // Entry names are decoded with code page 852, so archives written with another
                 // name encoding can show wrong characters in file names.
-                zip = ZipFile.Read(filePath, Encoding.GetEncoding(852));
+                zip = ZipFile.Read(filePath, new ReadOptions { Encoding = Encoding.GetEncoding(852) });
 
             }
 
@@ -164,7 +164,7 @@ namespace DALDADOR.Common
 
             {
 
-                SolmerenLogger.Log(ErrorLevels.ErrorDetails, ex);
+                SolmerenLogger.Log(ErrorLevels.Error, ex);
 
 
 

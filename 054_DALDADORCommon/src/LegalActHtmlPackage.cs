@@ -46,13 +46,13 @@ namespace DALDADOR.Common
         public LegalActHtmlPackage(string filePath)
         {
 
-            if (!string.IsNullOrEmpty(filePath) && Path.GetExtension(filePath).ToLower().Contains(FileFormats.PAKIET.GetDescription()) && File.Exists(filePath))
+            if (!string.IsNullOrEmpty(filePath) && Path.GetExtension(filePath).ToLower().Contains(FileFormats.Zip.GetDescription()) && File.Exists(filePath))
 
             {
 
                 // Entry names are decoded with code page 852, matching the archives this class
                 // reads.
-                this.zip = ZipFile.Read(filePath, Encoding.GetEncoding(852));
+                this.zip = ZipFile.Read(filePath, new ReadOptions { Encoding = Encoding.GetEncoding(852) });
 
             }
 
@@ -141,7 +141,7 @@ namespace DALDADOR.Common
 
             {
 
-                SolmerenLogger.Log(ErrorLevels.ErrorDetails, ex);
+                SolmerenLogger.Log(ErrorLevels.Error, ex);
 
 
 

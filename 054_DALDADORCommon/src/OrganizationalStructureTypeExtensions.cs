@@ -1,3 +1,4 @@
+using System;
 using DALDADOR.Common.Attributes;
 
 using DALDADOR.Common.Enumerations;

@@ -91,9 +91,9 @@ namespace DALDADOR.Common
 
         {
 
-            // The archive includes the temp folder itself as its base directory rather than only
-            // its contents.
-            ArchiveHelper.CreateArchive(this.destinationPath.FullName, this.tmpDirectory.FullName, includeBaseDirecotry: true);
+            // The archive holds the temp folder's contents; one already at the destination is
+            // replaced.
+            ArchiveHelper.CreateArchive(this.destinationPath.FullName, this.tmpDirectory.FullName, true);
 
         }
 
@@ -129,7 +129,7 @@ namespace DALDADOR.Common
 
             {
 
-                SolmerenLogger.Log(ErrorLevels.ErrorDetails, ex);
+                SolmerenLogger.Log(ErrorLevels.Error, ex);
 
 
 
@@ -216,7 +216,7 @@ namespace DALDADOR.Common
 
             {
 
-                ArchiveHelper.CreateArchive(this.destinationPath.FullName, this.tmpDirectory.FullName, includeBaseDirecotry: true);
+                ArchiveHelper.CreateArchive(this.destinationPath.FullName, this.tmpDirectory.FullName, true);
 
             }
 

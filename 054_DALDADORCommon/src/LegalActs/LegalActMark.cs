@@ -462,7 +462,7 @@ namespace DALDADOR.Common.LegalActs
             }
             catch (Exception ex)
             {
-                SolmerenLogger.Log(ErrorLevels.Fatal, ex);
+                SolmerenLogger.Log(ErrorLevels.Critical, ex);
             }
             return null;
         }

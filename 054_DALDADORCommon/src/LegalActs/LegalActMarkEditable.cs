@@ -7,11 +7,8 @@ using DALDADOR.Common.LegalActs.Model;
 
 using CommonShared.Enumerations;
 
-using DALDADOR.Common.LegalActs.Definitions;
 
 using System.Xml.Linq;
-using DALDADOR.Common.LegalActs.LegalActRelations;
-using DALDADOR.Common.LegalActs.Access;
 
 
 

@@ -1,3 +1,4 @@
+using Solmeren.Core.Data;
 using CommonShared.Extensions;
 
 

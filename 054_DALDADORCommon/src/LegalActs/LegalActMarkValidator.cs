@@ -1,4 +1,5 @@
 using Solmeren.Domain.LegalActs.Model;
+using LegalActType = CommonShared.Enumerations.LegalActType;
 
 using DALDADOR.Common.LegalActs.Model;
 

@@ -1,4 +1,3 @@
-using DALDADOR.Common.LegalActs.ValueObjects;
 using System;
 
 namespace DALDADOR.Common.LegalActs.LegalActSections

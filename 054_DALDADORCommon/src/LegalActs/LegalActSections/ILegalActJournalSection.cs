@@ -1,5 +1,4 @@
 using Solmeren.Common.Enumerations;
-using DALDADOR.Common.LegalActs.ValueObjects;
 using System;
 
 namespace DALDADOR.Common.LegalActs.LegalActSections

@@ -1,6 +1,6 @@
 using System;
 using Solmeren.Domain.LegalActs.Model;
-using DALDADOR.Common.LegalActs.ValueObjects;
+using LegalActType = CommonShared.Enumerations.LegalActType;
 using CommonShared.Enumerations;
 
 namespace DALDADOR.Common.LegalActs.LegalActSections

@@ -1,5 +1,5 @@
 using System.Xml.Linq;
-using ModelSection = DALDADOR.Common.LegalActs.Model.LegalActSection;
+using ModelSection = DALDADOR.Common.LegalActs.LegalActSection;
 
 namespace DALDADOR.Common.LegalActs.LegalActSections
 {

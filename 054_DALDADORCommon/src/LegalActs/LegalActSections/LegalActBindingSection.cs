@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Linq;
 
-using Solmeren.CommonClasses.Interfaces;
 
 using Solmeren.Common.Extensions;
 

@@ -29,7 +29,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
         {
             if (Xml != null)
             {
-                var element = Xml.GetElement("collection", collectionId);
+                var element = Xml.Elements("collection").FirstOrDefault(x => x.Attribute("id").Value() == collectionId.ToString());
                 element?.Remove();
             }
 

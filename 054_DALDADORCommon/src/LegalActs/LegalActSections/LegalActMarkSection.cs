@@ -1,13 +1,12 @@
 using DALDADOR.Common.Base;
-using DALDADOR.Common.LegalActs.Parsers;
 using CommonShared.Attributes;
-using CommonShared.Common.Extensions;
 using CommonShared.Enumerations;
 using CommonShared.Extensions;
 using System;
 using System.Linq;
 using System.Xml.Linq;
 using Solmeren.Domain.LegalActs.Model;
+using LegalActType = CommonShared.Enumerations.LegalActType;
 using Solmeren.Domain.LegalActs.Providers;
 using Solmeren.Common.Extensions;
 using DALDADOR.Common.LegalActs.Model;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Linq;
 using System.Collections.ObjectModel;
 
-using Solmeren.CommonClasses.Interfaces;
 
 using Solmeren.Common.Extensions;
 
@@ -388,8 +387,8 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
                 if (r.Attribute("id") == null || r.Element("legal-act") == null || r.Element("legal-act").Attribute("id") == null)
                     continue;
                 var typeId = int.Parse(r.Attribute("id").Value);
-                // A "master" element yields Subordinate and a "slave" element yields Superior.
-                var controlledIsMaster = nodeName == "master" ? SuperiorityType.Subordinate : SuperiorityType.Superior;
+                // A "master" element yields Slave and a "slave" element yields Master.
+                var controlledIsMaster = nodeName == "master" ? SuperiorityType.Slave : SuperiorityType.Master;
                 var controlledActId = int.Parse(r.Element("legal-act").Attribute("id").Value);
                 // A missing institution-id defaults to this act's own institution.
                 var controlledInstitutionId = r.Element("legal-act").Attribute("institution-id") != null ? int.Parse(r.Element("legal-act").Attribute("institution-id").Value) : LegalActMark.InstitutionId;

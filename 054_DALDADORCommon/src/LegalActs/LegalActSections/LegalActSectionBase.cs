@@ -1,6 +1,5 @@
 using DALDADOR.Common.Base;
 using CommonShared.Attributes;
-using CommonShared.Common.Extensions;
 using CommonShared.Extensions;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,8 @@
+using System;
 using System.Text;
 using System.Xml.Linq;
 
 using CommonShared.Extensions;
-using CommonShared.Utils;
 using DALDADOR.Common.LegalActs.LegalActSections;
 
 namespace DALDADOR.Common.LegalActs.LegalActSections

@@ -52,43 +52,43 @@ namespace DALDADOR.Common.LegalActs.Model
         private string GetImageCssClass(string fileName)
         {
             var extension = Path.GetExtension(fileName).ToLower();
-            if (FileFormats.DOC.GetDescription() == extension ||
-                FileFormats.DOCM.GetDescription() == extension ||
-                FileFormats.DOCX.GetDescription() == extension ||
-                FileFormats.DOT.GetDescription() == extension ||
-                FileFormats.DOTX.GetDescription() == extension)
+            if (FileFormats.Doc.GetDescription() == extension ||
+                FileFormats.Docm.GetDescription() == extension ||
+                FileFormats.Docx.GetDescription() == extension ||
+                FileFormats.Dot.GetDescription() == extension ||
+                FileFormats.Dotx.GetDescription() == extension)
             {
                 return "doc-icon";
             }
-            if (FileFormats.XLSX.GetDescription() == extension ||
-                FileFormats.XLS.GetDescription() == extension)
+            if (FileFormats.Xlsx.GetDescription() == extension ||
+                FileFormats.Xls.GetDescription() == extension)
             {
                 return "xls-icon";
             }
-            if (FileFormats.ODT.GetDescription() == extension)
+            if (FileFormats.Odt.GetDescription() == extension)
             {
                 return "odt-icon";
             }
-            if (FileFormats.RTF.GetDescription() == extension)
+            if (FileFormats.Rtf.GetDescription() == extension)
             {
                 return "rtf-icon";
             }
-            if (FileFormats.PDF.GetDescription() == extension)
+            if (FileFormats.Pdf.GetDescription() == extension)
             {
                 return "pdf-icon";
             }
-            if (FileFormats.ZIPX.GetDescription() == extension)
+            if (FileFormats.Zipx.GetDescription() == extension)
             {
                 return "zipx-icon";
             }
-            if (FileFormats.LAPX.GetDescription() == extension)
+            if (FileFormats.Lapx.GetDescription() == extension)
             {
                 return "lapx-icon";
             }
-            if (FileFormats.JPEG.GetDescription() == extension ||
-                FileFormats.PNG.GetDescription() == extension ||
-                FileFormats.JPG.GetDescription() == extension ||
-                FileFormats.GIF.GetDescription() == extension)
+            if (FileFormats.Jpeg.GetDescription() == extension ||
+                FileFormats.Png.GetDescription() == extension ||
+                FileFormats.Jpg.GetDescription() == extension ||
+                FileFormats.Gif.GetDescription() == extension)
             {
                 return "image-icon";
             }

@@ -1,5 +1,5 @@
 using DALDADOR.Common.LegalActs.Model;
-using CommonShared.Common.Extensions;
+using System;
 using CommonShared.Extensions;
 using System.Xml.Linq;
 

@@ -1,3 +1,4 @@
+using Solmeren.Core.Data;
 using System.Xml.Linq;
 
 namespace DALDADOR.Common.LegalActs.LegalActSections.Attachments

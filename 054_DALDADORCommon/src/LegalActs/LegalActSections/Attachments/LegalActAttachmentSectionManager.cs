@@ -1,3 +1,4 @@
+using System;
 using CommonShared.Extensions;
 using System.Xml.Linq;
 

@@ -1,7 +1,7 @@
 using System.Xml.Linq;
 using DALDADOR.Common.LegalActs.Model;
 using CommonShared.Extensions;
-using CommonShared.Common.Extensions;
+using System;
 
 namespace DALDADOR.Common.LegalActs.LegalActSections.Attachments
 {

@@ -132,6 +132,10 @@ namespace Solmeren.Common.Enumerations
         [Solmeren.Common.Attributes.Filter("All files (*.*)|*.*")]
         [Description(".*")]
         [Category("*")]
-        Any
+        Any,
+        [Solmeren.Common.Attributes.ContentType("image/gif")]
+        [Description(".gif")]
+        [Category("gif")]
+        Gif
     }
 }

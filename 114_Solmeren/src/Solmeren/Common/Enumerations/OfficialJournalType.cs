@@ -58,6 +58,13 @@ namespace Solmeren.Common.Enumerations
         [EliPortalGroup("Wojewódzkie Dzienniki Urzędowe")]
         [Description("Wojewódzki Dziennik Urzędowy")]
         [EnumMember(Value = "WOJEWODZKI_DZIENNIK_URZEDOWY")]
-        WOJEWODZKI_DZIENNIK_URZEDOWY = 4
+        WOJEWODZKI_DZIENNIK_URZEDOWY = 4,
+        /// <summary>
+        /// The institution's own journal, outside the official ones (DALDADOR's act base takes it when
+        /// an act names no journal type).
+        /// </summary>
+        [Description("Dziennik wewnętrzny")]
+        [EnumMember(Value = "INTERNAL")]
+        Internal = 5
     }
 }

@@ -12,6 +12,12 @@ namespace Solmeren.Common.Enumerations.LegalAct
         Attachment,
         ProjektAktuPrawnego = 100,
         CouncilOfMinisters = 101,
-        JaltavelDocument = 102
+        JaltavelDocument = 102,
+        /// <summary>
+        /// Whether an act of DALDADOR's act base came from outside the institution or is its own (its
+        /// "document-type" attribute holds the name).
+        /// </summary>
+        external = 200,
+        @internal = 201
     }
 }
