@@ -79,12 +79,6 @@ namespace DryIoc
         public void Register<TService, TImplementation>(IReuse reuse = null) where TImplementation : TService
             => Register(typeof(TService), typeof(TImplementation), reuse);
 
-        public bool IsRegistered(Type serviceType)
-        {
-            lock (sync)
-                return registrations.ContainsKey(serviceType);
-        }
-
         public object Resolve(Type serviceType)
         {
             lock (sync)

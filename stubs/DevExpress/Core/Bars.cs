@@ -548,7 +548,6 @@ namespace DevExpress.XtraBars
 
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
         public void AddItems(BarItem[] items) => ItemLinks.AddRange(items);
-        public void ClearLinks() => ItemLinks.Clear();
         public void BeginInit() { }
         public void EndInit() { if (LinksPersistInfo.Count > 0) LinksPersistInfo.MoveTo(ItemLinks); }
 

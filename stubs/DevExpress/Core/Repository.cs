@@ -63,7 +63,6 @@ namespace DevExpress.XtraEditors.Repository
         public virtual string FormatValue(object value) => value == null || value is DBNull ? string.Empty : value.ToString();
 
         internal void RaiseEditValueChanged(object sender) => EditValueChanged?.Invoke(sender, EventArgs.Empty);
-        internal void RaiseEditValueChanging(object sender, ChangingEventArgs e) => EditValueChanging?.Invoke(sender, e);
     }
 
     public class MaskProperties
@@ -242,11 +241,6 @@ namespace DevExpress.XtraEditors.Repository
         public int Add(RepositoryItem item) => List.Add(item);
         public void AddRange(RepositoryItem[] items) { foreach (var item in items) List.Add(item); }
     }
-}
-
-namespace DevExpress.XtraEditors.Mask
-{
-    public enum MaskType { None }
 }
 
 namespace DevExpress.XtraEditors.Controls

@@ -262,7 +262,6 @@ namespace DevExpress.XtraBars.Ribbon
         public bool Visible { get => visible; set { visible = value; Page?.Ribbon?.ShowPages(); } }
         public RibbonPage Page { get; internal set; }
         public Image Glyph { get; set; }
-        public event EventHandler CaptionButtonClick;
     }
 
     public class RibbonPageCollection : CollectionBase

@@ -12,8 +12,7 @@ using S = DocumentFormat.OpenXml.Spreadsheet;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public enum XlFixedFormatType { xlTypePDF = 0, xlTypeXPS = 1 }
-    public enum XlFixedFormatQuality { xlQualityStandard = 0, xlQualityMinimum = 1 }
+    public enum XlFixedFormatType { xlTypePDF = 0 }
 
     public class Application
     {

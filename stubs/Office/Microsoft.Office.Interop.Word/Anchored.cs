@@ -33,14 +33,11 @@ namespace Microsoft.Office.Interop.Word
         public bool LockContents { get; set; }
         public bool LockContentControl { get; set; }
         public bool Temporary { get; set; }
-        public bool MultiLine { get; set; }
         public string DateDisplayFormat { get; set; } = "yyyy-MM-dd";
         public WdColor Color { get; set; } = WdColor.wdColorAutomatic;
         public WdContentControlAppearance Appearance { get; set; }
-        public dynamic DefaultTextStyle { get; set; }
         public ContentControlListEntries DropdownListEntries { get; } = new ContentControlListEntries();
         public Range Range => GetRange();
-        public ContentControl ParentContentControl => Story.Anchors.OfType<ContentControl>().Where(c => c != this && c.Start <= Start && c.End >= End).OrderBy(c => c.End - c.Start).FirstOrDefault();
         public BuildingBlock PlaceholderText => new BuildingBlock(placeholder ?? "Kliknij tutaj, aby wprowadzić tekst.");
         public bool ShowingPlaceholderText => Start == End || Story.Substring(Start, End) == placeholder;
         public bool Checked { get; set; }
@@ -59,7 +56,6 @@ namespace Microsoft.Office.Interop.Word
             Story.Remove(this);
         }
 
-        public void Ungroup() => Story.Remove(this);
     }
 
     public class BuildingBlock
@@ -131,7 +127,6 @@ namespace Microsoft.Office.Interop.Word
             : list.FirstOrDefault(b => string.Equals(b.Name, Convert.ToString(Index), StringComparison.OrdinalIgnoreCase))
               ?? throw new System.Runtime.InteropServices.COMException("Żądany element nie istnieje w kolekcji.");
         public bool Exists(string Name) => list.Any(b => string.Equals(b.Name, Name, StringComparison.OrdinalIgnoreCase));
-        public bool ShowHidden { get; set; }
 
         public Bookmark Add(string Name, object Range = null)
         {
@@ -270,7 +265,6 @@ namespace Microsoft.Office.Interop.Word
         { this.doc = doc; this.endnotes = endnotes; }
 
         public WdNoteNumberStyle NumberStyle { get; set; } = WdNoteNumberStyle.wdNoteNumberStyleArabic;
-        public int StartingNumber { get; set; } = 1;
 
         public T Add(Range Range, object Reference = null, object Text = null)
         {
@@ -312,10 +306,8 @@ namespace Microsoft.Office.Interop.Word
         public Columns Columns { get; } = new Columns();
         public Borders Borders { get; } = new Borders();
         public dynamic Style { get; set; }
-        public bool AllowAutoFit { get; set; } = true;
         public float PreferredWidth { get; set; }
         public WdPreferredWidthType PreferredWidthType { get; set; } = WdPreferredWidthType.wdPreferredWidthAuto;
-        public int NestingLevel => 1;
         public Tables Tables => new Tables(Story, Start, End);
         public void AutoFitBehavior(WdAutoFitBehavior Behavior) => Columns.PreferredWidthType = Behavior == WdAutoFitBehavior.wdAutoFitFixed ? WdPreferredWidthType.wdPreferredWidthPoints : WdPreferredWidthType.wdPreferredWidthAuto;
         public void Delete() { GetRange().Text = ""; Story.Remove(this); }
@@ -365,7 +357,6 @@ namespace Microsoft.Office.Interop.Word
             get { var c = Cells; return new Range(t.Story, c[1].Range.Start, c[c.Count].Range.End + 1); }
         }
         public float Height { get; set; }
-        public WdRowHeightRule HeightRule { get; set; }
         public int HeadingFormat { get; set; }
         public bool AllowBreakAcrossPages { get; set; } = true;
     }
@@ -414,9 +405,6 @@ namespace Microsoft.Office.Interop.Word
     {
         readonly Dictionary<WdBorderType, Border> map = new Dictionary<WdBorderType, Border>();
         public Border this[WdBorderType Index] => map.TryGetValue(Index, out var b) ? b : map[Index] = new Border();
-        public bool Enable { get => map.Values.Any(b => b.Visible); set { foreach (WdBorderType t in Enum.GetValues(typeof(WdBorderType))) this[t].Visible = value; } }
-        public WdLineStyle InsideLineStyle { get => this[WdBorderType.wdBorderHorizontal].LineStyle; set { this[WdBorderType.wdBorderHorizontal].LineStyle = value; this[WdBorderType.wdBorderVertical].LineStyle = value; } }
-        public WdLineStyle OutsideLineStyle { get => this[WdBorderType.wdBorderTop].LineStyle; set { foreach (var t in new[] { WdBorderType.wdBorderTop, WdBorderType.wdBorderBottom, WdBorderType.wdBorderLeft, WdBorderType.wdBorderRight }) this[t].LineStyle = value; } }
         public int Count => map.Count;
         public IEnumerator GetEnumerator() => map.Values.ToList().GetEnumerator();
     }
@@ -424,7 +412,6 @@ namespace Microsoft.Office.Interop.Word
     public class Shading
     {
         public WdColor BackgroundPatternColor { get; set; } = WdColor.wdColorAutomatic;
-        public WdColor ForegroundPatternColor { get; set; } = WdColor.wdColorAutomatic;
     }
 
     /// <summary>A picture or chart standing in the text as one character.</summary>
@@ -438,11 +425,8 @@ namespace Microsoft.Office.Interop.Word
         public float Height { get; set; } = 100;
         public float ScaleWidth { get; set; } = 100;
         public float ScaleHeight { get; set; } = 100;
-        public bool LockAspectRatio { get; set; }
-        public string AlternativeText { get; set; }
         public string Title { get; set; }
         public Chart Chart => Type == WdInlineShapeType.wdInlineShapeChart ? new Chart(this) : null;
-        public bool HasChart => Type == WdInlineShapeType.wdInlineShapeChart;
         public void Delete() { GetRange().Text = ""; Story.Remove(this); }
         public void Select() => Range.Select();
     }
@@ -480,8 +464,6 @@ namespace Microsoft.Office.Interop.Word
     {
         public Range Range => GetRange();
         public WdOMathType Type { get; set; }
-        public void Linearize() { }
-        public void BuildUp() { }
     }
 
     public class OMaths : Items<OMath>

@@ -18,7 +18,6 @@ namespace Microsoft.Office.Interop.Word
     public delegate void ApplicationEvents4_WindowSelectionChangeEventHandler(Selection Sel);
     public delegate void ApplicationEvents4_WindowBeforeDoubleClickEventHandler(Selection Sel, ref bool Cancel);
     public delegate void ApplicationEvents4_WindowBeforeRightClickEventHandler(Selection Sel, ref bool Cancel);
-    public delegate void ApplicationEvents4_ProtectedViewWindowOpenEventHandler(ProtectedViewWindow PvWindow);
     public delegate void ApplicationEvents4_ProtectedViewWindowDeactivateEventHandler(ProtectedViewWindow PvWindow);
     public delegate void ApplicationEvents4_QuitEventHandler();
 
@@ -59,7 +58,6 @@ namespace Microsoft.Office.Interop.Word
         public bool Visible { get; set; } = true;
         public bool ScreenUpdating { get; set; } = true;
         public WdAlertLevel DisplayAlerts { get; set; } = WdAlertLevel.wdAlertsAll;
-        public bool DisplayStatusBar { get; set; } = true;
         public string StatusBar { get; set; }
         public string Caption { get; set; } = "Word";
         public string UserName { get; set; } = Environment.UserName;
@@ -73,12 +71,9 @@ namespace Microsoft.Office.Interop.Word
         public Options Options { get; }
         public KeyBindings KeyBindings { get; }
         public Dialogs Dialogs { get; }
-        public object CustomizationContext { get; set; }
         public UndoRecord UndoRecord { get; } = new UndoRecord();
         public ProtectedViewWindows ProtectedViewWindows { get; } = new ProtectedViewWindows();
-        public ProtectedViewWindow ActiveProtectedViewWindow => null;
         public dynamic WordBasic { get; } = new WordBasic();
-        public MsoAutomationSecurity AutomationSecurity { get; set; }
 
         public Document ActiveDocument => active ?? throw new System.Runtime.InteropServices.COMException("To polecenie jest niedostępne, ponieważ nie jest otwarty żaden dokument.");
         public Window ActiveWindow => ActiveDocument.ActiveWindow;
@@ -92,20 +87,13 @@ namespace Microsoft.Office.Interop.Word
         static Fragment clipboard;
 
         public float LinesToPoints(float Lines) => Lines * 12f;
-        public float PointsToLines(float Points) => Points / 12f;
         public float CentimetersToPoints(float Centimeters) => Centimeters * 72f / 2.54f;
-        public float PointsToCentimeters(float Points) => Points * 2.54f / 72f;
-        public float MillimetersToPoints(float Millimeters) => Millimeters * 72f / 25.4f;
-        public float InchesToPoints(float Inches) => Inches * 72f;
         public float PointsToInches(float Points) => Points / 72f;
-        public float PixelsToPoints(float Pixels, object fVertical = null) => Pixels * 0.75f;
 
-        public void ScreenRefresh() { }
         public void Activate() { }
         public void Resize(int Width, int Height) { }
         public void Move(int Left, int Top) { }
         public object Run(string MacroName, params object[] args) => null;
-        public void OnTime(object When, string Name, object Tolerance = null) { }
 
         public void Quit(object SaveChanges = null, object OriginalFormat = null, object RouteDocument = null)
         {
@@ -126,7 +114,6 @@ namespace Microsoft.Office.Interop.Word
         public event ApplicationEvents4_WindowSelectionChangeEventHandler WindowSelectionChange;
         public event ApplicationEvents4_WindowBeforeDoubleClickEventHandler WindowBeforeDoubleClick;
         public event ApplicationEvents4_WindowBeforeRightClickEventHandler WindowBeforeRightClick;
-        public event ApplicationEvents4_ProtectedViewWindowOpenEventHandler ProtectedViewWindowOpen;
         public event ApplicationEvents4_ProtectedViewWindowDeactivateEventHandler ProtectedViewWindowDeactivate;
         public event ApplicationEvents4_QuitEventHandler Quit_Event;
 
@@ -176,9 +163,6 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>What the host window calls when the user moves the cursor or clicks in the text.</summary>
         public void RaiseSelectionChange() => WindowSelectionChange?.Invoke(Selection);
         public bool RaiseBeforeDoubleClick() { bool c = false; WindowBeforeDoubleClick?.Invoke(Selection, ref c); return c; }
-        public bool RaiseBeforeRightClick() { bool c = false; WindowBeforeRightClick?.Invoke(Selection, ref c); return c; }
-        internal void RaiseProtectedViewOpen(ProtectedViewWindow w) => ProtectedViewWindowOpen?.Invoke(w);
-        internal void RaiseProtectedViewDeactivate(ProtectedViewWindow w) => ProtectedViewWindowDeactivate?.Invoke(w);
     }
 
     /// <summary>WordBasic, reached late-bound: only IsAutosaveEvent is asked for.</summary>

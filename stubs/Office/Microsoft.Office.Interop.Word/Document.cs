@@ -24,7 +24,6 @@ namespace Microsoft.Office.Interop.Word
     }
 
     public delegate void DocumentEvents2_ContentControlOnExitEventHandler(ContentControl ContentControl, ref bool Cancel);
-    public delegate void DocumentEvents2_ContentControlOnEnterEventHandler(ContentControl ContentControl);
     public delegate void DocumentEvents2_CloseEventHandler();
 
     public class Document : _Document
@@ -70,10 +69,6 @@ namespace Microsoft.Office.Interop.Word
         public string Path => path == null ? "" : System.IO.Path.GetDirectoryName(path);
         public bool Saved { get => saved; set => saved = value; }
         public bool ReadOnly { get; internal set; }
-        public bool ShowGrammaticalErrors { get; set; }
-        public bool ShowSpellingErrors { get; set; }
-        public bool TrackRevisions { get; set; }
-        public bool UpdateStylesOnOpen { get; set; }
         public WdProtectionType ProtectionType { get; internal set; } = WdProtectionType.wdNoProtection;
         public Styles Styles { get; }
         public Variables Variables { get; }
@@ -115,16 +110,8 @@ namespace Microsoft.Office.Interop.Word
         public StoryRanges StoryRanges => new StoryRanges(this);
 
         public event DocumentEvents2_ContentControlOnExitEventHandler ContentControlOnExit;
-        public event DocumentEvents2_ContentControlOnEnterEventHandler ContentControlOnEnter;
         public event DocumentEvents2_CloseEventHandler Close_Event;
 
-        internal bool RaiseContentControlOnExit(ContentControl cc)
-        {
-            bool cancel = false;
-            ContentControlOnExit?.Invoke(cc, ref cancel);
-            return cancel;
-        }
-        internal void RaiseContentControlOnEnter(ContentControl cc) => ContentControlOnEnter?.Invoke(cc);
 
         public void Activate() => Application.Activate(this);
         public void Select() => Content.Select();
@@ -219,11 +206,7 @@ namespace Microsoft.Office.Interop.Word
         public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) => Close(SaveChanges, OriginalFormat, RouteDocument);
         public void Close(ref object SaveChanges) => Close(SaveChanges);
 
-        public void UpdateStyles() { }
-        public void Repaginate() { }
-        public void UndoClear() { }
         public bool Undo(object Times = null) => false;
-        public void Fields_Update() => Fields.Update();
         public void CopyStylesFromTemplate(string Template) => Styles.CopyFrom(Application.Documents.Load(Template));
 
         public override string ToString() => Name;
@@ -330,7 +313,6 @@ namespace Microsoft.Office.Interop.Word
         public string Name => System.IO.Path.GetFileName(FullName);
         public string Path => System.IO.Path.GetDirectoryName(FullName);
         public bool Saved { get; set; } = true;
-        public Document OpenAsDocument() => null;
         public override string ToString() => FullName;
     }
 

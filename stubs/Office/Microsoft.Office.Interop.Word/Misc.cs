@@ -57,7 +57,6 @@ namespace Microsoft.Office.Interop.Word
                 PageWidth = land ? h : w; PageHeight = land ? w : h;
             }
         }
-        public WdSectionStart SectionStart { get; set; } = WdSectionStart.wdSectionNewPage;
     }
 
     public class Section
@@ -68,7 +67,6 @@ namespace Microsoft.Office.Interop.Word
         public Range Range => doc.Content;
         public int Index => doc.Sections.list.IndexOf(this) + 1;
         public HeadersFooters Headers { get; } = new HeadersFooters();
-        public HeadersFooters Footers { get; } = new HeadersFooters();
     }
 
     /// <summary>A document's sections: one over the whole text, more each time a section is added (with its own page setup).</summary>
@@ -205,21 +203,9 @@ namespace Microsoft.Office.Interop.Word
         internal ListFormat(Range range) { this.range = range; }
         public string ListString => range.Story.ParagraphFormatAt(range.Start).ListString ?? "";
         public WdListType ListType => string.IsNullOrEmpty(ListString) ? WdListType.wdListNoNumbering : WdListType.wdListSimpleNumbering;
-        public int ListLevelNumber { get; set; } = 1;
-        public int ListValue => int.TryParse(new string(ListString.Where(char.IsDigit).ToArray()), out var v) ? v : 0;
         public void RemoveNumbers(object NumberType = null)
         {
             foreach (var p in range.Story.ParagraphsIn(range.Start, range.End)) p.ListString = "";
-        }
-        public void ConvertNumbersToText(object NumberType = null)
-        {
-            foreach (Paragraph p in range.Paragraphs)
-            {
-                var ls = p.Mark.ListString;
-                if (string.IsNullOrEmpty(ls)) continue;
-                p.Mark.ListString = "";
-                p.Range.InsertBefore(ls + "\t");
-            }
         }
     }
 
@@ -234,11 +220,9 @@ namespace Microsoft.Office.Interop.Word
         public bool Visible { get; set; } = true;
         public View View { get; } = new View();
         public Selection Selection => doc.Application.ActiveDocument == doc ? doc.Application.Selection : null;
-        public int Hwnd => 0;
         public int Height { get; set; } = 800;
         public int Width { get; set; } = 1000;
         public WdWindowState WindowState { get; set; }
-        public bool DisplayRulers { get; set; }
         public Panes Panes { get; } = new Panes();
         public void Activate() => doc.Activate();
         public void Close(object SaveChanges = null, object RouteDocument = null) => doc.Close(SaveChanges);
@@ -258,13 +242,7 @@ namespace Microsoft.Office.Interop.Word
     public class View
     {
         public WdViewType Type { get; set; } = WdViewType.wdPrintView;
-        public bool ShowAll { get; set; }
-        public bool ShowFieldCodes { get; set; }
-        public bool ShowBookmarks { get; set; }
-        public bool ShowHiddenText { get; set; }
-        public bool ShowRevisionsAndComments { get; set; }
         public bool ReadingLayout { get; set; }
-        public WdSeekView SeekView { get; set; }
         public Zoom Zoom { get; } = new Zoom();
     }
 
@@ -313,14 +291,7 @@ namespace Microsoft.Office.Interop.Word
 
     public class Options
     {
-        public bool CheckSpellingAsYouType { get; set; } = true;
-        public bool CheckGrammarAsYouType { get; set; } = true;
-        public bool AutoFormatAsYouTypeReplaceQuotes { get; set; } = true;
-        public int SaveInterval { get; set; } = 10;
-        public bool BackgroundSave { get; set; }
         public bool ReplaceSelection { get; set; } = true;
-        public bool SmartCutPaste { get; set; } = true;
-        public bool WarnBeforeSavingPrintingSendingMarkup { get; set; }
     }
 
     public class KeyBinding
@@ -347,7 +318,6 @@ namespace Microsoft.Office.Interop.Word
             return k;
         }
         public void ClearAll() => list.Clear();
-        public KeyBinding get_Key(int KeyCode, object KeyCode2 = null) => list.FirstOrDefault(k => k.KeyCode == KeyCode);
     }
 
     public class Dialog
@@ -379,8 +349,6 @@ namespace Microsoft.Office.Interop.Word
     public class Revisions : IEnumerable
     {
         public int Count => 0;
-        public void AcceptAll() { }
-        public void RejectAll() { }
         public IEnumerator GetEnumerator() { yield break; }
     }
 

@@ -27,29 +27,6 @@ namespace Microsoft.Office.Interop.Word
             if (Start == End && Start > 0) Start = Start - 1;
             Text = "";
         }
-        public void HomeKey(object Unit = null, object Extend = null)
-        {
-            int p = Unit is WdUnits u && u == WdUnits.wdStory ? 0 : Story.ParagraphStart(Start);
-            if (Extend is WdMovementType m && m == WdMovementType.wdExtend) Start = p; else SetRange(p, p);
-        }
-        public void EndKey(object Unit = null, object Extend = null)
-        {
-            int p = Unit is WdUnits u && u == WdUnits.wdStory ? Story.Length - 1 : Story.MarkAtOrAfter(End);
-            if (Extend is WdMovementType m && m == WdMovementType.wdExtend) End = p; else SetRange(p, p);
-        }
-        public int MoveRight(object Unit = null, object Count = null, object Extend = null)
-        {
-            int c = Count is int i ? i : 1;
-            if (Extend is WdMovementType m && m == WdMovementType.wdExtend) End = End + c; else { int p = Story.Clamp(End + c); SetRange(p, p); }
-            return c;
-        }
-        public int MoveLeft(object Unit = null, object Count = null, object Extend = null)
-        {
-            int c = Count is int i ? i : 1;
-            if (Extend is WdMovementType m && m == WdMovementType.wdExtend) Start = Start - c; else { int p = Story.Clamp(Start - c); SetRange(p, p); }
-            return c;
-        }
-        public void WholeStory() => SetRange(0, Story.Length);
 
         /// <summary>Takes the selected text back to its paragraph style: direct character formatting goes.</summary>
         public void ClearFormatting() { ClearCharacterDirectFormatting(); ClearParagraphDirectFormatting(); }
@@ -136,9 +113,7 @@ namespace Microsoft.Office.Interop.Word
         public int PageBreakBefore { get => Mark.PageBreakBefore; set => Mark.PageBreakBefore = value; }
         public int WidowControl { get => Mark.WidowControl; set => Mark.WidowControl = value; }
         public WdOutlineLevel OutlineLevel { get => Mark.OutlineLevel; set => Mark.OutlineLevel = value; }
-        public int ParaID => Mark.Id;
         public int Indent() { Mark.LeftIndent += 36; return 0; }
-        public int Outdent() { Mark.LeftIndent = Math.Max(0, Mark.LeftIndent - 36); return 0; }
         public void Select() => Range.Select();
 
         public override bool Equals(object obj) => obj is Paragraph p && ReferenceEquals(p.Mark, Mark);

@@ -110,34 +110,12 @@ namespace Microsoft.Office.Interop.Word
         }
         public void Collapse(ref object Direction) => Collapse(Direction);
 
-        public int MoveEnd(object Unit = null, object Count = null)
-        {
-            int c = Count is int i ? i : 1;
-            End = end + c;
-            return c;
-        }
-
-        public int MoveStart(object Unit = null, object Count = null)
-        {
-            int c = Count is int i ? i : 1;
-            Start = start + c;
-            return c;
-        }
-
         public int Move(object Unit = null, object Count = null)
         {
             int c = Count is int i ? i : 1;
             int p = Story.Clamp((c < 0 ? start : end) + c);
             SetRange(p, p);
             return c;
-        }
-
-        public int MoveEndUntil(object Cset, object Count = null)
-        {
-            string set = Cset as string ?? "";
-            int p = end;
-            while (p < Story.Length && set.IndexOf(Story.Text[p]) < 0) p++;
-            int n = p - end; End = p; return n;
         }
 
         public void Expand(object Unit = null)
@@ -157,8 +135,6 @@ namespace Microsoft.Office.Interop.Word
         }
 
         public bool InRange(Range Range) => Range != null && Range.Story == Story && start >= Range.Start && end <= Range.End;
-        public bool InStory(Range Range) => Range != null && Range.Story == Story;
-        public bool IsEqual(Range Range) => Range != null && Range.Story == Story && Range.Start == start && Range.End == end;
 
         public void Select()
         {
@@ -226,8 +202,6 @@ namespace Microsoft.Office.Interop.Word
         public Information Information => new Information(this);
         public Cells Cells => Tables.Count > 0 ? Tables[1].Range.Cells : new Cells(new List<Cell>());
         public Revisions Revisions => new Revisions();
-        public int LanguageID { get; set; }
-        public bool NoProofing { get; set; }
 
         List<Range> SplitWords()
         {
@@ -253,28 +227,18 @@ namespace Microsoft.Office.Interop.Word
         }
         public void PasteSpecial(ref object IconIndex, ref object Link, ref object Placement, ref object DisplayAsIcon, ref object DataType, ref object IconFileName, ref object IconLabel)
             => PasteSpecial(IconIndex, Link, Placement, DisplayAsIcon, DataType, IconFileName, IconLabel);
-        public void PasteAndFormat(WdRecoveryType Type) => Paste();
 
         public string WordOpenXML => Docx.ToFlatOpc(Docx.Save(Document, this));
         public string XML => WordOpenXML;
-        public void InsertXML(string XML, object Transform = null) => Fragment.Of(Docx.Load(XML, Application)).InsertInto(this);
         public void InsertFile(string FileName, object Range = null, object ConfirmConversions = null, object Link = null, object Attachment = null)
             => Fragment.Of(Application.Documents.Load(FileName)).InsertInto(this);
 
         public void ExportFragment(string FileName, WdSaveFormat Format) => Docx.SaveFile(Document, FileName, this);
-        public void ImportFragment(string FileName, bool MatchDestination = false) => InsertFile(FileName);
 
         public float Calculate()
         {
             try { return Convert.ToSingle(new System.Data.DataTable().Compute(Text.Trim().Replace(',', '.'), null), System.Globalization.CultureInfo.InvariantCulture); }
             catch { return 0; }
-        }
-
-        public Range GoTo(object What = null, object Which = null, object Count = null, object Name = null)
-        {
-            if (What is WdGoToItem g && g == WdGoToItem.wdGoToBookmark && Name is string n && Document.Bookmarks.Exists(n))
-                return Document.Bookmarks[n].Range;
-            return Duplicate;
         }
 
         public override bool Equals(object obj) => obj is Range r && r.Story == Story && r.start == start && r.end == end && (r is Selection) == (this is Selection);

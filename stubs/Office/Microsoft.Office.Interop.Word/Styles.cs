@@ -18,17 +18,12 @@ namespace Microsoft.Office.Interop.Word
         public WdStyleType Type { get; }
         public bool BuiltIn { get; internal set; }
         public int Priority { get; set; } = 99;
-        public bool InUse => true;
         public bool Visibility { get; set; }
         public bool QuickStyle { get; set; }
-        public bool UnhideWhenUsed { get; set; }
         public bool Locked { get; set; }
         public bool NoSpaceBetweenParagraphsOfSameStyle { get; set; }
-        public bool AutomaticallyUpdate { get; set; }
         public string Description => NameLocal;
         public dynamic BaseStyle { get; set; } = "";
-        public dynamic NextParagraphStyle { get; set; }
-        public dynamic LinkStyle { get; set; }
         public Font Font { get => new Font(CharFormat); set => value?.CopyTo(new Font(CharFormat)); }
         public ParagraphFormat ParagraphFormat { get => new ParagraphFormat(ParaFormat); set => value?.CopyTo(new ParagraphFormat(ParaFormat)); }
         public void Delete() => Owner?.list.Remove(this);

@@ -78,7 +78,6 @@ namespace Microsoft.Office.Tools
         protected virtual void OnShutdown() => Shutdown?.Invoke(this, EventArgs.Empty);
         protected virtual IRibbonExtensibility CreateRibbonExtensibilityObject() => null;
         protected virtual object RequestComAddInAutomationService() => null;
-        protected virtual object RequestService(Guid serviceGuid) => null;
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -104,7 +103,6 @@ namespace Microsoft.Office.Tools
         public object Window { get; }
         public int Width { get; set; } = 300;
         public int Height { get; set; } = 300;
-        public MsoCTPDockPositionRestrict DockPositionRestrict { get; set; }
         public MsoCTPDockPosition DockPosition { get => dock; set { dock = value; DockPositionChanged?.Invoke(this, EventArgs.Empty); } }
         public bool Visible
         {
@@ -194,7 +192,6 @@ namespace Microsoft.Office.Tools.Word
             return d;
         }
 
-        public bool HasVstoObject(Microsoft.Office.Interop.Word.Document document) => document != null && documents.ContainsKey(document);
     }
 
     /// <summary>The VSTO wrapper of a Word document: raises Shutdown when the document closes.</summary>

@@ -65,10 +65,7 @@ namespace Microsoft.Office.Tools.Ribbon
         public string Label { get => label; set { label = value; Changed(); } }
         public RibbonControlSize ControlSize { get; set; }
         public Image Image { get; set; }
-        public string OfficeImageId { get; set; }
         public bool ShowImage { get; set; }
-        public bool ShowLabel { get; set; } = true;
-        public string ScreenTip { get; set; }
         public string SuperTip { get; set; }
         public event RibbonControlEventHandler Click;
         /// <summary>What the host calls when the button is pressed.</summary>
@@ -96,7 +93,6 @@ namespace Microsoft.Office.Tools.Ribbon
         string label;
         internal RibbonTab() { Groups = new Parts<RibbonGroup>(this); }
         public string Label { get => label; set { label = value; Changed(); } }
-        public string ControlId { get; set; }
         public Parts<RibbonGroup> Groups { get; }
     }
 

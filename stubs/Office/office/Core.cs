@@ -32,15 +32,13 @@ namespace Microsoft.Office.Core
         void ActivateTabMso(string ControlID);
     }
 
-    public enum RibbonControlSize { RibbonControlSizeRegular = 0, RibbonControlSizeLarge = 1 }
-    public enum BackstageGroupStyle { BackstageGroupStyleNormal = 0, BackstageGroupStyleWarning = 1, BackstageGroupStyleError = 2 }
-    public enum MsoCTPDockPosition { msoCTPDockPositionLeft = 0, msoCTPDockPositionTop = 1, msoCTPDockPositionRight = 2, msoCTPDockPositionBottom = 3, msoCTPDockPositionFloating = 4 }
-    public enum MsoCTPDockPositionRestrict { msoCTPDockPositionRestrictNone = 0, msoCTPDockPositionRestrictNoChange = 1, msoCTPDockPositionRestrictNoHorizontal = 2, msoCTPDockPositionRestrictNoVertical = 3 }
+    public enum RibbonControlSize { RibbonControlSizeLarge = 1 }
+    public enum BackstageGroupStyle { BackstageGroupStyleWarning = 1 }
+    public enum MsoCTPDockPosition { msoCTPDockPositionLeft = 0, msoCTPDockPositionRight = 2, msoCTPDockPositionBottom = 3 }
     public enum MsoControlType { msoControlButton = 1, msoControlPopup = 10 }
-    public enum MsoButtonStyle { msoButtonAutomatic = 0, msoButtonIcon = 1, msoButtonCaption = 2, msoButtonIconAndCaption = 3 }
-    public enum MsoDocProperties { msoPropertyTypeNumber = 1, msoPropertyTypeBoolean = 2, msoPropertyTypeDate = 3, msoPropertyTypeString = 4, msoPropertyTypeFloat = 5 }
-    public enum MsoTriState { msoFalse = 0, msoTrue = -1 }
-    public enum MsoAutomationSecurity { msoAutomationSecurityLow = 1, msoAutomationSecurityByUI = 2, msoAutomationSecurityForceDisable = 3 }
+    public enum MsoButtonStyle { msoButtonAutomatic = 0 }
+    public enum MsoDocProperties { msoPropertyTypeString = 4 }
+    public enum MsoTriState { msoFalse = 0 }
 
     public delegate void _CommandBarButtonEvents_ClickEventHandler(CommandBarButton Ctrl, ref bool CancelDefault);
 
@@ -61,8 +59,6 @@ namespace Microsoft.Office.Core
             }
         }
         public IEnumerator GetEnumerator() => list.ToList().GetEnumerator();
-        public void ExecuteMso(string idMso) { }
-        public bool GetEnabledMso(string idMso) => true;
     }
 
     public class CommandBarControl
@@ -70,7 +66,6 @@ namespace Microsoft.Office.Core
         internal CommandBarControls Owner;
         public string Caption { get; set; }
         public string Tag { get; set; } = "";
-        public string TooltipText { get; set; }
         public bool BeginGroup { get; set; }
         public bool Visible { get; set; } = true;
         public bool Enabled { get; set; } = true;
@@ -86,7 +81,6 @@ namespace Microsoft.Office.Core
         public MsoButtonStyle Style { get; set; }
         public stdole.IPictureDisp Picture { get; set; }
         public stdole.IPictureDisp Mask { get; set; }
-        public int FaceId { get; set; }
         public MsoTriState State { get; set; }
         public event _CommandBarButtonEvents_ClickEventHandler Click;
         /// <summary>What the host calls when the menu item is chosen; true when a handler cancelled the default action.</summary>
@@ -129,8 +123,6 @@ namespace Microsoft.Office.Core
         /// <summary>Takes the menu back to what it was: the items added by add-ins go.</summary>
         public void Reset() => Controls.list.Clear();
         public void ShowPopup(object x = null, object y = null) { }
-        public CommandBarControl FindControl(object Type = null, object Id = null, object Tag = null, object Visible = null, object Recursive = null)
-            => Controls.list.FirstOrDefault(c => Tag == null || c.Tag == Convert.ToString(Tag));
     }
 
     /// <summary>An XML part kept inside the document; its namespace is that of its root element.</summary>
@@ -147,7 +139,6 @@ namespace Microsoft.Office.Core
             get { try { return XDocument.Parse(xml).Root.Name.NamespaceName; } catch { return ""; } }
         }
         public bool Load(string FilePath) { xml = System.IO.File.ReadAllText(FilePath); return true; }
-        public bool LoadXML(string XML) { XDocument.Parse(XML); xml = XML; return true; }
         public void Delete() => Owner.list.Remove(this);
     }
 
@@ -174,7 +165,6 @@ namespace Microsoft.Office.Core
             return r;
         }
 
-        public CustomXMLPart SelectByID(string Id) => list.FirstOrDefault(p => p.Id == Id);
         public IEnumerator<CustomXMLPart> GetEnumerator() => list.ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

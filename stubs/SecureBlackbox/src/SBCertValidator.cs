@@ -12,23 +12,17 @@ using SBX509;
 
 namespace SBCertValidator
 {
-    public enum TSBCertificateValidity { cvOk, cvSelfSigned, cvInvalid, cvStorageError, cvChainUnvalidated }
+    public enum TSBCertificateValidity { cvOk, cvSelfSigned, cvInvalid }
 
     /// <summary>The reasons a validation gives, as flags in its reason value.</summary>
     internal static class TSBCertificateValidityReason
     {
-        public const int vrBadData = 0x1;
         public const int vrRevoked = 0x2;
         public const int vrNotYetValid = 0x4;
         public const int vrExpired = 0x8;
         public const int vrInvalidSignature = 0x10;
         public const int vrUnknownCA = 0x20;
-        public const int vrCAUnauthorized = 0x40;
         public const int vrCRLNotVerified = 0x80;
-        public const int vrOCSPNotVerified = 0x100;
-        public const int vrIdentityMismatch = 0x200;
-        public const int vrNoKeyUsage = 0x400;
-        public const int vrBlocked = 0x800;
     }
 
     public class TElX509CertificateValidator : IDisposable

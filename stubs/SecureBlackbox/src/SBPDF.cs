@@ -43,7 +43,7 @@ namespace SBPDF
 {
     public enum TSBPDFWidgetBackgroundStyle { pbsDefault, pbsNoBackground, wbsImage }
 
-    public enum TSBPDFImageType { itJPEG, itJPEG2000, itCustom }
+    public enum TSBPDFImageType { itJPEG }
 
     public class TElPDFImage
     {

@@ -9,9 +9,9 @@ using SBX509;
 
 namespace SBWinCertStorage
 {
-    public enum TSBStorageType { stSystem, stRegistry, stLDAP, stMemory }
+    public enum TSBStorageType { stSystem }
 
-    public enum TSBStorageAccessType { atCurrentService, atCurrentUser, atCurrentUserGroupPolicy, atLocalMachine, atLocalMachineEnterprise, atLocalMachineGroupPolicy, atServices, atUsers }
+    public enum TSBStorageAccessType { atCurrentService, atCurrentUser, atCurrentUserGroupPolicy, atLocalMachine, atLocalMachineEnterprise, atLocalMachineGroupPolicy }
 
     public class TElWinCertStorage : TElCustomCertStorage
     {

@@ -48,7 +48,7 @@ namespace DevExpress.XtraRichEdit.Commands
     }
 
     public enum MultiCommandExecutionMode { ExecuteFirstAvailable, ExecuteAllAvailable }
-    public enum MultiCommandUpdateUIStateMode { EnableIfAnyAvailable, EnableIfAllAvailable }
+    public enum MultiCommandUpdateUIStateMode { EnableIfAnyAvailable }
 
     /// <summary>An editor command: its state says whether it may run; running it changes the editor's document.</summary>
     public abstract class RichEditCommand

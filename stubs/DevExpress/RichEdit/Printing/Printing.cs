@@ -25,17 +25,6 @@ namespace DevExpress.XtraPrinting
         public void Dispose() { }
     }
 
-    public class PdfDocumentOptions
-    {
-        public string Application { get; set; }
-        public string Author { get; set; }
-    }
-
-    public class PdfExportOptions
-    {
-        public PdfDocumentOptions DocumentOptions { get; } = new PdfDocumentOptions();
-    }
-
     public class PrintableComponentLink : IDisposable
     {
         private bool created;

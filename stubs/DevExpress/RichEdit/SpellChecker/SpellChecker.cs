@@ -16,7 +16,7 @@ using WeCantSpell.Hunspell;
 
 namespace DevExpress.XtraSpellChecker
 {
-    public enum SpellCheckMode { OnDemand, AsYouType }
+    public enum SpellCheckMode { OnDemand }
 
     /// <summary>Spelling options of one editor (the stand-in always skips capitals and words with digits).</summary>
     public class OptionsSpelling { }

@@ -14,7 +14,6 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraSpreadsheet
 {
     public enum DocumentCapability { Default, Disabled, Enabled, Hidden }
-    public enum SpreadsheetElementVisibility { Default, Visible, Hidden }
 
     public class WorksheetBehaviorOptions
     {
@@ -22,8 +21,6 @@ namespace DevExpress.XtraSpreadsheet
         public DocumentCapability Hide { get; set; }
         public DocumentCapability Insert { get; set; }
         public DocumentCapability Rename { get; set; }
-        public DocumentCapability TabColor { get; set; }
-        public DocumentCapability Unhide { get; set; }
     }
 
     public class SpreadsheetBehaviorOptions
@@ -39,16 +36,10 @@ namespace DevExpress.XtraSpreadsheet
         public string CurrentFileName { get; set; } = string.Empty;
     }
 
-    public class SpreadsheetTabSelectorOptions
-    {
-        public SpreadsheetElementVisibility Visibility { get; set; }
-    }
-
     public class SpreadsheetControlOptions
     {
         public SpreadsheetBehaviorOptions Behavior { get; } = new SpreadsheetBehaviorOptions();
         public SpreadsheetSaveOptions Save { get; } = new SpreadsheetSaveOptions();
-        public SpreadsheetTabSelectorOptions TabSelector { get; } = new SpreadsheetTabSelectorOptions();
         public CultureInfo Culture { get; set; } = CultureInfo.CurrentCulture;
     }
 

@@ -93,11 +93,7 @@ namespace DevExpress.Spreadsheet
 
     public class WorksheetPrintOptions
     {
-        public bool BlackAndWhite { get; set; }
         public bool PrintGridlines { get; set; }
-        public bool FitToPage { get; set; }
-        public int FitToWidth { get; set; } = 1;
-        public int FitToHeight { get; set; } = 1;
         public ErrorsPrintMode ErrorsPrintMode { get; set; }
     }
 
@@ -105,7 +101,6 @@ namespace DevExpress.Spreadsheet
     public class Worksheet : IPrintable, IPdfPrintable
     {
         internal readonly Dictionary<(int Row, int Column), Cell> Cells = new Dictionary<(int, int), Cell>();
-        private readonly List<CellRange> printRanges = new List<CellRange>();
         private string name;
 
         internal Worksheet(Workbook workbook, string name)
@@ -156,13 +151,8 @@ namespace DevExpress.Spreadsheet
 
         internal Cell GetCell(int row, int column) => Cells.TryGetValue((row, column), out Cell cell) ? cell : null;
 
-        public void ClearPrintRange() => printRanges.Clear();
-        public void AddPrintRange(CellRange range) => printRanges.Add(range);
-
-        /// <summary>The cells to print: the print ranges, or from A1 to the last used cell.</summary>
-        internal CellRange PrintArea => printRanges.Count > 0
-            ? new CellRange(this, printRanges.Min(r => r.TopRowIndex), printRanges.Min(r => r.LeftColumnIndex), printRanges.Max(r => r.BottomRowIndex), printRanges.Max(r => r.RightColumnIndex))
-            : new CellRange(this, 0, 0, Math.Max(0, Rows.LastUsedIndex), Math.Max(0, Columns.LastUsedIndex));
+        /// <summary>The cells to print: from A1 to the last used cell.</summary>
+        internal CellRange PrintArea => new CellRange(this, 0, 0, Math.Max(0, Rows.LastUsedIndex), Math.Max(0, Columns.LastUsedIndex));
 
         void IPdfPrintable.WritePdf(iTextSharp.text.Document document) => WorksheetPdf.Write(this, document);
         PaperKind IPdfPrintable.PaperKind => ActiveView.PaperKind;
