@@ -100,6 +100,10 @@ namespace VELVENEX.Tests
                     dialog.BeginInvoke(new Action(() =>
                     {
                         titles.Enqueue(dialog.Text);
+                        // The signatures listed (one tab each).
+                        foreach (var tabs in Descendants(dialog).OfType<DevExpress.XtraTab.XtraTabControl>())
+                            foreach (DevExpress.XtraTab.XtraTabPage page in tabs.TabPages)
+                                titles.Enqueue(page.Text.Trim());
                         // In the signing dialog the signer picks their own certificate (other tests may have theirs installed).
                         foreach (var list in dialog.Controls.OfType<ListView>())
                             foreach (ListViewItem item in list.Items)
@@ -114,6 +118,9 @@ namespace VELVENEX.Tests
             shown = titles.Distinct().ToArray();
             return exitCode;
         }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
         private static string NewAct()
         {
@@ -136,13 +143,15 @@ namespace VELVENEX.Tests
         }
 
         [Fact]
-        public void VerifiesASignedActUntilItChangesAndRemovesItsSignatures()
+        public void VerifiesAndListsTheSignaturesOfAnActUntilItChangesAndRemovesThem()
         {
             string zipxPath = NewAct();
             Assert.Equal(0, Run(out _, zipxPath, "True", "True", "False"));
 
             Assert.Equal(0, Run(out var shown, "-verify", zipxPath, "false"));
             Assert.Contains("Wynik weryfikacji podpisu", shown);
+            Assert.Equal(0, Run(out shown, "-show", zipxPath, "false"));
+            Assert.Equal(new[] { "Lista podpisów", "1) Anna Nowak" }, shown);
 
             using (var zipx = ZipxFileController.Open(zipxPath, forceExtractAll: true))
             {
