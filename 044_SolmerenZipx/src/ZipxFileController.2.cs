@@ -60,6 +60,17 @@ namespace Solmeren.Zipx
         }
 
         /// <summary>
+        /// Creates a new package at filePath with the configuration's parts and the act's skeleton made from its mark
+        /// (see CreateNew) and returns its controller.
+        /// </summary>
+        public static IZipxFileController Create(IZipxConfiguration zipxConf, string filePath)
+        {
+            var controller = new ZipxFileController();
+            controller.CreateNew(zipxConf, filePath);
+            return controller;
+        }
+
+        /// <summary>
         /// Reads the package's metadata, asking for the password when the package is protected:
         /// first the password already set or remembered for this path, then, unless
         /// throwExceptionOnBadPassword is set, the InputPasswordNeeded handler. A package without

@@ -53,13 +53,13 @@ namespace GALRIZO.BestiaPlugin.Tests
                     paste.PasteHtmlToEditor(service.GetReport(mode, settings), service.IsLandscape);
                 }
             }
-            return string.Join("\n", Editor.Appended.Select(a => a.Content));
+            return DocumentText;
         }
 
         [Fact]
         public void IncomeReportGoesIntoTheEditor()
         {
-            var text = Text(SingleReport(BudgedReportSingleMode.Income, BudgedCreatorReportElement.Income, new GenerateReportFormOptionsIncome { ShowChapterColumn = true }));
+            var text = SingleReport(BudgedReportSingleMode.Income, BudgedCreatorReportElement.Income, new GenerateReportFormOptionsIncome { ShowChapterColumn = true });
             Assert.Contains("Wpływy z podatku od nieruchomości", text);
             Assert.Contains("1 200 000,00", text);
         }
@@ -67,38 +67,38 @@ namespace GALRIZO.BestiaPlugin.Tests
         [Fact]
         public void ExpenseReportGoesIntoTheEditor()
         {
-            var text = Text(SingleReport(BudgedReportSingleMode.Expense, BudgedCreatorReportElement.Expense, new GenerateReportFormOptionsExpense { ShowParagraphColumn = true, ReportFormatVertical = true }));
+            var text = SingleReport(BudgedReportSingleMode.Expense, BudgedCreatorReportElement.Expense, new GenerateReportFormOptionsExpense { ShowParagraphColumn = true, ReportFormatVertical = true });
             Assert.Contains("Oświata i wychowanie", text);
         }
 
         [Fact]
         public void RevenueAndExpenditureReportGoesIntoTheEditor()
         {
-            var text = Text(SingleReport(BudgedReportSingleMode.RevenueExpenditaries, BudgedCreatorReportElement.RevenueExpenditaries, new GenerateReportFormOptionsRevenueAndExpenditaries
+            var text = SingleReport(BudgedReportSingleMode.RevenueExpenditaries, BudgedCreatorReportElement.RevenueExpenditaries, new GenerateReportFormOptionsRevenueAndExpenditaries
             {
                 ShowDetails = true, AttachmentToExportList = new List<AttachmentType> { AttachmentType.Przychody, AttachmentType.Rozchody }
-            }));
+            });
             Assert.Contains("1 900 000,00", text);
         }
 
         [Fact]
         public void AssignedTasksReportGoesIntoTheEditor()
         {
-            var text = Text(SingleReport(BudgedReportSingleMode.AssignedTaskIncomeExpense, BudgedCreatorReportElement.AssignedTaskVariantII, new ReportTaskAssignedConfigurationSettings()));
+            var text = SingleReport(BudgedReportSingleMode.AssignedTaskIncomeExpense, BudgedCreatorReportElement.AssignedTaskVariantII, new ReportTaskAssignedConfigurationSettings());
             Assert.Contains("Świadczenia rodzinne", text);
         }
 
         [Fact]
         public void AlcoholReportGoesIntoTheEditor()
         {
-            var text = Text(SingleReport(BudgedReportSingleMode.AlcolohPrograme, BudgedCreatorReportElement.AlcoholPrograme, new GenerateReportFormOptionsExpense { ShowParagraphColumn = true }));
+            var text = SingleReport(BudgedReportSingleMode.AlcolohPrograme, BudgedCreatorReportElement.AlcoholPrograme, new GenerateReportFormOptionsExpense { ShowParagraphColumn = true });
             Assert.Contains("Przeciwdziałanie alkoholizmowi", text);
         }
 
         [Fact]
         public void CapitalExpendituresReportGoesIntoTheEditor()
         {
-            var text = Text(SingleReport(BudgedReportSingleMode.CapitalExpenditures, BudgedCreatorReportElement.CapitalExpenditures, new GenerateReportFormOptionsExpense { ShowParagraphColumn = true }));
+            var text = SingleReport(BudgedReportSingleMode.CapitalExpenditures, BudgedCreatorReportElement.CapitalExpenditures, new GenerateReportFormOptionsExpense { ShowParagraphColumn = true });
             Assert.Contains("Budowa sieci wodociągowej", text);
         }
     }

@@ -65,13 +65,15 @@ namespace GALRIZO.BestiaPlugin.Tests
         public void WizardMakesTheResolutionWithExcelAttachments()
         {
             string package = Create(Parts());
-            Assert.Equal(package, Editor.LoadedDocument);
-            var files = EditorHost.Entries(package);
+            Assert.Equal(package, Editor.GetCurrentDocumentPath());
+            var files = Entries(package);
             Assert.Contains("Custom/uchwalabestia.xml", files);
             Assert.Contains("Zalacznik1.lws", files);
             var act = Encoding.UTF8.GetString(Editor.GetFile(package, "akt.xml"));
             Assert.Contains("Zalacznik1.lws", act);
             Assert.Contains("Rady Gminy Przykładowo", act);
+            // the editor listed the worksheet among the package's parts, the plug-in completed its entry
+            Assert.True(Parts(package).Single(x => x.FileName == "Zalacznik1.lws").DrawBinaryTitle);
         }
     }
 }

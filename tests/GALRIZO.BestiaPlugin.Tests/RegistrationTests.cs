@@ -40,14 +40,8 @@ namespace GALRIZO.BestiaPlugin.Tests
             config.SavePluginSettings(settings);
 
             Assert.False(new Plugin().IsRegister);
-            Assert.Equal("ABCDE-FGHIJ-KLMNO-PQRST", Editor.AskedKeys.Last());
-        }
-
-        [Fact]
-        public void WithoutAKeyTheEditorIsAskedAboutAnEmptyOne()
-        {
-            Assert.False(Plugin.IsRegister);
-            Assert.Equal(string.Empty, Editor.AskedKeys.Single());
+            // the editor's answer (077's validator) to the key of the options, which the plug-in takes
+            Assert.False(Editor.ValidateLicenseKey(settings.LicenseKeyGeneral, settings.LicenseTypeBestiaPlugin).IsValid);
         }
     }
 }

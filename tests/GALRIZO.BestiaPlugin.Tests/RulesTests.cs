@@ -25,7 +25,7 @@ namespace GALRIZO.BestiaPlugin.Tests
         {
             var xml = XElement.Load(Data(data));
             change(xml);
-            string file = Path.Combine(Editor.Folder, Guid.NewGuid() + ".xml");
+            string file = Path.Combine(Folder, Guid.NewGuid() + ".xml");
             xml.Save(file);
             return file;
         }

@@ -30,7 +30,7 @@ namespace GALRIZO.BestiaPlugin.Tests
             {
                 paste.PasteHtmlToEditor(report.ToString(), generator.IsLandscape);
             }
-            return Text(string.Join("\n", Editor.Appended.Select(a => a.Content)));
+            return DocumentText;
         }
 
         [Theory]

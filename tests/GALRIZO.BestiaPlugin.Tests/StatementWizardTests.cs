@@ -62,8 +62,8 @@ namespace GALRIZO.BestiaPlugin.Tests
             repository.SaveBestiaXMLInZipxFile(zipx, Data("sprawozdanie.xml"));
             Editor.LoadZipxFile(zipx);
 
-            Assert.Equal(zipx, Editor.LoadedDocument);
-            Assert.Contains("Custom/uchwalabestia.xml", EditorHost.Entries(zipx));
+            Assert.Equal(zipx, Editor.GetCurrentDocumentPath());
+            Assert.Contains("Custom/uchwalabestia.xml", Entries(zipx));
             var act = Text(Encoding.UTF8.GetString(Editor.GetFile(zipx, "akt.xml")));
             Assert.Contains("Wójta Gminy Przykładowo", act);
             Assert.Contains("2 610 000,00", act);     // income

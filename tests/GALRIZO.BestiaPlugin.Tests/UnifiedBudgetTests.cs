@@ -61,18 +61,20 @@ namespace GALRIZO.BestiaPlugin.Tests
                     Title = "w sprawie zmian w budżecie gminy na rok 2026", LegalActAutor = Editor.GetAuthors().First()
                 }
             };
-            string zipx = Path.Combine(Editor.Folder, "zmiana.zipx");
+            string zipx = Path.Combine(Folder, "zmiana.zipx");
             Editor.CreateDocument(zipx, "uchwala", metric.LegalActMetric.LegalActAutor, metric.LegalActMetric.ActNumber, metric.LegalActMetric.LegalActDate, metric.LegalActMetric.Title);
             Editor.AppendCustomFile(zipx, "UnifiedBudget.xml", result.Source.GetXmlData());
             new UnifiedBudgetReportService().Execute(result, metric, zipx);
             Editor.LoadZipxFile(zipx);
 
-            var files = EditorHost.Entries(zipx);
+            var files = Entries(zipx);
             Assert.Contains("Zalacznik1.lws", files);
             Assert.Contains("Zalacznik2.lws", files);
             Assert.Contains("Content/LegalAct.dat", files);
             Assert.Contains("Custom/UnifiedBudget.xml", files);
             var act = Text(Encoding.UTF8.GetString(Editor.GetFile(zipx, "akt.xml")));
+            Assert.Contains("Na podstawie art. 18 ust. 2 pkt. 4", act);                      // the legal basis of the act's skeleton
+            Assert.Contains("Rada Gminy Przykładowo", act);
             Assert.Contains("Zmniejsza się plan dochodów budżetu o kwotę", act);
             Assert.Contains("-38 000,00 zł", act);
             Assert.Contains("Zmniejsza się plan wydatków budżetu o kwotę", act);

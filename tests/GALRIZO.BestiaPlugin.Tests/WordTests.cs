@@ -16,14 +16,14 @@ namespace GALRIZO.BestiaPlugin.Tests
     /// </summary>
     public class WordTests : PluginTestBase
     {
-        private static string Bin(string file) => Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "bin", file));
+        private static string Bin(string file) => Path.GetFullPath(Path.Combine(TestFolder, "..", "..", "..", "..", "bin", file));
 
         /// <summary>
         /// WordHost with the add-in: presses the buttons, answers the dialogs with Cancel, prints what they say.
         /// </summary>
         private string PressInWord(params string[] buttons)
         {
-            string home = Path.Combine(Editor.Folder, "word");
+            string home = Path.Combine(Folder, "word");
             Directory.CreateDirectory(home);
             var start = new ProcessStartInfo("mono", string.Join(" ", new[] { $"\"{Bin("WordHost.exe")}\"", "--addin", $"\"{Bin("GALRIZO.BestiaPlugin.WordAddIn.dll")}\"", "--answer", "cancel" }
                 .Concat(buttons.SelectMany(b => new[] { "--press", b })).Concat(new[] { "--save", $"\"{Path.Combine(home, "out.docx")}\"" })))

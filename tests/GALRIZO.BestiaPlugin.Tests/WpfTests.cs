@@ -40,7 +40,7 @@ namespace GALRIZO.BestiaPlugin.Tests
         {
             var xml = XElement.Load(Data("wpf.xml"));
             change(xml);
-            string file = Path.Combine(Editor.Folder, Guid.NewGuid() + ".xml");
+            string file = Path.Combine(Folder, Guid.NewGuid() + ".xml");
             xml.Save(file);
             return file;
         }
@@ -63,9 +63,10 @@ namespace GALRIZO.BestiaPlugin.Tests
             repository.SaveBestiaXMLInZipxFile(zipx, Data("wpf.xml"));
             Editor.LoadZipxFile(zipx);
 
-            Assert.Equal(zipx, Editor.LoadedDocument);
+            Assert.Equal(zipx, Editor.GetCurrentDocumentPath());
             Assert.Equal("AttachmentData3.dat", response.GetAttachmentName());
-            Assert.Contains("Content/AttachmentData3.dat", EditorHost.Entries(zipx));
+            Assert.Contains("Content/AttachmentData3.dat", Entries(zipx));
+            Assert.True(Parts(zipx).Single(x => x.FileName == "AttachmentData3.dat").GenerateSimpleXml);     // listed by the editor, completed by the plug-in
             var act = Text(Encoding.UTF8.GetString(Editor.GetFile(zipx, "akt.xml")));
             Assert.Contains("Rady Gminy Przykładowo", act);
             Assert.Contains("Wieloletnia Prognoza Finansowa", act);
@@ -79,12 +80,11 @@ namespace GALRIZO.BestiaPlugin.Tests
             var source = Source(Data("wpf.xml"));
             Assert.Equal(WpfReportType.Since2020, source.DocumentModel.WpfReportType);
             new WpfHtmlRaportPasteService(Editor).GenerateWpfForecast2020AndPasteToLegislator(source.DocumentModel, source.UserOptions);
-            string pasted = string.Join("\n", Editor.Appended.Select(a => a.Content));
-            Assert.Contains("11 772 000,00", Text(pasted));                                  // income of 2029, the last year
-            Assert.Contains("Wykonanie 2023", Text(pasted));                                 // the file asks for past years
+            Assert.Contains("11 772 000,00", DocumentText);                                 // income of 2029, the last year
+            Assert.Contains("Wykonanie 2023", DocumentText);                                 // the file asks for past years
             // the forecast's footnotes join the document's, as the editor reads them
             var footnotes = new Solmeren.Zipx.Package.Properties.FootnotesElements.Footnotes(
-                XElement.Parse(Encoding.UTF8.GetString(Editor.GetFile(Editor.CurrentDocument, "Properties/footnotes.xml")).TrimStart('\uFEFF')));
+                XElement.Parse(Encoding.UTF8.GetString(Editor.GetFile(Editor.GetCurrentDocumentPath(), "Properties/footnotes.xml")).TrimStart('\uFEFF')));
             Assert.Contains(footnotes, f => f.Text.Contains("Zgodnie z art. 227 ustawy"));
         }
 
@@ -93,7 +93,7 @@ namespace GALRIZO.BestiaPlugin.Tests
         {
             var source = Source(Data("wpf.xml"), o => o.WpfForecast.ShowInRaport = false);
             new WpfHtmlRaportPasteService(Editor).GenerateAndInsertToLegislator(source.DocumentModel, source.UserOptions);
-            string pasted = Text(string.Join("\n", Editor.Appended.Select(a => a.Content)));
+            string pasted = DocumentText;
             Assert.Contains("Budowa sali gimnastycznej", pasted);
             Assert.Contains("1 750 000,00", pasted);
         }
@@ -140,7 +140,7 @@ namespace GALRIZO.BestiaPlugin.Tests
                 new XElement("Pozycja", new XAttribute("Symbol", "10.10"), new XElement("Prognoza", new XAttribute("Rok", 2026), "123456.00")))));
             Assert.Equal(WpfReportType.Since2020Covid, source.DocumentModel.WpfReportType);
             new WpfHtmlRaportPasteService(Editor).GenerateWpfForecast2020CovidAndPasteToLegislator(source.DocumentModel, source.UserOptions);
-            Assert.Contains("123 456,00", Text(string.Join("\n", Editor.Appended.Select(a => a.Content))));
+            Assert.Contains("123 456,00", DocumentText);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using CommonShared.Enumerations;
@@ -16,6 +17,7 @@ using Newtonsoft.Json;
 using Solmeren.Common.LegalActXml.Enumerations;
 using Solmeren.Zipx;
 using Solmeren.Zipx.Package.Properties.MarkElements;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
 using VELVENEX.Editor.BrowserPlugin.API.Interfaces;
 using VELVENEX.Editor.Plugins.Core.API;
 using VELVENEX.UI.Forms;
@@ -316,12 +318,30 @@ namespace VELVENEX.UI
 
         public void AppendFile(string zipxFilePath, string filePath)
         {
-            AppendFileAs(zipxFilePath, filePath, Path.GetFileName(filePath));
+            AppendFile(zipxFilePath, filePath, string.Empty);
         }
 
+        /// <summary>
+        /// Puts the file into the package's folder; an attachment's file (a worksheet .lws, an attachment's text
+        /// AttachmentData{n}.dat) gets its entry among the package's parts (Properties\internal.xml), which the plug-ins
+        /// then complete.
+        /// </summary>
         public void AppendFile(string zipxFilePath, string filePath, string internalDirectory)
         {
-            AppendFileAs(zipxFilePath, filePath, Path.Combine(InternalPath(internalDirectory), Path.GetFileName(filePath)).Replace('/', '\\'));
+            string fileName = Path.GetFileName(filePath);
+            WithZipx(zipxFilePath, zipx =>
+            {
+                zipx.Save(Path.Combine(InternalPath(internalDirectory), fileName).Replace('/', '\\'), filePath, true);
+                var text = Regex.Match(fileName, @"^AttachmentData(\d+)\.dat$", RegexOptions.IgnoreCase);
+                bool worksheet = fileName.EndsWith(ZipxFiles.LEGISLATOR_WORKSHEET_EXT, StringComparison.OrdinalIgnoreCase);
+                var relations = zipx.GetConfigFile<InternalRelations>();
+                if ((worksheet || text.Success) && !relations.ExistsByFileName(fileName))
+                {
+                    relations.Add(SuperiorityType.Master, worksheet ? InternalRelationType.AttachmentBinary : InternalRelationType.Attachment,
+                        string.Empty.GenerateId(), fileName, text.Groups[1].Value);
+                    zipx.SaveConfig(relations, true);
+                }
+            });
         }
 
         public void AppendFileAs(string zipxFilePath, string filePath, string internalPath)
@@ -389,17 +409,20 @@ namespace VELVENEX.UI
         }
 
         /// <summary>
-        /// A new package with the mark's data under the package's own id, and the act given or else the mark's skeleton.
+        /// A new package with the editor's default configuration (017: settings, formatting, the parts list, footnotes
+        /// and the rest) and the mark's data, holding the act given or else the mark's skeleton with its legal basis.
         /// </summary>
         private static void CreatePackage(string zipxFilePath, Mark mark, XElement act)
         {
-            using (var zipx = ZipxFileController.Create(zipxFilePath))
+            var zipxConf = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>().GetDefaultSettings();
+            zipxConf.Mark.Status = mark.Status;
+            zipxConf.Mark.FullTitle = mark.FullTitle;
+            using (var zipx = ZipxFileController.Create(zipxConf, zipxFilePath))
             {
-                var packageMark = zipx.GetMark();
-                packageMark.Status = mark.Status;
-                packageMark.FullTitle = mark.FullTitle;
-                zipx.SaveConfig(packageMark, true);
-                zipx.Save(ZipxFiles.XML, act ?? Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.CreateLegalAct(packageMark).XmlDocument, true);
+                if (act != null)
+                {
+                    zipx.Save(ZipxFiles.XML, act, true);
+                }
             }
         }
 
