@@ -5,6 +5,8 @@ using System.Linq;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models.Options;
 using GALRIZO.BestiaPlugin.ReportsWPF.Services;
+using GALRIZO.BestiaPlugin.WordAddIn;
+using GALRIZO.BestiaPlugin.WordAddIn.Services;
 using GALRIZO.BestiaPlugin.WordAddIn.Services.WpfServices;
 using Xunit;
 
@@ -12,7 +14,8 @@ namespace GALRIZO.BestiaPlugin.Tests
 {
     /// <summary>
     /// The Word add-in "Finanse Publiczne" (083): its ribbon pressed in the Word host, and the multi-year forecast's
-    /// reports for Word made behind the add-in's Legislator licence check (which always refuses).
+    /// reports for Word made behind the add-in's Legislator licence check (which always refuses) and put into the
+    /// document of the Word host as the add-in puts them.
     /// </summary>
     public class WordTests : PluginTestBase
     {
@@ -83,7 +86,7 @@ namespace GALRIZO.BestiaPlugin.Tests
         }
 
         [Fact]
-        public void ForecastWizardForWordWritesTheResolutionsParts()
+        public void ForecastWizardForWordWritesTheResolutionsPartsIntoTheDocument()
         {
             var parts = new WpfWordAdinWizardReportService(new ChosenForecast(Data("wpf.xml")), true).GenerateRaportsPartsToFiles();
             Assert.EndsWith(".rtf", parts.First().FullPath);                                       // the resolution's text
@@ -97,6 +100,30 @@ namespace GALRIZO.BestiaPlugin.Tests
             Assert.Contains("10 800 000,00", html);                                              // income of 2026
             Assert.Contains("Przebudowa drogi gminnej w Przykładowie", html);                     // a venture
             Assert.Contains("Załącznik Nr 1", html);                                              // headers in the wizard
+
+            // the parts into the document, as the add-in's wizard in the Word host puts them (RTF and HTML files)
+            var word = new WordHost.HostForm();
+            try
+            {
+                word.LoadAddIn(typeof(ThisAddIn).Assembly.Location);
+                word.OpenDocument(null);
+                var document = new BestiaWordDocumentManager(((ThisAddIn)word.AddIn).Document);
+                document.CreateNewDocumenttIfCurentDocumentHasText();
+                parts.ForEach(document.AddReportToWord);
+                var inWord = word.App.ActiveDocument;
+                string text = inWord.Content.Text.Replace((char)160, (char)32);
+                Assert.Contains("Uchwala sie wieloletnia prognoze", text);
+                Assert.Contains("10 800 000,00", text);
+                Assert.Contains("Przebudowa drogi gminnej w Przykładowie", text);
+                Assert.True(inWord.Tables.Count >= tables.Count);                                  // the HTML tables as tables
+                int index = text.IndexOf("Dochody ogółem X", StringComparison.Ordinal) + "Dochody ogółem ".Length;
+                Assert.Equal(1, inWord.Range(index, index + 1).Font.Superscript);                  // the upper index
+            }
+            finally
+            {
+                word.ShutdownAddIn();
+                word.Dispose();
+            }
         }
 
         [Fact]

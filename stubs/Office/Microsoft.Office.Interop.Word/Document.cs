@@ -87,7 +87,7 @@ namespace Microsoft.Office.Interop.Word
         public Window ActiveWindow => Windows[1];
         public Revisions Revisions => new Revisions();
         public Comments Comments => new Comments();
-        public Hyperlinks Hyperlinks => new Hyperlinks();
+        public Hyperlinks Hyperlinks => new Hyperlinks(Main, 0, Main.Length);
         public Shapes Shapes => new Shapes();
         public Lists Lists => new Lists(Content.ListParagraphs);
         public string WordOpenXML => Docx.ToFlatOpc(Docx.Save(this, null));
@@ -252,8 +252,16 @@ namespace Microsoft.Office.Interop.Word
         internal Document Load(string file)
         {
             var doc = new Document(app);
-            Docx.LoadFile(doc, file);
+            LoadFile(doc, file);
             return doc;
+        }
+
+        /// <summary>A .docx, or an HTML or RTF file as Word converts it.</summary>
+        internal static void LoadFile(Document doc, string file)
+        {
+            string kind = Html.Kind(file);
+            if (kind == "docx") Docx.LoadFile(doc, file);
+            else Html.LoadFile(doc, file, kind == "rtf");
         }
 
         public Document Add(object Template = null, object NewTemplate = null, object DocumentType = null, object Visible = null)
@@ -284,7 +292,7 @@ namespace Microsoft.Office.Interop.Word
             if (open != null) { open.Activate(); return open; }
             if (!File.Exists(file)) throw new FileNotFoundException("Nie można odnaleźć pliku.", file);
             var doc = new Document(app);
-            Docx.LoadFile(doc, file);
+            LoadFile(doc, file);
             doc.path = file;
             doc.Name = System.IO.Path.GetFileName(file);
             doc.ReadOnly = ReadOnly is bool r && r;

@@ -65,11 +65,24 @@ namespace Microsoft.Office.Interop.Word
         readonly Document doc;
         internal Section(Document doc, PageSetup setup) { this.doc = doc; PageSetup = setup; }
         public PageSetup PageSetup { get; set; }
-        public Range Range => doc.Content;
+        /// <summary>The section break ('\f') before the section; none before the first.</summary>
+        internal Anchor Break;
+        /// <summary>From after the section's break to the next section's break, or to the end.</summary>
+        public Range Range
+        {
+            get
+            {
+                int i = doc.Sections.list.IndexOf(this);
+                var next = i >= 0 && i + 1 < doc.Sections.list.Count ? doc.Sections.list[i + 1].Break : null;
+                return new Range(doc.Main, Break?.End ?? 0, next != null ? next.End - 1 : doc.Main.Length);
+            }
+        }
         public int Index => doc.Sections.list.IndexOf(this) + 1;
         public HeadersFooters Headers { get; } = new HeadersFooters();
         public HeadersFooters Footers { get; } = new HeadersFooters();
     }
+
+    internal sealed class SectionBreak : Anchor { }
 
     /// <summary>A document's sections: one over the whole text, more each time a section is added (with its own page setup).</summary>
     public class Sections : IEnumerable
@@ -86,9 +99,12 @@ namespace Microsoft.Office.Interop.Word
         public Section Add(object Range = null, object Start = null)
         {
             var r = Range as Range ?? doc.Content;
-            r.Story.Splice(r.End, r.End, "\f\r");
+            int at = r.End;
+            r.Story.Splice(at, at, "\f\r");
             var last = All[All.Count - 1].PageSetup;
             var s = new Section(doc, new PageSetup { PageWidth = last.PageWidth, PageHeight = last.PageHeight, LeftMargin = last.LeftMargin, RightMargin = last.RightMargin, TopMargin = last.TopMargin, BottomMargin = last.BottomMargin });
+            s.Break = new SectionBreak { Start = at, End = at + 1 };
+            r.Story.Add(s.Break);
             list.Add(s);
             return s;
         }
@@ -385,7 +401,18 @@ namespace Microsoft.Office.Interop.Word
     }
 
     public class Comments : Revisions { }
-    public class Hyperlinks : Revisions { }
+    /// <summary>A link over a stretch of text (read from an inserted HTML or RTF file).</summary>
+    public class Hyperlink : Anchor
+    {
+        public string Address { get; set; }
+        public string SubAddress { get; set; }
+        public Range Range => GetRange();
+        public string TextToDisplay { get => Range.Text; set => Range.Text = value; }
+        /// <summary>Removes the link; its text stays, as in Word.</summary>
+        public void Delete() => Story.Remove(this);
+    }
+
+    public class Hyperlinks : Items<Hyperlink> { internal Hyperlinks(Story s, int a, int b) : base(s.AnchorsIn<Hyperlink>(a, b)) { } }
 
     /// <summary>A copied piece of a story: its text, character and paragraph formatting, and the anchors inside it.</summary>
     internal sealed class Fragment
@@ -453,6 +480,7 @@ namespace Microsoft.Office.Interop.Word
                 case Table t: return new Table { rows = t.rows, columns = t.columns };
                 case InlineShape i: return new InlineShape { Data = i.Data, Type = i.Type, Width = i.Width, Height = i.Height };
                 case OMath m: return new OMath();
+                case Hyperlink h: return new Hyperlink { Address = h.Address, SubAddress = h.SubAddress };
                 default: return null;
             }
         }

@@ -219,7 +219,7 @@ namespace Microsoft.Office.Interop.Word
         public InlineShapes InlineShapes => new InlineShapes(Story, start, end);
         public ShapeRange ShapeRange => new ShapeRange();
         public OMaths OMaths => new OMaths(Story, start, end);
-        public Hyperlinks Hyperlinks => new Hyperlinks();
+        public Hyperlinks Hyperlinks => new Hyperlinks(Story, start, end);
         public Sections Sections => Document.Sections;
         public PageSetup PageSetup { get => Document.PageSetup; set { } }
         public Find Find => new Find(this);
@@ -258,8 +258,13 @@ namespace Microsoft.Office.Interop.Word
         public string WordOpenXML => Docx.ToFlatOpc(Docx.Save(Document, this));
         public string XML => WordOpenXML;
         public void InsertXML(string XML, object Transform = null) => Fragment.Of(Docx.Load(XML, Application)).InsertInto(this);
+        /// <summary>Puts the file's content (a .docx, HTML or RTF file) in place of the range, which then holds it; a
+        /// selection ends after it, as the cursor does in Word.</summary>
         public void InsertFile(string FileName, object Range = null, object ConfirmConversions = null, object Link = null, object Attachment = null)
-            => Fragment.Of(Application.Documents.Load(FileName)).InsertInto(this);
+        {
+            Fragment.Of(Application.Documents.Load(FileName)).InsertInto(this);
+            if (this is Selection) Collapse(WdCollapseDirection.wdCollapseEnd);
+        }
 
         public void ExportFragment(string FileName, WdSaveFormat Format) => Docx.SaveFile(Document, FileName, this);
         public void ImportFragment(string FileName, bool MatchDestination = false) => InsertFile(FileName);

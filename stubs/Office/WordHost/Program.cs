@@ -13,6 +13,7 @@ using System.IO;
 using System.Windows.Forms;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("LegislatorWord.AddIn.Tests")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("GALRIZO.BestiaPlugin.Tests")]
 
 namespace WordHost
 {
