@@ -57,7 +57,7 @@ namespace SBX509Ext
     public enum TSBGeneralName
     {
         gnRFC822Name, gnDNSName, gnDirectoryName, gnEdiPartyName, gnUniformResourceIdentifier, gnIPAddress,
-        gnRegisteredID, gnOtherName, gnUnknown, gnPermanentIdentifier
+        gnRegisteredID, gnOtherName, gnUnknown
     }
 
     public class TElEDIPartyName
