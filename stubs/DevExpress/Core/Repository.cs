@@ -135,7 +135,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public ComboBoxItemCollection Items { get; }
         public int DropDownRows { get => dropDownRows; set { dropDownRows = value; OnPropertiesChanged(); } }
-        public bool Sorted { get; set; }
 
         public event CancelEventHandler QueryPopUp;
 

@@ -317,7 +317,6 @@ namespace Microsoft.Office.Interop.Word
         public string Command { get; internal set; }
         public WdKeyCategory KeyCategory { get; internal set; }
         public void Clear() => Owner.list.Remove(this);
-        public void Disable() => Owner.list.Remove(this);
     }
 
     public class KeyBindings : IEnumerable

@@ -19,7 +19,6 @@ namespace Microsoft.Office.Interop.Word
         public bool BuiltIn { get; internal set; }
         public int Priority { get; set; } = 99;
         public bool Visibility { get; set; }
-        public bool QuickStyle { get; set; }
         public bool Locked { get; set; }
         public bool NoSpaceBetweenParagraphsOfSameStyle { get; set; }
         public string Description => NameLocal;

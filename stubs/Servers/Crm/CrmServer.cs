@@ -33,8 +33,6 @@ namespace Solmeren.StandIns.Crm
         /// </summary>
         public string Url => http.BaseUrl;
 
-        public IReadOnlyList<JObject> Tickets => tickets;
-
         public void AddProject(string name)
         {
             lock (sync)
