@@ -22,15 +22,22 @@ namespace Solmeren.Zipx.Tests
 {
     /// <summary>
     /// A signing certificate made as a .pfx file and installed in the user's personal store, the
-    /// way a signer installs one, and the local time-stamp server; removed when the tests end.
+    /// way a signer installs one, and the local time-stamp server on a free port; the user is a Mono
+    /// profile of the tests' own (a temporary XDG_CONFIG_HOME and XDG_DATA_HOME), removed when they end.
     /// </summary>
     public sealed class SignerFixture : IDisposable
     {
         public X509Certificate2 Certificate { get; }
         public TimestampServer.TimestampServer Server { get; }
 
+        private readonly string profile = Path.Combine(Path.GetTempPath(), "signer-tests-" + Guid.NewGuid().ToString("N"));
+
         public SignerFixture()
         {
+            Directory.CreateDirectory(profile);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", profile);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", profile);
+
             var keys = new RsaKeyPairGenerator();
             keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
             AsymmetricCipherKeyPair pair = keys.GenerateKeyPair();
@@ -60,7 +67,10 @@ namespace Solmeren.Zipx.Tests
             Certificate = new X509Certificate2(certificate.GetEncoded());
             Trust(Certificate.RawData);
 
-            Server = new TimestampServer.TimestampServer(38000 + new Random().Next(1000));
+            var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            port.Start();
+            Server = new TimestampServer.TimestampServer(((System.Net.IPEndPoint)port.LocalEndpoint).Port);
+            port.Stop();
             Server.Start();
             Trust(Server.Certificate.GetEncoded());
         }
@@ -78,10 +88,7 @@ namespace Solmeren.Zipx.Tests
             var file = ZipxPackageTests.NewPath("zaufany.cer");
             File.WriteAllBytes(file, certificate);
             Certmgr("-add -c Trust", file);
-            trusted.Add(new X509Certificate2(certificate));
         }
-
-        private readonly System.Collections.Generic.List<X509Certificate2> trusted = new System.Collections.Generic.List<X509Certificate2>();
 
         public SignSettings Settings(XadesType form)
         {
@@ -98,14 +105,7 @@ namespace Solmeren.Zipx.Tests
         public void Dispose()
         {
             Server.Dispose();
-            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
-            store.Open(OpenFlags.ReadWrite);
-            store.Remove(Certificate);
-            store.Close();
-            var root = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
-            root.Open(OpenFlags.ReadWrite);
-            trusted.ForEach(root.Remove);
-            root.Close();
+            Directory.Delete(profile, true);
         }
     }
 

@@ -4,10 +4,8 @@ namespace Solmeren.WindowsForms.Splash.Common.Icons
 {
     public enum SysImageListSize
     {
-        smallIcons = 16,
         largeIcons = 32,
-        extraLargeIcons = 48,
-        jumbo = 256
+        extraLargeIcons = 48
     }
 
     /// <summary>
