@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Legislator.DependencyInjection;
-using VELVENEX.Editor.Plugins.Managment;
 using VELVENEX.UI.CommandLine;
 using VELVENEX.UI.CommandLine.Model;
 using VELVENEX.UI.Forms;
@@ -22,8 +21,8 @@ namespace VELVENEX.UI
         private static bool m_Registered;
 
         /// <summary>
-        /// Registers the classes of the assemblies the editor loads in the container (each assembly's own registrar) and
-        /// the editor's plug-in host; a second call does nothing.
+        /// Registers the classes of the assemblies the editor loads in the container (each assembly's own registrar); a
+        /// second call does nothing.
         /// </summary>
         public static void RegisterControllers()
         {
@@ -39,7 +38,6 @@ namespace VELVENEX.UI
             Legislator.BackstageViewControls.Program.Main();
             Legislator.ePUAP.UI.Ioc.Program.Main();
             VELVENEX.Editor.Process.Program.Main();
-            DependencyInjectionController.Instance.Register<IPluginManagerControllerSingleton, PluginManagerControllerSingleton>(true);
             DependencyInjectionController.Instance.Register<Legislator.BackstageViewControls.LegislatorBackstageView>();
         }
 

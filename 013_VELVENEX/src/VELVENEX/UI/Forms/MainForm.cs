@@ -130,27 +130,12 @@ namespace VELVENEX.UI.Forms
                 foreach (var action in actions)
                 {
                     var info = new PluginActionInfo { Action = action, PluginInfo = plugin };
-                    var item = AddButton(m_PluginsPage, plugin.Plugin.PluginName, action.Caption, (s, e) => ExecutePluginAction(info));
+                    var item = AddButton(m_PluginsPage, plugin.Plugin.PluginName, action.Caption, (s, e) => PluginManagerController.ExecuteAction(info));
                     item.Description = action.Description;
                     item.Glyph = action.Icon16;
                     item.LargeGlyph = action.Icon32;
                     item.Enabled = action.Enabled;
                 }
-            }
-        }
-
-        /// <summary>
-        /// Runs a plug-in's action; what it throws is shown, not passed on.
-        /// </summary>
-        public void ExecutePluginAction(PluginActionInfo info)
-        {
-            try
-            {
-                PluginManagerController.ExecuteAction(info);
-            }
-            catch (Exception ex)
-            {
-                MessageBoxController.ShowException(ex);
             }
         }
 

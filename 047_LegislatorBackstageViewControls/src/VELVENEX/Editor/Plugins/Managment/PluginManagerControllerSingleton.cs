@@ -26,9 +26,9 @@ namespace VELVENEX.Editor.Plugins.Managment
         public IMessageBoxControllerSingleton MessageBoxController { get; }
 
         /// <summary>
-        /// The Plugins folder beside the program; its subfolders are searched too.
+        /// The Plugins folder beside the program's assemblies; its subfolders are searched too.
         /// </summary>
-        public string PluginsDirectory => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, PLUGINS_DIRECTORY);
+        public string PluginsDirectory => Path.Combine(Path.GetDirectoryName(typeof(PluginManagerControllerSingleton).Assembly.Location), PLUGINS_DIRECTORY);
 
         /// <summary>
         /// The plug-ins, loaded on the first call; later calls give the same objects.
