@@ -21,21 +21,19 @@ namespace Legislator.Security.Models
     /// edition.
     /// </summary>
     [Description("Wersja Proces")]
-    [Category(@"Ta opcja będzie dostępna, jeżeli zostanie wprowadzony klucz do <b>wersji Proces</b> !<br><br>" + 
-      @"Jeżeli jeszcze nie posiadasz klucza do wersji Proces, to skontaktuj się z naszym biurem obsługi klienta, lub odwiedź naszą stronę internetową www.cyvera.example.<br>")]
+    [Category(LicenseTypeTexts.PROCES)]
     PROCES,
     [Description("Wersja Premium")]
-    [Category(@"Ta opcja będzie dostępna, jeżeli zostanie wprowadzony klucz do <b>wersji Premium</b> !<br><br>" + 
-      @"Jeżeli jeszcze nie posiadasz klucza do wersji Premium, to skontaktuj się z naszym biurem obsługi klienta, lub odwiedź naszą stronę internetową www.cyvera.example.<br>")]
+    [Category(LicenseTypeTexts.PREMIUM)]
     PREMIUM,
     [Description("Wersja PSeAP")]
     [Category(@"Wersja PSeAP nie zezwala na autonomiczne uruchomienie programu Legislator.")]
     PSeAP,
     [Description("Legislator Magic")]
-    [Category(@"Ta opcja będzie dostępna, jeżeli zostanie wprowadzony klucz do Legislator Magic.")]
+    [Category(LicenseTypeTexts.MAGIC)]
     MAGIC,
     [Description("Legislator Demo")]
-    [Category(@"Ta opcja nie jest dostępna w wersji demonstracyjnej.")]
+    [Category(LicenseTypeTexts.DEMO)]
     DEMO,
     [Description("Elektroniczne Dzienniki Urzędowe")]
     EDU,
@@ -83,7 +81,7 @@ namespace Legislator.Security.Models
   }
 
   /// <summary>
-  /// The Category texts of the editions, for the second names of LicenseType.
+  /// The Category texts of the editions, which their second names in LicenseType carry too.
   /// </summary>
   internal static class LicenseTypeTexts
   {
