@@ -102,7 +102,7 @@ namespace VELVENEX.UI
         }
 
         /// <summary>
-        /// The acts similar to the act's unit, as the package's external relations name them.
+        /// The act, its unit and the similar act's unit that the caller found, shown as their texts.
         /// </summary>
         public void ShowSimilarLegalActsDialog(SolmerenLegalBasisAct act, SolmerenLegalBasisUnit unit, SolmerenSimilarLegalActUnit similarLegalActUnit)
         {

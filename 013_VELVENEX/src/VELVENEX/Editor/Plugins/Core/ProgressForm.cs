@@ -27,12 +27,9 @@ namespace VELVENEX.Editor.Plugins.Core
             m_Label.Text = text;
         }
 
-        /// <summary>
-        /// Percentages outside 0-100 are held at the nearest end.
-        /// </summary>
         public void SetProgress(int percentage)
         {
-            m_ProgressBar.Value = percentage < 0 ? 0 : percentage > 100 ? 100 : percentage;
+            m_ProgressBar.Value = percentage;
         }
     }
 }
