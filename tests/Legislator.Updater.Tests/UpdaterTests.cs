@@ -9,7 +9,8 @@ namespace Legislator.Updater.Tests
     /// <summary>
     /// Legislator.exe run as a user runs it (UpdaterRun): the update check against the update file server's stand-in,
     /// the download, the key verifier's answer, the install into the program's folder with InstallLog.xml, and the start
-    /// of the editor (VELVENEX.UI.exe is not in the suite yet: LegislatorStarter then shows its own error).
+    /// of the editor (the install folders here hold no VELVENEX.UI.exe that runs: LegislatorStarter then shows its own
+    /// error).
     /// </summary>
     [Collection("Updater")]
     public class UpdaterTests
@@ -46,7 +47,10 @@ namespace Legislator.Updater.Tests
         {
             using (var run = new UpdaterRun())
             {
-                run.PointAt("http://localhost:1/update.xml");
+                var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                closed.Start();
+                run.PointAt("http://localhost:" + ((System.Net.IPEndPoint)closed.LocalEndpoint).Port + "/update.xml");
+                closed.Stop();
 
                 run.Run(EditorMissing);
 

@@ -15,7 +15,9 @@ namespace VELVENEX.UI.Tests
 {
     /// <summary>
     /// A signer's certificate made as a .pfx and installed with its key in the user's personal store, as a signer
-    /// installs one (Mono's certmgr), its own root trusted; both are removed when the test run ends.
+    /// installs one (Mono's certmgr), its own root trusted; both are removed when the test run ends, with the private key
+    /// that certmgr keeps in Mono's key pairs. The editor finds it by its serial number, so the certificates of test runs
+    /// beside it do not stand in.
     /// </summary>
     public static class Signer
     {
@@ -58,6 +60,13 @@ namespace VELVENEX.UI.Tests
                     store.Remove(installed);
                     store.Close();
                 }
+                string modulus = Convert.ToBase64String(((System.Security.Cryptography.RSA)installed.PublicKey.Key).ExportParameters(false).Modulus);
+                string keyPairs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "keypairs");
+                foreach (string file in Directory.Exists(keyPairs) ? Directory.GetFiles(keyPairs) : new string[0])
+                {
+                    if (File.ReadAllText(file).Contains(modulus)) File.Delete(file);
+                }
+                Directory.Delete(folder, true);
             };
             return installed;
         }
