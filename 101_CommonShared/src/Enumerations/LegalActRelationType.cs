@@ -402,21 +402,21 @@ namespace CommonShared.Enumerations
 		[Description("Opinia")]
 		[RelationKind(LegalActRelationKind.Basic)]
 		PositiveOpinion = 42,
-        /// <summary>
-        /// Relations that the zipx external links and similar-act decisions use.
-        /// </summary>
-        [Description("Tekst jednolity")]
-        ConsolidationOfAct = 100,
-        [Description("Nowelizacja")]
-        Amendment = 101,
-        [Description("Zmieniony")]
-        Amended = 102,
-        [Description("Wybrany")]
-        WasElectedAs = 103,
-        [Description("Odwołany")]
-        Dismissed = 104,
-        [Description("Wydany")]
-        Issued = 105
-    }
+		/// <summary>
+		/// Relations that the zipx external links and similar-act decisions use.
+		/// </summary>
+		[Description("Tekst jednolity")]
+		ConsolidationOfAct = 100,
+		[Description("Nowelizacja")]
+		Amendment = 101,
+		[Description("Zmieniony")]
+		Amended = 102,
+		[Description("Wybrany")]
+		WasElectedAs = 103,
+		[Description("Odwołany")]
+		Dismissed = 104,
+		[Description("Wydany")]
+		Issued = 105
+	}
 
 }
