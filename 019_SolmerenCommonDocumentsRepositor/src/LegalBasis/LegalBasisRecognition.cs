@@ -1781,7 +1781,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
         #endregion Following methods - only for basis with derogations
 
         /// <summary>
-        /// Metoda rozpoznaje rodzaj akt wewnętrzny (uchwałę lub zarządzenie). Dla ustawy, kpa, ksh ... prawa karty itd, przypisuje typ ustawy. Jeżeli rodzaju nie będzie można określić zostanie przypisany typ nieokreślony Unknown, używając regexpresji określonych w klasie BasisText, pobiera tekst podstawy prawnej (np.na podstawie art. 8 pkt 1. ustawy...), na jego podstawie pobiera podjednostki i tekst tutułu tj. odwołania do aktu wewnętrznego. Z obowiązującymi zmianami.
+        /// Metoda rozpoznaje rodzaj akt wewnętrzny (uchwałę lub zarządzenie). Dla ustawy, kpa, ksh ... prawa karty itd, przypisuje typ ustawy. Jeżeli rodzaju nie będzie można określić zostanie przypisany typ nieokreślony none, używając regexpresji określonych w klasie BasisText, pobiera tekst podstawy prawnej (np.na podstawie art. 8 pkt 1. ustawy...), na jego podstawie pobiera podjednostki i tekst tutułu tj. odwołania do aktu wewnętrznego. Z obowiązującymi zmianami.
         /// </summary>
         /// 
         /// <param name="basisText">Tekst zawierający podstawę prawną</param>
@@ -1821,7 +1821,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
             }
             else
             {
-                // Only a "regulamin" reference (Regulations) counts as internal in this branch.
+                // Only a "regulamin" reference (regulamin) counts as internal in this branch.
                 basis.IsInternal = basis.Type == LegalActType.regulamin;
 
                 //Naprawa tytułu i przypisanie grupy "TITLE"
@@ -1968,8 +1968,8 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                 date = GetGroupValue(groupTitleMatch.Groups, "DATE");
                 if (date.IsNotNullOrEmpty())
                 {
-                    documentDate = GetDateByString(date);
-                    // GetDateByPolishMonthName signals failure with DateTime.MinValue. The numeric
+                    documentDate = CommonShared.Extensions.DateTimeExtensions.FromDateName(date);
+                    // FromDateName signals failure with DateTime.MinValue. The numeric
                     // day-first/day-last parser is then tried, e.g. "14.10.2010".
                     if (documentDate.IsNotNull() && documentDate == DateTime.MinValue)
                     {
@@ -2045,7 +2045,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
         }
 
         /// <summary>
-        /// Metoda rozpoznaje rodzaj akt wewnętrzny (uchwałę lub zarządzenie). Dla ustawy, kpa, ksh ... prawa karty itd, przypisuje typ ustawy. Jeżeli rodzaju nie będzie można określić zostanie przypisany typ nieokreślony Unknown, używając regexpresji określonych w klasie BasisText, pobiera tekst podstawy prawnej (np.na podstawie art. 8 pkt 1. ustawy...), na jego podstawie pobiera podjednostki i tekst tutułu tj. odwołania do aktu wewnętrznego.
+        /// Metoda rozpoznaje rodzaj akt wewnętrzny (uchwałę lub zarządzenie). Dla ustawy, kpa, ksh ... prawa karty itd, przypisuje typ ustawy. Jeżeli rodzaju nie będzie można określić zostanie przypisany typ nieokreślony none, używając regexpresji określonych w klasie BasisText, pobiera tekst podstawy prawnej (np.na podstawie art. 8 pkt 1. ustawy...), na jego podstawie pobiera podjednostki i tekst tutułu tj. odwołania do aktu wewnętrznego.
         /// </summary>
         /// 
         /// <param name="basisText">Tekst zawierający podstawę prawną</param>
@@ -2207,7 +2207,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
         /// <param name="typeText">Wyrażenie typu aktu (ustawa, rozporządzenia itp.)</param>
         private LegalActType GetLegalActType(string typeText)
         {
-            // Order matters. "ustaw" is checked first, so "ustawy ... kodeks" becomes Law.
+            // Order matters. "ustaw" is checked first, so "ustawy ... kodeks" becomes ustawa.
             // "uchwal"/"uchwał" is checked before "zarządz", because a resolution title can
             // contain "zarządu".
             typeText = typeText.ToLower();
@@ -2259,7 +2259,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
             {
                 return LegalActType.konstytucja;
             }
-            // An empty or unrecognised type text gives Unknown.
+            // An empty or unrecognised type text gives none.
             return LegalActType.none;
         }
 
@@ -2525,7 +2525,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                             List<ILegalBasisActUnit> subUnits = new List<ILegalBasisActUnit>();
                             // If the next level down finds nothing, deeper levels are tried in
                             // turn. This lets "art. 5 pkt 2" skip the missing "ust." level. The
-                            // search stops at Unknown, after Tiret.
+                            // search stops at None, after Dash.
                             while (childUnitType != LegalActUnitType.None && subUnits.Count == 0)
                             {
                                 // The recursive call adds its units to lastUnit.Units itself
@@ -2564,8 +2564,8 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
         }
 
         /// <summary>
-        /// Article and Paragraph both go down to SubArticle (ust.). After that the chain is Piont,
-        /// Litera, Tiret, and then Unknown ends the descent.
+        /// Article and Paragraph both go down to SubParagraph (ust.). After that the chain is Point,
+        /// Letter, Dash, and then None ends the descent.
         /// </summary>
         private LegalActUnitType GetChildUnitType(LegalActUnitType unitType)
         {
@@ -2589,7 +2589,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
         }
 
         /// <summary>
-        /// A type outside the chain gives null. Callers must pass only Article through Tiret.
+        /// A type outside the chain gives null. Callers must pass only Article through Dash.
         /// </summary>
         private string GetRegExOfUnitsType(LegalActUnitType unitType)
         {

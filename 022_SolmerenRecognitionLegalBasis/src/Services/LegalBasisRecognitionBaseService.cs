@@ -38,7 +38,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
 
         /// <summary>
         /// Reads the relation from the phrase at the end of the text before a basis. Text ending in
-        /// "w brzmieniu nadanym przez" gives Modification.
+        /// "w brzmieniu nadanym przez" gives InWordingGivenBy.
         /// </summary>
         protected LegalBasisRelationKind CheckHasRelation(string text, LegalBasisRelationKind relationKind)
         {
@@ -56,7 +56,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
             match = regex.Match(newText);
             if (match.Success) { return LegalBasisRelationKind.ChangedBy; }
             // A bare "i", "oraz", comma or semicolon continues the previous relation, but only for
-            // Derogation and Using; any other previous kind gives Undefined.
+            // ChangedBy and InConnectionWith; any other previous kind gives None.
             if (relationKind == LegalBasisRelationKind.ChangedBy)
             {
                 regex = new Regex(@"(((^|\s)(i|oraz))|,|;)\s*$", regOptions);

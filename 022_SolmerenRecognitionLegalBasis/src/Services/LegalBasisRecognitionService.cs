@@ -545,7 +545,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
         private string SetDateAndLegislativeBodyAndCutText(string text, ILegalBasisAct legalBasisAct)
         {
             var regex = new Regex(LegalActInfoPatterns.dataAktu, regOptions);
-            // The pattern is chosen in order of precedence. A Monitor Polski journal (MonPol)
+            // The pattern is chosen in order of precedence. A Monitor Polski journal (MP)
             // overrides the type-based choice, because its text uses the combined body, number,
             // date and title layout.
             if (legalBasisAct.Type == LegalActType.rozporzadzenie || legalBasisAct.Type == LegalActType.komunikat)
@@ -582,7 +582,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
                 legalBasisAct.LegalBasisInfo.LegislativeBodyName = legislativeBody.Trim();
                 legalBasisAct.LegalBasisInfo.DocumentNumber = documentNumber;
 
-                // For MonPol only, the text from TITLE onward is kept. For other journals, the
+                // For MP only, the text from TITLE onward is kept. For other journals, the
                 // matched date/body text is removed and whatever surrounds it stays.
                 if (legalBasisAct.Journal.IsNotNull() && legalBasisAct.Journal.Type == JournalType.MP)
                 {
@@ -708,7 +708,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
         private string GetTextWithLegalBasisWithoutRegulations(ref string text, LegalActType previousLegalActType, LegalBasisRelationKind relationKind, bool isRecursiveCall = false)
         {
             // A bare ablative keyword marks a relation only when the caller already carries
-            // ChangedBy or InRelationTo. These flags record that, because such a match has no
+            // ChangedBy or InConnectionWith. These flags record that, because such a match has no
             // relation group of its own.
             var isChangedBy = false;
             var isInRelationTo = false;

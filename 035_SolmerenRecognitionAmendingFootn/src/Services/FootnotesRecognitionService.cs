@@ -413,7 +413,7 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
                     var unitsText = regulationText.Substring(0, unitStatusMatch.Index);
                     var status = GetLegalActUnitStatus(unitStatusMatch.Value);
 
-                    // For a Designation phrase, the phrase itself is added back to the units text.
+                    // For a NewDesignation phrase, the phrase itself is added back to the units text.
                     // This lets GetCorrectListOfUnits find the "oznaczony jako" wording and keep
                     // it as AdditionalInfo.
                     if(status == LegalActUnitStatus.NewDesignation)
@@ -462,9 +462,9 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
                 }
 
                 // AdditionalInfo overrides the status found from the phrases. A bare "oznaczenie"
-                // becomes DesignationChanged unless the unit was repealed. The
+                // becomes ChangeDesignation unless the unit was repealed. The
                 // introductory-sentence wordings, with or without the Polish "ę", become
-                // InitialSentence. Any "oznaczon... jako" wording becomes Designation.
+                // ChangeIntroduction. Any "oznaczon... jako" wording becomes NewDesignation.
                 foreach (var regulation in regulations)
                 {
                     if (regulation.AdditionalInfo == "oznaczenie" && regulation.AmendmentStatus != LegalActUnitStatus.Annuled)
@@ -788,8 +788,8 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
 
         /// <summary>
         /// Order matters because the first pattern that matches wins. For example, a phrase that
-        /// contains both "zmieniony" and "w brzmieniu" returns AlteredVersion. Text that matches
-        /// none of the patterns returns NotDefined.
+        /// contains both "zmieniony" and "w brzmieniu" returns ChangeContent. Text that matches
+        /// none of the patterns returns Empty.
         /// </summary>
         private LegalActUnitStatus GetLegalActUnitStatus(string v)
         {
@@ -833,7 +833,7 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
 
         /// <summary>
         /// Names of codes and similar acts, such as "kodeks", "kpa", "prawa", "karty" and "ksh",
-        /// are treated as statutes (Ustawa) before the attribute lookup. The checks are
+        /// are treated as statutes (ustawa) before the attribute lookup. The checks are
         /// case-sensitive substring tests.
         /// </summary>
         private LegalActType GetActTypeByString(string v)

@@ -52,7 +52,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
             try
             {
                 // A value that parses as an integer is taken as an OLE Automation day number; -1
-                // from FastToInt means not numeric.
+                // from FastToInteger means not numeric.
                 var dateAsNumber = date.FastToInteger();
                 if ( dateAsNumber != -1)
                 {

@@ -127,7 +127,7 @@ namespace Solmeren.Recognition.Services.Services
                 journalWithText = _journalParser.GetJournalWithText(legalActTitle, 0);
 
                 // Journal data is copied only when a journal and its recognized text are both
-                // present. Missing type, year or position become Unknown or 0.
+                // present. Missing type, year or position become None or 0.
                 if (journalWithText.IsNotNull() && journalWithText.RecognizedText.IsNotNullOrEmpty() && journalWithText.Journal.IsNotNull())
                 {
                     legalActTitleRecognitionModel.JournalType = journalWithText.Journal.Type ?? JournalType.None;

@@ -266,12 +266,13 @@ namespace System
         }
 
         /// <summary>
-        /// Liczba z tekstu złożonego z cyfr; tekst, który nie jest liczbą, daje 0.
+        /// Liczba z tekstu złożonego z cyfr; tekst, który nie jest liczbą, daje -1 (tak sprawdzają wynik
+        /// wywołujący, np. 059 DateParser i 091 EntryIntoForceRecognitionService).
         /// </summary>
         public static int FastToInteger(this string text)
         {
             int value;
-            return int.TryParse(text?.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
+            return int.TryParse(text?.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : -1;
         }
 
         /// <summary>

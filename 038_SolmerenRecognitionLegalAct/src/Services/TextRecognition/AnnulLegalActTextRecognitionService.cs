@@ -68,7 +68,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
 
 		/// <summary>
 		/// Asks only for the Metric element. Judgments still return the court composition, since
-		/// that block is gated on Metric or Content.
+		/// that block is gated on Metric or ActContent.
 		/// </summary>
 		public LegalActRecognitionModel RecognizeAnnulLegalActMetric(string text)
 		{
@@ -148,7 +148,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
 
 		private void SetJudgmentRecognizedElements(Match matchLegalAct, List<ElementRecognitionModel> recognizedElements, List<LegalActElementType> elementsToGet)
 		{
-            // Content in the request list selects the reasons and also the composition, subject
+            // ActContent in the request list selects the reasons and also the composition, subject
             // matter and conclusion blocks of a judgment.
             var isNullOrContainsMetric = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.Metric);
 			var isNullOrContainsSubjectMatter = elementsToGet.IsNull() || elementsToGet.Contains(LegalActElementType.JudgmentSubjectMatter);
@@ -164,7 +164,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
 				recognizedElement.RecognizedElements = _annulLegalActMetricTextRecognitionService.FindElementsInJudgmentMetric(metric.Value, metric.Index);
 				recognizedElements.Add(recognizedElement);
 			}
-            // The court composition is returned when Metric or Content is requested, not under an
+            // The court composition is returned when Metric or ActContent is requested, not under an
             // element type of its own.
             if (isNullOrContainsMetric || isNullOrContainsReason)
             {

@@ -337,8 +337,8 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                             return GetUnitPaternsWithRegextBeetween(elementType, regexPattern);
                         }
 
-                        // GROUPED_UNIT exists only in the patterns built for ARTICLE and
-                        // PARAGRAPH, so it is checked only for those types.
+                        // GROUPED_UNIT exists only in the patterns built for Article and
+                        // Paragraph, so it is checked only for those types.
                         var markGroup = GetGroup(match.Groups, "GROUPED_UNIT");
 
                         if (elementType == LegalActElementType.Article || elementType == LegalActElementType.Paragraph)
@@ -565,7 +565,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         private bool SecondUnitValueIsAfterFirstUnit(string secondValueGroupValue, string firstUnitGroupValue, Match rMatch)
         {
             // Splits a value into its leading number and letters. "12b" gives 12 and "b", and a
-            // value without digits gives 0.
+            // value without digits gives -1.
             var unitValue = Regex.Match(firstUnitGroupValue, $"[0-9]+").Value.FastToInteger();
             var unitText = Regex.Match(firstUnitGroupValue, $"[a-z]+").Value;
 
@@ -631,7 +631,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         }
 
         /// <summary>
-        /// The unit pattern used to find the last unit heading of the given type. SINGLE_LINE uses
+        /// The unit pattern used to find the last unit heading of the given type. Dash uses
         /// a leading dash, and other types leave the value empty.
         /// </summary>
         private string GetCheckPreviousLineUnitPattern(LegalActElementType elementType)
@@ -876,8 +876,8 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                 elementName = $@"pkt";
             }
 
-            // LETTER is checked outside the else-if chain. This does not matter, because no
-            // earlier branch handles LETTER.
+            // Letter is checked outside the else-if chain. This does not matter, because no
+            // earlier branch handles Letter.
             if (elementType == LegalActElementType.Letter)
             {
                 elementName = $@"lit\.";

@@ -17,7 +17,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
     /// Splits the body of a legal act into a tree of ElementRecognitionModel. Each StartIndex and
     /// EndIndex is absolute: the index argument passed around is the offset of the current
     /// substring within the whole text, and every position found locally is shifted by it.
-    /// Unmatched text becomes UnrecognizedText elements instead of being dropped.
+    /// Unmatched text becomes Unrecognized elements instead of being dropped.
     /// </summary>
     public class LegalActContentTextRecognitionService : LegalActBaseTextRecognitionService, ILegalActContentTextRecognitionService
     {
@@ -177,7 +177,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
 
             if (actContentAfter.StartsWith("\n"))
             {
-                // Runs of blank lines are turned into one empty UnrecognizedText element per
+                // Runs of blank lines are turned into one empty Unrecognized element per
                 // newline, each at its own absolute position. For example, three newlines at index
                 // 50 give elements at 50, 51 and 52.
                 Regex regex = new Regex(@"^\n+", regOptionsWithSingleLine);
@@ -964,7 +964,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
         }
 
         /// <summary>
-        /// Adds the Number element and, when present, an Introduction or child paragraphs to
+        /// Adds the UnitValue element and, when present, a UnitIntroduction or child paragraphs to
         /// results. It returns the local index where the introduction starts after any adjustment,
         /// and callers use this to find the line that follows it.
         /// </summary>

@@ -754,7 +754,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
     }
 
     /// <summary>
-    /// Keeps only the introduction of the cited unit and marks it as changed info. Info citations
+    /// Keeps only the introduction of the cited unit and marks it as changed info. Unrecognized citations
     /// and citations without an introduction are left unchanged.
     /// </summary>
     private void SetCitationForIntroduction(ChangeRegulationRecognitionModel model)

@@ -82,7 +82,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
         /// <summary>
         /// Turns a recognised type into a date, using the publication date or the act date as the
         /// base. It returns null when the base date that type needs is missing, and for types not
-        /// handled here, such as OtherAfterBindingForce and DependsOfOtherDocumentAnnouncement.
+        /// handled here, such as AfterActEntryIntoForceDate and DependsOfOtherDocumentDayOfAnnouncement.
         /// </summary>
         public DateTime? CalculateEntryIntoForceDate(EntryIntoForceRecognitionBaseModel entryIntoForce, DateTime? publishDate, DateTime? actDate)
         {
@@ -122,7 +122,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
                 return actDate;
             }
 
-            // For Other, the number of days or months is read again from the original clause
+            // For AfterActPublishDate, the number of days or months is read again from the original clause
             // wording rather than from the stored rule.
             if (entryIntoForce.EntryIntoForceType == EntryIntoForceType.AfterActPublishDate && publishDate.HasValue)
             {
@@ -494,7 +494,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
         }
 
         /// <summary>
-        /// Reads the delay of an Other clause, trying day counts first, then a single month, then a
+        /// Reads the delay of an AfterActPublishDate clause, trying day counts first, then a single month, then a
         /// count of months. The first pattern that matches decides the result, even when its value
         /// gives null.
         /// </summary>
@@ -735,7 +735,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
             {
                 var entryIntoForceTypeGroup = GetGroup(match.Groups, "ENTRY_INTO_FORCE_TYPE");
 
-                // The raw type wording is kept because the Other and month-based calculations read
+                // The raw type wording is kept because the AfterActPublishDate and month-based calculations read
                 // it again later.
                 recognizeModel.EntryIntoForceAdditionalText = entryIntoForceTypeGroup.Value;
                 SetEntryIntoForceType(recognizeModel, entryIntoForceTypeGroup.Value);
