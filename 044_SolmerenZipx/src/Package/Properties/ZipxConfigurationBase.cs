@@ -16,9 +16,7 @@ namespace Solmeren.Zipx.Package.Properties
     /// 
     /// </summary>
     public class ZipxConfigurationBase : IZipxConfiguration
-    {
-        private const string METADATA_ID_NODE = "typidentyfikatora";
-     /// <summary>
+    {     /// <summary>
         /// 
         /// </summary>
         public Mark Mark { get; set; }
@@ -169,6 +167,8 @@ namespace Solmeren.Zipx.Package.Properties
                 return this.LoadConfigurationFromZipx(zipx);
             }
         }
+
+        private const string METADATA_ID_NODE = "typidentyfikatora";
 
         /// <summary>
         /// Reads every configuration part that the package holds; a part it lacks keeps the value
