@@ -1,8 +1,10 @@
 // Stand-in for the ezd system's file web API that the browser host (013) uploads documents to and downloads them from:
 // form posts (file_id, file_mime, file_name, file_content in Base64, file_hash SHA-256 in Base64) with the token in the
 // header the server names (EZDTOKEN unless told otherwise), over HTTP on this machine. POST <base>/upload keeps the file
-// under <folder>/<file_id>/; POST <base>/download answers it as {"data": {...}}. A call without the token is refused.
+// under <folder>/<file_id>/; POST <base>/download answers it as {"data": {...}}, with the type it was sent with (else
+// the one its name gives). A call without the token is refused.
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
@@ -17,6 +19,7 @@ namespace Solmeren.StandIns.Ezd
     {
         private readonly SmallHttpServer http;
         private readonly object sync = new object();
+        private readonly Dictionary<string, string> mimes = new Dictionary<string, string>();
 
         public EzdServer(int port, string folder, string tokenHeader = "EZDTOKEN")
         {
@@ -64,6 +67,7 @@ namespace Solmeren.StandIns.Ezd
                         Directory.Delete(dir, true);
                     Directory.CreateDirectory(dir);
                     File.WriteAllBytes(Path.Combine(dir, Path.GetFileName(form["file_name"] ?? fileId)), content);
+                    mimes[fileId] = form["file_mime"];
                     return HttpResponseData.Text(200, "application/json", "{\"status\":\"ok\"}");
                 }
                 if (request.Path.EndsWith("/download"))
@@ -72,7 +76,7 @@ namespace Solmeren.StandIns.Ezd
                     if (path == null)
                         return HttpResponseData.Text(404, "application/json", "{\"error\":\"file_id\"}");
                     byte[] content = File.ReadAllBytes(path);
-                    var data = new { file_name = Path.GetFileName(path), file_mime = "application/zip", file_content = Convert.ToBase64String(content), file_hash = Hash(content), file_size = content.Length };
+                    var data = new { file_name = Path.GetFileName(path), file_mime = mimes.TryGetValue(fileId, out string mime) ? mime : MimeMapping.GetMimeMapping(path), file_content = Convert.ToBase64String(content), file_hash = Hash(content), file_size = content.Length };
                     return HttpResponseData.Text(200, "application/json", JsonConvert.SerializeObject(new { data }));
                 }
                 return HttpResponseData.Text(404, "application/json", "{\"error\":\"path\"}");
