@@ -19,4 +19,46 @@ namespace Solmeren.Recognition.LegalBasis.LegalBasis
       return text;
     }
   }
+
+  [System.Obsolete("Klasa utworzona w Solmeren.Recognition.Shared - BaseRecognitionService")]
+  internal abstract class RecognitionBase : LegalBasisBase
+  {
+    protected RegexOptions regOptions
+    {
+      // IgnorePatternWhitespace makes literal spaces in patterns ignored; write \s where
+      // whitespace must be matched.
+      get { return RegexOptions.IgnoreCase | RegexOptions.IgnorePatternWhitespace; }
+    }
+
+    protected string GetGroupValue(GroupCollection groups, string groupName)
+    {
+      string retValue = "";
+
+      if (groups != null)
+      {
+        if (groups[groupName] != null)
+        {
+          return groups[groupName].Value;
+        }
+      }
+
+      return retValue;
+    }
+
+    /// <summary>
+    /// Returns null only if groups is null; a group name that does not exist gives a failed group
+    /// whose Value is empty.
+    /// </summary>
+    protected Group GetGroup(GroupCollection groups, string groupName)
+    {
+      if (groups != null)
+      {
+        if (groups[groupName] != null)
+        {
+          return groups[groupName];
+        }
+      }
+      return null;
+    }
+  }
 }
