@@ -6,11 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using CommonShared;
 using CommonShared.Enumerations;
 using CommonShared.Models.BELTETO;
@@ -19,6 +15,7 @@ using CommonShared.Models.Recognition;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Solmeren.Common.Cryptography;
+using Solmeren.StandIns;
 
 namespace BrameBexServer
 {
@@ -41,10 +38,9 @@ namespace BrameBexServer
         /// <summary>How far the time in a login key may stand from the server's clock.</summary>
         private static readonly TimeSpan KeyWindow = TimeSpan.FromMinutes(5);
 
-        private readonly HttpListener listener = new HttpListener();
+        private readonly SmallHttpServer http;
         private readonly HashSet<string> tokens = new HashSet<string>();
         private readonly ServerData data;
-        private readonly Thread thread;
 
         public Uri BaseAddress { get; private set; }
 
@@ -54,15 +50,8 @@ namespace BrameBexServer
         public BrameBexServer(ServerData data)
         {
             this.data = data;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            BaseAddress = new Uri("http://localhost:" + port + "/");
-            listener.Prefixes.Add(BaseAddress.ToString());
-            listener.Start();
-            thread = new Thread(Serve) { IsBackground = true };
-            thread.Start();
+            http = new SmallHttpServer(0, null, Answer);
+            BaseAddress = new Uri(http.BaseUrl);
         }
 
         /// <summary>A server holding the data of BrameBexServer.data.json beside this assembly.</summary>
@@ -71,74 +60,33 @@ namespace BrameBexServer
             return new BrameBexServer(ServerData.Load(Path.Combine(Path.GetDirectoryName(typeof(BrameBexServer).Assembly.Location), "BrameBexServer.data.json")));
         }
 
-        private void Serve()
+        private HttpResponseData Answer(HttpRequestData request)
         {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = listener.GetContext();
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-                try
-                {
-                    Answer(context);
-                }
-                catch (Exception ex)
-                {
-                    Write(context.Response, 500, ex.Message);
-                }
-            }
-        }
-
-        private void Answer(HttpListenerContext context)
-        {
-            var request = context.Request;
-            var path = request.Url.AbsolutePath.Trim('/');
-            string body;
-            using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
-                body = reader.ReadToEnd();
+            var path = request.Path.Trim('/');
+            string body = request.BodyText;
 
             if (path.Equals("api/Authentication/GetToken", StringComparison.OrdinalIgnoreCase))
             {
-                if (!KeyIsValid(request.Headers["AuthenticationKey"]))
-                {
-                    Write(context.Response, 401, null);
-                    return;
-                }
+                if (!KeyIsValid(request.Header("AuthenticationKey")))
+                    return Write(401, null);
                 var token = Guid.NewGuid().ToString("N");
                 lock (tokens)
                     tokens.Add(token);
                 Logins++;
-                Write(context.Response, 200, JsonConvert.SerializeObject(token));
-                return;
+                return Write(200, JsonConvert.SerializeObject(token));
             }
 
-            var authorization = request.Headers["Authorization"] ?? string.Empty;
+            var authorization = request.Header("Authorization") ?? string.Empty;
             bool known;
             lock (tokens)
                 known = authorization.StartsWith("Bearer ") && tokens.Contains(authorization.Substring(7));
             if (!known)
-            {
-                Write(context.Response, 401, null);
-                return;
-            }
+                return Write(401, null);
 
             object result;
             if (!Handle(path.ToLowerInvariant(), body == string.Empty ? new JObject() : JObject.Parse(body), out result))
-            {
-                Write(context.Response, 404, null);
-                return;
-            }
-            Write(context.Response, 200, JsonConvert.SerializeObject(result));
+                return Write(404, null);
+            return Write(200, JsonConvert.SerializeObject(result));
         }
 
         /// <summary>
@@ -253,22 +201,14 @@ namespace BrameBexServer
             return result;
         }
 
-        private static void Write(HttpListenerResponse response, int status, string json)
+        private static HttpResponseData Write(int status, string json)
         {
-            response.StatusCode = status;
-            if (json != null)
-            {
-                var bytes = Encoding.UTF8.GetBytes(json);
-                response.ContentType = "application/json; charset=utf-8";
-                response.ContentLength64 = bytes.Length;
-                response.OutputStream.Write(bytes, 0, bytes.Length);
-            }
-            response.Close();
+            return HttpResponseData.Text(status, "application/json; charset=utf-8", json ?? string.Empty);
         }
 
         public void Dispose()
         {
-            listener.Close();
+            http.Dispose();
         }
     }
 }

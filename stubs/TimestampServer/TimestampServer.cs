@@ -1,10 +1,9 @@
-// Stand-in for a public RFC 3161 time-stamp server (the code names time.certum.pl): an HTTP listener on this machine
+// Stand-in for a public RFC 3161 time-stamp server (the code names time.certum.pl): an HTTP server on this machine
 // that reads each TimeStampReq and answers a TimeStampResp whose token is signed, with the current time, by a
 // time-stamping certificate made when the server starts. BouncyCastle builds and signs the tokens.
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
 using System.Threading;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto;
@@ -15,17 +14,19 @@ using Org.BouncyCastle.Security;
 using Org.BouncyCastle.Tsp;
 using Org.BouncyCastle.Utilities.Collections;
 using Org.BouncyCastle.X509;
+using Solmeren.StandIns;
 
 namespace TimestampServer
 {
     public sealed class TimestampServer : IDisposable
     {
         private const string POLICY = "1.2.3.4.1";
-        private readonly HttpListener listener = new HttpListener();
+        private readonly int port;
+        private SmallHttpServer http;
         private readonly TimeStampResponseGenerator generator;
         private long serial;
 
-        /// <summary>The address to give the signing code, for example http://localhost:3180/.</summary>
+        /// <summary>The address to give the signing code once it is started, for example http://localhost:3180/.</summary>
         public string Url { get; private set; }
 
         /// <summary>The certificate that signs the tokens.</summary>
@@ -34,6 +35,7 @@ namespace TimestampServer
         /// <summary>How many requests were answered with a token.</summary>
         public int Stamped { get; private set; }
 
+        /// <param name="port">0 takes any free port.</param>
         public TimestampServer(int port)
         {
             var keys = new RsaKeyPairGenerator();
@@ -54,47 +56,22 @@ namespace TimestampServer
             tokens.SetCertificates(CollectionUtilities.CreateStore(new List<X509Certificate> { Certificate }));
             generator = new TimeStampResponseGenerator(tokens, TspAlgorithms.Allowed);
 
-            Url = string.Format("http://localhost:{0}/", port);
-            listener.Prefixes.Add(Url);
+            this.port = port;
         }
 
         public void Start()
         {
-            listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        private void Serve()
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = listener.GetContext();
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-                Answer(context);
-            }
+            http = new SmallHttpServer(port, null, Answer);
+            Url = http.BaseUrl;
         }
 
         /// <summary>A request that cannot be read gets a rejection response, as RFC 3161 asks.</summary>
-        private void Answer(HttpListenerContext context)
+        private HttpResponseData Answer(HttpRequestData request)
         {
             byte[] answer;
             try
             {
-                var body = new MemoryStream();
-                context.Request.InputStream.CopyTo(body);
-                var request = new TimeStampRequest(body.ToArray());
-                var response = generator.Generate(request, BigInteger.ValueOf(Interlocked.Increment(ref serial)), DateTime.UtcNow);
+                var response = generator.Generate(new TimeStampRequest(request.Body), BigInteger.ValueOf(Interlocked.Increment(ref serial)), DateTime.UtcNow);
                 if (response.TimeStampToken != null)
                 {
                     Stamped++;
@@ -106,15 +83,12 @@ namespace TimestampServer
                 answer = generator.GenerateFailResponse(Org.BouncyCastle.Asn1.Cmp.PkiStatus.Rejection,
                     Org.BouncyCastle.Asn1.Cmp.PkiFailureInfo.BadDataFormat, e.Message).GetEncoded();
             }
-            context.Response.ContentType = "application/timestamp-reply";
-            context.Response.ContentLength64 = answer.Length;
-            context.Response.OutputStream.Write(answer, 0, answer.Length);
-            context.Response.Close();
+            return new HttpResponseData { ContentType = "application/timestamp-reply", Body = answer };
         }
 
         public void Dispose()
         {
-            listener.Close();
+            http?.Dispose();
         }
 
         /// <summary>TimestampServer.exe [port]: serves until the process is stopped.</summary>

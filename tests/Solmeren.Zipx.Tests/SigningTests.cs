@@ -67,10 +67,7 @@ namespace Solmeren.Zipx.Tests
             Certificate = new X509Certificate2(certificate.GetEncoded());
             Trust(Certificate.RawData);
 
-            var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            port.Start();
-            Server = new TimestampServer.TimestampServer(((System.Net.IPEndPoint)port.LocalEndpoint).Port);
-            port.Stop();
+            Server = new TimestampServer.TimestampServer(0);
             Server.Start();
             Trust(Server.Certificate.GetEncoded());
         }
