@@ -87,8 +87,6 @@ namespace Solmeren.Crm.Client.UI.WinForms.Controls
 
         public NotificationRegistered SelectedNotification => gridNotifications.CurrentRow?.DataBoundItem as NotificationRegistered;
 
-        public List<CorespondenceRegistered> Corespondences => gridCorespondences.DataSource as List<CorespondenceRegistered> ?? new List<CorespondenceRegistered>();
-
         public bool IsUnreaded(CorespondenceRegistered corespondence) => unreaded.Contains(corespondence.Id);
 
         /// <summary>
