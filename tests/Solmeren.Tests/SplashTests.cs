@@ -11,6 +11,13 @@ namespace Solmeren.Tests
     [Collection("Windows")]
     public class SplashTests
     {
+        public SplashTests()
+        {
+            // Whether the windows are turned off is read from the Legislator configuration under
+            // LocalApplicationData: a folder of the tests' own (on Mono XDG_DATA_HOME), not the user's.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "splash-tests-" + Guid.NewGuid().ToString("N")));
+        }
+
         private static bool WaitFor(Func<bool> condition)
         {
             var until = DateTime.Now.AddSeconds(10);
