@@ -24,7 +24,6 @@ namespace Microsoft.Office.Interop.Word
     }
 
     public delegate void DocumentEvents2_ContentControlOnExitEventHandler(ContentControl ContentControl, ref bool Cancel);
-    public delegate void DocumentEvents2_ContentControlOnEnterEventHandler(ContentControl ContentControl);
     public delegate void DocumentEvents2_CloseEventHandler();
 
     public class Document : _Document
@@ -70,10 +69,6 @@ namespace Microsoft.Office.Interop.Word
         public string Path => path == null ? "" : System.IO.Path.GetDirectoryName(path);
         public bool Saved { get => saved; set => saved = value; }
         public bool ReadOnly { get; internal set; }
-        public bool ShowGrammaticalErrors { get; set; }
-        public bool ShowSpellingErrors { get; set; }
-        public bool TrackRevisions { get; set; }
-        public bool UpdateStylesOnOpen { get; set; }
         public WdProtectionType ProtectionType { get; internal set; } = WdProtectionType.wdNoProtection;
         public Styles Styles { get; }
         public Variables Variables { get; }
@@ -87,7 +82,7 @@ namespace Microsoft.Office.Interop.Word
         public Window ActiveWindow => Windows[1];
         public Revisions Revisions => new Revisions();
         public Comments Comments => new Comments();
-        public Hyperlinks Hyperlinks => new Hyperlinks();
+        public Hyperlinks Hyperlinks => new Hyperlinks(Main, 0, Main.Length);
         public Shapes Shapes => new Shapes();
         public Lists Lists => new Lists(Content.ListParagraphs);
         public string WordOpenXML => Docx.ToFlatOpc(Docx.Save(this, null));
@@ -115,16 +110,8 @@ namespace Microsoft.Office.Interop.Word
         public StoryRanges StoryRanges => new StoryRanges(this);
 
         public event DocumentEvents2_ContentControlOnExitEventHandler ContentControlOnExit;
-        public event DocumentEvents2_ContentControlOnEnterEventHandler ContentControlOnEnter;
         public event DocumentEvents2_CloseEventHandler Close_Event;
 
-        internal bool RaiseContentControlOnExit(ContentControl cc)
-        {
-            bool cancel = false;
-            ContentControlOnExit?.Invoke(cc, ref cancel);
-            return cancel;
-        }
-        internal void RaiseContentControlOnEnter(ContentControl cc) => ContentControlOnEnter?.Invoke(cc);
 
         public void Activate() => Application.Activate(this);
         public void Select() => Content.Select();
@@ -223,11 +210,7 @@ namespace Microsoft.Office.Interop.Word
         public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) => Close(SaveChanges, OriginalFormat, RouteDocument);
         public void Close(ref object SaveChanges) => Close(SaveChanges);
 
-        public void UpdateStyles() { }
-        public void Repaginate() { }
-        public void UndoClear() { }
         public bool Undo(object Times = null) => false;
-        public void Fields_Update() => Fields.Update();
         public void CopyStylesFromTemplate(string Template) => Styles.CopyFrom(Application.Documents.Load(Template));
 
         public override string ToString() => Name;
@@ -256,8 +239,16 @@ namespace Microsoft.Office.Interop.Word
         internal Document Load(string file)
         {
             var doc = new Document(app);
-            Docx.LoadFile(doc, file);
+            LoadFile(doc, file);
             return doc;
+        }
+
+        /// <summary>A .docx, or an HTML or RTF file as Word converts it.</summary>
+        internal static void LoadFile(Document doc, string file)
+        {
+            string kind = Html.Kind(file);
+            if (kind == "docx") Docx.LoadFile(doc, file);
+            else Html.LoadFile(doc, file, kind == "rtf");
         }
 
         public Document Add(object Template = null, object NewTemplate = null, object DocumentType = null, object Visible = null)
@@ -288,7 +279,7 @@ namespace Microsoft.Office.Interop.Word
             if (open != null) { open.Activate(); return open; }
             if (!File.Exists(file)) throw new FileNotFoundException("Nie można odnaleźć pliku.", file);
             var doc = new Document(app);
-            Docx.LoadFile(doc, file);
+            LoadFile(doc, file);
             doc.path = file;
             doc.Name = System.IO.Path.GetFileName(file);
             doc.ReadOnly = ReadOnly is bool r && r;
@@ -334,7 +325,6 @@ namespace Microsoft.Office.Interop.Word
         public string Name => System.IO.Path.GetFileName(FullName);
         public string Path => System.IO.Path.GetDirectoryName(FullName);
         public bool Saved { get; set; } = true;
-        public Document OpenAsDocument() => null;
         public override string ToString() => FullName;
     }
 
