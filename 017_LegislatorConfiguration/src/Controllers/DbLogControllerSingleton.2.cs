@@ -7,12 +7,11 @@ namespace Legislator.Configuration.Controllers
     /// </summary>
     public enum DbLogOperationType { Start, Error, Info, Stop }
     /// <summary>
-    /// What DbLogData.DbLogType asks to be written (the options' radio group): the start and stop of the application,
-    /// or every entry, errors included.
+    /// What DbLogData.DbLogType asks to be written (the options' radio group): 0 the start and stop of the application,
+    /// Errors every entry, errors included.
     /// </summary>
     public static class DbLogType
     {
-        public const int StartAndStop = 0;
         public const int Errors = 1;
     }
     /// <summary>

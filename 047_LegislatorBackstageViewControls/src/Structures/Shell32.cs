@@ -10,7 +10,6 @@ namespace Legislator.Structures
     public static class Shell32
     {
         public static readonly Guid IID_IShellFolder = new Guid("000214E6-0000-0000-C000-000000000046");
-        public static readonly Guid IID_IEnumIDList = new Guid("000214F2-0000-0000-C000-000000000046");
 
         public static Type ShellFolderType => typeof(IShellFolder);
         public static Type EnumIDListType => typeof(IEnumIDList);
@@ -23,17 +22,13 @@ namespace Legislator.Structures
         [Flags]
         public enum ESHCONTF
         {
-            SHCONTF_FOLDERS = 0x0020,
-            SHCONTF_NONFOLDERS = 0x0040,
-            SHCONTF_INCLUDEHIDDEN = 0x0080
+            SHCONTF_NONFOLDERS = 0x0040
         }
 
         [Flags]
         public enum ESHGDN
         {
-            SHGDN_NORMAL = 0x0000,
-            SHGDN_INFOLDER = 0x0001,
-            SHGDN_FORPARSING = 0x8000
+            SHGDN_NORMAL = 0x0000
         }
 
         [Flags]
@@ -41,7 +36,6 @@ namespace Legislator.Structures
         {
             Icon = 0x000000100,
             DisplayName = 0x000000200,
-            SmallIcon = 0x000000001,
             PIDL = 0x000000008,
             AddOverlays = 0x000000020
         }
