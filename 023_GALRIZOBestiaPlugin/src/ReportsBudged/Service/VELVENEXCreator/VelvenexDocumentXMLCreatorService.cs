@@ -169,12 +169,12 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.VELVENEXCreator
         }
 
         /// <summary>
-        /// Keeps parts that are marked to generate and match the requested placement, sorted
-        /// ascending by ElementNumber. The resolution text is no table: the root generator writes it.
+        /// Keeps parts that are marked to generate, match the requested placement and are not None,
+        /// sorted ascending by ElementNumber. The resolution text is no table: the root generator writes it.
         /// </summary>
         private List<CreatorReportPart> GetReportElementsForParagraphOrAttachments(List<CreatorReportPart> reportPartsToCreate, bool getParagraph)
         {
-            return reportPartsToCreate.Where(part => part.GenerateAsParagraph == getParagraph && part.Generate && part.ReportElement != Enums.BudgedCreatorReportElement.BudgedText).OrderBy(part => part.ElementNumber).ToList();
+            return reportPartsToCreate.Where(part => part.GenerateAsParagraph == getParagraph && part.Generate && part.ReportElement != Enums.BudgedCreatorReportElement.None && part.ReportElement != Enums.BudgedCreatorReportElement.BudgedText).OrderBy(part => part.ElementNumber).ToList();
         }
         /// <summary>
         /// A non-empty OptionalTitle overrides the element's standard description.
