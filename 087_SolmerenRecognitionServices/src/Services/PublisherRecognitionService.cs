@@ -18,9 +18,6 @@ namespace Solmeren.Recognition.Services.Services
         public PublisherRecognitionService() { }
 
         /// <summary>
-        /// Always returns null, so callers must handle a missing publisher.
-        /// </summary>
-        /// <summary>
         /// Finds the last signature in the text: a name line ("(-) Jan Kowalski") with the
         /// position before the name on the same line or on the line before ("Przewodniczący Rady
         /// Gminy"). With alwaysCheckLineBefore the line before is looked at even when the name line
