@@ -1464,7 +1464,7 @@ namespace Legislator.Magic.WordAddin
             if (!IsDocumentSigned && !wasDocumentSigned)
             {
                 new CreateXmlAndAppendImageService(Globals.ThisAddIn.ApplicationVersion).CreateXmlTreeAndAppendImages(
-                    wordMlController: wordmlController,
+                    wordmlController: wordmlController,
                     zipxFilePath: zipxFilePath);    
             }
 
@@ -1575,7 +1575,7 @@ namespace Legislator.Magic.WordAddin
                 var style = paragraph.get_Style() as Style;
                 if (style.NameLocal == "OZN_RODZ_AKTU – tzn. ustawa lub rozporządzenie i organ wydający")
                 {
-                    number = LegalActUnit.DocumentType.GetNumberPattern()[0].GetMatch(text: paragraph.Range.Text);
+                    number = LegalActUnit.DocumentType.GetNumberPattern()[0].GetMatch("nr", paragraph.Range.Text);
                 }
                 else if (style.NameLocal == "DATA_AKTU – data uchwalenia lub wydania aktu")
                 {

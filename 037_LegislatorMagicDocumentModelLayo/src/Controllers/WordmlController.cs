@@ -395,7 +395,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
                     Spacing = style.Font.Spacing,
                     Name = style.Font.Name,
                     Size = style.Font.Size,
-                    ForeColor = style.Font.Color
+                    ForeColor = (WordFontColor)style.Font.Color
                 };
             }
             return Formatting.FontSettings.Default;
@@ -409,13 +409,13 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
             var style = GetStyle(styleName);
             if (style.IsNotNullOrMissing()) {
                 return new Formatting.ParagraphFormat() {
-                    Align = style.ParagraphFormat.Alignment,
+                    Align = (ParagraphAlignment)style.ParagraphFormat.Alignment,
                     FirstLineIndent = style.ParagraphFormat.FirstLineIndent,
                     Hyphenation = (TriState)style.ParagraphFormat.Hyphenation,
                     KeepWithNext = (TriState)style.ParagraphFormat.KeepWithNext,
                     LeftIndent = style.ParagraphFormat.LeftIndent,
                     RightIndent = style.ParagraphFormat.RightIndent,
-                    LineSpacingRule = style.ParagraphFormat.LineSpacingRule,
+                    LineSpacingRule = (WordLineSpacing)style.ParagraphFormat.LineSpacingRule,
                     MirrorIndents = (TriState)style.ParagraphFormat.MirrorIndents,
                     NoSpaceBetweenParagraphsOfSameStyle = style.NoSpaceBetweenParagraphsOfSameStyle ? TriState.True : TriState.False,
                     SpaceAfter = style.ParagraphFormat.SpaceAfter,

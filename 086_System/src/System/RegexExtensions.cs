@@ -39,7 +39,7 @@ namespace System
         }
 
 
-        public static string GetMatch(string pattern, string groupName, string text)
+        public static string GetMatch(this string pattern, string groupName, string text)
         {
             var regex = new Regex(pattern, RegexOptions.IgnoreCase);
             foreach (Match match in regex.Matches(text))
@@ -53,7 +53,7 @@ namespace System
             return string.Empty;
         }
         
-        public static Capture GetMatchCapture(string pattern, string groupName, string text)
+        public static Capture GetMatchCapture(this string pattern, string groupName, string text)
         {
             var regex = new Regex(pattern, RegexOptions.IgnoreCase);
             foreach (Match match in regex.Matches(text))

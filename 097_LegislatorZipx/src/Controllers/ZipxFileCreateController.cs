@@ -5,6 +5,7 @@ namespace Legislator.Zipx.Controllers
     using Ionic.Zip;
 
     using Legislator.Zipx.Package;
+    using Properties = Solmeren.Zipx.Package.Properties;
 
     public class ZipxFileCreateController : IDisposable
     {
@@ -51,7 +52,7 @@ namespace Legislator.Zipx.Controllers
                     {
                         // A new mark gets a fresh id and a first modification entry by the current
                         // user, marking its creation.
-                        var mark = new Properties.MarkElements.Mark() { Id = string.Empty.GenerateId(), DocType = docType, Modifications = new Properties.MarkElements.MarkModifications().Add(true, DateTime.Now, Environment.UserName) };
+                        var mark = new Properties.MarkElements.Mark() { Id = string.Empty.GenerateId(), DocType = (Solmeren.Common.Enumerations.LegalAct.LegalActDocumentType)docType, Modifications = new Properties.MarkElements.MarkModifications().Add(true, DateTime.Now, Environment.UserName) };
                         zipx.AppendFile(ZipxFiles.MARK, mark.GetXml());
                     }
 

@@ -5,6 +5,7 @@ namespace Legislator.Zipx.Controllers
     using CommonShared.Extensions;
 
     using Legislator.Zipx.Package;
+    using Properties = Solmeren.Zipx.Package.Properties;
     using System.Xml.Linq;
 
     public class ZipxFileMarkUpdateController : IDisposable

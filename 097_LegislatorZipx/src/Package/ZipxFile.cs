@@ -7,6 +7,7 @@ using Legislator.Zipx.Controllers;
 using Legislator.Zipx.Controllers.InternalControllers;
 
 using Xml = System.Xml.Linq;
+using System.Xml.Linq;
 using Legislator.Extensions;
 using CommonShared;
 using CommonShared.Extensions;

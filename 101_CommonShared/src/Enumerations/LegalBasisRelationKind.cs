@@ -39,5 +39,13 @@ namespace CommonShared.Enumerations
         [Display(Name = "zmienionej/zmienionego")]
         [Description("zmienionej")]
         ChangedBy = 4,
+
+        /// <summary>
+        /// The kinds by which the Word add-in's structure pane colours an act of the legal basis.
+        /// </summary>
+        All = 5,
+        Internal = 6,
+        Own = 7,
+        Others = 8,
     }
 }

@@ -4,15 +4,16 @@ namespace Legislator.Attributes.Enumerations
 {
     public enum DocumentElementType
     {
-        none = 0,
+        None = 0,
 
         /// <summary>
-        /// ElementName carries the XML element name; none and document carry no name.
+        /// ElementName carries the XML element name; None, Root and ConsolidationText carry no name.
         /// </summary>
-        [ElementName("p")] paragraph,
-        [ElementName("tbl")] table,
-        [ElementName("sectPr")] section,
+        [ElementName("p")] Paragraph,
+        [ElementName("tbl")] Table,
+        [ElementName("sectPr")] Section,
 
-        document
+        Root,
+        ConsolidationText
     };
 }

@@ -6,7 +6,7 @@ namespace Legislator.Attributes.Enumerations
         /// None is zero, so an unset field means no first-line indent.
         /// </summary>
         None = 0,
-        Hanging, 
-        Indent
+        Outdented, 
+        Normal
     }
 }

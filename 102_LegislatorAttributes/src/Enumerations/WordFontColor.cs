@@ -2,11 +2,11 @@ namespace Legislator.Attributes.Enumerations
 {
     public enum WordFontColor
     {
-        wdNone = -100,
+        None = -100,
         /// <summary>
         /// unchecked is needed because 0xFF000000 exceeds int range and becomes negative.
         /// </summary>
-        wdColorAutomatic = unchecked((int)0xFF000000),
+        Automatic = unchecked((int)0xFF000000),
         wdColorRed = 0x0000FF
     }
 }

@@ -2,7 +2,7 @@ using CommonShared;
 using Legislator.Magic.Document.Model.LayoutAPI.Controllers.InfoFilesControllers;
 using Legislator.Zipx.Controllers;
 using Legislator.Zipx.Package;
-using Legislator.Zipx.Package.Properties.RelationsElements;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Linq;

@@ -90,7 +90,7 @@ namespace Legislator.Magic.WordAddin.Controllers
 						var saveFilePath = "Szablon aktu prawnego 4_0.dotm".GetSaveFilePath();
 						if (saveFilePath.FileExists())
 						{
-							document.set_AttachedTemplate(saveFilePath);
+							document.AttachedTemplate = saveFilePath;
 						}
 					}
 				}

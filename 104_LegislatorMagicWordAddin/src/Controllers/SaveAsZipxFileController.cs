@@ -120,7 +120,7 @@ namespace Legislator.Magic.WordAddin.Controllers
 
 			using (var zipxFileCreateController = new ZipxFileCreateController())
 			{
-				zipx = zipxFileCreateController.Execute(fileName, LegalActDocumentType.Full);
+				zipx = zipxFileCreateController.Execute(fileName, LegalActDocumentType.LegalAct);
 
 				// The document is copied under a generated name before being appended, so the open
 				// .docx file itself is never handed to the package.

@@ -8,10 +8,11 @@ using Legislator.Magic.Document.Model.LayoutAPI.Controllers.InfoFilesControllers
 using Legislator.Magic.Document.Model.LayoutAPI.Controllers.UtilsControllers;
 using Legislator.Zipx.Controllers;
 using Legislator.Zipx.Package;
-using Legislator.Zipx.Package.Properties.MarkElements;
+using Solmeren.Zipx.Package.Properties.MarkElements;
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Linq;
+using System.Xml.Linq;
 
 namespace Legislator.Magic.WordAddin.Controllers
 {

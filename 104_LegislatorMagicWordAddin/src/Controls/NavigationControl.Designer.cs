@@ -64,7 +64,7 @@ namespace Legislator.Magic.WordAddin.Controls
             this.tabXmlDocumentStructure = new DevExpress.XtraTab.XtraTabPage();
             this.documentStructureTable = new DevExpress.Utils.Layout.TablePanel();
             this.searchControl1 = new DevExpress.XtraEditors.SearchControl();
-            this.documentStructureTreeList = new Legislator.Magic.WordAddin.SolmerenTreeList();
+            this.documentStructureTreeList = new Legislator.Magic.WordAddin.Controls.SolmerenTreeList();
             this.dsCol1 = ((DevExpress.XtraTreeList.Columns.TreeListColumn)(new DevExpress.XtraTreeList.Columns.TreeListColumn()));
             this.tabLegislatorAsistant = new DevExpress.XtraTab.XtraTabPage();
             this.legislatorAsistantTable = new DevExpress.Utils.Layout.TablePanel();

@@ -23,6 +23,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Solmeren.Common.Interfeces;
+using Solmeren.Common.Extensions;
 using CommonShared.Extensions;
 using DevExpress.Utils;
 using DevExpress.Utils.MVVM;
@@ -31,8 +32,8 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Legislator.Magic.Document.Model.LayoutAPI.Controllers.WordProcessor;
 using Legislator.Zipx;
-using Legislator.Zipx.Package.Properties;
-using Legislator.Zipx.Package.Properties.RelationsElements;
+using Solmeren.Zipx.Package.Properties;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Newtonsoft.Json;
 using Microsoft.Office.Interop.Word;
 using Application = System.Windows.Forms.Application;
@@ -723,7 +724,7 @@ namespace Legislator.Magic.WordAddin.Controls
         /// </summary>
         private void AddArtNode(bool internalAct, TreeListNode node, SolmerenLegalBasisUnit art, TreeList treeList = null)
         {
-            var artNode = CreateNode(art.Display, internalAct || art.Status == CommonShared.Enumerations.LegalActUnitStatus.New ? "" : "→", node, treeList);
+            var artNode = CreateNode(art.Display, internalAct || art.Status == CommonShared.Enumerations.LegalActUnitStatus.NewElement ? "" : "→", node, treeList);
             artNode.Tag = art;
             if (art.Package.IsNotNull())
             {
@@ -1438,7 +1439,7 @@ namespace Legislator.Magic.WordAddin.Controls
                 {
                     // Repealed acts turn dark green in every column. In column 0 this is
                     // overridden below when RelationKind matches a case.
-                    if (ust.Status == CommonShared.Enumerations.BELTETOLegalActStatus.Repealed)
+                    if (ust.Status == CommonShared.Enumerations.BELTETOLegalActStatus.Annuled)
                     {
                         e.Appearance.ForeColor = "#006400".FromHex();
                     }
@@ -1477,7 +1478,7 @@ namespace Legislator.Magic.WordAddin.Controls
                 if (art.IsNotNull())
                 {
                     // Any unit status other than Actual turns the row red, including New.
-                    if (art.Status != CommonShared.Enumerations.LegalActUnitStatus.Actual)
+                    if (art.Status != CommonShared.Enumerations.LegalActUnitStatus.Valid)
                     {
                         e.Appearance.ForeColor = "#FF0000".FromHex();
                     }

@@ -1,3 +1,4 @@
+using System;
 using System.Xml.Linq;
 using Legislator.Magic.WordAddin.Helpers.Models;
 using Microsoft.Office.Core;

@@ -10,6 +10,7 @@ using Legislator.Common.Extensions;
 using Legislator.Enumerations;
 using Legislator.Enumerations.Extensions;
 using Legislator.Magic.Document.Model.Controllers;
+using QuotationKind = Legislator.Magic.Document.Model.Enumerations.QuotationKind;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -534,7 +535,7 @@ namespace Legislator.Magic.Document.Model.Tree
             // Consolidated text gets a fixed frame element and no content.
             if (WordmlType == DocumentElementType.ConsolidationText)
             {
-                Xml = new XElement(N(LegalActType.TextFrame.GetElementName()),
+                Xml = new XElement(N(LegalActType.tekst_ujednolicony.GetElementName()),
                     new XAttribute("id", Id),
                     new XAttribute("nie-renderuj-numerow-jednostek", "tak"),
                     new XAttribute("uchylony", "nie"),

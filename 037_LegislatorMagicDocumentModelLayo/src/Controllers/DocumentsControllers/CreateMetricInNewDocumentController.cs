@@ -4,6 +4,7 @@ using Legislator.Magic.Document.Model.LayoutAPI.Controllers;
 using Legislator.Magic.Document.Model.Styles;
 using System;
 using System.Linq;
+using Solmeren.Common.Extensions;
 
 namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControllers
 {

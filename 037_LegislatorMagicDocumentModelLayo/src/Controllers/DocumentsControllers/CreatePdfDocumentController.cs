@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 
 using Word = Microsoft.Office.Interop.Word;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -267,7 +268,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
                 zipxFileOpenController.Execute(zipxFilePath).ExtractFileTo(internalPath, subFilePath);
 
                 // Opened hidden in the same Word instance and closed without saving once exported.
-                Word._Document docTag = Document.Application.Application.Documents.Open(subFilePath, Visible: false);
+                Word.Document docTag = Document.Application.Application.Documents.Open(subFilePath, Visible: false);
                 docTag.ExportAsFixedFormat(subFilePathdDocument, Word.WdExportFormat.wdExportFormatPDF);
                 docTag.Close(false);
 
@@ -404,7 +405,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
         /// </summary>
         /// <param name="internalPath">Ścieżka </param>
         /// <returns></returns>
-        private Legislator.Zipx.Package.Properties.RelationsElements.InternalRelation GetInternalRelation(string internalPath)
+        private Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelation GetInternalRelation(string internalPath)
         {
             string zipxFilePath = null;
             using (GetLegislatorInfoController legislatorController = new GetLegislatorInfoController())
@@ -417,7 +418,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
             // Without an existing Zipx there is no relation, and the caller skips the header.
             if (zipxFilePath.FileExists())
                 using (ZipxFileOpenController zipxFileOpenController = new ZipxFileOpenController())
-                    return new Zipx.Package.Properties.RelationsElements.InternalRelations(zipxFileOpenController.Execute(zipxFilePath).GetFile(Zipx.Package.ZipxFiles.INTERNAL).ToXElement()).Where(x => x.FileName == internalPath).FirstOrDefault();
+                    return new Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelations(zipxFileOpenController.Execute(zipxFilePath).GetFile(Zipx.Package.ZipxFiles.INTERNAL).ToXElement()).Where(x => x.FileName == internalPath).FirstOrDefault();
 
             return null;
         }
@@ -430,7 +431,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
         /// <param name="internalPath">Wewnętrzna informacja</param>
         private void AppendBinaryAttachmentHeader(string zipxFilePath, string pdfFilePath, string internalPath)
         {
-            Zipx.Package.Properties.RelationsElements.InternalRelation internalRelation = GetInternalRelation(internalPath);
+            Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelation internalRelation = GetInternalRelation(internalPath);
 
             // A header is drawn only when the relation asks for one.
             if (internalRelation.IsNotNull() && internalRelation.DrawBinaryHeader)

@@ -73,7 +73,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
             // out of the JSON. That covers false flags such as IsRoman and IsLetter, a Priority of
             // 0, null values and an enum whose value is 0, so whoever reads the file must treat a
             // missing property as that default.
-            var json = JsonConvert.SerializeObject(configuration, Formatting.None, new JsonSerializerSettings
+            var json = JsonConvert.SerializeObject(configuration, Newtonsoft.Json.Formatting.None, new JsonSerializerSettings
             {
                 DefaultValueHandling = DefaultValueHandling.Ignore
             });
@@ -112,13 +112,13 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
             {
                 Name = style.NameLocal,
                 Id = GetStyleId(style.NameLocal),
-                StyleType = style.Type == Word.WdStyleType.wdStyleTypeCharacter ? StyleType.Character : StyleType.Paragraph,
+                StyleType = style.Type == Word.WdStyleType.wdStyleTypeCharacter ? StyleType.character : StyleType.paragraph,
                 Priority = style.Priority
             };
 
             // A name is looked up only in the switch for its own style type, so a character style
             // carrying a paragraph style's name gets no unit types, and the reverse also holds.
-            if (styleConfig.StyleType == StyleType.Paragraph)
+            if (styleConfig.StyleType == StyleType.paragraph)
                 SetStyleConfigurationParagraphProperties(ref styleConfig);
             else
                 SetStyleConfigurationCharacterProperties(ref styleConfig);
@@ -183,91 +183,91 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
             {
                 #region [_P_ pogrubienie]
                 case "_P_ – pogrubienie":
-                    s.Group = StyleGroup.CharacterWords;
+                    s.Group = StyleGroup.FormattingStyles;
                 break;
                 #endregion
 
                 #region [_P_K_ pogrubienie kursywa]
                 case "_P_K_ – pogrubienie kursywa":
-                    s.Group = StyleGroup.CharacterWords;
+                    s.Group = StyleGroup.FormattingStyles;
                 break;
                 #endregion
 
                 #region [_K_ kursywa]
                 case "_K_ – kursywa":
-                    s.Group = StyleGroup.CharacterWords;
+                    s.Group = StyleGroup.FormattingStyles;
                 break;
                 #endregion
 
                 #region [_ID_ - indeks dolny]
                 case "_ID_ – indeks dolny":
-                    s.Group = StyleGroup.CharacterCorrectness;
+                    s.Group = StyleGroup.Indexes;
                 break;
                 #endregion
 
                 #region [_ID_K_ - indeks dolny i kursywa]
                 case "_ID_K_ – indeks dolny i kursywa":
-                    s.Group = StyleGroup.CharacterCorrectness;
+                    s.Group = StyleGroup.Indexes;
                 break;
                 #endregion
 
                 #region [_ID_P_ - indeks dolny i pogrubienie]
                 case "_ID_P_ – indeks dolny i pogrubienie":
-                    s.Group = StyleGroup.CharacterCorrectness;
+                    s.Group = StyleGroup.Indexes;
                 break;
                 #endregion
 
                 #region [_ID_P_K_ - indeks dolny i pogrugienie kursywa]
                 case "_ID_P_K_ – indeks dolny i pogrugienie kursywa":
-                    s.Group = StyleGroup.CharacterCorrectness;
+                    s.Group = StyleGroup.Indexes;
                 break;
                 #endregion
 
                 #region [_IG_ - indeks górny]
                 case "_IG_ – indeks górny":
-                    s.Group = StyleGroup.CharacterCorrectness;
+                    s.Group = StyleGroup.Indexes;
                 break;
                 #endregion
 
                 #region [_IG_K_ - indeks górny i kursywa]
                 case "_IG_K_ – indeks górny i kursywa":
-                    s.Group = StyleGroup.CharacterCorrectness;
+                    s.Group = StyleGroup.Indexes;
                 break;
                 #endregion
 
                 #region [_IG_P_ - indeks górny i pogrubienie]
                 case "_IG_P_ – indeks górny i pogrubienie":
-                    s.Group = StyleGroup.CharacterCorrectness;
+                    s.Group = StyleGroup.Indexes;
                 break;
                 #endregion
 
                 #region [_IG_P_K_ - indeks górny i pogrubienie kursywa]
                 case "_IG_P_K_ – indeks górny i pogrubienie kursywa":
-                    s.Group = StyleGroup.CharacterCorrectness;
+                    s.Group = StyleGroup.Indexes;
                 break;
                 #endregion
 
                 #region [_IIG_ - indeks górny indeksu górnego]
                 case "_IIG_ – indeks górny indeksu górnego":
-                    s.Group = StyleGroup.CharacterCorrectness;
+                    s.Group = StyleGroup.Indexes;
                 break;
                 #endregion
 
                 #region [_IIG_P_ - indeks górny indeksu górnego i pogrubienie]
                 case "_IIG_P_ – indeks górny indeksu górnego i pogrubienie":
-                    s.Group = StyleGroup.CharacterCorrectness;
+                    s.Group = StyleGroup.Indexes;
                 break;
                 #endregion
 
                 #region [_TEKST_OZNACZONY_W_DOKUMENCIE_ŹRÓDŁOWYM_JAKO_UKRYTY_]
                 case "_TEKST_OZNACZONY_W_DOKUMENCIE_ŹRÓDŁOWYM_JAKO_UKRYTY_":
-                    s.Group = StyleGroup.CharacterEditorial;
+                    s.Group = StyleGroup.Custom;
                 break;
                 #endregion
 
                 #region [_BEZ_WERSALIKÓW_]
                 case "_BEZ_WERSALIKÓW_":
-                    s.Group = StyleGroup.CharacterEditorial;
+                    s.Group = StyleGroup.Custom;
                     break;
                 #endregion
             }
@@ -338,7 +338,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "OZN_PROJEKTU – wskazanie daty lub wersji projektu":
                 {
                     s.SetPossibleOccurrences(Legislator.Enumerations.LegalActUnit.Project);
-                    s.Group = StyleGroup.ParagraphSpecificForDesignationPart;
+                    s.Group = StyleGroup.Project;
                     break;
                 }
                 #endregion
@@ -349,7 +349,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                     // Two unit types are set here, so the priority becomes the higher underlying
                     // value of Organ and Act.
                     s.SetPossibleOccurrences(LegalActUnit.DocumentAuthor, LegalActUnit.DocumentType);
-                    s.Group = StyleGroup.ParagraphSpecificForHeaderPart;
+                    s.Group = StyleGroup.Mark;
                     break;
                 }
                 #endregion
@@ -358,7 +358,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "DATA_AKTU – data uchwalenia lub wydania aktu":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DocumentDate);
-                    s.Group = StyleGroup.ParagraphSpecificForHeaderPart;
+                    s.Group = StyleGroup.Mark;
                     break;
                 }
                 #endregion
@@ -367,7 +367,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "TYTUŁ_AKTU – przedmiot regulacji ustawy lub rozporządzenia":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DocumentRegulationSubject);
-                    s.Group = StyleGroup.ParagraphSpecificForHeaderPart;
+                    s.Group = StyleGroup.Mark;
                     break;
                 }
                 #endregion
@@ -376,7 +376,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "NIEART_TEKST – tekst nieartykułowany (np. podst. prawna rozp. lub preambuła)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Preamble, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphSpecificForHeaderPart;
+                    s.Group = StyleGroup.Mark;
                     break;
                 }
                 #endregion
@@ -385,7 +385,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "TEKST\"w porozumieniu:\"":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.TextInAgreement);
-                    s.Group = StyleGroup.ParagraphSpecificForIntroductoryWordsPart;
+                    s.Group = StyleGroup.Signature;
                     break;
                 }
                 #endregion
@@ -394,7 +394,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "NAZ_ORG_W_POROZUMIENIU – nazwa organu w porozumieniu z którym akt jest wydawany":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.AuthorNameInAgreement);
-                    s.Group = StyleGroup.ParagraphSpecificForIntroductoryWordsPart;
+                    s.Group = StyleGroup.Signature;
                     break;
                 }
                 #endregion
@@ -403,7 +403,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "NAZ_ORG_WYD – nazwa organu wydającego projektowany akt":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.AuthorName);
-                    s.Group = StyleGroup.ParagraphSpecificForIntroductoryWordsPart;
+                    s.Group = StyleGroup.Signature;
                     break;
                 }
                 #endregion
@@ -415,7 +415,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                     // IsRoman is set only for the part/book and title/department designation
                     // styles, across the base, Z/, Z_LIT/, Z_TIR/ and ZZ/ families.
                     s.IsRoman = true;
-                    s.Group = StyleGroup.ParagraphPartsOfText;
+                    s.Group = StyleGroup.HigherOrderedUnits;
                     break;
                 }
                 #endregion
@@ -425,7 +425,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Title, LegalActUnit.Section);
                     s.IsRoman = true;
-                    s.Group = StyleGroup.ParagraphPartsOfText;
+                    s.Group = StyleGroup.HigherOrderedUnits;
                     break;
                 }
                 #endregion
@@ -434,7 +434,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ROZDZ(ODDZ)_PRZEDM – przedmiot regulacji rozdziału lub oddziału":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Heading);
-                    s.Group = StyleGroup.ParagraphPartsOfText;
+                    s.Group = StyleGroup.HigherOrderedUnits;
                     break;
                 }
                 #endregion
@@ -443,7 +443,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "TYT(DZ)_PRZEDM – przedmiot regulacji tytułu lub działu":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Heading);
-                    s.Group = StyleGroup.ParagraphPartsOfText;
+                    s.Group = StyleGroup.HigherOrderedUnits;
                     break;
                 }
                 #endregion
@@ -452,7 +452,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ROZDZ(ODDZ)_OZN – oznaczenie rozdziału lub oddziału":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
-                    s.Group = StyleGroup.ParagraphPartsOfText;
+                    s.Group = StyleGroup.HigherOrderedUnits;
                     break;
                 }
                 #endregion
@@ -461,7 +461,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ART(§) – art. ustawy (§ np. rozporządzenia)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphEditorialUnits;
+                    s.Group = StyleGroup.BasicRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -470,7 +470,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "UST(§) – ust. (§ np. kodeksu)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphEditorialUnits;
+                    s.Group = StyleGroup.BasicRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -479,7 +479,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "PKT – punkt":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Point);
-                    s.Group = StyleGroup.ParagraphEditorialUnits;
+                    s.Group = StyleGroup.BasicRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -491,7 +491,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                     // IsLetter is set exactly where the unit type is Letter, in every family of
                     // letter styles.
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphEditorialUnits;
+                    s.Group = StyleGroup.BasicRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -500,7 +500,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "TIR – tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphEditorialUnits;
+                    s.Group = StyleGroup.BasicRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -509,7 +509,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "2TIR – podwójny tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphEditorialUnits;
+                    s.Group = StyleGroup.BasicRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -518,7 +518,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CZ_WSP_PKT – część wspólna punktów":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphEditorialUnits;
+                    s.Group = StyleGroup.BasicRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -526,7 +526,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CZ_WSP_LIT – część wspólna liter":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphEditorialUnits;
+                    s.Group = StyleGroup.BasicRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -535,7 +535,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CZ_WSP_TIR – część wspólna tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphEditorialUnits;
+                    s.Group = StyleGroup.BasicRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -544,7 +544,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CZ_WSP_2TIR – część wspólna podwójnych tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphEditorialUnits;
+                    s.Group = StyleGroup.BasicRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -553,7 +553,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZDANIE_NAST_NOWY_WIERSZ – np. zd. drugie (nowy wiersz) w ust.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphMiscellaneous;
+                    s.Group = StyleGroup.OtherRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -562,7 +562,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CYT – cytat np. przysięgi":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Quotation);
-                    s.Group = StyleGroup.ParagraphMiscellaneous;
+                    s.Group = StyleGroup.OtherRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -571,7 +571,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "S_KARN – sankcja karna w szczególności w Kodeksie karnym":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
-                    s.Group = StyleGroup.ParagraphMiscellaneous;
+                    s.Group = StyleGroup.OtherRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -580,7 +580,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "W_MAT(FIZ|CHEM) – wzór mat. (fiz. lub chem.)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.MathFormula);
-                    s.Group = StyleGroup.ParagraphMiscellaneous;
+                    s.Group = StyleGroup.OtherRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -589,7 +589,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "LEG_W_MAT(FIZ|CHEM) – legenda wzoru mat. (fiz. lub chem.)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphMiscellaneous;
+                    s.Group = StyleGroup.OtherRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -598,7 +598,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "OZN_PARAFY(ADNOTACJE)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphMiscellaneous;
+                    s.Group = StyleGroup.OtherRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -609,7 +609,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                     s.SetPossibleOccurrences(LegalActUnit.LegislatorNotes);
                     // This paragraph style is placed in a Character group; the group is
                     // independent of StyleType.
-                    s.Group = StyleGroup.CharacterEditorial;
+                    s.Group = StyleGroup.Custom;
                     break;
                 }
                 #endregion
@@ -618,7 +618,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "TYT_TABELI – tytuł tabeli":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphMiscellaneousInTable;
+                    s.Group = StyleGroup.Tables;
                     break;
                 }
                 #endregion
@@ -627,7 +627,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "TEKST_w_TABELI – tekst z wciętym pierw. wierszem":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphMiscellaneousInTable;
+                    s.Group = StyleGroup.Tables;
                     break;
                 }
                 #endregion
@@ -636,7 +636,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "TEKST_w_TABELI_WYŚRODKOWANY – tekst wyśrodkowany w poziomie":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphMiscellaneousInTable;
+                    s.Group = StyleGroup.Tables;
                     break;
                 }
                 #endregion
@@ -645,7 +645,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "P1_w_TABELI – poziom 1 numeracji w tabeli":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphMiscellaneousInTable;
+                    s.Group = StyleGroup.Tables;
                     break;
                 }
                 #endregion
@@ -654,7 +654,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "P2_w_TABELI – poziom 2 numeracji w tabeli":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphMiscellaneousInTable;
+                    s.Group = StyleGroup.Tables;
                     break;
                 }
                 #endregion
@@ -663,7 +663,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "P3_w_TABELI – poziom 3 numeracji w tabeli":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphMiscellaneousInTable;
+                    s.Group = StyleGroup.Tables;
                     break;
                 }
                 #endregion
@@ -672,7 +672,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "P4_w_TABELI – poziom 4 numeracji w tabeli":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphMiscellaneousInTable;
+                    s.Group = StyleGroup.Tables;
                     break;
                 }
                 #endregion
@@ -681,7 +681,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CZ_WSP_P1_w_TABELI – część wsp. poziomu 1 numeracji w tabeli":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphMiscellaneousInTable;
+                    s.Group = StyleGroup.Tables;
                     break;
                 }
                 #endregion
@@ -690,7 +690,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CZ_WSP_P2_w_TABELI – część wsp. poziomu 2 numeracji w tabeli":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphMiscellaneousInTable;
+                    s.Group = StyleGroup.Tables;
                     break;
                 }
                 #endregion
@@ -699,7 +699,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CZ_WSP_P3_w_TABELI – część wsp. poziomu 3 numeracji w tabeli":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphMiscellaneousInTable;
+                    s.Group = StyleGroup.Tables;
                     break;
                 }
                 #endregion
@@ -708,7 +708,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CZ_WSP_P4_w_TABELI – część wsp. poziomu 4 numeracji w tabeli":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphMiscellaneousInTable;
+                    s.Group = StyleGroup.Tables;
                     break;
                 }
                 #endregion
@@ -717,7 +717,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ODNOŚNIK – treść odnośnika":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.FootnoteContent);
-                    s.Group = StyleGroup.ParagraphLegalLinker;
+                    s.Group = StyleGroup.Notes;
                     break;
                 }
                 #endregion
@@ -726,7 +726,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ODNOŚNIK_SPEC – treść odnośnika do odnośnika":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.FootnoteContent);
-                    s.Group = StyleGroup.ParagraphLegalLinker;
+                    s.Group = StyleGroup.Notes;
                     break;
                 }
                 #endregion
@@ -735,7 +735,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "PKT_ODNOŚNIKA – punkt odnośnika":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Point);
-                    s.Group = StyleGroup.ParagraphLegalLinker;
+                    s.Group = StyleGroup.Notes;
                     break;
                 }
                 #endregion
@@ -745,7 +745,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphLegalLinker;
+                    s.Group = StyleGroup.Notes;
                     break;
                 }
                 #endregion
@@ -754,7 +754,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CZ_WSP_LIT_ODNOŚNIKA – część wsp. liter odnośnika":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphLegalLinker;
+                    s.Group = StyleGroup.Notes;
                     break;
                 }
                 #endregion
@@ -763,7 +763,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CZ_WSP_PKT_ODNOŚNIKA – część wsp. punków odnośnika":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphLegalLinker;
+                    s.Group = StyleGroup.Notes;
                     break;
                 }
                 #endregion
@@ -772,7 +772,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "OZN_ZAŁĄCZNIKA – wskazanie nr załącznika":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Attachment);
-                    s.Group = StyleGroup.ParagraphAnnex;
+                    s.Group = StyleGroup.Attachments;
                     break;
                 }
                 #endregion
@@ -781,7 +781,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "TEKST\"Załącznik(i) do ...\"":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.TextAttachments);
-                    s.Group = StyleGroup.ParagraphAnnex;
+                    s.Group = StyleGroup.Attachments;
                     break;
                 }
                 #endregion
@@ -790,7 +790,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "TEKST\"OBWIESZCZENIE\"(NAZWA_ORGANU_WYDAJĄCEGO_OTJ)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DocumentAuthor, LegalActUnit.DocumentType);
-                    s.Group = StyleGroup.ParagraphChangeOTJ;
+                    s.Group = StyleGroup.ConsolidationText;
                     break;
                 }
                 #endregion
@@ -799,7 +799,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "DATA_OTJ – data wydania obwieszczenia tekstu jednolitego":
                 {
                     s.SetPossibleOccurrences(Legislator.Enumerations.LegalActUnit.DocumentDate);
-                    s.Group = StyleGroup.ParagraphChangeOTJ;
+                    s.Group = StyleGroup.ConsolidationText;
                     break;
                 }
                 #endregion
@@ -808,7 +808,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "TYTUŁ_OTJ – przedmiot obwieszczenia tekstu jednolitego":
                 {
                     s.SetPossibleOccurrences(Legislator.Enumerations.LegalActUnit.DocumentRegulationSubject);
-                    s.Group = StyleGroup.ParagraphChangeOTJ;
+                    s.Group = StyleGroup.ConsolidationText;
                     break;
                 }
                 #endregion
@@ -817,7 +817,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "PKT_OTJ – punkt obwieszczenia tekstu jednolitego np. \"1.\"":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Section);
-                    s.Group = StyleGroup.ParagraphChangeOTJ;
+                    s.Group = StyleGroup.ConsolidationText;
                     break;
                 }
                 #endregion
@@ -826,7 +826,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "PPKT_OTJ – podpunkt w obwieszczeniu tekstu jednolitego np. \"1)\"":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Point);
-                    s.Group = StyleGroup.ParagraphChangeOTJ;
+                    s.Group = StyleGroup.ConsolidationText;
                     break;
                 }
                 #endregion
@@ -835,7 +835,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "CZ_WSP_PPKT_OTJ – część wsp. podpunktów w obwieszczeniu tekstu jednolitego":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeOTJ;
+                    s.Group = StyleGroup.ConsolidationText;
                     break;
                 }
                 #endregion
@@ -845,7 +845,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Part, LegalActUnit.Book);
                     s.IsRoman = true;
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -855,7 +855,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Title, LegalActUnit.Section);
                     s.IsRoman = true;
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -864,7 +864,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -873,7 +873,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/TYT(DZ)_PRZEDM – zmiana zm. przedm. tytułu lub działu artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Heading);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -882,7 +882,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Heading);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -891,7 +891,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/ART(§) – zm. art. (§) artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -900,7 +900,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/UST(§) – zm. ust. (§) artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -909,7 +909,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/PKT – zm. pkt artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Point);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -919,7 +919,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -929,7 +929,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -938,7 +938,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/TIR_w_PKT – zm. tir. w pkt artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -947,7 +947,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/TIR_w_LIT – zm. tir. w lit. artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -956,7 +956,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/TIR – zm. tir. artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -965,7 +965,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/2TIR_w_TIR – zm. podw. tir. w tir. artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -974,7 +974,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/2TIR_w_PKT – zm. podw. tir. w pkt artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -983,7 +983,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/2TIR_w_LIT – zm. podw. tir. w lit. artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -992,7 +992,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/2TIR – zm. podw. tir. artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1001,7 +1001,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_2TIR – zm. części wspólnej podw. tir. artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1010,7 +1010,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1019,7 +1019,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1028,7 +1028,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tir. artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1037,7 +1037,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_LIT – zm. części wsp. lit. artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1046,7 +1046,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1055,7 +1055,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_PKT – zm. części wsp. pkt artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1064,7 +1064,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_TIR – zm. części wsp. tir. artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1073,7 +1073,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1082,7 +1082,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. w pkt artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChange;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1091,7 +1091,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/LEG_W_MAT(FIZ|CHEM) – zm. legendy wzoru mat. (fiz. lub chem.) artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1100,7 +1100,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/FRAG – zm. fragmentu (np. zdania) artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1109,7 +1109,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CYT – zm. cytatu np. przysięgi artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Quotation);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1118,7 +1118,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/NIEART_TEKST – zm. tekstu nieartykułowanego":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Preamble, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1127,7 +1127,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/S_KARN – zm. sankcji karnej w szczególności w Kodeksie karnym":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1136,7 +1136,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.) artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.MathFormula);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1145,7 +1145,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/ODNOŚNIKA – zm. tekstu odnośnika artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.FootnoteContent);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1154,7 +1154,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/PKT_w_ODNOŚNIKU – zm. pkt w zmienianym odnośniku artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Point);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1163,7 +1163,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/PKT_ODNOŚNIKA – zm. pkt odnośnika artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Point);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1173,7 +1173,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1183,7 +1183,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1193,7 +1193,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1202,7 +1202,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_PKT_w_ODNOŚNIKU – zm. części wsp. pkt w zmienianym odnośniku artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1211,7 +1211,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_PKT_ODNOŚNIKA – zm. części wsp. pkt odnośnika artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1220,7 +1220,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_LIT_w_PKT_w_ODNOŚNIKU – zm. części wsp. lit. w pkt w zmienianym odnośniku artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1229,7 +1229,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_LIT_w_PKT_ODNOŚNIKA – zm. części wsp. lit. w pkt odnośnika artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1238,7 +1238,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z/CZ_WSP_LIT_ODNOŚNIKA – zm. części wsp. lit odnośnika artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithArticleOrPointOtherElements;
                     break;
                 }
                 #endregion
@@ -1248,7 +1248,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Part, LegalActUnit.Book);
                     s.IsRoman = true;
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1258,7 +1258,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Title, LegalActUnit.Section);
                     s.IsRoman = true;
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1267,7 +1267,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1276,7 +1276,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Heading);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1285,7 +1285,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/TYT(DZ)_PRZEDM – zm. przedm. tytułu (działu) literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Heading);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1294,7 +1294,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/ART(§) – zm. art. (§) literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1303,7 +1303,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/UST(§) – zm. ust. (§) literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Section);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1312,7 +1312,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/PKT – zm. pkt literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Point);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1322,7 +1322,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1332,7 +1332,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1341,7 +1341,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/TIR_w_PKT – zm. tir. w pkt literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1350,7 +1350,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/TIR_w_LIT – zm. tir. w lit. literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1359,7 +1359,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/TIR – zm. tir. literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1368,7 +1368,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/2TIR – zm. podw. tir. literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1377,7 +1377,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/2TIR_w_LIT – zm. podw. tir. w lit. literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1386,7 +1386,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/2TIR_w_PKT – zm. podw. tir. w pkt literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1395,7 +1395,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/2TIR_w_TIR – zm. podw. tir. w tir. literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1404,7 +1404,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/CZ_WSP_2TIR – zm. części wsp. podw. tir. literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1413,7 +1413,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1422,7 +1422,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1431,7 +1431,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tir. literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1440,7 +1440,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/CZ_WSP_LIT – zm. części wsp. lit. literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1449,7 +1449,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1458,7 +1458,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/CZ_WSP_PKT – zm. części wsp. pkt literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1467,7 +1467,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/CZ_WSP_TIR – zm. części wsp. tir. literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1476,7 +1476,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1485,7 +1485,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. w pkt literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeLetter;
+                    s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
                 #endregion
@@ -1494,7 +1494,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/CYT – zm. cytatu np. przysięgi literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Quotation);
-                    s.Group = StyleGroup.ParagraphChangeLetterMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithLetterOtherElements;
                     break;
                 }
                 #endregion
@@ -1503,7 +1503,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/S_KARN – zm. sankcji karnej literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
-                    s.Group = StyleGroup.ParagraphChangeLetterMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithLetterOtherElements;
                     break;
                 }
                 #endregion
@@ -1513,7 +1513,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/LEG_W_MAT(FIZ|CHEM) – zm. legendy wzoru mat. (fiz. lub chem.) literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeLetterMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithLetterOtherElements;
                     break;
                 }
                 #endregion
@@ -1522,7 +1522,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/FRAG – zm. lit. fragmentu (np. zdania) literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeLetterMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithLetterOtherElements;
                     break;
                 }
                 #endregion
@@ -1531,7 +1531,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_LIT/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.) literą":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.MathFormula);
-                    s.Group = StyleGroup.ParagraphChangeLetterMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithLetterOtherElements;
                     break;
                 }
                 #endregion
@@ -1541,7 +1541,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Title, LegalActUnit.Section);
                     s.IsRoman = true;
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1550,7 +1550,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1559,7 +1559,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Heading);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1568,7 +1568,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/DZ_PRZEDM – zm. przedm. działu tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Heading);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1577,7 +1577,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/ART(§) – zm. art. (§) tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1586,7 +1586,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/UST(§) – zm. ust. (§) tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1595,7 +1595,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/PKT – zm. pkt tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Point);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1605,7 +1605,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1615,7 +1615,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1624,7 +1624,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/TIR_w_PKT – zm. tir. w pkt tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1633,7 +1633,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/TIR_w_LIT – zm. tir. w lit. tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1642,7 +1642,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/TIR – zm. tir. tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1651,7 +1651,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/2TIR_w_TIR – zm. podw. tir. w tir. tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1660,7 +1660,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/2TIR_w_PKT – zm. podw. tir. w pkt tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1669,7 +1669,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/2TIR_w_LIT – zm. podw. tir. w lit. tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1678,7 +1678,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1687,7 +1687,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1696,7 +1696,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/CZ_WSP_TIR – zm. części wsp. tir. tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1705,7 +1705,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/CZ_WSP_PKT – zm. części wsp. pkt tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1714,7 +1714,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1723,7 +1723,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/CZ_WSP_LIT – zm. części wsp. lit. tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1732,7 +1732,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tir. tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1741,7 +1741,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1750,7 +1750,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1759,7 +1759,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/CZ_WSP_2TIR – zm. części wsp. podw. tir. tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeTiret;
+                    s.Group = StyleGroup.ChangeWithDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1768,7 +1768,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/LEG_W_MAT(FIZ|CHEM) – zm. legendy wzoru mat. (fiz. lub chem.) tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeTiretMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithDashOtherElements;
                     break;
                 }
                 #endregion
@@ -1777,7 +1777,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/FRAGM – zm. np. wpr. do wyliczenia tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeTiretMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithDashOtherElements;
                     break;
                 }
                 #endregion
@@ -1786,7 +1786,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/CYT – zm. cytatu np. przysięgi tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Quotation);
-                    s.Group = StyleGroup.ParagraphChangeTiretMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithDashOtherElements;
                     break;
                 }
                 #endregion
@@ -1795,7 +1795,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/S_KARN – zm. sankcji karnej tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
-                    s.Group = StyleGroup.ParagraphChangeTiretMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithDashOtherElements;
                     break;
                 }
                 #endregion
@@ -1804,7 +1804,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_TIR/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.) tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.MathFormula);
-                    s.Group = StyleGroup.ParagraphChangeTiretMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithDashOtherElements;
                     break;
                 }
                 #endregion
@@ -1813,7 +1813,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/ROZDZ(ODDZ)_OZN – zm. ozn. rozdz. (oddz.) podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1822,7 +1822,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/ROZDZ(ODDZ)_PRZEDM – zm. przedm. rozdz. (oddz.) podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Heading);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1831,7 +1831,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/ART(§) – zm. art. (§) podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1840,7 +1840,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/UST(§) – zm. ust. (§) podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1849,7 +1849,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/PKT – zm. pkt podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Point);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1859,7 +1859,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1869,7 +1869,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1878,7 +1878,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/TIR_w_PKT – zm. tir. w pkt podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1887,7 +1887,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/TIR_w_LIT – zm. tir. w lit. podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1896,7 +1896,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/TIR – zm. tir. podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1905,7 +1905,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/2TIR_w_TIR – zm. podw. tir. w tir. podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1914,7 +1914,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/2TIR_w_PKT – zm. podw. tir. w pkt podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1923,7 +1923,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/2TIR_w_LIT – zm. podw. tir. w lit. podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1932,7 +1932,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/2TIR – zm. podw. tir. podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1941,7 +1941,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/CZ_WSP_TIR_w_PKT – zm. części wsp. tir. w pkt podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1950,7 +1950,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/CZ_WSP_TIR_w_LIT – zm. części wsp. tir. w lit. podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1959,7 +1959,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/CZ_WSP_TIR – zm. części wsp. tir. podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1968,7 +1968,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/CZ_WSP_PKT – zm. części wsp. pkt podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1977,7 +1977,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/CZ_WSP_LIT_w_PKT – zm. części wsp. lit. w pkt podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1986,7 +1986,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/CZ_WSP_LIT – zm. części wsp. lit. podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -1995,7 +1995,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/CZ_WSP_2TIR_w_TIR – zm. części wsp. podw. tir. w tiret podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2004,7 +2004,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/CZ_WSP_2TIR_w_PKT – zm. części wsp. podw. tir. w pkt podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2013,7 +2013,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/CZ_WSP_2TIR_w_LIT – zm. części wsp. podw. tir. w lit. podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2022,7 +2022,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/CZ_WSP_2TIR – zm. części wsp. podw. tir. podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiret;
+                    s.Group = StyleGroup.ChangeWithDoubleDashRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2031,7 +2031,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/LEG_W_MAT(FIZ|CHEM) – zm. legendy wzoru mat. (fiz. lub chem.) podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiretMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithDoubleDashOtherElements;
                     break;
                 }
                 #endregion
@@ -2040,7 +2040,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/FRAGM – zm. np. wpr. do wyliczenia podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiretMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithDoubleDashOtherElements;
                     break;
                 }
                 #endregion
@@ -2049,7 +2049,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                  case "Z_2TIR/CYT – zm. cytatu np. przysięgi podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Quotation);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiretMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithDoubleDashOtherElements;
                     break;
                 }
                 #endregion
@@ -2058,7 +2058,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/S_KARN – zmiana sankcji karnej podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiretMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithDoubleDashOtherElements;
                     break;
                 }
                 #endregion
@@ -2069,7 +2069,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "Z_2TIR/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.) podwójnym tiret":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.MathFormula);
-                    s.Group = StyleGroup.ParagraphChangeDoubleTiretMiscellaneous;
+                    s.Group = StyleGroup.ChangeWithDoubleDashOtherElements;
                     break;
                 }
                 #endregion
@@ -2079,7 +2079,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Part, LegalActUnit.Book);
                     s.IsRoman = true;
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2089,7 +2089,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Title, LegalActUnit.Section);
                     s.IsRoman = true;
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2098,7 +2098,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/ROZDZ(ODDZ)_OZN – zmiana zm. ozn. rozdz. (oddz.) artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Chapter, LegalActUnit.SubChapter);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2107,7 +2107,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/TYT(DZ)_PRZEDM – zmiana zm. przedm. tytułu lub działu artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Heading);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2116,7 +2116,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/ROZDZ(ODDZ)_PRZEDM – zmiana zm. przedm. rozdz. (oddz.) artykułem (punktem)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Heading);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2125,7 +2125,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/ART(§) – zmiana zm. art. (§)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Article, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2134,7 +2134,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/UST(§) – zmiana zm. ust. (§)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2143,7 +2143,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/PKT – zmiana zm. pkt":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Point);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2153,7 +2153,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2163,7 +2163,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Letter);
                     s.IsLetter = true;
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2172,7 +2172,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/TIR_w_PKT – zmiana zm. tir. w pkt":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2181,7 +2181,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/TIR_w_LIT – zmiana zm. tir. w lit.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2190,7 +2190,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/TIR – zmiana zm. tir.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Dash);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2199,7 +2199,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/2TIR_w_TIR – zmiana zm. podw. tir. w tir.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2208,7 +2208,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/2TIR_w_PKT – zmiana zm. podw. tir. w pkt":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2217,7 +2217,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/2TIR_w_LIT – zmiana zm. podw. tir. w lit.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2226,7 +2226,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/2TIR – zmiana zm. podw. tir.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.DoubleDash);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2235,7 +2235,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/CZ_WSP_TIR_w_PKT – zmiana zm. części wsp. tir. w pkt":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2244,7 +2244,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/CZ_WSP_TIR_w_LIT – zmiana zm. części wsp. tir. w lit.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2253,7 +2253,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/CZ_WSP_TIR – zmiana. zm. części wsp. tir.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2262,7 +2262,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/CZ_WSP_PKT – zmiana. zm. części wsp. pkt":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2271,7 +2271,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/CZ_WSP_LIT_w_PKT – zmiana zm. części wsp. lit. w pkt":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2280,7 +2280,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/CZ_WSP_LIT – zmiana. zm. części wsp. lit.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2289,7 +2289,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/CZ_WSP_2TIR_w_TIR – zmiana zm. części wsp. podw. tir. w tir.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2298,7 +2298,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/CZ_WSP_2TIR_w_PKT – zmiana zm. części wsp. podw. tir. w pkt":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2307,7 +2307,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/CZ_WSP_2TIR_w_LIT – zmiana zm. części wsp. podw. tir. w lit.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2316,7 +2316,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/CZ_WSP_2TIR – zmiana zm. części wsp. podw. tir.":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CommonPart);
-                    s.Group = StyleGroup.ParagraphChangeChange;
+                    s.Group = StyleGroup.ChangeChangesRedactionalUnits;
                     break;
                 }
                 #endregion
@@ -2325,7 +2325,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/LEG_W_MAT(FIZ|CHEM) – zm. legendy wzoru mat. (fiz. lub chem.)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeChangesOtherElements;
                     break;
                 }
                 #endregion
@@ -2334,7 +2334,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/FRAG – zmiana zm. fragmentu (np. zdania)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Paragraph);
-                    s.Group = StyleGroup.ParagraphChangeChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeChangesOtherElements;
                     break;
                 }
                 #endregion
@@ -2343,7 +2343,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/CYT – zmiana zm. cytatu np. przysięgi":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.Quotation);
-                    s.Group = StyleGroup.ParagraphChangeChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeChangesOtherElements;
                     break;
                 }
                 #endregion
@@ -2352,7 +2352,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/S_KARN – zmiana zm. sankcji karnej":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.CriminalSanction);
-                    s.Group = StyleGroup.ParagraphChangeChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeChangesOtherElements;
                     break;
                 }
                 #endregion
@@ -2361,7 +2361,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 case "ZZ/W_MAT(FIZ|CHEM) – zm. wzoru mat. (fiz. lub chem.)":
                 {
                     s.SetPossibleOccurrences(LegalActUnit.MathFormula);
-                    s.Group = StyleGroup.ParagraphChangeChangeMiscellaneous;
+                    s.Group = StyleGroup.ChangeChangesOtherElements;
                     break;
                 }
                 #endregion

@@ -1,4 +1,4 @@
-using Legislator.Zipx.Package.Properties.MarkElements;
+using Solmeren.Zipx.Package.Properties.MarkElements;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -25,7 +25,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
 
             foreach (XElement element in actXml.Elements().ToList())
             {
-                int unitLevel = element.Name.LocalName.GetUnitLevelInUnitsTree();
+                int unitLevel = LegalActUnitExtensions.GetUnitLevelInUnitsTree(element.Name.LocalName);
                 // Non-hierarchy elements carrying a paragraph number, other than signs lists and
                 // paragraphs, are placed right after the element whose paragraph number is one
                 // lower.
@@ -78,7 +78,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
             System.Collections.Generic.IEnumerable<XElement> sortedElements;
             XElement parent;
 
-            if (elemToInsert.Name.LocalName.GetLegalActUnitByElementName() == LegalActUnit.Point)
+            if (LegalActUnitExtensions.GetLegalActUnitByElementName(elemToInsert.Name.LocalName) == LegalActUnit.Point)
             {
                 // Common-ending points attach to the element that owns the matching fragment kind;
                 // an unknown style yields no candidates, so the root is used.
@@ -101,7 +101,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                         break;
                 }
             }
-            else if (elemToInsert.Name.LocalName.GetLegalActUnitByElementName() == LegalActUnit.SignsList)
+            else if (LegalActUnitExtensions.GetLegalActUnitByElementName(elemToInsert.Name.LocalName) == LegalActUnit.SignsList)
             {
                 if (elemToInsert.HasAttribute("cytowany") && elemToInsert.Attribute("cytowany").Value == "tak")
                 {
@@ -116,13 +116,13 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                             .OrderByDescending(e => int.Parse(e.Attribute("nr-akapitu").Value)).FirstOrDefault() };
                 }
             }
-            else if (elemToInsert.Name.LocalName.GetLegalActUnitByElementName() == LegalActUnit.Table)
+            else if (LegalActUnitExtensions.GetLegalActUnitByElementName(elemToInsert.Name.LocalName) == LegalActUnit.Table)
             {
                 // For tables the parent of the latest numbered element is taken, not that element
                 // itself.
                 sortedElements = new System.Collections.Generic.List<XElement> { copiedXml.Descendants().Where(e => e.HasAttribute("nr-akapitu")).OrderByDescending(e => int.Parse(e.Attribute("nr-akapitu").Value)).FirstOrDefault()?.Parent };
             }
-            else if (elemToInsert.GetQuotationKind() != QuotationKind.None)
+            else if (LegalActUnitExtensions.GetQuotationKind(elemToInsert) != QuotationKind.None)
             {
                 // The latest signs list is chosen by "nr" then paragraph number; if none exists,
                 // lastSignsList is null and Elements() throws.
@@ -133,7 +133,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                 }
                 else
                 {
-                    sortedElements = GetCorrectParentsByRecursion(lastSignsList, unitLevel, elemToInsert.GetQuotationKind());
+                    sortedElements = GetCorrectParentsByRecursion(lastSignsList, unitLevel, LegalActUnitExtensions.GetQuotationKind(elemToInsert));
                     if (sortedElements.Count() == 0)
                     {
                         sortedElements = new System.Collections.Generic.List<XElement> { lastSignsList };
@@ -171,12 +171,12 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
             int searchingUnitLevel = unitLevel - 1;
             if (searchingUnitLevel > -1)
             {
-                if (quotationKind == QuotationKind.InQuotationMark)
+                if (quotationKind == QuotationKind.IsInsideQuotation)
                 {
                     parents = copiedXml.Descendants().Where(e => e.HasAttribute("cytowany") && e.Attribute("cytowany").Value == "tak"
                         && e.HasAttribute("nr-akapitu") && e.HasAttribute("level") && int.Parse(e.Attribute("level").Value) > -1 && int.Parse(e.Attribute("level").Value) <= searchingUnitLevel);
                 }
-                else if (quotationKind == QuotationKind.InQuotationInQuotationMark)
+                else if (quotationKind == QuotationKind.IsInsideQuotationInAnotherQuotation)
                 {
                     parents = copiedXml.Descendants().Where(e => e.HasAttribute("cytowany-w-cytowaniu") && e.Attribute("cytowany-w-cytowaniu").Value == "tak"
                         && e.HasAttribute("nr-akapitu") && e.HasAttribute("level") && int.Parse(e.Attribute("level").Value) > -1 && int.Parse(e.Attribute("level").Value) <= searchingUnitLevel);

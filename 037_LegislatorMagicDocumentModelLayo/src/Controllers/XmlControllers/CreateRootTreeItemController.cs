@@ -37,7 +37,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                     progressForm.Show();
                 }
 
-                treeItem = new TreeItem(wordmlController) { WordmlType = Attributes.Enumerations.DocumentElementType.Root };
+                treeItem = new TreeItem(wordmlController) { WordmlType = Legislator.Attributes.Enumerations.DocumentElementType.Root };
 
                 var xmlWordml = wordmlController.Execute(true);
 

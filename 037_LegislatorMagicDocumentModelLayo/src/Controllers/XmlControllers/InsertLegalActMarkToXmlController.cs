@@ -28,8 +28,8 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
             XElement actPublisher = xml.Element(N(LegalActUnit.DocumentAuthor.GetElementName()));
             XElement actTitle = xml.Element(N(LegalActUnit.DocumentRegulationSubject.GetElementName()));
             // Without a sign element the act keeps the Unknown type and an empty number.
-            string elementName = LegalActType.Unknown.GetElementName();
-            string description = LegalActType.Unknown.GetDescription();
+            string elementName = LegalActType.none.GetElementName();
+            string description = LegalActType.none.GetDescription();
             string nr = string.Empty;
             // Without a date element the current date and time are used.
             DateTime data = DateTime.Now;
@@ -42,7 +42,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                 // The "ozn" attribute is camel-cased and matched to a LegalActType by its
                 // description.
                 LegalActType legalActType = actSign.Attribute("ozn").Value().ToCamelCase().GetEnumByDescription<LegalActType>();
-                if (legalActType != LegalActType.Other)
+                if (legalActType != LegalActType.nieokreslony)
                 {
                     elementName = legalActType.GetElementName();
                     description = legalActType.GetDescription();

@@ -1,6 +1,7 @@
 using Legislator.Magic.Document.Model.Recent;
 using System;
 using System.Linq;
+using Solmeren.Common.Extensions;
 
 namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.ZipxControllers
 {

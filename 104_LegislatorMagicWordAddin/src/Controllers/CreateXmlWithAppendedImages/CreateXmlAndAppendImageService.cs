@@ -12,7 +12,7 @@ using Legislator.Enumerations;
 using Legislator.Extensions;
 using Legislator.Zipx.Controllers;
 using Legislator.Zipx.Package;
-using Legislator.Zipx.Package.Properties.MarkElements;
+using Solmeren.Zipx.Package.Properties.MarkElements;
 
 namespace Legislator.Magic.WordAddin.Controllers.CreateXmlWithAppendedImages
 {

@@ -49,7 +49,7 @@ using Legislator.Zipx.Base;
 using Legislator.Zipx.Controllers;
 using Legislator.Zipx.Controllers.Validators;
 using Legislator.Zipx.Package;
-using Legislator.Zipx.Package.Properties;
+using Solmeren.Zipx.Package.Properties;
 using ApplicationInfo;
 using CommonShared.Solmeren.Helpers;
 using CommonShared.Enumerations;
@@ -220,7 +220,7 @@ namespace Legislator.Magic.WordAddin.Controllers.ElementsControllers
                 // 1) holds the title, read below.
                 if (actTypeRun.IsNotNullOrEmpty())
                 {
-                    LegalActType legalActType = LegalActType.Unknown;
+                    LegalActType legalActType = LegalActType.none;
                     //Sprawdzam czy tytuł jest zgodny z tytułami aktów prawnych
                     foreach(String actUnitPattern in LegalActUnit.DocumentType.GetNumberPattern())
                     {
@@ -234,7 +234,7 @@ namespace Legislator.Magic.WordAddin.Controllers.ElementsControllers
                         }
                     }
 
-                    if (legalActType != LegalActType.Unknown)
+                    if (legalActType != LegalActType.none)
                     {
                         // A recognised act type is replaced by its lower-cased category name; an
                         // unrecognised one is copied as typed.
@@ -295,7 +295,7 @@ namespace Legislator.Magic.WordAddin.Controllers.ElementsControllers
 
                 if (styleNameXml.IsNotNull())
                 {
-                    XElement p = styleNameXml.GetParent(this.W("p"));
+                    XElement p = styleNameXml.GetParent("p");
 
                     String result = string.Empty;
                     foreach (XElement el in p.Elements())

@@ -12,17 +12,17 @@ using CommonShared.Models.BELTETO.Units;
 using CommonShared.Models.BELTETORequestModels;
 using DevExpress.XtraEditors;
 using Legislator.Magic.WordAddin.Models;
-using Legislator.Zipx.Package.Properties.RelationsElements;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
-using SolmerenLegalBasisAct = Legislator.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisAct;
-using SolmerenLegalBasisActExternal = Legislator.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisActExternal;
-using SolmerenLegalBasisActInternal = Legislator.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisActInternal;
-using SolmerenLegalBasisActs = Legislator.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisActs;
-using SolmerenLegalBasisUnit = Legislator.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisUnit;
+using SolmerenLegalBasisAct = Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisAct;
+using SolmerenLegalBasisActExternal = Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisActExternal;
+using SolmerenLegalBasisActInternal = Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisActInternal;
+using SolmerenLegalBasisActs = Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisActs;
+using SolmerenLegalBasisUnit = Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisUnit;
 
 namespace Legislator.Magic.WordAddin.Controllers.MetadataControllers
 {
@@ -168,7 +168,7 @@ namespace Legislator.Magic.WordAddin.Controllers.MetadataControllers
                         {
                             legalBasisAct.ExternalActInfo = new SolmerenLegalBasisActExternal()
                             {
-                                Journal = new Legislator.Zipx.Package.Properties.RelationsElements.SolmerenJournal()
+                                Journal = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenJournal()
                                 {
                                     Number = item.ExternalActInfo.Journal.Number,
                                     Position = item.ExternalActInfo.Journal.Position,
@@ -186,10 +186,10 @@ namespace Legislator.Magic.WordAddin.Controllers.MetadataControllers
                 }
                 if (res.CorrectLegalBasisFragments.IsNotNull())
                 {
-                    result.CorrectLegalBasisFragments = new Legislator.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragments();
+                    result.CorrectLegalBasisFragments = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragments();
                     foreach (var item in res.CorrectLegalBasisFragments)
                     {
-                        Legislator.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragment xItem = new Legislator.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragment()
+                        Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragment xItem = new Legislator.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragment()
                         {
                             IsConsolidationText = item.IsConsolidationText,
                             Text = item.Text,
@@ -201,7 +201,7 @@ namespace Legislator.Magic.WordAddin.Controllers.MetadataControllers
 
                         if (item.LegalBasisJournal.IsNotNull())
                         {
-                            xItem.LegalBasisJournal = new Legislator.Zipx.Package.Properties.RelationsElements.SolmerenJournal()
+                            xItem.LegalBasisJournal = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenJournal()
                             {
                                 Number = item.LegalBasisJournal.Number,
                                 Position = item.LegalBasisJournal.Position,
@@ -214,10 +214,10 @@ namespace Legislator.Magic.WordAddin.Controllers.MetadataControllers
                         // null, so the collection is created on first use.
                         if (item.JournalReferences.IsNotNull())
                         {
-                            if (xItem.JournalReferences.IsNull()) xItem.JournalReferences = new Legislator.Zipx.Package.Properties.RelationsElements.SolmerenJournals();
+                            if (xItem.JournalReferences.IsNull()) xItem.JournalReferences = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenJournals();
                             foreach (JournalBeltetoSimpleModel journal in item.JournalReferences)
                             {
-                                xItem.JournalReferences.Add(new Legislator.Zipx.Package.Properties.RelationsElements.SolmerenJournal()
+                                xItem.JournalReferences.Add(new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenJournal()
                                 {
                                     Number = journal.Number,
                                     Position = journal.Position,
@@ -248,7 +248,7 @@ namespace Legislator.Magic.WordAddin.Controllers.MetadataControllers
         /// Recursively copies a unit tree into the XML container, adding one element per unit in
         /// the same order. A null list adds nothing.
         /// </summary>
-        private void DrillUnits(Legislator.Zipx.Package.Properties.ZipxXmlBaseCollection<SolmerenLegalBasisUnit> container, List<LegalBasisUnitFullCheckModel> units)
+        private void DrillUnits(Solmeren.Zipx.Package.Properties.ZipxXmlBaseCollection<SolmerenLegalBasisUnit> container, List<LegalBasisUnitFullCheckModel> units)
         {
             if (units.IsNotNull())
             {
@@ -303,7 +303,7 @@ namespace Legislator.Magic.WordAddin.Controllers.MetadataControllers
                             Symbol = unit.Package.Symbol,
                             TotalCount = unit.Package.TotalCount,
                             Url = unit.Package.Url,
-                            Type = SimilarLegalActUnitType.LegalActInPackage,
+                            Type = SimilarLegalActUnitType.Similar,
                         };
                     }
 

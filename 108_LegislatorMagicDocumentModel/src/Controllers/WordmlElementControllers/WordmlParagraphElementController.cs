@@ -86,15 +86,15 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
                 var spacing = ParagraphProperies.Element(W("spacing"));
                 if (spacing.IsNotNull())
                 {
-                    formattingItem.SpaceAfter = spacing.Attribute(W("after")).Value("0").ToFloat().TwipsToPoints();
-                    formattingItem.SpaceBefore = spacing.Attribute(W("before")).Value("0").ToFloat().TwipsToPoints();
+                    formattingItem.SpaceAfter = UnitConverter.TwipsToPoints(spacing.Attribute(W("after")).Value("0").ToFloat());
+                    formattingItem.SpaceBefore = UnitConverter.TwipsToPoints(spacing.Attribute(W("before")).Value("0").ToFloat());
                 }
 
                 var indent = ParagraphProperies.Element(W("ind"));
                 if (indent.IsNotNull())
                 {
-                    formattingItem.LeftIndent = indent.Attribute(W("left")).Value("0").ToFloat().TwipsToPoints();
-                    formattingItem.RightIndent = indent.Attribute(W("right")).Value("0").ToFloat().TwipsToPoints();
+                    formattingItem.LeftIndent = UnitConverter.TwipsToPoints(indent.Attribute(W("left")).Value("0").ToFloat());
+                    formattingItem.RightIndent = UnitConverter.TwipsToPoints(indent.Attribute(W("right")).Value("0").ToFloat());
                 }
 
                 var valign = ParagraphProperies.Element(W("jc"));
@@ -130,10 +130,10 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
         private void SetFormattingSectionAttributes(WordFormattingController formattingController, XElement sectPr)
         {
             var formattingSection = formattingController.Last();
-            formattingSection.LeftMargin = sectPr.Attribute(W("left")).Value("0").ToFloat().TwipsToPoints();
-            formattingSection.RightMargin = sectPr.Attribute(W("right")).Value("0").ToFloat().TwipsToPoints();
-            formattingSection.TopMargin = sectPr.Attribute(W("top")).Value("0").ToFloat().TwipsToPoints();
-            formattingSection.BottomMargin = sectPr.Attribute(W("bottom")).Value("0").ToFloat().TwipsToPoints();
+            formattingSection.LeftMargin = UnitConverter.TwipsToPoints(sectPr.Attribute(W("left")).Value("0").ToFloat());
+            formattingSection.RightMargin = UnitConverter.TwipsToPoints(sectPr.Attribute(W("right")).Value("0").ToFloat());
+            formattingSection.TopMargin = UnitConverter.TwipsToPoints(sectPr.Attribute(W("top")).Value("0").ToFloat());
+            formattingSection.BottomMargin = UnitConverter.TwipsToPoints(sectPr.Attribute(W("bottom")).Value("0").ToFloat());
         }
 
         public void SetPaperKindAndOrientationAttributes(XElement xml, XElement sectPr)

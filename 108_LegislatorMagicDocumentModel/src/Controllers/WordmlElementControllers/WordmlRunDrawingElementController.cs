@@ -94,8 +94,8 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
                                             cy = aext.Attribute("cy").Value().ToInt();
                                         }
                                     }
-                                    img.Add(new XAttribute("szerokosc", cx.ConvertEmuToPixels()));
-                                    img.Add(new XAttribute("wysokosc", cy.ConvertEmuToPixels()));
+                                    img.Add(new XAttribute("szerokosc", UnitConverter.ConvertEmuToPixels(cx)));
+                                    img.Add(new XAttribute("wysokosc", UnitConverter.ConvertEmuToPixels(cy)));
                                 }
                             }
                         }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Legislator.Magic.Document.Model.Formatting;
 using Legislator.Extensions;
+using Legislator.Attributes.Enumerations;
 
 namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
 {
@@ -122,27 +123,27 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
                         if (styleId.IsNotNullOrEmpty())
                         {
                             FontSettings fs = WordmlController.GetFontSettings(styleId);
-                            if (fs.AllCaps == ThreeState.True)
+                            if (fs.AllCaps == TriState.True)
                             {
                                 caps = true;
                             }
-                            if (fs.Italic == ThreeState.True)
+                            if (fs.Italic == TriState.True)
                             {
                                 i = true;
                             }
-                            if (fs.Bold == ThreeState.True)
+                            if (fs.Bold == TriState.True)
                             {
                                 b = true;
                             }
-                            if (fs.Underline == ThreeState.True)
+                            if (fs.Underline == TriState.True)
                             {
                                 u = true;
                             }
-                            if (fs.Sup == ThreeState.True)
+                            if (fs.Sup == TriState.True)
                             {
                                 sup = true;
                             }
-                            if (fs.Sub == ThreeState.True)
+                            if (fs.Sub == TriState.True)
                             {
                                 sub = true;
                             }

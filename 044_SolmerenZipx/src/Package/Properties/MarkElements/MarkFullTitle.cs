@@ -344,6 +344,7 @@ namespace Solmeren.Zipx.Package.Properties.MarkElements
 		private const string LEGISLATIVE_BODY = "legislative-body";
 		public string Nominative { get; set; }
 		public string Genetive { get; set; }
+		public bool IsDefault { get; set; }
 
 		/// <summary>
 		/// Old-format XML keeps the two name forms as attributes of the element.

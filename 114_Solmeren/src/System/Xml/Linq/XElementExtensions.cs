@@ -82,6 +82,10 @@ namespace System.Xml.Linq
 
             return null;
         }
+        public static XElement FirstElement(this IEnumerable<XNode> nodes)
+        {
+            return nodes?.OfType<XElement>().FirstOrDefault();
+        }
         public static XElement FirstElement(this XElement e)
         {
             if (e.IsNotNull() && e.HasElements)

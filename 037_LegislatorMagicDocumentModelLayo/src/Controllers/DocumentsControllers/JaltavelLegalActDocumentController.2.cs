@@ -1,0 +1,10 @@
+using Legislator.Magic.Document.Model.LayoutAPI.Extensions;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControllers
+{
+    public partial class JaltavelLegalActDocumentController
+    {
+        private void CloseBlankDocument(Word.Application application) => application.CloseBlankDocument();
+    }
+}
