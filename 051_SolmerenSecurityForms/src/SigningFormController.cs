@@ -918,12 +918,12 @@ namespace Solmeren.Security.Forms
                 if (journalSymbol.IsNotNullOrEmpty())
                 {
                     logoY = 620;
-                    if (journalSymbol == OfficialJournal.JournalC.GetSymbol())
+                    if (journalSymbol == OfficialJournal.NARODOWY_BANK_POLSKI.GetSymbolValue())
                     {
                         logo = Properties.Resources.nes_nbp.ToByteArray(System.Drawing.Imaging.ImageFormat.Png);
 
                     }
-                    else if (journalSymbol == OfficialJournal.JournalY.GetSymbol())
+                    else if (journalSymbol == OfficialJournal.KOMISJA_NADZORU_FINANSOWEGO.GetSymbolValue())
                     {
                         logo = Properties.Resources.nes_knf.ToByteArray(System.Drawing.Imaging.ImageFormat.Png);
                     }
@@ -939,7 +939,7 @@ namespace Solmeren.Security.Forms
                     pdfSigner.SignPdfFile(filename, settings.Certificate.ToX509Certificate2(false),
                                           Solmeren.Nes.Xades.Signature.Parameters.
                                               CommitmentTypeId.ProofOfIntegrity, String.IsNullOrEmpty( location)?settings.Location:location, true,
-                                          "http://time.certum.pl", logo, loc, logoX, logoY, 220, 50, 10,TmpX, !doNotShowPadesInPdf);
+                                          string.IsNullOrEmpty(settings.TsaUrl) ? SigningController.DefaultTsaUrl : settings.TsaUrl, logo, loc, logoX, logoY, 220, 50, 10,TmpX, !doNotShowPadesInPdf);
                     if (TmpX.FileExists())
                     {
                         TmpX.FileCopy(filename);
