@@ -219,14 +219,15 @@ namespace Legislator.Magic.WordAddin
                         case "versionInfo":
                             // ClickOnce installs report the deployment version; other installs use
                             // the assembly version plus DevInfo.
-                            if (System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed)
-                                return "Wersja: " +
-                                System.Deployment.Application.ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
-                            else
+                            try
                             {
-                                var info = new System.Reflection.AssemblyInformation(Assembly.GetExecutingAssembly());
-                                return $"Wersja: {info.Version}.{info.DevInfo}";
+                                var deployedVersion = GetClickOnceVersion();
+                                if (deployedVersion != null)
+                                    return "Wersja: " + deployedVersion.ToString();
                             }
+                            catch { }
+                            var info = new CommonShared.AssemblyInformation(Assembly.GetExecutingAssembly());
+                            return $"Wersja: {info.Version}.{info.DevInfo}";
                         case "cyveraInfo":
                             return "\r\n00-950 Warszawa\r\nul. Przykładowa 1\r\ninfolinia: 800 000 000\r\ninfolinia dla tel. kom. +48 (22) 000 00 00\r\nfax: +48 (22) 000 00 01\r\n\r\nKRS: 0000000000 Spółka zarejestrowana w Sądzie Rejonowym dla M. ST. Warszawy w Warszawie, XIII Wydział Gospodarczy KRS. Wysokość kapitału zakładowego: 50 000 zł";
                         case "TabLegislatorMagicUnits":
@@ -254,6 +255,18 @@ namespace Legislator.Magic.WordAddin
             }
             // Returned for a null control, an empty id, or an untagged id not listed above.
             return "Nieznany";
+        }
+
+        /// <summary>
+        /// The ClickOnce version, or null when the add-in was not installed by ClickOnce. It stands in
+        /// its own method so that a runtime without ClickOnce (Mono's System.Deployment is empty)
+        /// fails inside the caller's try.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static Version GetClickOnceVersion()
+        {
+            return System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed
+                ? System.Deployment.Application.ApplicationDeployment.CurrentDeployment.CurrentVersion : null;
         }
 
         public string GetSupertip(IRibbonControl control)
@@ -1476,7 +1489,7 @@ namespace Legislator.Magic.WordAddin
             var attachedTemplateName = default(string);
             using (var disaAttachedGetTemplateController = new GetAttachedTemplateNameFromWordDocumentController())
             {
-                attachedTemplateName = disaAttachedGetTemplateController.Execute(wordmlController.Document, viewErrorMessageIfTemplateIsChanged: false);
+                attachedTemplateName = disaAttachedGetTemplateController.Execute(wordmlController.Document);
             }
 
 

@@ -77,7 +77,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
 
         #endregion
 
-        public XElement Execute(bool reloadWordml) {
+        public XElement Execute(bool reloadWordml = true) {
             var refreshWordml = false;
             // The non-short-circuit | is used, but both operands are plain reads, so it behaves
             // like ||.

@@ -63,7 +63,7 @@ namespace Legislator.Magic.WordAddin.Controllers
 			if (Globals.ThisAddIn.IsLegislatorDocument(document))
 			{
 				var externalRelations = new ExternalRelations();
-				var namespaceName = externalRelations.GetNamespaceName();
+				var namespaceName = externalRelations.GetXml().Name.NamespaceName;
 
 				var namespaceFilter = document.CustomXMLParts.SelectByNamespace(namespaceName);
 
@@ -117,7 +117,7 @@ namespace Legislator.Magic.WordAddin.Controllers
 
 				if (Globals.ThisAddIn.IsLegislatorDocument(document))
 				{
-					var namespaceName = externalRelations.GetNamespaceName();
+					var namespaceName = externalRelations.GetXml().Name.NamespaceName;
 					var namespaceFilter = document.CustomXMLParts.SelectByNamespace(namespaceName).Cast<CustomXMLPart>().ToArray();
 
 					// Deleting every old part in the namespace keeps a single part, so the

@@ -49,6 +49,8 @@ namespace Microsoft.Office.Interop.Word
             Options = new Options();
             KeyBindings = new KeyBindings();
             Dialogs = new Dialogs();
+            // Word's first start gives the user's profile its settings key, with the trusted locations under it.
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\" + Version + @"\Word\Security\Trusted Locations")?.Dispose();
         }
 
         public string Name => "Microsoft Word";

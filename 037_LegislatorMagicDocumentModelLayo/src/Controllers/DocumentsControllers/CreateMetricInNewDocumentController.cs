@@ -15,76 +15,76 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
 
         }
 
-        public bool Execute(IMarkDialogForm dialog, WordmlController controller)
+        public bool Execute(IMarkDialogForm dialogForm, WordmlController wordmlController)
         {
             // When the dialog is cancelled, nothing is typed and false is returned.
-            if (dialog.ShowDialog())
+            if (dialogForm.ShowDialog())
             {
                 // Example of the first line: with a number of 5, it reads the act type's
                 // description, then " Nr 5", then a line break.
-                var legislativeAct = dialog.DocumentType.GetDescription();
+                var legislativeAct = dialogForm.DocumentType.GetDescription();
                 
-                if (dialog.DocumentNumber.IsNotNullOrEmpty())
+                if (dialogForm.DocumentNumber.IsNotNullOrEmpty())
                 {
-                    legislativeAct = legislativeAct + " Nr " + dialog.DocumentNumber;
+                    legislativeAct = legislativeAct + " Nr " + dialogForm.DocumentNumber;
                 }
 
                 legislativeAct += "\r\n";
 
                 // Each style is looked up by its Word style Id. A missing style passes null to
                 // SetStyle.
-                controller.SetStyle(controller
+                wordmlController.SetStyle(wordmlController
                                      .Styles
                                      .Where(x => x.Id == "OZNRODZAKTUtznustawalubrozporzdzenieiorganwydajcy")
                                      .FirstOrDefault());
 
-                controller.TypeText(legislativeAct);
+                wordmlController.TypeText(legislativeAct);
 
-                var legislativeActAuthor = dialog.DocumentAuthorName;
+                var legislativeActAuthor = dialogForm.DocumentAuthorName;
 
                 if (legislativeActAuthor.IsNotNullOrEmpty())
                 {
-                    controller.TypeText(legislativeActAuthor);
-                    controller.TypeText("\r\n");
+                    wordmlController.TypeText(legislativeActAuthor);
+                    wordmlController.TypeText("\r\n");
                 }
 
-                controller.SetStyle(controller
+                wordmlController.SetStyle(wordmlController
                                      .Styles
                                      .Where(x => x.Id == "DATAAKTUdatauchwalenialubwydaniaaktu")
                                      .FirstOrDefault());
 
                 // DateTime.MinValue means no date was entered, so a dotted placeholder line is
                 // typed in its place.
-                if (dialog.DocumentDate != DateTime.MinValue)
+                if (dialogForm.DocumentDate != DateTime.MinValue)
                 {
-                    controller.TypeText(dialog.DocumentDate.GetDateName("z dnia", "r."));
+                    wordmlController.TypeText(dialogForm.DocumentDate.GetDateName("z dnia", "r."));
                 }
                 else
                 {
-                    controller.TypeText("z dnia ........................ r.");
+                    wordmlController.TypeText("z dnia ........................ r.");
                 }
 
-                controller.TypeText("\r\n");
+                wordmlController.TypeText("\r\n");
 
-                controller.SetStyle(controller
+                wordmlController.SetStyle(wordmlController
                                      .Styles
                                      .Where(x => x.Id == "TYTUAKTUprzedmiotregulacjiustawylubrozporzdzenia")
                                      .FirstOrDefault());
 
-                if (dialog.RegulationSubject.IsNotNullOrEmpty())
+                if (dialogForm.RegulationSubject.IsNotNullOrEmpty())
                 {
-                    controller.TypeText(dialog.RegulationSubject);       
+                    wordmlController.TypeText(dialogForm.RegulationSubject);       
                 }
                 else
                 {
-                    controller.TypeText("w sprawie ");
+                    wordmlController.TypeText("w sprawie ");
                 }
 
-                controller.TypeText("\r\n");
+                wordmlController.TypeText("\r\n");
                 
                 // This style is left active for the text the user types next, so nothing is typed
                 // after it is set.
-                controller.SetStyle(controller
+                wordmlController.SetStyle(wordmlController
                                      .Styles
                                      .Where(x => x.Id == "NIEARTTEKSTtekstnieartykuowanynppodstprawnarozplubpreambua")
                                      .FirstOrDefault());

@@ -37,8 +37,9 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
         /// <param name="document">Edytowany dokument programu Word.</param>
         /// <param name="zipxFilePath">Ścieżka dostępu </param>
         /// <param name="legislatorPath">Ścieżka dostępu, w ktorej zainstalowany jest Legislator.</param>
-        /// <param name="dismissFooter">Flaga, czy zignorować dodawanie stopek (ukrywanie przycisku zatwierdzania)</param>
-        public string CreatePdfDocumentAndSaveInZipx(string tempDir, Word.Document document, string zipxFilePath, string legislatorPath, bool saveToZipx, bool dismissFooter = false)
+        /// <param name="addMetric">Flaga, czy dodać stopki z podpisującymi (program VELVENEX.ZipxSigner.UI.exe, który zapisuje PDF w ZIPX); bez niej PDF trafia do ZIPX bez stopek.</param>
+        /// <param name="askForBlockingDocument">Pytanie o zablokowanie dokumentu zadaje dodatek; tu parametr nic nie zmienia.</param>
+        public string CreatePdfDocumentAndSaveInZipx(string tempDir, Word.Document document, string zipxFilePath, string legislatorPath, bool addMetric = false, bool askForBlockingDocument = true)
         {
             // Stored in fields because the helper methods below read Document and LegislatorPath
             // instead of taking them as parameters.
@@ -53,11 +54,11 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
             // that.
             ExportWordDocumentToPdf(legacyPdfFilePath);
 
-            // With dismissFooter the plain PDF goes into the Zipx as "akt.pdf" without running the
+            // Without addMetric the plain PDF goes into the Zipx as "akt.pdf" without running the
             // signer tool.
             if (legacyPdfFilePath.FileExists())
-                if (!dismissFooter)
-                    AppendFootersToPdfUsingVelvenexZipxSignerApplication(zipxFilePath, legacyPdfFilePath, saveToZipx);
+                if (addMetric)
+                    AppendFootersToPdfUsingVelvenexZipxSignerApplication(zipxFilePath, legacyPdfFilePath, addMetric);
                 else
                     using (ZipxFileOpenController zipxFileOpenController = new ZipxFileOpenController())
                         zipxFileOpenController.Execute(zipxFilePath).AppendFile("akt.pdf", File.ReadAllBytes(legacyPdfFilePath), string.Empty);

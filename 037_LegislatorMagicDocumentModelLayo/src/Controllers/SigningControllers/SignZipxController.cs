@@ -17,14 +17,14 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.SigningControlle
         /// Arguments are positional, quoted strings: the package path, then the three flags as
         /// "True" or "False". The call blocks until the signer exits.
         /// </summary>
-        public Process Execute(string legislatorPath, string zipxFilePath, RecentZipxFileList recentList, LegalActTemplateType template, bool withoutDateAndNumber, bool dontGeneratePdf, bool signJaltavelWordDocumentIfExists)
+        public Process Execute(string legislatorPath, string zipxFilePath, RecentZipxFileList recentList, LegalActTemplateType templateType, bool withoutDateAndNumber, bool includePdf, bool showSignInfo)
         {
             string zippxSignerFilePath = Path.Combine(legislatorPath, "VELVENEX.ZipxSigner.UI.exe");
 
             Process proc = new Process() { 
                 StartInfo = new ProcessStartInfo() {
                     FileName = zippxSignerFilePath,
-                    Arguments = String.Concat("\"", zipxFilePath, "\" \"" , withoutDateAndNumber.ToString(), "\" \"", dontGeneratePdf.ToString(), "\" \"", signJaltavelWordDocumentIfExists.ToString(), "\"")
+                    Arguments = String.Concat("\"", zipxFilePath, "\" \"" , withoutDateAndNumber.ToString(), "\" \"", (!includePdf).ToString(), "\" \"", showSignInfo.ToString(), "\"")
                 }
             };
             proc.Start();
@@ -35,7 +35,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.SigningControlle
             {
                 using (AppendRecentZipxFileToListController ctrl = new AppendRecentZipxFileToListController()) 
                 {
-                    ctrl.Execute(recentList, zipxFilePath, true, template);
+                    ctrl.Execute(recentList, zipxFilePath, true, templateType);
                 }
             }
 

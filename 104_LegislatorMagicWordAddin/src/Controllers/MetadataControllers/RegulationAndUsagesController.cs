@@ -49,11 +49,11 @@ namespace Legislator.Magic.WordAddin.Controllers.MetadataControllers
         {
             this.BeltetoBrameBex = new HttpClient
             {
-                BaseAddress = new Uri("https://belteto.lawdata.example/")
+                BaseAddress = new Uri(Properties.Settings.Default.BeltetoBrameBexAddress)
             };
             this.BrameBex = new HttpClient
             {
-                BaseAddress = new Uri("https://recognition.lawdata.example/")
+                BaseAddress = new Uri(Properties.Settings.Default.RecognitionAddress)
             };
             BeltetoBrameBexBaseService baseService = new BeltetoBrameBexBaseService();
             this.UnitsService = new BeltetoBrameBexUnitsService(baseService);
@@ -189,7 +189,7 @@ namespace Legislator.Magic.WordAddin.Controllers.MetadataControllers
                     result.CorrectLegalBasisFragments = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragments();
                     foreach (var item in res.CorrectLegalBasisFragments)
                     {
-                        Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragment xItem = new Legislator.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragment()
+                        Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragment xItem = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragment()
                         {
                             IsConsolidationText = item.IsConsolidationText,
                             Text = item.Text,

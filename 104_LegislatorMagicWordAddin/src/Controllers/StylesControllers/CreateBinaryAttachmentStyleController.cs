@@ -8,6 +8,6 @@ namespace Legislator.Magic.WordAddin.Controllers.StylesControllers
 	public class CreateBinaryAttachmentStyleController : CreateAttachmentStyleController
 	{
 		public override WdColor Color => WdColor.wdColorDarkRed;
-		public override string StyleName => "CYVERA BinaryAttachment";
+		public override string StyleName => "SOLMEREN PRO BinaryAttachment";
 	}
 }

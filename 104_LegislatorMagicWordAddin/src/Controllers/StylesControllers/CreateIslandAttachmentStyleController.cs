@@ -8,6 +8,6 @@ namespace Legislator.Magic.WordAddin.Controllers.StylesControllers
 	public class CreateIslandAttachmentStyleController : CreateAttachmentStyleController
 	{
 		public override WdColor Color => WdColor.wdColorBlueGray;
-		public override string StyleName => "CYVERA IslandAttachment";
+		public override string StyleName => "SOLMEREN PRO IslandAttachment";
 	}
 }

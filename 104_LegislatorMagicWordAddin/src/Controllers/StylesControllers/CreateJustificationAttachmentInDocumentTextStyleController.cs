@@ -13,6 +13,6 @@ namespace Legislator.Magic.WordAddin.Controllers.StylesControllers
 		}
 
 		public override WdColor Color => WdColor.wdColorBlack;
-		public override string StyleName => "CYVERA JustificationAttachmentInDocumentText";
+		public override string StyleName => "SOLMEREN PRO JustificationAttachmentInDocumentText";
 	}
 }

@@ -8,6 +8,6 @@ namespace Legislator.Magic.WordAddin.Controllers.StylesControllers
 	public class CreateJustificationAttachmentStyleController : CreateAttachmentStyleController
 	{
 		public override WdColor Color => WdColor.wdColorViolet;
-		public override string StyleName => "CYVERA JustificationAttachment";
+		public override string StyleName => "SOLMEREN PRO JustificationAttachment";
 	}
 }
