@@ -10,7 +10,7 @@ using Word = Microsoft.Office.Interop.Word;
 using LegislatorWord.DocTree.Logic;
 using LegislatorWord.DocTree.Logic.Paragraph;
 using LegislatorWord.DocTree;
-using LegislatorWord.DocTree.Logic.XmlAttribute;
+using static LegislatorWord.DocTree.Logic.XmlAttribute;
 
 using CommonShared;
 
@@ -224,7 +224,7 @@ namespace LegislatorWord.Xml
                 XmlPicture xmlPicture = new XmlPicture();
                 string filename = null;
                 string mimeType = null;
-                foreach (XmlAttribute attribute in n.Attributes)
+                foreach (System.Xml.XmlAttribute attribute in n.Attributes)
                     {
                     if (attribute.Name == "pkg:name")
                         {
@@ -796,17 +796,17 @@ namespace LegislatorWord.Xml
                         // A Text attribute always uses its own value. Value and TextTitle
                         // attributes are read from the document element and are skipped when that
                         // element, or its part, is null.
-                        case (XmlAttributeValueType.Text):
+                        case (XmlAttributeValueType.characters):
                             xAttributes.Add(new XAttribute(att.Name, att.Value ?? string.Empty));
 
                             break;
-                        case (XmlAttributeValueType.Value):
+                        case (XmlAttributeValueType.unitValue):
                             if (docElem.IsNotNull() && docElem.Value.IsNotNull())
                                 {
                                 xAttributes.Add(new XAttribute(att.Name, docElem.Value.Value ?? string.Empty));
                                 };
                             break;
-                        case (XmlAttributeValueType.TextTitle):
+                        case (XmlAttributeValueType.mainUnitTitle):
                             if (docElem.IsNotNull() && docElem.Text.IsNotNull())
                                 {
                                 xAttributes.Add(new XAttribute(att.Name, docElem.Text.MainUnitTitle ?? string.Empty));
