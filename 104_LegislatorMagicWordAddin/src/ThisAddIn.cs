@@ -139,7 +139,11 @@ namespace Legislator.Magic.WordAddin
             try
             {
                 if (Ribbon != null && IsLegislatorDocument(document))
+                {
+                    // the add-in works on the document just opened
+                    document.Activate();
                     Ribbon.LegislatorDocumentOpened(this, EventArgs.Empty);
+                }
             }
             catch (Exception ex)
             {

@@ -91,7 +91,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
             // attributes are already present.
             if (refreshWordml && documentElement.IsNotNull()) {
                 var documentElements = documentElement.Descendants()
-                    .Where(x => x.Name.LocalName == "p" || x.Name.LocalName == "tbl").ToList();
+                    .Where(x => x.Name.LocalName == "p" || x.Name.LocalName == "tbl" || x.Name.LocalName == "sectPr").ToList();
                 RepairElements(documentElements);
             }
 

@@ -532,8 +532,9 @@ namespace Legislator.Magic.Document.Model.Tree
         /// </summary>
         public void SetLegalActUnitXml()
         {
-            // Consolidated text gets a fixed frame element and no content.
-            if (WordmlType == DocumentElementType.ConsolidationText)
+            // The root of the act (and consolidated text) gets a fixed frame element and no content;
+            // the act's header names it later by the kind of act.
+            if (WordmlType == DocumentElementType.Root || WordmlType == DocumentElementType.ConsolidationText)
             {
                 Xml = new XElement(N(LegalActType.tekst_ujednolicony.GetElementName()),
                     new XAttribute("id", Id),

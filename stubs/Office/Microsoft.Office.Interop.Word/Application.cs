@@ -143,10 +143,11 @@ namespace Microsoft.Office.Interop.Word
         {
             if (active == doc) return;
             var old = active;
-            if (old != null) WindowDeactivate?.Invoke(old, old.ActiveWindow);
+            if (old != null) { old.Cursor = new[] { Selection.Start, Selection.End }; WindowDeactivate?.Invoke(old, old.ActiveWindow); }
             active = doc;
+            // Each window keeps its own cursor: a document activated again has it where it was left.
             Selection.Story = doc.Main;
-            Selection.SetRange(0, 0);
+            Selection.SetRange(doc.Cursor[0], doc.Cursor[1]);
             DocumentChange?.Invoke();
             WindowActivate?.Invoke(doc, doc.ActiveWindow);
         }
@@ -156,7 +157,7 @@ namespace Microsoft.Office.Interop.Word
             if (active != doc) return;
             active = Documents.list.LastOrDefault();
             Selection.Story = active?.Main ?? scratch.Main;
-            Selection.SetRange(0, 0);
+            Selection.SetRange(active?.Cursor[0] ?? 0, active?.Cursor[1] ?? 0);
             DocumentChange?.Invoke();
             if (active != null) WindowActivate?.Invoke(active, active.ActiveWindow);
         }

@@ -30,6 +30,8 @@ namespace Microsoft.Office.Interop.Word
     public class Document : _Document
     {
         internal readonly Story Main;
+        /// <summary>Where the cursor of the document's window stood when another window was activated.</summary>
+        internal int[] Cursor = { 0, 0 };
         internal readonly Story Footnotes_, Endnotes_;
         internal string path;
         internal bool saved = true;

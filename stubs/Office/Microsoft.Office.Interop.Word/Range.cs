@@ -16,7 +16,14 @@ namespace Microsoft.Office.Interop.Word
         internal Story Story
         {
             get => story;
-            set { if (story == value) return; story = value; value?.Ranges.Add(new WeakReference<Range>(this)); }
+            set
+            {
+                if (story == value) return;
+                story = value;
+                // A range that comes back to a story (the Selection, when its window is activated again) follows its edits once.
+                if (value != null && !value.Ranges.Exists(w => w.TryGetTarget(out var r) && r == this))
+                    value.Ranges.Add(new WeakReference<Range>(this));
+            }
         }
 
         internal Range(Story story, int start, int end)

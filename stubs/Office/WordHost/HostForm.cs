@@ -93,6 +93,9 @@ namespace WordHost
             foreach (var r in designer) r.RaiseClose();
             addIn?.OnShutdown();
             addIn = null;
+            // Word ends: its dialogs are no longer answered (a timer left running would answer another Word's in this process).
+            answering?.Dispose();
+            answering = null;
         }
 
         internal void OpenDocument(string path)
@@ -128,6 +131,7 @@ namespace WordHost
 
         /// <summary>The answer given to dialogs while no user is there.</summary>
         internal DialogResult Answer = DialogResult.Yes;
+        Timer answering;
 
         /// <summary>
         /// Without a user, each modal dialog that opens is noted, printed and closed with Answer (a button with that
@@ -137,7 +141,7 @@ namespace WordHost
         {
             Answer = answer;
             var seen = new HashSet<Form>();
-            var timer = new Timer { Interval = 100 };
+            var timer = answering = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !f.IsDisposed).ToList())
