@@ -57,7 +57,6 @@ namespace Microsoft.Office.Interop.Word
                 PageWidth = land ? h : w; PageHeight = land ? w : h;
             }
         }
-        public WdSectionStart SectionStart { get; set; } = WdSectionStart.wdSectionNewPage;
     }
 
     public class Section
@@ -65,11 +64,23 @@ namespace Microsoft.Office.Interop.Word
         readonly Document doc;
         internal Section(Document doc, PageSetup setup) { this.doc = doc; PageSetup = setup; }
         public PageSetup PageSetup { get; set; }
-        public Range Range => doc.Content;
+        /// <summary>The section break ('\f') before the section; none before the first.</summary>
+        internal Anchor Break;
+        /// <summary>From after the section's break to the next section's break, or to the end.</summary>
+        public Range Range
+        {
+            get
+            {
+                int i = doc.Sections.list.IndexOf(this);
+                var next = i >= 0 && i + 1 < doc.Sections.list.Count ? doc.Sections.list[i + 1].Break : null;
+                return new Range(doc.Main, Break?.End ?? 0, next != null ? next.End - 1 : doc.Main.Length);
+            }
+        }
         public int Index => doc.Sections.list.IndexOf(this) + 1;
         public HeadersFooters Headers { get; } = new HeadersFooters();
-        public HeadersFooters Footers { get; } = new HeadersFooters();
     }
+
+    internal sealed class SectionBreak : Anchor { }
 
     /// <summary>A document's sections: one over the whole text, more each time a section is added (with its own page setup).</summary>
     public class Sections : IEnumerable
@@ -86,9 +97,12 @@ namespace Microsoft.Office.Interop.Word
         public Section Add(object Range = null, object Start = null)
         {
             var r = Range as Range ?? doc.Content;
-            r.Story.Splice(r.End, r.End, "\f\r");
+            int at = r.End;
+            r.Story.Splice(at, at, "\f\r");
             var last = All[All.Count - 1].PageSetup;
             var s = new Section(doc, new PageSetup { PageWidth = last.PageWidth, PageHeight = last.PageHeight, LeftMargin = last.LeftMargin, RightMargin = last.RightMargin, TopMargin = last.TopMargin, BottomMargin = last.BottomMargin });
+            s.Break = new SectionBreak { Start = at, End = at + 1 };
+            r.Story.Add(s.Break);
             list.Add(s);
             return s;
         }
@@ -205,21 +219,9 @@ namespace Microsoft.Office.Interop.Word
         internal ListFormat(Range range) { this.range = range; }
         public string ListString => range.Story.ParagraphFormatAt(range.Start).ListString ?? "";
         public WdListType ListType => string.IsNullOrEmpty(ListString) ? WdListType.wdListNoNumbering : WdListType.wdListSimpleNumbering;
-        public int ListLevelNumber { get; set; } = 1;
-        public int ListValue => int.TryParse(new string(ListString.Where(char.IsDigit).ToArray()), out var v) ? v : 0;
         public void RemoveNumbers(object NumberType = null)
         {
             foreach (var p in range.Story.ParagraphsIn(range.Start, range.End)) p.ListString = "";
-        }
-        public void ConvertNumbersToText(object NumberType = null)
-        {
-            foreach (Paragraph p in range.Paragraphs)
-            {
-                var ls = p.Mark.ListString;
-                if (string.IsNullOrEmpty(ls)) continue;
-                p.Mark.ListString = "";
-                p.Range.InsertBefore(ls + "\t");
-            }
         }
     }
 
@@ -234,11 +236,9 @@ namespace Microsoft.Office.Interop.Word
         public bool Visible { get; set; } = true;
         public View View { get; } = new View();
         public Selection Selection => doc.Application.ActiveDocument == doc ? doc.Application.Selection : null;
-        public int Hwnd => 0;
         public int Height { get; set; } = 800;
         public int Width { get; set; } = 1000;
         public WdWindowState WindowState { get; set; }
-        public bool DisplayRulers { get; set; }
         public Panes Panes { get; } = new Panes();
         public void Activate() => doc.Activate();
         public void Close(object SaveChanges = null, object RouteDocument = null) => doc.Close(SaveChanges);
@@ -258,13 +258,7 @@ namespace Microsoft.Office.Interop.Word
     public class View
     {
         public WdViewType Type { get; set; } = WdViewType.wdPrintView;
-        public bool ShowAll { get; set; }
-        public bool ShowFieldCodes { get; set; }
-        public bool ShowBookmarks { get; set; }
-        public bool ShowHiddenText { get; set; }
-        public bool ShowRevisionsAndComments { get; set; }
         public bool ReadingLayout { get; set; }
-        public WdSeekView SeekView { get; set; }
         public Zoom Zoom { get; } = new Zoom();
     }
 
@@ -313,14 +307,7 @@ namespace Microsoft.Office.Interop.Word
 
     public class Options
     {
-        public bool CheckSpellingAsYouType { get; set; } = true;
-        public bool CheckGrammarAsYouType { get; set; } = true;
-        public bool AutoFormatAsYouTypeReplaceQuotes { get; set; } = true;
-        public int SaveInterval { get; set; } = 10;
-        public bool BackgroundSave { get; set; }
         public bool ReplaceSelection { get; set; } = true;
-        public bool SmartCutPaste { get; set; } = true;
-        public bool WarnBeforeSavingPrintingSendingMarkup { get; set; }
     }
 
     public class KeyBinding
@@ -330,7 +317,6 @@ namespace Microsoft.Office.Interop.Word
         public string Command { get; internal set; }
         public WdKeyCategory KeyCategory { get; internal set; }
         public void Clear() => Owner.list.Remove(this);
-        public void Disable() => Owner.list.Remove(this);
     }
 
     public class KeyBindings : IEnumerable
@@ -347,7 +333,6 @@ namespace Microsoft.Office.Interop.Word
             return k;
         }
         public void ClearAll() => list.Clear();
-        public KeyBinding get_Key(int KeyCode, object KeyCode2 = null) => list.FirstOrDefault(k => k.KeyCode == KeyCode);
     }
 
     public class Dialog
@@ -379,13 +364,22 @@ namespace Microsoft.Office.Interop.Word
     public class Revisions : IEnumerable
     {
         public int Count => 0;
-        public void AcceptAll() { }
-        public void RejectAll() { }
         public IEnumerator GetEnumerator() { yield break; }
     }
 
     public class Comments : Revisions { }
-    public class Hyperlinks : Revisions { }
+    /// <summary>A link over a stretch of text (read from an inserted HTML or RTF file).</summary>
+    public class Hyperlink : Anchor
+    {
+        public string Address { get; set; }
+        public string SubAddress { get; set; }
+        public Range Range => GetRange();
+        public string TextToDisplay { get => Range.Text; set => Range.Text = value; }
+        /// <summary>Removes the link; its text stays, as in Word.</summary>
+        public void Delete() => Story.Remove(this);
+    }
+
+    public class Hyperlinks : Items<Hyperlink> { internal Hyperlinks(Story s, int a, int b) : base(s.AnchorsIn<Hyperlink>(a, b)) { } }
 
     /// <summary>A copied piece of a story: its text, character and paragraph formatting, and the anchors inside it.</summary>
     internal sealed class Fragment
@@ -453,6 +447,7 @@ namespace Microsoft.Office.Interop.Word
                 case Table t: return new Table { rows = t.rows, columns = t.columns };
                 case InlineShape i: return new InlineShape { Data = i.Data, Type = i.Type, Width = i.Width, Height = i.Height };
                 case OMath m: return new OMath();
+                case Hyperlink h: return new Hyperlink { Address = h.Address, SubAddress = h.SubAddress };
                 default: return null;
             }
         }
