@@ -1,7 +1,7 @@
 // Stand-in for the Microsoft.Office.Interop.Word enumerations: the members the suite names.
 namespace Microsoft.Office.Interop.Word
 {
-    public enum WdColor { wdColorAutomatic = -16777216, wdColorBlack = 0, wdColorWhite = 16777215, wdColorRed = 255, wdColorYellow = 65535, wdColorDarkRed = 128, wdColorViolet = 8388736, wdColorBlueGray = 10053222, wdColorGray25 = 12632256 }
+    public enum WdColor { wdColorAutomatic = -16777216, wdColorBlack = 0, wdColorWhite = 16777215, wdColorRed = 255, wdColorGreen = 32768, wdColorBlue = 16711680, wdColorYellow = 65535, wdColorDarkRed = 128, wdColorViolet = 8388736, wdColorBlueGray = 10053222, wdColorGray25 = 12632256 }
     public enum WdColorIndex { wdAuto = 0, wdBlack = 1, wdBlue = 2, wdYellow = 7, wdGray25 = 16, wdNoHighlight = 0 }
     public enum WdProtectionType { wdNoProtection = -1, wdAllowOnlyRevisions = 0, wdAllowOnlyComments = 1, wdAllowOnlyFormFields = 2, wdAllowOnlyReading = 3 }
     public enum WdParagraphAlignment { wdAlignParagraphLeft = 0, wdAlignParagraphCenter = 1, wdAlignParagraphRight = 2, wdAlignParagraphJustify = 3 }
@@ -45,7 +45,7 @@ namespace Microsoft.Office.Interop.Word
     public enum WdPasteDataType { wdPasteText = 2, wdFormatPlainText = 22 }
     public enum WdSelectionType { wdSelectionIP = 1, wdSelectionNormal = 2 }
     public enum WdViewType { wdPrintView = 3 }
-    public enum WdWindowState { wdWindowStateNormal = 0 }
+    public enum WdWindowState { wdWindowStateNormal = 0, wdWindowStateMinimize = 2 }
     public enum WdAlertLevel { wdAlertsAll = -1 }
     public enum WdKeyCategory { wdKeyCategoryMacro = 2 }
     public enum WdKey { wdKeyReturn = 13, wdKeyBackspace = 8, wdKeyDelete = 46, wdKeyShift = 256, wdKeyAlt = 1024 }

@@ -1,0 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Math;
+using Org.BouncyCastle.Pkcs;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.X509;
+
+namespace Legislator.Magic.Tests
+{
+    /// <summary>
+    /// A signer's qualified certificate (its key usage allows non-repudiation, as the signer asks of an act's signature),
+    /// made as a .pfx file and installed with Mono's certmgr (trusted as its own root), as a signer installs theirs, in a
+    /// Mono profile of the tests' own (a temporary XDG_CONFIG_HOME that the signing program inherits), removed when they end.
+    /// </summary>
+    public sealed class Signer : IDisposable
+    {
+        public const string Name = "Ewa Podpisująca";
+
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "magic-signer-" + Guid.NewGuid().ToString("N"));
+
+        public Signer()
+        {
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
+            string pfx = Path.Combine(folder, "podpis.pfx"), cer = Path.Combine(folder, "podpis.cer");
+            var keys = new RsaKeyPairGenerator();
+            keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
+            AsymmetricCipherKeyPair pair = keys.GenerateKeyPair();
+            var subject = new X509Name("CN=" + Name + ", O=Ministerstwo Finansów");
+            var generator = new X509V3CertificateGenerator();
+            generator.SetSerialNumber(BigInteger.ValueOf(DateTime.UtcNow.Ticks));
+            generator.SetIssuerDN(subject);
+            generator.SetSubjectDN(subject);
+            generator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+            generator.SetNotAfter(DateTime.UtcNow.AddYears(1));
+            generator.SetPublicKey(pair.Public);
+            generator.AddExtension(X509Extensions.KeyUsage, true, new KeyUsage(KeyUsage.DigitalSignature | KeyUsage.NonRepudiation));
+            var issued = generator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", pair.Private));
+            var store = new Pkcs12StoreBuilder().SetUseDerEncoding(true).Build();
+            store.SetKeyEntry("podpis", new AsymmetricKeyEntry(pair.Private), new[] { new X509CertificateEntry(issued) });
+            using (var file = File.Create(pfx))
+                store.Save(file, "haslo".ToCharArray(), new SecureRandom());
+            File.WriteAllBytes(cer, issued.GetEncoded());
+            Tool("certmgr", "-add -c -p haslo My \"" + pfx + "\"");
+            Tool("certmgr", "-add -c Trust \"" + cer + "\"");
+        }
+
+        private static void Tool(string program, string arguments)
+        {
+            using (var process = Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                process.StandardOutput.ReadToEnd();
+                process.StandardError.ReadToEnd();
+                process.WaitForExit();
+            }
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+            try { Directory.Delete(folder, true); } catch (IOException) { }
+        }
+    }
+}
