@@ -25,7 +25,9 @@ namespace Solmeren.Security.Forms
             AcceptButton = close;
             resultLabel.Text = resultInfo.Result.GetDescription();
             resultLabel.ForeColor = resultInfo.Result == VerifyResult.vrOk ? Color.DarkGreen : Color.DarkRed;
-            resultText.Text = (resultInfo.ResultText ?? string.Empty).Replace("\r\n", "\n").Replace("\n", "\r\n");
+            // ResultText is written in DevExpress' HTML-like markup (<b>, <color=...>, <br>): a plain text box shows its lines without it.
+            string text = System.Text.RegularExpressions.Regex.Replace((resultInfo.ResultText ?? string.Empty).Replace("<br>", "\n"), "<[^>]*>", string.Empty);
+            resultText.Text = text.Replace("\r\n", "\n").Replace("\n", "\r\n");
         }
 
         public static void ShowResult(SignaturesVerifyInfo resultInfo)
