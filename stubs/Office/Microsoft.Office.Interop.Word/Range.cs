@@ -61,6 +61,8 @@ namespace Microsoft.Office.Interop.Word
             set
             {
                 int s = start, e = end;
+                // Word takes a CR LF pair for one paragraph mark.
+                value = value?.Replace("\r\n", "\r");
                 Story.Splice(s, e, value);
                 start = s; end = Story.Clamp(s + (value ?? "").Length);
             }
