@@ -14,8 +14,8 @@ namespace Legislator.Magic.Tests
 {
     /// <summary>
     /// A signer's qualified certificate (its key usage allows non-repudiation, as the signer asks of an act's signature),
-    /// made as a .pfx file and installed with Mono's certmgr (trusted as its own root), as a signer installs theirs, in a
-    /// Mono profile of the tests' own (a temporary XDG_CONFIG_HOME that the signing program inherits), removed when they end.
+    /// made as a .pfx file and installed with Mono's certmgr (trusted as its own root), as a signer installs theirs, in the
+    /// tests' own profile (Word.Profile, the XDG_CONFIG_HOME that the signing program inherits); removed when they end.
     /// </summary>
     public sealed class Signer : IDisposable
     {
@@ -26,7 +26,7 @@ namespace Legislator.Magic.Tests
         public Signer()
         {
             Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Word.Profile);
             string pfx = Path.Combine(folder, "podpis.pfx"), cer = Path.Combine(folder, "podpis.cer");
             var keys = new RsaKeyPairGenerator();
             keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
@@ -62,7 +62,7 @@ namespace Legislator.Magic.Tests
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
+            try { Directory.Delete(Path.Combine(Word.Profile, ".mono"), true); } catch (IOException) { }
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
     }

@@ -20,6 +20,9 @@ namespace Legislator.Magic.Tests
     {
         public static readonly string Bin = Path.GetDirectoryName(typeof(Word).Assembly.Location);
 
+        /// <summary>The user's own configuration folder for the test run (XDG_CONFIG_HOME: Word's templates, Mono's certificate stores).</summary>
+        public static readonly string Profile = Path.Combine(Path.GetTempPath(), "magic-profile-" + Guid.NewGuid().ToString("N"));
+
         public readonly string Root = Path.Combine(Path.GetTempPath(), "magic-" + Guid.NewGuid().ToString("N"));
         public string LocalAppData => Path.Combine(Root, "local");
         public string Documents => Path.Combine(Root, "documents");
@@ -46,6 +49,7 @@ namespace Legislator.Magic.Tests
             foreach (var folder in new[] { Legislator, Documents, Temp })
                 Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", LocalAppData);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Profile);
             Environment.SetEnvironmentVariable("TMPDIR", Temp);
             System.IO.File.WriteAllText(Path.Combine(Legislator, "Legislator.Data.conf"),
                 "<Register ApplicationPath=\"" + Bin + "\"><LegislativeBodies>" +
