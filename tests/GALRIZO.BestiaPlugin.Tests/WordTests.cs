@@ -127,6 +127,35 @@ namespace GALRIZO.BestiaPlugin.Tests
         }
 
         [Fact]
+        public void SingleBudgetReportGoesIntoTheWordDocument()
+        {
+            // the income report as BudgedSingleReportService makes it once the key check lets it through
+            var importer = new GALRIZO.BestiaPlugin.Service.BudgedImporter();
+            var model = importer.GetImportedAndProcesedModel(Data("budzet.xml"), new System.Collections.Generic.List<GALRIZO.BestiaPlugin.Model.Config.ParagrafGroupMappingItem>());
+            var positions = importer.GetFilteredBugedPositionsForSingleReport(GALRIZO.BestiaPlugin.Enums.BudgedReportSingleMode.Income, model.Positions);
+            var report = new GALRIZO.BestiaPlugin.Service.ReportGeneratorSingleModeService(positions);
+            string html = report.GetReport(GALRIZO.BestiaPlugin.Enums.BudgedReportSingleMode.Income, new GALRIZO.BestiaPlugin.Forms.GenerateReportFormOptionsIncome { ShowChapterColumn = true });
+
+            var word = new WordHost.HostForm();
+            try
+            {
+                word.LoadAddIn(typeof(ThisAddIn).Assembly.Location);
+                word.OpenDocument(null);
+                new BestiaWordDocumentManager(((ThisAddIn)word.AddIn).Document).AddReportToWord(html, report.IsLandscape);
+                var inWord = word.App.ActiveDocument;
+                string text = inWord.Content.Text.Replace((char)160, (char)32);
+                Assert.Contains("Wpływy z podatku od nieruchomości", text);
+                Assert.Contains("1 200 000,00", text);
+                Assert.True(inWord.Tables.Count >= 1);
+            }
+            finally
+            {
+                word.ShutdownAddIn();
+                word.Dispose();
+            }
+        }
+
+        [Fact]
         public void SingleForecastReportForWordHasOnlyTheTables()
         {
             var parts = new WpfWordAdinWizardReportService(new ChosenForecast(Data("wpf.xml"))).GenerateRaportsPartsToFiles();

@@ -117,6 +117,8 @@ namespace Legislator.UI.Tests
                 Type(institution, "NIP", "5250008198");
                 var edit = ShowOptionsPage(view, "editOptionsTabItem", "EditOptionsContainerControl");
                 All<CheckEdit>(edit).First(x => x.Text == "Nie usuwaj wdów i sierot").Checked = true;
+                var network = ShowOptionsPage(view, "networkOptionsTabItem", "NetworkOptionsContainerControl");
+                All<RadioButton>(network).First(x => x.Text == "Ustawienia niestandardowe").Checked = true;
                 ConfigFileController.Save();
             }
 
@@ -125,6 +127,7 @@ namespace Legislator.UI.Tests
             Assert.Equal("Urząd Gminy Przykładowo", saved.ConfigFile.Institutions.GetDefault().Name);
             Assert.Equal("5250008198", saved.ConfigFile.Institutions.GetDefault().TaxId);
             Assert.True(saved.ConfigFile.EditorSettings.DisableRemovingOrphansAndWidows);
+            Assert.True(saved.ConfigFile.Proxy.CustomProxy);
         }
 
         [Fact]

@@ -54,6 +54,28 @@ namespace VELVENEX.UI.Tests
         }
 
         [Fact]
+        public void TheFirstStartWritesTheConfigurationAndTheEndSavesWhatTheOptionsChanged()
+        {
+            File.Delete(ConfigFilePath);
+            bool written = false;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                if (MainForm.Current?.Visible != true) return;
+                timer.Stop();
+                written = File.Exists(ConfigFilePath);
+                ConfigFileController.ConfigFile.EditorSettings.UserName = "Anna Nowak";
+                MainForm.Current.Close();
+            };
+            timer.Start();
+
+            VELVENEX.UI.Program.Main(new string[0]);
+
+            Assert.True(written);
+            Assert.Contains("Anna Nowak", File.ReadAllText(ConfigFilePath));
+        }
+
+        [Fact]
         public void TheOpenedActShowsItsTextAndTheBackstageOffersTheDocumentsCommands()
         {
             var form = ShowMainForm();

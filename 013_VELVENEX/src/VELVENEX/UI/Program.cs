@@ -54,13 +54,22 @@ namespace VELVENEX.UI
                 LegislatorApiController.Singleton.ShowException(e.Exception);
             };
             RegisterControllers();
-            LegislatorApiController.Singleton.ConfigFileController.LoadConfigFile();
+            var configFileController = LegislatorApiController.Singleton.ConfigFileController;
+            configFileController.LoadConfigFile();
+            if (configFileController.ConfigFile.FilePath.IsNullOrEmpty())
+            {
+                // The first start writes the default configuration, which the options pages list and save into.
+                configFileController.SaveAs(configFileController.GetDefaultFilePath());
+                configFileController.LoadConfigFile();
+            }
 
             using (var form = new MainForm())
             {
                 form.Shown += (sender, e) => OpenArguments(form, args ?? new string[0]);
                 Application.Run(form);
             }
+            // What the options pages changed in the loaded configuration is kept.
+            configFileController.Save();
             return 0;
         }
 
