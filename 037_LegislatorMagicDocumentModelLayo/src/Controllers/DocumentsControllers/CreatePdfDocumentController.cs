@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 
 using Word = Microsoft.Office.Interop.Word;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -36,8 +37,9 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
         /// <param name="document">Edytowany dokument programu Word.</param>
         /// <param name="zipxFilePath">Ścieżka dostępu </param>
         /// <param name="legislatorPath">Ścieżka dostępu, w ktorej zainstalowany jest Legislator.</param>
-        /// <param name="dismissFooter">Flaga, czy zignorować dodawanie stopek (ukrywanie przycisku zatwierdzania)</param>
-        public string CreatePdfDocumentAndSaveInZipx(string tempDir, Word.Document document, string zipxFilePath, string legislatorPath, bool saveToZipx, bool dismissFooter = false)
+        /// <param name="addMetric">Flaga, czy dodać stopki z podpisującymi (program VELVENEX.ZipxSigner.UI.exe, który zapisuje PDF w ZIPX); bez niej PDF trafia do ZIPX bez stopek.</param>
+        /// <param name="askForBlockingDocument">Pytanie o zablokowanie dokumentu zadaje dodatek; tu parametr nic nie zmienia.</param>
+        public string CreatePdfDocumentAndSaveInZipx(string tempDir, Word.Document document, string zipxFilePath, string legislatorPath, bool addMetric = false, bool askForBlockingDocument = true)
         {
             // Stored in fields because the helper methods below read Document and LegislatorPath
             // instead of taking them as parameters.
@@ -52,11 +54,11 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
             // that.
             ExportWordDocumentToPdf(legacyPdfFilePath);
 
-            // With dismissFooter the plain PDF goes into the Zipx as "akt.pdf" without running the
+            // Without addMetric the plain PDF goes into the Zipx as "akt.pdf" without running the
             // signer tool.
             if (legacyPdfFilePath.FileExists())
-                if (!dismissFooter)
-                    AppendFootersToPdfUsingVelvenexZipxSignerApplication(zipxFilePath, legacyPdfFilePath, saveToZipx);
+                if (addMetric)
+                    AppendFootersToPdfUsingVelvenexZipxSignerApplication(zipxFilePath, legacyPdfFilePath, addMetric);
                 else
                     using (ZipxFileOpenController zipxFileOpenController = new ZipxFileOpenController())
                         zipxFileOpenController.Execute(zipxFilePath).AppendFile("akt.pdf", File.ReadAllBytes(legacyPdfFilePath), string.Empty);
@@ -267,7 +269,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
                 zipxFileOpenController.Execute(zipxFilePath).ExtractFileTo(internalPath, subFilePath);
 
                 // Opened hidden in the same Word instance and closed without saving once exported.
-                Word._Document docTag = Document.Application.Application.Documents.Open(subFilePath, Visible: false);
+                Word.Document docTag = Document.Application.Application.Documents.Open(subFilePath, Visible: false);
                 docTag.ExportAsFixedFormat(subFilePathdDocument, Word.WdExportFormat.wdExportFormatPDF);
                 docTag.Close(false);
 
@@ -404,7 +406,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
         /// </summary>
         /// <param name="internalPath">Ścieżka </param>
         /// <returns></returns>
-        private Legislator.Zipx.Package.Properties.RelationsElements.InternalRelation GetInternalRelation(string internalPath)
+        private Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelation GetInternalRelation(string internalPath)
         {
             string zipxFilePath = null;
             using (GetLegislatorInfoController legislatorController = new GetLegislatorInfoController())
@@ -417,7 +419,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
             // Without an existing Zipx there is no relation, and the caller skips the header.
             if (zipxFilePath.FileExists())
                 using (ZipxFileOpenController zipxFileOpenController = new ZipxFileOpenController())
-                    return new Zipx.Package.Properties.RelationsElements.InternalRelations(zipxFileOpenController.Execute(zipxFilePath).GetFile(Zipx.Package.ZipxFiles.INTERNAL).ToXElement()).Where(x => x.FileName == internalPath).FirstOrDefault();
+                    return new Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelations(zipxFileOpenController.Execute(zipxFilePath).GetFile(Zipx.Package.ZipxFiles.INTERNAL).ToXElement()).Where(x => x.FileName == internalPath).FirstOrDefault();
 
             return null;
         }
@@ -430,7 +432,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
         /// <param name="internalPath">Wewnętrzna informacja</param>
         private void AppendBinaryAttachmentHeader(string zipxFilePath, string pdfFilePath, string internalPath)
         {
-            Zipx.Package.Properties.RelationsElements.InternalRelation internalRelation = GetInternalRelation(internalPath);
+            Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelation internalRelation = GetInternalRelation(internalPath);
 
             // A header is drawn only when the relation asks for one.
             if (internalRelation.IsNotNull() && internalRelation.DrawBinaryHeader)
