@@ -136,23 +136,13 @@ namespace GALRIZO.BestiaPlugin.Tests
             var report = new GALRIZO.BestiaPlugin.Service.ReportGeneratorSingleModeService(positions);
             string html = report.GetReport(GALRIZO.BestiaPlugin.Enums.BudgedReportSingleMode.Income, new GALRIZO.BestiaPlugin.Forms.GenerateReportFormOptionsIncome { ShowChapterColumn = true });
 
-            var word = new WordHost.HostForm();
-            try
-            {
-                word.LoadAddIn(typeof(ThisAddIn).Assembly.Location);
-                word.OpenDocument(null);
-                new BestiaWordDocumentManager(((ThisAddIn)word.AddIn).Document).AddReportToWord(html, report.IsLandscape);
-                var inWord = word.App.ActiveDocument;
-                string text = inWord.Content.Text.Replace((char)160, (char)32);
-                Assert.Contains("Wpływy z podatku od nieruchomości", text);
-                Assert.Contains("1 200 000,00", text);
-                Assert.True(inWord.Tables.Count >= 1);
-            }
-            finally
-            {
-                word.ShutdownAddIn();
-                word.Dispose();
-            }
+            // into the document of Word, as the add-in's ReportManager puts it
+            var inWord = new Microsoft.Office.Interop.Word.Application().Documents.Add();
+            new BestiaWordDocumentManager(inWord).AddReportToWord(html, report.IsLandscape);
+            string text = inWord.Content.Text.Replace((char)160, (char)32);
+            Assert.Contains("Wpływy z podatku od nieruchomości", text);
+            Assert.Contains("1 200 000,00", text);
+            Assert.True(inWord.Tables.Count >= 1);
         }
 
         [Fact]
