@@ -202,7 +202,7 @@ namespace VELVENEX.Editor.Word
             // default value.
             return new CanStartMagicResult {
                 Success = canStart,
-                Type = IsGovernment ? LegislatorMagicAddinType.Gov : default(LegislatorMagicAddinType)
+                Type = IsGovernment ? LegislatorMagicAddinType.ForGovernment : default(LegislatorMagicAddinType)
             };
         }
 
@@ -450,7 +450,7 @@ namespace VELVENEX.Editor.Word
                             CreateDate = DateTime.Now,
                             ModifiedBy = Environment.UserName,
                             ModifiedDate = DateTime.Now,
-                            Type = CommonShared.Enumerations.LegalActType.Act.GetDescription(),
+                            Type = CommonShared.Enumerations.LegalActType.ustawa.GetDescription(),
                             Name = string.Empty,
                             Category = string.Empty,
                             Description = string.Empty,
@@ -1287,7 +1287,7 @@ namespace VELVENEX.Editor.Word
                         {
                             using (var controller = new LegislatorInfoControllerImp(LegislatorInfoController.ApiController))
                             {
-                                controller.SaveToXml(templateInfo, template);
+                                controller.SaveToXml(templateInfo, template, true);
                             }
                         }
                     }
@@ -1486,6 +1486,32 @@ namespace VELVENEX.Editor.Word
                 }
                 throw ex;
             }
+        }
+
+        /// <summary>
+        /// Whether the running Word has the document open; it is activated when asked.
+        /// </summary>
+        /// <returns>False also when no Word runs</returns>
+        public bool WordDocumentIsOpen(string path, bool activateDocumentIfOpen)
+        {
+            try
+            {
+                foreach (Microsoft.Office.Interop.Word.Document document in this.GetWordObject().Documents)
+                {
+                    if (string.Equals(document.FullName, path, StringComparison.OrdinalIgnoreCase))
+                    {
+                        if (activateDocumentIfOpen)
+                        {
+                            document.Activate();
+                        }
+                        return true;
+                    }
+                }
+            }
+            catch
+            {
+            }
+            return false;
         }
         #endregion
         public void SetTemplateToExistingWordDocument(string docx)
@@ -1848,7 +1874,7 @@ namespace VELVENEX.Editor.Word
                     mark.FullTitle.Numbers.Add(new MarkNumber
                     {
                         Number = attributeNumber.ValueFromTemplate,
-                        Type = MarkNumberType.NumberMain
+                        Type = MarkNumberType.Default
                     });
                 }
 
@@ -1870,7 +1896,7 @@ namespace VELVENEX.Editor.Word
                 var fullTitle = mark.FullTitle;
                 // The full title is rebuilt with placeholders only when it is absent or Undefined.
                 // Otherwise only its type changes.
-                if (fullTitle.IsNull() || fullTitle.Type == LegalActType.Undefined)
+                if (fullTitle.IsNull() || fullTitle.Type == LegalActType.none)
                 {
                     mark.FullTitle = new MarkFullTitle();
                     mark.FullTitle.Type = docType.GetEnumByValue<LegalActType>();

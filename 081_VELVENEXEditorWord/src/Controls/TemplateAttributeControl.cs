@@ -42,7 +42,7 @@ namespace VELVENEX.Editor.Word.Controls
 			{
 				if (TemplateAttribute.Symbol != LEGISLATIVE_BODY_SYMBOL)
 				{
-					if (TemplateAttribute.Type == LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.Date && Edit.EditValue is DateTime)
+					if (TemplateAttribute.Type == LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.date && Edit.EditValue is DateTime)
 					{
 						return ((DateTime)Edit.EditValue).GetDateName(string.Empty);
 					}
@@ -88,7 +88,7 @@ namespace VELVENEX.Editor.Word.Controls
 				this.label.Text = attribute.Name.Trim() + ": ";
 				switch (attribute.Type)
 				{
-					case LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.String:
+					case LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.text:
 						if (attribute.Symbol == LEGISLATIVE_BODY_SYMBOL)
 						{
 							var organWydajacy = new DevExpress.XtraEditors.GridLookUpEdit
@@ -132,7 +132,7 @@ namespace VELVENEX.Editor.Word.Controls
 
 					// Starts at today and keeps that unless the template holds a date other than
 					// DateTime.MinValue, which stands for an unparsed value.
-					case LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.Date:
+					case LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.date:
 						this.Edit = new DevExpress.XtraEditors.DateEdit
 						{
 							EditValue = DateTime.Now,
@@ -144,7 +144,7 @@ namespace VELVENEX.Editor.Word.Controls
 						}
 						break;
 
-					case LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.ObjectCreationDate:
+					case LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.dateAsDescription:
 						this.Edit = new DevExpress.XtraEditors.DateEdit
 						{
 							Anchor = ((AnchorStyles.Left | AnchorStyles.Right)),
@@ -154,7 +154,7 @@ namespace VELVENEX.Editor.Word.Controls
 
 					// Whole numbers only, and the spin buttons are removed so it acts as a plain
 					// numeric box.
-					case LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.Int:
+					case LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.integer:
 						this.Edit = new DevExpress.XtraEditors.SpinEdit
 						{
 							EditValue = attribute.ValueFromTemplate.ToInt(),
@@ -164,7 +164,7 @@ namespace VELVENEX.Editor.Word.Controls
                         (Edit as DevExpress.XtraEditors.SpinEdit).Properties.Buttons.Clear();
                         break;
 
-					case LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.MultilineString:
+					case LegislatorWord.DocTree.Logic.DocGroupAttribute.AttributeType.memo:
 						this.Edit = new DevExpress.XtraEditors.MemoEdit
 						{
 							EditValue = attribute.ValueFromTemplate,

@@ -48,7 +48,7 @@ namespace VELVENEX.Editor.Word.Forms
             this.btnUpdateTemplates.DescriptionText = "Aktualizuje listę szblonów wbudowanych oraz szablonów użytkownika programu Legislator Magic.";
             this.btnUpdateTemplates.HeaderText = "Aktualizuj listę szablonów";
             this.btnUpdateTemplates.Image = global::VELVENEX.Editor.Word.Properties.Resources.RefreshTemplates;
-            this.btnUpdateTemplates.ButtonImageSize = System.Windows.Forms.GalleryItemButton.GalleryItemButtonSize.Size32;
+            this.btnUpdateTemplates.ButtonImageSize = System.Windows.Forms.GalleryItemButton.GalleryItemButtonSize.Default;
             this.btnUpdateTemplates.Location = new System.Drawing.Point(12, 12);
             this.btnUpdateTemplates.Name = "btnUpdateTemplates";
             this.btnUpdateTemplates.ShowSimpleText = false;

@@ -8,6 +8,7 @@ using LegislatorWord.Common.Configuration;
 using LegislatorWord.Configuration;
 using LegislatorWord.Templates;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;

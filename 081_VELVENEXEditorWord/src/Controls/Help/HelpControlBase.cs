@@ -30,7 +30,7 @@ namespace VELVENEX.Editor.Word.Controls.Help
 				HeaderText = title,
 				DescriptionText = description,
 				Image = icon,
-				ButtonImageSize = GalleryItemButton.GalleryItemButtonSize.Size32x32,
+				ButtonImageSize = GalleryItemButton.GalleryItemButtonSize.Default,
 				Tag = url,
 				Dock = DockStyle.Top
 			};
