@@ -60,7 +60,7 @@ namespace VELVENEX.Editor.Word.Controls
         if (t.ImageFileName.FileExists())
         {
           // The preview is scaled to the panel size, 170x225 at design size.
-          panelThumb.Image = Image.FromFile(t.ImageFileName).ResizeImage(panelThumb.Width, panelThumb.Height);
+          panelThumb.Image = Image.FromFile(t.ImageFileName).ResizeImage(panelThumb.Width, panelThumb.Height, false, false);
         }
       }
       catch

@@ -1,5 +1,6 @@
 using System;
 using LegislatorWord.Common.Configuration;
+using LegislatorWord.Configuration;
 using LegislatorWord.Templates;
 using LegislatorWord.Templates.Forms;
 
