@@ -38,6 +38,7 @@ namespace VELVENEX.UI
             Legislator.BackstageViewControls.Program.Main();
             Legislator.ePUAP.UI.Ioc.Program.Main();
             VELVENEX.Editor.Process.Program.Main();
+            VELVENEX.Editor.Word.Program.Main();
             DependencyInjectionController.Instance.Register<Legislator.BackstageViewControls.LegislatorBackstageView>();
         }
 

@@ -58,6 +58,7 @@ namespace VELVENEX.UI.Forms
 
             var templates = DependencyInjectionController.Instance.GetInstance<ITemplatesControllerSingleton>();
             templates.NewEmptyItemClick += (s, e) => NewDocument();
+            templates.NewMagicFileItemClick += (s, e) => StartMagic();
             var startup = DependencyInjectionController.Instance.GetInstance<IStartupControllerSingleton>();
             startup.NewEmptyItemClick += (s, e) => NewDocument();
             startup.BrowseItemClick += (s, e) => BrowseDocument();
@@ -86,6 +87,18 @@ namespace VELVENEX.UI.Forms
             BackstageView.Visible = false;
             Controls.Add(BackstageView);
             BackstageView.InitializeBackstageView();
+        }
+
+        /// <summary>
+        /// Legislator Magic's start (081): its templates and new documents in Word, once its licence, Word and its
+        /// add-in allow it.
+        /// </summary>
+        public void StartMagic()
+        {
+            if (DependencyInjectionController.Instance.GetInstance<VELVENEX.Editor.Word.IWordControllerSingleton>().CanMagicStart().Success)
+            {
+                new VELVENEX.Editor.Word.Forms.MagicMainForm().Show(this);
+            }
         }
 
         public IPluginManagerControllerSingleton PluginManagerController => DependencyInjectionController.Instance.GetInstance<IPluginManagerControllerSingleton>();
