@@ -916,8 +916,11 @@ namespace VELVENEX.Editor.Word
 
             string path64 = null;
             string path86 = null;
-            var programFilesDirectory = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles));
-            if (programFilesDirectory.Exists)
+            // Mono names no Program Files folder (an empty path, which DirectoryInfo refuses); the paths under it are
+            // then tried as they are.
+            string programFiles = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
+            var programFilesDirectory = programFiles.IsNotNullOrEmpty() ? new DirectoryInfo(programFiles) : null;
+            if (programFilesDirectory.IsNotNull() && programFilesDirectory.Exists)
             {
                 // Both Program Files trees are built from the parent of the process's Program
                 // Files folder. This way both are checked whatever the process bitness is.
