@@ -8,11 +8,11 @@ namespace VELVENEX.UI.ExternalResources
     public static class ResourceHelper
     {
         /// <summary>
-        /// Legislator Magic's icon, from its 16-pixel picture.
+        /// Legislator Magic's icon (a blank placeholder).
         /// </summary>
         public static Icon MagicIcon
         {
-            get { return Icon.FromHandle(VELVENEX.Editor.Word.Properties.Resources.MagicIcon16.GetHicon()); }
+            get { return new Icon(typeof(ResourceHelper).Assembly.GetManifestResourceStream("VELVENEX.UI.ExternalResources.MagicIcon.ico")); }
         }
     }
 }
