@@ -77,7 +77,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
 
         #endregion
 
-        public XElement Execute(bool reloadWordml) {
+        public XElement Execute(bool reloadWordml = true) {
             var refreshWordml = false;
             // The non-short-circuit | is used, but both operands are plain reads, so it behaves
             // like ||.
@@ -91,7 +91,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
             // attributes are already present.
             if (refreshWordml && documentElement.IsNotNull()) {
                 var documentElements = documentElement.Descendants()
-                    .Where(x => x.Name.LocalName == "p" || x.Name.LocalName == "tbl").ToList();
+                    .Where(x => x.Name.LocalName == "p" || x.Name.LocalName == "tbl" || x.Name.LocalName == "sectPr").ToList();
                 RepairElements(documentElements);
             }
 
@@ -395,7 +395,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
                     Spacing = style.Font.Spacing,
                     Name = style.Font.Name,
                     Size = style.Font.Size,
-                    ForeColor = style.Font.Color
+                    ForeColor = (WordFontColor)style.Font.Color
                 };
             }
             return Formatting.FontSettings.Default;
@@ -409,13 +409,13 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
             var style = GetStyle(styleName);
             if (style.IsNotNullOrMissing()) {
                 return new Formatting.ParagraphFormat() {
-                    Align = style.ParagraphFormat.Alignment,
+                    Align = (ParagraphAlignment)style.ParagraphFormat.Alignment,
                     FirstLineIndent = style.ParagraphFormat.FirstLineIndent,
                     Hyphenation = (TriState)style.ParagraphFormat.Hyphenation,
                     KeepWithNext = (TriState)style.ParagraphFormat.KeepWithNext,
                     LeftIndent = style.ParagraphFormat.LeftIndent,
                     RightIndent = style.ParagraphFormat.RightIndent,
-                    LineSpacingRule = style.ParagraphFormat.LineSpacingRule,
+                    LineSpacingRule = (WordLineSpacing)style.ParagraphFormat.LineSpacingRule,
                     MirrorIndents = (TriState)style.ParagraphFormat.MirrorIndents,
                     NoSpaceBetweenParagraphsOfSameStyle = style.NoSpaceBetweenParagraphsOfSameStyle ? TriState.True : TriState.False,
                     SpaceAfter = style.ParagraphFormat.SpaceAfter,
