@@ -58,6 +58,8 @@ namespace VELVENEX.UI.Tests
             {
                 form.Show();
                 Application.DoEvents();
+                // What the editor's start finds without a valid standard key.
+                ConfigFileController.ConfigFile.Register.IsFreeVersion = true;
                 form.StartMagic();
                 var magic = Application.OpenForms.OfType<VELVENEX.Editor.Word.Forms.MagicMainForm>().Single();
                 Application.DoEvents();
@@ -93,6 +95,7 @@ namespace VELVENEX.UI.Tests
                 var createdInfo = new LegislatorInfoControllerImp(null).GetLegislatorInfo(document);
                 Assert.Equal("T1", createdInfo.TemplateId);
                 Assert.False(createdInfo.IsTemplate);
+                word.Quit();
             }
         }
     }
