@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Legislator.DependencyInjection;
 using Legislator.Magic.Setup.Controllers.AddinInstallerControllers;
 using LegislatorWord.Common.Configuration;
 using LegislatorWord.Configuration;
@@ -97,6 +99,30 @@ namespace VELVENEX.UI.Tests
                 Assert.False(createdInfo.IsTemplate);
                 word.Quit();
             }
+        }
+
+        [Fact]
+        public void WithoutAMagicKeyTheFreePeriodHasEndedAndTheStartIsRefused()
+        {
+            // A licensed standard edition (which no key here makes) without a Magic key.
+            ConfigFileController.ConfigFile.Register.IsFreeVersion = false;
+            var questions = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
+                {
+                    questions.Add(dialog.Text);
+                    dialog.DialogResult = DialogResult.No;
+                }
+            };
+            timer.Start();
+            bool started = DependencyInjectionController.Instance.GetInstance<VELVENEX.Editor.Word.IWordControllerSingleton>().CanMagicStart().Success;
+            timer.Stop();
+
+            Assert.False(started);
+            Assert.Single(questions);
+            Assert.True(File.Exists(Path.Combine(ConfigFileController.DefaultDirectory, "Legislator.logn")));
         }
     }
 }
