@@ -80,8 +80,8 @@ namespace Aspose.Words
                 new W.Indentation
                 {
                     Left = Twips(format.LeftIndent + (paragraph.List != null ? 18 * (paragraph.ListLevel + 1) : 0)).ToString(CultureInfo.InvariantCulture),
-                    FirstLine = format.FirstLineIndent >= 0 ? Twips(format.FirstLineIndent).ToString(CultureInfo.InvariantCulture) : null,
-                    Hanging = format.FirstLineIndent < 0 ? Twips(-format.FirstLineIndent).ToString(CultureInfo.InvariantCulture) : null
+                    FirstLine = format.FirstLineIndent >= 0 ? (StringValue)Twips(format.FirstLineIndent).ToString(CultureInfo.InvariantCulture) : null,
+                    Hanging = format.FirstLineIndent < 0 ? (StringValue)Twips(-format.FirstLineIndent).ToString(CultureInfo.InvariantCulture) : null
                 },
                 new W.Justification { Val = format.Alignment == ParagraphAlignment.Center ? W.JustificationValues.Center
                     : format.Alignment == ParagraphAlignment.Right ? W.JustificationValues.Right
