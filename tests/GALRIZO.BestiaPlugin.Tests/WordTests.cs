@@ -36,10 +36,18 @@ namespace GALRIZO.BestiaPlugin.Tests
             start.EnvironmentVariables["HOME"] = home;
             using (var word = Process.Start(start))
             {
-                string output = word.StandardOutput.ReadToEnd() + word.StandardError.ReadToEnd();
-                Assert.True(word.WaitForExit(120000), output);
-                Assert.True(word.ExitCode == 0, output);
-                return output;
+                // Read as it comes, so that a stuck Word is ended at the time and the test fails with what it wrote.
+                var output = new System.Text.StringBuilder();
+                DataReceivedEventHandler read = (s, e) => { lock (output) if (e.Data != null) output.AppendLine(e.Data); };
+                word.OutputDataReceived += read;
+                word.ErrorDataReceived += read;
+                word.BeginOutputReadLine();
+                word.BeginErrorReadLine();
+                bool ended = word.WaitForExit(120000);
+                if (ended) word.WaitForExit(); else try { word.Kill(); } catch (InvalidOperationException) { }
+                lock (output) Assert.True(ended, output.ToString());
+                Assert.True(word.ExitCode == 0, output.ToString());
+                return output.ToString();
             }
         }
 

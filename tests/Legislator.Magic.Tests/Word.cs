@@ -40,6 +40,9 @@ namespace Legislator.Magic.Tests
         private static readonly System.Collections.Concurrent.BlockingCollection<Action> thread = Started();
         private System.Threading.Tasks.Task word;
         private Form window;
+        /// <summary>A Word that did not finish, and why: while it holds the thread, the Words after it fail at once.</summary>
+        private static System.Threading.Tasks.Task held;
+        private static TimeoutException stuck;
         private int exitCode;
         private StringWriter output;
         private TextWriter console, error;
@@ -227,11 +230,22 @@ namespace Legislator.Magic.Tests
             var seen = new List<Form>();
             var answered = new HashSet<Form>();
             var deadline = DateTime.Now.AddMinutes(2);
+            if (held != null && held != word && !held.IsCompleted)
+                throw new TimeoutException("Word's thread is held by a Word of an earlier test: " + stuck.Message, stuck);
             while (!until())
             {
                 if (DateTime.Now > deadline)
-                    throw new TimeoutException("Word did not finish; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Text)) +
+                {
+                    var stuck = new TimeoutException("Word did not finish; open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.Text)) +
                         "; on the screen: " + string.Join(", ", X11.Titles().Distinct()));
+                    // The programs started on the test's files (a signer whose window was left open) are ended, so that
+                    // Word's thread, which waits for them, goes on and the next tests do not wait behind it.
+                    foreach (var process in System.IO.Directory.GetDirectories("/proc").Where(d => d.Skip(6).All(char.IsDigit)))
+                        try { if (System.IO.File.ReadAllText(process + "/cmdline").Contains(Root)) System.Diagnostics.Process.GetProcessById(int.Parse(process.Substring(6))).Kill(); }
+                        catch (Exception) { }
+                    held = word;
+                    throw Word.stuck = stuck;
+                }
                 Thread.Sleep(100);
                 var open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList();
                 foreach (var dialog in open.Where(seen.Contains).ToList())
@@ -251,7 +265,7 @@ namespace Legislator.Magic.Tests
 
         public void Dispose()
         {
-            if (word != null && !word.IsCompleted && window != null)
+            if (word != null && !word.IsCompleted && window != null && held != word)
                 Close();
             try { Directory.Delete(Root, true); } catch (IOException) { }
         }

@@ -20,8 +20,9 @@ using Xunit;
 namespace VELVENEX.Tests
 {
     /// <summary>
-    /// A signer's certificate made as a .pfx file and installed in the user's personal store with Mono's certmgr, the
-    /// way a signer installs one (trusted as its own root); removed when the tests end.
+    /// A signer's certificate made as a .pfx file and installed in the personal store with Mono's certmgr, the way a
+    /// signer installs one (trusted as its own root); removed when the tests end. The store is the test run's own: the
+    /// run settings (tests/Directory.Build.targets) give the test host a configuration folder (XDG_CONFIG_HOME) of its own.
     /// </summary>
     public sealed class SignerCertificate : IDisposable
     {

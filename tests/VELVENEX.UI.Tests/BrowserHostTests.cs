@@ -40,10 +40,8 @@ namespace VELVENEX.UI.Tests
                     return length == null ? null : ReadExactly(output, BitConverter.ToInt32(length, 0));
                 });
                 bool answered = read.Wait(TimeSpan.FromSeconds(60));
-                if (!host.HasExited)
-                {
-                    host.Kill();
-                }
+                // The host may end between the look and the kill.
+                try { host.Kill(); } catch (InvalidOperationException) { } catch (System.ComponentModel.Win32Exception) { }
                 return answered && read.Result != null ? JObject.Parse(Encoding.UTF8.GetString(read.Result)) : null;
             }
         }

@@ -14,7 +14,7 @@ using Org.BouncyCastle.X509;
 namespace VELVENEX.UI.Tests
 {
     /// <summary>
-    /// A signer's certificate made as a .pfx and installed with its key in the user's personal store, as a signer
+    /// A signer's certificate made as a .pfx and installed with its key in the personal store (of the test run's own profile), as a signer
     /// installs one (Mono's certmgr), its own root trusted; both are removed when the test run ends, with the private key
     /// that certmgr keeps in Mono's key pairs. The editor finds it by its serial number, so the certificates of test runs
     /// beside it do not stand in.
