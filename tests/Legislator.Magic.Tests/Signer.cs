@@ -16,11 +16,15 @@ namespace Legislator.Magic.Tests
     /// A signer's qualified certificate (its key usage allows non-repudiation, as the signer asks of an act's signature),
     /// made as a .pfx file and installed with Mono's certmgr (trusted as its own root), as a signer installs theirs, in the
     /// tests' own profile (Word.Profile, the XDG_CONFIG_HOME that the signing program inherits); removed when they end.
+    /// The signing program shows its windows on an X server of the tests' own, where X11 answers them: other tests that
+    /// sign on the shared screen have windows of the same titles.
     /// </summary>
     public sealed class Signer : IDisposable
     {
         public const string Name = "Ewa Podpisująca";
 
+        private readonly Process screen;
+        private readonly string shared = Environment.GetEnvironmentVariable("DISPLAY");
         private readonly string folder = Path.Combine(Path.GetTempPath(), "magic-signer-" + Guid.NewGuid().ToString("N"));
 
         public Signer()
@@ -48,6 +52,16 @@ namespace Legislator.Magic.Tests
             File.WriteAllBytes(cer, issued.GetEncoded());
             Tool("certmgr", "-add -c -p haslo My \"" + pfx + "\"");
             Tool("certmgr", "-add -c Trust \"" + cer + "\"");
+
+            // Word, in this process, stays on the shared screen; the programs it starts get the tests' own.
+            _ = System.Windows.Forms.SystemInformation.WorkingArea;
+            int number = 300;
+            while (File.Exists("/tmp/.X" + number + "-lock"))
+                number++;
+            screen = Process.Start(new ProcessStartInfo("Xvfb", ":" + number + " -screen 0 1280x1024x24 -nolisten tcp") { UseShellExecute = false, RedirectStandardError = true });
+            for (var deadline = DateTime.Now.AddSeconds(20); !File.Exists("/tmp/.X11-unix/X" + number) && DateTime.Now < deadline; )
+                System.Threading.Thread.Sleep(100);
+            Environment.SetEnvironmentVariable("DISPLAY", ":" + number);
         }
 
         private static void Tool(string program, string arguments)
@@ -62,6 +76,10 @@ namespace Legislator.Magic.Tests
 
         public void Dispose()
         {
+            Environment.SetEnvironmentVariable("DISPLAY", shared);
+            screen.Kill();
+            screen.WaitForExit();
+            screen.Dispose();
             try { Directory.Delete(Path.Combine(Word.Profile, ".mono"), true); } catch (IOException) { }
             try { Directory.Delete(folder, true); } catch (IOException) { }
         }
