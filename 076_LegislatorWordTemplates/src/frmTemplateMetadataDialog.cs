@@ -103,7 +103,7 @@ namespace LegislatorWord.Templates.Forms
         {
             template = null;
             ILegislatorInfoController controller = new LegislatorInfoControllerImp(LegislatorInfoController.ApiController);
-            LegislatorInfo info = controller.GetLegislatorInfo(doc) ?? new LegislatorInfo();
+            LegislatorInfo info = controller.GetLegislatorInfo(doc) ?? new LegislatorInfo { ZipxFilePath = string.Empty, DocxFilePath = string.Empty };
             LegislatorTemplateInfo source = info.TemplateInfo;
             if (fromDocument != null)
             {

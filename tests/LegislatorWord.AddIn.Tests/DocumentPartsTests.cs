@@ -45,6 +45,20 @@ namespace WordAddInTests
         }
 
         [Fact]
+        public void ATemplateOfTheActIsSavedAmongTheUsersTemplates()
+        {
+            word.OpenAct(Act.Resolution);
+            word.Fill("Metryka szablonu", null, ("Nazwa:", "Uchwała o zieleni"));
+
+            word.Host.Press("btnCreateTemplate");
+
+            string template = Directory.GetFiles(Path.Combine(word.Folder, "data"), "szablon*.docx", SearchOption.AllDirectories).Single();
+            var saved = new Application().Documents.Open(template);
+            Assert.Contains("§ 1. Uchwała określa zasady ochrony zieleni w mieście.", saved.Content.Text);
+            saved.Close();
+        }
+
+        [Fact]
         public void ANewAttachmentGetsItsHeadingAfterTheAct()
         {
             var doc = word.OpenAct(Act.Resolution);
