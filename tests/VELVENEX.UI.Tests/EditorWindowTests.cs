@@ -38,6 +38,8 @@ namespace VELVENEX.UI.Tests
         {
             string zipx = CreateAct();
             string recent = Path.Combine(Root, "XDG_DATA_HOME", "Legislator", "RecentlyUsed.json");
+            // on a first start, without a configuration, the editor writes the default one
+            File.Delete(ConfigFilePath);
 
             using (var editor = StartProgram("VELVENEX.UI.exe", "\"" + zipx + "\""))
             {
@@ -50,28 +52,19 @@ namespace VELVENEX.UI.Tests
 
                 Assert.True(running);
                 Assert.Contains(Path.GetFileName(zipx), File.ReadAllText(recent));
+                Assert.True(File.Exists(ConfigFilePath));
             }
         }
 
         [Fact]
-        public void TheFirstStartWritesTheConfigurationAndTheEndSavesWhatTheOptionsChanged()
+        public void ClosingTheEditorSavesWhatTheOptionsChanged()
         {
-            File.Delete(ConfigFilePath);
-            bool written = false;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                if (MainForm.Current?.Visible != true) return;
-                timer.Stop();
-                written = File.Exists(ConfigFilePath);
-                ConfigFileController.ConfigFile.EditorSettings.UserName = "Anna Nowak";
-                MainForm.Current.Close();
-            };
-            timer.Start();
+            ConfigFileController.LoadConfigFile(ConfigFilePath);
+            var form = ShowMainForm();
+            ConfigFileController.ConfigFile.EditorSettings.UserName = "Anna Nowak";
 
-            VELVENEX.UI.Program.Main(new string[0]);
+            form.Close();
 
-            Assert.True(written);
             Assert.Contains("Anna Nowak", File.ReadAllText(ConfigFilePath));
         }
 

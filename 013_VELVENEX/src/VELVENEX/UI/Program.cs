@@ -69,8 +69,6 @@ namespace VELVENEX.UI
                 form.Shown += (sender, e) => OpenArguments(form, args ?? new string[0]);
                 Application.Run(form);
             }
-            // What the options pages changed in the loaded configuration is kept.
-            configFileController.Save();
             return 0;
         }
 

@@ -101,6 +101,15 @@ namespace VELVENEX.UI.Forms
             }
         }
 
+        /// <summary>
+        /// What the options pages changed in the loaded configuration is kept when the editor ends.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            LegislatorApiController.Singleton.ConfigFileController.Save();
+        }
+
         public IPluginManagerControllerSingleton PluginManagerController => DependencyInjectionController.Instance.GetInstance<IPluginManagerControllerSingleton>();
 
         private IMessageBoxControllerSingleton MessageBoxController => DependencyInjectionController.Instance.GetInstance<IMessageBoxControllerSingleton>();
