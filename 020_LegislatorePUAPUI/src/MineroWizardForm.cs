@@ -245,7 +245,7 @@ namespace Legislator.ePUAP.UI
                     // For these three request types under supervision redirect, the platform path
                     // replaces the file tree and local PDF preview. Modified is reset first, so
                     // the loaded file counts as unchanged.
-                    if (RequestType == RequestTypes.ndnd_Old || RequestType == RequestTypes.ZadanieZwiazaneZPostepowaniami || RequestType == RequestTypes.zony)
+                    if (RequestType == RequestTypes.ENADZ_FORMULARZ || RequestType == RequestTypes.ENADZ_PISMO_DODATKOWE || RequestType == RequestTypes.ENADZ_OGLOSZ_SRODEK)
                     {
                         Modified = false;
                         PrepareEpuap();
@@ -433,7 +433,7 @@ namespace Legislator.ePUAP.UI
 
                 if (IsSupervisonRedirect)
                 {
-                    if (RequestType == RequestTypes.zony || RequestType == RequestTypes.ZadanieZwiazaneZPostepowaniami || RequestType == RequestTypes.ndnd_Old)
+                    if (RequestType == RequestTypes.ENADZ_OGLOSZ_SRODEK || RequestType == RequestTypes.ENADZ_PISMO_DODATKOWE || RequestType == RequestTypes.ENADZ_FORMULARZ)
                     {
                         PrepareEpuap();
                         return;
@@ -450,7 +450,7 @@ namespace Legislator.ePUAP.UI
                 {
                     if (IsSupervisonRedirect)
                     {
-                        if (RequestType == RequestTypes.ndnd_Old || RequestType == RequestTypes.ZadanieZwiazaneZPostepowaniami || RequestType == RequestTypes.zony)
+                        if (RequestType == RequestTypes.ENADZ_FORMULARZ || RequestType == RequestTypes.ENADZ_PISMO_DODATKOWE || RequestType == RequestTypes.ENADZ_OGLOSZ_SRODEK)
                         {
                             SignAndSendToEpuap();
                             return;
@@ -586,7 +586,7 @@ namespace Legislator.ePUAP.UI
             // types. Every other case regenerates and uses the local request PDF.
             if (IsSupervisonRedirect)
             {
-                if (RequestType == RequestTypes.ndnd_Old || RequestType == RequestTypes.ZadanieZwiazaneZPostepowaniami || RequestType == RequestTypes.zony)
+                if (RequestType == RequestTypes.ENADZ_FORMULARZ || RequestType == RequestTypes.ENADZ_PISMO_DODATKOWE || RequestType == RequestTypes.ENADZ_OGLOSZ_SRODEK)
                 {
                     if (PdfViewerPreview.IsNotNull())
                     {
@@ -608,7 +608,7 @@ namespace Legislator.ePUAP.UI
         {
             if (IsSupervisonRedirect)
             {
-                if (RequestType == RequestTypes.ndnd_Old || RequestType == RequestTypes.ZadanieZwiazaneZPostepowaniami || RequestType == RequestTypes.zony)
+                if (RequestType == RequestTypes.ENADZ_FORMULARZ || RequestType == RequestTypes.ENADZ_PISMO_DODATKOWE || RequestType == RequestTypes.ENADZ_OGLOSZ_SRODEK)
                 {
                     var filepath = EpuapControllerSingleton.PreviewIssuePDFPath;
                     if (filepath.IsNotNullOrEmpty() && filepath.FileExistsAndIsNotEmpty())

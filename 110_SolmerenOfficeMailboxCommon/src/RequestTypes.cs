@@ -206,6 +206,7 @@ namespace Solmeren.OfficeMailbox.Common
 
         Free,
 
+        [MineroRequestVariables(BaseType = BaseRequestTypes.Other)]
         BlankRequest,
 
         [MineroRequestVariables(BaseType = BaseRequestTypes.Other)]

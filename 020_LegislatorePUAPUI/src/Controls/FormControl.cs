@@ -134,7 +134,7 @@ namespace Legislator.ePUAP.UI.Controls
         /// </summary>
         internal IFileControl AppendFile(string fileName)
         {
-            IFileControl control = fileName.FileGetExt().Equals(".zipx", StringComparison.OrdinalIgnoreCase)
+            IFileControl control = fileName.FileGetExt(false).Equals(".zipx", StringComparison.OrdinalIgnoreCase)
                 ? (IFileControl)new ZipxFileControl(fileName, RequestType)
                 : new PdfFileControl(fileName, RequestType, IsSupervisionRedirected);
             AddFileControl(control);
@@ -151,6 +151,14 @@ namespace Legislator.ePUAP.UI.Controls
         {
             var sender = MessageBoxController.LogFileController.ConfigFileController.ConfigFile.Institutions.GetDefault();
             var addressee = BaseRequestType == BaseRequestTypes.RIO ? OfficeMailboxController.GetRIOInstitution() : OfficeMailboxController.GetDefaultRecipient();
+            // The files' groups: each main document (number 0) opens one, named by its act's id, and the
+            // attachments after it join it, as the wizard's tree hangs them.
+            string group = string.Empty.GenerateId();
+            foreach (var file in GetFileControls())
+            {
+                if (file.AttachmentNo == 0) group = file.Tag?.ToString() ?? file.FileGroupId ?? string.Empty.GenerateId();
+                file.FileGroupId = file.FileGroupId ?? group;
+            }
             var content = new XElement(wnio + "TrescDokumentu", new XAttribute("wersja", "2"),
                 new XElement(str + "Informacja", Concerns ?? string.Empty));
             if (Comment.IsNotNullOrEmpty())
@@ -223,6 +231,7 @@ namespace Legislator.ePUAP.UI.Controls
                 return new XElement(meta + "Podmiot");
             }
             var address = institution.GetDefaultAddress() ?? new InstitutionAddressData();
+            var district = institution.DistrictType ?? new DistrictType().Default;
             return new XElement(meta + "Podmiot",
                 new XElement(inst + "Instytucja",
                     new XElement(inst + "IdInstytucji", new XElement(inst + "NIP", institution.TaxId ?? string.Empty)),
@@ -231,10 +240,12 @@ namespace Legislator.ePUAP.UI.Controls
                         new XElement(adr + "KodPocztowy", address.PostCode ?? string.Empty),
                         new XElement(adr + "Poczta", address.Post ?? string.Empty),
                         new XElement(adr + "Miejscowosc", address.City ?? string.Empty),
-                        new XElement(adr + "Ulica", address.Street ?? string.Empty),
+                        new XElement(adr + "Ulica", new XAttribute("rodzajUlicy", address.StreetSymbol ?? string.Empty), address.Street ?? string.Empty),
                         new XElement(adr + "Budynek", address.BuildingNumber ?? string.Empty),
                         new XElement(adr + "Lokal", address.FlatNumber ?? string.Empty)),
-                    new XElement(inst + "Email", institution.Email ?? string.Empty)));
+                    new XElement(inst + "Email", institution.Email ?? string.Empty),
+                    new XElement(inst + "TypInstytucji", new XAttribute("ID", district.Id), new XAttribute("Nazwa", district.Name ?? string.Empty),
+                        new XAttribute("Description", district.Description ?? string.Empty))));
         }
 
         private void ClearFiles()

@@ -129,7 +129,13 @@ namespace DevExpress.XtraTab
         public XtraTabPage SelectedTabPage
         {
             get => SelectedTab as XtraTabPage;
-            set => SelectedTab = value;
+            set
+            {
+                // Mono's TabControl changes its page silently while it has no window yet; the page-changed events come all the same.
+                bool silent = !IsHandleCreated && value != SelectedTab;
+                SelectedTab = value;
+                if (silent) OnSelectedIndexChanged(EventArgs.Empty);
+            }
         }
 
 

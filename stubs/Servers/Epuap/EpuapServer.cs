@@ -47,6 +47,12 @@ namespace Solmeren.StandIns.Epuap
         /// </summary>
         public string ProxyUrl => http.BaseUrl.TrimEnd('/');
 
+        /// <summary>
+        /// The ePUAP entity the Legislator proxy sends as when the client names none (in proxy mode the wizard
+        /// leaves the entity, its certificate and DNS name to the proxy).
+        /// </summary>
+        public string ProxyEntity { get; set; }
+
         public Dictionary<string, StoredFile> Files { get; } = new Dictionary<string, StoredFile>();
 
         /// <summary>
@@ -107,6 +113,8 @@ namespace Solmeren.StandIns.Epuap
         private HttpResponseData Send(XElement request, XElement header)
         {
             string sender = (string)header?.Element(Types + "PodmiotNadawcy");
+            if (string.IsNullOrEmpty(sender))
+                sender = ProxyEntity;
             string box = (string)request.Element(Types + "adresSkrytki");
             XElement document = request.Element(Types + "dokument");
             if (string.IsNullOrEmpty(sender))

@@ -1,5 +1,5 @@
 // Stand-in for ePUAP, started from the command line:
-//   mono EpuapServer.exe [--port 18080] --box /adres/skrytki [--box ...]
+//   mono EpuapServer.exe [--port 18080] [--entity podmiot] --box /adres/skrytki [--box ...]
 // Give http://localhost:<port> to Legislator as its ePUAP proxy address.
 using System;
 using System.Threading;
@@ -16,7 +16,10 @@ namespace Solmeren.StandIns.Epuap
             using (var server = new EpuapServer(port))
             {
                 for (int i = 0; i + 1 < args.Length; i += 2)
+                {
                     if (args[i] == "--box") server.AddBox(args[i + 1]);
+                    if (args[i] == "--entity") server.ProxyEntity = args[i + 1];
+                }
                 Console.WriteLine("ePUAP: " + server.ProxyUrl);
                 Thread.Sleep(Timeout.Infinite);
             }

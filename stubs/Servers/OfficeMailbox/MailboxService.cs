@@ -30,6 +30,29 @@ namespace Solmeren.StandIns.OfficeMailbox
         [DataMember] public List<User> Users { get; set; } = new List<User>();
         [DataMember] public List<StoredIssue> Issues { get; set; } = new List<StoredIssue>();
         [DataMember] public int LastId { get; set; }
+
+        /// <summary>
+        /// The symbols of the request forms that each institution (by id) may send.
+        /// </summary>
+        [DataMember] public Dictionary<int, string[]> Symbols { get; set; } = new Dictionary<int, string[]>();
+
+        /// <summary>
+        /// The rules a user's password must meet: a password that fails one must be changed.
+        /// </summary>
+        [DataMember] public List<PasswordRule> PasswordRules { get; set; } = new List<PasswordRule>
+        {
+            new PasswordRule { Info = "Hasło musi mieć co najmniej 8 znaków.", Pattern = ".{8,}" },
+            new PasswordRule { Info = "Hasło musi zawierać wielką literę.", Pattern = "[A-ZĄĆĘŁŃÓŚŹŻ]" },
+            new PasswordRule { Info = "Hasło musi zawierać cyfrę.", Pattern = "[0-9]" },
+            new PasswordRule { Info = "Hasło musi zawierać znak inny niż litera i cyfra.", Pattern = "[^\\p{L}0-9]" }
+        };
+    }
+
+    [DataContract(Namespace = MailboxService.Namespace)]
+    public class PasswordRule
+    {
+        [DataMember] public string Info { get; set; }
+        [DataMember] public string Pattern { get; set; }
     }
 
     public class MailboxService

@@ -1,6 +1,7 @@
 // Stand-in for the UPE mailbox server: UPEv4WebService.asmx (WCF message contracts, read and written
-// with the service's own data contracts) and UPEv5WebService.asmx (ASMX, XmlSerializer) over HTTPS on
-// this machine. Its data (institutions, users, issues and packages) is kept in memory and, when a data
+// with the service's own data contracts) and UPEv5WebService.asmx (ASMX, XmlSerializer: recipients,
+// outgoing issues, the forms an institution may send, the password check against the server's rules,
+// the supervision letters' ePUAP boxes) over HTTPS on this machine. Its data (institutions, users, issues and packages) is kept in memory and, when a data
 // file is given, in that file after every call.
 using System;
 using System.IO;
@@ -8,6 +9,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Security.Cryptography.X509Certificates;
+using System.Text.RegularExpressions;
 using System.ServiceModel;
 using System.Xml;
 using System.Xml.Linq;
@@ -153,6 +155,32 @@ namespace Solmeren.StandIns.OfficeMailbox
                     if (changed)
                         user.Password = MailboxService.Plain(text("newPassword"));
                     result = changed;
+                    break;
+                case "GetAvailableSymbolsForSpecificInstitution":
+                    string[] symbols = null;
+                    Service.Data.Symbols?.TryGetValue(session().InstitutionId, out symbols);
+                    result = symbols ?? new string[0];
+                    break;
+                case "CheckPassword":
+                    string password = Service.UserOf(session()).Password ?? string.Empty;
+                    var rules = Service.Data.PasswordRules ?? new System.Collections.Generic.List<PasswordRule>();
+                    result = new V5.PasswordResponseModel
+                    {
+                        IsPasswordChangeRequired = rules.Any(r => !Regex.IsMatch(password, r.Pattern)),
+                        RegexInfo = rules.Select(r => new V5.RegexInfo { Info = r.Info, Pattern = r.Pattern }).ToArray()
+                    };
+                    break;
+                case "IsSupervisonCorrespondenceRedirectToEpuap":
+                    // Supervision letters go to the ePUAP box of the institution's supervisor (its default
+                    // receiver) when that one has a box; the answers come to the institution's own box.
+                    Institution own = Service.Institution(session().InstitutionId);
+                    Institution supervisor = Service.Data.Institutions.FirstOrDefault(i => i.Id == own.DefaultReceiverId);
+                    result = new V5.SupervisonCorrespondenceResponse
+                    {
+                        IsRedirected = !string.IsNullOrEmpty(supervisor?.EpuapMailBoxAddress),
+                        MailBox = supervisor?.EpuapMailBoxAddress,
+                        MailBoxResponse = own.EpuapMailBoxAddress
+                    };
                     break;
                 default:
                     return SoapEnvelope.Fault("Operacja " + operation + " nie jest obsługiwana przez serwer zastępczy.");
