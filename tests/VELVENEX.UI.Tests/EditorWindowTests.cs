@@ -92,6 +92,46 @@ namespace VELVENEX.UI.Tests
         }
 
         [Fact]
+        public void PrintingMakesThePdfOfTheEditorsTextAndTheFullExportThatOfTheActBesideIt()
+        {
+            var form = ShowMainForm();
+            var editor = form.OpenFile(CreateAct());
+            editor.Editor.Document.AppendText(" Tekst dopisany.");
+
+            string printed = editor.ExportFileHelper.ExportToPdfFile(Directory.CreateDirectory(Path.Combine(Root, "druk")).FullName);
+            string exported = editor.ExportFileHelper.Export(Solmeren.Common.Enumerations.ExportSaveFormat.FULL_PDF);
+
+            var print = new iTextSharp.text.pdf.PdfReader(printed);
+            Assert.Contains("Tekst dopisany.", System.Text.Encoding.GetEncoding(1252).GetString(print.GetPageContent(1)));
+            // The act's own layout (VELVENEX.Export): a PDF of its own, beside the package.
+            Assert.True(new iTextSharp.text.pdf.PdfReader(exported).NumberOfPages >= 1);
+            Assert.Equal(Path.ChangeExtension(editor.FileName, "pdf"), exported);
+            Assert.False(editor.Modified);
+        }
+
+        [Fact]
+        public void AnInstructionFileMakesTheNewDocumentWhereItAsksAndTheSavedPathGoesBackIntoIt()
+        {
+            string preferred = Path.Combine(Root, "nowa.zipx"), instructions = Path.Combine(Root, "polecenie.xml");
+            using (var commandLine = new VELVENEX.UI.CommandLine.CommandLineFileController(EditorDirectory))
+            {
+                var file = commandLine.CreateNewFile(preferred);
+                file.DocumentNumber = "XV/1/2024";
+                file.DocumentDate = new DateTime(2024, 7, 1);
+                commandLine.SaveCommandLineFile(file, instructions);
+            }
+            var form = ShowMainForm();
+
+            Assert.True(VELVENEX.UI.Program.RunCommandLineFile(form, instructions));
+
+            Assert.Equal(preferred, form.ActiveEditor.FileName);
+            Assert.Equal("XV/1/2024", LegislatorApiController.Singleton.GetLegalActMetadata(preferred).Number);
+            string saved = Path.Combine(Root, "zapisana.zipx");
+            LegislatorApiController.Singleton.SaveCommandLineFilePath(instructions, saved, true);
+            Assert.Equal(saved, LegislatorApiController.Singleton.GetCommandLinePrefferedFilePath(instructions));
+        }
+
+        [Fact]
         public void ABlockedDocumentOpensReadOnlyAndIsNotSaved()
         {
             string zipx = CreateAct();

@@ -47,6 +47,14 @@ namespace System
         }
 
         /// <summary>
+        /// Sprawdza czy niepusty tekst składa się wyłącznie z podanych znaków (np. same kropki i wielokropki).
+        /// </summary>
+        public static bool ContainsOnly(this string text, params char[] chars)
+        {
+            return !string.IsNullOrEmpty(text) && text.All(c => chars.Contains(c));
+        }
+
+        /// <summary>
         /// Generuje nowy identyfikator (GUID, wielkie litery, z myślnikami)
         /// </summary>
         public static string GenerateId()
@@ -258,12 +266,13 @@ namespace System
         }
 
         /// <summary>
-        /// Liczba z tekstu złożonego z cyfr; tekst, który nie jest liczbą, daje 0.
+        /// Liczba z tekstu złożonego z cyfr; tekst, który nie jest liczbą, daje -1 (tak sprawdzają wynik
+        /// wywołujący, np. 059 DateParser i 091 EntryIntoForceRecognitionService).
         /// </summary>
         public static int FastToInteger(this string text)
         {
             int value;
-            return int.TryParse(text?.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : 0;
+            return int.TryParse(text?.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : -1;
         }
 
         /// <summary>

@@ -24,7 +24,6 @@ namespace Microsoft.Office.Interop.Word
     }
 
     public delegate void DocumentEvents2_ContentControlOnExitEventHandler(ContentControl ContentControl, ref bool Cancel);
-    public delegate void DocumentEvents2_ContentControlOnEnterEventHandler(ContentControl ContentControl);
     public delegate void DocumentEvents2_CloseEventHandler();
 
     public class Document : _Document
@@ -70,10 +69,6 @@ namespace Microsoft.Office.Interop.Word
         public string Path => path == null ? "" : System.IO.Path.GetDirectoryName(path);
         public bool Saved { get => saved; set => saved = value; }
         public bool ReadOnly { get; internal set; }
-        public bool ShowGrammaticalErrors { get; set; }
-        public bool ShowSpellingErrors { get; set; }
-        public bool TrackRevisions { get; set; }
-        public bool UpdateStylesOnOpen { get; set; }
         public WdProtectionType ProtectionType { get; internal set; } = WdProtectionType.wdNoProtection;
         public Styles Styles { get; }
         public Variables Variables { get; }
@@ -87,7 +82,7 @@ namespace Microsoft.Office.Interop.Word
         public Window ActiveWindow => Windows[1];
         public Revisions Revisions => new Revisions();
         public Comments Comments => new Comments();
-        public Hyperlinks Hyperlinks => new Hyperlinks();
+        public Hyperlinks Hyperlinks => new Hyperlinks(Main, 0, Main.Length);
         public Shapes Shapes => new Shapes();
         public Lists Lists => new Lists(Content.ListParagraphs);
         public string WordOpenXML => Docx.ToFlatOpc(Docx.Save(this, null));
@@ -115,16 +110,8 @@ namespace Microsoft.Office.Interop.Word
         public StoryRanges StoryRanges => new StoryRanges(this);
 
         public event DocumentEvents2_ContentControlOnExitEventHandler ContentControlOnExit;
-        public event DocumentEvents2_ContentControlOnEnterEventHandler ContentControlOnEnter;
         public event DocumentEvents2_CloseEventHandler Close_Event;
 
-        internal bool RaiseContentControlOnExit(ContentControl cc)
-        {
-            bool cancel = false;
-            ContentControlOnExit?.Invoke(cc, ref cancel);
-            return cancel;
-        }
-        internal void RaiseContentControlOnEnter(ContentControl cc) => ContentControlOnEnter?.Invoke(cc);
 
         public void Activate() => Application.Activate(this);
         public void Select() => Content.Select();
@@ -157,18 +144,22 @@ namespace Microsoft.Office.Interop.Word
         public void Save()
         {
             if (path == null) throw new InvalidOperationException("Dokument nie ma jeszcze nazwy pliku.");
-            SaveAs2(path);
+            Save(path, null, false);
         }
 
         public void SaveAs2(object FileName = null, object FileFormat = null, object LockComments = null, object Password = null, object AddToRecentFiles = null,
             object WritePassword = null, object ReadOnlyRecommended = null, object EmbedTrueTypeFonts = null, object SaveNativePictureFormat = null,
             object SaveFormsData = null, object SaveAsAOCELetter = null, object Encoding = null, object InsertLineBreaks = null, object AllowSubstitutions = null,
             object LineEnding = null, object AddBiDiMarks = null, object CompatibilityMode = null)
+            => Save(FileName, FileFormat, FileName != null);
+
+        /// <summary>Saves to the file (Save: the document's own file, raising the before-save event without Save As).</summary>
+        private void Save(object FileName, object FileFormat, bool saveAsUI)
         {
             string file = FileName as string ?? path;
             if (file == null) throw new ArgumentException("Brak nazwy pliku.");
             file = System.IO.Path.GetFullPath(file);
-            if (!Application.RaiseBeforeSave(this, FileName != null)) return;
+            if (!Application.RaiseBeforeSave(this, saveAsUI)) return;
             var format = FileFormat is WdSaveFormat f ? f : FileFormat is int i ? (WdSaveFormat)i : WdSaveFormat.wdFormatDocumentDefault;
             if (format == WdSaveFormat.wdFormatPDF) { Pdf.Export(this, file, null); return; }
             if (format == WdSaveFormat.wdFormatText || format == WdSaveFormat.wdFormatUnicodeText)
@@ -193,6 +184,9 @@ namespace Microsoft.Office.Interop.Word
             object LineEnding = null, object AddBiDiMarks = null)
             => SaveAs2(FileName ?? path, FileFormat);
 
+        public void SaveAs(object FileName, ref object FileFormat, ref object LockComments, ref object Password, ref object AddToRecentFiles, ref object WritePassword, ref object ReadOnlyRecommended, ref object EmbedTrueTypeFonts, ref object SaveNativePictureFormat, ref object SaveFormsData, ref object SaveAsAOCELetter, ref object Encoding, ref object InsertLineBreaks, ref object AllowSubstitutions, ref object LineEnding, object AddBiDiMarks) => SaveAs(FileName, FileFormat, LockComments, Password, AddToRecentFiles, WritePassword, ReadOnlyRecommended, EmbedTrueTypeFonts, SaveNativePictureFormat, SaveFormsData, SaveAsAOCELetter, Encoding, InsertLineBreaks, AllowSubstitutions, LineEnding, AddBiDiMarks);
+        public void SaveAs(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password, ref object AddToRecentFiles, ref object WritePassword, ref object ReadOnlyRecommended, ref object EmbedTrueTypeFonts, ref object SaveNativePictureFormat, ref object SaveFormsData, ref object SaveAsAOCELetter, ref object Encoding, ref object InsertLineBreaks, ref object AllowSubstitutions, ref object LineEnding, ref object AddBiDiMarks) => SaveAs(FileName, FileFormat, LockComments, Password, AddToRecentFiles, WritePassword, ReadOnlyRecommended, EmbedTrueTypeFonts, SaveNativePictureFormat, SaveFormsData, SaveAsAOCELetter, Encoding, InsertLineBreaks, AllowSubstitutions, LineEnding, AddBiDiMarks);
+
         public void ExportAsFixedFormat(string OutputFileName, WdExportFormat ExportFormat, bool OpenAfterExport = false,
             WdExportOptimizeFor OptimizeFor = WdExportOptimizeFor.wdExportOptimizeForPrint, WdExportRange Range = WdExportRange.wdExportAllDocument,
             int From = 1, int To = 1, WdExportItem Item = WdExportItem.wdExportDocumentContent, bool IncludeDocProps = false, bool KeepIRM = true,
@@ -216,11 +210,7 @@ namespace Microsoft.Office.Interop.Word
         public void Close(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) => Close(SaveChanges, OriginalFormat, RouteDocument);
         public void Close(ref object SaveChanges) => Close(SaveChanges);
 
-        public void UpdateStyles() { }
-        public void Repaginate() { }
-        public void UndoClear() { }
         public bool Undo(object Times = null) => false;
-        public void Fields_Update() => Fields.Update();
         public void CopyStylesFromTemplate(string Template) => Styles.CopyFrom(Application.Documents.Load(Template));
 
         public override string ToString() => Name;
@@ -249,8 +239,16 @@ namespace Microsoft.Office.Interop.Word
         internal Document Load(string file)
         {
             var doc = new Document(app);
-            Docx.LoadFile(doc, file);
+            LoadFile(doc, file);
             return doc;
+        }
+
+        /// <summary>A .docx, or an HTML or RTF file as Word converts it.</summary>
+        internal static void LoadFile(Document doc, string file)
+        {
+            string kind = Html.Kind(file);
+            if (kind == "docx") Docx.LoadFile(doc, file);
+            else Html.LoadFile(doc, file, kind == "rtf");
         }
 
         public Document Add(object Template = null, object NewTemplate = null, object DocumentType = null, object Visible = null)
@@ -281,7 +279,7 @@ namespace Microsoft.Office.Interop.Word
             if (open != null) { open.Activate(); return open; }
             if (!File.Exists(file)) throw new FileNotFoundException("Nie można odnaleźć pliku.", file);
             var doc = new Document(app);
-            Docx.LoadFile(doc, file);
+            LoadFile(doc, file);
             doc.path = file;
             doc.Name = System.IO.Path.GetFileName(file);
             doc.ReadOnly = ReadOnly is bool r && r;
@@ -296,6 +294,12 @@ namespace Microsoft.Office.Interop.Word
             ref object DocumentDirection, ref object NoEncodingDialog, ref object XMLTransform)
             => Open(FileName, ConfirmConversions, ReadOnly, AddToRecentFiles, PasswordDocument, PasswordTemplate, Revert, WritePasswordDocument,
                 WritePasswordTemplate, Format, Encoding, Visible, OpenAndRepair, DocumentDirection, NoEncodingDialog, XMLTransform);
+
+        // The argument shapes of the add-in libraries' calls, which mix ref and plain arguments as COM allows.
+        public Document Open(object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles, ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument, ref object WritePasswordTemplate, ref object Format, ref object Encoding, object Visible, ref object OpenAndRepair) => Open(FileName, ConfirmConversions, ReadOnly, AddToRecentFiles, PasswordDocument, PasswordTemplate, Revert, WritePasswordDocument, WritePasswordTemplate, Format, Encoding, Visible, OpenAndRepair);
+        public Document Open(object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles, ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument, ref object WritePasswordTemplate, ref object Format, ref object Encoding, ref object Visible, ref object OpenAndRepair, ref object DocumentDirection, ref object NoEncodingDialog, ref object XMLTransform) => Open(FileName, ConfirmConversions, ReadOnly, AddToRecentFiles, PasswordDocument, PasswordTemplate, Revert, WritePasswordDocument, WritePasswordTemplate, Format, Encoding, Visible, OpenAndRepair, DocumentDirection, NoEncodingDialog, XMLTransform);
+        public Document Open(object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles, ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument, ref object WritePasswordTemplate, ref object Format, ref object Encoding, ref object Visible) => Open(FileName, ConfirmConversions, ReadOnly, AddToRecentFiles, PasswordDocument, PasswordTemplate, Revert, WritePasswordDocument, WritePasswordTemplate, Format, Encoding, Visible);
+        public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles, ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument, ref object WritePasswordTemplate, ref object Format, ref object Encoding, object Visible, ref object OpenAndRepair, ref object DocumentDirection, ref object NoEncodingDialog, ref object XMLTransform) => Open(FileName, ConfirmConversions, ReadOnly, AddToRecentFiles, PasswordDocument, PasswordTemplate, Revert, WritePasswordDocument, WritePasswordTemplate, Format, Encoding, Visible, OpenAndRepair, DocumentDirection, NoEncodingDialog, XMLTransform);
 
         public void Save(object NoPrompt = null, object OriginalFormat = null)
         {
@@ -321,7 +325,6 @@ namespace Microsoft.Office.Interop.Word
         public string Name => System.IO.Path.GetFileName(FullName);
         public string Path => System.IO.Path.GetDirectoryName(FullName);
         public bool Saved { get; set; } = true;
-        public Document OpenAsDocument() => null;
         public override string ToString() => FullName;
     }
 

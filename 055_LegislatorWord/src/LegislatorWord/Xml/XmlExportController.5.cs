@@ -1,54 +1,6 @@
-using LegislatorWord.Common.Forms;
-using LegislatorWord.Common.Mapping;
 using LegislatorWord.Configuration;
-using LegislatorWord.Configuration.Implementation;
-using LegislatorWord.Configuration.Implementation.Position;
-using LegislatorWord.DocTree.Implementation.Document.Attachment;
-using LegislatorWord.DocTree.Implementation.Document.Responsibility;
-using LegislatorWord.DocTree.Implementation.Document.Status;
-using LegislatorWord.DocTree.Implementation.Paragraph.Date;
-using LegislatorWord.DocTree.Implementation.Paragraph.Position;
-using LegislatorWord.DocTree.Implementation.Paragraph.T;
-using LegislatorWord.DocTree.Interfaces;
-using LegislatorWord.DocTree.Interfaces.Document.Attachment;
-using LegislatorWord.DocTree.Interfaces.Document.Common;
-using LegislatorWord.DocTree.Interfaces.Interfaces;
-using LegislatorWord.DocTree.Interfaces.Paragraph.Date;
-using LegislatorWord.DocTree.Interfaces.Paragraph.Position;
-using LegislatorWord.DocTree.Interfaces.Paragraph.T;
-using LegislatorWord.DocTree.Interfaces.Paragraph.U;
-using LegislatorWord.DocTree.Logic.Document.Attachment;
-using LegislatorWord.DocTree.Logic.Document.Comment;
-using LegislatorWord.DocTree.Logic.Document.Comment.HYPERLINK;
-using LegislatorWord.DocTree.Logic.Document.Responsibility;
-using LegislatorWord.DocTree.Logic.Document.Sign;
-using LegislatorWord.DocTree.Logic.Document.Sign.Position;
 using LegislatorWord.DocTree.Logic.Paragraph;
-using LegislatorWord.DocTree.Logic.Paragraph.Date;
-using LegislatorWord.DocTree.Logic.Paragraph.DateD;
-using LegislatorWord.DocTree.Logic.Paragraph.Foot;
-using LegislatorWord.DocTree.Logic.Paragraph.List.ALL;
-using LegislatorWord.DocTree.Logic.Paragraph.List.AN;
-using LegislatorWord.DocTree.Logic.Paragraph.List.AP;
-using LegislatorWord.DocTree.Logic.Paragraph.List.NO;
-using LegislatorWord.DocTree.Logic.Paragraph.List.NP;
-using LegislatorWord.DocTree.Logic.Paragraph.List.P;
-using LegislatorWord.DocTree.Logic.Paragraph.List.PKT;
-using LegislatorWord.DocTree.Logic.Paragraph.List.T;
-using LegislatorWord.DocTree.Logic.Paragraph.LISTWYL;
-using LegislatorWord.DocTree.Logic.Paragraph.Position;
-using LegislatorWord.DocTree.Logic.Paragraph.PozycjaTO;
-using LegislatorWord.DocTree.Logic.Paragraph.Signature;
-using LegislatorWord.DocTree.Logic.Paragraph.T;
-using LegislatorWord.DocTree.Logic.Paragraph.U;
-using LegislatorWord.DocTree.Logic.Paragraph.ZdanieDolne;
-using LegislatorWord.DocTree.Logic.Paragraph.ZPKT;
-using LegislatorWord.DocTree.Logic.Paragraph.ZPKTSpecjalne;
-using LegislatorWord.DocTree.Logic.Paragraph.ZTIR;
 using LegislatorWord.Templates;
-using LegislatorWord.Templates.LegislatorClasses;
-using LegislatorWord.Templates.Tables;
-using LegislatorWord.Xml.Enums;
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Collections;
@@ -800,10 +752,10 @@ namespace LegislatorWord.Xml
                     equation.Range.Copy();
                     // The clipboard data is cast straight to MemoryStream; any other data type
                     // throws here.
-                    MemoryStream memStream = (MemoryStream)System.Windows.Clipboard.GetData("MathML");
+                    MemoryStream memStream = (MemoryStream)System.Windows.Forms.Clipboard.GetData("MathML");
                     if (memStream == null)
                     {
-                        memStream = (MemoryStream)System.Windows.Clipboard.GetData("MathML Presentation");
+                        memStream = (MemoryStream)System.Windows.Forms.Clipboard.GetData("MathML Presentation");
                     }
                     if (memStream != null)
                     {
