@@ -35,7 +35,9 @@ namespace Solmeren.StandIns.OfficeMailbox
                     data = (MailboxData)new DataContractSerializer(typeof(MailboxData)).ReadObject(stream);
             Service = new MailboxService(data);
             Certificate = certificate;
-            http = new SmallHttpServer(port, certificate, Handle);
+            // Each answer closes its connection: Mono's WCF client (the v4 service's), called on a window's thread,
+            // waits forever for an answer that comes on a connection it used before.
+            http = new SmallHttpServer(port, certificate, Handle) { KeepAlive = false };
         }
 
         public MailboxService Service { get; }

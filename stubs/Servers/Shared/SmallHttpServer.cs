@@ -62,6 +62,11 @@ namespace Solmeren.StandIns
 
         public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
 
+        /// <summary>
+        /// With false every answer closes its connection, so each request of a client comes on a new one.
+        /// </summary>
+        public bool KeepAlive { get; set; } = true;
+
         public string BaseUrl => (certificate != null ? "https" : "http") + "://localhost:" + Port + "/";
 
         private void Accept()
@@ -94,12 +99,13 @@ namespace Solmeren.StandIns
                         HttpResponseData response;
                         try { response = handler(request); }
                         catch (Exception e) { response = HttpResponseData.Text(500, "text/plain; charset=utf-8", e.Message); }
-                        Write(stream, response);
-                        if (string.Equals(request.Header("Connection"), "close", StringComparison.OrdinalIgnoreCase))
+                        Write(stream, response, KeepAlive);
+                        if (!KeepAlive || string.Equals(request.Header("Connection"), "close", StringComparison.OrdinalIgnoreCase))
                             break;
                     }
                 }
                 catch (IOException) { }
+                catch (AggregateException) { }
                 catch (ObjectDisposedException) { }
                 catch (System.Security.Authentication.AuthenticationException) { }
             }
@@ -176,12 +182,12 @@ namespace Solmeren.StandIns
             }
         }
 
-        private static void Write(Stream stream, HttpResponseData response)
+        private static void Write(Stream stream, HttpResponseData response, bool keepAlive)
         {
             string head = "HTTP/1.1 " + response.Status + " " + (response.Status < 400 ? "OK" : "Error") + "\r\n"
                 + "Content-Type: " + response.ContentType + "\r\n"
                 + "Content-Length: " + response.Body.Length + "\r\n"
-                + "Connection: keep-alive\r\n\r\n";
+                + "Connection: " + (keepAlive ? "keep-alive" : "close") + "\r\n\r\n";
             byte[] bytes = Encoding.ASCII.GetBytes(head);
             stream.Write(bytes, 0, bytes.Length);
             stream.Write(response.Body, 0, response.Body.Length);

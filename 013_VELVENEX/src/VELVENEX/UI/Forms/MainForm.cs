@@ -61,6 +61,7 @@ namespace VELVENEX.UI.Forms
             var startup = DependencyInjectionController.Instance.GetInstance<IStartupControllerSingleton>();
             startup.NewEmptyItemClick += (s, e) => NewDocument();
             startup.BrowseItemClick += (s, e) => BrowseDocument();
+            startup.MineroItemClick += (s, e) => LegislatorApiController.Singleton.CreateRequest(new string[0]);
             BackstageView.RecentlyUsedFilesController.RecentlyUsedClick += (s, e) => OpenFile(e.FilePath);
             BackstageView.RecentlyUsedFilesController.BrowseItemClick += (s, e) => BrowseDocument();
         }
