@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Legislator.UI.Tests
+{
+    /// <summary>
+    /// The user of the request wizard's tests: this test assembly run as a program (Mono's mailbox client reads the
+    /// endpoint from the started program's configuration file), which starts the editor through its own Main with the
+    /// first argument and then does the steps of the others as they become possible: "click:caption" presses a button,
+    /// "type:text" fills the first empty text box, "login:user|password" signs in to the mailbox, "file:path" chooses a
+    /// file in the open-file dialog, "see:text" waits for a
+    /// message with the text. Message boxes are printed ("Dialog: title: text") and closed; the host ends when the steps
+    /// are done or after two minutes.
+    /// </summary>
+    public static class RequestWizardHost
+    {
+        private static IEnumerable<T> All<T>(Control root) where T : Control =>
+            root.Controls.Cast<Control>().SelectMany(c => (c is T t ? new[] { t } : new T[0]).Concat(All<T>(c)));
+
+        private static string seen = string.Empty;
+        private static bool pending;
+
+        /// <summary>What doing the step on the form takes, or null while the form does not offer it.</summary>
+        private static Action Find(Form form, string step)
+        {
+            string verb = step.Split(':')[0], value = step.Substring(verb.Length + 1);
+            var edits = All<TextBox>(form).Where(t => t.Visible && t.Enabled).ToList();
+            var button = All<Button>(form).FirstOrDefault(b => b.Visible && b.Enabled && b.Text.Replace("&", string.Empty).StartsWith(verb == "login" ? "Zaloguj" : value));
+            if (verb == "login" && form.Text.StartsWith("Logowanie"))
+                return () => { edits[0].Text = value.Split('|')[0]; edits[1].Text = value.Split('|')[1]; button.PerformClick(); };
+            if (verb == "type" && edits.Any(t => t.Text.Length == 0))
+                return () => edits.First(t => t.Text.Length == 0).Text = value;
+            if (verb == "file" && form.Text == "Open")
+                return () => { All<ComboBox>(form).OrderBy(c => c.PointToScreen(Point.Empty).Y).Reverse().Skip(1).First().Text = value; Find(form, "click:Open")(); };
+            if (verb == "see" && seen.Contains(value))
+                return () => { };
+            return verb == "click" && button != null ? button.PerformClick : (Action)null;
+        }
+
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            var steps = new Queue<string>(args.Skip(1));
+            var timer = new Timer { Interval = 300 };
+            DateTime end = DateTime.Now.AddMinutes(2);
+            // A step runs after the tick (Mono's timer does not tick while its handler runs), so the ticks go on in the
+            // modal windows that it opens.
+            timer.Tick += (s, e) =>
+            {
+                var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList();
+                var message = forms.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None);
+                // The step is looked for in the window opened last, once the step before it has begun.
+                var form = steps.Count > 0 && !pending ? forms.Take(1).FirstOrDefault(f => Find(f, steps.Peek()) != null) : null;
+                if (message != null)
+                {
+                    string text = message.Text + ": " + message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(message);
+                    Console.WriteLine("Dialog: " + text);
+                    seen += text + "\n";
+                    message.DialogResult = DialogResult.OK;
+                }
+                else if (form != null)
+                {
+                    Action action = Find(form, steps.Peek());
+                    pending = true;
+                    form.BeginInvoke((Action)(() => { pending = false; action(); }));
+                    Console.WriteLine("Step: " + steps.Dequeue());
+                }
+                if (steps.Count == 0 || DateTime.Now > end)
+                {
+                    Environment.Exit(0);
+                }
+            };
+            timer.Start();
+            return VELVENEX.UI.Program.Main(new[] { args[0] });
+        }
+    }
+}
