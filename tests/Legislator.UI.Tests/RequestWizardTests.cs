@@ -144,7 +144,8 @@ namespace Legislator.UI.Tests
             xml.Element("ExistingFilePath").Value = act;
             xml.Save(instructions);
             steps = new[] { instructions, "click:Wybierz", "login:jkowalski|Tajne.Haslo1" }.Concat(steps).Concat(new[] { "click:Wybierz z", "file:" + act, "click:Dalej", "click:Dalej", "click:Wybierz", "see:" + answer }).ToArray();
-            return Run("mono", "\"" + typeof(RequestWizardHost).Assembly.Location + "\" " + string.Join(" ", steps.Select(s => "\"" + s + "\"")));
+            // On a display of its own: the tests beside it answer the windows of their titles on theirs.
+            return Run("xvfb-run", "-a mono \"" + typeof(RequestWizardHost).Assembly.Location + "\" " + string.Join(" ", steps.Select(s => "\"" + s + "\"")));
         }
 
         [Fact]
