@@ -23,6 +23,7 @@ namespace Legislator.UI.Tests
 
         private static string seen = string.Empty;
         private static bool pending;
+        private static readonly Dictionary<Form, DateTime> opened = new Dictionary<Form, DateTime>();
 
         /// <summary>What doing the step on the form takes, or null while the form does not offer it.</summary>
         private static Action Find(Form form, string step)
@@ -53,8 +54,10 @@ namespace Legislator.UI.Tests
             {
                 var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList();
                 var message = forms.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None);
-                // The step is looked for in the window opened last, once the step before it has begun.
-                var form = steps.Count > 0 && !pending ? forms.Take(1).FirstOrDefault(f => Find(f, steps.Peek()) != null) : null;
+                // The step is looked for in the window opened last, once the step before it has begun and the user has
+                // read the window for a second.
+                forms.Where(f => !opened.ContainsKey(f)).ToList().ForEach(f => opened[f] = DateTime.Now);
+                var form = steps.Count > 0 && !pending ? forms.Take(1).FirstOrDefault(f => DateTime.Now > opened[f].AddSeconds(1) && Find(f, steps.Peek()) != null) : null;
                 if (message != null)
                 {
                     string text = message.Text + ": " + message.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(message);
