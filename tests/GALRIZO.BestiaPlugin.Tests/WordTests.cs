@@ -127,6 +127,25 @@ namespace GALRIZO.BestiaPlugin.Tests
         }
 
         [Fact]
+        public void SingleBudgetReportGoesIntoTheWordDocument()
+        {
+            // the income report as BudgedSingleReportService makes it once the key check lets it through
+            var importer = new GALRIZO.BestiaPlugin.Service.BudgedImporter();
+            var model = importer.GetImportedAndProcesedModel(Data("budzet.xml"), new System.Collections.Generic.List<GALRIZO.BestiaPlugin.Model.Config.ParagrafGroupMappingItem>());
+            var positions = importer.GetFilteredBugedPositionsForSingleReport(GALRIZO.BestiaPlugin.Enums.BudgedReportSingleMode.Income, model.Positions);
+            var report = new GALRIZO.BestiaPlugin.Service.ReportGeneratorSingleModeService(positions);
+            string html = report.GetReport(GALRIZO.BestiaPlugin.Enums.BudgedReportSingleMode.Income, new GALRIZO.BestiaPlugin.Forms.GenerateReportFormOptionsIncome { ShowChapterColumn = true });
+
+            // into the document of Word, as the add-in's ReportManager puts it
+            var inWord = new Microsoft.Office.Interop.Word.Application().Documents.Add();
+            new BestiaWordDocumentManager(inWord).AddReportToWord(html, report.IsLandscape);
+            string text = inWord.Content.Text.Replace((char)160, (char)32);
+            Assert.Contains("Wpływy z podatku od nieruchomości", text);
+            Assert.Contains("1 200 000,00", text);
+            Assert.True(inWord.Tables.Count >= 1);
+        }
+
+        [Fact]
         public void SingleForecastReportForWordHasOnlyTheTables()
         {
             var parts = new WpfWordAdinWizardReportService(new ChosenForecast(Data("wpf.xml"))).GenerateRaportsPartsToFiles();

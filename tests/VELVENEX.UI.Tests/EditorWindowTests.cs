@@ -38,6 +38,8 @@ namespace VELVENEX.UI.Tests
         {
             string zipx = CreateAct();
             string recent = Path.Combine(Root, "XDG_DATA_HOME", "Legislator", "RecentlyUsed.json");
+            // on a first start, without a configuration, the editor writes the default one
+            File.Delete(ConfigFilePath);
 
             using (var editor = StartProgram("VELVENEX.UI.exe", "\"" + zipx + "\""))
             {
@@ -50,7 +52,20 @@ namespace VELVENEX.UI.Tests
 
                 Assert.True(running);
                 Assert.Contains(Path.GetFileName(zipx), File.ReadAllText(recent));
+                Assert.True(File.Exists(ConfigFilePath));
             }
+        }
+
+        [Fact]
+        public void ClosingTheEditorSavesWhatTheOptionsChanged()
+        {
+            ConfigFileController.LoadConfigFile(ConfigFilePath);
+            var form = ShowMainForm();
+            ConfigFileController.ConfigFile.EditorSettings.UserName = "Anna Nowak";
+
+            form.Close();
+
+            Assert.Contains("Anna Nowak", File.ReadAllText(ConfigFilePath));
         }
 
         [Fact]

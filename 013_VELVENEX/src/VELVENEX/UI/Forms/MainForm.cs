@@ -58,6 +58,7 @@ namespace VELVENEX.UI.Forms
 
             var templates = DependencyInjectionController.Instance.GetInstance<ITemplatesControllerSingleton>();
             templates.NewEmptyItemClick += (s, e) => NewDocument();
+            templates.NewMagicFileItemClick += (s, e) => StartMagic();
             var startup = DependencyInjectionController.Instance.GetInstance<IStartupControllerSingleton>();
             startup.NewEmptyItemClick += (s, e) => NewDocument();
             startup.BrowseItemClick += (s, e) => BrowseDocument();
@@ -87,6 +88,27 @@ namespace VELVENEX.UI.Forms
             BackstageView.Visible = false;
             Controls.Add(BackstageView);
             BackstageView.InitializeBackstageView();
+        }
+
+        /// <summary>
+        /// Legislator Magic's start (081): its templates and new documents in Word, once its licence, Word and its
+        /// add-in allow it.
+        /// </summary>
+        public void StartMagic()
+        {
+            if (DependencyInjectionController.Instance.GetInstance<VELVENEX.Editor.Word.IWordControllerSingleton>().CanMagicStart().Success)
+            {
+                new VELVENEX.Editor.Word.Forms.MagicMainForm().Show(this);
+            }
+        }
+
+        /// <summary>
+        /// What the options pages changed in the loaded configuration is kept when the editor ends.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            LegislatorApiController.Singleton.ConfigFileController.Save();
         }
 
         public IPluginManagerControllerSingleton PluginManagerController => DependencyInjectionController.Instance.GetInstance<IPluginManagerControllerSingleton>();
