@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -36,7 +35,7 @@ namespace Legislator.UI.Tests
             if (verb == "type" && edits.Any(t => t.Text.Length == 0))
                 return () => edits.First(t => t.Text.Length == 0).Text = value;
             if (verb == "file" && form.Text == "Open")
-                return () => { All<ComboBox>(form).OrderBy(c => c.PointToScreen(Point.Empty).Y).Reverse().Skip(1).First().Text = value; Find(form, "click:Open")(); };
+                return () => { All<ComboBox>(form).First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = value; Find(form, "click:Open")(); };
             if (verb == "see" && seen.Contains(value))
                 return () => { };
             return verb == "click" && button != null ? button.PerformClick : (Action)null;

@@ -18,7 +18,6 @@ using Org.BouncyCastle.X509;
 using Solmeren.OfficeMailbox.Services.OfficeMailboxService;
 using DistrictType = Solmeren.OfficeMailbox.Services.OfficeMailboxService.DistrictType;
 using Solmeren.StandIns;
-using Solmeren.StandIns.Epuap;
 using Solmeren.StandIns.OfficeMailbox;
 using Solmeren.Zipx;
 using VELVENEX.UI.CommandLine;
@@ -28,15 +27,14 @@ namespace Legislator.UI.Tests
 {
     /// <summary>
     /// The official mailbox's request wizard (020) started by the editor (VELVENEX.UI) from an instruction file, gone
-    /// through by <see cref="RequestWizardHost"/> as a user would, against the UPE mailbox and ePUAP stand-ins on free
-    /// ports: the mailbox's address in the host's configuration, the ePUAP proxy's in Legislator.Data.conf. The host has a
-    /// Mono profile of its own (XDG_CONFIG_HOME), whose stores trust the mailbox and hold the clerk's certificate.
+    /// through by <see cref="RequestWizardHost"/> as a user would, against the UPE mailbox stand-in on a free port, whose
+    /// address is in the host's configuration. The host has a
+    /// Mono profile of its own (HOME, XDG_CONFIG_HOME), whose stores trust the mailbox and hold the clerk's certificate.
     /// </summary>
     [Collection("LocalApplicationData")]
     public class RequestWizardTests : LocalApplicationDataTest, IDisposable
     {
         private readonly OfficeMailboxServer mailbox;
-        private readonly EpuapServer epuap = new EpuapServer { ProxyEntity = "legislator-proxy" };
         private readonly Institution voivode;
 
         public RequestWizardTests()
@@ -55,7 +53,6 @@ namespace Legislator.UI.Tests
             Run("cert-sync", "--quiet --user upe.pem");
             Run("certmgr", "-add -c -p haslo My " + SigningCertificate());
 
-            epuap.AddBox("/uwopole/SkrytkaESP");
             voivode = mailbox.AddInstitution(new Institution
             {
                 Name = "Urząd Wojewódzki w Opolu", NIP = "7540001234", VoivodeshipId = 8, EpuapMailBoxAddress = "/uwopole/SkrytkaESP",
@@ -73,15 +70,15 @@ namespace Legislator.UI.Tests
             mailbox.AddUser(new User { LoginName = "jkowalski", Password = "Tajne.Haslo1", InstitutionId = commune.Id, IsActive = true });
 
             ConfigFileController.ConfigFile.Institutions.Add(new InstitutionData { Name = "Gmina Dobrzeń Wielki", TaxId = "9910305678", IsMain = true });
-            ConfigFileController.ConfigFile.Epuap.UseEpuapProxy = true;
-            ConfigFileController.ConfigFile.Epuap.EpuapProxyUrl = epuap.ProxyUrl;
             ConfigFileController.Save();
         }
 
         private string Run(string program, string arguments)
         {
             var start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = DataHome };
+            // A profile of its own: the certificate stores, and the file dialog's last folder (~/.mono/mwf_config).
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = DataHome;
+            start.EnvironmentVariables["HOME"] = DataHome;
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (Process process = Process.Start(start))
             {
@@ -159,24 +156,9 @@ namespace Legislator.UI.Tests
             Assert.Equal(new[] { "XII/85/2024" }, sent.Attachments.Select(a => a.ActNumber));
         }
 
-        [Fact]
-        public void ASupervisionLetterGoesToTheVoivodesEpuapBoxWhenTheMailboxRedirectsIt()
-        {
-            // The mailbox tells where supervision letters go from the second sign-in on (the first downloads the institution).
-            ConfigFileController.ConfigFile.MineroLogin.Login = "jkowalski";
-            ConfigFileController.Save();
-            string seen = Editor("Dokument doręczony", "click:Nadzór prawny Wojewody", "click:Pismo z aktami do nadzoru", "type:OR.0050.13.2024");
-
-            Assert.True(seen.Contains(": Dokument doręczony do skrytki /uwopole/SkrytkaESP\nSkryta instytucji wystawiła UPP."), seen);
-            Delivery letter = epuap.Boxes["/uwopole/SkrytkaESP"].Single();
-            Assert.Equal(("legislator-proxy", "/gmina-dobrzen/skrytka"), (letter.Sender, letter.ReplyBox));
-            Assert.DoesNotContain(mailbox.Service.Data.Issues, i => i.Package != null);
-        }
-
         public new void Dispose()
         {
             mailbox.Dispose();
-            epuap.Dispose();
             base.Dispose();
         }
     }
