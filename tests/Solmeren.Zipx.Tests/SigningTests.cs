@@ -22,22 +22,16 @@ namespace Solmeren.Zipx.Tests
 {
     /// <summary>
     /// A signing certificate made as a .pfx file and installed in the user's personal store, the
-    /// way a signer installs one, and the local time-stamp server on a free port; the user is a Mono
-    /// profile of the tests' own (a temporary XDG_CONFIG_HOME and XDG_DATA_HOME), removed when they end.
+    /// way a signer installs one, and the local time-stamp server on a free port; the user is the test
+    /// project's profile (its run settings' XDG_CONFIG_HOME, which Mono's stores read once per process).
     /// </summary>
     public sealed class SignerFixture : IDisposable
     {
         public X509Certificate2 Certificate { get; }
         public TimestampServer.TimestampServer Server { get; }
 
-        private readonly string profile = Path.Combine(Path.GetTempPath(), "signer-tests-" + Guid.NewGuid().ToString("N"));
-
         public SignerFixture()
         {
-            Directory.CreateDirectory(profile);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", profile);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", profile);
-
             var keys = new RsaKeyPairGenerator();
             keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
             AsymmetricCipherKeyPair pair = keys.GenerateKeyPair();
@@ -102,7 +96,6 @@ namespace Solmeren.Zipx.Tests
         public void Dispose()
         {
             Server.Dispose();
-            Directory.Delete(profile, true);
         }
     }
 
