@@ -93,8 +93,8 @@ namespace WordHost
             foreach (var r in designer) r.RaiseClose();
             addIn?.OnShutdown();
             addIn = null;
-            // Word ends: its dialogs are no longer answered (a timer left running would answer another Word's in this process).
-            answering?.Dispose();
+            // Word ends: its dialogs are no longer answered (a handler left would answer another Word's in this process).
+            Application.Idle -= answering;
             answering = null;
         }
 
@@ -141,55 +141,74 @@ namespace WordHost
 
         /// <summary>The answer given to dialogs while no user is there.</summary>
         internal DialogResult Answer = DialogResult.Yes;
-        Timer answering;
+        EventHandler answering;
 
         /// <summary>
         /// Without a user, each modal dialog that opens is noted, printed and closed with Answer (a button with that
         /// result, else its accept button for Yes and its cancel button otherwise, else its one button), unless OnDialog answers it.
-        /// A dialog still open two seconds after its answer (one that refused the answer) is cancelled.
+        /// A dialog still open once its answer has run (one that refused the answer) is cancelled.
+        /// The dialogs are looked for whenever a message loop has nothing left to do (Application.Idle, which Mono raises
+        /// on every thread): a dialog's own modal loop goes idle once it is shown, on whichever thread it runs. (A timer
+        /// ticks only on the thread that started it, and one started before that thread had a window goes to the thread
+        /// of the next window activated, such as the wait form's, which ends.)
         /// </summary>
         internal void AnswerDialogs(DialogResult answer)
         {
             Answer = answer;
-            var seen = new Dictionary<Form, int>();
-            var timer = answering = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            var seen = new HashSet<Form>();
+            var answered = new HashSet<Form>();
+            answering = (s, e) =>
             {
-                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !f.IsDisposed).ToList())
+                List<Form> forms = null;
+                while (forms == null)
+                    try { forms = Application.OpenForms.Cast<Form>().ToList(); }
+                    catch (InvalidOperationException) { } // a window of another thread opened or closed meanwhile
+                // this thread's dialogs, innermost last: the loop that is idle is the last one's
+                var dialogs = forms.Where(f => !f.IsDisposed && f.IsHandleCreated && !f.InvokeRequired && f.Visible && f.Modal).ToList();
+                lock (seen)
                 {
-                    if (seen.TryGetValue(form, out int ticks))
+                    // a dialog that closed is answered anew when it is shown again
+                    seen.RemoveWhere(f => f.IsDisposed || !f.Visible || !f.Modal);
+                    answered.RemoveWhere(f => !seen.Contains(f));
+                    var last = dialogs.LastOrDefault();
+                    if (last != null && answered.Remove(last))
                     {
-                        seen[form] = ++ticks;
-                        if (ticks == 20)
-                        {
-                            Dialogs.Add(form.Text + ": (anulowane)");
-                            Console.WriteLine("okno anulowane: " + form.Text);
-                            form.DialogResult = DialogResult.Cancel;
-                        }
-                        continue;
+                        // its answer ran and it is open still, with nothing of its own open
+                        Dialogs.Add(last.Text + ": (anulowane)");
+                        Console.WriteLine("okno anulowane: " + last.Text);
+                        last.BeginInvoke((Action)(() => { if (last.Visible) last.DialogResult = DialogResult.Cancel; }));
+                        return;
                     }
-                    seen[form] = 0;
-                    var field = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    string text = form.Text + ": " + (field?.GetValue(form) as string ?? string.Join(" ", Descendants(form).OfType<Label>().Select(l => l.Text)));
-                    Dialogs.Add(text);
-                    Console.WriteLine("okno: " + text);
-                    // Answered after this tick, so that a dialog the answer opens (a message) is seen by the next ticks.
-                    form.BeginInvoke((Action)(() =>
+                    foreach (var form in dialogs.Where(seen.Add))
                     {
-                        if (OnDialog != null && OnDialog(form))
-                            return;
-                        if (AnswerFileDialog(form))
-                            return;
-                        var buttons = Descendants(form).OfType<Button>().ToList();
-                        var button = buttons.FirstOrDefault(b => b.DialogResult == Answer)
-                            ?? (Answer == DialogResult.Yes ? form.AcceptButton as Button ?? buttons.FirstOrDefault(b => b.DialogResult == DialogResult.OK) : form.CancelButton as Button)
-                            ?? buttons.FirstOrDefault(b => b.DialogResult != DialogResult.None);
-                        if (button != null) button.PerformClick();
-                        else form.DialogResult = Answer;
-                    }));
+                        var field = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        string text = form.Text + ": " + (field?.GetValue(form) as string ?? string.Join(" ", Descendants(form).OfType<Label>().Select(l => l.Text)));
+                        Dialogs.Add(text);
+                        Console.WriteLine("okno: " + text);
+                        // Answered after this, by the dialog's loop, so that a dialog the answer opens runs a loop of its own.
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            AnswerDialog(form);
+                            lock (seen) if (!form.IsDisposed && form.Visible) answered.Add(form);
+                        }));
+                    }
                 }
             };
-            timer.Start();
+            Application.Idle += answering;
+        }
+
+        void AnswerDialog(Form form)
+        {
+            if (OnDialog != null && OnDialog(form))
+                return;
+            if (AnswerFileDialog(form))
+                return;
+            var buttons = Descendants(form).OfType<Button>().ToList();
+            var button = buttons.FirstOrDefault(b => b.DialogResult == Answer)
+                ?? (Answer == DialogResult.Yes ? form.AcceptButton as Button ?? buttons.FirstOrDefault(b => b.DialogResult == DialogResult.OK) : form.CancelButton as Button)
+                ?? buttons.FirstOrDefault(b => b.DialogResult != DialogResult.None);
+            if (button != null) button.PerformClick();
+            else form.DialogResult = Answer;
         }
 
         /// <summary>The paths typed, one each, into the next file dialogs (Save As, Open); with none left a file dialog is cancelled.</summary>
