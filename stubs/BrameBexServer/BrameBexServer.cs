@@ -2,6 +2,7 @@
 // this machine that logs a client in (POST api/Authentication/GetToken with an AuthenticationKey made
 // by the suite's CryptographyProvider) and answers the api/... calls from the acts it holds in
 // BrameBexServer.data.json. Calls it does not know answer 404.
+//   mono BrameBexServer.exe [port]: serves at http://localhost:<port>/ (3190 by default) until it is ended.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -47,17 +48,27 @@ namespace BrameBexServer
         /// <summary>The number of logins the server accepted.</summary>
         public int Logins { get; private set; }
 
-        public BrameBexServer(ServerData data)
+        /// <param name="port">0 takes any free port.</param>
+        public BrameBexServer(ServerData data, int port = 0)
         {
             this.data = data;
-            http = new SmallHttpServer(0, null, Answer);
+            http = new SmallHttpServer(port, null, Answer);
             BaseAddress = new Uri(http.BaseUrl);
         }
 
         /// <summary>A server holding the data of BrameBexServer.data.json beside this assembly.</summary>
-        public static BrameBexServer Start()
+        public static BrameBexServer Start(int port = 0)
         {
-            return new BrameBexServer(ServerData.Load(Path.Combine(Path.GetDirectoryName(typeof(BrameBexServer).Assembly.Location), "BrameBexServer.data.json")));
+            return new BrameBexServer(ServerData.Load(Path.Combine(Path.GetDirectoryName(typeof(BrameBexServer).Assembly.Location), "BrameBexServer.data.json")), port);
+        }
+
+        public static void Main(string[] args)
+        {
+            using (var server = Start(args.Length > 0 ? int.Parse(args[0]) : 3190))
+            {
+                Console.WriteLine("BELTETO and recognition services at " + server.BaseAddress);
+                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+            }
         }
 
         private HttpResponseData Answer(HttpRequestData request)

@@ -34,6 +34,17 @@ namespace Legislator.Magic.Tests
             return paragraphs;
         }
 
+        /// <summary>An empty workbook, such as a user attaches to an act.</summary>
+        private static string Worksheet(Word word)
+        {
+            string worksheet = word.File("stawki.xlsx");
+            using (var sheet = SpreadsheetDocument.Create(worksheet, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+            {
+                sheet.AddWorkbookPart().Workbook = new DocumentFormat.OpenXml.Spreadsheet.Workbook();
+            }
+            return worksheet;
+        }
+
         /// <summary>The user puts the cursor into the paragraph of the attachment (its bookmark).</summary>
         private static void ClickInto(Word word, string bookmark) =>
             word.Do(() => word.App.Selection.SetRange(word.App.ActiveDocument.Bookmarks[bookmark].Range.Start + 2, word.App.ActiveDocument.Bookmarks[bookmark].Range.Start + 2));
@@ -64,12 +75,7 @@ namespace Legislator.Magic.Tests
             {
                 word.AnswerFile(Docx.Write(word.File("wniosek.docx"), "Wzór wniosku o miejsce"));
                 word.Press("btnIslandAttachment");
-                string worksheet = word.File("stawki.xlsx");
-                using (var sheet = SpreadsheetDocument.Create(worksheet, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
-                {
-                    sheet.AddWorkbookPart().Workbook = new DocumentFormat.OpenXml.Spreadsheet.Workbook();
-                }
-                word.AnswerFile(worksheet);
+                word.AnswerFile(Worksheet(word));
 
                 word.Press("btnSpreadsheetAttachment");
 
@@ -80,6 +86,21 @@ namespace Legislator.Magic.Tests
                 using (var stream = new System.IO.MemoryStream(Package.Bytes(zipx, "Zalacznik1.docx")))
                 using (var document = WordprocessingDocument.Open(stream, false))
                     Assert.Contains("Wzór wniosku o miejsce", document.MainDocumentPart.Document.InnerText);
+            }
+        }
+
+        [Fact]
+        public void TextAttachment_AfterAWorksheetAttachment_IsAParagraphOfItsOwn()
+        {
+            using (var word = SavedAct(out _))
+            {
+                word.AnswerFile(Worksheet(word));
+                word.Press("btnSpreadsheetAttachment");
+                word.Answer(dialog => ((AttachmentHeaderDialogForm)dialog).AcceptButton.PerformClick());
+
+                word.Press("btnAttachment");
+
+                Assert.Equal(new[] { "Załącznik nr Nr 1", "Załącznik nr 1" }, Paragraphs(word).Skip(5).Where(p => p.Length > 0));
             }
         }
 

@@ -23,6 +23,26 @@ namespace Legislator.Magic.Tests
             return word;
         }
 
+        /// <summary>A new act of two articles: the first with two points and their common ending, the second with two §.</summary>
+        private static Word ActWithPointsAndParagraphs(string subject)
+        {
+            var word = new Word();
+            word.Start();
+            word.AnswerMetric("15", subject);
+            word.Press("btnCreateSimpleLegalAct2");
+            foreach (var (button, text) in new[] { ("btnArticle", "Opłata targowa wynosi:"), ("btnPoint", "10 zł za stoisko,"),
+                ("btnPoint", "5 zł za m2"), ("btnCommonPart", "dziennie."), ("btnArticle", ""), ("btnParagraph", "Opłatę pobiera inkasent."),
+                ("btnParagraph", "Inkasent wydaje pokwitowanie.") })
+            {
+                word.Press(button);
+                word.Do(() => word.App.Selection.TypeText(text));
+            }
+            return word;
+        }
+
+        private static string[] Numbers(XElement parent, string unit) =>
+            parent.Elements().Where(e => e.Name.LocalName == unit).Select(e => (string)e.Attribute("nr")).ToArray();
+
         private static void AssertPdf(string path)
         {
             Assert.True(File.Exists(path), path);
@@ -48,6 +68,46 @@ namespace Legislator.Magic.Tests
                 var article = xml.Descendants().First(e => e.Name.LocalName == "artykul");
                 Assert.Contains("Ustawa wchodzi w życie z dniem ogłoszenia.", article.Value);
                 Assert.Contains(xml.Descendants(), e => e.Name.LocalName == "metryka");
+            }
+        }
+
+        [Fact]
+        public void Xml_OfAnActWithPointsAndParagraphs_HoldsEachUnitUnderItsParentWithItsNumber()
+        {
+            string subject = "w sprawie opłat " + Guid.NewGuid().ToString("N");
+            using (var word = ActWithPointsAndParagraphs(subject))
+            {
+                var before = Directory.GetFiles(Path.GetTempPath(), "*.xml");
+
+                word.Press("CreateXml");
+
+                var xml = Directory.GetFiles(Path.GetTempPath(), "*.xml").Except(before)
+                    .Select(XElement.Load).Single(x => x.Value.Contains(subject));
+                Assert.Equal(new[] { "1", "2" }, Numbers(xml, "artykul"));
+                var articles = xml.Elements().Where(e => e.Name.LocalName == "artykul").ToList();
+                Assert.Equal(new[] { "1", "2" }, Numbers(articles[0], "punkt"));
+                Assert.Equal(new[] { "1", "2" }, Numbers(articles[1], "paragraf"));
+                Assert.Contains("Inkasent wydaje pokwitowanie.", articles[1].Value);
+                Assert.DoesNotContain(xml.Descendants(), e => e.Name.LocalName == "dzial");
+            }
+        }
+
+        [Fact]
+        public void PdfFromXml_PrintsEachNumberOnce_AndTheSubject()
+        {
+            string subject = "w sprawie opłat targowych";
+            using (var word = ActWithPointsAndParagraphs(subject))
+            {
+                string zipx = word.File("opłaty.zipx"), pdf = word.File("opłaty.pdf");
+                word.AnswerFile(zipx);
+                word.Press("btnSaveAsZipx2");
+                word.AnswerFile(pdf);
+
+                word.Press("CreatePdf3");
+
+                string text = Pdf.Text(pdf);
+                Assert.Contains(subject + " Art. 1. Opłata targowa wynosi: 1) 10 zł za stoisko, 2) 5 zł za m2 – dziennie. Art. 2. § 1. Opłatę pobiera inkasent. § 2. Inkasent", text);
+                Assert.DoesNotContain("Dział", text);
             }
         }
 

@@ -1,12 +1,55 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
+using iTextSharp.text.pdf;
 
 namespace Legislator.Magic.Tests
 {
-    /// <summary>A one-page PDF file with a line of text, such as a user attaches to an act.</summary>
+    /// <summary>A one-page PDF file with a line of text, such as a user attaches to an act; the text that a PDF file shows.</summary>
     internal static class Pdf
     {
+        /// <summary>The strings that the pages show, each followed by a space, read through their fonts' ToUnicode maps (glyph ids to text).</summary>
+        public static string Text(string path)
+        {
+            var reader = new PdfReader(path);
+            var text = new StringBuilder();
+            for (int page = 1; page <= reader.NumberOfPages; page++)
+            {
+                var fonts = reader.GetPageN(page).GetAsDict(PdfName.Resources).GetAsDict(PdfName.Font);
+                var maps = fonts.Keys.Cast<PdfName>().ToDictionary(name => name.ToString(), name => ToUnicode(fonts.GetAsDict(name)));
+                Dictionary<int, string> map = null;
+                string content = Encoding.GetEncoding(1252).GetString(reader.GetPageContent(page));
+                foreach (Match shown in Regex.Matches(content, @"(/\S+) [\d.]+ Tf|<([0-9A-Fa-f]*)> ?Tj|\((.*?)\) ?Tj"))
+                {
+                    if (shown.Groups[1].Success)
+                        map = maps[shown.Groups[1].Value];
+                    else if (shown.Groups[2].Success)
+                        text.Append(string.Concat(Enumerable.Range(0, shown.Groups[2].Length / 4)
+                            .Select(i => map[int.Parse(shown.Groups[2].Value.Substring(i * 4, 4), NumberStyles.HexNumber)]))).Append(' ');
+                    else
+                        text.Append(shown.Groups[3].Value).Append(' ');
+                }
+            }
+            return text.ToString();
+        }
+
+        /// <summary>A font's map of glyph ids to text (its bfchar and bfrange entries); empty for a font without one.</summary>
+        private static Dictionary<int, string> ToUnicode(PdfDictionary font)
+        {
+            var map = new Dictionary<int, string>();
+            var stream = PdfReader.GetPdfObject(font.Get(PdfName.Tounicode)) as PrStream;
+            if (stream == null)
+                return map;
+            int Hex(string value) => int.Parse(value, NumberStyles.HexNumber);
+            foreach (Match entry in Regex.Matches(Regex.Split(Encoding.ASCII.GetString(PdfReader.GetStreamBytes(stream)), "endcodespacerange").Last(), @"<(\w+)>\s*(?:<(\w+)>\s*)?<(\w+)>"))
+                for (int glyph = Hex(entry.Groups[1].Value), last = entry.Groups[2].Success ? Hex(entry.Groups[2].Value) : glyph; glyph <= last; glyph++)
+                    map[glyph] = char.ConvertFromUtf32(Hex(entry.Groups[3].Value) + glyph - Hex(entry.Groups[1].Value));
+            return map;
+        }
+
         public static string Write(string path, string text)
         {
             string content = "BT /F1 18 Tf 72 720 Td (" + text + ") Tj ET";

@@ -119,10 +119,11 @@ namespace Aspose.Words
             if (name == "metryka" || name == "metryczka")
                 WriteMetric(element);
             else if (Units.Contains(name))
-                WriteBlock(element, level, UnitPrefix(element, name), ParagraphAlignment.Justify, level + 1);
+                WriteBlock(element, level, NumbersInText(element) ? null : UnitPrefix(element, name), ParagraphAlignment.Justify, level + 1);
             else if (HigherUnits.Contains(name))
             {
-                WriteLine(HigherUnitTitle(element, name), ParagraphAlignment.Center, true);
+                if (!NumbersInText(element))
+                    WriteLine(HigherUnitTitle(element, name), ParagraphAlignment.Center, true);
                 WriteChildren(element, level);
             }
             else if (name == "tytul" || name == "srodtytul" || name == "nazwa")
@@ -295,7 +296,7 @@ namespace Aspose.Words
 
         /// <summary>
         /// The act's metric: its type and number, the legislative body, the date and the title, centred. The values are
-        /// the metric's attributes or child elements (nazwa or opis-typu, numer, organ-wydajacy, data, tytul).
+        /// the metric's attributes or child elements (nazwa or opis-typu, numer, organ-wydajacy, data, tytul or przedmiot-regulacji).
         /// </summary>
         private void WriteMetric(XElement metric)
         {
@@ -309,7 +310,7 @@ namespace Aspose.Words
             DateTime actDate;
             if (DateTime.TryParse(date, out actDate))
                 WriteLine(actDate.GetDateName("z dnia"), ParagraphAlignment.Center, false);
-            var title = metric.Elements().FirstOrDefault(x => x.Name.LocalName == "tytul");
+            var title = metric.Elements().FirstOrDefault(x => x.Name.LocalName == "tytul" || x.Name.LocalName == "przedmiot-regulacji");
             if (title != null)
                 WriteBlock(title, 0, null, ParagraphAlignment.Center, 0, true);
         }
@@ -319,6 +320,9 @@ namespace Aspose.Words
             string value = (string)element.Attribute(name) ?? element.Elements().FirstOrDefault(x => x.Name.LocalName == name)?.Value;
             return string.IsNullOrWhiteSpace(value) ? null : Regex.Replace(value, @"\s+", " ").Trim();
         }
+
+        /// <summary>Whether the act or its part says that its units' numbers stand in their text (nie-renderuj-numerow-jednostek).</summary>
+        private static bool NumbersInText(XElement unit) => unit.AncestorsAndSelf().Any(x => (string)x.Attribute("nie-renderuj-numerow-jednostek") == "tak");
 
         private static string UnitPrefix(XElement unit, string name)
         {

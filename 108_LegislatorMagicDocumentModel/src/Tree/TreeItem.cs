@@ -259,8 +259,8 @@ namespace Legislator.Magic.Document.Model.Tree
             {
                 foreach (var xtab in xtabs)
                 {
-                    // Each tab becomes four spaces because XElement.Value ignores w:tab.
-                    xtab.ReplaceWith(new XElement(W("t"), new XText("    ")));
+                    // Each tab becomes a tab character, as in Word's text, because XElement.Value ignores w:tab.
+                    xtab.ReplaceWith(new XElement(W("t"), new XText("\t")));
                 }
             }
 

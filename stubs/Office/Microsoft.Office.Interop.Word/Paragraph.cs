@@ -15,10 +15,14 @@ namespace Microsoft.Office.Interop.Word
         public WdSelectionType Type => Start == End ? WdSelectionType.wdSelectionIP : WdSelectionType.wdSelectionNormal;
         public bool Active => true;
 
+        /// <summary>
+        /// A typed page break (chr 12) is followed by a paragraph mark, as Word's Ctrl+Enter and InsertBreak(wdPageBreak)
+        /// give since Word 2013: the text typed after it starts a paragraph of its own.
+        /// </summary>
         public void TypeText(string Text)
         {
             Story.Doc.CheckEditable();
-            this.Text = Text;
+            this.Text = Text.Replace("\f", "\f\r");
             Collapse(WdCollapseDirection.wdCollapseEnd);
         }
         public void TypeParagraph() => TypeText("\r");

@@ -81,8 +81,8 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
             if (LegalActUnitExtensions.GetLegalActUnitByElementName(elemToInsert.Name.LocalName) == LegalActUnit.Point)
             {
                 // Common-ending points attach to the element that owns the matching fragment kind;
-                // an unknown style yields no candidates, so the root is used.
-                switch (elemToInsert.Attribute("word-style").Value)
+                // other points (no style or another) go under their unit as the other units do.
+                switch ((string)elemToInsert.Attribute("word-style"))
                 {
                     case "CZWSPPKTczwsplnapunktw":
                         sortedElements = copiedXml.Descendants().Where(GetCompareNamesFunction(LegalActUnit.PointFragment)).Select(e => e.Parent); ;
@@ -97,7 +97,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                         sortedElements = copiedXml.Descendants().Where(GetCompareNamesFunction(LegalActUnit.DoubleIndentFragment)).Select(e => e.Parent); ;
                         break;
                     default:
-                        sortedElements = new System.Collections.Generic.List<XElement>();
+                        sortedElements = GetCorrectParentsByRecursion(copiedXml, unitLevel);
                         break;
                 }
             }

@@ -27,7 +27,7 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
 
             // The section element is emitted even when the source element is null or has no page
             // size, just without attributes.
-            var sectionXml = new XElement(N(LegalActUnit.Section.GetElementName()));
+            var sectionXml = new XElement(N(LegalActUnit.SectionInfo.GetElementName()));
             if (WordmlElementXml.IsNotNull())
             {
                 var paperSize = WordmlElementXml.Element(W("pgSz"));
