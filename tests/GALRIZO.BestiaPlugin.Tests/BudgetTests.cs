@@ -59,9 +59,13 @@ namespace GALRIZO.BestiaPlugin.Tests
         [Fact]
         public void IncomeReportGoesIntoTheEditor()
         {
-            var text = SingleReport(BudgedReportSingleMode.Income, BudgedCreatorReportElement.Income, new GenerateReportFormOptionsIncome { ShowChapterColumn = true });
-            Assert.Contains("Wpływy z podatku od nieruchomości", text);
-            Assert.Contains("1 200 000,00", text);
+            var lines = SingleReport(BudgedReportSingleMode.Income, BudgedCreatorReportElement.Income, new GenerateReportFormOptionsIncome { ShowChapterColumn = true })
+                .Split('\r', '\n', '\v');
+            // the report's title, then each row of its table on a line of its own, the widths of its columns left out
+            Assert.Contains("Dochody", lines);
+            Assert.Contains("Dział\tRozdział\t§\tNazwa\tPlan ogółem", lines);
+            Assert.Contains(lines, line => line.Contains("Wpływy z podatku od nieruchomości") && line.EndsWith("\t1 200 000,00"));
+            Assert.DoesNotContain(lines, line => line.Contains("36.75"));
         }
 
         [Fact]

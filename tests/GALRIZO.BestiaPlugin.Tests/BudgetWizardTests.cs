@@ -75,5 +75,28 @@ namespace GALRIZO.BestiaPlugin.Tests
             // the editor listed the worksheet among the package's parts, the plug-in completed its entry
             Assert.True(Parts(package).Single(x => x.FileName == "Zalacznik1.lws").DrawBinaryTitle);
         }
+
+        [Fact]
+        public void AttachmentsOfElevenPartsFollowTheirNumbers()
+        {
+            // the parts with data as attachments, chosen again until there are eleven, numbered 1..11 as the dialog numbers them
+            var parts = Parts(p => p.GenerateAsParagraph = false);
+            bool Attachment(CreatorReportPart p) => p.Generate && p.ReportElement != BudgedCreatorReportElement.BudgedText;
+            while (parts.Count(Attachment) < 11)
+            {
+                parts.AddRange(Parts(p => p.GenerateAsParagraph = false).Where(Attachment));
+            }
+            var attachments = parts.Where(Attachment).Take(11).ToList();
+            parts = parts.Where(p => p.ReportElement == BudgedCreatorReportElement.BudgedText).Concat(attachments).ToList();
+            for (int i = 0; i < attachments.Count; i++)
+            {
+                attachments[i].ElementNumber = (i + 1).ToString();
+            }
+
+            var act = new VelvenexDocumentXMLCreatorService(Editor).GetXMLDocument(parts, Metric()).Xml;
+
+            var numbers = act.Descendants().Where(x => x.Name.LocalName == "zalacznik").Select(x => (string)x.Attribute("nr") ?? (string)x.Elements().First(w => w.Name.LocalName == "wyspa").Attribute("nr"));
+            Assert.Equal(Enumerable.Range(1, 11).Select(n => n.ToString()), numbers);
+        }
     }
 }

@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon;
 using GALRIZO.BestiaPlugin.Service;
 using VELVENEX.Editor.Plugins.Core;
+using VELVENEX.UI.Forms;
 using Xunit;
 
 namespace GALRIZO.BestiaPlugin.Tests
@@ -30,6 +35,39 @@ namespace GALRIZO.BestiaPlugin.Tests
                 Assert.StartsWith(NotRegistered, error.Message);
             });
         }
+
+        [Fact]
+        public void ReportForecastAndAmendingBudgetStartFromTheEditorsPluginsPage()
+        {
+            // the editor's main window with the plug-in of its Plugins folder: the menu's, the about box's and the context
+            // menu's actions are buttons on the "Dodatki" page
+            var form = MainForm.Current;
+            form.Ribbon.SelectedPage = form.Ribbon.Pages.Cast<RibbonPage>().Single(x => x.Text == MainForm.PLUGINS_PAGE);
+            Application.DoEvents();
+            var messages = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    // the text of Mono's message box
+                    messages.Add(dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog) as string);
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            foreach (string caption in new[] { "Uchwała budżetowa", "Wieloletnia Prognoza Finansowa", "Utwórz uchwałę zmieniającą budżet" })
+            {
+                Buttons(form.Ribbon).Single(x => x.Text == caption).PerformClick();
+            }
+            timer.Stop();
+
+            Assert.Equal(3, messages.Count);
+            Assert.All(messages, message => Assert.Contains(NotRegistered, message));
+        }
+
+        private static IEnumerable<Button> Buttons(Control control) =>
+            control.Controls.OfType<Button>().Concat(control.Controls.Cast<Control>().SelectMany(Buttons));
 
         [Fact]
         public void KeyOfTheOptionsIsCheckedByTheEditorAndRefused()

@@ -48,5 +48,18 @@ namespace GALRIZO.BestiaPlugin.Tests
         {
             Assert.Contains(amount, SingleReport(mode));
         }
+
+        [Fact]
+        public void DocumentWithAStatementReportOnALandscapePageSavesAndReopens()
+        {
+            Assert.Contains("\f", SingleReport(StatementReportSingleMode.Income));
+            var editor = VELVENEX.UI.Forms.MainForm.Current.ActiveEditor;
+
+            Assert.True(editor.Save(true, false));
+            editor.OpenFile(editor.FileName);
+
+            Assert.Contains("\f", DocumentText);
+            Assert.Contains("2 610 000,00", DocumentText);
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Solmeren.Common.Crm;
 using Solmeren.Crm.Client;
@@ -79,10 +80,45 @@ namespace Solmeren.OfficeMailbox.Tests
                 Assert.Equal(new[] { "Legislator", "Legislator Magic" }, products.Items.Cast<FaqProductResponse>().Select(p => p.ProductName));
                 products.SelectedIndex = 0;
                 ((ListBox)faq.Controls.Find("lstGroups", true).Single()).SelectedIndex = 0;
-                ((ListBox)faq.Controls.Find("lstItems", true).Single()).SelectedIndex = 0;
+                var items = (ListBox)faq.Controls.Find("lstItems", true).Single();
+                items.SelectedIndex = 0;
 
+                Assert.Equal("Jak podpisać wniosek?", items.GetItemText(items.SelectedItem));
                 Assert.Equal("Wybierz certyfikat i naciśnij Podpisz.", faq.Controls.Find("txtAnswer", true).Single().Text);
                 Assert.Same(faq, new FaqFormController().GetFaqForm(true, "Legislator"));
+            }
+        }
+
+        [Fact]
+        public void StaffAnswerOpensFromTheTicketListAndIsMarkedRead()
+        {
+            const string email = "anna.nowak@dobrzen.pl", taxId = "9910305678";
+            using (var main = new Form { Name = "MainForm", IsMdiContainer = true })
+            {
+                main.Show();
+                Form list = new NotificationFormController().GetNotificationsListForm(email, taxId, null);
+                Application.DoEvents();
+                // the ticket of the CRM's data file, its staff answer unread
+                var letters = (DataGridView)list.Controls.Find("gridCorespondences", true).Single();
+                DataGridViewRow answer = letters.Rows.Cast<DataGridViewRow>().Single(r => ((CorespondenceRegistered)r.DataBoundItem).Subject == "Odp: Podpis wniosku");
+                Assert.NotEmpty(new CorespondenceController().GetUnreaded(email, taxId));
+                string shown = null;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    Form letter = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                    if (letter == null) return;
+                    shown = letter.Text;
+                    letter.Close();
+                };
+                timer.Start();
+                // a double click on the letter opens it
+                letters.CurrentCell = answer.Cells[0];
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(letters, new object[] { new DataGridViewCellEventArgs(0, answer.Index) });
+                timer.Stop();
+
+                Assert.Equal("Szczegóły korespondencji", shown);
+                Assert.Empty(new CorespondenceController().GetUnreaded(email, taxId));
             }
         }
 

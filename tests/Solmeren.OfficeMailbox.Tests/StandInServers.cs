@@ -57,10 +57,8 @@ namespace Solmeren.OfficeMailbox.Tests
             Epuap.AddBox(VoivodeBox);
 
             Crm = new CrmServer(crmPort);
-            Crm.AddProject("Legislator");
-            Crm.AddProject("Produkt spoza listy");
-            Crm.AddFaq("Legislator", "Podpis", "Jak podpisać wniosek?", "Wybierz certyfikat i naciśnij Podpisz.");
-            Crm.AddFaq("Legislator Magic", "Edycja", "Jak dodać paragraf?", "Użyj polecenia Wstaw.");
+            // its projects, FAQ and a ticket with the support staff's answer, as CrmServer.exe --data takes them
+            Crm.Load(Path.Combine("Data", "crm.json"));
 
             Clerk = Mailbox.AddUser(new User { LoginName = Login, Password = Password, FirstName = "Jan", LastName = "Kowalski", InstitutionId = Commune.Id, IsActive = true });
         }

@@ -64,15 +64,15 @@ namespace Solmeren.Crm.Client.UI.WinForms.Forms
     <meta charset=""utf-8"" />
 	<title>Korespondencja</title>
 	<style type=""text/css"">
-        html {
+        html {{
             font-family: ""Helvetica Neue"",Helvetica,Arial,sans-serif;
             font-size: 14px;
-        }
+        }}
 
-        body {
+        body {{
             background-color: {0};
             color: {1};
-        }
+        }}
     </style>
 </head>
 <body>"

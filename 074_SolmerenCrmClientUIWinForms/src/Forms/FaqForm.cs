@@ -39,7 +39,7 @@ namespace Solmeren.Crm.Client.UI.WinForms.Forms
 
             lstProducts.SelectedIndexChanged += (s, e) => Show(() =>
             {
-                lstItems.DataSource = null;
+                lstItems.DataSource = new FaqItemsResponse[0];
                 if (lstProducts.SelectedItem is FaqProductResponse product)
                     using (var controller = new FaqController())
                         lstGroups.DataSource = controller.GetGroups(product.Id);

@@ -89,6 +89,7 @@ namespace DevExpress.XtraTab
         private DefaultBoolean showTabHeader = DefaultBoolean.Default;
         private BorderStyles borderStyle;
         private object images;
+        private (ImageList list, System.Collections.Generic.Dictionary<Image, int> indexes) added;
 
         public XtraTabControl()
         {
@@ -142,10 +143,11 @@ namespace DevExpress.XtraTab
         public event TabPageChangedEventHandler SelectedPageChanged;
         public event TabPageChangingEventHandler SelectedPageChanging;
 
+        /// <summary>The index of the page image in the image list, added once (the list keeps copies, so the pictures given are kept beside it).</summary>
         internal int AddImage(Image image)
         {
-            int index = ImageList.Images.IndexOf(image);
-            if (index < 0) { ImageList.Images.Add(image); index = ImageList.Images.Count - 1; }
+            if (added.list != ImageList) added = (ImageList, new System.Collections.Generic.Dictionary<Image, int>());
+            if (!added.indexes.TryGetValue(image, out int index)) { ImageList.Images.Add(image); index = added.indexes[image] = ImageList.Images.Count - 1; }
             return index;
         }
 

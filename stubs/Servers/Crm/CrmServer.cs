@@ -1,8 +1,8 @@
 // Stand-in for the CRM REST service: an OAuth token for client credentials, then the api/ calls of the
 // clients with that token: tickets (zgłoszenia) and their correspondence with attachments, the read
 // marks, the projects, the FAQ. Tickets, replies and files are what the clients sent; projects, FAQ and
-// the support staff's answers are the CRM's own data (AddProject, AddFaq, Answer). The licence-key check
-// always refuses.
+// the support staff's answers are the CRM's own data (AddProject, AddFaq, Answer, or a data file: Load). The
+// licence-key check always refuses.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -56,6 +56,30 @@ namespace Solmeren.StandIns.Crm
                 var letter = Letter(notificationNumber, "OUTGOING", subject, content, "Dział wsparcia");
                 if (file != null)
                     ((JArray)letter["attachments"]).Add(Store(fileName, file));
+            }
+        }
+
+        /// <summary>
+        /// The CRM's own data from a JSON file: "projects" (their names), "faq" (objects of "product", "group", "question"
+        /// and "answer") and "tickets" (each with the fields a client sends to savenotification, and the support staff's
+        /// "answers": objects of "subject" and "content"), taken in the order they stand.
+        /// </summary>
+        public void Load(string dataFile)
+        {
+            var data = JObject.Parse(System.IO.File.ReadAllText(dataFile));
+            foreach (JToken project in data["projects"] ?? new JArray())
+                AddProject((string)project);
+            foreach (JToken item in data["faq"] ?? new JArray())
+                AddFaq((string)item["product"], (string)item["group"], (string)item["question"], (string)item["answer"]);
+            foreach (JObject ticket in (data["tickets"] ?? new JArray()).OfType<JObject>())
+            {
+                string number;
+                lock (sync)
+                    number = (string)SaveNotification(ticket)["numberResponse"];
+                if (number.Length == 0)
+                    throw new System.IO.InvalidDataException("Zgłoszenie \"" + ticket["notificationTitle"] + "\" bez wymaganych pól.");
+                foreach (JToken answer in ticket["answers"] ?? new JArray())
+                    Answer(number, (string)answer["subject"], (string)answer["content"]);
             }
         }
 

@@ -109,7 +109,8 @@ namespace VELVENEX.UI.Forms
         }
 
         /// <summary>
-        /// The act's text, one line for each unit that holds text directly (its metric's title first).
+        /// The text of an act or of a piece of one, one line for each unit that holds text directly (its metric's title
+        /// first) and for each table row (its cells apart by tabs); the widths of the table's columns are no text.
         /// </summary>
         private static string ActText(XElement act)
         {
@@ -117,9 +118,11 @@ namespace VELVENEX.UI.Forms
             {
                 return string.Empty;
             }
-            var lines = act.Descendants()
-                .Where(x => x.Name.LocalName != "metryka" && x.Nodes().OfType<XText>().Any(t => t.Value.Trim().Length > 0))
-                .Select(x => string.Concat(x.Nodes().OfType<XText>().Select(t => t.Value)).Trim());
+            bool IsRow(XElement x) => x.Name.LocalName == "wiersz";
+            string Text(XElement x) => string.Concat(x.Nodes().OfType<XText>().Select(t => t.Value)).Trim();
+            var lines = act.DescendantsAndSelf()
+                .Where(x => x.Name.LocalName != "metryka" && x.Name.LocalName != "kolumna-szerokosc" && !x.Ancestors().Any(IsRow) && (IsRow(x) || Text(x).Length > 0))
+                .Select(x => IsRow(x) ? string.Join("\t", x.Elements().Select(cell => string.Join(" ", cell.DescendantNodes().OfType<XText>().Select(t => t.Value.Trim()).Where(t => t.Length > 0)))) : Text(x));
             return string.Join(Environment.NewLine, lines);
         }
 
@@ -227,7 +230,7 @@ namespace VELVENEX.UI.Forms
             }
             else
             {
-                Editor.Document.AppendText(Environment.NewLine + XElement.Parse(content).Value);
+                Editor.Document.AppendText(Environment.NewLine + ActText(XElement.Parse(content)));
             }
         }
 

@@ -20,7 +20,7 @@ namespace VELVENEX.UI.Forms
 {
     /// <summary>
     /// The editor's main window: the ribbon with the backstage (047) behind its "Plik" button, the documents as MDI
-    /// children (<see cref="EditorForm"/>), and the plug-ins' toolbar actions on the ribbon.
+    /// children (<see cref="EditorForm"/>), and the plug-ins' actions on the ribbon.
     /// </summary>
     public class MainForm : RibbonForm, IRibbonMainForm
     {
@@ -141,19 +141,33 @@ namespace VELVENEX.UI.Forms
         }
 
         /// <summary>
-        /// The plug-ins' actions for the toolbar and the ribbon, each plug-in a group on the "Dodatki" page, by ButtonOrder.
+        /// The groups of the "Dodatki" page that stand for the places the editor has no menu of its own for.
+        /// </summary>
+        private static readonly System.Collections.Generic.Dictionary<ActionButtonLocation, string> LocationGroups = new System.Collections.Generic.Dictionary<ActionButtonLocation, string>
+        {
+            [ActionButtonLocation.Menu] = "Menu",
+            [ActionButtonLocation.Context] = "Menu kontekstowe",
+            [ActionButtonLocation.File] = "Plik",
+            [ActionButtonLocation.About] = "Informacje"
+        };
+
+        /// <summary>
+        /// The plug-ins' actions on the "Dodatki" page, by ButtonOrder: those of the toolbar and the ribbon in a group of
+        /// the plug-in, those of the menu, the context menu, the file menu and the about box each in a group of the plug-in
+        /// and the place. The main menu's are the backstage's (047, the New tab).
         /// </summary>
         private void AddPluginActions()
         {
             foreach (PluginInfo plugin in PluginManagerController.GetPlugins())
             {
                 var actions = plugin.Actions
-                    .Where(x => x.Visible && (x.ButtonLocation == ActionButtonLocation.Toolbar || x.ButtonLocation == ActionButtonLocation.Ribbon))
-                    .OrderBy(x => x.ButtonOrder);
+                    .Where(x => x.Visible && x.ButtonLocation != ActionButtonLocation.MainMenu)
+                    .OrderBy(x => LocationGroups.ContainsKey(x.ButtonLocation) ? (int)x.ButtonLocation : -1).ThenBy(x => x.ButtonOrder);
                 foreach (var action in actions)
                 {
                     var info = new PluginActionInfo { Action = action, PluginInfo = plugin };
-                    var item = AddButton(m_PluginsPage, plugin.Plugin.PluginName, action.Caption, (s, e) => PluginManagerController.ExecuteAction(info));
+                    string group = LocationGroups.TryGetValue(action.ButtonLocation, out string place) ? plugin.Plugin.PluginName + " (" + place + ")" : plugin.Plugin.PluginName;
+                    var item = AddButton(m_PluginsPage, group, action.Caption, (s, e) => PluginManagerController.ExecuteAction(info));
                     item.Description = action.Description;
                     item.Glyph = action.Icon16;
                     item.LargeGlyph = action.Icon32;

@@ -174,7 +174,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.VELVENEXCreator
         /// </summary>
         private List<CreatorReportPart> GetReportElementsForParagraphOrAttachments(List<CreatorReportPart> reportPartsToCreate, bool getParagraph)
         {
-            return reportPartsToCreate.Where(part => part.GenerateAsParagraph == getParagraph && part.Generate && part.ReportElement != Enums.BudgedCreatorReportElement.None && part.ReportElement != Enums.BudgedCreatorReportElement.BudgedText).OrderBy(part => part.ElementNumber).ToList();
+            return reportPartsToCreate.Where(part => part.GenerateAsParagraph == getParagraph && part.Generate && part.ReportElement != Enums.BudgedCreatorReportElement.None && part.ReportElement != Enums.BudgedCreatorReportElement.BudgedText).OrderBy(part => part.ElementNumber.ToInt()).ToList();
         }
         /// <summary>
         /// A non-empty OptionalTitle overrides the element's standard description.

@@ -101,7 +101,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.WizardHTMLWordAddIn
             // Paragraph parts come first (true sorts before false when descending), then
             // attachments; each group ascends by ElementNumber. Example: attachment 1, paragraph
             // 3, paragraph 2 gives 2, 3, 1.
-            return byPoriorityListReportGenerating.OrderByDescending(ord => ord.GenerateAsParagraph).ThenBy(a => a.ElementNumber);
+            return byPoriorityListReportGenerating.OrderByDescending(ord => ord.GenerateAsParagraph).ThenBy(a => a.ElementNumber.ToInt());
         }
     }
 }

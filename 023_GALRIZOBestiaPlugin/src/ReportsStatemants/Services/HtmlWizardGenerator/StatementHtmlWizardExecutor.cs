@@ -68,7 +68,7 @@ namespace GALRIZO.BestiaPlugin.ReportsStatemants.Services.HtmlWizardGenerator
         /// descending order. Within each group the parts follow ElementNumber.
         /// </summary>
         private IOrderedEnumerable<CreatorStatementReportPart> GetSortedPartsToGenerateReport(List<CreatorStatementReportPart> reportPartsToCreate) =>
-                      reportPartsToCreate.OrderByDescending(ord => ord.GenerateAsParagraph).ThenBy(a => a.ElementNumber);
+                      reportPartsToCreate.OrderByDescending(ord => ord.GenerateAsParagraph).ThenBy(a => a.ElementNumber.ToInt());
 
 
     }

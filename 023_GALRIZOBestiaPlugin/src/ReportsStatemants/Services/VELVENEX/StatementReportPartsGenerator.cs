@@ -45,7 +45,7 @@ namespace GALRIZO.BestiaPlugin.ReportsStatemants.Services.VELVENEX
         {
             // Only parts marked Generate are kept. Each group is sorted by ElementNumber, so the
             // order of the input list does not matter.
-            return reportPartsToCreate.Where(part => part.GenerateAsParagraph == getParagraph && part.Generate == true).OrderBy(part => part.ElementNumber).ToList();
+            return reportPartsToCreate.Where(part => part.GenerateAsParagraph == getParagraph && part.Generate == true).OrderBy(part => part.ElementNumber.ToInt()).ToList();
         }
 
         private void AddReportsTablesAsParagraph(List<CreatorStatementReportPart> reportPartsToCreate, XElement xmlRoot)

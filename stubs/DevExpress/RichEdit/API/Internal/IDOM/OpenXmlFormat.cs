@@ -1,5 +1,5 @@
 // Stand-in for DevExpress XtraRichEdit's OpenXml (.docx) import and export, done with DocumentFormat.OpenXml:
-// paragraphs, runs, hyperlinks, bookmarks, comments and page settings. Written from the callers in this tree.
+// paragraphs, runs, line and page breaks, hyperlinks, bookmarks, comments and page settings. Written from the callers in this tree.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -182,6 +182,7 @@ namespace DevExpress.XtraRichEdit.API.Internal.IDOM
             {
                 if (ch == '\t') { Flush(); run.Append(new W.TabChar()); }
                 else if (ch == '\v') { Flush(); run.Append(new W.Break()); }
+                else if (ch == '\f') { Flush(); run.Append(new W.Break { Type = W.BreakValues.Page }); }
                 else piece.Append(ch);
             }
             Flush();
@@ -325,6 +326,7 @@ namespace DevExpress.XtraRichEdit.API.Internal.IDOM
                                 case W.FieldCode code: field.Code += code.Text; break;
                                 case W.Text text: if (!field.InCode) builder.Append(text.Text, format); break;
                                 case W.TabChar _: if (!field.InCode) builder.Append("\t", format); break;
+                                case W.Break page when page.Type?.Value == W.BreakValues.Page: if (!field.InCode) builder.Append("\f", format); break;
                                 case W.Break _: case W.CarriageReturn _: if (!field.InCode) builder.Append("\v", format); break;
                                 case W.NoBreakHyphen _: builder.Append("\u2011", format); break;
                                 case W.SymbolChar symbol:
