@@ -187,7 +187,8 @@ namespace DevExpress.XtraBars.Ribbon
                 {
                     if (!page.Visible) continue;
                     var tab = new TabPage(page.Text) { Tag = page };
-                    var row = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
+                    // groups past the window's width are reached by scrolling
+                    var row = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
                     foreach (RibbonPageGroup group in page.Groups.Cast<RibbonPageGroup>().Concat(page.MergedGroups).Distinct())
                     {
                         if (!group.Visible) continue;
