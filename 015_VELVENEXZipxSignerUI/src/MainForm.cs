@@ -24,12 +24,13 @@ namespace VELVENEX.ZipxSigner.UI
     /// <list type="bullet">
     /// <item>"zipx" "withoutDateAndNumber" "dontGeneratePdf" "signWordDocumentIfExists": signs the act of the zipx (XAdES,
     /// with the certificate and settings chosen in the signing dialog; a counter-signature when it is already signed),
-    /// without the act's date as the document date when asked; stores the act's PDF (akt.pdf) in the zipx unless
+    /// without the act's date and number (neither in the signature's scope nor as the document date) when asked, and marks
+    /// the package signed; stores the act's PDF (akt.pdf) in the zipx unless
     /// dontGeneratePdf, and signs the zipx's Word document (Word\\akt.docx) with the same certificate when asked and there is
     /// one.</item>
     /// <item>-verify "zipx" "ePUAP": verifies the signatures and shows the result.</item>
     /// <item>-show "zipx" "ePUAP": lists the signatures.</item>
-    /// <item>-r "zipx": removes the signatures.</item>
+    /// <item>-r "zipx": removes the signatures and marks the package unsigned.</item>
     /// <item>-pdf "zipx" "pdf": writes the act's PDF.</item>
     /// <item>-mergePdf "pdf" "part" ...: joins the parts into the first file.</item>
     /// <item>-ah "pdf" "relation id" "zipx": stamps the header (and title) of a binary attachment on its PDF.</item>
@@ -134,15 +135,22 @@ namespace VELVENEX.ZipxSigner.UI
                 Status("Podpisywanie dokumentu...");
                 DateTime? documentDate = withoutDateAndNumber ? (DateTime?)null : zipx.GetMark().FullTitle.Date;
                 var counterSign = zipx.IsSigned ? CounterSignOption.Allow : CounterSignOption.First;
-                SignSettings settings;
+                var settings = SecurityFormController.GetSignSettings(true, counterSign, documentDate ?? DateTime.Now);
+                if (settings == null)
+                    return false;
+                // The signature covers the whole document (enveloped), or all but the metric (the act's date and number).
+                settings.UseEnvelopedTransform = !withoutDateAndNumber;
                 string act = zipx.GetFilePath(ZipxFiles.XML);
                 using (var signer = new SignSynchronouslyController())
                 {
-                    if (!signer.Sign(act, act, true, true, counterSign, null, null, null, null, documentDate))
+                    if (!signer.Sign(act, act, true, true, counterSign, null, settings, null, null, documentDate))
                         return false;
-                    settings = signer.SignSettings;
                 }
                 zipx.Save(ZipxFiles.XML, act, true);
+                var mark = zipx.GetMark();
+                mark.IsSigned = true;
+                mark.IsSignedPartial = withoutDateAndNumber;
+                zipx.SaveConfig(mark, true);
                 if (signWordDocumentIfExists && zipx.FileExists(ZipxFiles.WORD_EDIT))
                 {
                     Status("Podpisywanie dokumentu Word...");
@@ -190,7 +198,7 @@ namespace VELVENEX.ZipxSigner.UI
             using (var zipx = Open(zipxFilePath))
             {
                 Status("Usuwanie podpisów...");
-                return zipx.RemoveSignatures(saveToZipx: true);
+                return zipx.RemoveSignatures(removeNonDigitalSignatures: true, saveToZipx: true);
             }
         }
 

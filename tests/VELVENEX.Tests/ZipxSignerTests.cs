@@ -101,10 +101,11 @@ namespace VELVENEX.Tests
                     dialog.BeginInvoke(new Action(() =>
                     {
                         titles.Enqueue(dialog.Text);
-                        // The signatures listed (one tab each).
+                        // The signatures listed (one tab each), with the scope of each.
                         foreach (var tabs in Descendants(dialog).OfType<DevExpress.XtraTab.XtraTabControl>())
                             foreach (DevExpress.XtraTab.XtraTabPage page in tabs.TabPages)
-                                titles.Enqueue(page.Text.Trim());
+                                titles.Enqueue(page.Text.Trim() + ": " + string.Join(", ", Descendants(page).OfType<ListView>()
+                                    .SelectMany(l => l.Items.Cast<ListViewItem>()).Where(i => i.Text == "Zakres podpisu").Select(i => i.SubItems[1].Text)));
                         // In the signing dialog the signer picks their own certificate (other tests may have theirs installed).
                         foreach (var list in dialog.Controls.OfType<ListView>())
                             foreach (ListViewItem item in list.Items)
@@ -123,15 +124,32 @@ namespace VELVENEX.Tests
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
-        private static string NewAct()
+        private static string NewAct(bool withAttachments = true)
         {
-            return Zipx.Create(Path.Combine(TestFiles.NewFolder(), "uchwala.zipx"), XElement.Load(TestFiles.Data("uchwala.xml")));
+            var act = XElement.Load(TestFiles.Data("uchwala.xml"));
+            if (!withAttachments)
+                act.Elements().Where(x => x.Name.LocalName == "zalaczniki").Remove();
+            return Zipx.Create(Path.Combine(TestFiles.NewFolder(), "uchwala.zipx"), act);
+        }
+
+        /// <summary>Replaces a text of the act (akt.xml) in the package, as an editor does.</summary>
+        private static void ChangeAct(string zipxPath, string text, string newText)
+        {
+            using (var zipx = ZipxFileController.Open(zipxPath, forceExtractAll: true))
+            {
+                string act = zipx.GetFilePath(ZipxFiles.XML);
+                File.WriteAllText(act, File.ReadAllText(act).Replace(text, newText));
+                zipx.Save(ZipxFiles.XML, act, true);
+            }
         }
 
         [Fact]
-        public void SignsTheActWithTheChosenCertificateAndStoresItsPdf()
+        public void SignsTheWholeActWithTheChosenCertificateMarksItSignedAndStoresItsPdf()
         {
-            string zipxPath = NewAct();
+            // The act alone, which the PDF is written from as a whole, its signature included.
+            string zipxPath = NewAct(withAttachments: false);
+            string unsignedPdf = Path.Combine(Path.GetDirectoryName(zipxPath), "niepodpisany.pdf");
+            Assert.Equal(0, Run(out _, "-pdf", zipxPath, unsignedPdf));
 
             Assert.Equal(0, Run(out var shown, zipxPath, "False", "False", "False"));
 
@@ -139,8 +157,21 @@ namespace VELVENEX.Tests
             using (var zipx = ZipxFileController.Open(zipxPath, forceExtractAll: true))
             {
                 Assert.True(zipx.IsSigned);
-                Assert.Equal(2, new iTextSharp.text.pdf.PdfReader(zipx.GetPdf()).NumberOfPages);
+                Assert.True(zipx.GetMark().IsSigned);
+                Assert.False(zipx.GetMark().IsSignedPartial);
+                // The act's PDF shows the act as it did unsigned, not its signature.
+                var pdf = new iTextSharp.text.pdf.PdfReader(zipx.GetPdf());
+                var unsigned = new iTextSharp.text.pdf.PdfReader(unsignedPdf);
+                Assert.Equal(unsigned.NumberOfPages, pdf.NumberOfPages);
+                for (int page = 1; page <= pdf.NumberOfPages; page++)
+                    Assert.Equal(unsigned.GetPageContent(page), pdf.GetPageContent(page));
             }
+            Assert.Equal(0, Run(out shown, "-show", zipxPath, "false"));
+            Assert.Contains("1) Anna Nowak: Cały dokument", shown);
+
+            // The act's number is signed too.
+            ChangeAct(zipxPath, "XII/98/2023", "XII/99/2023");
+            Assert.Equal(1, Run(out _, "-verify", zipxPath, "false"));
         }
 
         [Fact]
@@ -152,20 +183,26 @@ namespace VELVENEX.Tests
             Assert.Equal(0, Run(out var shown, "-verify", zipxPath, "false"));
             Assert.Contains("Wynik weryfikacji podpisu", shown);
             Assert.Equal(0, Run(out shown, "-show", zipxPath, "false"));
-            Assert.Equal(new[] { "Lista podpisów", "1) Anna Nowak" }, shown);
-
+            Assert.Equal(new[] { "Lista podpisów", "1) Anna Nowak: Bez daty i numeru aktu prawnego" }, shown);
             using (var zipx = ZipxFileController.Open(zipxPath, forceExtractAll: true))
             {
                 Assert.False(zipx.FileExists(ZipxFiles.PDF));
-                string act = zipx.GetFilePath(ZipxFiles.XML);
-                File.WriteAllText(act, File.ReadAllText(act).Replace("14 dni", "30 dni"));
-                zipx.Save(ZipxFiles.XML, act, true);
+                Assert.True(zipx.GetMark().IsSigned);
+                Assert.True(zipx.GetMark().IsSignedPartial);
             }
+
+            // The act's date and number stay outside the signature, its text does not.
+            ChangeAct(zipxPath, "XII/98/2023", "XII/99/2023");
+            Assert.Equal(0, Run(out _, "-verify", zipxPath, "false"));
+            ChangeAct(zipxPath, "14 dni", "30 dni");
             Assert.Equal(1, Run(out _, "-verify", zipxPath, "false"));
 
             Assert.Equal(0, Run(out _, "-r", zipxPath));
             using (var zipx = ZipxFileController.Open(zipxPath, forceExtractAll: true))
+            {
                 Assert.False(zipx.IsSigned);
+                Assert.False(zipx.GetMark().IsSigned);
+            }
         }
 
         [Fact]

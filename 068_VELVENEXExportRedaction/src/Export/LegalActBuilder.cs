@@ -30,6 +30,7 @@ namespace Aspose.Words
 
         private static readonly HashSet<string> Skipped = new HashSet<string>
         {
+            "Signature", // the XML signature (ds:Signature) of a signed act
             "przypisy", "tresc-przypisow", "tresc-przypisow-nowelizacyjnych", "obraz", "lista-aktow-zmieniajacych", "wyspa-info"
         };
 
