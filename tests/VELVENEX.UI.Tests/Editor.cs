@@ -25,6 +25,18 @@ namespace VELVENEX.UI.Tests
         private readonly string[] m_Variables = { "XDG_DATA_HOME", "TMPDIR" };
         private readonly string[] m_Previous;
 
+        /// <summary>
+        /// The editor's spell checker is one for the process: it lays out its dictionary in the LocalApplicationData of its
+        /// first use, a folder of the run's own that outlives each test's.
+        /// </summary>
+        static EditorTest()
+        {
+            string previous = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "VelvenexUITests", "SpellCheck"));
+            Legislator.SpellCheck.SpellCheckerController.Singleton.Dummy();
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", previous);
+        }
+
         protected EditorTest()
         {
             m_Previous = m_Variables.Select(Environment.GetEnvironmentVariable).ToArray();

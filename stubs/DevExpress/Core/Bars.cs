@@ -445,7 +445,7 @@ namespace DevExpress.XtraBars
         public static Control Create(BarItemLink link)
         {
             var item = link.Item;
-            if (item == null || !link.Visible || item.Visibility == BarItemVisibility.Never || item.Visibility == BarItemVisibility.OnlyInCustomizing) return null;
+            if (item == null || !link.Visible || item.Visibility == BarItemVisibility.OnlyInCustomizing) return null;
             Control view;
             if (item is BarStaticItem || item is BarHeaderItem)
                 view = new Label { AutoSize = true, Padding = new Padding(3, 5, 3, 3) };
@@ -457,6 +457,7 @@ namespace DevExpress.XtraBars
                 view = new Button { AutoSize = true, UseVisualStyleBackColor = true };
             view.Text = item.Caption;
             view.Enabled = item.Enabled;
+            view.Visible = item.Visibility != BarItemVisibility.Never;
             view.Margin = new Padding(link.BeginGroup ? 8 : 1, 1, 1, 1);
             view.Tag = link;
             if (view is ButtonBase button)

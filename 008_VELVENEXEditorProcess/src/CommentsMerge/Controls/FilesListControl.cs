@@ -1,14 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Solmeren.Zipx;
 using VELVENEX.Editor.Process.CommentsMerge.Model;
 
 namespace VELVENEX.Editor.Process.CommentsMerge.Controls
 {
     /// <summary>
     /// The list of packages whose comments are merged: file name, act title, author and date of the last change. With
-    /// FilesMustBeLocked only locked (frozen or signed) packages may be added.
+    /// FilesMustBeLocked only locked (frozen or signed in the mark, or locked or signed in the act) packages may be added.
     /// </summary>
     public class FilesListControl : UserControl
     {
@@ -47,7 +49,7 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Controls
             foreach (var fileName in fileNames.Where(f => Files.All(x => !string.Equals(x.FilePath, f, StringComparison.OrdinalIgnoreCase))))
             {
                 var file = new ZipxCommentsMergeFileInfo(fileName);
-                if (FilesMustBeLocked && !file.ZipxConf.Mark.IsLocked)
+                if (FilesMustBeLocked && !file.ZipxConf.Mark.IsLocked && !IsBlocked(fileName))
                 {
                     refused.Add(file.FileName);
                     continue;
@@ -57,6 +59,13 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Controls
             }
             if (refused.Count > 0)
                 MessageBox.Show(this, "Można dodać tylko dokumenty zablokowane lub podpisane: " + string.Join(", ", refused), "Scalanie dokumentów", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        /// <summary>Whether the package's act is locked in the editor ("Zablokuj": akt.xml's zablokowany) or signed.</summary>
+        private static bool IsBlocked(string fileName)
+        {
+            using (var zipx = ZipxFileController.Open(fileName, dir: Path.Combine(Path.GetTempPath(), "Legislator", string.Empty.GenerateId())))
+                return zipx != null && zipx.IsBlocked;
         }
 
         public void Remove(string fileName)

@@ -123,7 +123,7 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Forms
 				{
 					// The configuration is loaded from the first file in the list only, and that
 					// one configuration is used for the whole list.
-					using (var zipxFileController = ZipxFileController.Open(this.filesListControl.Files.First().FilePath))
+					using (var zipxFileController = ZipxFileController.Open(this.filesListControl.Files.First().FilePath, dir: Path.Combine(Path.GetTempPath(), "Legislator", string.Empty.GenerateId())))
 					{
 						var zipxConf = this.ZipxConfigurationController.LoadZipxConf(zipxFileController);
 						using (ICreateSpreadsheetCommentsTableService service = DependencyInjectionController.Instance.GetInstance<VELVENEX.Editor.Process.CommentsMerge.Services.ICreateSpreadsheetCommentsTableService>())
@@ -165,7 +165,7 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Forms
                 {
                     // The package is opened only to read its configuration. It is disposed after
                     // the report is built.
-                    using (var zipxFileController = ZipxFileController.Open(this.filesListControl.Files.First().FilePath))
+                    using (var zipxFileController = ZipxFileController.Open(this.filesListControl.Files.First().FilePath, dir: Path.Combine(Path.GetTempPath(), "Legislator", string.Empty.GenerateId())))
                     {
                         var zipxConf = this.ZipxConfigurationController.LoadZipxConf(zipxFileController);
                         using (ICreateWordCommentsTableService service = DependencyInjectionController.Instance.GetInstance<VELVENEX.Editor.Process.CommentsMerge.Services.ICreateWordCommentsTableService>())

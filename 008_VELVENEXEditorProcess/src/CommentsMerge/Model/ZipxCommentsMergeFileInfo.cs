@@ -32,7 +32,7 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Model
     public ZipxCommentsMergeFileInfo(string fileName) : this()
     {
       FilePath = fileName;
-      using (IZipxFileController zipx = ZipxFileController.Open(fileName))
+      using (IZipxFileController zipx = ZipxFileController.Open(fileName, dir: Path.Combine(Path.GetTempPath(), "Legislator", string.Empty.GenerateId())))
       {
         ZipxConf = this.ZipxConfigurationController.LoadZipxConf(zipx);
       }

@@ -53,7 +53,7 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Services
         // file's comments would appear twice.
         var filePath = CreateZipxFile(files);
 
-        using (IZipxFileController zipx = ZipxFileController.Open(filePath))
+        using (IZipxFileController zipx = ZipxFileController.Open(filePath, dir: Path.Combine(Path.GetTempPath(), "Legislator", string.Empty.GenerateId())))
         {
           IZipxConfiguration zipxConf = this.ZipxConfigurationController.LoadZipxConf(zipx);
           // The notes are merged in memory first. Then they are written into the documents, and
@@ -119,7 +119,7 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Services
       var directoryName = Path.GetDirectoryName(fileSource.FilePath);
       var filePathTemp = Path.Combine(directoryName, "Scalony - " + fileSource.FileName);
       File.Copy(fileSource.FilePath, filePathTemp, true);
-      using (IZipxFileController zipx = ZipxFileController.Open(filePathTemp))
+      using (IZipxFileController zipx = ZipxFileController.Open(filePathTemp, dir: Path.Combine(Path.GetTempPath(), "Legislator", string.Empty.GenerateId())))
       {
         IZipxConfiguration zipxConf = this.ZipxConfigurationController.LoadZipxConf(zipx);
         this.RichEditCommentRemoveService.RemoveComments(zipx, zipxConf);

@@ -30,7 +30,7 @@ namespace VELVENEX.UI.Forms
     /// Content\LegalAct.dat (a .docx); a package without one shows its act's text (akt.xml) to start from. Saving
     /// writes LegalAct.dat and LegalAct.html back into the package.
     /// </summary>
-    public class EditorForm : RibbonForm, IFileEditorForm, IEditForm
+    public partial class EditorForm : RibbonForm, IFileEditorForm, IEditForm
     {
         /// <summary>
         /// The editor on the package's configuration (author, tracking changes, comments).
@@ -48,6 +48,7 @@ namespace VELVENEX.UI.Forms
             Editor.ModifiedChanged += (sender, e) => UpdateText();
             Controls.Add(Editor);
             ExportFileHelper = new EditorExportFileHelper(this);
+            AddReviewRibbon();
             OpenFile(fileName);
         }
 
@@ -261,7 +262,7 @@ namespace VELVENEX.UI.Forms
 
         public BooleanValues IsFreeVersion => Edition(LegislatorApiController.Singleton.IsFreeVersion());
 
-        public IXmlTabHelper XmlTabHelper => null;
+        public IXmlTabHelper XmlTabHelper => ActXml;
 
         public IExportFileHelper ExportFileHelper { get; }
 
@@ -282,7 +283,7 @@ namespace VELVENEX.UI.Forms
 
         public UnitRtfInfo GetArticleOrParagraphUnitRtfInfo(int paragraphIndex, string attachmentId = null, Control editor = null)
         {
-            return null;
+            return ActUnitRtfInfo(paragraphIndex, editor as LegislatorEditor ?? Editor);
         }
 
         public void VerifySignatures()
