@@ -32,6 +32,9 @@ namespace VELVENEX.UI.Forms
 
         private BarCheckItem m_TrackingItem;
 
+        /// <summary>The items of the process edition that hide nothing by themselves: shown while changes are tracked.</summary>
+        private BarItem[] m_ProcessItems;
+
         private ActXmlTab m_ActXml;
 
         private IXmlTabHelper ActXml => m_ActXml ?? (m_ActXml = new ActXmlTab(this));
@@ -56,11 +59,12 @@ namespace VELVENEX.UI.Forms
             var reject = new TrackingChangesBarSubItem(manager, m_BarController) { Kind = UnitTrackingChangeStatus.Rejected };
             var acceptDocument = new TrackingChangesDocumentAcceptanceBarSubItem(manager, m_BarController) { Kind = UnitTrackingChangeStatus.Accepted };
             var rejectDocument = new TrackingChangesDocumentAcceptanceBarSubItem(manager, m_BarController) { Kind = UnitTrackingChangeStatus.Rejected };
+            var acceptRange = new AcceptRangeChangesRichEditBarItem(manager, m_BarController) { Caption = "Zaakceptuj zmiany w zaznaczeniu" };
             var userInfo = new TrackingChangesUserInfoBarHeaderItem(manager) { Controller = m_BarController };
+            m_ProcessItems = new BarItem[] { acceptRange, acceptDocument, rejectDocument };
             BarItem[] items =
             {
-                m_TrackingItem, accept, reject,
-                new AcceptRangeChangesRichEditBarItem(manager, m_BarController) { Caption = "Zaakceptuj zmiany w zaznaczeniu" },
+                m_TrackingItem, accept, reject, acceptRange,
                 new AcceptAllChangesRichEditBarItem(manager, m_BarController) { Caption = "Zaakceptuj wszystkie zmiany" },
                 acceptDocument, rejectDocument, userInfo
             };
@@ -134,6 +138,10 @@ namespace VELVENEX.UI.Forms
             }
             m_TrackingItem.Checked = on;
             Editor.TrackingChanges = on;
+            foreach (var item in m_ProcessItems)
+            {
+                item.Visibility = on && IsProcessVersion == BooleanValues.True ? BarItemVisibility.Always : BarItemVisibility.Never;
+            }
         }
 
         /// <summary>
