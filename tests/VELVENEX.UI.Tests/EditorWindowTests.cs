@@ -147,6 +147,35 @@ namespace VELVENEX.UI.Tests
         }
 
         [Fact]
+        public void AnInstructionFilesNewDocumentsAreMadeAsTheBackstagesItemsMakeThem()
+        {
+            string existing = CreateAct("istniejacy.zipx", "w sprawie opłaty targowej");
+            string basedOn = Path.Combine(Root, "na-podstawie.zipx"), amendment = Path.Combine(Root, "nowela.zipx");
+            var form = ShowMainForm();
+            using (var commandLine = new VELVENEX.UI.CommandLine.CommandLineFileController(EditorDirectory))
+            {
+                Func<VELVENEX.UI.CommandLine.Model.ICommandLineFile, bool> run = file =>
+                {
+                    string instructions = Path.Combine(Root, Path.GetRandomFileName() + ".xml");
+                    commandLine.SaveCommandLineFile(file, instructions);
+                    return VELVENEX.UI.Program.RunCommandLineFile(form, instructions);
+                };
+
+                Assert.True(run(commandLine.CreateNewFileBasedOnExisting(existing, basedOn)));
+                Assert.Equal(basedOn, form.ActiveEditor.FileName);
+                Assert.Contains("w sprawie opłaty targowej", form.ActiveEditor.Editor.Text);
+                Assert.Null(form.FindEditor(existing));
+
+                Assert.True(run(commandLine.CreateNewAmendmentFileWithTrackingChangesMode(amendment)));
+                Assert.True(new RecentlyUsedFileInfoController().GetRecentlyUsedFileInfo(new RecentlyUsedFileInfo { FilePath = amendment }).IsAmendment);
+                Assert.True(form.FindEditor(amendment).Editor.TrackingChanges);
+
+                Assert.True(run(commandLine.OpenFileInTrackingChangesMode(existing)));
+                Assert.True(form.FindEditor(existing).Editor.TrackingChanges);
+            }
+        }
+
+        [Fact]
         public void ABlockedDocumentOpensReadOnlyAndIsNotSaved()
         {
             string zipx = CreateAct();

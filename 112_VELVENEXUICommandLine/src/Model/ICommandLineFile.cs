@@ -50,6 +50,11 @@ namespace VELVENEX.UI.CommandLine.Model
         bool CreateNewAmendmentFile { get; }
 
         /// <summary>
+        /// Properta określa czy należy utworzyć nowy plik noweli korzystający z funkcji zmian w dokumencie
+        /// </summary>
+        bool CreateNewAmendmentFileWithTrackingChangesMode { get; }
+
+        /// <summary>
         /// Properta określa czy należy utworzyć nowy plik konsolidacji tekstu aktu prawnego
         /// </summary>
         bool CreateNewConsolidationFile { get; }

@@ -113,6 +113,44 @@ namespace VELVENEX.UI
             CreatePackage(zipxFilePath, mark, act);
         }
 
+        /// <summary>
+        /// A new package with all the files of an existing one under a new id (044's SaveAllAs).
+        /// </summary>
+        public void CreateDocumentBasedOnExistingFile(string existingFilePath, string zipxFilePath)
+        {
+            ZipxFileController.SaveAllAs(existingFilePath, zipxFilePath);
+        }
+
+        /// <summary>
+        /// A package made of another program's archive of an act (a LAPX file of the earlier editors, an EDAP ZIP): its
+        /// configuration is completed with the editor's defaults (044's ConvertToZipx with 081's InternalFileCreator).
+        /// </summary>
+        public void CreateDocumentBasedOnArchiveFile(string archiveFilePath, string zipxFilePath)
+        {
+            var zipxConfigurationController = Legislator.DependencyInjection.DependencyInjectionController.Instance.GetInstance<Legislator.Configuration.Controllers.IZipxConfigurationControllerSingleton>();
+            ZipxFileController.ConvertToZipx(archiveFilePath, zipxFilePath, new VELVENEX.Editor.Import.Legislator.InternalFileCreator(zipxConfigurationController));
+        }
+
+        /// <summary>
+        /// The paragraphs of a Word document (.docx or .rtf) become the text of the package's act, under the package's
+        /// metric (<see cref="CreateXmlBasedOnRtfFile"/>).
+        /// </summary>
+        public void AppendWordFileAsAct(string zipxFilePath, string wordFilePath)
+        {
+            string rtfFilePath = wordFilePath;
+            if (!wordFilePath.EndsWith(".rtf", StringComparison.OrdinalIgnoreCase))
+            {
+                rtfFilePath = Path.Combine(GetDefaultTempDirectory(), Path.GetFileNameWithoutExtension(wordFilePath) + ".rtf");
+                using (var server = new RichEditControl())
+                {
+                    server.LoadDocument(wordFilePath, RichFormat.OpenXml);
+                    server.SaveDocument(rtfFilePath, RichFormat.Rtf);
+                }
+            }
+            XElement act = CreateXmlBasedOnRtfFile(rtfFilePath, GetLegalActMetadata(zipxFilePath));
+            WithZipx(zipxFilePath, zipx => zipx.Save(ZipxFiles.XML, act, true));
+        }
+
         public void ConvertRtfFileToDocx(string rtfFilePath, string docxFilePath)
         {
             using (var server = new RichEditControl())

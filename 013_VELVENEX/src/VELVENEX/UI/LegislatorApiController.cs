@@ -404,19 +404,29 @@ namespace VELVENEX.UI
         /// </summary>
         public void CreateDocument(string zipxFilePath, string legalActType, ILegalActAuthor author, string number, DateTime date, string title)
         {
+            CreateDocument(zipxFilePath, legalActType, author, number, date, title, null);
+        }
+
+        /// <summary>
+        /// A new package of one of 044's kinds: the kind sets the configuration's parts before the package is made (an
+        /// amendment or a consolidation links itself as their master, a technical amendment marks its working folder).
+        /// </summary>
+        public void CreateDocument(string zipxFilePath, string legalActType, ILegalActAuthor author, string number, DateTime date, string title, Action<Solmeren.Zipx.Package.Properties.IZipxConfiguration> kind)
+        {
             CreatePackage(zipxFilePath, new Mark(legalActType.GetEnumByName<LegalActType>(), LegalActStatus.Project, date, number ?? string.Empty,
-                author?.NameNominative ?? string.Empty, author?.NameGenetive ?? string.Empty, title ?? string.Empty, true), null);
+                author?.NameNominative ?? string.Empty, author?.NameGenetive ?? string.Empty, title ?? string.Empty, true), null, kind);
         }
 
         /// <summary>
         /// A new package with the editor's default configuration (017: settings, formatting, the parts list, footnotes
         /// and the rest) and the mark's data, holding the act given or else the mark's skeleton with its legal basis.
         /// </summary>
-        private static void CreatePackage(string zipxFilePath, Mark mark, XElement act)
+        private static void CreatePackage(string zipxFilePath, Mark mark, XElement act, Action<Solmeren.Zipx.Package.Properties.IZipxConfiguration> kind = null)
         {
             var zipxConf = DependencyInjectionController.Instance.GetInstance<IZipxConfigurationControllerSingleton>().GetDefaultSettings();
             zipxConf.Mark.Status = mark.Status;
             zipxConf.Mark.FullTitle = mark.FullTitle;
+            kind?.Invoke(zipxConf);
             using (var zipx = ZipxFileController.Create(zipxConf, zipxFilePath))
             {
                 if (act != null)

@@ -133,7 +133,7 @@ namespace VELVENEX.UI
             {
                 file = controller.GetCommandLineFile(commandLineFilePath);
             }
-            EditorForm editor = null;
+            EditorForm editor = RunNewDocumentInstructions(form, file);
             if (file.CreateNewFile && file.PrefferedFilePath.IsNotNullOrEmpty())
             {
                 var author = api.GetAuthors().FirstOrDefault(x => x.IsDefault) ?? api.GetAuthors().FirstOrDefault();
@@ -141,7 +141,7 @@ namespace VELVENEX.UI
                     file.DocumentDate, file.DocumentTitle ?? Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.DEFAULT_TITLE);
                 editor = form.OpenFile(file.PrefferedFilePath);
             }
-            foreach (string path in new[] { file.ExistingFilePath }.Concat(file.FilesToOpen).Where(File.Exists))
+            foreach (string path in new[] { editor == null ? file.ExistingFilePath : null }.Concat(file.FilesToOpen).Where(File.Exists))
             {
                 editor = form.OpenFile(path);
             }
@@ -173,6 +173,42 @@ namespace VELVENEX.UI
                 api.CreateRequest(new string[0]);
             }
             return editor != null;
+        }
+
+        /// <summary>
+        /// The instruction file's new documents of the backstage's kinds, made at its preferred path by the code of the
+        /// backstage's items (on an existing one, an amendment, with tracking changes or not, a consolidation, a technical
+        /// document, Legislator Magic's start), and its document to open with tracking changes. Returns the document
+        /// opened, or null.
+        /// </summary>
+        private static EditorForm RunNewDocumentInstructions(MainForm form, ICommandLineFile file)
+        {
+            string path = file.PrefferedFilePath.IsNullOrEmpty() ? null : file.PrefferedFilePath;
+            if (file.CreateNewFileBasedOnExisting)
+            {
+                return form.NewBasedOn(file.ExistingFilePath, path);
+            }
+            if (file.CreateNewAmendmentFile || file.CreateNewAmendmentFileWithTrackingChangesMode)
+            {
+                return form.NewAmendment(path, file.CreateNewAmendmentFileWithTrackingChangesMode);
+            }
+            if (file.CreateNewConsolidationFile)
+            {
+                return form.NewConsolidation(path);
+            }
+            if (file.CreateNewTechnicalAmandmentFile)
+            {
+                return form.NewTechnicalAmendment(path);
+            }
+            if (file.OpenFileInTrackingChangesMode && File.Exists(file.ExistingFilePath))
+            {
+                return form.OpenFileInTrackingChangesMode(file.ExistingFilePath);
+            }
+            if (file.CreateNewMagicFile)
+            {
+                form.StartMagic();
+            }
+            return null;
         }
     }
 }

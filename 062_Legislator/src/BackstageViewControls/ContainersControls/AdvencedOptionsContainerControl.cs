@@ -9,7 +9,7 @@ namespace Legislator.BackstageViewControls.ContainersControls
 {
     /// <summary>
     /// "Ustawienia zaawansowane": PDF output, the program's panes and locks, the administrator's
-    /// switches, the operations log (DbLogSettingsDialogForm) and the signature templates.
+    /// switches, the operations log (DbLogSettingsDialogForm) and the signatures of the document in front.
     /// </summary>
     public class AdvencedOptionsContainerControl : OptionsListContainerControlBase, IAdvencedOptionsContainerControl
     {
@@ -44,7 +44,7 @@ namespace Legislator.BackstageViewControls.ContainersControls
                     dialog.ShowDialog(FindForm());
                 }
             });
-            AddButton("Szablony podpisów…", () => ShowSignaturesForm?.Invoke(this, EventArgs.Empty));
+            AddButton("Lista podpisów…", () => ShowSignaturesForm?.Invoke(this, EventArgs.Empty));
 
             AddHeader("Dane przestrzenne (GML)");
             AddText("Podstawa prawna", () => Settings.GmlLegalBasisText, x => Settings.GmlLegalBasisText = x, true);

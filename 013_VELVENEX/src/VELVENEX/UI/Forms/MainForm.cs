@@ -13,7 +13,9 @@ using Legislator.Forms.Controllers;
 using Solmeren.Common.Interfeces.Forms;
 using Solmeren.Core.UI.Views;
 using Solmeren.Zipx;
+using Solmeren.Zipx.Package.Properties;
 using VELVENEX.Editor.Plugins.Core;
+using VELVENEX.Editor.Plugins.Core.API;
 using VELVENEX.Editor.Plugins.Managment;
 
 namespace VELVENEX.UI.Forms
@@ -57,14 +59,45 @@ namespace VELVENEX.UI.Forms
             Controls.Add(Ribbon);
 
             var templates = DependencyInjectionController.Instance.GetInstance<ITemplatesControllerSingleton>();
-            templates.NewEmptyItemClick += (s, e) => NewDocument();
-            templates.NewMagicFileItemClick += (s, e) => StartMagic();
+            templates.NewEmptyItemClick += Job(() => NewDocument());
+            templates.NewMagicFileItemClick += Job(StartMagic);
             var startup = DependencyInjectionController.Instance.GetInstance<IStartupControllerSingleton>();
-            startup.NewEmptyItemClick += (s, e) => NewDocument();
-            startup.BrowseItemClick += (s, e) => BrowseDocument();
-            startup.MineroItemClick += (s, e) => LegislatorApiController.Singleton.CreateRequest(new string[0]);
+            startup.NewEmptyItemClick += Job(() => NewDocument());
+            startup.BrowseItemClick += Job(BrowseDocument);
+            startup.MineroItemClick += Job(() => LegislatorApiController.Singleton.CreateRequest(new string[0]));
             BackstageView.RecentlyUsedFilesController.RecentlyUsedClick += (s, e) => OpenFile(e.FilePath);
             BackstageView.RecentlyUsedFilesController.BrowseItemClick += (s, e) => BrowseDocument();
+            templates.NewAmendmentItemClick += Job(() => NewAmendment());
+            templates.NewConsolidationItemClick += Job(() => NewConsolidation());
+            templates.NewTechnicalAmendmentItemClick += Job(() => NewTechnicalAmendment());
+            templates.NewFromExistingItemClick += Job(() => Browse(ZIPX_FILTER, path => NewBasedOn(path)));
+            templates.NewBasedOnTemplate += (s, fileName) => Job(() => NewBasedOn(fileName))(s, EventArgs.Empty);
+            templates.EditTemplate += (s, fileName) => Job(() => EditTemplate(fileName))(s, EventArgs.Empty);
+            templates.NewBasedXmlFileItemClick += Job(() => Browse("Akty prawne XML (*.xml)|*.xml", path => NewBasedOnXml(path)));
+            templates.NewBasedLapxFileItemClick += Job(() => Browse("Plik VELVENEX XML (*.lapx)|*.lapx", path => NewBasedOnArchive(path)));
+            templates.NewBasedEdapFileItemClick += Job(() => Browse("Plik ZIP EDAP (*.zip)|*.zip", path => NewBasedOnArchive(path)));
+            templates.NewBasedWordFileItemClick += Job(() => Browse("Dokumenty Word (*.docx;*.rtf)|*.docx;*.rtf", path => NewBasedOnWord(path)));
+            templates.MergeCommentsItemClick += Job(() => MergeFiles(true));
+            templates.MergeMultiWayProcessingItemClick += Job(() => MergeFiles(false));
+            startup.OpenActivationOptionsTab += Job(() => ShowOptionsTab("activationOptionsTabItem"));
+            startup.OpenInstitutionOptionsTab += Job(() => ShowOptionsTab("institutionOptionsTabItem"));
+            BackstageView.OptionsControlController.ShowSignaturesForm += (s, e) => ShowSignatures();
+            BackstageView.RecentlyUsedFilesController.RecentlyUsedPinButtonCheckedChanged += (s, e) => RefreshRecentlyUsedList();
+        }
+
+        /// <summary>
+        /// A backstage item's handler on the container's controllers, which outlive a main window: a window closed leaves
+        /// the job to the one open now.
+        /// </summary>
+        private EventHandler Job(Action job)
+        {
+            return (s, e) =>
+            {
+                if (!IsDisposed)
+                {
+                    job();
+                }
+            };
         }
 
         public LegislatorBackstageView BackstageView { get; }
@@ -186,28 +219,169 @@ namespace VELVENEX.UI.Forms
         }
 
         /// <summary>
-        /// A new act of the default issuing body's default type, in the Legislator temp folder, opened in the editor.
+        /// A new act of the default issuing body's default type (or of the type given), of the package kind given (see
+        /// <see cref="LegislatorApiController.CreateDocument(string, string, ILegalActAuthor, string, DateTime, string, Action{IZipxConfiguration})"/>),
+        /// in the Legislator temp folder unless a path is given, opened in the editor.
         /// </summary>
-        public EditorForm NewDocument()
+        public EditorForm NewDocument(string filePath = null, CommonShared.Enumerations.LegalActType? type = null, Action<IZipxConfiguration> kind = null)
+        {
+            return OpenFile(CreateDocument(filePath, type, kind));
+        }
+
+        private static string CreateDocument(string filePath, CommonShared.Enumerations.LegalActType? type = null, Action<IZipxConfiguration> kind = null)
         {
             var api = LegislatorApiController.Singleton;
             var author = api.GetAuthors().FirstOrDefault(x => x.IsDefault) ?? api.GetAuthors().FirstOrDefault();
             var body = api.ConfigFileController.ConfigFile.LegislativeBodies.FirstOrDefault(x => x.NameGenitive == author?.NameGenetive);
-            string type = (body?.GetDefaultLegalActType() ?? CommonShared.Enumerations.LegalActType.uchwala).ToString();
-            string path = Path.Combine(api.GetDefaultTempDirectory(), "Nowy dokument " + DateTime.Now.ToString("yyyyMMddHHmmss") + ".zipx");
-            api.CreateDocument(path, type, author, string.Empty, DateTime.Now, Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.DEFAULT_TITLE);
-            return OpenFile(path);
+            type = type ?? body?.GetDefaultLegalActType() ?? CommonShared.Enumerations.LegalActType.uchwala;
+            string path = filePath ?? NewFilePath();
+            api.CreateDocument(path, type.ToString(), author, string.Empty, DateTime.Now, Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.DEFAULT_TITLE, kind);
+            return path;
+        }
+
+        private static string NewFilePath()
+        {
+            return Path.Combine(LegislatorApiController.Singleton.GetDefaultTempDirectory(), "Nowy dokument " + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".zipx");
         }
 
         private void BrowseDocument()
         {
-            using (var dialog = new OpenFileDialog { Filter = "Dokumenty programu Legislator (*.zipx)|*.zipx" })
+            Browse(ZIPX_FILTER, path => OpenFile(path));
+        }
+
+        private const string ZIPX_FILTER = "Dokumenty programu Legislator (*.zipx)|*.zipx";
+
+        /// <summary>
+        /// The file the user chooses goes to the job.
+        /// </summary>
+        private void Browse(string filter, Action<string> job)
+        {
+            using (var dialog = new OpenFileDialog { Filter = filter })
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    OpenFile(dialog.FileName);
+                    job(dialog.FileName);
                 }
             }
+        }
+
+        #endregion
+
+        #region The backstage's other new documents and jobs (047), also those of the instruction files (112)
+
+        /// <summary>
+        /// An act that amends other acts (044: its external link "Amendment" as master), with tracking changes on when
+        /// asked.
+        /// </summary>
+        public EditorForm NewAmendment(string filePath = null, bool trackingChanges = false)
+        {
+            var editor = NewDocument(filePath, null, conf =>
+                conf.ExternalRelations.Links.Add(CommonShared.Enumerations.SuperiorityType.Master, CommonShared.Enumerations.LegalActRelationType.Amendment, conf.Mark.Id, string.Empty));
+            return trackingChanges ? TrackChanges(editor) : editor;
+        }
+
+        /// <summary>
+        /// An announcement of a consolidated text (044: an "obwieszczenie" whose external link "ConsolidationOfAct" is master).
+        /// </summary>
+        public EditorForm NewConsolidation(string filePath = null)
+        {
+            return NewDocument(filePath, CommonShared.Enumerations.LegalActType.obwieszczenie, conf =>
+                conf.ExternalRelations.Links.Add(CommonShared.Enumerations.SuperiorityType.Master, CommonShared.Enumerations.LegalActRelationType.ConsolidationOfAct, conf.Mark.Id, string.Empty));
+        }
+
+        /// <summary>
+        /// A technical document of an amendment (044: its working folder marked technical).
+        /// </summary>
+        public EditorForm NewTechnicalAmendment(string filePath = null)
+        {
+            return NewDocument(filePath, null, conf => conf.WorkingFolder.IsTechnicalAmendment = true);
+        }
+
+        /// <summary>
+        /// A new document made of an existing one (a template too), opened.
+        /// </summary>
+        public EditorForm NewBasedOn(string existingFilePath, string filePath = null)
+        {
+            filePath = filePath ?? NewFilePath();
+            LegislatorApiController.Singleton.CreateDocumentBasedOnExistingFile(existingFilePath, filePath);
+            return OpenFile(filePath);
+        }
+
+        /// <summary>
+        /// A new document around an act's XML, opened.
+        /// </summary>
+        public EditorForm NewBasedOnXml(string xmlFilePath, string filePath = null)
+        {
+            filePath = filePath ?? NewFilePath();
+            LegislatorApiController.Singleton.CreateDocumentBasedOnXmlFile(xmlFilePath, filePath);
+            return OpenFile(filePath);
+        }
+
+        /// <summary>
+        /// A new document made of a LAPX file or an EDAP ZIP, opened.
+        /// </summary>
+        public EditorForm NewBasedOnArchive(string archiveFilePath, string filePath = null)
+        {
+            filePath = filePath ?? NewFilePath();
+            LegislatorApiController.Singleton.CreateDocumentBasedOnArchiveFile(archiveFilePath, filePath);
+            return OpenFile(filePath);
+        }
+
+        /// <summary>
+        /// A new act of the default issuing body whose text is that of a Word document, opened.
+        /// </summary>
+        public EditorForm NewBasedOnWord(string wordFilePath, string filePath = null)
+        {
+            filePath = CreateDocument(filePath);
+            LegislatorApiController.Singleton.AppendWordFileAsAct(filePath, wordFilePath);
+            return OpenFile(filePath);
+        }
+
+        /// <summary>
+        /// The template itself, opened for editing once the templates' password (when the options ask for one) is given.
+        /// </summary>
+        public EditorForm EditTemplate(string templateFilePath)
+        {
+            return DependencyInjectionController.Instance.GetInstance<ITemplateFilesControllerSingleton>().PasswordCheck() ? OpenFile(templateFilePath) : null;
+        }
+
+        /// <summary>
+        /// The list of files whose comments and proposals are merged into a new document (locked files), or of the
+        /// documents of a star-shaped processing (008); the merged document opens in the editor.
+        /// </summary>
+        public VELVENEX.Editor.Process.CommentsMerge.Forms.FilesListForm MergeFiles(bool filesMustBeLocked)
+        {
+            var form = new VELVENEX.Editor.Process.CommentsMerge.Forms.FilesListForm { FilesMustBeLocked = filesMustBeLocked };
+            form.OpenZipxFile += (s, e) => OpenFile(e.Entity);
+            form.Show(this);
+            return form;
+        }
+
+        /// <summary>
+        /// The signatures of the document in front (051's list).
+        /// </summary>
+        public void ShowSignatures()
+        {
+            Solmeren.Security.Forms.SignatureInfos.DigitalSignaturesHelper.ShowSignatures(ActiveEditor.Zipx);
+        }
+
+        /// <summary>
+        /// Opens the document with tracking changes on.
+        /// </summary>
+        public EditorForm OpenFileInTrackingChangesMode(string filePath)
+        {
+            return TrackChanges(OpenFile(filePath));
+        }
+
+        /// <summary>
+        /// Tracking changes on in the editor and in the package's settings (044's UnitTrackingChanges), which its next save
+        /// keeps.
+        /// </summary>
+        private static EditorForm TrackChanges(EditorForm editor)
+        {
+            editor.ZipxConf.UnitTrackingChanges.TrackingChangesMode = true;
+            editor.Editor.TrackingChanges = true;
+            return editor;
         }
 
         #endregion
