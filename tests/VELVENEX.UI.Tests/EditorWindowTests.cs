@@ -166,11 +166,18 @@ namespace VELVENEX.UI.Tests
                 Assert.Contains("w sprawie opłaty targowej", form.ActiveEditor.Editor.Text);
                 Assert.Null(form.FindEditor(existing));
 
-                Assert.True(run(commandLine.CreateNewAmendmentFileWithTrackingChangesMode(amendment)));
+                // tracking changes asks for the package's strategy (the one offered is taken) and the user's function
+                ConfigFileController.ConfigFile.EditorSettings.UserFunction = "Radca prawny";
+                ConfigFileController.ConfigFile.EditorSettings.UserOrganizationalUnit = "Biuro Prawne";
+                using (var strategy = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    strategy.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                    strategy.Start();
+                    Assert.True(run(commandLine.CreateNewAmendmentFileWithTrackingChangesMode(amendment)));
+                    Assert.True(run(commandLine.OpenFileInTrackingChangesMode(existing)));
+                }
                 Assert.True(new RecentlyUsedFileInfoController().GetRecentlyUsedFileInfo(new RecentlyUsedFileInfo { FilePath = amendment }).IsAmendment);
                 Assert.True(form.FindEditor(amendment).Editor.TrackingChanges);
-
-                Assert.True(run(commandLine.OpenFileInTrackingChangesMode(existing)));
                 Assert.True(form.FindEditor(existing).Editor.TrackingChanges);
             }
         }

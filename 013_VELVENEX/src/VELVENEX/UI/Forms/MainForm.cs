@@ -388,13 +388,11 @@ namespace VELVENEX.UI.Forms
         }
 
         /// <summary>
-        /// Tracking changes on in the editor and in the package's settings (044's UnitTrackingChanges), which its next save
-        /// keeps.
+        /// Tracking changes on, as the window's "Śledź zmiany" turns it on (the package's strategy asked the first time).
         /// </summary>
         private static EditorForm TrackChanges(EditorForm editor)
         {
-            editor.ZipxConf.UnitTrackingChanges.TrackingChangesMode = true;
-            editor.Editor.TrackingChanges = true;
+            editor.TrackChanges(true, true);
             return editor;
         }
 
