@@ -174,6 +174,9 @@ namespace VELVENEX.UI.Tests
             var form = ShowMainForm();
             form.OpenFile(zipx);
             var startup = DependencyInjectionController.Instance.GetInstance<IStartupControllerSingleton>();
+            // the labels that raise them are on the start page's "Najczęściej używane"
+            form.ShowBackstageView();
+            form.BackstageView.StartupControlController.SelectTab("mostNeededTabItem");
 
             startup.RaiseOpenInstitutionOptionsTab(this, EventArgs.Empty);
             Application.DoEvents();

@@ -125,7 +125,13 @@ namespace DevExpress.XtraBars.Ribbon
     public class RecentLabelItem : RecentTextGlyphItemBase
     {
         public DefaultBoolean AllowSelect { get; set; }
-        internal override Control CreateView() => new Label { Text = Caption, Image = Glyph, AutoSize = true, Margin = new Padding(4, 8, 4, 4), Font = Appearances.ItemNormal.HasFont ? Appearances.ItemNormal.Font : null };
+        /// <summary>A label; clicking it raises ItemClick (the start page's licence and institution labels).</summary>
+        internal override Control CreateView()
+        {
+            var label = new Label { Text = Caption, Image = Glyph, AutoSize = true, Margin = new Padding(4, 8, 4, 4), Font = Appearances.ItemNormal.HasFont ? Appearances.ItemNormal.Font : null };
+            label.Click += (s, e) => RaiseItemClick();
+            return label;
+        }
     }
 
     public class RecentHyperlinkItem : RecentTextGlyphItemBase

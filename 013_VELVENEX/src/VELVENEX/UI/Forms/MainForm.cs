@@ -79,8 +79,6 @@ namespace VELVENEX.UI.Forms
             templates.NewBasedWordFileItemClick += Job(() => Browse("Dokumenty Word (*.docx;*.rtf)|*.docx;*.rtf", path => NewBasedOnWord(path)));
             templates.MergeCommentsItemClick += Job(() => MergeFiles(true));
             templates.MergeMultiWayProcessingItemClick += Job(() => MergeFiles(false));
-            startup.OpenActivationOptionsTab += Job(() => ShowOptionsTab("activationOptionsTabItem"));
-            startup.OpenInstitutionOptionsTab += Job(() => ShowOptionsTab("institutionOptionsTabItem"));
             BackstageView.OptionsControlController.ShowSignaturesForm += (s, e) => ShowSignatures();
             BackstageView.RecentlyUsedFilesController.RecentlyUsedPinButtonCheckedChanged += (s, e) => RefreshRecentlyUsedList();
         }
