@@ -147,6 +147,42 @@ namespace VELVENEX.UI.Tests
         }
 
         [Fact]
+        public void AnInstructionFilesNewDocumentsAreMadeAsTheBackstagesItemsMakeThem()
+        {
+            string existing = CreateAct("istniejacy.zipx", "w sprawie opłaty targowej");
+            string basedOn = Path.Combine(Root, "na-podstawie.zipx"), amendment = Path.Combine(Root, "nowela.zipx");
+            var form = ShowMainForm();
+            using (var commandLine = new VELVENEX.UI.CommandLine.CommandLineFileController(EditorDirectory))
+            {
+                Func<VELVENEX.UI.CommandLine.Model.ICommandLineFile, bool> run = file =>
+                {
+                    string instructions = Path.Combine(Root, Path.GetRandomFileName() + ".xml");
+                    commandLine.SaveCommandLineFile(file, instructions);
+                    return VELVENEX.UI.Program.RunCommandLineFile(form, instructions);
+                };
+
+                Assert.True(run(commandLine.CreateNewFileBasedOnExisting(existing, basedOn)));
+                Assert.Equal(basedOn, form.ActiveEditor.FileName);
+                Assert.Contains("w sprawie opłaty targowej", form.ActiveEditor.Editor.Text);
+                Assert.Null(form.FindEditor(existing));
+
+                // tracking changes asks for the package's strategy (the one offered is taken) and the user's function
+                ConfigFileController.ConfigFile.EditorSettings.UserFunction = "Radca prawny";
+                ConfigFileController.ConfigFile.EditorSettings.UserOrganizationalUnit = "Biuro Prawne";
+                using (var strategy = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    strategy.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                    strategy.Start();
+                    Assert.True(run(commandLine.CreateNewAmendmentFileWithTrackingChangesMode(amendment)));
+                    Assert.True(run(commandLine.OpenFileInTrackingChangesMode(existing)));
+                }
+                Assert.True(new RecentlyUsedFileInfoController().GetRecentlyUsedFileInfo(new RecentlyUsedFileInfo { FilePath = amendment }).IsAmendment);
+                Assert.True(form.FindEditor(amendment).Editor.TrackingChanges);
+                Assert.True(form.FindEditor(existing).Editor.TrackingChanges);
+            }
+        }
+
+        [Fact]
         public void ABlockedDocumentOpensReadOnlyAndIsNotSaved()
         {
             string zipx = CreateAct();
