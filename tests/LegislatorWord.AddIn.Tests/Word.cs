@@ -29,7 +29,8 @@ namespace WordAddInTests
 
         public Word()
         {
-            // The test host's temp folder is the tests' own (test.runsettings: Mono reads it once, at the start).
+            // The test host's temp and home folders are the tests' own (the run settings of tests/Directory.Build.targets), so
+            // the file dialogs' last folder (~/.mono/mwf_config) is not another program's.
             Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(Path.Combine(Folder, "data"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Folder, "data"));
