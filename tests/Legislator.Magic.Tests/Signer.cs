@@ -55,12 +55,12 @@ namespace Legislator.Magic.Tests
 
             // Word, in this process, stays on the shared screen; the programs it starts get the tests' own.
             _ = System.Windows.Forms.SystemInformation.WorkingArea;
-            int number = 300;
-            while (File.Exists("/tmp/.X" + number + "-lock"))
-                number++;
-            screen = Process.Start(new ProcessStartInfo("Xvfb", ":" + number + " -screen 0 1280x1024x24 -nolisten tcp") { UseShellExecute = false, RedirectStandardError = true });
-            for (var deadline = DateTime.Now.AddSeconds(20); !File.Exists("/tmp/.X11-unix/X" + number) && DateTime.Now < deadline; )
-                System.Threading.Thread.Sleep(100);
+            // Xvfb takes a free display number itself (other test runs start theirs at the same time) and writes it once it
+            // accepts clients.
+            screen = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1280x1024x24 -nolisten tcp") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            screen.ErrorDataReceived += (s, e) => { };
+            screen.BeginErrorReadLine();
+            string number = screen.StandardOutput.ReadLine() ?? throw new InvalidOperationException("Xvfb did not start");
             Environment.SetEnvironmentVariable("DISPLAY", ":" + number);
         }
 

@@ -247,7 +247,10 @@ namespace Legislator.Magic.Tests
                     throw Word.stuck = stuck;
                 }
                 Thread.Sleep(100);
-                var open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList();
+                List<Form> open;
+                try { open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !answered.Contains(f)).ToList(); }
+                catch (InvalidOperationException) { continue; } // Word's thread opened or closed a window meanwhile
+
                 foreach (var dialog in open.Where(seen.Contains).ToList())
                 {
                     answered.Add(dialog);

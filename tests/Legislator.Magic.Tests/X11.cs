@@ -24,6 +24,15 @@ namespace Legislator.Magic.Tests
         [DllImport(X)] private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, ref KeyEvent e);
         [DllImport(X)] private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, ref ClientMessageEvent e);
         [DllImport(X)] private static extern int XFlush(IntPtr display);
+        [DllImport(X)] private static extern int XGetWindowAttributes(IntPtr display, IntPtr window, out WindowAttributes attributes);
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct WindowAttributes
+        {
+            public int x, y, width, height, border_width, depth; public IntPtr visual, root; public int c_class, bit_gravity, win_gravity, backing_store;
+            public IntPtr backing_planes, backing_pixel; public int save_under; public IntPtr colormap; public int map_installed, map_state;
+            public IntPtr all_event_masks, your_event_mask, do_not_propagate_mask; public int override_redirect; public IntPtr screen;
+        }
 
         [StructLayout(LayoutKind.Sequential)]
         private struct KeyEvent
@@ -67,27 +76,32 @@ namespace Legislator.Magic.Tests
         }
 
         /// <summary>
-        /// Waits up to a minute for a window of this title and does the action to it; returns the titles of the windows
-        /// (and of their controls) open then, or null when none came.
+        /// Waits up to two minutes for a window of this title to be shown and does the action to it, again each second
+        /// while it stays (as a user does whose key came before the window took it); returns the titles of the windows (and
+        /// of their controls) open while it was shown, or null when none came.
         /// </summary>
         private static string[] With(string title, Action<IntPtr, IntPtr> action)
         {
             var display = XOpenDisplay(IntPtr.Zero);
             try
             {
-                for (var deadline = DateTime.Now.AddMinutes(1); DateTime.Now < deadline; Thread.Sleep(300))
+                string[] titles = null;
+                for (var deadline = DateTime.Now.AddMinutes(2); DateTime.Now < deadline; Thread.Sleep(titles == null ? 300 : 1000))
                 {
-                    var window = Named(display).FirstOrDefault(w => w.Value == title).Key;
+                    var named = Named(display).ToList();
+                    // 2: IsViewable, the window and its controls are on the screen
+                    var window = named.FirstOrDefault(w => w.Value == title && XGetWindowAttributes(display, w.Key, out var a) != 0 && a.map_state == 2).Key;
                     if (window == IntPtr.Zero)
+                    {
+                        if (titles != null)
+                            return titles;
                         continue;
-                    // The user reads the window before answering it.
-                    Thread.Sleep(500);
-                    var titles = Named(display).Select(w => w.Value).Distinct().ToArray();
+                    }
+                    titles = named.Select(w => w.Value).Distinct().ToArray();
                     action(display, window);
                     XFlush(display);
-                    return titles;
                 }
-                return null;
+                return titles;
             }
             finally
             {
@@ -95,7 +109,7 @@ namespace Legislator.Magic.Tests
             }
         }
 
-        /// <summary>Presses Enter in the window of this title (once it opens, within a minute); see With.</summary>
+        /// <summary>Presses Enter in the window of this title (once it opens, within two minutes) until it closes; see With.</summary>
         public static string[] PressEnter(string title) => With(title, (display, window) =>
         {
             var e = new KeyEvent { display = display, window = window, root = XDefaultRootWindow(display), same_screen = 1, keycode = XKeysymToKeycode(display, (IntPtr)0xff0d) };
@@ -106,7 +120,7 @@ namespace Legislator.Magic.Tests
             }
         });
 
-        /// <summary>Closes the window of this title (once it opens, within a minute) as its close button does; see With.</summary>
+        /// <summary>Closes the window of this title (once it opens, within two minutes) as its close button does; see With.</summary>
         public static string[] Close(string title) => With(title, (display, window) =>
         {
             var e = new ClientMessageEvent

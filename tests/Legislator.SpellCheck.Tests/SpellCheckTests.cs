@@ -40,19 +40,22 @@ namespace SpellCheckTests
                 form.Show();
                 editor.Text = text;
                 controller.SetSpellChecker(editor);
-                var timer = new Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
+                // Each dialog is answered by its own loop once it is shown and idle (Mono raises Application.Idle on every
+                // thread; a timer started on a thread without a window ticks on the thread of the next window activated).
+                var answered = new HashSet<Form>();
+                EventHandler answer = (s, e) =>
                 {
-                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible && f.Modal).ToList())
-                    {
-                        var message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog) as string;
-                        dialogs.Add(message ?? string.Join(" ", dialog.Controls.OfType<TextBox>().Select(b => b.Text)));
-                        (dialog.AcceptButton as Button ?? dialog.Controls.OfType<Button>().First()).PerformClick();
-                    }
+                    foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && !f.InvokeRequired && f.Visible && f.Modal && answered.Add(f)).ToList())
+                        dialog.BeginInvoke((Action)(() =>
+                        {
+                            var message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(dialog) as string;
+                            dialogs.Add(message ?? string.Join(" ", dialog.Controls.OfType<TextBox>().Select(b => b.Text)));
+                            (dialog.AcceptButton as Button ?? dialog.Controls.OfType<Button>().First()).PerformClick();
+                        }));
                 };
-                timer.Start();
+                Application.Idle += answer;
                 editor.CreateCommand(RichEditCommandId.CheckSpelling).Execute();
-                timer.Dispose();
+                Application.Idle -= answer;
                 return editor.Text;
             }
         }

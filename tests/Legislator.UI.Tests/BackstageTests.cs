@@ -41,24 +41,31 @@ namespace Legislator.UI.Tests
             for (int i = 0; i < 5; i++) Application.DoEvents();
         }
 
-        /// <summary>Answers the modal dialogs the code opens: types the text into the first editor and says yes (or OK).</summary>
-        private static Timer Answer(string text, List<string> titles)
+        /// <summary>
+        /// Answers the modal dialogs the code opens until disposed: types the text into the first editor and says yes (or
+        /// OK). Each is answered by its own loop once it is shown and idle (Mono raises Application.Idle on every thread; a
+        /// timer started on a thread without a window ticks on the thread of the next window activated).
+        /// </summary>
+        private static IDisposable Answer(string text, List<string> titles)
         {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            var answered = new HashSet<Form>();
+            EventHandler answer = (s, e) =>
             {
-                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    titles.Add(form.Text);
-                    var edit = All<TextEdit>(form).FirstOrDefault();
-                    if (edit != null) edit.Text = text;
-                    var yes = All<Button>(form).FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes");
-                    if (yes != null) yes.PerformClick();
-                    else form.DialogResult = DialogResult.OK;
-                }
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired && f.Modal && f.Visible && answered.Add(f)).ToList())
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        titles.Add(form.Text);
+                        var edit = All<TextEdit>(form).FirstOrDefault();
+                        if (edit != null) edit.Text = text;
+                        var yes = All<Button>(form).FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes");
+                        if (yes != null) yes.PerformClick();
+                        else form.DialogResult = DialogResult.OK;
+                    }));
             };
-            timer.Start();
-            return timer;
+            Application.Idle += answer;
+            var answering = new System.ComponentModel.Component();
+            answering.Disposed += (s, e) => Application.Idle -= answer;
+            return answering;
         }
 
         private Form Open(out LegislatorBackstageView view)

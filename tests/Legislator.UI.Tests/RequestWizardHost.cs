@@ -13,7 +13,7 @@ namespace Legislator.UI.Tests
     /// "type:text" fills the first empty text box, "login:user|password" signs in to the mailbox, "file:path" chooses a
     /// file in the open-file dialog, "see:text" waits for a
     /// message with the text. Message boxes are printed ("Dialog: title: text") and closed; the host ends when the steps
-    /// are done or after two minutes.
+    /// are done or after four minutes (a busy machine starts the editor slowly).
     /// </summary>
     public static class RequestWizardHost
     {
@@ -46,7 +46,7 @@ namespace Legislator.UI.Tests
         {
             var steps = new Queue<string>(args.Skip(1));
             var timer = new Timer { Interval = 300 };
-            DateTime end = DateTime.Now.AddMinutes(2);
+            DateTime end = DateTime.Now.AddMinutes(4);
             // A step runs after the tick (Mono's timer does not tick while its handler runs), so the ticks go on in the
             // modal windows that it opens.
             timer.Tick += (s, e) =>

@@ -40,27 +40,31 @@ namespace Solmeren.Tests
             return path;
         }
 
-        /// <summary>Splits the image; the preview dialog that opens is handed to <paramref name="inPreview"/>.</summary>
+        /// <summary>
+        /// Splits the image; the preview dialog that opens is handed to <paramref name="inPreview"/>, by the dialog's own
+        /// loop once it is shown and idle (Mono raises Application.Idle on every thread; a timer started on a thread without
+        /// a window ticks on the thread of the next window activated).
+        /// </summary>
         private static SplitResult Split(string path, Action<Form> inPreview)
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            EventHandler shown = null;
+            shown = (s, e) =>
             {
-                var preview = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "SplitPreviewForm");
+                var preview = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !f.InvokeRequired && f.Visible && f.GetType().Name == "SplitPreviewForm");
                 if (preview != null)
                 {
-                    timer.Stop();
-                    inPreview(preview);
+                    Application.Idle -= shown;
+                    preview.BeginInvoke((Action)(() => inPreview(preview)));
                 }
             };
-            timer.Start();
+            Application.Idle += shown;
             try
             {
                 return new ImageSpliterService().SplitImage(path, Portrait, Landscape, Legend);
             }
             finally
             {
-                timer.Dispose();
+                Application.Idle -= shown;
             }
         }
 

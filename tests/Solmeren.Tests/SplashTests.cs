@@ -20,7 +20,7 @@ namespace Solmeren.Tests
 
         private static bool WaitFor(Func<bool> condition)
         {
-            var until = DateTime.Now.AddSeconds(10);
+            var until = DateTime.Now.AddMinutes(1);
             while (!condition() && DateTime.Now < until)
             {
                 Application.DoEvents();
@@ -31,7 +31,10 @@ namespace Solmeren.Tests
 
         private static bool IsOpen(string formType)
         {
-            return Application.OpenForms.Cast<Form>().ToList().Any(f => f.GetType().Name == formType && f.Visible);
+            // The window's own thread opens and closes it meanwhile: the list is read again when it changed under us.
+            while (true)
+                try { return Application.OpenForms.Cast<Form>().ToList().Any(f => f.GetType().Name == formType && f.Visible); }
+                catch (InvalidOperationException) { }
         }
 
         [Fact]

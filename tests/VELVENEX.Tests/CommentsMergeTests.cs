@@ -114,18 +114,19 @@ namespace VELVENEX.Tests
             string open = Zipx.Create(Path.Combine(folder, "otwarta.zipx"), XElement.Load(TestFiles.Data("uchwala.xml")));
             var files = new FilesListControl { FilesMustBeLocked = true };
             var dialogs = new System.Collections.Generic.List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
+            // Each dialog is closed by its own loop once it is shown and idle (Mono raises Application.Idle on every thread).
+            var closed = new System.Collections.Generic.HashSet<System.Windows.Forms.Form>();
+            EventHandler answer = (sender, e) =>
             {
-                foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList())
+                foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => !f.InvokeRequired && f.Modal && f.Visible && closed.Add(f)).ToList())
                 {
                     dialogs.Add(form.Text);
-                    form.Close();
+                    form.BeginInvoke((Action)form.Close);
                 }
             };
-            timer.Start();
+            System.Windows.Forms.Application.Idle += answer;
             files.Add(new[] { locked, open, locked });
-            timer.Stop();
+            System.Windows.Forms.Application.Idle -= answer;
 
             Assert.Equal(new[] { "zablokowana.zipx" }, files.Files.Select(f => f.FileName));
             Assert.Equal(new[] { "Scalanie dokumentów" }, dialogs);

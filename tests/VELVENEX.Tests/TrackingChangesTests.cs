@@ -132,19 +132,25 @@ namespace VELVENEX.Tests
             TestFiles.StartEditor();
             var (editor, item) = EditorWithChanges();
             editor.Document.CaretPosition = editor.Document.CreatePosition(20);
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
+            // The reason's dialog is answered by its own loop once it is shown and idle (Mono raises Application.Idle on
+            // every thread; a timer started on a thread without a window ticks on the thread of the next window activated).
+            EventHandler answer = null;
+            answer = (sender, e) =>
             {
-                var reason = Application.OpenForms.OfType<VELVENEX.Editor.Core.Forms.SimpleEditorForm>().FirstOrDefault();
+                var reason = Application.OpenForms.OfType<VELVENEX.Editor.Core.Forms.SimpleEditorForm>().FirstOrDefault(f => !f.InvokeRequired);
                 if (reason == null || !reason.Visible)
                     return;
-                reason.EditorText = "Kwota wynika z budżetu.";
-                reason.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).First(b => b.Text == "OK").PerformClick();
+                Application.Idle -= answer;
+                reason.BeginInvoke((Action)(() =>
+                {
+                    reason.EditorText = "Kwota wynika z budżetu.";
+                    reason.Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<Button>()).First(b => b.Text == "OK").PerformClick();
+                }));
             };
-            timer.Start();
+            Application.Idle += answer;
 
             item.OnHyperLinkClick(false, null);
-            timer.Stop();
+            Application.Idle -= answer;
 
             Assert.Equal("Dotacja nie wynosi 100 zł.", editor.Text);
             var kept = editor.Document.BeginUpdateCharacters(editor.Document.CreateRange(19, 3));

@@ -93,7 +93,9 @@ namespace VELVENEX.Tests
             while (!program.Join(300))
             {
                 // A dialog is answered once it has been open for a round, as a user reads it first.
-                var open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList();
+                System.Collections.Generic.List<Form> open;
+                try { open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList(); }
+                catch (InvalidOperationException) { continue; } // the program's thread opened or closed a window meanwhile
                 var ready = open.Where(seen.Contains).ToList();
                 seen = open;
                 foreach (var dialog in ready)

@@ -43,7 +43,7 @@ namespace VELVENEX.UI.Tests
 
             using (var editor = StartProgram("VELVENEX.UI.exe", "\"" + zipx + "\""))
             {
-                for (int i = 0; i < 120 && !(File.Exists(recent) && File.ReadAllText(recent).Contains(Path.GetFileName(zipx))); i++)
+                for (int i = 0; i < 480 && !editor.HasExited && !(File.Exists(recent) && File.ReadAllText(recent).Contains(Path.GetFileName(zipx))); i++)
                 {
                     Thread.Sleep(500);
                 }

@@ -69,21 +69,26 @@ namespace VELVENEX.UI.Tests
                 var tile = magic.Controls.Find("panelThumb", true).Select(x => x.Parent).Single(x => x.Visible);
                 Assert.Equal("Uchwała rady", ((LegislatorTemplateInfo)tile.GetType().GetProperty("Template").GetValue(tile)).Name);
 
-                // The template's window is modal: its "Utwórz dokument" is pressed once it shows.
+                // The template's window is modal: its "Utwórz dokument" is pressed once it shows, by its own loop when idle
+                // (Mono raises Application.Idle on every thread, the wait form's too).
                 Exception opening = null;
-                var timer = new Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
+                EventHandler shown = null;
+                shown = (s, e) =>
                 {
-                    var window = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MagicTemplateForm");
+                    var window = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MagicTemplateForm" && !x.InvokeRequired && x.Visible);
                     if (window == null) return;
-                    timer.Stop();
-                    var gallery = (DevExpress.XtraBars.Ribbon.GalleryControl)window.Controls.Find("galleryControl", true).Single();
-                    try { Invoke(gallery.Gallery, typeof(DevExpress.XtraBars.Ribbon.BaseGallery), "Click", gallery.Gallery.GetItemByValue("0")); }
-                    catch (TargetInvocationException ex) { opening = ex.InnerException; }
-                    window.Close();
+                    Application.Idle -= shown;
+                    window.BeginInvoke((Action)(() =>
+                    {
+                        var gallery = (DevExpress.XtraBars.Ribbon.GalleryControl)window.Controls.Find("galleryControl", true).Single();
+                        try { Invoke(gallery.Gallery, typeof(DevExpress.XtraBars.Ribbon.BaseGallery), "Click", gallery.Gallery.GetItemByValue("0")); }
+                        catch (TargetInvocationException ex) { opening = ex.InnerException; }
+                        window.Close();
+                    }));
                 };
-                timer.Start();
+                Application.Idle += shown;
                 Invoke(tile, typeof(Control), "OnClick", EventArgs.Empty);
+                Application.Idle -= shown;
                 magic.Close();
                 installer.Dispose();
                 Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(installer.RegistryKeyPath, false);
@@ -107,18 +112,21 @@ namespace VELVENEX.UI.Tests
             // A licensed standard edition (which no key here makes) without a Magic key.
             ConfigFileController.ConfigFile.Register.IsFreeVersion = false;
             var questions = new List<string>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            // Each question is answered by its own loop once it is shown and idle (Mono raises Application.Idle on every
+            // thread; a timer started on a thread without a window ticks on the thread of the next window activated).
+            var answered = new HashSet<Form>();
+            EventHandler answer = (s, e) =>
             {
-                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
-                {
-                    questions.Add(dialog.Text);
-                    dialog.DialogResult = DialogResult.No;
-                }
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(x => !x.InvokeRequired && x.Modal && x.Visible && answered.Add(x)).ToList())
+                    dialog.BeginInvoke((Action)(() =>
+                    {
+                        questions.Add(dialog.Text);
+                        dialog.DialogResult = DialogResult.No;
+                    }));
             };
-            timer.Start();
+            Application.Idle += answer;
             bool started = DependencyInjectionController.Instance.GetInstance<VELVENEX.Editor.Word.IWordControllerSingleton>().CanMagicStart().Success;
-            timer.Stop();
+            Application.Idle -= answer;
 
             Assert.False(started);
             Assert.Single(questions);
