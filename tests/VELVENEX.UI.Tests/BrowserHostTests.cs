@@ -20,15 +20,19 @@ namespace VELVENEX.UI.Tests
     {
         private static string B64(string text) => text == null ? null : Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
 
+        private JObject Send(string functionName, params object[] arguments) => Send("VELVENEX.Editor.BrowserPlugin.API.exe", out _, functionName, arguments);
+
         /// <summary>
-        /// Sends the message and returns the reply, or null when none comes within the time; the host is ended then.
+        /// Sends the message to the program and returns the reply, or null when none comes within the time; the program is
+        /// ended then. What it wrote to standard error goes to errors.
         /// </summary>
-        private JObject Send(string functionName, params object[] arguments)
+        private JObject Send(string program, out string errors, string functionName, params object[] arguments)
         {
             var message = new { FunctionName = functionName, FunctionCallbackName = "cb", ResponseId = "r-1", Info = "test", FunctionArguments = arguments.Select(x => x is string ? x : JsonConvert.SerializeObject(x)).ToList() };
             byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(message));
-            using (Process host = StartProgram("VELVENEX.Editor.BrowserPlugin.API.exe"))
+            using (Process host = StartProgram(program))
             {
+                Task<string> error = host.StandardError.ReadToEndAsync();
                 Stream input = host.StandardInput.BaseStream;
                 input.Write(BitConverter.GetBytes(body.Length), 0, 4);
                 input.Write(body, 0, body.Length);
@@ -42,6 +46,7 @@ namespace VELVENEX.UI.Tests
                 bool answered = read.Wait(TimeSpan.FromSeconds(60));
                 // The host may end between the look and the kill.
                 try { host.Kill(); } catch (InvalidOperationException) { } catch (System.ComponentModel.Win32Exception) { }
+                errors = error.Wait(TimeSpan.FromSeconds(10)) ? error.Result : string.Empty;
                 return answered && read.Result != null ? JObject.Parse(Encoding.UTF8.GetString(read.Result)) : null;
             }
         }
@@ -130,6 +135,21 @@ namespace VELVENEX.UI.Tests
         }
 
         [Fact]
+        public void ADocumentMadeFromATemplateOfAnotherTypeTakesTheRootOfItsType()
+        {
+            Directory.CreateDirectory(Path.Combine(Zsi.Folder, "TPL-1"));
+            File.Copy(CreateAct("szablon.zipx"), Path.Combine(Zsi.Folder, "TPL-1", "szablon.zipx"));
+            var metadata = JObject.FromObject(Metadata("Prezydenta Miasta Przykładowo"));
+            metadata["TemplateID"] = B64("TPL-1");
+
+            var reply = Send("createNewDocument", metadata, SaveInfo("", "zarzadzenie.zipx"));
+
+            Assert.Equal("", (string)reply["ErrorText"]);
+            using (var zipx = Solmeren.Zipx.ZipxFileController.Open(Path.Combine(Root, "TMPDIR", "Legislator", "zarzadzenie.zipx"), forceExtractAll: true))
+                Assert.Equal("zarzadzenie", zipx.GetXml().Name.LocalName);
+        }
+
+        [Fact]
         public void ADocumentWhoseDataAreNotBase64FailsWithItsErrorAndNoFile()
         {
             var metadata = JObject.FromObject(Metadata("Prezydenta Miasta Przykładowo"));
@@ -181,6 +201,29 @@ namespace VELVENEX.UI.Tests
             Assert.True(api.IsSigned(zipx));
             Assert.False(api.IsSignedPartial(zipx));
             Assert.Equal("XII/9/2024", api.GetLegalActMetadata(zipx).Number);
+        }
+
+        [Fact]
+        public void DocumentsToPublishInTheJournalAreLoadedFromTheZsiServiceAndTheMailboxLoginOpensForThem()
+        {
+            string[] names = { "uchwala-1.zipx", "uchwala-2.zipx" };
+            var files = names.Select(name =>
+            {
+                Directory.CreateDirectory(Path.Combine(Zsi.Folder, name));
+                File.Copy(CreateAct(name), Path.Combine(Zsi.Folder, name, name));
+                return new { FilePath = B64(name), Id = B64(name), Token = B64("zsi-token"), Url = B64(Zsi.Url) };
+            });
+
+            // The host with a user who cancels the mailbox's login.
+            var reply = Send("VELVENEX.UI.Tests.exe", out string shown, "publishDocumentsInJournal", files.Concat<object>(new[] { SaveInfo("") }).ToArray());
+
+            AssertReplyTo(reply, "publishDocumentsInJournal");
+            Assert.Equal("", (string)reply["ErrorText"]);
+            Assert.Contains("Window: Logowanie do Urzędowej Poczty Elektronicznej", shown);
+            foreach (string name in names)
+            {
+                Assert.Equal(File.ReadAllBytes(Path.Combine(Root, name)), File.ReadAllBytes(Path.Combine(Root, "TMPDIR", "Legislator", name)));
+            }
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Legislator.BackstageViewControls;
 using Solmeren.Zipx;
 using VELVENEX.UI.Forms;
@@ -161,6 +162,29 @@ namespace VELVENEX.UI.Tests
             Assert.True(editor.Editor.ReadOnly);
             Assert.False(editor.Save(true, false));
             Assert.False(LegislatorApiController.Singleton.FileExistsInArchive(zipx, @"Content\LegalAct.dat"));
+        }
+
+        [Fact]
+        public void ASignedActWithoutTheEditorsDocumentShowsTheActsLinesAlone()
+        {
+            string zipx = CreateAct();
+            using (var package = ZipxFileController.Open(zipx, forceExtractAll: true))
+            {
+                var act = package.GetXml();
+                XNamespace ns = act.Name.Namespace;
+                act.Add(new XElement(ns + "tabela", new XElement(ns + "kolumny", new XElement(ns + "kolumna-szerokosc", "120.5")),
+                    new XElement(ns + "wiersz", new XElement(ns + "komorka", "Opłata targowa"))));
+                package.Save(ZipxFiles.XML, act, true);
+            }
+            UseSimpleSigning();
+            LegislatorApiController.Singleton.SignDocument(zipx, false);
+            var form = ShowMainForm();
+
+            var editor = form.OpenFile(zipx);
+
+            string[] lines = editor.Editor.Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal("Opłata targowa", lines.Last());
+            Assert.DoesNotContain("120.5", lines);
         }
 
         [Fact]

@@ -460,7 +460,8 @@ namespace VELVENEX.UI
         }
 
         /// <summary>
-        /// Changes the mark and writes it to Properties\mark.xml and to the act's metric ("metryka") in akt.xml.
+        /// Changes the mark and writes it to Properties\mark.xml and to the act's metric ("metryka") in akt.xml, whose root
+        /// follows the act's type.
         /// </summary>
         private static void ChangeMark(string zipxFilePath, Action<Mark> change)
         {
@@ -474,6 +475,8 @@ namespace VELVENEX.UI
                 if (metric != null)
                 {
                     metric.ReplaceWith(mark.GetMarkXml());
+                    // The act's root is named by its type, as a new package's skeleton is.
+                    xml.Name = xml.Name.Namespace + mark.FullTitle.Type.GetElementName();
                     zipx.Save(ZipxFiles.XML, xml, true);
                 }
             });

@@ -109,7 +109,8 @@ namespace VELVENEX.UI.Forms
         }
 
         /// <summary>
-        /// The act's text, one line for each unit that holds text directly (its metric's title first).
+        /// The act's text, one line for each unit that holds text directly (its metric's title first); neither its XML
+        /// signatures nor a table's column widths are text.
         /// </summary>
         private static string ActText(XElement act)
         {
@@ -118,7 +119,9 @@ namespace VELVENEX.UI.Forms
                 return string.Empty;
             }
             var lines = act.Descendants()
-                .Where(x => x.Name.LocalName != "metryka" && x.Nodes().OfType<XText>().Any(t => t.Value.Trim().Length > 0))
+                .Where(x => x.Name.LocalName != "metryka" && x.Name.LocalName != "kolumna-szerokosc"
+                    && !x.AncestorsAndSelf().Any(a => a.Name.LocalName == "Signature")
+                    && x.Nodes().OfType<XText>().Any(t => t.Value.Trim().Length > 0))
                 .Select(x => string.Concat(x.Nodes().OfType<XText>().Select(t => t.Value)).Trim());
             return string.Join(Environment.NewLine, lines);
         }

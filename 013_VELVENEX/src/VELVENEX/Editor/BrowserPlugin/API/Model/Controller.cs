@@ -366,7 +366,7 @@ namespace VELVENEX.Editor.BrowserPlugin.API.Model
         {
             DownloadFiles(files);
 
-            this.PublishDocumentsInJournal(files as ICollection<IFilePathInfo>, saveFileInfo);
+            this.PublishDocumentsInJournal(files.ToList<IFilePathInfo>(), saveFileInfo);
         }
         public void PublishDocumentsInJournal(ICollection<IFilePathInfo> files, ISaveFileInfo saveFileInfo)
         {
@@ -559,7 +559,7 @@ namespace VELVENEX.Editor.BrowserPlugin.API.Model
         }
 
 
-        private void DownloadFile(IOpenFileInfo openFileInfo, ISaveFileInfo saveFileInfo)
+        private void DownloadFile(IOpenFileInfo openFileInfo, IFilePathInfo saveFileInfo)
         {
             var binding = new BasicHttpBinding();
             binding.MaxReceivedMessageSize = 600000000;
@@ -608,7 +608,7 @@ namespace VELVENEX.Editor.BrowserPlugin.API.Model
 
         private void DownloadFiles(ICollection<IOpenFileInfo> files)
         {
-            files.ToList().ForEach(x => DownloadFile(x, null));
+            files.ToList().ForEach(x => DownloadFile(x, x));
         }
 
         /// <summary>
