@@ -30,7 +30,7 @@ namespace VELVENEX.UI.Forms
     /// Content\LegalAct.dat (a .docx); a package without one shows its act's text (akt.xml) to start from. Saving
     /// writes LegalAct.dat and LegalAct.html back into the package.
     /// </summary>
-    public class EditorForm : RibbonForm, IFileEditorForm, IEditForm
+    public partial class EditorForm : RibbonForm, IFileEditorForm, IEditForm
     {
         /// <summary>
         /// The editor on the package's configuration (author, tracking changes, comments).
@@ -48,6 +48,7 @@ namespace VELVENEX.UI.Forms
             Editor.ModifiedChanged += (sender, e) => UpdateText();
             Controls.Add(Editor);
             ExportFileHelper = new EditorExportFileHelper(this);
+            AddReviewRibbon();
             OpenFile(fileName);
         }
 
@@ -109,8 +110,9 @@ namespace VELVENEX.UI.Forms
         }
 
         /// <summary>
-        /// The act's text, one line for each unit that holds text directly (its metric's title first); neither its XML
-        /// signatures nor a table's column widths are text.
+        /// The text of an act or of a piece of one, one line for each unit that holds text directly (its metric's title
+        /// first) and for each table row (its cells apart by tabs); the widths of the table's columns and the act's XML
+        /// signatures are no text.
         /// </summary>
         private static string ActText(XElement act)
         {
@@ -118,11 +120,12 @@ namespace VELVENEX.UI.Forms
             {
                 return string.Empty;
             }
-            var lines = act.Descendants()
-                .Where(x => x.Name.LocalName != "metryka" && x.Name.LocalName != "kolumna-szerokosc"
-                    && !x.AncestorsAndSelf().Any(a => a.Name.LocalName == "Signature")
-                    && x.Nodes().OfType<XText>().Any(t => t.Value.Trim().Length > 0))
-                .Select(x => string.Concat(x.Nodes().OfType<XText>().Select(t => t.Value)).Trim());
+            bool IsRow(XElement x) => x.Name.LocalName == "wiersz";
+            string Text(XElement x) => string.Concat(x.Nodes().OfType<XText>().Select(t => t.Value)).Trim();
+            var lines = act.DescendantsAndSelf()
+                .Where(x => x.Name.LocalName != "metryka" && x.Name.LocalName != "kolumna-szerokosc" && !x.Ancestors().Any(IsRow)
+                    && !x.AncestorsAndSelf().Any(a => a.Name.LocalName == "Signature") && (IsRow(x) || Text(x).Length > 0))
+                .Select(x => IsRow(x) ? string.Join("\t", x.Elements().Select(cell => string.Join(" ", cell.DescendantNodes().OfType<XText>().Select(t => t.Value.Trim()).Where(t => t.Length > 0)))) : Text(x));
             return string.Join(Environment.NewLine, lines);
         }
 
@@ -230,7 +233,7 @@ namespace VELVENEX.UI.Forms
             }
             else
             {
-                Editor.Document.AppendText(Environment.NewLine + XElement.Parse(content).Value);
+                Editor.Document.AppendText(Environment.NewLine + ActText(XElement.Parse(content)));
             }
         }
 
@@ -264,7 +267,7 @@ namespace VELVENEX.UI.Forms
 
         public BooleanValues IsFreeVersion => Edition(LegislatorApiController.Singleton.IsFreeVersion());
 
-        public IXmlTabHelper XmlTabHelper => null;
+        public IXmlTabHelper XmlTabHelper => ActXml;
 
         public IExportFileHelper ExportFileHelper { get; }
 
@@ -285,7 +288,7 @@ namespace VELVENEX.UI.Forms
 
         public UnitRtfInfo GetArticleOrParagraphUnitRtfInfo(int paragraphIndex, string attachmentId = null, Control editor = null)
         {
-            return null;
+            return ActUnitRtfInfo(paragraphIndex, editor as LegislatorEditor ?? Editor);
         }
 
         public void VerifySignatures()
