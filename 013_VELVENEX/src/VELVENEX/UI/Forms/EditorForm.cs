@@ -111,7 +111,8 @@ namespace VELVENEX.UI.Forms
 
         /// <summary>
         /// The text of an act or of a piece of one, one line for each unit that holds text directly (its metric's title
-        /// first) and for each table row (its cells apart by tabs); the widths of the table's columns are no text.
+        /// first) and for each table row (its cells apart by tabs); the widths of the table's columns and the act's XML
+        /// signatures are no text.
         /// </summary>
         private static string ActText(XElement act)
         {
@@ -122,7 +123,8 @@ namespace VELVENEX.UI.Forms
             bool IsRow(XElement x) => x.Name.LocalName == "wiersz";
             string Text(XElement x) => string.Concat(x.Nodes().OfType<XText>().Select(t => t.Value)).Trim();
             var lines = act.DescendantsAndSelf()
-                .Where(x => x.Name.LocalName != "metryka" && x.Name.LocalName != "kolumna-szerokosc" && !x.Ancestors().Any(IsRow) && (IsRow(x) || Text(x).Length > 0))
+                .Where(x => x.Name.LocalName != "metryka" && x.Name.LocalName != "kolumna-szerokosc" && !x.Ancestors().Any(IsRow)
+                    && !x.AncestorsAndSelf().Any(a => a.Name.LocalName == "Signature") && (IsRow(x) || Text(x).Length > 0))
                 .Select(x => IsRow(x) ? string.Join("\t", x.Elements().Select(cell => string.Join(" ", cell.DescendantNodes().OfType<XText>().Select(t => t.Value.Trim()).Where(t => t.Length > 0)))) : Text(x));
             return string.Join(Environment.NewLine, lines);
         }
