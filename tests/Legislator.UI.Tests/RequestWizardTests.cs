@@ -73,9 +73,11 @@ namespace Legislator.UI.Tests
             ConfigFileController.Save();
         }
 
-        private string Run(string program, string arguments)
+        private string Run(string program, string arguments, string display = null)
         {
             var start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = DataHome };
+            if (display != null)
+                start.EnvironmentVariables["DISPLAY"] = display;
             // A profile of its own: the certificate stores, and the file dialog's last folder (~/.mono/mwf_config).
             start.EnvironmentVariables["XDG_CONFIG_HOME"] = DataHome;
             start.EnvironmentVariables["HOME"] = DataHome;
@@ -141,8 +143,16 @@ namespace Legislator.UI.Tests
             xml.Element("ExistingFilePath").Value = act;
             xml.Save(instructions);
             steps = new[] { instructions, "click:Wybierz", "login:jkowalski|Tajne.Haslo1" }.Concat(steps).Concat(new[] { "click:Wybierz z", "file:" + act, "click:Dalej", "click:Dalej", "click:Wybierz", "see:" + answer }).ToArray();
-            // On a display of its own: the tests beside it answer the windows of their titles on theirs.
-            return Run("xvfb-run", "-a mono \"" + typeof(RequestWizardHost).Assembly.Location + "\" " + string.Join(" ", steps.Select(s => "\"" + s + "\"")));
+            // On a display of its own: the tests beside it answer the windows of their titles on theirs. Xvfb takes a free
+            // display number itself (other test runs start theirs at the same time) and writes it once it accepts clients.
+            using (var screen = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1280x1024x24 -nolisten tcp") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                screen.ErrorDataReceived += (s, e) => { };
+                screen.BeginErrorReadLine();
+                string display = ":" + (screen.StandardOutput.ReadLine() ?? throw new InvalidOperationException("Xvfb did not start"));
+                try { return Run("mono", "\"" + typeof(RequestWizardHost).Assembly.Location + "\" " + string.Join(" ", steps.Select(s => "\"" + s + "\"")), display); }
+                finally { screen.Kill(); screen.WaitForExit(); }
+            }
         }
 
         [Fact]

@@ -17,7 +17,9 @@ namespace Solmeren.StandIns.Zsi
         {
             Folder = folder;
             Directory.CreateDirectory(folder);
-            http = new SmallHttpServer(port, null, Handle);
+            // Each answer closes its connection: Mono's WCF client, called on a window's thread (the EllaNix plug-in's),
+            // waits until its timeout for an answer that comes late on a connection it used before.
+            http = new SmallHttpServer(port, null, Handle) { KeepAlive = false };
         }
 
         public string Folder { get; }
