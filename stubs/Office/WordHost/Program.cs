@@ -67,7 +67,32 @@ namespace WordHost
             }
             if (press.Count == 0 && save == null && !print)
             {
-                Application.Run(host);
+                // Mono ends the loop by a message to its main window: one destroyed while a dialog's loop ran (a message
+                // that the add-in shows as Word closes) takes none, and the loop would wait forever. Once the loop is idle
+                // with the window gone, a hidden window of this thread takes its place and the loop is ended through it.
+                var context = new ApplicationContext(host);
+                var thread = System.Threading.Thread.CurrentThread;
+                Form hidden = null;
+                EventHandler gone = (s, e) =>
+                {
+                    if (System.Threading.Thread.CurrentThread != thread || !host.IsDisposed)
+                        return;
+                    if (hidden == null)
+                    {
+                        hidden = new Form();
+                        _ = hidden.Handle;
+                        context.MainForm = hidden;
+                    }
+                    context.ExitThread();
+                };
+                Application.Idle += gone;
+                Application.Run(context);
+                Application.Idle -= gone;
+                if (hidden != null)
+                {
+                    context.MainForm = null;
+                    hidden.Dispose();
+                }
                 host.ShutdownAddIn();
                 return 0;
             }
