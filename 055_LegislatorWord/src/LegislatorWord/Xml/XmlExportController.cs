@@ -297,11 +297,18 @@ namespace LegislatorWord.Xml
                         || (node.Key.Attributes.Count > 0 && node.Key.Attributes[0].Attribute.Symbol == "podstawa_prawna"))
             {
                 var podstawaPrawnaXml = xml.Descendants().Where(x => x.Name.LocalName == "podstawa-prawna").FirstOrDefault();
-                var actualParaNr = node.ParagraphIndex;
+                var actualParaNr = node.ParagraphNumberInWord;
 
                 if (podstawaPrawnaXml.IsNotNull() && actualParaNr != (podstawaPrawnaXml.Attribute("akapit_nr")?.Value ?? "0").ToInt())
                 {
                     newEl = WriteNode(xml, parent, previous, node, sections, out childOfNodeSavedAsNodeText);
+                    if (newEl.IsNull() && podstawaPrawnaXml.Attribute("akapit_nr").IsNull())
+                    {
+                        // Bez pola podstawy prawnej jej treścią jest tekst akapitu
+                        var range = node.Key.ParagraphTextInWord.ParagraphTextInWord;
+                        podstawaPrawnaXml.Add(GetContent(xml, XmlConfig.ValueTypes.formattedText, range, sections, actualParaNr, null),
+                            new XAttribute("akapit_nr", actualParaNr), new XAttribute("wyrownanie", GetAlignment(range)));
+                    }
                 }
             }
             else
