@@ -196,7 +196,7 @@ namespace LegislatorWord.Xml
 
 
             metadata.Add(new XElement(N("podstawa-prawna"), d.PodstawaPrawna));
-            metadata.Add(new XElement(N(""), d.Rozstrzygniecie));
+            metadata.Add(new XElement(N("rozstrzygniecie"), d.Rozstrzygniecie));
             metadata.Add(new XElement(N("uzasadnienie"), d.Uzasadnienie));
             metadata.Add(new XElement(N("odwolanie"), d.Odwolanie));
             metadata.Add(new XElement(N("pouczenie"), d.Pouczenie));
