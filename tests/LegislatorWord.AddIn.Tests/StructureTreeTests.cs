@@ -46,6 +46,16 @@ namespace WordAddInTests
         }
 
         [Fact]
+        public void TheErrorPaneListsAParagraphNumberWrittenTwice()
+        {
+            word.OpenAct("UCHWAŁA NR XII/12/2024", "RADY MIASTA PRZYKŁADOWO", "z dnia 5 marca 2024 r.", "w sprawie ochrony zieleni",
+                "§ 1. Uchwała określa zasady ochrony zieleni.", "§ 2. Wykonanie uchwały powierza się Prezydentowi Miasta.", "§ 2. Uchwała wchodzi w życie z dniem podjęcia.");
+            word.Host.Press("btnShowOrHideControlPane");
+
+            Assert.Equal(new[] { "7 §2: Brak zachowania ciągłości numerowania. Przenumeruj jednostki w dokumencie" }, word.Errors());
+        }
+
+        [Fact]
         public void ADocumentThatIsNotAnActGetsNoTree()
         {
             word.OpenDocument("Notatka ze spotkania", "Omówiono harmonogram prac.");

@@ -230,6 +230,8 @@ namespace LegislatorWord.Document.Main.Providers
                 {
                     SetNodeError(node, formatting);
                 }
+                // a copy: SetNumberingError adds to the list it is given
+                node.Key.SetNumberingError(node, new List<string>(documentGroup.MainHierarchicalRenumberingStructureElemsSymbols), tree);
                 RefreshErrorOnList(node, errorPanel);
 
                 SetNextParagraphsToParse(ref nextParagraphsToParse, node, node.Next, nrOnTree, args.parseNextParagraphs, node.Key.CreatedAsNextEnter,
