@@ -97,6 +97,18 @@ namespace WordAddInTests
         }
 
         [Fact]
+        public void FixingAllPunctuationWritesTheMissingFullStops()
+        {
+            word.OpenAct(Faulty);
+            word.Host.Press("btnShowOrHideControlPane");
+
+            HostForm.Descendants(word.Pane("Kontrola błędów")).OfType<Button>().Single(b => b.Visible && b.Text == "Popraw wszystkie błędy interpunkcyjne").PerformClick();
+
+            Assert.Equal(new[] { "2) krzewy.", "§ 2. Uchwała wchodzi w życie z dniem podjęcia." }, word.Paragraphs().Skip(6));
+            Assert.Empty(word.Errors());
+        }
+
+        [Fact]
         public void TheReportIsAPdfInTheTempFolder()
         {
             var doc = word.OpenAct(Faulty);

@@ -462,6 +462,13 @@ namespace LegislatorWord.Document.Main.Providers
                 }
             }
 
+            // the closing mark the error asks for stands after the text, in a range of its own when no range ends with it
+            string endChar = elem.StructureElem.GetEndChar();
+            var after = wordParagraph?.TextAfterText;
+            if (wordParagraph != null && elem.SpecialEndChar == null && !string.IsNullOrEmpty(endChar)
+                && (after == null || after.Count == 0 || after[after.Count - 1]?.Text == null || !after[after.Count - 1].Text.EndsWith(endChar)))
+                wordParagraph.TextAfterText = new List<IWordParagraphRange> { new WordParagraphRange(endChar, null) };
+
             if (wordParagraph != null)
                 nodeChanged.Add(wordParagraph);
 
