@@ -548,6 +548,9 @@ namespace LegislatorWord.AddIn
                 }
                 catch { }
 
+                // the attachment's paragraphs, and those after it, get their nodes as an analysis of the document gives them
+                RefreshTree(fromButton: true, fromCode: true, doc: activeDoc, saveData: false, init: false);
+
                 paragraphChanging = false;
 
                 #endregion

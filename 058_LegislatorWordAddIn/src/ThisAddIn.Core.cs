@@ -363,6 +363,7 @@ namespace LegislatorWord.AddIn
                                     {
                                         Behaviour.Utils.SetParagraphText(WApplication, doc, paragrNr, wordParagraph, false, true,
                                                                           renumbering);
+                                        Tree.WordMain.RefreshTextFromWordInTreeElem(elem.ParagraphNumberOnTree, doc.Paragraphs[paragrNr].Range);
                                     }
 
                                     if (WaitFormCanceledByUser())
@@ -419,6 +420,7 @@ namespace LegislatorWord.AddIn
 
                                     Behaviour.Utils.SetParagraphText(WApplication, doc, paragrNr, wordParagraph, false, true,
                                                                       renumbering);
+                                    Tree.WordMain.RefreshTextFromWordInTreeElem(elem.ParagraphNumberOnTree, doc.Paragraphs[paragrNr].Range);
 
 
                                     if (pbfound)

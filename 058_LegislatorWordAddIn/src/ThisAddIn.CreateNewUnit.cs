@@ -70,6 +70,7 @@ namespace LegislatorWord.AddIn
                 IWordParagraph newWordParagraph = Tree.WordMain.CreateNextUnit(wp, unitsymbol);
                 if (newWordParagraph != null) {
                     Behaviour.Utils.SetParagraphText(app, activeDoc, newParNr, newWordParagraph, false, true);
+                    Tree.WordMain.SetTextFromWordInTreeElem(wp.NrOnTree, activeDoc.Paragraphs[newParNr].Range);
                     if (unitsymbol != "uzasadnienie") {
                         lastTreeWordParagraph = activeDoc.Paragraphs[newParNr];
                         app.Selection.SetRange(lastTreeWordParagraph.Range.End - 1, lastTreeWordParagraph.Range.End - 1);

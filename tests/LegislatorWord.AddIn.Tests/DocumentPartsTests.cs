@@ -71,6 +71,21 @@ namespace WordAddInTests
         }
 
         [Fact]
+        public void TheNextAttachmentGetsTheNextNumberAndBothStandInTheTree()
+        {
+            var doc = word.OpenAct(Act.Resolution);
+            foreach (var title in new[] { "Wykaz drzew", "Wykaz krzewów" })
+            {
+                word.Host.Cursor(doc.Paragraphs[doc.Paragraphs.Count].Range.End - 1 + "");
+                word.Fill("Dodawanie załącznika", null, ("Tytuł załącznika:", title));
+                word.Host.Press("btnNewAtt");
+            }
+
+            Assert.Equal(new[] { "Załącznik nr 1 ", "Załącznik nr 2 " }, word.Paragraphs().Where(p => p.StartsWith("Załącznik")));
+            Assert.Equal(new[] { "1", "  WYKAZ DRZEW", "2", "  WYKAZ KRZEWÓW" }, word.Tree().Where(n => n.Trim() == "1" || n.Trim() == "2" || n.Contains("WYKAZ")));
+        }
+
+        [Fact]
         public void AFootnoteGetsItsMarkAndClosingBracketInTheTextAndInTheNote()
         {
             var doc = word.OpenAct(Act.Resolution);

@@ -239,12 +239,14 @@ namespace LegislatorWord.Document.Main.Providers
         /// Element of the given structure element for the node's paragraph. It keeps the node's
         /// value (a new value when the node has none) and text; renumbering corrects the value
         /// later. A parent-child element (e.g. an article with its first section) returns the
-        /// parent, whose child starts with the first value of the child element.
+        /// parent, whose child starts with the first value of the child element. During a level
+        /// change the node's paragraph is the element it is changing into (KeyOfChangedLevel).
         /// </summary>
         public IDocumentElement CreateNewDocumentElement(IStructureElement newStructElemOfNode, ITreeElem<IDocumentElement> node, DocumentGroup documentGroup)
         {
-            IEditorRange text = node != null && node.Key != null ? node.Key.Text : null;
-            IDocElemValue value = node != null && node.Key != null ? node.Key.Value : null;
+            IDocumentElement key = node != null ? node.KeyOfChangedLevel ?? node.Key : null;
+            IEditorRange text = key != null ? key.Text : null;
+            IDocElemValue value = key != null ? key.Value : null;
             if (newStructElemOfNode.ElemType == StructureElementType.value_parentChild)
             {
                 var parentStructElem = GetStructureElement(documentGroup, newStructElemOfNode.ParentChildElementType_ParentSymbol);
@@ -259,11 +261,11 @@ namespace LegislatorWord.Document.Main.Providers
                     value ?? parentStructElem.GetNewValue(), text, childValue, text, documentGroup)[0];
             }
             var docElem = new DocumentElement(newStructElemOfNode, value ?? newStructElemOfNode.GetNewValue(), text ?? new EditorRange());
-            if (node != null && node.Key != null)
+            if (key != null)
             {
-                docElem.SpecialStartChar = node.Key.SpecialStartChar;
-                docElem.SpecialEndChars = node.Key.SpecialEndChars ?? new List<ISpecialEndChar>();
-                docElem.StartingNotesExists = node.Key.StartingNotesExists;
+                docElem.SpecialStartChar = key.SpecialStartChar;
+                docElem.SpecialEndChars = key.SpecialEndChars ?? new List<ISpecialEndChar>();
+                docElem.StartingNotesExists = key.StartingNotesExists;
             }
             return docElem;
         }

@@ -40,7 +40,7 @@ namespace LegislatorWord.Document.Main.Providers
         }
 
         /// <summary>
-        /// Re-reads the node's text from its Word paragraph. The node keeps its structure element
+        /// Re-reads the node's text from its Word paragraph (the text the tree shows too). The node keeps its structure element
         /// and value; only the text range (positions after the label, notes) is taken again, by the
         /// regular expression of the node's own element. When none of them matches any more, the
         /// whole paragraph becomes the text.
@@ -84,6 +84,7 @@ namespace LegislatorWord.Document.Main.Providers
                 newText.FormatOfText = oldFormat;
             }
             node.Key.Text = newText;
+            node.Key.TextInWord = paragraphText.Text;
         }
 
         /// <summary>
@@ -105,7 +106,9 @@ namespace LegislatorWord.Document.Main.Providers
             {
                 return;
             }
-            IStructureElement sEl = node.Key.ParentChildStructureElem ?? node.Key.StructureElem;
+            // during a level change the node's paragraph is the unit it is changing into
+            IDocumentElement key = node.KeyOfChangedLevel ?? node.Key;
+            IStructureElement sEl = key.ParentChildStructureElem ?? key.StructureElem;
             IParagraphTextInEditor paragraphText = new ParagraphTextInEditor(rangeFromWord);
             string textToParse = EditorRange.SetText(paragraphText, out int startRangeOfNoteAtTheEnd,
                 documentGroup.FootNoteTextBeforeValue, documentGroup.FootNoteTextAfterValue,
@@ -116,7 +119,7 @@ namespace LegislatorWord.Document.Main.Providers
             IDocumentElement found = null;
             foreach (var e in parsed)
             {
-                if (e.StructureElem != null && node.Key.StructureElem != null && e.StructureElem.Symbol == node.Key.StructureElem.Symbol)
+                if (e.StructureElem != null && key.StructureElem != null && e.StructureElem.Symbol == key.StructureElem.Symbol)
                 {
                     found = e;
                     break;
@@ -128,17 +131,18 @@ namespace LegislatorWord.Document.Main.Providers
             }
             if (found != null)
             {
-                node.Key.Value = found.Value;
-                node.Key.Value2 = found.Value2;
-                node.Key.Text = found.Text;
-                node.Key.StartingNotesExists = found.StartingNotesExists;
+                key.Value = found.Value;
+                key.Value2 = found.Value2;
+                key.Text = found.Text;
+                key.StartingNotesExists = found.StartingNotesExists;
+                key.TextInWord = paragraphText.Text;
                 if (found.SpecialEndChars != null && found.SpecialEndChars.Count > 0)
                 {
-                    node.Key.SpecialEndChars = found.SpecialEndChars;
+                    key.SpecialEndChars = found.SpecialEndChars;
                 }
                 if (found.Attributes != null && found.Attributes.Count > 0)
                 {
-                    node.Key.Attributes = found.Attributes;
+                    key.Attributes = found.Attributes;
                 }
             }
             else
