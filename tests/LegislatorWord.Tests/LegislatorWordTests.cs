@@ -283,6 +283,7 @@ public class LegislatorWordTests : IDisposable
         Assert.StartsWith("LIT", StyleOf(9));
         Assert.StartsWith("TIR", StyleOf(11));
         Assert.StartsWith("UST(§)", StyleOf(13));
+        Assert.StartsWith("ART(§)", StyleOf(14));
         Assert.Equal("Art. 1. 1. Ustawa określa zasady:", jaltavel.Paragraphs[6].Range.Text.TrimEnd('\r'));
         string docx = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".docx");
         jaltavel.SaveAs2(docx);

@@ -13,10 +13,9 @@ namespace LegislatorWord.JALTAVEL.TreeProcess {
     /// </summary>
     public class DocumentProcess {
         public Document ApplayStyleToDocument(List<UnitElement> modelList, Document doc) {
-            // Word paragraphs are numbered from 1; the loop stops before the last paragraph
-            // because the test is strictly less than the count.
+            // Word paragraphs are numbered from 1, so the loop runs up to and including the count.
             int i = 1;
-            while (i < doc.Paragraphs.Count) {
+            while (i <= doc.Paragraphs.Count) {
                 // Paragraphs with no matching unit keep their current style; if several units
                 // share a number, only the first one found is used.
                 UnitElement UnitElement = modelList.Where(a => a.ParagraphNumberInWord == i).FirstOrDefault();
