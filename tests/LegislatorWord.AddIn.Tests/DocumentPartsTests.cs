@@ -187,3 +187,55 @@ namespace WordAddInTests
         }
     }
 }
+
+namespace WordAddInTests
+{
+    /// <summary>
+    /// The legal basis recognised in the structure pane's "BELTETO Meltaza" tab (034), against the recognition service's
+    /// stand-in on this machine, whose address the configuration of the pane's domain gives (RecognitionServiceUrl).
+    /// </summary>
+    public class LegalBasisTests
+    {
+        public class Pane : System.MarshalByRefObject
+        {
+            /// <summary>"Rozpoznaj" on the act's legal basis, then the add-in's save of the act (LTree.OnDocumentSave).</summary>
+            public void RecognizeAndSave(string zipx, string legalBasis)
+            {
+                using (var pane = new LegislatorWord.MeltazaIntegration.Controls.MeltazaProductListPane { ZipxFilePath = zipx })
+                {
+                    pane.GetLegalBasisText += (sender, e) => e.Text = legalBasis;
+                    pane.CreateControl();
+                    WordHost.HostForm.Descendants(pane).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "Rozpoznaj").PerformClick();
+                    var acts = WordHost.HostForm.Descendants(pane).OfType<System.Windows.Forms.TreeView>().Single();
+                    for (int i = 0; i < 200 && acts.Nodes.Count == 0; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    pane.SaveToZipx();
+                }
+            }
+        }
+
+        [Fact]
+        public void TheRecognisedLegalBasisIsKeptInTheSavedPackage()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string zipx = Path.Combine(folder, "akt.zipx"), config = Path.Combine(folder, "pane.config");
+            Solmeren.Zipx.ZipxFileController.Create(zipx).Dispose();
+            using (var server = BrameBexServer.BrameBexServer.Start())
+            {
+                new System.Xml.Linq.XElement("configuration", new System.Xml.Linq.XElement("appSettings", new System.Xml.Linq.XElement("add",
+                    new System.Xml.Linq.XAttribute("key", "RecognitionServiceUrl"), new System.Xml.Linq.XAttribute("value", server.BaseAddress)))).Save(config);
+                var domain = System.AppDomain.CreateDomain("pane", null, new System.AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(Pane).Assembly.Location), ConfigurationFile = config });
+                try
+                {
+                    ((Pane)domain.CreateInstanceAndUnwrap(typeof(Pane).Assembly.FullName, typeof(Pane).FullName))
+                        .RecognizeAndSave(zipx, "Na podstawie art. 18 ust. 2 pkt 15 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym (Dz. U. z 2023 r. poz. 40)");
+                }
+                finally { System.AppDomain.Unload(domain); }
+            }
+            using (var package = System.IO.Compression.ZipFile.OpenRead(zipx))
+            using (var reader = new StreamReader(package.GetEntry("Properties/external.xml").Open()))
+                Assert.Contains("o samorządzie gminnym", System.Xml.Linq.XElement.Parse(reader.ReadToEnd()).Descendants().Single(e => e.Name.LocalName == "SolmerenLegalBasis").ToString());
+            Directory.Delete(folder, true);
+        }
+    }
+}

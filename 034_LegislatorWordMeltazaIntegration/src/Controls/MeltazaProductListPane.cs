@@ -598,7 +598,7 @@ namespace LegislatorWord.MeltazaIntegration.Controls
                     // the other relations in the package are written back as they were.
                     var currentMetadata = package.GetConfigFile<ExternalRelations>();
                     currentMetadata.SolmerenLegalBasis = metadata;
-                    package.SaveConfig(currentMetadata);
+                    package.SaveConfig(currentMetadata, true);
                 }
             }
         }
