@@ -86,6 +86,28 @@ namespace WordAddInTests
         }
 
         [Fact]
+        public void ASplitImageIsInsertedWithItsLegendAndItsParts()
+        {
+            var doc = word.OpenAct(Act.Resolution);
+            word.Host.Cursor(doc.Paragraphs[8].Range.End - 1 + "");
+            word.Host.TypeText("\r");
+            string jpg = Path.Combine(word.Folder, "mapa.jpg");
+            using (var map = new System.Drawing.Bitmap(2400, 1800))
+                map.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
+            // a scan's resolution (JFIF: 96 dots per inch), which the encoder here leaves out
+            var bytes = File.ReadAllBytes(jpg);
+            bytes[13] = 1; bytes[15] = 96; bytes[17] = 96;
+            File.WriteAllBytes(jpg, bytes);
+            word.Host.FileNames.Enqueue(jpg);
+
+            word.Host.Press("btnInsertSplitImage");
+
+            Assert.Contains("Legenda:", word.Paragraphs());
+            Assert.Contains("Obszar 1", word.Paragraphs());
+            Assert.Equal(13, doc.InlineShapes.Count);
+        }
+
+        [Fact]
         public void AFootnoteGetsItsMarkAndClosingBracketInTheTextAndInTheNote()
         {
             var doc = word.OpenAct(Act.Resolution);

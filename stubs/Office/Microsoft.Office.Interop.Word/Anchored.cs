@@ -448,16 +448,21 @@ namespace Microsoft.Office.Interop.Word
 
     public class InlineShapes : Items<InlineShape>
     {
-        internal InlineShapes(Story story, int s, int e) : base(story.AnchorsIn<InlineShape>(s, e)) { }
+        /// <summary>The selection whose InlineShapes these are (Selection.InlineShapes), else null.</summary>
+        readonly Selection selection;
+        internal InlineShapes(Story story, int s, int e, Selection selection = null) : base(story.AnchorsIn<InlineShape>(s, e)) { this.selection = selection; }
 
+        /// <summary>The picture replaces the range given; without one, Selection.InlineShapes puts it at the selection, which then stands after it.</summary>
         public InlineShape AddPicture(string FileName, object LinkToFile = null, object SaveWithDocument = null, object Range = null)
         {
-            var r = Range as Range ?? throw new ArgumentException("Brak zakresu.");
+            var r = Range as Range ?? selection ?? throw new ArgumentException("Brak zakresu.");
             var data = System.IO.File.ReadAllBytes(FileName);
-            r.Story.Splice(r.Start, r.End, "/");
-            var shape = new InlineShape { Data = data, Start = r.Start, End = r.Start + 1 };
+            int start = r.Start;
+            r.Story.Splice(start, r.End, "/");
+            var shape = new InlineShape { Data = data, Start = start, End = start + 1 };
             try { using (var img = System.Drawing.Image.FromStream(new System.IO.MemoryStream(data))) { shape.Width = img.Width * 0.75f; shape.Height = img.Height * 0.75f; } } catch { }
             r.Story.Add(shape);
+            if (r == selection) selection.SetRange(shape.End, shape.End);
             return shape;
         }
         public InlineShape AddPicture(string FileName, ref object LinkToFile, ref object SaveWithDocument, ref object Range) => AddPicture(FileName, LinkToFile, SaveWithDocument, Range);

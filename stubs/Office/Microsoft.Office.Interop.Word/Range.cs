@@ -201,7 +201,7 @@ namespace Microsoft.Office.Interop.Word
         public Footnotes Footnotes => new Footnotes(Document, Story, start, end, false);
         public Endnotes Endnotes => new Endnotes(Document, Story, start, end, true);
         public Tables Tables => new Tables(Story, start, end);
-        public InlineShapes InlineShapes => new InlineShapes(Story, start, end);
+        public InlineShapes InlineShapes => new InlineShapes(Story, start, end, this as Selection);
         public ShapeRange ShapeRange => new ShapeRange();
         public OMaths OMaths => new OMaths(Story, start, end);
         public Hyperlinks Hyperlinks => new Hyperlinks(Story, start, end);
