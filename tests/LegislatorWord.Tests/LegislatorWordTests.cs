@@ -239,6 +239,28 @@ public class LegislatorWordTests : IDisposable
     // ---- exports ----
 
     [Fact]
+    public void The_XML_of_a_resolution_holds_its_legal_basis_and_every_paragraph()
+    {
+        var act = new ActInWord("UCHWAŁA NR XII/12/2024", "RADY MIASTA PRZYKŁADOWO", "z dnia 5 marca 2024 r.", "w sprawie ochrony zieleni",
+            "Na podstawie art. 18 ust. 2 pkt 15 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym uchwala się, co następuje:",
+            "§ 1. Uchwała określa zasady ochrony zieleni w mieście.", "§ 2. Uchwała wchodzi w życie z dniem podjęcia.");
+        UseEditorApi(new EditorApiDouble());
+        string xmlFile, formattingFile;
+        List<string> attachments;
+        string dir = act.Main.CreateXML(Path.GetTempPath(), act.Main.Tree, new List<IDocGroupAttribute>(), new List<IWordSection>(),
+            out xmlFile, out attachments, act.Doc.Paragraphs.Count, new LegislatorInfo(), null, true, out formattingFile);
+        HideWaitForm();
+        try
+        {
+            var units = XElement.Load(xmlFile).Elements().Where(e => e.Name.LocalName == "podstawa-prawna" || e.Name.LocalName == "paragraf").ToList();
+            Assert.Equal(new[] { "podstawa-prawna", "paragraf", "paragraf" }, units.Select(e => e.Name.LocalName));
+            Assert.StartsWith("Na podstawie art. 18", units[0].Value);
+            Assert.Equal("Uchwała wchodzi w życie z dniem podjęcia.", units[2].Value);
+        }
+        finally { Directory.Delete(dir, true); }
+    }
+
+    [Fact]
     public void The_act_is_exported_to_EDAP_XML()
     {
         var act = new ActInWord(Act);
@@ -265,6 +287,26 @@ public class LegislatorWordTests : IDisposable
             Assert.Equal(new[] { "1", "2" }, points.Select(u => (string)u.Attribute("nr")).ToArray());
             Assert.Equal(new[] { "a", "b" }, points[1].Elements(edap + "litera").Select(u => (string)u.Attribute("nr")).ToArray());
             Assert.Equal("2", (string)chapter.Elements(edap + "artykul").Last().Attribute("nr"));
+        }
+        finally { Directory.Delete(dir, true); }
+    }
+
+    [Fact]
+    public void The_supervision_XML_holds_the_decision_of_its_field()
+    {
+        var act = new ActInWord(Act);
+        UseEditorApi(new EditorApiDouble());
+        var field = act.Doc.Paragraphs[14].Range;
+        field.ContentControls.Add(Word.WdContentControlType.wdContentControlRichText, field).Tag = "attr_field_rozstrzygniecie_user";
+        string xmlFile, formattingFile;
+        List<string> attachments;
+        string dir = new LegislatorWord.Document.Main.Providers.DocumentXmlManager().CreateXML_ENadzor(Path.GetTempPath(), act.Main.Tree, new List<IDocGroupAttribute>(),
+            new List<IWordSection>(), out xmlFile, out attachments, act.Doc.Paragraphs.Count, new LegislatorInfo(), false, out formattingFile, act.Main.ENadzor_Dokument(act.Doc.ContentControls));
+        HideWaitForm();
+        try
+        {
+            var decision = XElement.Load(xmlFile).Descendants().Single(e => e.Name.LocalName == "rozstrzygniecie");
+            Assert.Equal("Art. 2. Artykuł drugi.", decision.Value.Trim());
         }
         finally { Directory.Delete(dir, true); }
     }
