@@ -71,6 +71,43 @@ namespace WordAddInTests
         }
 
         [Fact]
+        public void TheNextAttachmentGetsTheNextNumberAndBothStandInTheTree()
+        {
+            var doc = word.OpenAct(Act.Resolution);
+            foreach (var title in new[] { "Wykaz drzew", "Wykaz krzewów" })
+            {
+                word.Host.Cursor(doc.Paragraphs[doc.Paragraphs.Count].Range.End - 1 + "");
+                word.Fill("Dodawanie załącznika", null, ("Tytuł załącznika:", title));
+                word.Host.Press("btnNewAtt");
+            }
+
+            Assert.Equal(new[] { "Załącznik nr 1 ", "Załącznik nr 2 " }, word.Paragraphs().Where(p => p.StartsWith("Załącznik")));
+            Assert.Equal(new[] { "1", "  WYKAZ DRZEW", "2", "  WYKAZ KRZEWÓW" }, word.Tree().Where(n => n.Trim() == "1" || n.Trim() == "2" || n.Contains("WYKAZ")));
+        }
+
+        [Fact]
+        public void ASplitImageIsInsertedWithItsLegendAndItsParts()
+        {
+            var doc = word.OpenAct(Act.Resolution);
+            word.Host.Cursor(doc.Paragraphs[8].Range.End - 1 + "");
+            word.Host.TypeText("\r");
+            string jpg = Path.Combine(word.Folder, "mapa.jpg");
+            using (var map = new System.Drawing.Bitmap(2400, 1800))
+                map.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
+            // a scan's resolution (JFIF: 96 dots per inch), which the encoder here leaves out
+            var bytes = File.ReadAllBytes(jpg);
+            bytes[13] = 1; bytes[15] = 96; bytes[17] = 96;
+            File.WriteAllBytes(jpg, bytes);
+            word.Host.FileNames.Enqueue(jpg);
+
+            word.Host.Press("btnInsertSplitImage");
+
+            Assert.Contains("Legenda:", word.Paragraphs());
+            Assert.Contains("Obszar 1", word.Paragraphs());
+            Assert.Equal(13, doc.InlineShapes.Count);
+        }
+
+        [Fact]
         public void AFootnoteGetsItsMarkAndClosingBracketInTheTextAndInTheNote()
         {
             var doc = word.OpenAct(Act.Resolution);
@@ -169,6 +206,58 @@ namespace WordAddInTests
 
             Assert.StartsWith(message, word.Host.Dialogs.Single());
             Assert.Equal(Act.Resolution, word.Paragraphs());
+        }
+    }
+}
+
+namespace WordAddInTests
+{
+    /// <summary>
+    /// The legal basis recognised in the structure pane's "BELTETO Meltaza" tab (034), against the recognition service's
+    /// stand-in on this machine, whose address the configuration of the pane's domain gives (RecognitionServiceUrl).
+    /// </summary>
+    public class LegalBasisTests
+    {
+        public class Pane : System.MarshalByRefObject
+        {
+            /// <summary>"Rozpoznaj" on the act's legal basis, then the add-in's save of the act (LTree.OnDocumentSave).</summary>
+            public void RecognizeAndSave(string zipx, string legalBasis)
+            {
+                using (var pane = new LegislatorWord.MeltazaIntegration.Controls.MeltazaProductListPane { ZipxFilePath = zipx })
+                {
+                    pane.GetLegalBasisText += (sender, e) => e.Text = legalBasis;
+                    pane.CreateControl();
+                    WordHost.HostForm.Descendants(pane).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "Rozpoznaj").PerformClick();
+                    var acts = WordHost.HostForm.Descendants(pane).OfType<System.Windows.Forms.TreeView>().Single();
+                    for (int i = 0; i < 200 && acts.Nodes.Count == 0; i++) { System.Windows.Forms.Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    pane.SaveToZipx();
+                }
+            }
+        }
+
+        [Fact]
+        public void TheRecognisedLegalBasisIsKeptInTheSavedPackage()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            string zipx = Path.Combine(folder, "akt.zipx"), config = Path.Combine(folder, "pane.config");
+            Solmeren.Zipx.ZipxFileController.Create(zipx).Dispose();
+            using (var server = BrameBexServer.BrameBexServer.Start())
+            {
+                new System.Xml.Linq.XElement("configuration", new System.Xml.Linq.XElement("appSettings", new System.Xml.Linq.XElement("add",
+                    new System.Xml.Linq.XAttribute("key", "RecognitionServiceUrl"), new System.Xml.Linq.XAttribute("value", server.BaseAddress)))).Save(config);
+                var domain = System.AppDomain.CreateDomain("pane", null, new System.AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(Pane).Assembly.Location), ConfigurationFile = config });
+                try
+                {
+                    ((Pane)domain.CreateInstanceAndUnwrap(typeof(Pane).Assembly.FullName, typeof(Pane).FullName))
+                        .RecognizeAndSave(zipx, "Na podstawie art. 18 ust. 2 pkt 15 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym (Dz. U. z 2023 r. poz. 40)");
+                }
+                finally { System.AppDomain.Unload(domain); }
+            }
+            using (var package = System.IO.Compression.ZipFile.OpenRead(zipx))
+            using (var reader = new StreamReader(package.GetEntry("Properties/external.xml").Open()))
+                Assert.Contains("o samorządzie gminnym", System.Xml.Linq.XElement.Parse(reader.ReadToEnd()).Descendants().Single(e => e.Name.LocalName == "SolmerenLegalBasis").ToString());
+            Directory.Delete(folder, true);
         }
     }
 }
