@@ -156,15 +156,15 @@ namespace Legislator.ePUAP.UI
             LoadData(messageBoxController, officeMailboxController, epuapControllerSingleton);
             this.formControl.IsSupervisionRedirected = this.IsSupervisonRedirect;
             this.formControl.LoadData(BaseRequestType, requestType, messageBoxController, officeMailboxController);
-            // Passing files means that the request type was already chosen, so the wizard jumps to
-            // data entry.
+            // Passing files with a request type that has its form jumps to data entry; without one
+            // (BlankRequest) the form is chosen from the list first, and the files go with it.
             if (files.IsNotNull() && files.Length > 0)
             {
                 foreach (var file in files)
                 {
                     this.formControl.AppendFile(file);
                 }
-                tabs.SelectedTabPage = tabRequestData;
+                if (requestType != RequestTypes.BlankRequest) tabs.SelectedTabPage = tabRequestData;
             }
             lblUrl.Caption = OfficeMailboxController.Url;
         }

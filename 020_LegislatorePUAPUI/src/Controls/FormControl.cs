@@ -76,10 +76,12 @@ namespace Legislator.ePUAP.UI.Controls
         public string Comment { get => txtComment.Text; set => txtComment.Text = value; }
 
         /// <summary>
-        /// A new request of the type: empty fields, the type's standard text, no files.
+        /// A new request of the type: empty fields, the type's standard text, no files but those given before its form
+        /// was chosen (a request started with documents is a BlankRequest until then).
         /// </summary>
         public void LoadData(BaseRequestTypes baseRequestType, RequestTypes requestType, IMessageBoxControllerSingleton messageBoxController, IOfficeMailboxHelperControllerSingleton officeMailboxController)
         {
+            var documents = RequestType == RequestTypes.BlankRequest ? GetFileControls().Select(x => x.FileName).ToList() : new List<string>();
             MessageBoxController = messageBoxController;
             OfficeMailboxController = officeMailboxController;
             BaseRequestType = baseRequestType;
@@ -89,6 +91,7 @@ namespace Legislator.ePUAP.UI.Controls
             Comment = string.Empty;
             Concerns = requestType.GetMineroRequestVariables()?.Text ?? string.Empty;
             ClearFiles();
+            documents.ForEach(x => AppendFile(x));
         }
 
         /// <summary>

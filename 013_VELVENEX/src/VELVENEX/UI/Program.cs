@@ -133,19 +133,20 @@ namespace VELVENEX.UI
             {
                 file = controller.GetCommandLineFile(commandLineFilePath);
             }
-            EditorForm editor = null;
+            var editors = new System.Collections.Generic.List<EditorForm>();
             if (file.CreateNewFile && file.PrefferedFilePath.IsNotNullOrEmpty())
             {
                 var author = api.GetAuthors().FirstOrDefault(x => x.IsDefault) ?? api.GetAuthors().FirstOrDefault();
                 api.CreateDocument(file.PrefferedFilePath, CommonShared.Enumerations.LegalActType.uchwala.ToString(), author, file.DocumentNumber,
                     file.DocumentDate, file.DocumentTitle ?? Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.DEFAULT_TITLE);
-                editor = form.OpenFile(file.PrefferedFilePath);
+                editors.Add(form.OpenFile(file.PrefferedFilePath));
             }
             foreach (string path in new[] { file.ExistingFilePath }.Concat(file.FilesToOpen).Where(File.Exists))
             {
-                editor = form.OpenFile(path);
+                editors.Add(form.OpenFile(path));
             }
-            if (editor != null)
+            // Each document gets the instructions.
+            foreach (var editor in editors)
             {
                 if (file.SignDocument)
                 {
@@ -157,11 +158,11 @@ namespace VELVENEX.UI
                 }
                 if (file.CreatePdf)
                 {
-                    editor.ExportFileHelper.Export(Solmeren.Common.Enumerations.ExportSaveFormat.PDF);
+                    Export(file, editor, editors.Count, Solmeren.Common.Enumerations.ExportSaveFormat.PDF, ".pdf");
                 }
                 if (file.CreateHtml)
                 {
-                    editor.ExportFileHelper.Export(Solmeren.Common.Enumerations.ExportSaveFormat.HTML);
+                    Export(file, editor, editors.Count, Solmeren.Common.Enumerations.ExportSaveFormat.HTML, ".html");
                 }
             }
             if (file.CreateRequest && file.FilesToPublish.Count > 0)
@@ -172,7 +173,31 @@ namespace VELVENEX.UI
             {
                 api.CreateRequest(new string[0]);
             }
-            return editor != null;
+            return editors.Count > 0;
+        }
+
+        /// <summary>
+        /// Exports the document where the instruction file's preferred path says: into the folder it names, else under
+        /// its file name (with the format's extension), or in its folder under the package's name when several documents
+        /// are exported; beside the package when it names none (or names the new document).
+        /// </summary>
+        private static void Export(ICommandLineFile file, EditorForm editor, int documents, Solmeren.Common.Enumerations.ExportSaveFormat format, string extension)
+        {
+            string preferred = file.CreateNewFile ? null : file.PrefferedFilePath;
+            if (preferred.IsNullOrEmpty())
+            {
+                editor.ExportFileHelper.Export(format);
+                return;
+            }
+            string name = Path.GetFileNameWithoutExtension(editor.FileName) + extension;
+            string target = Directory.Exists(preferred) ? Path.Combine(preferred, name)
+                : documents == 1 ? Path.ChangeExtension(Path.GetFullPath(preferred), extension) : Path.Combine(Path.GetDirectoryName(Path.GetFullPath(preferred)), name);
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            // Made in a folder of its own, then put in its place.
+            string folder = Directory.CreateDirectory(Path.Combine(LegislatorApiController.Singleton.GetDefaultTempDirectory(), Guid.NewGuid().ToString("N"))).FullName;
+            editor.ExportFileHelper.Export(format, folder);
+            File.Copy(Path.Combine(folder, name), target, true);
+            Directory.Delete(folder, true);
         }
     }
 }

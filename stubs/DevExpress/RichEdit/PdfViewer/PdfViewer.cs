@@ -93,18 +93,31 @@ namespace DevExpress.XtraPdfViewer
 
         public void Print() => Print(new PdfPrinterSettings());
 
-        /// <summary>Prints the text of the chosen pages, one page of the document on one sheet.</summary>
+        /// <summary>
+        /// Prints the text of the chosen pages, one page of the document on one sheet: its lines wrapped, in a font small
+        /// enough for the whole text to fit.
+        /// </summary>
         public void Print(PdfPrinterSettings settings)
         {
             if (data == null) return;
             var numbers = settings.PageNumbers != null && settings.PageNumbers.Length > 0 ? settings.PageNumbers.Where(n => n >= 1 && n <= PageCount).ToList() : Enumerable.Range(1, PageCount).ToList();
             int next = 0;
             using (var document = new PrintDocument { PrinterSettings = settings.Settings, DocumentName = DocumentFilePath ?? "PDF" })
-            using (var font = new Font(FontFamily.GenericSansSerif, 10f))
             {
                 document.PrintPage += (s, e) =>
                 {
-                    if (next < numbers.Count) e.Graphics.DrawString(pageTexts[numbers[next] - 1], font, Brushes.Black, e.MarginBounds);
+                    if (next < numbers.Count)
+                    {
+                        string text = pageTexts[numbers[next] - 1];
+                        var font = new Font(FontFamily.GenericSansSerif, 10f);
+                        while (font.Size > 1f && e.Graphics.MeasureString(text, font, e.MarginBounds.Width).Height > e.MarginBounds.Height)
+                        {
+                            float size = font.Size - 0.5f;
+                            font.Dispose();
+                            font = new Font(FontFamily.GenericSansSerif, size);
+                        }
+                        using (font) e.Graphics.DrawString(text, font, Brushes.Black, e.MarginBounds);
+                    }
                     next++;
                     e.HasMorePages = next < numbers.Count;
                 };

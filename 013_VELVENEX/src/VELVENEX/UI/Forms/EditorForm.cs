@@ -167,6 +167,7 @@ namespace VELVENEX.UI.Forms
             {
                 File.Copy(FileName, fileName, true);
                 OpenFile(fileName);
+                (MdiParent as MainForm)?.RefreshRecentlyUsedList(fileName);
             }
         }
 
