@@ -112,35 +112,41 @@ namespace Legislator.UI.Tests
             return "podpisujacy.pfx";
         }
 
-        /// <summary>
-        /// The editor on an instruction file that signs a resolution of the council (a .zipx with its mark) and opens the
-        /// request wizard; the user signs in, chooses the form (the steps), adds the act, goes on and signs the request,
-        /// until the answer comes. What the host printed.
-        /// </summary>
-        private string Editor(string answer, params string[] steps)
+        /// <summary>A resolution of the council (a .zipx with its mark).</summary>
+        private string Act(string name, string number)
         {
-            string act = Path.Combine(DataHome, "uchwala.zipx");
+            string act = Path.Combine(DataHome, name);
             XNamespace edap = "http://www.crd.gov.pl/xml/schematy/edap/2010/01/02";
             using (var zipx = ZipxFileController.Create(act))
             {
-                zipx.Save(ZipxFiles.XML, new XElement(edap + "uchwala", new XAttribute("id", "A1"), new XElement(edap + "metryka", new XAttribute("id", "M1"),
-                    new XAttribute("numer", "XII/85/2024"), new XElement(edap + "tytul", "w sprawie budżetu gminy"))), true);
+                zipx.Save(ZipxFiles.XML, new XElement(edap + "uchwala", new XAttribute("id", Path.GetFileNameWithoutExtension(name)), new XElement(edap + "metryka", new XAttribute("id", "M1"),
+                    new XAttribute("numer", number), new XElement(edap + "tytul", "w sprawie budżetu gminy"))), true);
                 var mark = zipx.GetMark();
                 mark.FullTitle.Type = LegalActType.uchwala;
-                mark.FullTitle.SetDefaultNumber("XII/85/2024");
+                mark.FullTitle.SetDefaultNumber(number);
                 mark.FullTitle.Date = new DateTime(2024, 3, 5);
                 mark.FullTitle.Title = "w sprawie budżetu gminy";
                 mark.FullTitle.LegislativeBodies.Add("Rada Gminy Dobrzeń Wielki", "Rady Gminy Dobrzeń Wielki");
                 zipx.SaveConfig(mark, true);
             }
+            return act;
+        }
+
+        /// <summary>
+        /// The editor on an instruction file that signs the acts (the signing dialog's "Wybierz" for each) and opens the
+        /// request wizard, with them when they are to be published; the user signs in and does the steps. What the host
+        /// printed.
+        /// </summary>
+        private string Editor(string[] acts, bool publish, params string[] steps)
+        {
             string instructions = Path.Combine(DataHome, "polecenie.xml");
             var controller = new CommandLineFileController(DataHome);
-            controller.SaveCommandLineFile(controller.CreateRequest(), instructions);
+            controller.SaveCommandLineFile(publish ? controller.CreateRequest(acts) : controller.CreateRequest(), instructions);
             var xml = XElement.Load(instructions);
             xml.Element("SignDocument").Value = "true";
-            xml.Element("ExistingFilePath").Value = act;
+            xml.Element("FilesToOpen").Add(acts.Select(x => new XElement("FileToOpen", x)));
             xml.Save(instructions);
-            steps = new[] { instructions, "click:Wybierz", "login:jkowalski|Tajne.Haslo1" }.Concat(steps).Concat(new[] { "click:Wybierz z", "file:" + act, "click:Dalej", "click:Dalej", "click:Wybierz", "see:" + answer }).ToArray();
+            steps = new[] { instructions }.Concat(acts.Select(x => "click:Wybierz")).Concat(new[] { "login:jkowalski|Tajne.Haslo1" }).Concat(steps).ToArray();
             // On a display of its own: the tests beside it answer the windows of their titles on theirs.
             return Run("xvfb-run", "-a mono \"" + typeof(RequestWizardHost).Assembly.Location + "\" " + string.Join(" ", steps.Select(s => "\"" + s + "\"")));
         }
@@ -148,12 +154,27 @@ namespace Legislator.UI.Tests
         [Fact]
         public void ASignedActGoesToTheVoivodeInAPublicationRequest()
         {
-            string seen = Editor("Wniosek został wysłany!", "click:Publikacja w Dzienniku", "click:Wniosek o ogłoszenie", "type:OR.0050.12.2024");
+            string act = Act("uchwala.zipx", "XII/85/2024");
+            string seen = Editor(new[] { act }, false, "click:Publikacja w Dzienniku", "click:Wniosek o ogłoszenie", "type:OR.0050.12.2024",
+                "click:Wybierz z", "file:" + act, "click:Dalej", "click:Dalej", "click:Wybierz", "see:Wniosek został wysłany!");
 
             Assert.True(seen.Contains(": Wniosek został wysłany!"), seen);
             StoredIssue sent = mailbox.Service.Data.Issues.Single();
             Assert.Equal(("OR.0050.12.2024", voivode.Id), (sent.Issue.IssueNumber, sent.Issue.TargetInstitution.Id));
             Assert.Equal(new[] { "XII/85/2024" }, sent.Attachments.Select(a => a.ActNumber));
+        }
+
+        [Fact]
+        public void TheWizardStartedWithTwoSignedActsSendsThemOnceInTheFormChosenAndEndsWithTheRequestsPdf()
+        {
+            string[] acts = { Act("uchwala1.zipx", "XII/85/2024"), Act("uchwala2.zipx", "XII/86/2024") };
+            string seen = Editor(acts, true, "click:Publikacja w Dzienniku", "click:Wniosek o ogłoszenie", "type:OR.0050.13.2024",
+                "click:Dalej", "click:Dalej", "click:Wybierz", "see:Wniosek został wysłany!", "click:Zakończ");
+
+            Assert.True(seen.Contains("Step: click:Zakończ"), seen);
+            Assert.DoesNotContain("Nie udało się", seen);
+            StoredIssue sent = mailbox.Service.Data.Issues.Single();
+            Assert.Equal(new[] { "XII/85/2024", "XII/86/2024" }, sent.Attachments.Select(a => a.ActNumber));
         }
 
         public new void Dispose()

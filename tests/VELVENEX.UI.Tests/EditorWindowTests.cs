@@ -107,6 +107,19 @@ namespace VELVENEX.UI.Tests
         }
 
         [Fact]
+        public void ASaveAsCopyGoesOnInTheWindowAndIsListedAmongTheRecentFiles()
+        {
+            var form = ShowMainForm();
+            var editor = form.OpenFile(CreateAct());
+            string copy = Path.Combine(Root, "kopia.zipx");
+
+            editor.SaveAsFile(copy);
+
+            Assert.Equal(copy, editor.FileName);
+            Assert.Contains("kopia.zipx", File.ReadAllText(Path.Combine(Root, "XDG_DATA_HOME", "Legislator", "RecentlyUsed.json")));
+        }
+
+        [Fact]
         public void PrintingMakesThePdfOfTheEditorsTextAndTheFullExportThatOfTheActBesideIt()
         {
             var form = ShowMainForm();
@@ -144,6 +157,28 @@ namespace VELVENEX.UI.Tests
             string saved = Path.Combine(Root, "zapisana.zipx");
             LegislatorApiController.Singleton.SaveCommandLineFilePath(instructions, saved, true);
             Assert.Equal(saved, LegislatorApiController.Singleton.GetCommandLinePrefferedFilePath(instructions));
+        }
+
+        [Fact]
+        public void EachDocumentOfAnInstructionFileIsBlockedAndExportedWhereItsPreferredPathSays()
+        {
+            string[] acts = { CreateAct("a.zipx"), CreateAct("b.zipx", "w sprawie podatków") };
+            string instructions = Path.Combine(Root, "polecenie.xml"), preferred = Path.Combine(Root, "eksport", "akt.pdf");
+            using (var commandLine = new VELVENEX.UI.CommandLine.CommandLineFileController(EditorDirectory))
+            {
+                commandLine.SaveCommandLineFile(commandLine.MergeCommandLineFiles(commandLine.CreatePdf(acts[0], preferred, false, true), commandLine.BlockDocument(acts[1])), instructions);
+            }
+            var xml = System.Xml.Linq.XElement.Load(instructions);
+            xml.Element("BlockDocument").Value = xml.Element("CreateHtml").Value = "true";
+            xml.Save(instructions);
+            var form = ShowMainForm();
+
+            Assert.True(VELVENEX.UI.Program.RunCommandLineFile(form, instructions));
+
+            Assert.All(acts, x => Assert.True(form.FindEditor(x).Zipx.IsBlocked, x));
+            Assert.Contains("w sprawie budżetu miasta", System.Net.WebUtility.HtmlDecode(File.ReadAllText(Path.Combine(Root, "eksport", "a.html"))));
+            Assert.Contains("w sprawie podatków", System.Net.WebUtility.HtmlDecode(File.ReadAllText(Path.Combine(Root, "eksport", "b.html"))));
+            Assert.All(acts, x => Assert.Equal(1, new iTextSharp.text.pdf.PdfReader(Path.Combine(Root, "eksport", Path.GetFileNameWithoutExtension(x) + ".pdf")).NumberOfPages));
         }
 
         [Fact]
