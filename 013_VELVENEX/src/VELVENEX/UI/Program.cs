@@ -133,7 +133,12 @@ namespace VELVENEX.UI
             {
                 file = controller.GetCommandLineFile(commandLineFilePath);
             }
+            EditorForm created = RunNewDocumentInstructions(form, file);
             var editors = new System.Collections.Generic.List<EditorForm>();
+            if (created != null)
+            {
+                editors.Add(created);
+            }
             if (file.CreateNewFile && file.PrefferedFilePath.IsNotNullOrEmpty())
             {
                 var author = api.GetAuthors().FirstOrDefault(x => x.IsDefault) ?? api.GetAuthors().FirstOrDefault();
@@ -141,7 +146,7 @@ namespace VELVENEX.UI
                     file.DocumentDate, file.DocumentTitle ?? Solmeren.Zipx.Package.RootElements.XmlFiles.LegalActController.DEFAULT_TITLE);
                 editors.Add(form.OpenFile(file.PrefferedFilePath));
             }
-            foreach (string path in new[] { file.ExistingFilePath }.Concat(file.FilesToOpen).Where(File.Exists))
+            foreach (string path in new[] { created == null ? file.ExistingFilePath : null }.Concat(file.FilesToOpen).Where(File.Exists))
             {
                 editors.Add(form.OpenFile(path));
             }
@@ -179,11 +184,11 @@ namespace VELVENEX.UI
         /// <summary>
         /// Exports the document where the instruction file's preferred path says: into the folder it names, else under
         /// its file name (with the format's extension), or in its folder under the package's name when several documents
-        /// are exported; beside the package when it names none (or names the new document).
+        /// are exported; beside the package when it names none.
         /// </summary>
         private static void Export(ICommandLineFile file, EditorForm editor, int documents, Solmeren.Common.Enumerations.ExportSaveFormat format, string extension)
         {
-            string preferred = file.CreateNewFile ? null : file.PrefferedFilePath;
+            string preferred = file.PrefferedFilePath;
             if (preferred.IsNullOrEmpty())
             {
                 editor.ExportFileHelper.Export(format);
@@ -198,6 +203,42 @@ namespace VELVENEX.UI
             editor.ExportFileHelper.Export(format, folder);
             File.Copy(Path.Combine(folder, name), target, true);
             Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// The instruction file's new documents of the backstage's kinds, made at its preferred path by the code of the
+        /// backstage's items (on an existing one, an amendment, with tracking changes or not, a consolidation, a technical
+        /// document, Legislator Magic's start), and its document to open with tracking changes. Returns the document
+        /// opened, or null.
+        /// </summary>
+        private static EditorForm RunNewDocumentInstructions(MainForm form, ICommandLineFile file)
+        {
+            string path = file.PrefferedFilePath.IsNullOrEmpty() ? null : file.PrefferedFilePath;
+            if (file.CreateNewFileBasedOnExisting)
+            {
+                return form.NewBasedOn(file.ExistingFilePath, path);
+            }
+            if (file.CreateNewAmendmentFile || file.CreateNewAmendmentFileWithTrackingChangesMode)
+            {
+                return form.NewAmendment(path, file.CreateNewAmendmentFileWithTrackingChangesMode);
+            }
+            if (file.CreateNewConsolidationFile)
+            {
+                return form.NewConsolidation(path);
+            }
+            if (file.CreateNewTechnicalAmandmentFile)
+            {
+                return form.NewTechnicalAmendment(path);
+            }
+            if (file.OpenFileInTrackingChangesMode && File.Exists(file.ExistingFilePath))
+            {
+                return form.OpenFileInTrackingChangesMode(file.ExistingFilePath);
+            }
+            if (file.CreateNewMagicFile)
+            {
+                form.StartMagic();
+            }
+            return null;
         }
     }
 }
