@@ -44,6 +44,10 @@ namespace Legislator.UI.Tests
         [STAThread]
         public static int Main(string[] args)
         {
+            // The mailbox client is called on the window's thread and waits there for its answer; on a busy machine Mono's
+            // web stack hands the reading of that answer to the window's synchronization context, which then never runs
+            // it. Without one installed it runs on the thread pool.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             var steps = new Queue<string>(args.Skip(1));
             var timer = new Timer { Interval = 300 };
             DateTime end = DateTime.Now.AddMinutes(2);

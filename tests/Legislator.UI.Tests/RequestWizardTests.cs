@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Xml.Linq;
 using CommonShared.Enumerations;
 using Legislator.Configuration.Models;
@@ -133,9 +134,8 @@ namespace Legislator.UI.Tests
         }
 
         /// <summary>
-        /// The editor on an instruction file that signs the acts (the signing dialog's "Wybierz" for each) and opens the
-        /// request wizard, with them when they are to be published; the user signs in and does the steps. What the host
-        /// printed.
+        /// The editor on an instruction file that signs the acts and opens the request wizard, with them when they are to
+        /// be published; the user does the steps (signing in to the mailbox among them). What the host printed.
         /// </summary>
         private string Editor(string[] acts, bool publish, params string[] steps)
         {
@@ -146,7 +146,7 @@ namespace Legislator.UI.Tests
             xml.Element("SignDocument").Value = "true";
             xml.Element("FilesToOpen").Add(acts.Select(x => new XElement("FileToOpen", x)));
             xml.Save(instructions);
-            steps = new[] { instructions }.Concat(acts.Select(x => "click:Wybierz")).Concat(new[] { "login:jkowalski|Tajne.Haslo1" }).Concat(steps).ToArray();
+            steps = new[] { instructions }.Concat(steps).ToArray();
             // On a display of its own: the tests beside it answer the windows of their titles on theirs.
             return Run("xvfb-run", "-a mono \"" + typeof(RequestWizardHost).Assembly.Location + "\" " + string.Join(" ", steps.Select(s => "\"" + s + "\"")));
         }
@@ -155,7 +155,7 @@ namespace Legislator.UI.Tests
         public void ASignedActGoesToTheVoivodeInAPublicationRequest()
         {
             string act = Act("uchwala.zipx", "XII/85/2024");
-            string seen = Editor(new[] { act }, false, "click:Publikacja w Dzienniku", "click:Wniosek o ogłoszenie", "type:OR.0050.12.2024",
+            string seen = Editor(new[] { act }, false, "click:Wybierz", "login:jkowalski|Tajne.Haslo1", "click:Publikacja w Dzienniku", "click:Wniosek o ogłoszenie", "type:OR.0050.12.2024",
                 "click:Wybierz z", "file:" + act, "click:Dalej", "click:Dalej", "click:Wybierz", "see:Wniosek został wysłany!");
 
             Assert.True(seen.Contains(": Wniosek został wysłany!"), seen);
@@ -168,7 +168,12 @@ namespace Legislator.UI.Tests
         public void TheWizardStartedWithTwoSignedActsSendsThemOnceInTheFormChosenAndEndsWithTheRequestsPdf()
         {
             string[] acts = { Act("uchwala1.zipx", "XII/85/2024"), Act("uchwala2.zipx", "XII/86/2024") };
-            string seen = Editor(acts, true, "click:Publikacja w Dzienniku", "click:Wniosek o ogłoszenie", "type:OR.0050.13.2024",
+            // The acts are signed with the certificate of the options (simple signing), the request in the wizard's dialog.
+            var signing = ConfigFileController.ConfigFile.Administrative;
+            signing.SimpleSigning.UseSimpleSigning = true;
+            signing.SimpleSigning.SimpleSigningCertificate = new X509Certificate2(Path.Combine(DataHome, "podpisujacy.pfx"), "haslo").SerialNumber;
+            ConfigFileController.Save();
+            string seen = Editor(acts, true, "login:jkowalski|Tajne.Haslo1", "click:Publikacja w Dzienniku", "click:Wniosek o ogłoszenie", "type:OR.0050.13.2024",
                 "click:Dalej", "click:Dalej", "click:Wybierz", "see:Wniosek został wysłany!", "click:Zakończ");
 
             Assert.True(seen.Contains("Step: click:Zakończ"), seen);
