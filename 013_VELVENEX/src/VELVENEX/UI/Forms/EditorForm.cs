@@ -173,6 +173,7 @@ namespace VELVENEX.UI.Forms
             {
                 File.Copy(FileName, fileName, true);
                 OpenFile(fileName);
+                (MdiParent as MainForm)?.RefreshRecentlyUsedList(fileName);
             }
         }
 
