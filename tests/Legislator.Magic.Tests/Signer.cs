@@ -77,7 +77,9 @@ namespace Legislator.Magic.Tests
         public void Dispose()
         {
             Environment.SetEnvironmentVariable("DISPLAY", shared);
-            screen.Kill();
+            // Ended as it ends itself (SIGTERM): a killed one leaves its socket, whose number two servers started beside it
+            // at once would both take.
+            Process.Start("kill", "-TERM " + screen.Id).WaitForExit();
             screen.WaitForExit();
             screen.Dispose();
             try { Directory.Delete(Path.Combine(Word.Profile, ".mono"), true); } catch (IOException) { }

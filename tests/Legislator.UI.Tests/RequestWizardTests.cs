@@ -157,7 +157,9 @@ namespace Legislator.UI.Tests
                 screen.BeginErrorReadLine();
                 string display = ":" + (screen.StandardOutput.ReadLine() ?? throw new InvalidOperationException("Xvfb did not start"));
                 try { return Run("mono", "\"" + typeof(RequestWizardHost).Assembly.Location + "\" " + string.Join(" ", steps.Select(s => "\"" + s + "\"")), display); }
-                finally { screen.Kill(); screen.WaitForExit(); }
+                // Ended as it ends itself (SIGTERM): a killed one leaves its socket, whose number two servers started
+                // beside it at once would both take.
+                finally { Process.Start("kill", "-TERM " + screen.Id).WaitForExit(); screen.WaitForExit(); }
             }
         }
 

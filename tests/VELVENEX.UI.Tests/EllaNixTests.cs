@@ -1,5 +1,6 @@
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using EllaNix.Actions;
 using Newtonsoft.Json.Linq;
@@ -39,6 +40,19 @@ namespace VELVENEX.UI.Tests
             return zipx;
         }
 
+        /// <summary>
+        /// The plug-in's "Zapisz", on the window's thread as a click runs it, but without the window's synchronization
+        /// context: Mono's web stack hands the reading of the service's answer to it, and the thread that waits for the
+        /// answer never runs it when the answer comes late (a busy machine), so the call timed out.
+        /// </summary>
+        private static void Send()
+        {
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try { new SendZipxToZSIAction().Execute(); }
+            finally { SynchronizationContext.SetSynchronizationContext(context); }
+        }
+
         private static string StoredId(string zipx)
         {
             return (string)JObject.Parse(Encoding.UTF8.GetString(LegislatorApiController.Singleton.GetCustomFile(zipx, "SaveFileInfo.json")))["Id"];
@@ -49,7 +63,7 @@ namespace VELVENEX.UI.Tests
         {
             string zipx = OpenZsiDocument("");
 
-            new SendZipxToZSIAction().Execute();
+            Send();
 
             string id = StoredId(zipx);
             Assert.NotEmpty(id);
@@ -62,11 +76,11 @@ namespace VELVENEX.UI.Tests
         public void ADocumentWithAnIdIsSavedOverItsRecord()
         {
             string zipx = OpenZsiDocument("");
-            new SendZipxToZSIAction().Execute();
+            Send();
             string id = StoredId(zipx);
             m_Form.ActiveEditor.Editor.Document.AppendText(" Druga wersja.");
 
-            new SendZipxToZSIAction().Execute();
+            Send();
 
             Assert.Equal(id, StoredId(zipx));
             Assert.Single(Directory.GetDirectories(Zsi.Folder));
@@ -89,7 +103,7 @@ namespace VELVENEX.UI.Tests
             EllaNix.Plugin.ThisPlugin.UsePlugin = false;
             EllaNix.Plugin.ThisPlugin.FromEvent = true;
 
-            new SendZipxToZSIAction().Execute();
+            Send();
 
             Assert.Empty(StoredId(zipx));
             Assert.False(Directory.Exists(Zsi.Folder) && Directory.GetDirectories(Zsi.Folder).Length > 0);
@@ -101,7 +115,7 @@ namespace VELVENEX.UI.Tests
         {
             m_Form.OpenFile(CreateAct());
 
-            new SendZipxToZSIAction().Execute();
+            Send();
 
             Assert.Empty(Directory.GetDirectories(Zsi.Folder));
         }

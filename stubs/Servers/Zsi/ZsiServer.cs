@@ -17,9 +17,7 @@ namespace Solmeren.StandIns.Zsi
         {
             Folder = folder;
             Directory.CreateDirectory(folder);
-            // Each answer closes its connection: Mono's WCF client, called on a window's thread (the EllaNix plug-in's),
-            // waits until its timeout for an answer that comes late on a connection it used before.
-            http = new SmallHttpServer(port, null, Handle) { KeepAlive = false };
+            http = new SmallHttpServer(port, null, Handle);
         }
 
         public string Folder { get; }
