@@ -40,14 +40,15 @@ namespace VELVENEX.UI.Tests
             base.Dispose();
         }
 
-        /// <summary>An act of two paragraphs (§), in a package of the test's folder.</summary>
+        /// <summary>An act of two paragraphs (§), the first with two points, in a package of the test's folder.</summary>
         private string CreateActOfTwoParagraphs()
         {
             string xml = Path.Combine(Root, "uchwala.xml"), zipx = Path.Combine(Root, "uchwala.zipx");
             XNamespace ns = "http://www.crd.gov.pl/xml/schematy/edap/2010/01/02";
             new XElement(ns + "akt",
                 new XElement(ns + "metryka", new XAttribute("nazwa", "uchwala"), new XElement(ns + "tytul", "w sprawie dotacji")),
-                new XElement(ns + "paragraf", new XAttribute("nr", "1"), "Dotacja nie wynosi 100 zł."),
+                new XElement(ns + "paragraf", new XAttribute("nr", "1"), "Dotacja nie wynosi:",
+                    new XElement(ns + "punkt", new XAttribute("nr", "1"), "100 zł rocznie;"), new XElement(ns + "punkt", new XAttribute("nr", "2"), "50 zł miesięcznie.")),
                 new XElement(ns + "paragraf", new XAttribute("nr", "2"), "Uchwała wchodzi w życie z dniem podjęcia.")).Save(xml);
             LegislatorApiController.Singleton.CreateDocumentBasedOnXmlFile(xml, zipx);
             return zipx;
@@ -74,7 +75,7 @@ namespace VELVENEX.UI.Tests
             ConfigFileController.ConfigFile.EditorSettings.UserOrganizationalUnit = "Biuro Prawne";
             string zipx = CreateActOfTwoParagraphs();
             var form = ShowMainForm();
-            // Another author's copy in tracking mode: "nie " added in § 1, "z dniem podjęcia" deleted in § 2.
+            // Another author's copy in tracking mode: "nie " added in § 1, " rocznie" in its point 1, "z dniem podjęcia" deleted in § 2.
             var copy = form.OpenFile(zipx);
             var changes = copy.ZipxConf.UnitTrackingChanges;
             changes.TrackingChangesMode = true;
@@ -82,29 +83,39 @@ namespace VELVENEX.UI.Tests
             changes.BeginUserChanges("Inny Autor", "Inny Autor", "Skarbnik", "Wydział Finansów");
             var color = changes.GetAuthorColor("Inny Autor").Value;
             Mark(copy.Editor.Document, 1, "nie ", color, true);
-            Mark(copy.Editor.Document, 2, "z dniem podjęcia", color, false);
+            Mark(copy.Editor.Document, 2, " rocznie", color, true);
+            Mark(copy.Editor.Document, 4, "z dniem podjęcia", color, false);
             copy.Save(true, false);
             copy.Close();
 
             var editor = form.OpenFile(zipx);
             Assert.True(editor.Editor.TrackingChanges);
             var document = editor.Editor.Document;
+            // Accepting with the caret on text nobody changed decides nothing.
+            document.CaretPosition = document.CreatePosition(document.Paragraphs[1].Range.Start.ToInt() + 2);
+            RibbonItem(editor, UnitTrackingChangeStatus.Accepted, "Akceptacja merytoryczna").OnHyperLinkClick(null);
+            Assert.Empty(editor.ZipxConf.UnitTrackingChanges);
             document.CaretPosition = document.CreatePosition(document.Paragraphs[1].Range.Start.ToInt() + 9);
             RibbonItem(editor, UnitTrackingChangeStatus.Accepted, "Akceptacja merytoryczna").OnHyperLinkClick(null);
-            document.CaretPosition = document.CreatePosition(document.Paragraphs[2].Range.Start.ToInt() + 27);
+            document.CaretPosition = document.CreatePosition(document.Paragraphs[2].Range.Start.ToInt() + 9);
+            RibbonItem(editor, UnitTrackingChangeStatus.Rejected, "Autopoprawka").OnHyperLinkClick(null);
+            document.CaretPosition = document.CreatePosition(document.Paragraphs[4].Range.Start.ToInt() + 27);
             RibbonItem(editor, UnitTrackingChangeStatus.Rejected, "Autopoprawka").OnHyperLinkClick(null);
 
-            Assert.Contains("Dotacja nie wynosi 100 zł.", editor.Editor.Text);
-            Assert.Contains("Uchwała wchodzi w życie z dniem podjęcia.", editor.Editor.Text);
-            var kept = document.BeginUpdateCharacters(document.Paragraphs[2].Range);
+            Assert.Equal(new[] { "Dotacja nie wynosi:", "100 zł;", "50 zł miesięcznie.", "Uchwała wchodzi w życie z dniem podjęcia." },
+                document.Paragraphs.Skip(1).Select(x => document.GetText(x.Range).TrimEnd()));
+            var kept = document.BeginUpdateCharacters(document.Paragraphs[4].Range);
             Assert.Equal(StrikeoutType.None, kept.Strikeout);
             document.EndUpdateCharacters(kept);
             var decisions = editor.ZipxConf.UnitTrackingChanges.ToList();
-            Assert.Equal(new[] { "1", "2" }, decisions.Select(x => x.Unit.UnitNumber));
+            Assert.Equal(new[] { "1", "1", "2" }, decisions.Select(x => x.Unit.UnitNumber));
             Assert.All(decisions, x => Assert.Equal(Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Paragraf, x.Unit.Unit));
             var accepted = Assert.Single(decisions[0].Changes);
             Assert.True(accepted.Added && accepted.Text == "nie " && accepted.Status == UnitTrackingChangeStatus.Accepted && accepted.AuthorKey == "Inny Autor");
+            Assert.Equal(Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Punkt, decisions[1].Unit.Child.Unit);
             var rejected = Assert.Single(decisions[1].Changes);
+            Assert.True(rejected.Added && rejected.Text == " rocznie" && rejected.Status == UnitTrackingChangeStatus.Rejected);
+            rejected = Assert.Single(decisions[2].Changes);
             Assert.True(rejected.Deleted && rejected.Status == UnitTrackingChangeStatus.Rejected);
         }
 

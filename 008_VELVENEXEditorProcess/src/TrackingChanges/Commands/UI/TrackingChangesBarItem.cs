@@ -117,9 +117,9 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                 using (var iterator = new DevExpress.XtraRichEdit.API.Native.DocumentIterator(paragraph.Range, true))
                     while (iterator.MoveNext())
                         iterator.Current.Accept(visitor);
-                // The caret may sit on either edge of a run, since both ends count. With adjacent
-                // runs, the first one in document order wins.
-                selectedChange = visitor.Runs.Where(x => caretPosition >= x.Position && caretPosition <= x.End).FirstOrDefault();
+                // The caret may sit on either edge of a coloured (tracked) run, since both ends
+                // count. With adjacent runs, the first one in document order wins.
+                selectedChange = visitor.Runs.Where(x => x.IsColoredText && caretPosition >= x.Position && caretPosition <= x.End).FirstOrDefault();
                 if (selectedChange != null)
                 {
                     int selectedChangeIndex = visitor.Runs.IndexOf(selectedChange);
@@ -288,15 +288,6 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                     var unitTreeItem = xmlEditForm.GetArticleOrParagraphUnitRtfInfo(changeInfo.ParagraphIndex, relation?.Id, editor);
                     if (unitTreeItem != null)
                     {
-                        // For structural units the whole unit's text is scanned and changed, not
-                        // just the run at the caret. The entry then lists every change in the
-                        // unit, and the formatting update acts on the whole unit.
-                        if (unitTreeItem.Unit.Unit == RedactionalUnit.Tytul || unitTreeItem.Unit.Unit == RedactionalUnit.Ksiega ||
-                            unitTreeItem.Unit.Unit == RedactionalUnit.Czesc || unitTreeItem.Unit.Unit == RedactionalUnit.Rozdzial ||
-                            unitTreeItem.Unit.Unit == RedactionalUnit.Artykul || unitTreeItem.Unit.Unit == RedactionalUnit.Paragraf)
-                        {
-                            changeInfo.Range = editor.Document.CreateRange(unitTreeItem.Range.Start, unitTreeItem.Range.Lenght);
-                        }
                         // The unit's RTF is captured before any edit. AfterRtfText is read after
                         // the edit, so the stored entry holds both states.
                         unitChange.BeforeRtfText = unitTreeItem.RtfText;
