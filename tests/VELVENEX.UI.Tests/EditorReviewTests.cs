@@ -110,8 +110,11 @@ namespace VELVENEX.UI.Tests
             var decisions = editor.ZipxConf.UnitTrackingChanges.ToList();
             Assert.Equal(new[] { "1", "1", "2" }, decisions.Select(x => x.Unit.UnitNumber));
             Assert.All(decisions, x => Assert.Equal(Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Paragraf, x.Unit.Unit));
-            var accepted = Assert.Single(decisions[0].Changes);
-            Assert.True(accepted.Added && accepted.Text == "nie " && accepted.Status == UnitTrackingChangeStatus.Accepted && accepted.AuthorKey == "Inny Autor");
+            // The § entry lists its point's pending change undecided.
+            Assert.Equal(new[] { "nie ", " rocznie" }, decisions[0].Changes.Select(x => x.Text));
+            var accepted = decisions[0].Changes[0];
+            Assert.True(accepted.Added && accepted.Status == UnitTrackingChangeStatus.Accepted && accepted.AuthorKey == "Inny Autor");
+            Assert.Equal(UnitTrackingChangeStatus.None, decisions[0].Changes[1].Status);
             Assert.Equal(Solmeren.Common.LegalActXml.Enumerations.RedactionalUnit.Punkt, decisions[1].Unit.Child.Unit);
             var rejected = Assert.Single(decisions[1].Changes);
             Assert.True(rejected.Added && rejected.Text == " rocznie" && rejected.Status == UnitTrackingChangeStatus.Rejected);

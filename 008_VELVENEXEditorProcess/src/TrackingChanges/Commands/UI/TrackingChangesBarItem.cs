@@ -288,6 +288,16 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                     var unitTreeItem = xmlEditForm.GetArticleOrParagraphUnitRtfInfo(changeInfo.ParagraphIndex, relation?.Id, editor);
                     if (unitTreeItem != null)
                     {
+                        // For structural units the whole unit's text is scanned, not just the run
+                        // at the caret: the entry then lists every change in the unit, and only the
+                        // run at the caret is decided and changed.
+                        var scannedRange = changeInfo.Range;
+                        if (unitTreeItem.Unit.Unit == RedactionalUnit.Tytul || unitTreeItem.Unit.Unit == RedactionalUnit.Ksiega ||
+                            unitTreeItem.Unit.Unit == RedactionalUnit.Czesc || unitTreeItem.Unit.Unit == RedactionalUnit.Rozdzial ||
+                            unitTreeItem.Unit.Unit == RedactionalUnit.Artykul || unitTreeItem.Unit.Unit == RedactionalUnit.Paragraf)
+                        {
+                            scannedRange = editor.Document.CreateRange(unitTreeItem.Range.Start, unitTreeItem.Range.Lenght);
+                        }
                         // The unit's RTF is captured before any edit. AfterRtfText is read after
                         // the edit, so the stored entry holds both states.
                         unitChange.BeforeRtfText = unitTreeItem.RtfText;
@@ -296,7 +306,7 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                         unitChange.AttachmentId = relation != null ? relation.Id : string.Empty;
                         TrackingChangesDocumentVisitor visitor = new TrackingChangesDocumentVisitor();
                         visitor.ColoredTextOnly = true;
-                        using (var iterator = new DevExpress.XtraRichEdit.API.Native.DocumentIterator(changeInfo.Range, true))
+                        using (var iterator = new DevExpress.XtraRichEdit.API.Native.DocumentIterator(scannedRange, true))
                             while (iterator.MoveNext())
                                 iterator.Current.Accept(visitor);
                         var changes = visitor.GetConsolidatedRunList();
