@@ -61,7 +61,7 @@ namespace Legislator.Magic.Tests
 
                 Assert.Equal("Otwórz dokument PDF", word.Shown.Last());
                 Assert.Equal(System.IO.File.ReadAllBytes(pdf), Package.Bytes(zipx, "Zalacznik1.pdf"));
-                Assert.Equal("Załącznik nr Nr 1", Paragraphs(word).Last());
+                Assert.Equal("Załącznik nr 1", Paragraphs(word).Last());
                 bool bookmarked = false;
                 word.Do(() => bookmarked = word.App.ActiveDocument.Bookmarks.Exists("Zalacznik1_pdf"));
                 Assert.True(bookmarked);
@@ -82,7 +82,7 @@ namespace Legislator.Magic.Tests
                 Assert.Equal(new[] { "Otwórz dokument Microsoft Word", "Otwórz arkusz kalkulacyjny" }, word.Shown.Skip(2));
                 Assert.Contains("Zalacznik1.docx", Package.Entries(zipx));
                 Assert.Contains("Zalacznik2.lws", Package.Entries(zipx));
-                Assert.Equal(new[] { "Załącznik nr Nr 1", "Załącznik nr Nr 2" }, Paragraphs(word).Skip(5).Where(p => p.Length > 0));
+                Assert.Equal(new[] { "Załącznik nr 1", "Załącznik nr 2" }, Paragraphs(word).Skip(5).Where(p => p.Length > 0));
                 using (var stream = new System.IO.MemoryStream(Package.Bytes(zipx, "Zalacznik1.docx")))
                 using (var document = WordprocessingDocument.Open(stream, false))
                     Assert.Contains("Wzór wniosku o miejsce", document.MainDocumentPart.Document.InnerText);
@@ -100,7 +100,7 @@ namespace Legislator.Magic.Tests
 
                 word.Press("btnAttachment");
 
-                Assert.Equal(new[] { "Załącznik nr Nr 1", "Załącznik nr 1" }, Paragraphs(word).Skip(5).Where(p => p.Length > 0));
+                Assert.Equal(new[] { "Załącznik nr 1", "Załącznik nr 1" }, Paragraphs(word).Skip(5).Where(p => p.Length > 0));
             }
         }
 
@@ -173,7 +173,7 @@ namespace Legislator.Magic.Tests
                 word.Press("AttachmentDelete");
 
                 Assert.DoesNotContain("Zalacznik1.pdf", Package.Entries(zipx));
-                Assert.DoesNotContain("Załącznik nr Nr 1", Paragraphs(word));
+                Assert.DoesNotContain("Załącznik nr 1", Paragraphs(word));
             }
         }
     }

@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
+using Legislator.ePUAP.UI.Controllers;
+using Solmeren.ePUAP.Builders;
 using Solmeren.ePUAP.Client.PostBox.Models;
 using Solmeren.ePUAP.Models.Service;
 using Solmeren.ePUAP.Services;
@@ -81,6 +83,16 @@ namespace Solmeren.OfficeMailbox.Tests
                 Assert.StartsWith("%PDF", System.IO.File.ReadAllText(upo + ".pdf"));
             }
             Assert.Single(servers.Epuap.Boxes[StandInServers.VoivodeBox], d => d.UppId > 0);
+        }
+
+        [Fact]
+        public void LetterOfARequestNamesEachActByItsNumber()
+        {
+            IssueModel issue = new EpuapControllerSingleton(null).GenerateDocumentModel(XElement.Load(Path.Combine("Data", "Wniosek.xml")), "Data", RequestTypes.LegalSupervision);
+
+            XElement letter = XElement.Parse(new EpuapDocumentBuilder(issue).Build());
+            Assert.Equal(new[] { "Numer|XII/85/2024", "Numer|XII/86/2024" },
+                letter.Descendants().Where(e => e.Name.LocalName == "OpisZalacznika").Select(e => e.Value.Split(';')[0]));
         }
 
         [Fact]

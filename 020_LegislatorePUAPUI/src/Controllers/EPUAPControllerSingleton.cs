@@ -175,7 +175,7 @@ namespace Legislator.ePUAP.UI.Controllers
                     var content = attachment.Elements().Where(x => x.Name.LocalName == "DaneZalacznika").FirstOrDefault().Value();
                     var type = attachment.Attribute("rodzajZalacznika").Value().GetEnumByName<LegalActType>();
                     attachmentMetrics.Date = Convert.ToDateTime(data.Date);
-                    attachmentMetrics.Number = attachment.Attribute("AttachmentNr").Value();
+                    attachmentMetrics.Number = data.Number;
                     attachmentMetrics.GenitiveBodyName = data.LegislativeBodyGenetive;
                     attachmentMetrics.NominativeBodyName = data.LegislativeBodyNominative;
                     // The title is built as kind, optional " Nr <number>", optional body name

@@ -191,9 +191,9 @@ namespace Legislator.Magic.WordAddin.Controllers.ElementsControllers
             // trimmed so the paragraph ends cleanly.
             if (attachmentNumber == 0) return result.Trim();
 
-            // The start text already ends with "nr ", so number 3 yields "Załącznik nr Nr 3";
+            // The start text already ends with "nr ", so number 3 yields "Załącznik nr 3";
             // derived classes override the start text to change the prefix.
-            result += "Nr " + attachmentNumber.ToString();
+            result += attachmentNumber.ToString();
             return result;
         }
 
