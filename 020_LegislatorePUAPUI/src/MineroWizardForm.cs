@@ -560,10 +560,10 @@ namespace Legislator.ePUAP.UI
             {
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
-                    // In redirect mode the platform preview viewer is saved, and otherwise the
-                    // local request viewer is. The saved file is then opened with the default PDF
-                    // handler.
-                    if (IsSupervisonRedirect)
+                    // In redirect mode the platform preview viewer is saved for the three redirected
+                    // request types, and otherwise the local request viewer is. The saved file is then
+                    // opened with the default PDF handler.
+                    if (IsSupervisonRedirect && (RequestType == RequestTypes.ENADZ_FORMULARZ || RequestType == RequestTypes.ENADZ_PISMO_DODATKOWE || RequestType == RequestTypes.ENADZ_OGLOSZ_SRODEK))
                     {
                         if (PdfViewerPreview.IsNotNull())
                         {

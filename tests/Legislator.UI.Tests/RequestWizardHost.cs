@@ -11,7 +11,7 @@ namespace Legislator.UI.Tests
     /// endpoint from the started program's configuration file), which starts the editor through its own Main with the
     /// first argument and then does the steps of the others as they become possible: "click:caption" presses a button,
     /// "type:text" fills the first empty text box, "login:user|password" signs in to the mailbox, "file:path" chooses a
-    /// file in the open-file dialog, "see:text" waits for a
+    /// file in the open-file or save-file dialog, "see:text" waits for a
     /// message with the text. Message boxes are printed ("Dialog: title: text") and closed; the host ends when the steps
     /// are done or after four minutes (a busy machine starts the editor slowly).
     /// </summary>
@@ -34,8 +34,8 @@ namespace Legislator.UI.Tests
                 return () => { edits[0].Text = value.Split('|')[0]; edits[1].Text = value.Split('|')[1]; button.PerformClick(); };
             if (verb == "type" && edits.Any(t => t.Text.Length == 0))
                 return () => edits.First(t => t.Text.Length == 0).Text = value;
-            if (verb == "file" && form.Text == "Open")
-                return () => { All<ComboBox>(form).First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = value; Find(form, "click:Open")(); };
+            if (verb == "file" && (form.Text == "Open" || form.Text == "Save As"))
+                return () => { All<ComboBox>(form).First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = value; Find(form, form.Text == "Open" ? "click:Open" : "click:Save")(); };
             if (verb == "see" && seen.Contains(value))
                 return () => { };
             return verb == "click" && button != null ? button.PerformClick : (Action)null;

@@ -184,11 +184,16 @@ namespace Legislator.UI.Tests
             var signing = ConfigFileController.ConfigFile.Administrative;
             signing.SimpleSigning.UseSimpleSigning = true;
             signing.SimpleSigning.SimpleSigningCertificate = new X509Certificate2(Path.Combine(DataHome, "podpisujacy.pfx"), "haslo").SerialNumber;
+            // A login of an earlier session: signing in then asks the mailbox, which redirects supervision letters (the
+            // voivode has an ePUAP box). The request's own PDF is saved.
+            ConfigFileController.ConfigFile.MineroLogin.Login = "jkowalski";
             ConfigFileController.Save();
+            string pdf = Path.Combine(DataHome, "wniosek.pdf");
             string seen = Editor(acts, true, "login:jkowalski|Tajne.Haslo1", "click:Publikacja w Dzienniku", "click:Wniosek o ogłoszenie", "type:OR.0050.13.2024",
-                "click:Dalej", "click:Dalej", "click:Wybierz", "see:Wniosek został wysłany!", "click:Zakończ");
+                "click:Dalej", "click:Dalej", "click:Wybierz", "see:Wniosek został wysłany!", "click:Zapisz jako", "file:" + pdf, "click:Zakończ");
 
             Assert.True(seen.Contains("Step: click:Zakończ"), seen);
+            Assert.True(File.Exists(pdf), seen);
             Assert.DoesNotContain("Nie udało się", seen);
             StoredIssue sent = mailbox.Service.Data.Issues.Single();
             Assert.Equal(new[] { "XII/85/2024", "XII/86/2024" }, sent.Attachments.Select(a => a.ActNumber));

@@ -227,6 +227,38 @@ namespace VELVENEX.UI.Tests
         }
 
         [Fact]
+        public void AnEmptyDocumentOfTheDefaultBodyIsMadeAtTheSavePathAndWithoutBodiesTheErrorIsAnswered()
+        {
+            string zipx = Path.Combine(Root, "pusty.zipx");
+
+            var reply = Send("createNewEmptyDocument", SaveInfo("", zipx));
+
+            AssertReplyTo(reply, "createNewEmptyDocument");
+            Assert.Equal("", (string)reply["ErrorText"]);
+            Assert.Equal("Rady Miasta Przykładowo", LegislatorApiController.Singleton.GetLegalActMetadata(zipx).Authors.Single().NameGenetive);
+            Assert.Contains(EndProcessesOnTestFiles(), x => x.Contains("VELVENEX.UI.exe") && x.Contains(zipx));
+            ConfigFileController.ConfigFile.LegislativeBodies.Clear();
+            SaveConfig();
+            Assert.Equal("Nie zdefiniowano żadnego organu wydającego!", (string)Send("createNewEmptyDocument", SaveInfo("", zipx))["ErrorText"]);
+        }
+
+        [Fact]
+        public void ADocumentToPublishInTheActsDatabaseIsLoadedFromTheZsiServiceAndTheEditorIsStartedOnIt()
+        {
+            Directory.CreateDirectory(Path.Combine(Zsi.Folder, "DOC-8"));
+            File.Copy(CreateAct(), Path.Combine(Zsi.Folder, "DOC-8", "do-bazy.zipx"));
+            var open = new { FilePath = B64("do-bazy.zipx"), Id = B64("DOC-8"), Token = B64("zsi-token"), Url = B64(Zsi.Url) };
+
+            var reply = Send("publishInActsDatabase", open, SaveInfo("DOC-8"));
+
+            AssertReplyTo(reply, "publishInActsDatabase");
+            Assert.Equal("", (string)reply["ErrorText"]);
+            string zipx = Path.Combine(Root, "TMPDIR", "Legislator", "do-bazy.zipx");
+            Assert.Equal(File.ReadAllBytes(Path.Combine(Root, "uchwala.zipx")), File.ReadAllBytes(zipx));
+            Assert.Contains(EndProcessesOnTestFiles(), x => x.Contains("VELVENEX.UI.exe") && x.Contains(zipx));
+        }
+
+        [Fact]
         public void AnOpenedDocumentTheServiceDoesNotHaveFailsWithItsError()
         {
             var open = new { FilePath = B64("brak.zipx"), Id = B64("nieznany"), Token = B64("zsi-token"), Url = B64(Zsi.Url) };

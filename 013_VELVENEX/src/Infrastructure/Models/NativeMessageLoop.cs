@@ -268,10 +268,45 @@ namespace Infrastructure.Models
 
         public void CreateNewEmptyDocument(NativeMessage message, Action<string> sendMessage)
         {
+            try
+            {
+                string info = string.Format("CreateNewEmptyDocument");
+                SaveFileInfo saveFileInfo = DeserializeToSaveFileInfo(message.FunctionArguments[0].ToString());
+
+                controller.CreateNewEmptyDocument(saveFileInfo);
+
+                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", true);
+                sendMessage(JsonConvert.SerializeObject(nativeMessage));
+            }
+            catch (Exception e)
+            {
+                string info = string.Format("CreateNewEmptyDocument");
+                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", true);
+                nativeMessage.ErrorText = e.Message;
+                sendMessage(JsonConvert.SerializeObject(nativeMessage));
+            }
         }
 
         public void PublishInActsDatabase(NativeMessage message, Action<string> sendMessage)
         {
+            try
+            {
+                string info = string.Format("PublishInActsDatabase");
+                OpenFileInfo openFileInfo = DeserializeToOpenFileInfo(message.FunctionArguments[0].ToString());
+                SaveFileInfo saveFileInfo = DeserializeToSaveFileInfo(message.FunctionArguments[1].ToString());
+
+                controller.PublishInActsDatabase(openFileInfo, saveFileInfo);
+
+                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", true);
+                sendMessage(JsonConvert.SerializeObject(nativeMessage));
+            }
+            catch (Exception e)
+            {
+                string info = string.Format("PublishInActsDatabase");
+                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", true);
+                nativeMessage.ErrorText = e.Message;
+                sendMessage(JsonConvert.SerializeObject(nativeMessage));
+            }
         }
 
         public void GetPing(NativeMessage message, Action<string> sendMessage)
