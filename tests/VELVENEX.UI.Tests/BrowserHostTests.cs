@@ -255,7 +255,7 @@ namespace VELVENEX.UI.Tests
             Assert.Equal("", (string)reply["ErrorText"]);
             string zipx = Path.Combine(Root, "TMPDIR", "Legislator", "do-bazy.zipx");
             Assert.Equal(File.ReadAllBytes(Path.Combine(Root, "uchwala.zipx")), File.ReadAllBytes(zipx));
-            Assert.Contains(EndProcessesOnTestFiles(), x => x.Contains("VELVENEX.UI.exe") && x.Contains(zipx));
+            Assert.Contains(EndProcessesOnTestFiles(), x => x.Contains("VELVENEX.UI.exe") && x.Contains(zipx + " -share"));
         }
 
         [Fact]

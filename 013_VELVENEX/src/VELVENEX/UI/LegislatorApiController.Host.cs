@@ -22,7 +22,7 @@ namespace VELVENEX.UI
         {
             if (MainForm.Current == null)
             {
-                StartEditor("\"" + zipxFilePath + "\"");
+                StartEditor("\"" + zipxFilePath + "\" -share");
                 return;
             }
             OnMainForm(form =>

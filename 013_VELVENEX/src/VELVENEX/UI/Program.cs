@@ -75,6 +75,7 @@ namespace VELVENEX.UI
         private static void OpenArguments(MainForm form, string[] args)
         {
             bool sign = false;
+            bool share = false;
             bool opened = false;
             foreach (string arg in args)
             {
@@ -84,6 +85,10 @@ namespace VELVENEX.UI
                 }
                 else if (arg.Equals("-updater", StringComparison.OrdinalIgnoreCase))
                 {
+                }
+                else if (arg.Equals("-share", StringComparison.OrdinalIgnoreCase))
+                {
+                    share = true;
                 }
                 else if (File.Exists(arg) && Path.GetExtension(arg).ToLower() == ".xml")
                 {
@@ -117,6 +122,10 @@ namespace VELVENEX.UI
             if (!opened)
             {
                 form.ShowBackstageView();
+            }
+            else if (share)
+            {
+                form.ShowShareTab();
             }
         }
 
