@@ -137,7 +137,7 @@ namespace VELVENEX.ZipxSigner.UI
                 var counterSign = zipx.IsSigned ? CounterSignOption.Allow : CounterSignOption.First;
                 var settings = SecurityFormController.GetSignSettings(true, counterSign, documentDate ?? DateTime.Now);
                 if (settings == null)
-                    return false;
+                    throw new Exception("Brak ustawień podpisywania!");
                 // The signature covers the whole document (enveloped), or all but the metric (the act's date and number).
                 settings.UseEnvelopedTransform = !withoutDateAndNumber;
                 string act = zipx.GetFilePath(ZipxFiles.XML);

@@ -44,8 +44,8 @@ namespace VELVENEX.Tests
     /// </summary>
     public class RedactionTests : IClassFixture<HeaderFont>
     {
-        private static ExportConfiguration Configuration(string folder) =>
-            new ExportConfiguration(XElement.Load(TestFiles.Data("uchwala.xml")), DocumentOptionsData.Default, XElement.Load(TestFiles.Data("redakcja.xml")), folder);
+        private static ExportConfiguration Configuration(string folder, XElement act = null) =>
+            new ExportConfiguration(act ?? XElement.Load(TestFiles.Data("uchwala.xml")), DocumentOptionsData.Default, XElement.Load(TestFiles.Data("redakcja.xml")), folder);
 
         private static string PageText(iTextSharp.text.pdf.PdfReader pdf, int page) => Encoding.GetEncoding(1250).GetString(pdf.GetPageContent(page));
 
@@ -86,6 +86,22 @@ namespace VELVENEX.Tests
                 Assert.Contains("UCHWAŁA NR XII/98/2023", text);
                 Assert.Contains("§ 2. Dotacja może być udzielona:", text);
                 Assert.Contains("Wzór wniosku o dotację", text);
+            }
+        }
+
+        [Fact]
+        public void TheNumberOfAnArticleWhoseTextIsOnlyUstepyComesBeforeThem()
+        {
+            var act = XElement.Parse("<akt><artykul nr=\"1\">Ustala się regulamin targowiska.</artykul><artykul nr=\"2\"><ustep nr=\"1\">Targowisko jest czynne:"
+                + "<punkt nr=\"1\">w soboty.</punkt></ustep><ustep nr=\"2\">Opłatę pobiera inkasent.</ustep></artykul></akt>");
+            string folder = TestFiles.NewFolder();
+            using (var controller = new RedactionController(folder, message => { }))
+            {
+                var result = controller.ExportToWord(Configuration(folder, act));
+
+                Assert.True(result.Success, result.ErrorMessage);
+                Assert.Contains("Art. 1. Ustala się regulamin targowiska.\rArt. 2.\r1. Targowisko jest czynne:\r1) w soboty.\r2. Opłatę",
+                    new Aspose.Words.Document(result.OutputPath).GetText());
             }
         }
     }

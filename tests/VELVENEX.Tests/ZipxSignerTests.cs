@@ -227,6 +227,27 @@ namespace VELVENEX.Tests
         }
 
         [Fact]
+        public void SigningWithAnEmptyCertificateStoreEndsWithItsMessageAndExitCodeOne()
+        {
+            string zipxPath = NewAct(withAttachments: false), aside = TestFiles.NewFolder();
+            // The personal store of the run's own profile is emptied while the signer runs, and filled again after.
+            string my = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "certs", "My");
+            foreach (string file in Directory.GetFiles(my))
+                File.Move(file, Path.Combine(aside, Path.GetFileName(file)));
+            try
+            {
+                Assert.Equal(1, Run(out var shown, zipxPath, "False", "True", "False"));
+                Assert.Equal(new[] { "Wybierz certyfikat", "Legislator (x64)" }, shown);
+            }
+            finally
+            {
+                foreach (string file in Directory.GetFiles(aside))
+                    File.Move(file, Path.Combine(my, Path.GetFileName(file)));
+            }
+            Assert.Contains("Brak ustawień podpisywania!", File.ReadAllText(Solmeren.Common.Utils.GetLogFilePath(false, "Legislator", "Legislator")));
+        }
+
+        [Fact]
         public void AMissingPackageEndsWithItsMessageAndExitCodeOne()
         {
             Assert.Equal(1, Run(out var shown, "-pdf", Path.Combine(TestFiles.NewFolder(), "brak.zipx"), "a.pdf"));

@@ -171,6 +171,14 @@ namespace Aspose.Words
                 var child = node as XElement;
                 if (child != null && IsBlock(child))
                 {
+                    // A unit whose text begins with nested units ("Art. 2. 1. ...") has its label written before them.
+                    if (!open && prefix != null)
+                    {
+                        StartParagraph(level, alignment);
+                        Write(prefix);
+                        open = true;
+                    }
+                    prefix = null;
                     if (open)
                         Writeln();
                     open = false;
