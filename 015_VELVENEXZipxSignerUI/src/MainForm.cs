@@ -213,7 +213,7 @@ namespace VELVENEX.ZipxSigner.UI
             return File.Exists(pdfFilePath);
         }
 
-        /// <summary>Joins the parts in order into the first file (which may itself be the first part).</summary>
+        /// <summary>Joins the parts in order into the first file (which may itself be one of the parts); what the file held before is not kept.</summary>
         private bool MergePdf(string[] files)
         {
             if (files.Length < 2)
@@ -221,8 +221,6 @@ namespace VELVENEX.ZipxSigner.UI
             Status("Scalanie plików PDF...");
             string output = files[0];
             var parts = files.Skip(1).Select(f => File.ReadAllBytes(f)).ToList();
-            if (File.Exists(output))
-                parts.Insert(0, File.ReadAllBytes(output));
             using (var stream = File.Create(output))
             {
                 var document = new iTextSharp.text.Document();

@@ -65,6 +65,16 @@ namespace Legislator.Magic.Tests
                 bool bookmarked = false;
                 word.Do(() => bookmarked = word.App.ActiveDocument.Bookmarks.Exists("Zalacznik1_pdf"));
                 Assert.True(bookmarked);
+
+                // The PDF from the document, made twice: the act's page, then the attachment's, each once.
+                string actPdf = null;
+                for (int i = 1; i <= 2; i++)
+                {
+                    word.AnswerFile(actPdf = word.File("opłaty" + i + ".pdf"));
+                    word.Press("CreatePdfWord3");
+                }
+                Assert.Equal(2, new iTextSharp.text.pdf.PdfReader(actPdf).NumberOfPages);
+                Assert.EndsWith("Mapa terenu targowiska ", Pdf.Text(actPdf));
             }
         }
 
