@@ -275,6 +275,8 @@ namespace LegislatorWord.AddIn
                         IWordParagraph activeNode = wordParagraphs[wordParagraphs.Count - 1];
                         int newParagraphNr = AddIn.Behaviour.Utils.GetWordParagraphNr(activeNode.NrOnTree, ActiveDoc);
                         WApplication.Selection.SetRange(ActiveDoc.Paragraphs[newParagraphNr].Range.End - 1, ActiveDoc.Paragraphs[newParagraphNr].Range.End - 1);
+                        // the units under their new parents (and the marks of those before them) as an analysis of the document gives them
+                        RefreshTree(fromButton: false, fromCode: true, doc: ActiveDoc, saveData: false, init: false);
                         DrawTreeOnForm(false);
                         eventSelectionChanged = true;
                         paragraphChanging = false;

@@ -70,7 +70,8 @@ namespace LegislatorWord.AddIn
                 IWordParagraph newWordParagraph = Tree.WordMain.CreateNextUnit(wp, unitsymbol);
                 if (newWordParagraph != null) {
                     Behaviour.Utils.SetParagraphText(app, activeDoc, newParNr, newWordParagraph, false, true);
-                    Tree.WordMain.SetTextFromWordInTreeElem(wp.NrOnTree, activeDoc.Paragraphs[newParNr].Range);
+                    // the new unit takes the units after it under itself, as an analysis of the document gives them
+                    RefreshTree(fromButton: true, fromCode: true, doc: activeDoc, saveData: false, init: false);
                     if (unitsymbol != "uzasadnienie") {
                         lastTreeWordParagraph = activeDoc.Paragraphs[newParNr];
                         app.Selection.SetRange(lastTreeWordParagraph.Range.End - 1, lastTreeWordParagraph.Range.End - 1);

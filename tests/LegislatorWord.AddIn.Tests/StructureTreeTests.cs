@@ -36,6 +36,34 @@ namespace WordAddInTests
         }
 
         [Fact]
+        public void AChapterInsertedMidActTakesTheParagraphsAfterItAsInTheActOpenedAgain()
+        {
+            var doc = word.OpenAct(Act.Resolution);
+            word.Host.Cursor(doc.Paragraphs[6].Range.Start + 3 + "");
+
+            word.Host.Press("btnAddUnit_Chapter");
+            var tree = word.Tree();
+            word.OpenAct(word.Paragraphs());
+
+            Assert.Equal(word.Tree(), tree);
+            Assert.Contains("  §2 § 2. Wykonanie uchwały powier...", tree);
+        }
+
+        [Fact]
+        public void AParagraphMovedOneLevelDownStandsUnderItsNewParentAsInTheActOpenedAgain()
+        {
+            var doc = word.OpenAct("UCHWAŁA NR XII/12/2024", "RADY MIASTA PRZYKŁADOWO", "z dnia 5 marca 2024 r.", "w sprawie ochrony zieleni",
+                "§ 1. Kontrola odbywa się:", "1) co tydzień;", "2) co miesiąc.", "§ 2. Wykonanie uchwały powierza się Prezydentowi Miasta.");
+            word.Host.Cursor(doc.Paragraphs[8].Range.Start + 4 + "");
+
+            word.Host.Key(5);
+            var tree = word.Tree();
+            word.OpenAct(word.Paragraphs());
+
+            Assert.Equal(word.Tree(), tree);
+        }
+
+        [Fact]
         public void TheErrorPaneListsUnitsWithoutTheirClosingMark()
         {
             word.OpenAct("UCHWAŁA NR XII/12/2024", "RADY MIASTA PRZYKŁADOWO", "z dnia 5 marca 2024 r.", "w sprawie ochrony zieleni",

@@ -54,7 +54,7 @@ namespace WordAddInTests
             word.Host.Press("btnAddUnit_Chapter");
 
             Assert.Equal(new[] { "Rozdział 1", "§ 3. Wykonanie uchwały powierza się Prezydentowi Miasta." }, word.Paragraphs().Skip(5).Take(2));
-            Assert.Equal("Rozdział 1", word.Tree()[5]);
+            Assert.Equal("Rozdział 1 Rozdział 1", word.Tree()[5]);
         }
 
         [Fact]
