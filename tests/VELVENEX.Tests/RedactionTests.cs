@@ -100,7 +100,7 @@ namespace VELVENEX.Tests
                 var result = controller.ExportToWord(Configuration(folder, act));
 
                 Assert.True(result.Success, result.ErrorMessage);
-                Assert.Contains("Art. 1. Ustala się regulamin targowiska.\rArt. 2.\r1. Targowisko jest czynne:\r1) w soboty.\r2. Opłatę",
+                Assert.Contains("Art. 1. Ustala się regulamin targowiska.\rArt. 2. 1. Targowisko jest czynne:\r1) w soboty.\r2. Opłatę",
                     new Aspose.Words.Document(result.OutputPath).GetText());
             }
         }

@@ -171,14 +171,21 @@ namespace Aspose.Words
                 var child = node as XElement;
                 if (child != null && IsBlock(child))
                 {
-                    // A unit whose text begins with nested units ("Art. 2. 1. ...") has its label written before them.
+                    // A unit whose text begins with a nested unit has its label on the nested unit's line ("Art. 2. 1. ..."),
+                    // before any other nested block on a line of its own.
                     if (!open && prefix != null)
                     {
+                        string label = prefix;
+                        prefix = null;
+                        if (Units.Contains(child.Name.LocalName))
+                        {
+                            WriteBlock(child, level, label + " " + UnitPrefix(child, child.Name.LocalName), alignment, childLevel + 1);
+                            continue;
+                        }
                         StartParagraph(level, alignment);
-                        Write(prefix);
+                        Write(label);
                         open = true;
                     }
-                    prefix = null;
                     if (open)
                         Writeln();
                     open = false;
