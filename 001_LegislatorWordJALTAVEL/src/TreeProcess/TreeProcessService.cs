@@ -187,9 +187,9 @@ namespace LegislatorWord.JALTAVEL.TreeProcess{
             if (UnitElement != null) {
                 UnitElement.Parent = parentUnit;
                 UnitElement.Name = elementSymbol;
-                // Attachment status is inherited, never set here; it only spreads down from an
-                // ancestor that has it.
-                UnitElement.IsOutsideMainDocument = parentUnit.IsOutsideMainDocument;
+                // Attachment status set by the unit itself is kept; otherwise it spreads down from
+                // an ancestor that has it.
+                UnitElement.IsOutsideMainDocument = UnitElement.IsOutsideMainDocument || parentUnit.IsOutsideMainDocument;
                 UnitElement.TemplateType = templeteType;
                 // Copied from the document tree; DocumentProcess matches Word paragraphs by this
                 // number.
@@ -244,8 +244,8 @@ namespace LegislatorWord.JALTAVEL.TreeProcess{
 
         private static bool ContainAlterElement(ITreeElem<IDocumentElement> documentTree) {
 
-            // A parent node with a null structure element makes this lookup throw.
-            return documentTree.Parent != null && TreeProcessService.elementyZmieniajace.Contains(documentTree.Parent.Key.StructureElem.Symbol);
+            // A parent node with a null structure element is not treated as an amending unit.
+            return documentTree.Parent != null && documentTree.Parent.Key.StructureElem != null && TreeProcessService.elementyZmieniajace.Contains(documentTree.Parent.Key.StructureElem.Symbol);
         }
 
         private CitationElementType GetCitationByElement(ITreeElem<IDocumentElement> documentTree) {
