@@ -3,8 +3,8 @@ using LegislatorWord.JALTAVEL.TreeProcess.UnitsElements.HigherElements;
 
 namespace LegislatorWord.JALTAVEL.TreeProcess.UnitsElements.UnitElemetns {
     /// <summary>
-    /// A paragraph unit (ustęp); note that indent amendment maps to the ustęp article-or-point
-    /// style and every other type to the article style.
+    /// A paragraph unit (ustęp); note that indent amendment and every other type except letter
+    /// amendment map to the ustęp article-or-point style.
     /// </summary>
     public class UstepUnit : UnitElement {
         public override JaltavelStyles GetJaltavelStyle() {
@@ -17,7 +17,7 @@ namespace LegislatorWord.JALTAVEL.TreeProcess.UnitsElements.UnitElemetns {
                         return JaltavelStyles.Style_052_Z_UST_Par_zm_ust_Par_artykulem_punktem;
 
                     default:
-                        return JaltavelStyles.Style_051_Z_ART_Par_zm_art_Par_artykulem_punktem;
+                        return JaltavelStyles.Style_052_Z_UST_Par_zm_ust_Par_artykulem_punktem;
                 }
 
             } else {
