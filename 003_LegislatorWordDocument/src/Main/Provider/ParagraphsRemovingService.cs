@@ -37,13 +37,16 @@ namespace LegislatorWord.Document.Main.Provider
 
                 if (node.Child == null)
                 {
-                    // Removing the root moves the tree reference to the next sibling. Next is not
-                    // null-checked here, so the root is expected to have a sibling.
+                    // Removing the root moves the tree reference to the next sibling. Without a
+                    // next sibling the cleared node stays as the tree's only node.
                     if (node == tree)
                     {
                         ITreeElem<IDocumentElement> treeNext = node.Next;
-                        tree = treeNext;
-                        treeNext.Previous = null;
+                        if (treeNext != null)
+                        {
+                            tree = treeNext;
+                            treeNext.Previous = null;
+                        }
                         node.Key.Error = null;
                         errorPanel.RefreshError(node);
                         tree.ClearNode(node);
@@ -73,12 +76,12 @@ namespace LegislatorWord.Document.Main.Provider
                         // the old root's next sibling is appended after the last child only if it
                         // comes later in numbering.
                         tree = child;
-                        if (lastNext.ParagraphNumberOnTree < elemNext.ParagraphNumberOnTree)
+                        if (elemNext != null && lastNext.ParagraphNumberOnTree < elemNext.ParagraphNumberOnTree)
                         {
                             lastNext.Next = elemNext;
                         }
 
-                        node.SetParentOfNodeAndNextNodes(null);
+                        child.SetParentOfNodeAndNextNodes(null);
 
                         node.Key.Error = null;
                         errorPanel.RefreshError(node);
