@@ -31,7 +31,8 @@ namespace LegislatorWord.Document.Main.Provider
             workerWorkSpace = node.SetNextValueForNextElems(symbol, node.Key);
                 // For a parent-child pair, the child level's sequence is continued as well and
                 // appended after the parent's elements.
-                if (node.Key.ParentChildStructureElem != null)
+                if (node.Key.ParentChildStructureElem != null && node.Child != null
+                    && (node.Key.StructureElem.GetMainBaseElementSymbol() == node.Key.ParentChildStructureElem.ParentChildElementType_ParentSymbol || node.Key.StructureElem.Symbol == node.Key.ParentChildStructureElem.ParentChildElementType_ParentSymbol))
                 {
                     string symbol2 = node.Child.Key.StructureElem.Symbol;
                     if (node.Child.Key.StructureElem.MainBaseStructureElem != null)
@@ -288,6 +289,10 @@ namespace LegislatorWord.Document.Main.Provider
             DocumentType documentType, float globalLeftIndent, ILTreeView formTree)
         {
           ITreeElem<IDocumentElement> node = Tree.GetTreeElemOfParagraph(paragraphNr);
+          if (node == null)
+          {
+              return null;
+          }
           // A structure element with a main base element numbers by the base's numbering type;
           // elements with no numbering return null without being changed.
           StructureElement.NumberingTypes numberingType = node.Key.StructureElem.MainBaseStructureElem != null ? node.Key.StructureElem.MainBaseStructureElem.NumberingType : node.Key.StructureElem.NumberingType;
