@@ -480,7 +480,7 @@ namespace LegislatorWord.Document.Main.Providers
 					RemoveLastNodeOfTreeNodes(lastNode.Nodes);
 				}
 			}
-			else
+			else if (nodes.Count == 1)
 			{
 				nodes.Remove(nodes[0]);
 			}
