@@ -209,7 +209,7 @@ namespace LegislatorWord.Document.Main.Providers
                 // note's start position is stored on the single element.
                 if (newDocElems.Count == 1 && newDocElems[0].Text.LengthOfText == 0 && startRangeOfFootNoteAtTheEnd > 0)
                 {
-                    newDocElems[0].Text.StartRangeOfNoteAtTheEnd = startRangeOfFootNoteAtTheEnd - (int)paragraphTextFromWord.Type == 0 ? paragraphTextFromWord.ParagraphTextInWord.Start : 1;
+                    newDocElems[0].Text.StartRangeOfNoteAtTheEnd = startRangeOfFootNoteAtTheEnd - ((int)paragraphTextFromWord.Type == 0 ? paragraphTextFromWord.ParagraphTextInWord.Start : 1);
                 }
                 return newDocElems;
             }
@@ -575,6 +575,8 @@ namespace LegislatorWord.Document.Main.Providers
                                                 prevNodePrevNode = treeElem.Parent;
                                                 noExistsPrevNodePrevNode = true;
                                             }
+                                            else
+                                                prevNodePrevNode = null;
                                         }
                                         // Elements with these two symbols are treated as one kind
                                         // when skipping a run of equal elements. A run that mixes
@@ -728,7 +730,7 @@ namespace LegislatorWord.Document.Main.Providers
             int startRangeOfFootNoteAtTheEnd, string textToParse, ref List<IDocumentElement> newDocElems, ITreeElem<IDocumentElement> prevNode1, ref List<INextElement> nextElemsOfPrevNode,
             ref List<IStructureElement> nextStructElems, ITreeElem<IDocumentElement> tree, DocumentType documentType, DocumentGroup documentGroup, List<DocumentType> docTypes, bool checkNoteReferences)
         {
-            List<ISpecialEndChar> specialEndChars = GetSpecialEndCharsOfStructElem(prevNode.Key.StructureElem, prevNode, tree, documentType);
+            List<ISpecialEndChar> specialEndChars = GetSpecialEndCharsOfStructElem(prevNode1.Key.StructureElem, prevNode1, tree, documentType);
             try
             {
                 // The closing character already tried is removed so it is not tried a second time.
