@@ -334,9 +334,9 @@ namespace LegislatorWord.Document.Main.Providers
                             if (oldParent.Child == node)
                             {
                                 oldParent.Child = null;
-                                // The parent is cleared for the whole chain, because those
-                                // elements now sit at the level that has no parent.
-                                node.SetParentOfNodeAndNextNodes(null);
+                                // The whole chain takes the old parent's parent, because those
+                                // elements now sit at the old parent's level.
+                                node.SetParentOfNodeAndNextNodes(oldParent.Parent);
                                 succ.Next = oldParentNext;
                                 oldParent.Next = node;
                             }
@@ -744,6 +744,7 @@ namespace LegislatorWord.Document.Main.Providers
                     }
                     if(nodeAttr == null)
                     {
+                        nodeAttr = "";
                         foreach (var attr in node.Key.Attributes)
                         {
                             if (attr.Attribute.Symbol == parentObject.ElemAttributeSymbol)
