@@ -474,7 +474,7 @@ namespace LegislatorWord.Document.Main.Providers
                         {
                             foreach (var structElem in lhsRSEWithRegexOK)
                             {
-                                if (structElem.StructElem.MainBaseStructureElemSymbol == structElem.StructElem.MainBaseStructureElemSymbol || structElem.StructElem.BaseElementSymbol == null)
+                                if (structElem.StructElem.GetMainBaseElementSymbol() == structElem.StructElem.BaseElementSymbol || structElem.StructElem.BaseElementSymbol == null)
                                 {
                                     structElemWithRegExOfNode = structElem;
                                     break;
