@@ -280,10 +280,10 @@ namespace LegislatorWord.Document.Main.Providers
                 if (baseSymbol == "par" || baseSymbol == "art")
                 {
                     string text = documentElement.Text.Text;
-                    // TITLE is the first bracketed run; TITLESTART is that run together with any
-                    // whitespace in front of it. The lazy ".*?" stops at the first closing
+                    // TITLE is a bracketed run at the start of the text; TITLESTART is that run
+                    // together with any whitespace in front of it. The lazy ".*?" stops at the first closing
                     // bracket.
-                    Regex regex = new Regex(@"(?<TITLESTART>\s*(?<TITLE>\[.*?\])).*");
+                    Regex regex = new Regex(@"^(?<TITLESTART>\s*(?<TITLE>\[.*?\])).*");
                     Match match = regex.Match(text);
                     if (match.Success)
                     {
