@@ -34,7 +34,7 @@ namespace LegislatorWord.Document.Main.Providers
         /// <summary>
         /// Changes the level of each paragraph in order and merges the results, so a later
         /// paragraph's result replaces an earlier one with the same tree number. The out list holds
-        /// only the nodes touched by the last paragraph, not the accumulated ones.
+        /// the nodes touched by all paragraphs, accumulated in order.
         /// </summary>
         public List<IWordParagraph> ChangeLevelOfParagraphs(List<IWordParagraph> paragraphs, bool levelUp, out List<ITreeElem<IDocumentElement>> nodesWithChangedNewValueInChangingLevel1, ITreeElem<IDocumentElement> tree, DocumentGroup documentGroup, DocumentType documentType, float globalLeftIndent)
         {
@@ -53,6 +53,7 @@ namespace LegislatorWord.Document.Main.Providers
                 resultNodesWithChangedNewValueInChangingLevel = resultNodesWithChangedNewValueInChangingLevel.Concat(nodesWithChangedNewValueInChangingLevel1).ToList();
             }
 
+            nodesWithChangedNewValueInChangingLevel1 = resultNodesWithChangedNewValueInChangingLevel;
             return changedParagraphsNew;
         }
 
@@ -79,6 +80,7 @@ namespace LegislatorWord.Document.Main.Providers
                         nodesToClear.Add(node.Child);
                 }
             }
+            ClearNextValueInChangingLevel(nodesWithChangedNewValueInChangingLevel);
             ClearNextValueInChangingLevel(nodesToClear);
             foreach (var node in nodesToClear)
             {
