@@ -1955,8 +1955,8 @@ namespace LegislatorWord.Document.Main.Providers
                             break;
                     }
                     // Repeats are dropped and first-seen order is kept. An element limited to
-                    // certain document types is dropped for other types, and this check needs
-                    // documentType to be non-null.
+                    // certain document types is dropped for other types, and also when no
+                    // document type is set.
                     List<IStructureElement> retTMP = new List<IStructureElement>();
                     foreach (IStructureElement sEl in sElems)
                     {
@@ -1965,7 +1965,7 @@ namespace LegislatorWord.Document.Main.Providers
                             bool add = true;
                             if (sEl.ExistOnlyInDocumentTypes.Count > 0)
                             {
-                                if (!sEl.ExistOnlyInDocumentTypes.Contains(documentType.Symbol))
+                                if (documentType == null || !sEl.ExistOnlyInDocumentTypes.Contains(documentType.Symbol))
                                 {
                                     add = false;
                                 }
