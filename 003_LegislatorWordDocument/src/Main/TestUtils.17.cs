@@ -35,7 +35,7 @@ namespace LegislatorWord.Document.Main
             // caret anchors are stripped because the quotation prefix comes before the article
             // pattern.
             article.GlobalRegularExpr = new RegularExpression("(" + poczatekCytowania_wszystkieZnaki + art_value.Replace("^", "") + ".*\\s*)|" +
-                                                                    "(" + poczatekCytowania_wszystkieZnaki + artykul_pusty_value.Replace("^", "") + ".*\\s*))");
+                                                                    "(" + poczatekCytowania_wszystkieZnaki + artykul_pusty_value.Replace("^", "") + ".*\\s*)");
             article.ErrorDescription_ParentSymbols = new List<string> { "zalacznik", "zalacznik_zalacznika", "pkt", "lit", "tiret" };
             article.DisplaySymbol2 = "art. ";
             // When the level changes on Enter, these article forms are the base elements; the
