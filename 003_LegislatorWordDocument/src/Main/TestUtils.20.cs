@@ -144,7 +144,7 @@ namespace LegislatorWord.Document.Main
             parConf.DefaultAttributes.Add(new XmlAttribute("symbol-wysrodkowany", "tak"));
             str.XmlConfigs.Add(parConf);
 
-            // Another empty paragraph may follow at the level above, counted across all elements.
+            // Another empty paragraph may follow at the same level, counted across all elements.
             str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "par_pusty", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
             str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_dwukropek", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
             str.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "ustep_pierwszy_kropka", StructureElement.Levels.low, StructureElement.CountingTypes.plus, false));
