@@ -387,7 +387,7 @@ namespace LegislatorWord.Document.Main
                 "lit_zm_uchyl_srednik", "litera zmieniająca typu uchylenie", docType);
             unit.AddRegEx(new RegularExpression(lit_value + zm_uchylenie_text + @";\s*$"));
             unit.SameErrorElementSymbolsNotExists = false;
-            unit.EndChar = ".";
+            unit.EndChar = ";";
             // The semicolon letter variant has its base at "lit_srednik".
             unit.BaseElementSymbol = "lit_srednik";
             unit.BaseNextEnterElementSymbol = unit.BaseElementSymbol;
