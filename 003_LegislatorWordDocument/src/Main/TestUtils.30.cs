@@ -95,9 +95,9 @@ namespace LegislatorWord.Document.Main
 
             tiret_zm.AddRegEx(new RegularExpression(tiret_value + zm_uchylenie_text + ";\\s*$"));
 
-            // EndChar is "." even though the pattern requires ';'. The other two variants set
+            // EndChar is ";" as the pattern requires. The other two variants also set
             // EndChar to match their own pattern.
-            tiret_zm.EndChar = ".";
+            tiret_zm.EndChar = ";";
             tiret_zm.BaseElementSymbol = "tiret_srednik";
             tiret_zm.BaseNextEnterElementSymbol = tiret_zm.BaseElementSymbol;
             tiret_zm.SameErrorElementSymbolsNotExists = false;
