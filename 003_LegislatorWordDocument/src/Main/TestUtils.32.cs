@@ -149,7 +149,7 @@ namespace LegislatorWord.Document.Main
 			nextElement.ChangeParentElemTostructElemSymbol = "art_zm";
 			nextElement.AddCondition(new Condition(Condition.ConditionType.hasParentOfType, "art"));
 			trescJednostkiDwukorpek.AddNextElement(nextElement);
-			trescJednostkiDwukorpek.AddNextElement(new NextElement(NextElement.NextElementType.nextEnterOfNodeBefore, "", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+			nextElement = new NextElement(NextElement.NextElementType.nextEnterOfNodeBefore, "", StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false);
 			nextElement.AddCondition(new Condition(Condition.ConditionType.hasParentOfType, "podstawaPrawna"));
 			trescJednostkiDwukorpek.AddNextElement(nextElement);
 			trescJednostkiDwukorpek.DisplaySymbol = "akapit w jednostce";
@@ -237,7 +237,6 @@ namespace LegislatorWord.Document.Main
 			projekt.SpaceAfter = 18;
 			projekt.DisplaySymbol = "Projekt z dnia ";
 			IParagraphRange displayValue = new ParagraphRange();
-			displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.first30characters));
 			displayValue.AddParElem(new ParagraphElement(ParagraphElementType.ParElemType.elemDisplaySymbol));
 			// The day is left as a dotted placeholder. The Years element and " r." follow it,
 			// giving a header that ends in a year and "r.".
