@@ -318,6 +318,7 @@ namespace LegislatorWord.Document.Main
             // This is keyed by matchCssClass rather than parallel, so it checks the CSS class
             // against the U/Z/R symbols.
             nextElem.AddCondition(new Condition(Condition.ConditionType.isDocumentAttribute, new List<string> { uchwalaSmb, zarzadzenieSmb, rozporzadzenieSmb }));
+            strElem.AddNextElement(nextElem);
 
             // The syntax-error follow-ups are added after all the normal next elements.
             AddTrescPodstawaPrawna(strElem);
