@@ -501,7 +501,7 @@ namespace LegislatorWord.Document.Main
         /// following "Nr" is still found by typZNumerem.
         /// </summary>
         private static string aneks = @"\s*(?<VALUE>(?<ATTR>a\s*n\s*e\s*k\s*s\s*)(d\s*o\s*.*?)?)" + typZNumerem;
-        private static string aneksZOrganem = @"\s*(?<VALUE>(?<ATTR>a\s*n\s*e\s*k\s*)(d\s*o\s*.*?))" + typZOrganem;
+        private static string aneksZOrganem = @"\s*(?<VALUE>(?<ATTR>a\s*n\s*e\s*k\s*s\s*)(d\s*o\s*.*?))" + typZOrganem;
         private static string komunikat = @"\s*(?<VALUE>(?<ATTR>k\s*o\s*m\s*u\s*n\s*i\s*k\s*a\s*t))" + typZNumerem;
         private static string komunikatZOrganem = @"\s*(?<VALUE>(?<ATTR>k\s*o\s*m\s*u\s*n\s*i\s*k\s*a\s*t\s?))" + typZOrganem;
         private static string sprawozdanie = @"\s*(?<VALUE>(?<ATTR>s\s*p\s*r\s*a\s*w\s*o\s*z\s*d\s*a\s*n\s*i\s*e))" + typZNumerem;
