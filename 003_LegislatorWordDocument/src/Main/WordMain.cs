@@ -1442,7 +1442,7 @@ namespace LegislatorWord.Document.Main
                     }
                     else
                     {
-                        rootForUndefined.AddChildNode(elem.Key, par.NrOnTree);
+                        elem = rootForUndefined.AddChildNode(elem.Key, par.NrOnTree);
 
                         if (formTree != null)
                         {
@@ -3725,7 +3725,7 @@ namespace LegislatorWord.Document.Main
                     legislatorInfo.TemplateInfo = shortxml.Where(x => x.Id == oldInfo.TemplateId).FirstOrDefault();
                 }
             }
-            else
+            if (legislatorInfo.TemplateInfo.IsNull())
             {
                 legislatorInfo.TemplateInfo = new LegislatorTemplateInfo()
                 {
