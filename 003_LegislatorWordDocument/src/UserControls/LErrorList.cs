@@ -275,7 +275,7 @@ namespace LegislatorWord.Document.UserControls
 
                             foreach (DataRow row in rowsOfNode)     //sprawdza czy w datatable jest row z mieniekacym się typem błędu
                             {
-                                if (GetErrorDescription(err.Type) == row.Field<String>("ErrorTypeName"))
+                                if (row.RowState != DataRowState.Deleted && row.RowState != DataRowState.Detached && GetErrorDescription(err.Type) == row.Field<String>("ErrorTypeName"))
                                 {
                                     isInDataTable = true;
                                     UpdateRow(row, err, node);
