@@ -421,10 +421,10 @@ namespace LegislatorWord.Document.UserControls {
 							i++;
 						}
 
-						// i exceeds count when previousNode was the last child, or was not found
+						// newNode has no parent yet when previousNode was the last child, or was not found
 						// among newParent's children. In that case n is placed right after
 						// newParent in the same collection.
-						if (i > count) {
+						if (newNode.Parent == null) {
 							nodes.Insert(node.Index + 1, newNode);
 						}
 					}
@@ -695,7 +695,8 @@ namespace LegislatorWord.Document.UserControls {
 			if (n.Next != null) {
 				if (n.Next.Key.StructureElem.Symbol == symbol || n.Next.Key.StructureElem.BaseElementSymbol == symbol) {
 					TreeNode node = GetNode(TreeView.Nodes, n.Next);
-					RefreshNode(node);
+					if (node != null)
+						RefreshNode(node);
 				}
 				RefreshNextElemsOfNode(n.Next, symbol);
 			}
@@ -819,11 +820,12 @@ namespace LegislatorWord.Document.UserControls {
 					}
 					if (node != null) {
 						TreeNode newNode = CreateNode(tn);
+						int index = node.Index;
 						treeView.Nodes.Remove(node);
 						if (prevRootNode != null) {
-							treeView.Nodes.Insert(prevRootNode.Index, newNode);
+							treeView.Nodes.Insert(prevRootNode.Index + 1, newNode);
 						} else {
-							treeView.Nodes.Add(newNode);
+							treeView.Nodes.Insert(index, newNode);
 						}
 						List<ITreeElem<IDocumentElement>> nodes = new List<ITreeElem<IDocumentElement>>();
 						nodes = tn.GetNextElems().ToList();
@@ -1055,10 +1057,10 @@ namespace LegislatorWord.Document.UserControls {
 				// Right-click menu visibility depends on the designer order: 0 add attachment, 1
 				// add binary attachment, 2 attachment properties, 3 separator, 4 error details.
 				// Reordering the menu items breaks this mapping.
-				if ((element != null && element.Key.StructureElem.GetMainBaseElementSymbol() == "zalacznik" || element.Key.StructureElem.GetMainBaseElementSymbol() == "zalacznik_zalacznika")) {
+				if (element != null && element.Key.StructureElem != null && (element.Key.StructureElem.GetMainBaseElementSymbol() == "zalacznik" || element.Key.StructureElem.GetMainBaseElementSymbol() == "zalacznik_zalacznika")) {
 					isAttachment = true;
 				}
-				List<IErrorObject> errList = element.GetAllErrors();
+				List<IErrorObject> errList = element != null ? element.GetAllErrors() : null;
 				if (element != null && errList.Count > 0) {
 					// When unit text is allowed, a leading semantic error is cleared on the
 					// element itself. The error list is then rebuilt, so only the remaining errors
@@ -1141,8 +1143,8 @@ namespace LegislatorWord.Document.UserControls {
 
 		private void mnuShowErrorDetailsForm_Click(object sender, EventArgs e) {
 			if (NodeMouseDblClick != null) {
-				// Uses the selected node, not mouseDownNode.
-				NodeMouseDblClick(sender, new DocTree.Utils.EventArgs<ITreeElem<IDocumentElement>>((ITreeElem<IDocumentElement>)treeView.SelectedNode.Tag));
+				// Uses mouseDownNode, the node under the right-click, not the selected node.
+				NodeMouseDblClick(sender, new DocTree.Utils.EventArgs<ITreeElem<IDocumentElement>>(mouseDownNode));
 			}
 		}
 
