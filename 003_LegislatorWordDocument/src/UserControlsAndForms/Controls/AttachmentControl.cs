@@ -29,9 +29,9 @@ namespace LegislatorWord.Document.UserControlsAndForms.Controls
 
         public string Nr
         {
-            // Returns empty while the number box is hidden, so callers get no stale number; use
+            // Returns empty while numbering is unchecked, so callers get no stale number; use
             // NrValue for the raw text.
-            get { return txtNr.Visible ? txtNr.Text : ""; }
+            get { return chkWithNr.Checked ? txtNr.Text : ""; }
             set
             {
                 txtNr.Text = value;
@@ -80,7 +80,10 @@ namespace LegislatorWord.Document.UserControlsAndForms.Controls
             }
             set
             {
+                if (value != null && value.StartsWith("z dnia "))
+                    value = value.Substring("z dnia ".Length);
                 txtDate.Text = value;
+                chkDate.Checked = value != null;
             }
         }
 
