@@ -13,6 +13,7 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
     {
         private IAttachmentProperties attProps;
         List<ITreeElem<IDocumentElement>> nodes = new List<ITreeElem<IDocumentElement>>();
+        List<KeyValuePair<ITreeElem<IDocumentElement>, string>> originalTexts = new List<KeyValuePair<ITreeElem<IDocumentElement>, string>>();
 
         private IContainer components;
         private Button btnOK;
@@ -65,14 +66,16 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
 
         /// <summary>
         /// Flattens the tree in pre-order and indents each level by seven more spaces. It prefixes
-        /// TextOnTreeNode on the tag objects themselves. A node without an ITreeElem tag becomes a
-        /// "DOKUMENT GŁÓWNY" entry, and its children are not visited.
+        /// TextOnTreeNode on the tag objects themselves; Dispose gives them their texts back. A
+        /// node without an ITreeElem tag becomes a "DOKUMENT GŁÓWNY" entry, and its children are
+        /// not visited.
         /// </summary>
         private void AddNode(TreeNode n, string spaces)
         {
             ITreeElem<IDocumentElement> t = n.Tag as ITreeElem<IDocumentElement>;
             if (t != null)
             {
+                originalTexts.Add(new KeyValuePair<ITreeElem<IDocumentElement>, string>(t, t.TextOnTreeNode));
                 t.TextOnTreeNode = spaces + t.TextOnTreeNode;
                 nodes.Add(t);
                 foreach (TreeNode n1 in n.Nodes)
@@ -122,6 +125,14 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                for (int i = originalTexts.Count - 1; i >= 0; i--)
+                {
+                    originalTexts[i].Key.TextOnTreeNode = originalTexts[i].Value;
+                }
+                originalTexts.Clear();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
