@@ -107,7 +107,8 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
                 SetErrorText("Jeśli pole ma być kopiowane, musisz podać symbol pola");
                 return false;
             }
-            if (txtNr.Visible && (Convert.ToInt16(txtNr.Text) <= 0))
+            short nrValue;
+            if (txtNr.Visible && (!short.TryParse(txtNr.Text, out nrValue) || nrValue <= 0))
             {
                 SetErrorText("Określ numer atrybutu");
                 return false;
@@ -216,7 +217,10 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
         /// </summary>
         private void SetNewTag()
         {
-            txtTag.Text = Main.WordMain.GetNewTagOfContentControl(originalTag, txtNr.Visible == false ? 0 : Convert.ToInt16(txtNr.Text), predefined, txtSymbol.Text, chkCop.Checked, chkRequired.Checked);
+            short nr = 0;
+            if (txtNr.Visible && !short.TryParse(txtNr.Text, out nr))
+                return;
+            txtTag.Text = Main.WordMain.GetNewTagOfContentControl(originalTag, nr, predefined, txtSymbol.Text, chkCop.Checked, chkRequired.Checked);
         }
 
         private void chkRequired_CheckedChanged(object sender, EventArgs e)
