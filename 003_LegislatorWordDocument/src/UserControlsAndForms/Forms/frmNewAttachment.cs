@@ -25,6 +25,7 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
         private readonly string mOrganWyd;
         private readonly string mDate;
         private readonly List<ITreeElem<IDocumentElement>> nodes = new List<ITreeElem<IDocumentElement>>();
+        private readonly Dictionary<ITreeElem<IDocumentElement>, string> prefixes = new Dictionary<ITreeElem<IDocumentElement>, string>();
         private IAttachmentsManager _attachmentsManager;
         private string attText;
 
@@ -55,6 +56,8 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
                     AddNode(tn, "");
                 }
             }
+            cbParents.FormattingEnabled = true;
+            cbParents.Format += cbParents_Format;
             cbParents.DataSource = nodes;
             cbParents.DisplayMember = "TextOnTreeNode";
         }
@@ -118,7 +121,7 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
             var ele = n.Tag as ITreeElem<IDocumentElement>;
             if (ele != null)
             {
-                ele.TextOnTreeNode = spaces + ele.TextOnTreeNode;
+                prefixes[ele] = spaces;
                 nodes.Add(ele);
                 foreach (TreeNode tn in n.Nodes)
                 {
@@ -130,6 +133,16 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
                 ele = new TreeElem<IDocumentElement>();
                 ele.TextOnTreeNode = "DOKUMENT GŁÓWNY";
                 nodes.Add(ele);
+            }
+        }
+
+        private void cbParents_Format(object sender, ListControlConvertEventArgs e)
+        {
+            string prefix;
+            var ele = e.ListItem as ITreeElem<IDocumentElement>;
+            if (ele != null && prefixes.TryGetValue(ele, out prefix))
+            {
+                e.Value = prefix + e.Value;
             }
         }
 

@@ -21,6 +21,7 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
         private string mNr = "";
         private string docTypeWithoutNr = "";
         private List<ITreeElem<IDocumentElement>> nodes = new List<ITreeElem<IDocumentElement>>();
+        private readonly Dictionary<ITreeElem<IDocumentElement>, string> prefixes = new Dictionary<ITreeElem<IDocumentElement>, string>();
 
         #region Form NewAttachment
         public frmNewBinaryAttachment()
@@ -48,6 +49,7 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
             // Binding the data source can raise SelectedIndexChanged. The attachments manager is
             // already set up by InitializeFields in the chained constructor, so that handler can
             // run here.
+            this.cbParents.Format += this.cbParents_Format;
             this.cbParents.DataSource = this.nodes;
         }
 
@@ -76,8 +78,8 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
 
         /// <summary>
         /// Walks the tree depth first, so the list order matches the tree order and each level adds
-        /// seven more leading spaces. The spaces are prepended to the element's own TextOnTreeNode,
-        /// so the tree elements themselves are changed. A node without an element tag becomes a new
+        /// seven more leading spaces. The spaces are only shown in the list, so the tree elements
+        /// themselves are not changed. A node without an element tag becomes a new
         /// "DOKUMENT GŁÓWNY" entry, and its child nodes are not visited.
         /// </summary>
         private void AddNode(TreeNode n, string spaces)
@@ -85,7 +87,7 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
             var ele = n.Tag as ITreeElem<IDocumentElement>;
             if (ele != null)
             {
-                ele.TextOnTreeNode = spaces + ele.TextOnTreeNode;
+                prefixes[ele] = spaces;
                 nodes.Add(ele);
                 foreach (TreeNode tn in n.Nodes)
                 {
@@ -97,6 +99,16 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
                 ele = new TreeElem<IDocumentElement>();
                 ele.TextOnTreeNode = "DOKUMENT GŁÓWNY";
                 nodes.Add(ele);
+            }
+        }
+
+        private void cbParents_Format(object sender, ListControlConvertEventArgs e)
+        {
+            string prefix;
+            var ele = e.ListItem as ITreeElem<IDocumentElement>;
+            if (ele != null && this.prefixes.TryGetValue(ele, out prefix))
+            {
+                e.Value = prefix + e.Value;
             }
         }
 
