@@ -67,7 +67,7 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
                     {
                         if (el.ParagraphNumberOnTree == value.ParagraphNumberOnTree)
                         {
-                            cbParents.SelectedItem = value;
+                            cbParents.SelectedItem = el;
                             break;
                         }
                     }
@@ -130,7 +130,7 @@ namespace LegislatorWord.Document.UserControlsAndForms.Forms
                     // example, number "2" and type "ustawy" give "Załącznik nr 2 do ustawy". With
                     // attachmentsMin the "do ..." part is dropped. An empty type box falls back to
                     // docTypeWithoutNr.
-                    this.attText = "Załącznik " + (!string.IsNullOrEmpty(this.txtNr.Text) ? "nr " + this.attCtrl.Nr + " " : "") + 
+                    this.attText = "Załącznik " + (!string.IsNullOrEmpty(this.txtNr.Text) ? "nr " + this.txtNr.Text + " " : "") + 
                         (this.attachmentsMin ? "" : "do " + (string.IsNullOrWhiteSpace(this.txtDocType.Text) ? this.docTypeWithoutNr : this.txtDocType.Text));
                 }
                 else
