@@ -213,14 +213,14 @@ namespace DevExpress.XtraBars.Ribbon
             {
                 if (parentForm.MdiParent != null)
                 {
-                    // For an MDI child, the page is looked up on this ribbon but selected on the
-                    // parent form's ribbon. If the name is not found, SelectedPage is set to null.
+                    // For an MDI child, the page is looked up and selected on the parent form's
+                    // ribbon. If the name is not found, SelectedPage is set to null.
                     RibbonForm rf = parentForm.MdiParent as RibbonForm;
                     if (rf != null)
                     {
                         RibbonControl ribbon = rf.Ribbon;
                         if (ribbon != null)
-                            ribbon.SelectedPage = e.GetMergedPage(name);
+                            ribbon.SelectedPage = ribbon.GetMergedPage(name);
                     }
                 }
                 else
