@@ -25,14 +25,18 @@ namespace System.Windows.Forms
         {
             if (text.IsNotNullOrEmpty())
             {
-                bool overflow = false;
+                bool overflow = true;
                 string textTmp = text;
 
-                while (overflow)
+                while (overflow && textTmp.Length > 0)
                 {
                     if (graphics.MeasureString(textTmp, font).Width.ToInt() > width)
                     {
-                        textTmp = textTmp.Substring(0, textTmp.Length - 2);
+                        textTmp = textTmp.Substring(0, Math.Max(0, textTmp.Length - 2));
+                    }
+                    else
+                    {
+                        overflow = false;
                     }
                 }
 
