@@ -304,7 +304,6 @@ namespace System.Windows.Forms
                 }
                 else
                 {
-                    Graphics g = this.CreateGraphics();
                     Size szText = TextRenderer.MeasureText(e.Item.Caption, this.Font);
                     int MidTextWidth = szText.Width;
                     int MidTextHeight = szText.Height;
