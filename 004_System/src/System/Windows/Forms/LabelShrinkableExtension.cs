@@ -103,6 +103,7 @@ namespace System.Windows.Forms
 
             try
             {
+                shrinking = true;
 
                 int measuredWidth = TextRenderer.MeasureText(labelText.PlainText, control.Font).Width * lines;
                 int labelWidth = control.Width;
