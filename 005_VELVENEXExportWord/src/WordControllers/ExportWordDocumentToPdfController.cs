@@ -35,26 +35,33 @@ namespace VELVENEX.Export.Word.WordControllers
                     if (wordApplication != null)
                     {
                         // The document opens hidden so no window appears while exporting.
-                        Document wordDocument = wordApplication.Documents.Open(fileName, Visible: false);
-                        wordDocument.ExportAsFixedFormat(pdfFileName,
-                            WdExportFormat.wdExportFormatPDF,
-                            false,
-                            WdExportOptimizeFor.wdExportOptimizeForPrint,
-                            WdExportRange.wdExportAllDocument,
-                            1,
-                            1,
-                            WdExportItem.wdExportDocumentContent,
-                            false,
-                            true,
-                            WdExportCreateBookmarks.wdExportCreateNoBookmarks,
-                            true,
-                            true,
-                            false);
-                        // Quitting closes the document first without saving, so the processor
-                        // leaves no prompt or open instance behind.
-                        using (QuitWordApplicationController quitWordApplicationController = new QuitWordApplicationController())
+                        Document wordDocument = null;
+                        try
                         {
-                            _ = quitWordApplicationController.QuitWordApplication(wordApplication, wordDocument);
+                            wordDocument = wordApplication.Documents.Open(fileName, Visible: false);
+                            wordDocument.ExportAsFixedFormat(pdfFileName,
+                                WdExportFormat.wdExportFormatPDF,
+                                false,
+                                WdExportOptimizeFor.wdExportOptimizeForPrint,
+                                WdExportRange.wdExportAllDocument,
+                                1,
+                                1,
+                                WdExportItem.wdExportDocumentContent,
+                                false,
+                                true,
+                                WdExportCreateBookmarks.wdExportCreateNoBookmarks,
+                                true,
+                                true,
+                                false);
+                        }
+                        finally
+                        {
+                            // Quitting closes the document first without saving, so the processor
+                            // leaves no prompt or open instance behind.
+                            using (QuitWordApplicationController quitWordApplicationController = new QuitWordApplicationController())
+                            {
+                                _ = quitWordApplicationController.QuitWordApplication(wordApplication, wordDocument);
+                            }
                         }
                         // The result rests on the file on disk rather than on the export call,
                         // which returns nothing.
