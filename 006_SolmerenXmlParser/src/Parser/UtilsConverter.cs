@@ -61,7 +61,7 @@ namespace Solmeren.XmlParser.Parser
                 switch (node.NodeType)
                 {
                     case System.Xml.XmlNodeType.Text:
-                        builder.Append(node.ToString());
+                        builder.Append(((XText)node).Value);
                         break;
                     case System.Xml.XmlNodeType.Element:
                         var childElement = (XElement)node;
