@@ -152,7 +152,7 @@ namespace CommonShared.LegalActXmlBasics.Builders
                 if (lastNode.NodeType == XmlNodeType.Element)
                 {
                     XElement lastNodeElement = (XElement)lastNode;
-                    lastNode = GetLastNode(lastNodeElement);
+                    lastNode = GetLastNode(lastNodeElement) ?? lastNode;
                 }
             }
 
