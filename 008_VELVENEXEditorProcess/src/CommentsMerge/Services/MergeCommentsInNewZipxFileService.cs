@@ -131,6 +131,11 @@ namespace VELVENEX.Editor.Process.CommentsMerge.Services
         // The final name comes from the package mark, not from the input file name. Any existing
         // file with that name is deleted first, because File.Move fails when the target exists.
         var fileNameDest = Path.Combine(directoryName, "Scalony - " + zipxConf.Mark.GetPredefinedZipxFileName(true));
+        if (string.Equals(Path.GetFullPath(fileNameDest), Path.GetFullPath(filePathTemp), StringComparison.OrdinalIgnoreCase)
+          || string.Equals(Path.GetFullPath(fileNameDest), Path.GetFullPath(fileSource.FilePath), StringComparison.OrdinalIgnoreCase))
+        {
+          return filePathTemp;
+        }
         fileNameDest.FileDelete();
         File.Move(filePathTemp, fileNameDest);
 
