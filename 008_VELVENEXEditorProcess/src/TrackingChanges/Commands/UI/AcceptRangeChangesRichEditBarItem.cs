@@ -42,12 +42,12 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
 
         protected override void OnClick(BarItemLink link)
         {
+            // Ignores re-entrant clicks while a pass is running; the finally block always
+            // clears the flag, even when a check throws.
+            if (IsBusy)
+                return;
             try
             {
-                // Ignores re-entrant clicks while a pass is running; the finally block always
-                // clears the flag, even when a check throws.
-                if (IsBusy)
-                    return;
                 IsBusy = true;
                 // An empty or missing selection is reported as "no changes" instead of being
                 // treated as a no-op.

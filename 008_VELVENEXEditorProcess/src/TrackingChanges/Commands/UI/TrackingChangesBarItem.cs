@@ -198,12 +198,12 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
             bool result = false;
             // This throws before the try block, so the wait form and busy flag are left untouched.
             if (this.AcceptanceType == null) throw new Exception("Nie ustawiono AcceptanceType!");
+            // This is a re-entrancy guard. ShowDialog and the DoEvents call in
+            // AcceptOrRejectChange pump messages, so a second click could otherwise start a
+            // nested accept.
+            if (IsBusy) return result;
             try
             {
-                // This is a re-entrancy guard. ShowDialog and the DoEvents call in
-                // AcceptOrRejectChange pump messages, so a second click could otherwise start a
-                // nested accept.
-                if (IsBusy) return result;
                 IsBusy = true;
                 string description = string.Empty;
                 // Cancelling the justification dialog aborts the whole action before anything in
@@ -327,11 +327,17 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
                                         // user who deleted and the underline colour to the user
                                         // who inserted. The item is then credited to the inserter,
                                         // and the deleter's key is kept in RemoveChangeUser. A
-                                        // black underline means there was no separate inserter.
+                                        // black underline means there was no separate inserter; an
+                                        // underline colour of no user leaves the item with the
+                                        // deleter.
                                         if (selectionChange.Underline && selectionChange.Strikeout && !selectionChange.UnderlineColor.CompareColors(System.Drawing.Color.Black))
                                         {
-                                            removeChangeUser = change.Key;
-                                            change = zipxConf.UnitTrackingChanges.UsersChanges.Where(x => x.ChangeColor.CompareColors(selectionChange.UnderlineColor)).FirstOrDefault();
+                                            var underlineUser = zipxConf.UnitTrackingChanges.UsersChanges.Where(x => x.ChangeColor.CompareColors(selectionChange.UnderlineColor)).FirstOrDefault();
+                                            if (underlineUser != null)
+                                            {
+                                                removeChangeUser = change.Key;
+                                                change = underlineUser;
+                                            }
                                         }
                                         // Each author is added to the unit's user list once, keyed
                                         // by both key and colour.

@@ -172,11 +172,11 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI {
         protected bool OnClick(bool accept, Hyperlink hyperLink = null) {
             bool result = false;
 
-            try {
-                // Guards against re-entry while a change is being processed, e.g. a second click
-                // during the wait form or the reason dialog.
-                if (this.IsBusy) { return result; }
+            // Guards against re-entry while a change is being processed, e.g. a second click
+            // during the wait form or the reason dialog.
+            if (this.IsBusy) { return result; }
 
+            try {
                 this.IsBusy = true;
 
                 string description = string.Empty;
