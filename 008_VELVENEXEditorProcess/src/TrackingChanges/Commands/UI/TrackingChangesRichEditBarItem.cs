@@ -323,9 +323,13 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI {
                                         // user, so the item is attributed to the underline owner
                                         // and the deleter is kept in RemoveChangeUser.
                                         if (selectionChange.Underline && selectionChange.Strikeout && !selectionChange.UnderlineColor.CompareColors(System.Drawing.Color.Black)) {
-                                            secondUserKey = user.Key;
+                                            var underlineUser = zipxConfiguration.UnitTrackingChanges.UsersChanges.Where(x => x.ChangeColor.CompareColors(selectionChange.UnderlineColor)).FirstOrDefault();
 
-                                            user = zipxConfiguration.UnitTrackingChanges.UsersChanges.Where(x => x.ChangeColor.CompareColors(selectionChange.UnderlineColor)).FirstOrDefault();
+                                            if (underlineUser.IsNotNull()) {
+                                                secondUserKey = user.Key;
+
+                                                user = underlineUser;
+                                            }
                                         }
 
                                         // Each user is added once per record, keyed by both key
