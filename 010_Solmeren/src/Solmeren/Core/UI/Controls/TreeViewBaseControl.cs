@@ -1962,11 +1962,11 @@ namespace Solmeren.Core.UI.Controls
 
 		protected void SetNodeAsRoot()
 		{
-			if (this.SelectedTreeNode.Parent != null)
+			if (this.sourceNode.Parent != null)
 			{
-				this.SelectedTreeNode.Parent.Nodes.Remove(this.SelectedTreeNode);
-				this.treeView.Nodes.Add(this.SelectedTreeNode);
-				this.AfterNodeAdded(this.SelectedTreeNode);
+				this.sourceNode.Parent.Nodes.Remove(this.sourceNode);
+				this.treeView.Nodes.Add(this.sourceNode);
+				this.AfterNodeAdded(this.sourceNode);
 				this.treeView.Invalidate();
 			}
 		}
@@ -2001,7 +2001,8 @@ namespace Solmeren.Core.UI.Controls
 
 			this.entities.Add(entity);
 			var node = this.GetTreeNode(entity);
-			var nodeToSelect = this.GetTreeNode(selecdetNode);
+			this.SetSelectedTreeNode(selecdetNode);
+			var nodeToSelect = this.SelectedTreeNode;
 			this.treeView.Refresh();
 			this.treeView.SelectedNode = nodeToSelect;
 			this.SelectedTreeNode = nodeToSelect;
@@ -2031,20 +2032,22 @@ namespace Solmeren.Core.UI.Controls
 		{
 			this.treeView.BeginUpdate();
 			this.entities.Add(entity);
-			var nodeToSelect = this.GetTreeNode(selecdetNode);
+			var node = this.GetTreeNode(entity);
+			this.SetSelectedTreeNode(selecdetNode);
+			var nodeToSelect = this.SelectedTreeNode;
 			if (nodeToSelect != null)
 			{
-				this.InsertNode(nodeToSelect.Nodes, nodeToSelect);
+				this.InsertNode(nodeToSelect.Nodes, node);
 				this.SelectedTreeNode.Expand();
 			}
 			else
 			{
-				this.InsertNode(this.treeView.Nodes, nodeToSelect);
+				this.InsertNode(this.treeView.Nodes, node);
 				this.treeView.Invalidate();
 			}
-			this.AfterNodeAdded(nodeToSelect);
+			this.AfterNodeAdded(node);
 
-			var currentDeep = GetCurrentDeep(nodeToSelect);
+			var currentDeep = GetCurrentDeep(node);
 			if (currentDeep > this.Deep)
 			{
 				this.Deep = currentDeep;
