@@ -393,19 +393,19 @@ namespace VELVENEX.Editor.BrowserPlugin.API.Model
                 var updateFlag = false;
 
 
-                if (xEditorSettings.Element("UserName").Value != model.PersonName)
+                if (model.PersonName != null && (string)xEditorSettings.Element("UserName") != model.PersonName)
                 {
-                    xEditorSettings.Element("UserName").Value = model.PersonName;
+                    xEditorSettings.SetElementValue("UserName", model.PersonName);
                     updateFlag = true;
                 }
-                if (xEditorSettings.Element("UserFunction").Value != model.JobTitle)
+                if (model.JobTitle != null && (string)xEditorSettings.Element("UserFunction") != model.JobTitle)
                 {
-                    xEditorSettings.Element("UserFunction").Value = model.JobTitle;
+                    xEditorSettings.SetElementValue("UserFunction", model.JobTitle);
                     updateFlag = true;
                 }
-                if (xEditorSettings.Element("UserOrganizationalUnit").Value != model.DepartmentName)
+                if (model.DepartmentName != null && (string)xEditorSettings.Element("UserOrganizationalUnit") != model.DepartmentName)
                 {
-                    xEditorSettings.Element("UserOrganizationalUnit").Value = model.DepartmentName;
+                    xEditorSettings.SetElementValue("UserOrganizationalUnit", model.DepartmentName);
                     updateFlag = true;
                 }
 
@@ -458,7 +458,7 @@ namespace VELVENEX.Editor.BrowserPlugin.API.Model
             , string mimeFieldName = "file_mime", string fileNameFieldName = "file_name", string contentFieldName = "file_content"
             , string hashFieldName = "file_hash")
         {
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11;
+            ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12 | SecurityProtocolType.Tls11;
 
 
             using (WebClient client = new WebClient())
@@ -499,7 +499,7 @@ namespace VELVENEX.Editor.BrowserPlugin.API.Model
 
         private string DownloadFile(EzdModel model, string headerTokenName = "EZDTOKEN", string method = "POST", string fileIdFieldName = "file_id")
         {
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11;
+            ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12 | SecurityProtocolType.Tls11;
 
 
             using (WebClient client = new WebClient())
