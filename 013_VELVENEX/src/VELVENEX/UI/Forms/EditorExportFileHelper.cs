@@ -51,14 +51,19 @@ namespace VELVENEX.UI.Forms
         /// </summary>
         private string ExportAct(string dir)
         {
+            return ExportAct(dir, ExportSaveFormat.PDF2BIP);
+        }
+
+        private string ExportAct(string dir, ExportSaveFormat format)
+        {
             if (m_Form.Modified)
             {
                 m_Form.Save(true, false, true);
             }
-            string pdf = FilePath(dir, "pdf");
+            string pdf = FilePath(dir, format + ".pdf");
             using (var controller = new VELVENEX.Export.ControllerLegislator())
             {
-                controller.ExportZipx(m_Form.Zipx, pdf, ExportSaveFormat.PDF);
+                controller.ExportZipx(m_Form.Zipx, pdf, format);
             }
             return pdf;
         }
@@ -81,7 +86,7 @@ namespace VELVENEX.UI.Forms
                     return ExportToPdfFile(dir);
                 case ExportSaveFormat.FULL_PDF:
                 case ExportSaveFormat.PDF2BIP:
-                    return ExportAct(dir);
+                    return ExportAct(dir, format);
                 case ExportSaveFormat.DOCX:
                     return Save(dir, "docx", RichFormat.OpenXml);
                 case ExportSaveFormat.RTF:
