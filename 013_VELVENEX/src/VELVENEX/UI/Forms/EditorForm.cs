@@ -147,8 +147,11 @@ namespace VELVENEX.UI.Forms
             ZipxConf.AddToZipx(m_Zipx);
             m_Zipx.SaveLastModifierInfo();
             bool saved = m_Zipx.SaveAll();
-            Editor.Modified = false;
-            DocumentSaved?.Invoke(this, EventArgs.Empty);
+            if (saved)
+            {
+                Editor.Modified = false;
+                DocumentSaved?.Invoke(this, EventArgs.Empty);
+            }
             return saved;
         }
 
@@ -193,7 +196,7 @@ namespace VELVENEX.UI.Forms
                 }
                 else if (answer == DialogResult.Yes)
                 {
-                    Save();
+                    e.Cancel = !Save();
                 }
             }
             base.OnFormClosing(e);
