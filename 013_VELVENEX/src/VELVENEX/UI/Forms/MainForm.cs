@@ -374,7 +374,11 @@ namespace VELVENEX.UI.Forms
         /// </summary>
         public void ShowSignatures()
         {
-            Solmeren.Security.Forms.SignatureInfos.DigitalSignaturesHelper.ShowSignatures(ActiveEditor.Zipx);
+            var editor = ActiveEditor;
+            if (editor != null)
+            {
+                Solmeren.Security.Forms.SignatureInfos.DigitalSignaturesHelper.ShowSignatures(editor.Zipx);
+            }
         }
 
         /// <summary>
