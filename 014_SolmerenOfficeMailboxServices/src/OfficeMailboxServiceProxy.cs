@@ -151,6 +151,11 @@ namespace Solmeren.OfficeMailbox.Services
                 throw new Exception("Nie podano danych wejściowych!");
             }
 
+            if (settings.UseProxy)
+            {
+                WebRequest.DefaultWebProxy = settings.GetProxy();
+            }
+
             // The caller's address replaces both the configured endpoint and SERVICE_URL.
             proxy = new UPEv4WebServiceSoapClient(
                     getBinding(), new EndpointAddress(serviceAddres));
@@ -711,9 +716,9 @@ namespace Solmeren.OfficeMailbox.Services
                     try
                     {
                         // The file is reopened for every part. OpenOrCreate together with the seek
-                        // to the end appends each part. An existing file at filePath is not
-                        // truncated, so new data lands after its old content.
-                        using (FileStream fs = new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
+                        // to the end appends each part. An existing file at filePath is
+                        // truncated when the first part is written.
+                        using (FileStream fs = new FileStream(filePath, packagePart == package.Parts[0] ? FileMode.Create : FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
                         {
                             // Appends to the file. 
                             fs.Seek(0, SeekOrigin.End);
