@@ -123,14 +123,20 @@ namespace Legislator.Configuration.Controllers
                             }
 
                             // SessionId is the last column, so it has no trailing comma. If it is
-                            // not configured, the statement ends in ", )" and the insert fails
-                            // silently.
+                            // not configured, the trailing comma of the previous column is
+                            // removed below.
                             if (cf.DbLogTableFieldSessionId.IsNotNullOrEmpty())
                             {
                                 sbInsert.Append("[" + cf.DbLogTableFieldSessionId + "] ");
 
                                 sbInsertValues.Append("@SessionId");
                                 parameters.Add(new SqlParameter("@SessionId", UniqueId ?? string.Empty));
+                            }
+
+                            if (sbInsertValues.ToString().EndsWith(", "))
+                            {
+                                sbInsertValues.Length -= 2;
+                                sbInsert.Length -= 2;
                             }
 
                             sbInsertValues.Append(")");
