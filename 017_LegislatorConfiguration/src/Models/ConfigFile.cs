@@ -90,10 +90,18 @@ namespace Legislator.Configuration.Models
 
         private bool LoadFullData = true;
 
+        private XElement m_PartialSource;
+
+        private XElement KeepSkipped(string elementName, Func<XElement> current)
+        {
+            var stored = LoadFullData ? null : m_PartialSource?.Element(elementName);
+            return stored != null ? new XElement(stored) : current();
+        }
+
         internal ConfigFile(bool loadFullData = true)
         {
             // Partial loading still creates every section below, so GetData() always writes a
-            // complete file. Sections that are skipped are saved with their constructor values.
+            // complete file. Sections that are skipped are saved from the elements last read.
             this.LoadFullData = loadFullData;
 
             this.Register = new RegisterData();
@@ -179,6 +187,11 @@ namespace Legislator.Configuration.Models
         {
             // Register reads attributes from the root element itself, which works because its
             // GetData() output becomes the root in GetData().
+            if (!LoadFullData)
+            {
+                m_PartialSource = e;
+            }
+
             Register.LoadData(e);
 
             MineroLogin.LoadData(e.Element(MineroLogin.ElementName));
@@ -224,12 +237,12 @@ namespace Legislator.Configuration.Models
             e.Add(MagicKey.GetData());
             e.Add(ProcessKey.GetData());
             e.Add(Institutions.GetData());
-            e.Add(LegislativeBodies.GetData());
-            e.Add(Administrative.GetData());
-            e.Add(SollalorSettings.GetData());
-            e.Add(EditorSettings.GetData());
-            e.Add(Proxy.GetData());
-            e.Add(Formatting.SaveAsNode());
+            e.Add(KeepSkipped(LegislativeBodies.ElementName, LegislativeBodies.GetData));
+            e.Add(KeepSkipped(Administrative.ElementName, Administrative.GetData));
+            e.Add(KeepSkipped(SollalorSettings.ElementName, SollalorSettings.GetData));
+            e.Add(KeepSkipped(EditorSettings.ElementName, EditorSettings.GetData));
+            e.Add(KeepSkipped(Proxy.ElementName, Proxy.GetData));
+            e.Add(KeepSkipped(nameof(DocumentOptionsData), Formatting.SaveAsNode));
             e.Add(Epuap.GetData());
 
             return e;
