@@ -27,10 +27,12 @@ namespace Legislator.Configuration.Models
             {
                 if (image.IsNotNull())
                 {
-                    // Without a format the image is saved in its own raw format.
+                    // Without a format the image is saved in its own raw format, or as PNG when that format has no encoder.
                     if(format.IsNull())
                     {
                         format = image.RawFormat;
+                        if (!ImageCodecInfo.GetImageEncoders().Any(e => e.FormatID == format.Guid))
+                            format = ImageFormat.Png;
                     }
                     var imageStream = new MemoryStream();
                     image.Save(imageStream, format);
@@ -58,6 +60,8 @@ namespace Legislator.Configuration.Models
                     if (format.IsNull())
                     {
                         format = image.RawFormat;
+                        if (!ImageCodecInfo.GetImageEncoders().Any(e => e.FormatID == format.Guid))
+                            format = ImageFormat.Png;
                     }
                     // If GetBytes returns null, ToBase64String throws, and the catch turns that
                     // into an empty string.
