@@ -170,9 +170,9 @@ namespace Legislator.Configuration.Models
             return new LegislativeBodyData
             {
                 IsDefault = true,
-                Footnote = null,
+                Footnote = new FootnoteTextData(),
                 IsBelongToUs = true,
-                LegalActTypes = null,
+                LegalActTypes = new LegalActTypesData(),
                 NameGenitive = "Rady Miasta Przykładowo",
                 NameNominative = "Rada Miasta Przykładowo",
             };
