@@ -589,6 +589,8 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.Footnotes
             foreach (Capture c in changedRegGroup.Captures)
             {
                 bool addRegulations = true;
+                // Each fragment fills its higher units only into the entries it made itself.
+                List<IRegulationAmendment> fragmentRegulations = new List<IRegulationAmendment>();
                 LegalActUnitStatus regStatus = LegalActUnitStatus.None;
                 // regulation_status_pattern needs at least one unit before the status; the second
                 // pattern also accepts a bare status and the "traci moc" / "otrzymała oznaczenie"
@@ -615,12 +617,13 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.Footnotes
                     // higher unit then writes its value into those entries instead of adding new
                     // ones. For "art. 5 ust. 2 pkt 1 i 3" points create two entries, then ust. 2
                     // and art. 5 are filled into both.
-                    addRegulations = CheckLetters(match, firstMatch, amendingActRegulations, addRegulations, regStatus, footnoteText);
-                    addRegulations = CheckPoints(match, firstMatch, amendingActRegulations, addRegulations, regStatus, footnoteText);
-                    addRegulations = CheckSubparagraphs(match, firstMatch, amendingActRegulations, addRegulations, regStatus, footnoteText);
-                    addRegulations = CheckParagraph(match, firstMatch, amendingActRegulations, addRegulations, regStatus, footnoteText);
+                    addRegulations = CheckLetters(match, firstMatch, fragmentRegulations, addRegulations, regStatus, footnoteText);
+                    addRegulations = CheckPoints(match, firstMatch, fragmentRegulations, addRegulations, regStatus, footnoteText);
+                    addRegulations = CheckSubparagraphs(match, firstMatch, fragmentRegulations, addRegulations, regStatus, footnoteText);
+                    addRegulations = CheckParagraph(match, firstMatch, fragmentRegulations, addRegulations, regStatus, footnoteText);
                     // The article step is last, so its result is not needed.
-                    CheckArticle(match, firstMatch, amendingActRegulations, addRegulations, regStatus, footnoteText);
+                    CheckArticle(match, firstMatch, fragmentRegulations, addRegulations, regStatus, footnoteText);
+                    amendingActRegulations.AddRange(fragmentRegulations);
                 }
             }
             // Judgment matches have a REGULATION group but no REGULATION_STATUS, so the whole
@@ -809,8 +812,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.Footnotes
                 string paragraphValue = parCapture.Value;
                 Group additionalInfoGrp = GetGroup(match.Groups, "ADDITIONAL_TEXT");
                 // In the fill branch only the first value of the capture is parsed, and it is
-                // written into every entry in the list, including entries made for earlier
-                // fragments of the same match.
+                // written into every entry made for this fragment.
                 if (regulations.Any() && !addRegulations)
                 {
                     SipleUnitValueModel singleParModel = new SipleUnitValueModel();
@@ -1180,9 +1182,12 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.Footnotes
             }
             if (currentMatch.Success)
             {
-                // Only the first dash in the whole unit text is found, whichever value is being
-                // parsed.
-                Match matchDash = Regex.Match(unitText, "[\\–\\-\\−\\-\\−\\—]", regOptions);
+                // Only a dash directly before or directly after the value being parsed is found.
+                Match matchDash = Regex.Match(unitText.Substring(0, currentMatch.Index), "[\\–\\-\\−\\-\\−\\—]\\s*\\z", regOptions);
+                if (!matchDash.Success)
+                {
+                    matchDash = new Regex("\\G\\s*[\\–\\-\\−\\-\\−\\—]", regOptions).Match(unitText, currentMatch.Index + currentMatch.Length);
+                }
                 // dla pojedynczej litery tekst jest przypisywany do wartosci
                 if (isLetter)
                 {
