@@ -255,8 +255,8 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
         /// <returns>Tekstowa reprezentacja dziennika, tytułu i skróconego tytułu aktu prawnego.</returns>
         public string GetBaseString(string s)
         {
-            // Each act type word carries its own trailing space except "konstytucji", which is
-            // followed directly by the date or title; an Undefined type adds no word at all.
+            // Each act type word carries its own trailing space; an Undefined type adds no word at
+            // all.
             switch (Type)
             {
                 case LegalActType.Act:
@@ -276,7 +276,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                     break;
 
                 case LegalActType.Constitution:
-                    s += "konstytucji";
+                    s += "konstytucji ";
                     break;
             }
 
