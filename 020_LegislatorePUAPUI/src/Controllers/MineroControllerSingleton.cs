@@ -131,7 +131,8 @@ namespace Legislator.ePUAP.UI.Controllers
                         // Login is treated as the first sign-in only when no login is stored yet.
                         // In that case the credentials are saved first and the institution and
                         // legislative bodies are downloaded if they are missing.
-                        if (MessageBoxController.LogFileController.ConfigFileController.ConfigFile.MineroLogin.Login.IsNullOrEmpty())
+                        bool isFirstLogin = MessageBoxController.LogFileController.ConfigFileController.ConfigFile.MineroLogin.Login.IsNullOrEmpty();
+                        if (isFirstLogin)
                         {
                             MessageBoxController.LogFileController.ConfigFileController.ConfigFile.MineroLogin.Login = form.UserName;
                             MessageBoxController.LogFileController.ConfigFileController.ConfigFile.MineroLogin.Password = form.Password;
@@ -169,6 +170,11 @@ namespace Legislator.ePUAP.UI.Controllers
                         }
 
                         var userData = OfficeMailboxController.GetUserData();
+                        if (isFirstLogin && !userData.IsNotNull())
+                        {
+                            MessageBoxController.LogFileController.ConfigFileController.ConfigFile.MineroLogin.Login = string.Empty;
+                        }
+
                         // The redirect settings are refreshed on each validation before the
                         // password check, so a failed password still leaves them updated.
                         var isSupervisonRedirect = OfficeMailboxController.IsSupervisonCorrespondenceRedirectToEpuap();
