@@ -85,8 +85,8 @@ namespace Legislator.ePUAP.UI.Controllers
 
         /// <summary>
         /// The XML is signed in place because the source and destination paths are the same.
-        /// Exceptions become an error result, while the boolean from SignAsync is ignored, so a
-        /// cancelled signing still returns success here.
+        /// Exceptions and a false result from SignAsync, such as a cancelled signing, become an
+        /// error result.
         /// </summary>
         private ActionResult SignInCurrentThreadEpuap(string xmlFilePath, IProxySettings proxy)
         {
@@ -98,10 +98,20 @@ namespace Legislator.ePUAP.UI.Controllers
                 SigningController.OpenAndSaveDocument(xmlFilePath);             
                 bool isCertificateVisible = true;
                 bool isRoleVisible = true;
-                // This static flag is set before signing and is never reset in this class, so it
-                // stays set for later signings in the same process.
+                // This static flag is set before signing and reset afterwards, so it does not
+                // stay set for later signings in the same process.
                 SecurityFormController.EpuapMode = true;               
-                SigningFormController.SignAsync(xmlFilePath, xmlFilePath, isRoleVisible, isCertificateVisible, CounterSignOption.Current, tspSettings, null, null,  DateTime.Now, false, false);                
+                try
+                {
+                    if (!SigningFormController.SignAsync(xmlFilePath, xmlFilePath, isRoleVisible, isCertificateVisible, CounterSignOption.Current, tspSettings, null, null,  DateTime.Now, false, false))
+                    {
+                        returnValue = ActionResult.CreateError("Nie udało sie podpisać");
+                    }
+                }
+                finally
+                {
+                    SecurityFormController.EpuapMode = false;
+                }
             }
             catch (Exception ex)
             {
