@@ -122,7 +122,7 @@ namespace Legislator.ePUAP.UI.Controls
                     continue;
                 }
                 string name = (string)attachment.Attribute("nazwaPliku");
-                string path = Path.Combine(directory, name);
+                string path = Path.Combine(directory, Path.GetFileName(name));
                 File.WriteAllBytes(path, ArchiveHelper.GetFileData(fileName, DIRECTORY + name));
                 var control = AppendFile(path);
                 if (int.TryParse((string)attachment.Attribute("AttachmentNr"), out int number))
