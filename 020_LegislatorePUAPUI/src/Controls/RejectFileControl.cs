@@ -227,7 +227,7 @@ namespace Legislator.ePUAP.UI.Controls
                     new XAttribute("kodowanie", "URI"),
                     new XAttribute("nazwaPliku", this.FileName),
                     new XAttribute("Grupa", this.FileGroupId),
-                    new XAttribute("AdditionalReceiver", this.AdditionalReciver),
+                    this.AdditionalReciver != null ? new XAttribute("AdditionalReceiver", this.AdditionalReciver) : null,
                     new XAttribute("AttachmentTitle", title),
                     new XAttribute("AttachmentNr", this.AttachmentNo),
                     new XAttribute("HashAlgoritm", "NONE"),
