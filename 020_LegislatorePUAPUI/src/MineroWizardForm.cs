@@ -729,6 +729,10 @@ namespace Legislator.ePUAP.UI
                     LoadRequest(fileName);
                 }
             }
+            catch (Exception ex)
+            {
+                this.MessageBoxController.ShowException(ex, "Nie udało się podpisać wniosku!");
+            }
             finally
             {
                 lblProgress.Text = "Proszę czekać...";
