@@ -641,7 +641,7 @@ namespace Solmeren.OfficeMailbox.Request
             result.NIP = sender.NIP;
             result.InstitutionTypeId = sender.InstitutionTypeId;
             result.Id = sender.Id;
-            result.VoivodeshipId = result.VoivodeshipId;
+            result.VoivodeshipId = sender.VoivodeshipId;
             // Only the first address of the institution is mapped; with no address, Address stays
             // null.
             var address = sender.Addresses.FirstOrDefault();
