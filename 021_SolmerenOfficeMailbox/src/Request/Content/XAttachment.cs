@@ -243,8 +243,8 @@ namespace Solmeren.OfficeMailbox.Request.Content {
 
 		/// <summary>
 		/// Packs the fields into a single text of "Key|value;" pairs. Semicolons inside number,
-		/// body and title become commas so that they do not split the pair; date, id and
-		/// description are not escaped.
+		/// body, title and description become commas so that they do not split the pair; date
+		/// and id are not escaped.
 		/// </summary>
 		public IEnumerable<XElement> GetXml() {
 			InitInternalList();
@@ -257,7 +257,7 @@ namespace Solmeren.OfficeMailbox.Request.Content {
 			if (!string.IsNullOrEmpty(Date)) description += "Data|" + Date + ";";
 			if (!string.IsNullOrEmpty(Title)) description += "Tytul|" + Title.Replace(";", ",") + ";";
 			if (!string.IsNullOrEmpty(Id)) description += "Id|" + Id + ";";
-			if (!string.IsNullOrEmpty(Description)) description += "Opis|" + Description + ";";
+			if (!string.IsNullOrEmpty(Description)) description += "Opis|" + Description.Replace(";", ",") + ";";
 			root.Add(new XText(description));
 			L.Add(root);
 			return L;
