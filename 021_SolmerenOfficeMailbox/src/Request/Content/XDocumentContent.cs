@@ -118,6 +118,10 @@ namespace Solmeren.OfficeMailbox.Request.Content
                     this.Kind = XDocumentContentKind.wniosek;
                 }
             }
+            else
+            {
+                Kind = XDocumentContentKind.wniosek;
+            }
             if (HasAttribute(e, "format"))
             {
                 Format = GetAttribute(e, "format").Value();
