@@ -42,7 +42,7 @@ namespace Solmeren.OfficeMailbox.Request.Data {
     }
 
     public BaseElement SetXml(XElement e) {
-      if(IsExist(e, S("NazwaDokumentu"))) Name = GetElement(e, S("NazwaDokumentu")).Value();
+      if(IsExist(e, S("NazwaDokumentu"))) Name = GetElement(e, S("NazwaDokumentu")).Value;
       Identifier = new List<Meta.XIdentifier>();
       foreach (XElement item in e.Elements(M("Identyfikator"))) {
         Identifier.Add(new Meta.XIdentifier().SetXml(item) as Meta.XIdentifier);
