@@ -61,7 +61,10 @@ namespace Solmeren.OfficeMailbox.Request.Meta
                     Kind = XAccessKind.wszystko;
                 }
             }
-            // Date is not read back here, so a parsed element loses its Data child.
+            if (IsExist(e, M("Data")))
+            {
+                Date = (XDate)new XDate().SetXml(e.Element(M("Data")));
+            }
             if (IsExist(e, M("Uwagi")))
             {
                 Description = e.Element(M("Uwagi")).Value;
