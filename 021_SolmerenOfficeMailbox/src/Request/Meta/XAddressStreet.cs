@@ -26,6 +26,7 @@ namespace Solmeren.OfficeMailbox.Request.Meta
         /// </summary>
         public IEnumerable<XElement> GetXml()
         {
+            InitInternalList();
             if (Value == null)
             {
                 Value = string.Empty;
