@@ -107,10 +107,10 @@ namespace Solmeren.OfficeMailbox.Request.Meta
         {
             InitInternalList();
             L.Add(
-                new XElement(M("Od"), new XText(From))
+                new XElement(M("Od"), new XText(From ?? string.Empty))
                 );
             L.Add(
-                new XElement(M("Do"), new XText(To))
+                new XElement(M("Do"), new XText(To ?? string.Empty))
                 );
             return L;
         }
