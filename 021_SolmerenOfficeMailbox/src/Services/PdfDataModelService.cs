@@ -232,10 +232,10 @@ namespace Solmeren.OfficeMailbox.Services
                 if (institution.Employee != null)
                 {
                     var surname = string.Empty;
-                    if (institution.Employee.Surname != null)
+                    if (institution.Employee.Surname != null && institution.Employee.Surname.Any())
                     {
                         // Only the first surname element is used. An empty Surname collection
-                        // makes FirstOrDefault return null and throws here.
+                        // leaves the surname empty.
                         surname = institution.Employee.Surname.FirstOrDefault().Value;
                     }
                     // With no surname, the name ends in a trailing space, for example "Jan ".
