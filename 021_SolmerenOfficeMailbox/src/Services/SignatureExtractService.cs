@@ -48,8 +48,8 @@ namespace Solmeren.OfficeMailbox.Services
                     }
 
                     // The subject CN can hold several parts separated by ';', and only the first
-                    // part is kept as the name. A null CN would throw at Contains.
-                    if (name.Contains(';'))
+                    // part is kept as the name. A null CN leaves the name null.
+                    if (name != null && name.Contains(';'))
                     {
                         var names = name.Split(';');
                         emp.Name = names[0];
