@@ -349,6 +349,7 @@ namespace Solmeren.Recognition.LegalBasis.LegalBasis
                                 else
                                 {
                                     s += ",";
+                                    lastEntryWithoutNumber = true;
                                 }
 
 
