@@ -39,9 +39,10 @@ namespace Solmeren.Recognition.LegalBasis
         /// <param name="legalBasisText">Tekst podstawa prawna aktu prawnego</param>
         public List<ILegalBasisAct> GetLegalBasis(string legalBasisText)
         {
-            // When the service was injected, this using block disposes that shared instance after
-            // the call, and later calls reuse the same disposed object.
-            using (var legalBasisRecognitionService = GetLegalBasisRecognitionService())
+            // When the service was injected, that shared instance is left undisposed so later
+            // calls can reuse it; only a per-call default is disposed.
+            var legalBasisRecognitionService = GetLegalBasisRecognitionService();
+            using (ReferenceEquals(legalBasisRecognitionService, _legalBasisRecognitionService) ? null : legalBasisRecognitionService)
             { 
                 return legalBasisRecognitionService.GetLegalBasis(legalBasisText);
             }
@@ -92,7 +93,8 @@ namespace Solmeren.Recognition.LegalBasis
         /// <param name="parseRange">Info czy brac pod uwage fraze "do" która w BELTETO jest podpakowana do jednostek -> czy trzeba ja podzielic</param>
         public List<ILegalBasisAct> GetLegalBasisWithSingleUnits(string text, bool parseRange = false)
         {
-            using (var legalBasisRecognitionService = GetLegalBasisRecognitionService())
+            var legalBasisRecognitionService = GetLegalBasisRecognitionService();
+            using (ReferenceEquals(legalBasisRecognitionService, _legalBasisRecognitionService) ? null : legalBasisRecognitionService)
             {
                 return legalBasisRecognitionService.GetLegalBasisWithSingleUnits(text, parseRange);
             }
@@ -104,7 +106,8 @@ namespace Solmeren.Recognition.LegalBasis
         /// <param name="text">Tekst x</param>
         public List<ILegalBasisActUnit> GetSingleUnits(string text)
         {
-            using (var legalBasisRecognitionService = GetLegalBasisRecognitionService())
+            var legalBasisRecognitionService = GetLegalBasisRecognitionService();
+            using (ReferenceEquals(legalBasisRecognitionService, _legalBasisRecognitionService) ? null : legalBasisRecognitionService)
             {
                 return legalBasisRecognitionService.GetSingleUnits(text);
             }
