@@ -222,9 +222,9 @@ namespace Solmeren.Recognition.LegalBasis.Services
                     var textWithLegalBasisWithoutRegulations = GetTextWithLegalBasisWithoutRegulations(ref textBeforeLegalBasisAct, LegalActType.none, relationKind);
                     if (textWithLegalBasisWithoutRegulations.IsNotNullOrEmpty())
                     {
-                        index = textBeforeLegalBasisAct.Length;
+                        var withoutRegulationsIndex = index + textBeforeLegalBasisAct.Length;
                         var cutLegalBasisOriginalText = false;
-                        SetLegalBasisWithoutRegulations(textWithLegalBasisWithoutRegulations, index, result, ref relationKind, ref cutLegalBasisOriginalText);
+                        SetLegalBasisWithoutRegulations(textWithLegalBasisWithoutRegulations, withoutRegulationsIndex, result, ref relationKind, ref cutLegalBasisOriginalText);
                     }
                 }
 
@@ -1299,6 +1299,11 @@ namespace Solmeren.Recognition.LegalBasis.Services
                 }
 
                 if (value.Contains("ksh"))
+                {
+                    return LegalActType.ustawa;
+                }
+
+                if (value.Contains("kc"))
                 {
                     return LegalActType.ustawa;
                 }
