@@ -24,7 +24,7 @@ namespace Solmeren.Recognition.LegalBasis.Signatures
         {
             // The SYMBOL part is lazy, so it stops at the first number chain that ends in "/" plus
             // two digits. In "sygn. akt II K 12/05", SYMBOL is "II K " and NR is "12/05".
-            get { return @"((?<SYGN>sygn\s*\.*\s*akt\s*\.*\s*\s+)((?<SYMBOL>.*?)(?<NR>(([0-9]+\s*\/?)+?\/\s*[0-9]{2}\s*))))"; }
+            get { return @"((?<SYGN>sygn\s*\.*\s*akt\s*\.*\s*\s+)((?<SYMBOL>.*?)(?<NR>(((?>[0-9]+)\s*\/?)+?\/\s*[0-9]{2}\s*))))"; }
         }
 
         public List<ISignature> GetSignatures(string text)
