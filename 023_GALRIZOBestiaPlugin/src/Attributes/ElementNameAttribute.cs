@@ -133,7 +133,7 @@ namespace GALRIZO.BestiaPlugin.Attributes
                     {
                         // Only concrete classes are candidates; the first one in GetTypes order
                         // carrying a matching name wins.
-                        if (type.IsClass && !type.IsAbstract)
+                        if (type != null && type.IsClass && !type.IsAbstract)
                         {
                             try
                             {
