@@ -66,7 +66,7 @@ namespace GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage
 		/// <summary>
 		/// Dz.U.2012.0.179
 		/// </summary>
-		private const string PATTERN_1 = @"Dz\.U\.(?<year>[0-9]+)\.(?<number>[0-9]+)";
+		private const string PATTERN_1 = @"Dz\.U\.(?<year>[0-9]+)\.(?:[0-9]+\.)?(?<number>[0-9]+)";
 
 		/// <summary>
 		/// Dz.U. 2012 poz. 169
@@ -206,7 +206,7 @@ namespace GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage
 		{
 			// Only regulations that carry an effective date are candidates; entries without one
 			// can never be returned as the newest.
-			var regulation = this.RegulationItems.Where(x => (x.EffectiveDate.HasValue));
+			var regulation = (this.RegulationItems ?? new Regulation[0]).Where(x => (x.EffectiveDate.HasValue));
 			// Of the regulations with the latest effective date, the first in document order wins,
 			// so a tie resolves by XML order. With no dated regulation the filtered set is empty
 			// and the result is null.

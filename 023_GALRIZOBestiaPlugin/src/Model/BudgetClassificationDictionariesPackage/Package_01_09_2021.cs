@@ -68,9 +68,9 @@ namespace GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage
         {
             error = string.Empty;
             // Passes only if at least one regulation has exactly this publication number; the
-            // comparison is ordinal and case-sensitive. It throws if Regulations or any
-            // PublicationNumber is null.
-            var count = Regulations.RegulationItems.Where(x => x.PublicationNumber.Equals("Dz.U.2015.931")).Count();
+            // comparison is ordinal and case-sensitive. An empty regulation list fails it; it
+            // throws if Regulations or any PublicationNumber is null.
+            var count = (Regulations.RegulationItems ?? new Regulation[0]).Where(x => x.PublicationNumber.Equals("Dz.U.2015.931")).Count();
             if (count <= 0)
             {
                 error = "Plik klasyfikacji budżetowej nie zawiera Rozporządzenia Ministra Finansów \r\n" +
