@@ -62,8 +62,8 @@ namespace GALRIZO.BestiaPlugin.Model.ExpenseModel
         public override bool IsPositionInGroup(IBudgedPositonBase budgedPosition)
         {
             P4 = budgedPosition.GetP4;
-            // Any group starting with "M" falls into column 15 before any dictionary lookup.
-            if (budgedPosition.Group.IsNotNullOrEmpty() && budgedPosition.Group.StartsWith("M"))
+            // Groups M1IUZ and M1IWL fall into column 15 before any dictionary lookup.
+            if (budgedPosition.Group.IsNotNullOrEmpty() && (budgedPosition.Group == "M1IUZ" || budgedPosition.Group == "M1IWL"))
                 return true;
 
             if (isPositionInGroup(budgedPosition))
