@@ -218,7 +218,7 @@ namespace GALRIZO.BestiaPlugin.Model.ExpenseModel
                         if (!dateRange.Includes(this.BudgetYear))
                             continue;
 
-                        foreach (var groupName in getGroups())
+                        foreach (var groupName in getGroups() ?? new List<string>())
                         {
                             if (paragraphGroup.Parent.Symbol.Equals(groupName))
                             {
