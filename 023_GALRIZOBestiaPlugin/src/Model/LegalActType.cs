@@ -139,7 +139,7 @@ namespace GALRIZO.BestiaPlugin.Model
         Category("Porozumienia"),
         ElementName("porozumienie"),
         PluralName("Porozumienia"),
-        Amendment("porozumieniu", PluralName = "porozumień", GenitiveName = "porozumienia", AblativeName = "uchwałą", VerbName = "uchwala", BindingFrom = "które weszło w życie", MultipleFootnotesText = "o którym mowa w odnośniku")]
+        Amendment("porozumieniu", PluralName = "porozumień", GenitiveName = "porozumienia", AblativeName = "porozumieniem", VerbName = "uchwala", BindingFrom = "które weszło w życie", MultipleFootnotesText = "o którym mowa w odnośniku")]
         [EnumMember(Value = "porozumienie")]
         porozumienie,
 
@@ -582,7 +582,7 @@ namespace GALRIZO.BestiaPlugin.Model
         Category("Sprostowania"),
         ElementName("sprostowanie"),
         PluralName("Sprostowania"),
-        Amendment("sprostowaniu", PluralName = "sprostowań", AblativeName = "sprostowaniem", VerbName = "które weszło w życie", MultipleFootnotesText = "o którym mowa w odnośniku")]
+        Amendment("sprostowaniu", PluralName = "sprostowań", AblativeName = "sprostowaniem", VerbName = "", BindingFrom = "które weszło w życie", MultipleFootnotesText = "o którym mowa w odnośniku")]
         [EnumMember(Value = "sprostowanie")]
         sprostowanie,
 

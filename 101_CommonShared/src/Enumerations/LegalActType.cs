@@ -161,7 +161,7 @@ namespace CommonShared.Enumerations
         [Accusative("porozumienie")]
         [ElementName("porozumienie")]
         [XmlEnum("porozumienie")]
-        [Amendment("porozumieniu", PluralName = "porozumień", GenitiveName = "porozumienia", AblativeName = "uchwałą", VerbName = "uchwala", BindingFrom = "które weszło w życie", MultipleFootnotesText = "o którym mowa w odnośniku")]
+        [Amendment("porozumieniu", PluralName = "porozumień", GenitiveName = "porozumienia", AblativeName = "porozumieniem", VerbName = "uchwala", BindingFrom = "które weszło w życie", MultipleFootnotesText = "o którym mowa w odnośniku")]
         [EnumMember(Value = "porozumienie")]
         [GeoOrder(27)]
         porozumienie,
@@ -623,17 +623,13 @@ namespace CommonShared.Enumerations
         [EnumMember(Value = "skarga")]
         [GeoOrder(38)]
         skarga,
-        /// <summary>
-        /// In this Amendment the phrase set on VerbName is the one other members put in
-        /// BindingFrom, and BindingFrom itself is left unset.
-        /// </summary>
         [Display(Name = "Sprostowanie")]
         [GenetiveName("sprostowania")]
         [Description("Sprostowanie")]
         [Category("Sprostowania")]
         [PluralName("Sprostowania")]
         [Accusative("sprostowanie")]
-        [Amendment("sprostowaniu", PluralName = "sprostowań", AblativeName = "sprostowaniem", VerbName = "które weszło w życie", MultipleFootnotesText = "o którym mowa w odnośniku")]
+        [Amendment("sprostowaniu", PluralName = "sprostowań", AblativeName = "sprostowaniem", VerbName = "", BindingFrom = "które weszło w życie", MultipleFootnotesText = "o którym mowa w odnośniku")]
         [ElementName("sprostowanie")]
         [XmlEnum("sprostowanie")]
         [EnumMember(Value = "sprostowanie")]
