@@ -142,9 +142,9 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
                 section.SetDescription();
                 part.Add(section);
             }
-            // Chapter matching also dereferences position.Chapter, so a position without a chapter
-            // throws here before the null check below is reached.
-            GainingsChapter chapter = section.Where(x => x.Number.Equals(position.Chapter.Value) && x.Section.Equals(position.Section.Value)).FirstOrDefault();
+            // A position without a chapter matches no chapter here and is handled by the fallback
+            // below.
+            GainingsChapter chapter = position.Chapter.IsNotNull() ? section.Where(x => x.Number.Equals(position.Chapter.Value) && x.Section.Equals(position.Section.Value)).FirstOrDefault() : null;
             if (chapter.IsNull() && position.Chapter.IsNotNull())
             {
                 chapter = new GainingsChapter(paragraphIcomeGroupService)
@@ -182,7 +182,7 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
             {
                 // A row is matched by paragraph symbol together with section and chapter, so the
                 // same paragraph under different chapters gives separate rows.
-                gainingsPosition = chapter.Where(x => x.Number.Equals(position.ParagraphSymbol) && x.Section.Equals(position.Section.Value) && x.Chapter.Equals(position.Chapter.Value)).FirstOrDefault();
+                gainingsPosition = chapter.Where(x => x.Number.Equals(position.ParagraphSymbol) && x.Section.Equals(position.Section.Value) && x.Chapter.Equals(chapter.Number)).FirstOrDefault();
             }
             if (gainingsPosition.IsNull())
             {
