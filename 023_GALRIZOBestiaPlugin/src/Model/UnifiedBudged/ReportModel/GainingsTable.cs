@@ -13,6 +13,10 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
     /// </summary>
     public class GainingsTable : List<GainingsTableTaskKindPart>
     {
+        private PlanningDocument document;
+
+        private IParagraphGroupService paragraphGroupService;
+
         protected GainingsTable()
         {
             this.EstateSummary = new PositionValues();
@@ -26,6 +30,8 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
         public GainingsTable(IParagraphGroupService paragraphIcomeGroupService, ActionCreateUnifiedBudgetFromScratchWizardFormResultType actionType, PlanningDocument document, IGenerateRaportFormOptonsIncome options) : this()
         {
             this.Options = options;
+            this.document = document;
+            this.paragraphGroupService = paragraphIcomeGroupService;
             // Without grouping, a single Brak part takes positions of all kinds. With grouping,
             // one part is built for each chosen kind, so an empty choice gives an empty table.
             if (!options.GroupByTaskKindAndParagraphGroupType)
@@ -64,6 +70,33 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
                     {
                         this.EstateSummary += group.Summary;
                         this.EstateSummaryInGroup += group.SummaryInGroup;
+                    }
+                }
+            }
+
+            // pozycje bez rodzaju zadania występują w każdej części - w sumie tablicy liczone są raz
+            DocumentChangeAttachmentGainings gainings = this.document.Document.Changes.GainingsSummaryPositions;
+            if ((this.Count > 1) && (null != gainings) && (null != gainings.Positions))
+            {
+                foreach (DocumentChangeGroupedPosition position in gainings.Positions.Where(x => null == x.Kind))
+                {
+                    GainingsPosition item = new GainingsPosition();
+                    item.Add(position);
+                    ParagraphGroupType type = this.paragraphGroupService.GetParagraphGroupType(position);
+                    for (int i = 1; i < this.Count; i++)
+                    {
+                        this.Summary -= item.Summary;
+                        this.SummaryInGroup -= item.SummaryInGroup;
+                        if (type == ParagraphGroupType.Biezace)
+                        {
+                            this.CurrentSummary -= item.Summary;
+                            this.CurrentSummaryInGroup -= item.SummaryInGroup;
+                        }
+                        else if (type == ParagraphGroupType.Majatkowe)
+                        {
+                            this.EstateSummary -= item.Summary;
+                            this.EstateSummaryInGroup -= item.SummaryInGroup;
+                        }
                     }
                 }
             }

@@ -758,6 +758,25 @@ namespace GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel
                 part.Sum();
                 SummaryRow += part.SummaryRow;
             }
+
+            // pozycje bez rodzaju zadania występują w każdej części - w sumie tablicy liczone są raz
+            if (Count > 1)
+            {
+                var expenses = this[0].Document.Document.Changes.ExpensesSummaryPositions;
+
+                if (expenses.IsNotNull() && expenses.Positions.IsNotNull())
+                    foreach (var position in expenses.Positions)
+                        if (position.Kind == null)
+                        {
+                            var item = new ExpensesPosition(ParagraphGroupService, DocumentDate);
+                            item.Add(position);
+
+                            for (var i = 1; i < Count; i++)
+                            {
+                                SummaryRow -= item;
+                            }
+                        }
+            }
         }
     }
 
