@@ -110,7 +110,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.CapitalExpenditure
                         // Grouping is by the paragraph unit, yet the row shows ParagraphP4 of the
                         // first position, so positions sharing a unit are expected to share that
                         // code.
-                        foreach (var parItem in itemChapter.GroupBy(a => a.ParagraphUnit).OrderBy(a => a.Key.Symbol))
+                        foreach (var parItem in itemChapter.GroupBy(a => a.ParagraphUnit).OrderBy(a => a.Key.IsNotNull() ? a.Key.Symbol : string.Empty))
                         {
                             string sumOfPchapter = XmlHelper.ValueToDoublePrecision(parItem.Sum(pos => pos.Value));
                             XElement paragraphRow = PrepareParagraphRowData(showParagraph, parItem, sumOfPchapter);
@@ -188,7 +188,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.CapitalExpenditure
             CapitalExpenditureRecordArgs paragrapthRowArgs = new CapitalExpenditureRecordArgs
             {
                 Paragraph = paragrapthValue.ParagraphP4,
-                Description = paragrapthValue.ParagraphUnit.Text,
+                Description = paragrapthValue.ParagraphUnit.IsNotNull() ? paragrapthValue.ParagraphUnit.Text : string.Empty,
                 GeneralValue = sumOfPchapter,
                 GroupFormat =
                 {

@@ -50,16 +50,16 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports.Expense.D
 
                     if (reportOptions.ShowParagraphColumn)
                     {
-                        // Grouping needs every position in the chapter to have a ParagraphUnit. A
-                        // null key would throw at Key.Symbol.
-                        var positionGroupedByParagraph = chapter.GroupBy(a => a.ParagraphUnit).OrderBy(a => a.Key.Symbol);
+                        // Positions without a ParagraphUnit form one paragraph row with an empty
+                        // symbol, so their tasks stay in the report.
+                        var positionGroupedByParagraph = chapter.GroupBy(a => a.ParagraphUnit).OrderBy(a => a.Key.IsNotNull() ? a.Key.Symbol : string.Empty);
                         foreach (var paragraph in positionGroupedByParagraph)
                         {
                             var firstPosition = paragraph.First();
                             var columnSum = new ExpenseRowColumnSummary();
                             columnSum.RecalculateRecordSummary(paragraph);
 
-                            var paragraphItem = new ParagraphExpenseData { ColumnSummary = columnSum, Symbol = firstPosition.ParagraphUnit.Symbol, DisplayName = firstPosition.ParagraphUnit.Text, BudgetYear = firstPosition.BudgetYear };
+                            var paragraphItem = new ParagraphExpenseData { ColumnSummary = columnSum, Symbol = firstPosition.ParagraphUnit.IsNotNull() ? firstPosition.ParagraphUnit.Symbol : string.Empty, DisplayName = firstPosition.ParagraphUnit.IsNotNull() ? firstPosition.ParagraphUnit.Text : string.Empty, BudgetYear = firstPosition.BudgetYear };
                             chapterItem.Paragraphs.Add(paragraphItem);
                             paragraphItem.CapitalExpenseTasks = GetTasksFromParagraph(paragraph);
                         }
