@@ -311,6 +311,12 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.ExpenseReports.Vertical
                                     paragraphId = position.Group;
                                     paragraphValue = position.ParagraphGroupUnit.GetClassificationUnitItem();
                                 }
+                                else
+                                {
+                                    // As in the horizontal report, a position with neither unit
+                                    // gets no row of its own.
+                                    continue;
+                                }
 
                                 if (position.TaskName.IsNotNullOrEmpty())
                                 {
