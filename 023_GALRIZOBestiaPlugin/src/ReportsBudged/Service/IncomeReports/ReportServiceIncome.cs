@@ -166,6 +166,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.IncomeReports
         /// <returns></returns>
         private XElement GenerateHtmlReport(object options, bool addTitle)
         {
+            htmlSummaryGenerator = new IncomeHtmlSummaryGenerator();
             // The outer div gets its margin and the "Tabela dochody" title only when addTitle is
             // true. The wizard HTML path passes false.
             var result = new XElement("div");
