@@ -30,8 +30,8 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.RevenuesExpenditures
         /// </summary>
         public override XElement AddTableReportTitleElement(string reportTitle)
         {
-            // The title text is not used here; only an empty bold container is returned.
-            return new XElement("div", new XAttribute("style", "font-weight:bold; "));
+            // The title text is returned inside a bold container.
+            return new XElement("div", new XAttribute("style", "font-weight:bold; "), reportTitle);
         }
 
         protected override XElement CreateColumnWithBorder(string text, TableColumnFormatOptions optionColumn)
