@@ -177,8 +177,8 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices
             else
             {
                 // For example, before 1000 and after 1200 gives 200 and "Zwiększa się". Before
-                // 1200 and after 1000 gives -200 and "Zmniejsza się". The amount is formatted with
-                // {0:C} in the current culture, which also decides how the minus sign is shown.
+                // 1200 and after 1000 gives -200 and "Zmniejsza się". The amount is formatted
+                // without its sign with {0:C} in the current culture.
                 decimal change = expenseTable.SummaryRow.Column5.AfterValue - expenseTable.SummaryRow.Column5.BeforeValue;
                 string change_verb = UP_STRING;
                 if (change < 0)
@@ -190,7 +190,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices
 wydatki bieżące <fragment wytluszczenie=""tak""> {2}</fragment>, wydatki majątkowe <fragment wytluszczenie=""tak""> {3}</fragment>.
 </paragraf>",
                     AttachmentNumber,
-                    string.Format("{0:C}", change),
+                    string.Format("{0:C}", Math.Abs(change)),
                     string.Format("{0:C}", expenseTable.SummaryRow.Column6.AfterValue - expenseTable.SummaryRow.Column6.BeforeValue),
                     string.Format("{0:C}", expenseTable.SummaryRow.Column15.AfterValue - expenseTable.SummaryRow.Column15.BeforeValue),
                     change_verb));
@@ -275,7 +275,7 @@ wydatki bieżące <fragment wytluszczenie=""tak""> {2}</fragment>, wydatki mają
 dochody bieżące <fragment wytluszczenie=""tak""> {2}</fragment>, dochody majątkowe <fragment wytluszczenie=""tak""> {3}</fragment>.
 </paragraf>",
                     AttachmentNumber,
-                    string.Format("{0:C}", change),
+                    string.Format("{0:C}", Math.Abs(change)),
                     string.Format("{0:C}", gainingTable.CurrentSummary.AfterValue - gainingTable.CurrentSummary.BeforeValue),
                     string.Format("{0:C}", gainingTable.EstateSummary.AfterValue - gainingTable.EstateSummary.BeforeValue),
                     change_verb));
