@@ -362,6 +362,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices
                     {
                         //New position - lack of source
                         afterValue = position.Value;
+                        wholeValue = position.Value;
 
                         //Add amending value to changes
                         var amendingChange = new PositionChange()
