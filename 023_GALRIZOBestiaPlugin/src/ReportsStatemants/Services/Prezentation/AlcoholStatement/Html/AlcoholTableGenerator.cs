@@ -79,10 +79,9 @@ namespace GALRIZO.BestiaPlugin.ReportsStatemants.Services.Prezentation.AlcoholSt
             foreach (var division in groupedItems)
             {
                 int divCount = division.Count();
-                // A division with a single item gets no merged division cell, because the flag
-                // starts false; when ConcatenateDivisionAndChapter is on, that row then has no
-                // division cell at all.
-                bool isFIrstRowInDivision = divCount>1 ? true : false;
+                // Every division, including one with a single item, emits its division cell on its
+                // first row, spanning all of its items.
+                bool isFIrstRowInDivision = true;
                 var chapters = division.GroupBy(a => a.Chapter);
                 foreach (var chapter in chapters)
                 {
