@@ -34,8 +34,8 @@ public class PageHeaderCellsGenerator_Page07 : PageHeaderCellsGenerator
         // cell affects all of them.
         TableColumnFormatOptions tco = GetDefaultHeaderFormating();
 
-        // The list runs row by row, left to right. The rows 1 to 3 below the group title have
-        // their own cells, even though the title cell at column 1 declares a RowSpan.
+        // The list runs row by row, left to right. The title cell at column 1 covers row 0 only,
+        // and the rows 1 to 3 below it have their own cells.
         return new List<PageHeaderCell>(
             new[]
             {
@@ -56,7 +56,7 @@ public class PageHeaderCellsGenerator_Page07 : PageHeaderCellsGenerator
                     ColIndex = 1,
                     RowIndex = 0,
                     ColSpan = 9,
-                    RowSpan = 4,
+                    RowSpan = 1,
                     Title = new PageHeaderCellTitle(
                         "Finansowanie programów, projektów lub zadań realizowanych z udziałem środków, o których mowa w art. 5 ust. 1 pkt 2 i 3 ustawy")
                 },

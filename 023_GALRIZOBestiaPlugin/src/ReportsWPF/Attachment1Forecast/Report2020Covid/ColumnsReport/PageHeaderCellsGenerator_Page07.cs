@@ -48,7 +48,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Co
 					  Format = headerFormat, Title = new PageHeaderCellTitle(
               "Finansowanie programów, projektów lub " +
               "zadań realizowanych z udziałem środków, o których mowa w art. 5 ust. 1 pkt 2 i 3 ustawy"),
-            ColIndex = 1, RowIndex = 0, ColSpan = 9, RowSpan = 4
+            ColIndex = 1, RowIndex = 0, ColSpan = 9, RowSpan = 1
         },
         new PageHeaderCell() {
 					  Format = headerFormat,  
