@@ -55,9 +55,9 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.Columns
         /// </summary>
         public override System.Collections.Generic.IEnumerable<PageHeaderCell> GetHeaderCells() {
             GALRIZO.BestiaPlugin.Utils.TableColumnFormatOptions defaultHeaderFormating = GetDefaultHeaderFormating();
-            // Start column for section 12. It stays 0 when section 11 is hidden and is set to 4
+            // Start column for section 12. It stays 1 when section 11 is hidden and is set to 4
             // once section 11 is added.
-            var num = 0;
+            var num = 1;
             var enumerable = new List<PageHeaderCell>
             {
                 new PageHeaderCell
@@ -206,14 +206,15 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.Columns
                     ColSpan = 3,
                     Title = pageHeaderCellTitle1
                 });
-                // These three cells set RowSpan 2 but no Start type, and no Span fillers are added
-                // for row 2 under them, unlike in section 11.
+                // These three cells merge rows 1 and 2, and Span fillers are added for row 2 under
+                // them, as in section 11.
                 enumerable.Add(new PageHeaderCell
                 {
                     Format = defaultHeaderFormating,
                     ColIndex = num,
                     RowIndex = 1,
                     RowSpan = 2,
+                    RowSpanType = TableRowSpanType.Start,
                     Title = new PageHeaderCellTitle("Stopień niezachowania relacji zrównoważenia wydatków bieżących, o której mowa w poz. 7.2", false, false, null, null)
                 });
                 enumerable.Add(new PageHeaderCell
@@ -222,6 +223,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.Columns
                     ColIndex = num + 1,
                     RowIndex = 1,
                     RowSpan = 2,
+                    RowSpanType = TableRowSpanType.Start,
                     Title = new PageHeaderCellTitle("Stopień niezachowania wskaźnika spłaty zobowiązań, o którym mowa w poz. 8.4", false, false, null, null)
                 });
                 enumerable.Add(new PageHeaderCell
@@ -230,7 +232,29 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.Columns
                     ColIndex = num + 2,
                     RowIndex = 1,
                     RowSpan = 2,
+                    RowSpanType = TableRowSpanType.Start,
                     Title = new PageHeaderCellTitle("Stopień niezachowania wskaźnika spłaty zobowiązań, o którym mowa w poz. 8.4.1", false, false, null, null)
+                });
+                enumerable.Add(new PageHeaderCell
+                {
+                    Format = defaultHeaderFormating,
+                    ColIndex = num,
+                    RowIndex = 2,
+                    RowSpanType = TableRowSpanType.Span
+                });
+                enumerable.Add(new PageHeaderCell
+                {
+                    Format = defaultHeaderFormating,
+                    ColIndex = num + 1,
+                    RowIndex = 2,
+                    RowSpanType = TableRowSpanType.Span
+                });
+                enumerable.Add(new PageHeaderCell
+                {
+                    Format = defaultHeaderFormating,
+                    ColIndex = num + 2,
+                    RowIndex = 2,
+                    RowSpanType = TableRowSpanType.Span
                 });
                 enumerable.Add(new PageHeaderCell
                 {
