@@ -359,9 +359,9 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.RowsRep
 
                 if (options.WpfForecast.ShowForecastExecutionN1)
                 {
-                    // Marker year 3 is the expected-execution column. It is added when the table
-                    // starts at any of the marker years 0 to 3.
-                    if (range.IsNull() || range.Start.Year <= 3)
+                    // Marker year 3 is the expected-execution column. It is added when the table's
+                    // range covers marker year 3.
+                    if (range.IsNull() || (range.Start.Year <= 3 && range.End.Year >= 3))
                     {
                         if (symbol == "8.4" || symbol == "8.4.1")
                         {
@@ -713,7 +713,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020.RowsRep
 
             if (options.WpfForecast.ShowForecastExecutionN1)
             {
-                if (range.IsNull() || range.Start.Year <= 3)
+                if (range.IsNull() || (range.Start.Year <= 3 && range.End.Year >= 3))
                 {
                     result.Add(new PageHeaderCell() { ColIndex = colIndex, RowIndex = rowIndex, Format = format, Title = new PageHeaderCellTitle($"Wykonanie {year2}") });
                     colIndex++;
