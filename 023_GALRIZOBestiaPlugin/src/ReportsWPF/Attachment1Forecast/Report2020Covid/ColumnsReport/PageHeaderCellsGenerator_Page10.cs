@@ -55,7 +55,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Co
         public override IEnumerable<PageHeaderCell> GetHeaderCells()
         {
             TableColumnFormatOptions optionAlign = GetDefaultHeaderFormating();
-            int index = 0;
+            int index = 1;
 
             // Column 0 spans rows 0-2, so rows 1 and 2 still carry placeholder Span cells; the XML
             // writer needs them to build Word vertical merges.
@@ -89,7 +89,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Co
                 Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = 3, RowIndex = 3, Title = new PageHeaderCellTitle("11.2") });
 
                 // Section 12 moves right past columns 1-3 when section 11 is shown. Otherwise
-                // index stays 0 and section 12 starts at column 0, on top of the "Lp." column.
+                // index stays 1 and section 12 starts at column 1, right after the "Lp." column.
                 index = 4;  //Offset for section 12
             }
 
@@ -110,11 +110,15 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Co
                 //4 COLOR
                 Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index, RowIndex = 0, ColSpan = 3, Title = cellTitle });
 
-                // These cells have RowSpan = 2 but no Start type and no Span cells in row 2, so
-                // they get no merge markers.
-                Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index, RowIndex = 1, RowSpan = 2, Title = new PageHeaderCellTitle(@"Stopień niezachowania relacji zrównoważenia wydatków bieżących, o której mowa w poz. 7.2") });
-                Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index + 1, RowIndex = 1, RowSpan = 2, Title = new PageHeaderCellTitle(@"Stopień niezachowania wskaźnika spłaty zobowiązań, o którym mowa w poz. 8.4") });
-                Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index + 2, RowIndex = 1, RowSpan = 2, Title = new PageHeaderCellTitle(@"Stopień niezachowania wskaźnika spłaty zobowiązań, o którym mowa w poz. 8.4.1") });
+                // These cells span rows 1-2, with Start cells in row 1 and Span cells in row 2, so
+                // they get merge markers.
+                Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index, RowIndex = 1, RowSpan = 2, RowSpanType = TableRowSpanType.Start, Title = new PageHeaderCellTitle(@"Stopień niezachowania relacji zrównoważenia wydatków bieżących, o której mowa w poz. 7.2") });
+                Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index + 1, RowIndex = 1, RowSpan = 2, RowSpanType = TableRowSpanType.Start, Title = new PageHeaderCellTitle(@"Stopień niezachowania wskaźnika spłaty zobowiązań, o którym mowa w poz. 8.4") });
+                Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index + 2, RowIndex = 1, RowSpan = 2, RowSpanType = TableRowSpanType.Start, Title = new PageHeaderCellTitle(@"Stopień niezachowania wskaźnika spłaty zobowiązań, o którym mowa w poz. 8.4.1") });
+
+                Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index, RowIndex = 2, RowSpanType = TableRowSpanType.Span });
+                Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index + 1, RowIndex = 2, RowSpanType = TableRowSpanType.Span });
+                Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index + 2, RowIndex = 2, RowSpanType = TableRowSpanType.Span });
 
                 Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index, RowIndex = 3, Title = new PageHeaderCellTitle("12.1") });
                 Cells.Add(new PageHeaderCell { Format = optionAlign, ColIndex = index + 1, RowIndex = 3, Title = new PageHeaderCellTitle("12.2") });
