@@ -216,7 +216,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Ro
             if (options.WpfForecast.ShowForecastExecutionN1)
             {
                 // Year 3 marks the N-1 execution column. It sits right after the placeholders 0–2
-                // and is checked with `Start.Year <= 3`.
+                // and is checked against the slice's Start and End years.
                 columns.Add(new PageColumn { Width = 45, Index = dataColumnsCount, Year = 3 });
                 dataColumnsCount++;
             }
@@ -513,11 +513,11 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Ro
 
                 if (options.WpfForecast.ShowForecastExecutionN1)
                 {
-                    // Placeholder year 3 marks the N-1 execution column. `Start.Year <= 3` is true
-                    // only when the slice starts at a historical column, so the N-1 value goes
-                    // into the first table and into no later one. This must match the header test
+                    // Placeholder year 3 marks the N-1 execution column. The test is true only
+                    // when the slice spans year 3, so the N-1 value goes into exactly one table.
+                    // This must match the header test
                     // in CreateHeader so values stay under their captions.
-                    if (range.IsNull() || range.Start.Year <= 3)
+                    if (range.IsNull() || (range.Start.Year <= 3 && range.End.Year >= 3))
                     {
                         if (symbol == "8.4" || symbol == "8.4.1") //informacje o spelnieniu relacji okreslonej w/w wzorze
                         {
@@ -1182,10 +1182,10 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.Report2020Covid.Ro
 
             if (options.WpfForecast.ShowForecastExecutionN1)
             {
-                // Uses the same `<= 3` test on placeholder years as the value rows in GetCells.
+                // Uses the same test on placeholder year 3 as the value rows in GetCells.
                 // The two conditions must change together, or header and value columns shift
                 // apart.
-                if (range.IsNull() || range.Start.Year <= 3)
+                if (range.IsNull() || (range.Start.Year <= 3 && range.End.Year >= 3))
                 {
                     result.Add(new PageHeaderCell()
                     {
