@@ -22,6 +22,8 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
         /// </summary>
         private Dictionary<int, ModelIndex> indexes;
 
+        private bool cachedColumnReport;
+
         public Attachment1IndexesService(IGeneratorCommonHelper htmlGenerator)
         {
             this.htmlGenerator = htmlGenerator;
@@ -35,13 +37,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
         public List<ModelIndex> GetAllIndexes(bool columnReport=false)
         {
             List<ModelIndex> indexes = new List<ModelIndex>();
-            // The cache is filled only on first use, so the columnReport value of that first call
-            // fixes the text of notes 2 and 3 for the life of this instance; later calls passing a
-            // different flag get the earlier layout's wording.
-            if(this.indexes.Count==0)
-            {
-                InitializeIdexes(columnReport);
-            }
+            InitializeOrSwitchIdexes(columnReport);
 
             foreach(KeyValuePair<int,ModelIndex> item in this.indexes)
             {
@@ -51,8 +47,28 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
             return indexes;
         }
 
+        /// <summary>
+        /// Fills the cache on first use; when a later call asks for the other layout, notes 2 and 3
+        /// swap their texts in place, so they match that layout and keep the Ids markers link to.
+        /// </summary>
+        private void InitializeOrSwitchIdexes(bool columnReport)
+        {
+            if(this.indexes.Count==0)
+            {
+                InitializeIdexes(columnReport);
+            }
+            else if(this.cachedColumnReport!=columnReport)
+            {
+                string text = this.indexes[2].Text;
+                this.indexes[2].Text = this.indexes[3].Text;
+                this.indexes[3].Text = text;
+                this.cachedColumnReport = columnReport;
+            }
+        }
+
         private void InitializeIdexes(bool columnReport=false)
         {
+            this.cachedColumnReport = columnReport;
             StringBuilder second = new StringBuilder();
             second.Append("Zgodnie z art. 227 ustawy z dnia 27 sierpnia 2009 r. o finansach publicznych  (Dz.U. z 2017 r. poz. 2077, z późn. zm.), zwanej dalej „ustawą”, wieloletnia prognoza finansowa obejmuje okres roku ");
             second.Append("budżetowego oraz co najmniej trzech kolejnych lat. W sytuacji dłuższego okresu prognozowania finansowego wzór stosuje się także dla lat wykraczających poza minimalny (4-letni) okres prognozy, ");
@@ -142,10 +158,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
 
         public XElement GetVELVENEXIndexXElement(bool columnReport = false)
         {
-            if(this.indexes.Count==0)
-            {
-                InitializeIdexes(columnReport);
-            }
+            InitializeOrSwitchIdexes(columnReport);
 
             XElement indexes = htmlGenerator.CreateIndexesContentRoot();
             // Enumeration order of a Dictionary that has only been added to follows insertion
@@ -164,10 +177,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
 
         public ModelIndex GetIndex(int number, bool columnReport=false)
         {
-            if(this.indexes.Count==0)
-            {
-                InitializeIdexes(columnReport);
-            }
+            InitializeOrSwitchIdexes(columnReport);
 
             // Throws KeyNotFoundException for any number outside 1 to 17.
             return this.indexes[number];
@@ -175,10 +185,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
 
         public XElement[] GetHTMLIndexElements(bool columnReport=false)
         {
-            if(this.indexes.Count==0)
-            {
-                InitializeIdexes(columnReport);
-            }
+            InitializeOrSwitchIdexes(columnReport);
 
             XNamespace ns = "http://zipx.example/footnotes.xsd";
             List<XElement> footnotes = new List<XElement>();
