@@ -36,6 +36,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
             // formatarg, and later rows then reuse that object.
             format.FontSize = defaultFont;
             SplitIndexManager = new SplitIndexDrawer(generatorCommonHelper, splitTable.IsFootnoteEnabled);
+            this.PositionValueFormater = new WPFPositionValueFormaterVer2();
         }
         public WpfForecastRowDescriptionGeneator(IGeneratorCommonHelper generatorCommonHelper, WpfForecastSplitTableModel splitTable, PlaningDocumentModel document, IPositionValueFormater positionValueFormater)
             : this(generatorCommonHelper, splitTable, document)
@@ -360,8 +361,9 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.RowsReport
                         }
                     }
                 }
-                // PositionValueFormater is set only by the four-argument constructor. The last
-                // argument marks an execution column as opposed to a forecast column.
+                // PositionValueFormater is the four-argument constructor's formatter, else the
+                // default one. The last argument marks an execution column as opposed to a
+                // forecast column.
                 var valueFormated = PositionValueFormater.GetValueText(position.Symbol, valuetext, false);
                 var xValueYear = htmlGenerator.CreateColumn(valueFormated, wpfFormat, 0, 0, celWidth);
                 xmlInput.Add(xValueYear);
