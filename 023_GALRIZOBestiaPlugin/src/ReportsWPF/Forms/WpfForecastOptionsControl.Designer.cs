@@ -43,6 +43,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Forms
             this.ForecastOptions = arg;
             this.chbForecastExecutionN1.Checked = arg.ShowForecastExecutionN1;
             this.chbShowExecutionN3_N2.Checked = arg.ShowWPFExecutionN3_N2;
+            this.chbWpfAllowOptimizeTable.Checked = arg.DivideTableToOptimizeTextWrap;
             this.SetRangeOfYearsPrintedInOneTable(this.ForecastOptions);
         }
 
