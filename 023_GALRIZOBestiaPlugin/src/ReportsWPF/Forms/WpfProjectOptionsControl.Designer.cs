@@ -40,6 +40,9 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Forms
         public void LoadData(ProjectWpfOptions arg)
         {
             this.Options = arg;
+            this.chbHideLimitZero.Checked = this.Options.HideItemsWitZeroValueLimits;
+            this.chbProjectWpfAllowOptimizeTable.Checked = this.Options.DivideTableToOptimizeTextWrap;
+            this.chbObligationColumnIsLastColumn.Checked = this.Options.ObligationLimitColumnIsLast;
             this.SetRangeOfYearsPrintedInOneTable();
             this.lblInitYear.Text = this.Options.StartYear.ToString();
             foreach (int i in this.Options.GetYearListForCombo())
@@ -198,6 +201,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Forms
             // 
             // cmbReportYears
             // 
+            this.cmbReportYears.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbReportYears.FormattingEnabled = true;
             this.cmbReportYears.Location = new System.Drawing.Point(120, 84);
             this.cmbReportYears.Name = "cmbReportYears";
