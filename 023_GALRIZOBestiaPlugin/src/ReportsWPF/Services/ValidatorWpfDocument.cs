@@ -25,8 +25,8 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Services
                 result.Type = ValidationModelResultType.InvalidXml;
                 return result;
             }
-            // This check and the next dereference WPF without a null test; only the null document
-            // itself is guarded before them.
+            // A model without WPF passes this check, and the next one reports it as having no
+            // positions.
             if (!xmlValidator.Wpf2020Valid(documentModel))
             {
                 result.Message = "WPF nie zawiera wymaganej kolumny o symbolu 8.2_v2020.";

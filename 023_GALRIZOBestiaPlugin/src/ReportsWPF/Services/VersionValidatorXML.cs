@@ -28,7 +28,7 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Services
         {
             if (documentModel.BudgedYear >=2020)
             {
-                if (documentModel.BudgedYear == 2020)
+                if (documentModel.BudgedYear == 2020 && documentModel.WPF.IsNotNull())
                 {
                     return documentModel.WPF.Positions.Where(x => x.Symbol == "8.2_v2020").Count() > 0;
                 }
