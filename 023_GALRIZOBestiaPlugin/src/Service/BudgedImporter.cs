@@ -26,13 +26,12 @@ namespace GALRIZO.BestiaPlugin.Service
 
         readonly AlcoholReportSoruceFilters filterPosition = new AlcoholReportSoruceFilters();
         /// <summary>
-        /// This constructor leaves budgedImporterValidator unassigned, so
-        /// GetImportedAndProcesedModel reaches the catch block and returns an invalid model with
-        /// the exception message.
+        /// This constructor uses the given parser together with the default validator.
         /// </summary>
         public BudgedImporter(IBudgedPositionXmlParser positionParser)
         {
             this.positionParser = positionParser;
+            budgedImporterValidator = new BudgedImporterValidator();
         }
 
         public BudgedImporter()
