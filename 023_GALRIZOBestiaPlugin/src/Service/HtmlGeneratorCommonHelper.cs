@@ -394,9 +394,9 @@ namespace GALRIZO.BestiaPlugin.Service
 
         public XElement CreateTab()
         {
-            // XElement escapes text, so this becomes the literal text "&amp;nbsp;" instead of a
-            // non-breaking space.
-            string tabElement = "&nbsp;";
+            // XElement escapes text, so the non-breaking space is given as a character rather
+            // than as an entity.
+            string tabElement = "\u00A0";
 
             return new XElement("span",tabElement ); 
         }
