@@ -2,6 +2,7 @@ using GALRIZO.BestiaPlugin.Enums;
 using EnumerationsXML = GALRIZO.BestiaPlugin.Enums.EnumerationsXML;
 using GALRIZO.BestiaPlugin.Model.ZipxXML;
 using System;
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace GALRIZO.BestiaPlugin.Service.VelvenexXMLElements
@@ -64,10 +65,10 @@ namespace GALRIZO.BestiaPlugin.Service.VelvenexXMLElements
         {
             string actDate = string.Empty;
             // DateTime.MinValue stands for an unset date and produces an empty "data" attribute.
-            // Any other date is formatted with the current culture's short date pattern.
+            // Any other date is formatted as an ISO date, independent of the current culture.
             if (mark.LegalActDate != DateTime.MinValue)
             {
-                actDate = mark.LegalActDate.ToShortDateString();
+                actDate = mark.LegalActDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             }
 
             return actDate;
