@@ -8,7 +8,7 @@ namespace GALRIZO.BestiaPlugin.Utils
         public static decimal GetValueData(string positionValue)
         {
             if (string.IsNullOrEmpty(positionValue) == false)
-                return decimal.Parse(positionValue.Replace('.', ','), NumberStyles.Currency, CultureInfo.CurrentUICulture);
+                return decimal.Parse(positionValue.Replace('.', ',').Replace(",", CultureInfo.CurrentUICulture.NumberFormat.CurrencyDecimalSeparator), NumberStyles.Currency, CultureInfo.CurrentUICulture);
             return decimal.Zero;
         }
     }

@@ -1,6 +1,7 @@
 using GALRIZO.BestiaPlugin.ReportsStatemants.Services;
 using GALRIZO.BestiaPlugin.ReportsWPF.Models;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -83,14 +84,14 @@ namespace GALRIZO.BestiaPlugin.Utils
         }
 
         /// <summary>
-        /// A dot becomes a comma so parsing fits a comma-decimal culture. The parsed value is
+        /// A dot or comma becomes the culture's decimal separator before parsing. The parsed value is
         /// scaled by 100: "0.25" gives 25. Unparseable text gives 0.
         /// </summary>
         public static decimal ValueToWpfPercent(this string val)
         {
             decimal dval = new decimal();
 
-            val = val.Replace(".", ",");
+            val = val.Replace(".", ",").Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             if (decimal.TryParse(val, out dval))
             {
                 if (dval != decimal.Zero)
@@ -104,7 +105,7 @@ namespace GALRIZO.BestiaPlugin.Utils
         {
             decimal dval = new decimal();
 
-            val = val.Replace(".", ",");
+            val = val.Replace(".", ",").Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             decimal.TryParse(val, out dval);
 
             return dval;
@@ -114,7 +115,7 @@ namespace GALRIZO.BestiaPlugin.Utils
         {
             decimal dval = new decimal();
 
-            val = val.Replace(".", ",");
+            val = val.Replace(".", ",").Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             decimal.TryParse(val, out dval);
 
             return dval;
@@ -140,7 +141,7 @@ namespace GALRIZO.BestiaPlugin.Utils
             if (val == null)
                 return "0,00";
 
-            val = val.Replace(".", ",");
+            val = val.Replace(".", ",").Replace(",", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             double dval = 0;
             if (double.TryParse(val, out dval))
             {
