@@ -42,12 +42,16 @@ namespace Solmeren.ImageSpliter
             {
                 result.IsNoNeedToSplit = true;
                 result.IsUserCanceledAction = resizeResponse.IsUserCanceledAction;
+                image.Dispose();
+                fileStream.Dispose();
                 return result;
             }
 
             if (IsImageFitToPageSize(resizeResponse.PartsDimentions))
             {
                 result.IsNoNeedToSplit = true;
+                image.Dispose();
+                fileStream.Dispose();
                 return result;
             }
 
