@@ -9,11 +9,14 @@ namespace Solmeren.ImageSpliter
         public void DrawLegendWithNumner(string pathToimage, Size PartDimension)
         {
             var stream = new System.IO.FileStream(pathToimage, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite);
-            var img = Image.FromStream(stream);
+            var memory = new System.IO.MemoryStream();
+            stream.CopyTo(memory);
             stream.Close();
+            var img = Image.FromStream(memory);
             Draw(PartDimension, img);
             img.Save(pathToimage, System.Drawing.Imaging.ImageFormat.Jpeg);
             img.Dispose();
+            memory.Dispose();
 
         }
 
