@@ -35,7 +35,9 @@ namespace Legislator.DependencyInjection
         {
             // Validate checks the registrations, but unlike the Autofac controller this step is
             // not needed before resolving.
-            Container.Validate();
+            var errors = Container.Validate();
+            if (errors.Any())
+                throw new AggregateException(errors.Select(e => e.Value));
         }
 
         protected override int RegisterExportedTypes(IEnumerable<Type> exportedTypes, params AppendToContainerClassWhoseNameEndsWith[] classNameEndsWith)
