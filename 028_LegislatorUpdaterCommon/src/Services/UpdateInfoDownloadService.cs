@@ -28,13 +28,18 @@ namespace Legislator.Updater.Common.Services
             {
                 client.DownloadProgressChanged += client_DownloadProgressChanged;
                 client.DownloadFileCompleted += client_DownloadFileCompleted;
+                bool downloadFailed = false;
+                bool downloadCompleted = false;
+                client.DownloadFileCompleted += (s, e) => { downloadFailed = e.Error != null || e.Cancelled; downloadCompleted = true; };
                 client.DownloadFileAsync(new Uri(updateFileUrl), updateFilePathTemp);
-                while (client.IsBusy)
+                // IsBusy turns false before the completed event is raised, so the loop also waits
+                // for the event that tells whether the download failed.
+                while (client.IsBusy || !downloadCompleted)
                 {
                     Thread.Sleep(50);
                     Application.DoEvents();
                 }
-                if (File.Exists(updateFilePathTemp) && new FileInfo(updateFilePathTemp).Length > 0)
+                if (!downloadFailed && File.Exists(updateFilePathTemp) && new FileInfo(updateFilePathTemp).Length > 0)
                 {
                     File.Copy(updateFilePathTemp, updateFilePath, true);
                 }

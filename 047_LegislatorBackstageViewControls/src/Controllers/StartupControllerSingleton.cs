@@ -322,7 +322,7 @@ namespace Legislator.BackstageViewControls.Controllers
             WaitForm.SetProgress(0);
             WaitForm.Hide();
             string updateLegislatorPath = Path.Combine(ConfigFileController.DefaultDirectory, "legislator.zip");
-            if (updateLegislatorPath.FileExistsAndIsNotEmpty())
+            if (e.Error == null && !e.Cancelled && updateLegislatorPath.FileExistsAndIsNotEmpty())
             {
                 string startFileName = ConfigFileController.GetGlobalInstallerPath();
                 if (startFileName.FileExists())
