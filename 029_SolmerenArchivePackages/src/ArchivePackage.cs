@@ -157,7 +157,7 @@ namespace Solmeren.ArchivePackages
 
                 // Replace removes every occurrence of the extension text, not only the trailing
                 // one; "x.pdf.pdf" becomes "x".
-                ArchivePackageDocument doc = new ArchivePackageDocument(file.Name.Replace(file.Extension, ""), metadata, xmlFile, files);
+                ArchivePackageDocument doc = new ArchivePackageDocument(string.IsNullOrEmpty(file.Extension) ? file.Name : file.Name.Replace(file.Extension, ""), metadata, xmlFile, files);
                 this.AddDocument(doc);
             }
 
