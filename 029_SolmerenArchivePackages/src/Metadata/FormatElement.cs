@@ -46,8 +46,8 @@ namespace Solmeren.ArchivePackages.Metadata
         }
 
         /// <summary>
-        /// Only the first child whose local name is "typ" is read, whatever its namespace; later
-        /// ones are ignored, and a missing one leaves Type null.
+        /// Only the first child whose local name is "typ" (and "specyfikacja") is read, whatever its
+        /// namespace; later ones are ignored, and a missing one leaves Type (Specification) null.
         /// </summary>
         protected override void SetElements(XElement xml)
         {
@@ -57,6 +57,13 @@ namespace Solmeren.ArchivePackages.Metadata
 
             if (xType != null)
                 Type = new TypeSubElement(xType);
+
+            var xSpecification = xml.Elements()
+                .Where(x => x.Name.LocalName == SpecificationElement.NAME)
+                .FirstOrDefault();
+
+            if (xSpecification != null)
+                Specification = new SpecificationElement(xSpecification);
         }
 
         public override void Validate()
