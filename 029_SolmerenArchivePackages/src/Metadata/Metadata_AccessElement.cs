@@ -58,7 +58,7 @@ namespace Solmeren.ArchivePackages.Metadata
         }
 
         /// <summary>
-        /// Only accessibility is read back from XML; date and comments are not restored.
+        /// Accessibility, date and comments are read back from XML.
         /// </summary>
         protected override void SetElements(XElement xml)
         {
@@ -66,6 +66,16 @@ namespace Solmeren.ArchivePackages.Metadata
             if (accessibilityXml != null)
             {
                 this.Accessibility = new AccessibilityElement(accessibilityXml);
+            }
+            XElement dateXml = xml.Elements().Where(x => x.Name.LocalName == DateElement.NAME).FirstOrDefault();
+            if (dateXml != null)
+            {
+                this.Date = new DateElement(dateXml);
+            }
+            XElement commentsXml = xml.Elements().Where(x => x.Name.LocalName == CommentsElement.NAME).FirstOrDefault();
+            if (commentsXml != null)
+            {
+                this.Comments = new CommentsElement(commentsXml);
             }
         }
 
