@@ -35,7 +35,11 @@ namespace Solmeren.ArchivePackages.Metadata
 			// throwing.
 			set
 			{
-				try { Date = Convert.ToDateTime(value); }
+				try
+				{
+					var parsed = Convert.ToDateTime(value);
+					Date = parsed.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(parsed, DateTimeKind.Utc) : parsed;
+				}
 				catch { Date = null; }
 			}
 		}
