@@ -124,9 +124,8 @@ namespace Solmeren.ArchivePackages.Metadata
     public sealed class CategoryOfTypeElement : XmlElementBase
     {
         /// <summary>
-        /// Unlike the other enums, these names are written as they are through ToString, so they
-        /// start with a capital letter. For example, Dataset is written as "Dataset" and not as the
-        /// schema's "dataset".
+        /// Unlike the other enums, these names are written through ToString with the first letter
+        /// lowercased. For example, Dataset is written as "dataset", as in the schema.
         /// </summary>
         public enum Categories
         {
@@ -156,7 +155,7 @@ namespace Solmeren.ArchivePackages.Metadata
             get
             {
                 // A category that is not set is written as an empty string.
-                if (Category != null) return Category.ToString();
+                if (Category != null) return char.ToLowerInvariant(Category.Value.ToString()[0]) + Category.Value.ToString().Substring(1);
                 return string.Empty;
             }
             set
