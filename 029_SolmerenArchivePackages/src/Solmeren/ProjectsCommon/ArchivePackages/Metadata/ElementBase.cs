@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Linq;
 
 namespace Solmeren.ProjectsCommon.ArchivePackages.Metadata
@@ -98,7 +99,7 @@ namespace Solmeren.ProjectsCommon.ArchivePackages.Metadata
 
         public void FromXml(XElement xml)
         {
-            Value = xml.Value;
+            Value = xml.HasElements ? string.Concat(xml.Nodes().OfType<XText>().Select(t => t.Value)) : xml.Value;
             SetAttributes(xml);
         }
     }
