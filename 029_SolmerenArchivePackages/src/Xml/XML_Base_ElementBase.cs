@@ -157,9 +157,9 @@ namespace Solmeren.ArchivePackages.Xml
         /// <param name="xml">Obiek XML</param>
         public void FromXml(XElement xml)
         {
-            // xml.Value concatenates all descendant text, so elements with children get their
-            // children's text as value.
-            this.Value = xml.Value;
+            // xml.Value concatenates all descendant text, so elements with children take no
+            // value of their own.
+            this.Value = xml.HasElements ? null : xml.Value;
             SetAttributes(xml);
         }
     }
