@@ -93,7 +93,7 @@ namespace Solmeren.Tls.Client.Services
             {
                 for (int j = 0; j < certificates[i].CertificateList.Count; j++)
                 {
-                    if (certificates[i].CertificateList[j].SubjectName.Name.Equals(cert.IssuerName.Name))
+                    if (certificates[i].CertificateList[j].SubjectName.Name.Equals(cert.IssuerName.Name) && this.IsIssuedBy(cert, certificates[i].CertificateList[j]))
                     {
                         isValid = true;
                         return isValid;
@@ -102,6 +102,18 @@ namespace Solmeren.Tls.Client.Services
             }
 
             return isValid;
+        }
+
+        private bool IsIssuedBy(X509Certificate2 cert, X509Certificate2 issuer)
+        {
+            var chain = new X509Chain();
+            chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+            chain.ChainPolicy.VerificationFlags = X509VerificationFlags.AllowUnknownCertificateAuthority | X509VerificationFlags.IgnoreNotTimeValid;
+            chain.ChainPolicy.ExtraStore.Add(issuer);
+            chain.Build(cert);
+            return chain.ChainElements.Count > 1
+                && chain.ChainElements[1].Certificate.Thumbprint == issuer.Thumbprint
+                && !chain.ChainElements[0].ChainElementStatus.Any(s => s.Status == X509ChainStatusFlags.NotSignatureValid);
         }
 
         private bool XmlIsExpired(XDocument xml)
@@ -155,14 +167,13 @@ namespace Solmeren.Tls.Client.Services
                     xml.Save(tslPath);
                 }
             }
-            catch { }
+            catch { throw; }
             return xml;
         }
 
         private byte[] GetBytes(string str)
         {
-            byte[] bytes = new byte[str.Length * sizeof(char)];
-            System.Buffer.BlockCopy(str.ToCharArray(), 0, bytes, 0, bytes.Length);
+            byte[] bytes = Convert.FromBase64String(str);
             return bytes;
         }
 

@@ -150,7 +150,7 @@ namespace Solmeren.TSL.Services
                 for (var j = 0; j < certificates[i].CertificateList.Count; j++)
                 {
                     if (certificates[i].CertificateList[j].SubjectName.Name
-                        .Equals(cert.IssuerName.Name))
+                        .Equals(cert.IssuerName.Name) && IsIssuedBy(cert, certificates[i].CertificateList[j]))
                     {
                         result = true;
                         return result;
@@ -158,6 +158,18 @@ namespace Solmeren.TSL.Services
                 }
             }
             return result;
+        }
+
+        private bool IsIssuedBy(X509Certificate2 cert, X509Certificate2 issuer)
+        {
+            var chain = new X509Chain();
+            chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+            chain.ChainPolicy.VerificationFlags = X509VerificationFlags.AllowUnknownCertificateAuthority | X509VerificationFlags.IgnoreNotTimeValid;
+            chain.ChainPolicy.ExtraStore.Add(issuer);
+            chain.Build(cert);
+            return chain.ChainElements.Count > 1
+                && chain.ChainElements[1].Certificate.Thumbprint == issuer.Thumbprint
+                && !chain.ChainElements[0].ChainElementStatus.Any(s => s.Status == X509ChainStatusFlags.NotSignatureValid);
         }
 
         /// <summary>
@@ -234,19 +246,19 @@ namespace Solmeren.TSL.Services
             catch
             {
                 //blad przy pobieraniu listy tsl
+                throw;
             }
             return tslDocument;
         }
 
         /// <summary>
-        /// Zamienia tekst na tablicę bajtów (znaki UTF-16).
+        /// Zamienia tekst base64 na tablicę bajtów.
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
         private byte[] GetBytes(string str)
         {
-            byte[] bytes = new byte[str.Length * sizeof(char)];
-            System.Buffer.BlockCopy(str.ToCharArray(), 0, bytes, 0, bytes.Length);
+            byte[] bytes = Convert.FromBase64String(str);
             return bytes;
         }
 

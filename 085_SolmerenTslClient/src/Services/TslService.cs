@@ -188,6 +188,7 @@ namespace Solmeren.Tsl.Client.Services
             }
             catch
             {
+                throw;
             }
             return xml;
         }
