@@ -38,6 +38,8 @@ namespace Solmeren.Wpf.ControlLibrary.Xps
 
 		private const string OidPrefix = "_OID_";
 
+		private XpsDocument xpsDocument;
+
 		public event XpsLinkClickedEventHandler LinkClicked;
 
 		public FixedDocumentViewerControl()
@@ -100,10 +102,14 @@ namespace Solmeren.Wpf.ControlLibrary.Xps
 
 		private void loadXpsFile(string filePath)
 		{
-			using (XpsDocument xpsDoc = new XpsDocument(filePath, FileAccess.Read))
+			XpsDocument xpsDoc = new XpsDocument(filePath, FileAccess.Read);
+			XpsDocument previous = xpsDocument;
+			xpsDocument = xpsDoc;
+			documentViewer.Document = xpsDoc.GetFixedDocumentSequence();
+			documentViewer.UpdateLayout();
+			if (previous != null)
 			{
-				documentViewer.Document = xpsDoc.GetFixedDocumentSequence();
-				documentViewer.UpdateLayout();
+				previous.Close();
 			}
 		}
 
