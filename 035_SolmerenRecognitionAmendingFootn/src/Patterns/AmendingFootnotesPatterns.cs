@@ -22,7 +22,7 @@ namespace Solmeren.Recognition.AmendingFootnotes.Patterns
         /// or "od dnia &lt;date&gt; r."; because DateWithYearPattern appears twice, DATE_2 can be
         /// captured in either branch.
         /// </summary>
-        public static string FromDatePattern => new System.Text.StringBuilder(@"(?<FROM_DATE>(z)?\s*(dniem)?\s*(").Append(DateWithYearPattern).Append(@"|(przystąpienia|uzyskania).+?)|od\s*(dnia)?").Append(DateWithYearPattern).Append(")").ToString();
+        public static string FromDatePattern => new System.Text.StringBuilder(@"(?<FROM_DATE>(z)?\s*(dniem)?\s*(").Append(DateWithYearPattern).Append(@"|(przystąpienia|uzyskania).+?)|od\s*(dnia)?\s*").Append(DateWithYearPattern).Append(")").ToString();
 
         /// <summary>
         /// VALID_FROM_DATE needs a verb such as "weszła", "wchodzi" or "obowiązuje", then any
