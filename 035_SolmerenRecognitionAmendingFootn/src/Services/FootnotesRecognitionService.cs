@@ -173,7 +173,7 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
                 {
                     act.Regulations = amendingActs.Last().Regulations;
                 }
-                else if (act.Regulations.Any(x => x.Article_Value.IsNull()) && amendingActs.Any())
+                else if (act.Regulations.Any(x => x.Article_Value.IsNull()) && amendingActs.Any() && amendingActs.Last().Regulations.Any())
                 {
                     var lastRegulation = amendingActs.Last().Regulations.Last();
                     CopyFromPreviousRegulation(lastRegulation, act.Regulations);
@@ -615,6 +615,7 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
         private List<IRegulationAmendment> GetUnitsOfMultiplyValue(IRegulationAmendment unit)
         {
             var unitValue = unit.Article_Value;
+            var unitValuePrim = GetPrimText(unit.Article_ValuePrim);
             var unitsPrefix = "art. ";
             var result = GetMultiplyRegulationAmendments(unitValue, unitsPrefix);
 
@@ -623,28 +624,33 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
                 unitsPrefix = "§ ";
                 if (unit.Article_Value.IsNotNullOrEmpty())
                 {
-                    unitsPrefix = new StringBuilder("art. ").Append(unit.Article_Value).Append(" § ").ToString();
+                    unitsPrefix = new StringBuilder("art. ").Append(unit.Article_Value).Append(GetPrimText(unit.Article_ValuePrim)).Append(" § ").ToString();
                 }
 
                 unitValue = unit.Paragraph_Value;
+                unitValuePrim = GetPrimText(unit.Paragraph_ValuePrim);
                 result = GetMultiplyRegulationAmendments(unitValue, unitsPrefix);
             }
 
             if (!result.Any() && unit.SubParagraph_Value.IsNotNullOrEmpty())
             {
-                unitsPrefix = new StringBuilder(unitsPrefix).Append(unitValue).Append(" ust. ").ToString();
+                unitsPrefix = unitValue.IsNotNullOrEmpty()
+                    ? new StringBuilder(unitsPrefix).Append(unitValue).Append(unitValuePrim).Append(" ust. ").ToString()
+                    : "ust. ";
                 unitValue = unit.SubParagraph_Value;
+                unitValuePrim = GetPrimText(unit.SubParagraph_ValuePrim);
                 result = GetMultiplyRegulationAmendments(unitValue, unitsPrefix);
             }
             if (!result.Any() && unit.Point_Value.IsNotNullOrEmpty())
             {
-                unitsPrefix = new StringBuilder(unitsPrefix).Append(unitValue).Append(" pkt ").ToString();
+                unitsPrefix = new StringBuilder(unitsPrefix).Append(unitValue).Append(unitValuePrim).Append(" pkt ").ToString();
                 unitValue = unit.Point_Value;
+                unitValuePrim = GetPrimText(unit.Point_ValuePrim);
                 result = GetMultiplyRegulationAmendments(unitValue, unitsPrefix);
             }
             if (!result.Any() && unit.Letter_Value.IsNotNullOrEmpty())
             {
-                unitsPrefix = new StringBuilder(unitsPrefix).Append(unitValue).Append(" lit. ").ToString();
+                unitsPrefix = new StringBuilder(unitsPrefix).Append(unitValue).Append(unitValuePrim).Append(" lit. ").ToString();
                 unitValue = unit.Letter_Value;
                 result = GetMultiplyRegulationAmendments(unitValue, unitsPrefix);
             }
@@ -655,6 +661,14 @@ namespace Solmeren.Recognition.AmendingFootnotes.Services
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// Writes a prim part in the brackets that the unit parser reads it from.
+        /// </summary>
+        private static string GetPrimText(string prim)
+        {
+            return prim.IsNotNullOrEmpty() ? new StringBuilder("[").Append(prim).Append("]").ToString() : string.Empty;
         }
 
         /// <summary>
