@@ -229,14 +229,16 @@ namespace Legislator.Forms.Controllers
 							string destinationTemplateFilePath = System.IO.Path.Combine(ConfigFileController.TemplatesDirectory, CommonSharedStringExtensions.GenerateId(string.Empty) + ".zipx");
 							openFileDialog.FileName.FileCopy(destinationTemplateFilePath);
 
-							// This controller is not disposed here, unlike the other opens in this
-							// class.
-							var zipxFileConstroller = ZipxFileController.Open(destinationTemplateFilePath);
-							var templateMark = zipxFileConstroller.GetConfigFile<Mark>();
-							templateMark.TemplateName = templateName;
-							// Only TemplateName is set on the copied Mark; the number and other
-							// fields keep the source document's values.
-							zipxFileConstroller.SaveConfig(templateMark, true);
+							// This controller is disposed before the copy below, like the other opens
+							// in this class.
+							using (var zipxFileConstroller = ZipxFileController.Open(destinationTemplateFilePath))
+							{
+								var templateMark = zipxFileConstroller.GetConfigFile<Mark>();
+								templateMark.TemplateName = templateName;
+								// Only TemplateName is set on the copied Mark; the number and other
+								// fields keep the source document's values.
+								zipxFileConstroller.SaveConfig(templateMark, true);
+							}
                             
 							// On a network share the renamed copy is also copied to
 							// globalDir/ConfigurationDirectoryName/TemplatesDirectoryName under
