@@ -9,7 +9,7 @@ namespace Legislator.Forms
     /// </summary>
     public class IsapControllerSingleton : IIsapControllerSingleton
     {
-        private const string ISAP_DOCUMENT_URL = "https://isap.sejm.gov.pl/isap.nsf/DocDetails.xsp?id={0}{1}{2:D4}{3:D4}";
+        private const string ISAP_DOCUMENT_URL = "https://isap.sejm.gov.pl/isap.nsf/DocDetails.xsp?id={0}{1}{2:D3}{3:D4}";
 
         private IsapLinkInfo linkInfo = new IsapLinkInfo();
 
