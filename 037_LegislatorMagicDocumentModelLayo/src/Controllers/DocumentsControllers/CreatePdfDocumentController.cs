@@ -295,7 +295,8 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
 
             using (ZipxFileOpenController zipxFileOpenController = new ZipxFileOpenController())
             {
-                zipxFileOpenController.Execute(zipxFilePath).ExtractFileTo(internalPath, xlsFilePath);
+                using (Legislator.Zipx.Package.IZipxFile zipxFile = zipxFileOpenController.Execute(zipxFilePath))
+                    zipxFile.ExtractFileTo(internalPath, xlsFilePath);
 
                 // Excel is started by its COM class id; a new instance is made for each
                 // spreadsheet attachment.
@@ -419,7 +420,8 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
             // Without an existing Zipx there is no relation, and the caller skips the header.
             if (zipxFilePath.FileExists())
                 using (ZipxFileOpenController zipxFileOpenController = new ZipxFileOpenController())
-                    return new Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelations(zipxFileOpenController.Execute(zipxFilePath).GetFile(Zipx.Package.ZipxFiles.INTERNAL).ToXElement()).Where(x => x.FileName == internalPath).FirstOrDefault();
+                using (Legislator.Zipx.Package.IZipxFile zipxFile = zipxFileOpenController.Execute(zipxFilePath))
+                    return new Solmeren.Zipx.Package.Properties.RelationsElements.InternalRelations(zipxFile.GetFile(Zipx.Package.ZipxFiles.INTERNAL).ToXElement()).Where(x => x.FileName == internalPath).FirstOrDefault();
 
             return null;
         }
