@@ -21,6 +21,8 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.DocumentsControl
         public void Execute()
         {
             var tempDir = Path.Combine(Path.GetTempPath(), "Legislator");
+            if (!Directory.Exists(tempDir))
+                return;
 
             // Remove subfolders
             var subfolders = new DirectoryInfo(tempDir).GetDirectories();
