@@ -20,6 +20,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
             if (!StyleExists(document, newStyle.NameLocal, out style))
             {
                 object missing;
+                WdProtectionType protectionType = document.ProtectionType;
 
                 try
                 {
@@ -36,9 +37,9 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 try
                 {
                     missing = System.Type.Missing;
-                    // Protection is reapplied with wdNoProtection after the style is added. Errors
+                    // The original protection type is reapplied after the style is added. Errors
                     // here are ignored as well.
-                    document.Protect(WdProtectionType.wdNoProtection, ref missing, ref missing, ref missing, true);
+                    document.Protect(protectionType, ref missing, ref missing, ref missing, true);
                 }
                 catch { }
             }
