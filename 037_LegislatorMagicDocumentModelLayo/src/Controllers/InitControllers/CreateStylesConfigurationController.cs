@@ -1302,7 +1302,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
                 #region [Z_LIT/UST(§) – zm. ust. (§) literą]
                 case "Z_LIT/UST(§) – zm. ust. (§) literą":
                 {
-                    s.SetPossibleOccurrences(LegalActUnit.Section);
+                    s.SetPossibleOccurrences(LegalActUnit.Section, LegalActUnit.Paragraph);
                     s.Group = StyleGroup.ChangeWithLetterRedationalUnits;
                     break;
                 }
