@@ -164,11 +164,14 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
                                     documentElements[x].Name.NamespaceName,
                                     subParagraphNumberRegexGroup.GroupValue,
                                     subParagraphTextToMove
-                                        .Replace(subParagraphNumberRegexGroup.GroupValue, ""));
-                                // The new subparagraph takes the current unit number; nrFormUnits
-                                // is incremented only when the loop reaches it at x+1.
+                                        .Substring(subParagraphNumberRegexGroup.GroupValue.Length));
+                                // The article and the new subparagraph are numbered here, so the
+                                // loop skips both when it reaches them.
+                                documentElements[x].Add(
+                                    new XAttribute(W("nr"), nrFormUnits++));
                                 subParagraph.Add(
-                                    new XAttribute(W("nr"), nrFormUnits));
+                                    new XAttribute(W("nr"), nrFormUnits++));
+                                subParagraph.Remove();
                                 documentElements[x].AddAfterSelf(
                                     subParagraph);
                                 // Inserting into the list makes the loop visit the new paragraph
