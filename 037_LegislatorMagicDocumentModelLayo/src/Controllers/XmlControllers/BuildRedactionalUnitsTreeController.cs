@@ -105,8 +105,8 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
             {
                 if (elemToInsert.HasAttribute("cytowany") && elemToInsert.Attribute("cytowany").Value == "tak")
                 {
-                    // The list may hold a single null when nothing matches; the later HasAttribute
-                    // filter would then be called on null.
+                    // The list may hold a single null when nothing matches; the later filter skips
+                    // it.
                     sortedElements = new System.Collections.Generic.List<XElement> { copiedXml.Descendants().Where(e => e.HasAttribute("nr-akapitu") && e.HasAttribute("cytowany") 
                         && e.Attribute("cytowany").Value == "tak").OrderByDescending(e => int.Parse(e.Attribute("nr-akapitu").Value)).FirstOrDefault() };
                 }
@@ -125,9 +125,9 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
             else if (LegalActUnitExtensions.GetQuotationKind(elemToInsert) != QuotationKind.None)
             {
                 // The latest signs list is chosen by "nr" then paragraph number; if none exists,
-                // lastSignsList is null and Elements() throws.
+                // lastSignsList is null and the root is used.
                 var lastSignsList = copiedXml.Descendants().Where(e => e.Name.LocalName == LegalActUnit.SignsList.GetElementName()).OrderByDescending(e => int.Parse(e.Attribute("nr").Value)).ThenByDescending(e => int.Parse(e.Attribute("nr-akapitu").Value)).FirstOrDefault();
-                if (lastSignsList.Elements().Count() == 0)
+                if (lastSignsList == null || lastSignsList.Elements().Count() == 0)
                 {
                     sortedElements = new System.Collections.Generic.List<XElement> { lastSignsList };
                 }
@@ -146,7 +146,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                 sortedElements = GetCorrectParentsByRecursion(copiedXml, unitLevel).Where(e => e != null);
             }
 
-            parent = sortedElements.Where(e => e.HasAttribute("nr-akapitu")).OrderByDescending(e => int.Parse(e.Attribute("nr-akapitu").Value)).ThenByDescending(e => int.Parse(e.Attribute("level").Value)).FirstOrDefault();
+            parent = sortedElements.Where(e => e != null && e.HasAttribute("nr-akapitu")).OrderByDescending(e => int.Parse(e.Attribute("nr-akapitu").Value)).ThenByDescending(e => int.Parse(e.Attribute("level").Value)).FirstOrDefault();
 
             if (parent == null)
             {
