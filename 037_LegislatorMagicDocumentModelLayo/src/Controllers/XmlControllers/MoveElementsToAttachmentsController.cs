@@ -108,17 +108,22 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                     if (runElement.Name.LocalName != LegalActUnit.Run.GetElementName())
                         break;
 
-                    runElement = RemovePageBreakFromRun(runElement);
-
                     runElement.Remove();
 
                     xmlParagraph.Add(runElement);
                 }
 
                 // If the moved fragments carry no text, no title is added and those fragments are
-                // not put back into the attachment.
+                // put back at the start of the attachment with their page breaks.
                 if (xmlParagraph.Value.IsNotNullOrEmpty())
+                {
+                    foreach (XElement runElement in xmlParagraph.Elements())
+                        RemovePageBreakFromRun(runElement);
+
                     attachment.AddFirst(xmlParagraph);
+                }
+                else
+                    attachment.AddFirst(xmlParagraph.Elements().ToArray());
             }
             
             return xml;
