@@ -52,7 +52,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.ZipxControllers
             {
                 foreach (RecentZipxFile item in list)
                 {
-                    recentButtons += "<button id=\"FileButton{0}\" label=\"{1}\" imageMso=\"FileOpen\" isDefinitive=\"true\" onAction =\"OnActionRecent\" tag=\"{2}\" style=\"borderless\"/>".FormatString(id, GetZipxFilePathWithDate(item), item.ZipxFilePath.IsNotNullOrEmpty() ? item.ZipxFilePath : "");
+                    recentButtons += "<button id=\"FileButton{0}\" label=\"{1}\" imageMso=\"FileOpen\" isDefinitive=\"true\" onAction =\"OnActionRecent\" tag=\"{2}\" style=\"borderless\"/>".FormatString(id, System.Security.SecurityElement.Escape(GetZipxFilePathWithDate(item)), System.Security.SecurityElement.Escape(item.ZipxFilePath.IsNotNullOrEmpty() ? item.ZipxFilePath : ""));
                     id++;
                 }
             }
