@@ -982,7 +982,7 @@ namespace Solmeren.Recognition.LegalAct.Consts.Patterns
         private static string ParagraphWithChildrenPattern => new StringBuilder(@"(§|par\.)\s*(?<")
             .Append(PatternGroups.UNIT_VALUE).Append(@">").Append(wartoscLiczbaLiteraTylkoSpacja).Append(@")\.?\s*(?<")
             .Append(PatternGroups.UNIT_INTRODUCTION).Append(@">(.*?|[0-9].*?)(?>[\n\v]+))\s*(?<")
-            .Append(PatternGroups.CHILD_UNIT).Append(@">(a|1)\s*(\.|\)|").Append(RegulationPatterns.pauza)
+            .Append(PatternGroups.CHILD_UNIT).Append(@">((a|1)\s*(\.|\))|").Append(RegulationPatterns.pauza)
             .Append(@"))").ToString();
 
         /// <summary>
