@@ -129,7 +129,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                 if (match.Success)
                 {
                     newRegexString = $"{RegexPatternFromText(match.Value)}.*?{RegexPatternFromText(metricValue)}.*?";
-                    return $"{LegalActPatterns.GetLegalActFragmentActContentWithPattern(newRegexString)}({LegalActPatterns.LegalActFragmentAttachmentsPattern}|$))";
+                    return $"{LegalActPatterns.GetLegalActFragmentActContentWithPattern(newRegexString)}({LegalActPatterns.LegalActFragmentAttachmentsPattern}|$)";
                 }
             }
 
@@ -751,7 +751,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             {
                 // Letters use "lit." and a letter-only value. A list such as "lit. a, b i c" may
                 // contain the searched letter anywhere in it.
-                return $@"dodaje\s+się\s+lit\.\s*({LegalActPatterns.wartoscLiteraTylkoSpacja}\s*(i|,)\s*(lit.\s*))*{unitToSearch}(\s*(i|,)\s*(lit\.\s*)?{LegalActPatterns.wartoscLiteraTylkoSpacja})*\s+w\s+brzmieniu" + CHANGING_NOT_CONTAINS_PATTERN;
+                return $@"dodaje\s+się\s+lit\.\s*({LegalActPatterns.wartoscLiteraTylkoSpacja}\s*(i|,)\s*(lit\.\s*)?)*{unitToSearch}(\s*(i|,)\s*(lit\.\s*)?{LegalActPatterns.wartoscLiteraTylkoSpacja})*\s+w\s+brzmieniu" + CHANGING_NOT_CONTAINS_PATTERN;
             }
 
             var elementName = GetElementShortNamePattern(elementType);
@@ -784,7 +784,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
             {
                 // For letters, an extra lookahead keeps the match on the last "otrzymuje/otrzymują
                 // brzmienie" clause.
-                return $@"lit\.\s*({LegalActPatterns.wartoscLiteraTylkoSpacja}\s*(i|,)\s*(lit.\s*))*{unitToSearch}(\s*(i|,)\s*(lit\.\s*)?{LegalActPatterns.wartoscLiteraTylkoSpacja})*\s+otrzymuj[eą]\s+brzmienie(?!.+?otrzymuj[eą]\s+brzmienie)" + CHANGING_NOT_CONTAINS_PATTERN;
+                return $@"lit\.\s*({LegalActPatterns.wartoscLiteraTylkoSpacja}\s*(i|,)\s*(lit\.\s*)?)*{unitToSearch}(\s*(i|,)\s*(lit\.\s*)?{LegalActPatterns.wartoscLiteraTylkoSpacja})*\s+otrzymuj[eą]\s+brzmienie(?!.+?otrzymuj[eą]\s+brzmienie)" + CHANGING_NOT_CONTAINS_PATTERN;
             }
 
             var elementName = GetElementShortNamePattern(elementType);
