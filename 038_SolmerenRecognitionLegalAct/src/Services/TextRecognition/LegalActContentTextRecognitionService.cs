@@ -1107,8 +1107,8 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                 if (citationGroup.Length > 0 && citationGroup.Value.Trim().Length > 0)
                 {
                     string citanionText = text.Substring(citationGroup.Index);
-                    int citationStartIndex = startIndex + citationGroup.Index;
-                    ElementRecognitionModel citationElement = CreateRecognizedLegalActElement(LegalActElementType.Citation, citationGroup, startIndex);
+                    int citationStartIndex = result.StartIndex + citationGroup.Index;
+                    ElementRecognitionModel citationElement = CreateRecognizedLegalActElement(LegalActElementType.Citation, citationGroup, result.StartIndex);
 
                     Regex regex1 = new Regex(@"^\s*(\n|,,|""|„|«)\s*\n*", regOptions);
                     Match match1 = regex1.Match(citanionText);
@@ -1145,7 +1145,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                     }
                     else
                     {
-                        ElementRecognitionModel citationElement1 = CreateCitationElement(startIndex, citationGroup);
+                        ElementRecognitionModel citationElement1 = CreateCitationElement(result.StartIndex, citationGroup);
                         result.RecognizedElements.Add(citationElement1);
                     }
                 }
