@@ -38,7 +38,7 @@ namespace Solmeren.Security.Extensions
 			string xml = node.OuterXml;
 			// Matches only the tag name that follows an opening "<" or closing "</", so attribute
 			// names are left as they are.
-			Regex r = new Regex(@"<\w+|</\w+");
+			Regex r = new Regex(@"<\w+(?![\w.\-]*:)|</\w+(?![\w.\-]*:)");
 			xml = r.Replace(xml, new MatchEvaluator(toXElementMatchE));
 			xml = xml.Replace("xmlns=", "xmlns:" + prefix + "=");
 
