@@ -171,9 +171,9 @@ namespace Solmeren.Security.SBBPDF.Verification
             {
                 var reason = 0;
                 TElX509Certificate cert = null;
-                // Stays cvOk when the signer certificate is missing, because chain validation is
+                // Stays cvInvalid when the signer certificate is missing, because chain validation is
                 // then skipped.
-                TSBCertificateValidity chainResult = TSBCertificateValidity.cvOk;
+                TSBCertificateValidity chainResult = TSBCertificateValidity.cvInvalid;
                 DateTime sigTime = new DateTime();
                 DateTime validTo = new DateTime();
                 DateTime validFrom = new DateTime();
