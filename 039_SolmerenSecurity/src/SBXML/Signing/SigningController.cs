@@ -387,7 +387,7 @@ namespace Solmeren.Security.SBXML.Signing
 				signer.UpdateReferencesDigest();
 				signer.GenerateSignature();
 				signer.Signature.SignaturePrefix = "ds";
-				signer.Signature.SignedInfo.SigPropRef.DigestMethod = settings.GetSignatureMethod();
+				signer.Signature.SignedInfo.SigPropRef.DigestMethod = settings.GetDigestMethod();
 
 				TElXMLDOMNode node = doc.DocumentElement;
 				signer.Save(ref node);
@@ -619,10 +619,10 @@ namespace Solmeren.Security.SBXML.Signing
 			if (root != null)
 			{
 				// && binds tighter than ||, so the first clause needs both typ="zalacznik" and
-				// cel. A link with no typ attribute throws a NullReferenceException on .Value.
+				// cel. A link with no typ attribute is not selected.
 				var xElements = (from xe in root.DescendantsAndSelf()
-					where xe.Name.LocalName == "link" && xe.Attribute("typ")
-						.Value == "zalacznik" && xe.Attribute("cel") != null
+					where xe.Name.LocalName == "link" && (string)xe.Attribute("typ")
+						== "zalacznik" && xe.Attribute("cel") != null
 						|| xe.Name.LocalName == "zalacznik_bin" && xe.Attribute("nazwa") != null
 						|| xe.Name.LocalName == "zalacznik-bin" && xe.Attribute("nazwa") != null
 						|| xe.Name.LocalName == "wyspa" && xe.Attribute("nazwa") != null
