@@ -35,11 +35,12 @@ namespace Solmeren.Security.SBXML.Signing
                 var proxyServerSettings = WebRequest.GetSystemWebProxy();
                 if (proxyServerSettings != null)
                 {
-                    Uri uri = proxyServerSettings.GetProxy(new Uri(SigningController.DefaultTsaUrl));
-                    if (uri != null)
+                    Uri tsaUri = new Uri(SigningController.DefaultTsaUrl);
+                    Uri uri = proxyServerSettings.GetProxy(tsaUri);
+                    if (uri != null && uri != tsaUri)
                     {
                         // With no proxy configured GetProxy returns the target address itself, so
-                        // Address is then the server URL and UseProxy is still set to true.
+                        // that case leaves the proxy settings untouched.
                         Address = uri.AbsoluteUri;
                         Port = uri.Port;
 
