@@ -68,8 +68,8 @@ namespace Solmeren.Security.SBXML.Verification
                         Result = VerifyResult.vrInvalid;
                         if (!hideErrors)
                         {
-                            ResultText += " - <color=red>" + ReferenceDescription + " zweryfikowana negatywnie.<br>  Nie znaleziono pliku " +
-                                                reference.URI + "<br></color>";
+                            ResultText += " - <color=red>" + System.Net.WebUtility.HtmlEncode(ReferenceDescription) + " zweryfikowana negatywnie.<br>  Nie znaleziono pliku " +
+                                                System.Net.WebUtility.HtmlEncode(reference.URI) + "<br></color>";
                         }
                     }
                 }
@@ -147,14 +147,14 @@ namespace Solmeren.Security.SBXML.Verification
                         Result = VerifyResult.vrInvalid;
                         if (!hideErrors)
                         {
-                            ResultText += " - <color=red>" + ReferenceDescription + " zweryfikowana negatywnie.<br>  " + ex.Message + "</color><br>";
+                            ResultText += " - <color=red>" + System.Net.WebUtility.HtmlEncode(ReferenceDescription) + " zweryfikowana negatywnie.<br>  " + ex.Message + "</color><br>";
                         }
                     }
 
                     if (global::SBUtils.__Global.CompareMem(reference.DigestValue, digestValue))
                     {
                         Result = VerifyResult.vrOk;
-                        ResultText += " - <color=green>" + ReferenceDescription + " zweryfikowana poprawnie.</color><br>";
+                        ResultText += " - <color=green>" + System.Net.WebUtility.HtmlEncode(ReferenceDescription) + " zweryfikowana poprawnie.</color><br>";
                     }
                     else
                     {
@@ -162,7 +162,7 @@ namespace Solmeren.Security.SBXML.Verification
                         if (!hideErrors)
                         {
                            
-                            ResultText += " - <color=red>" + ReferenceDescription + " zweryfikowana negatywnie.</color><br>";
+                            ResultText += " - <color=red>" + System.Net.WebUtility.HtmlEncode(ReferenceDescription) + " zweryfikowana negatywnie.</color><br>";
                         }
                         Result = VerifyResult.vrInvalid;
                     }
@@ -198,7 +198,7 @@ namespace Solmeren.Security.SBXML.Verification
                 Id = id;
                 DigestValue = digestValue;
                 Algorithm = "sh1";
-                string str = string.Format("Referencja do pliku {0} ", fileName);
+                string str = string.Format("Referencja do pliku {0} ", System.Net.WebUtility.HtmlEncode(fileName));
                 switch (result)
                 {
                     case VerifyResult.vrOk:
