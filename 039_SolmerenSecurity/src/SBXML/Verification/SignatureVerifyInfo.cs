@@ -488,6 +488,7 @@ namespace Solmeren.Security.SBXML.Verification
                 {
                     this.ResultText += " - <color=red>Sygnatura znacznika czasu zweryfikowana negatywnie.</color><br>";
                 }
+                result = VerifyResult.vrInvalid;
             }
             return result;
         }
@@ -499,8 +500,8 @@ namespace Solmeren.Security.SBXML.Verification
         {
             TElX509CertificateValidator certVal = new TElX509CertificateValidator
             {
-                CheckCRL = false,
-                CheckOCSP = false,
+                CheckCRL = true,
+                CheckOCSP = true,
                 MandatoryCRLCheck = false,
                 MandatoryOCSPCheck = false,
                 CheckValidityPeriodForTrusted = false
