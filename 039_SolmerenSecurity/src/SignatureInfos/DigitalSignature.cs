@@ -217,6 +217,28 @@ namespace Solmeren.Security.SignatureInfos
       }
     }
 
+    private static string[] splitDistinguishedName(string name)
+    {
+      var parts = new List<string>();
+      var start = 0;
+      var inQuotes = false;
+      for (var i = 0; i < name.Length; i++)
+      {
+        var c = name[i];
+        if (c == '\\')
+          i++;
+        else if (c == '"')
+          inQuotes = !inQuotes;
+        else if (c == ',' && !inQuotes)
+        {
+          parts.Add(name.Substring(start, i - start));
+          start = i + 1;
+        }
+      }
+      parts.Add(name.Substring(start));
+      return parts.ToArray();
+    }
+
     private void extractX509NamesCollection(string tagName)
     {
       //Usunięcie podpisów z Signature
@@ -243,15 +265,15 @@ namespace Solmeren.Security.SignatureInfos
 
       if (subject.IsNotNullOrEmpty())
       {
-        // The name is split naively on ',' and '='; a value containing either character is cut
-        // short, so "O=A, B Ltd" keeps only "A" for O.
-        var data = subject.Split(',');
+        // The name is split on commas that are neither escaped nor quoted, and each part at its
+        // first '=', so a value may itself contain either character.
+        var data = splitDistinguishedName(subject);
 
         if (data.Length > 0)
         {
           foreach (var item in data)
           {
-            var x = item.Split('=');
+            var x = item.Split(new[] { '=' }, 2);
             if (x.Length > 1)
             {
               if (tagName == "X509SubjectName")

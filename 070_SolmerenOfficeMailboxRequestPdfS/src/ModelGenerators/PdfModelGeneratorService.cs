@@ -204,9 +204,9 @@ namespace Solmeren.OfficeMailbox.RequestPdf.Services.ModelGenerators
 
             if (certificateSubjectName.IsNotNullOrEmpty())
             {
-                // Splits on ',' and then on '=', so a value that itself contains a comma or '=' is
-                // cut at that character.
-                var certificateSubjectNameLines = certificateSubjectName.Split(',');
+                // Splits on commas that are not escaped and each part at its first '=', so a value
+                // may itself contain either character.
+                var certificateSubjectNameLines = System.Text.RegularExpressions.Regex.Split(certificateSubjectName, @"(?<!\\),");
                 string nameDemiliter = "";
                 string surnameDemiliter = "";
                 string nick = "";
@@ -214,7 +214,7 @@ namespace Solmeren.OfficeMailbox.RequestPdf.Services.ModelGenerators
 
                 foreach (var line in certificateSubjectNameLines)
                 {
-                    var certificateKeyValue = line.Split('=');
+                    var certificateKeyValue = line.Split(new[] { '=' }, 2);
                     if (certificateKeyValue.IsNotNull() && certificateKeyValue.Length > 1)
                     {
                         switch (certificateKeyValue[0].Trim())
