@@ -93,8 +93,8 @@ namespace Solmeren.Common.Svg.Converters
             if (visual is Visual)
             {
                 // The canvas is fixed at 180x180 pixels whatever the drawing's size, and the
-                // horizontal DPI (120) differs from the vertical DPI (96).
-                var renderTargetBmp = new RenderTargetBitmap(pixelWidth: 180, pixelHeight: 180, dpiX: 120, dpiY: 96, pixelFormat: PixelFormats.Pbgra32);
+                // horizontal and vertical DPI are both 96.
+                var renderTargetBmp = new RenderTargetBitmap(pixelWidth: 180, pixelHeight: 180, dpiX: 96, dpiY: 96, pixelFormat: PixelFormats.Pbgra32);
                 renderTargetBmp.Render(visual: visual as Visual);
 
                 var outStream = new FileStream(pngPath, mode: FileMode.Create);
