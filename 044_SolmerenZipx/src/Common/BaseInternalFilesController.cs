@@ -124,9 +124,9 @@ namespace Solmeren.Zipx.Common
         {
             info.Xml.Descendants().Where(xe => xe.Name.LocalName == "przypis").ToList().ForEach(p =>
             {
-                // Only elements that carry a "ref" attribute get content, but the attribute's
-                // value is never compared. The first configured footnote whose own text points at
-                // an existing footnote supplies the copied "odeslanie-przypisu" element.
+                // Only elements that carry a "ref" attribute get content. The configured footnote
+                // whose own text points at the footnote named by that attribute supplies the
+                // copied "odeslanie-przypisu" element.
                 if (p.Descendants().Where(xe => xe.Name.LocalName == "tresc-przypisu").Count() == 0)
                 {
                     var footnoteReference = p.Attribute("ref");
@@ -141,7 +141,7 @@ namespace Solmeren.Zipx.Common
 
                             if (footnoteText.IsNotNull())
                             {
-                                if (footnoteText.Attribute("ref").IsNotNull())
+                                if (footnoteText.Attribute("ref").IsNotNull() && footnoteText.Attribute("ref").Value() == footnoteReference.Value())
                                 {
                                     var foundFootnote = footnotes.Where(ff => ff.Id == footnoteText.Attribute("ref").Value()).FirstOrDefault();
 
@@ -183,7 +183,7 @@ namespace Solmeren.Zipx.Common
 
                             if (footnoteText.IsNotNull())
                             {
-                                if (footnoteText.Attribute("ref").IsNotNull())
+                                if (footnoteText.Attribute("ref").IsNotNull() && footnoteText.Attribute("ref").Value() == footnoteReference.Value())
                                 {
                                     var foundFootnote = footnotes.Where(ff => ff.Id == footnoteText.Attribute("ref").Value()).FirstOrDefault();
 
@@ -221,7 +221,7 @@ namespace Solmeren.Zipx.Common
 
                             if (footnoteText.IsNotNull())
                             {
-                                if (footnoteText.Attribute("ref").IsNotNull())
+                                if (footnoteText.Attribute("ref").IsNotNull() && footnoteText.Attribute("ref").Value() == footnoteReference.Value())
                                 {
                                     var foundFootnote = footnotes.Where(ff => ff.Id == footnoteText.Attribute("ref").Value()).FirstOrDefault();
 
