@@ -94,7 +94,7 @@ namespace Solmeren.Zipx.Common
                 .FirstOrDefault();
             if (main.IsNotNull() && main.Xml.IsNotNull())
                 foreach (var item in xmlInfoList) {
-                    if (item.Xml.IsNotNull()) {
+                    if (item != main && item.Xml.IsNotNull()) {
                         // Signatures are direct children named Signature in any namespace. They
                         // are copied into the main document and then removed from their source, so
                         // each appears only once.
@@ -278,7 +278,7 @@ namespace Solmeren.Zipx.Common
                         content = sources.Where(x => x.Attribute("nr").Value() == footnote.Attribute("nr").Value()).FirstOrDefault();
 
                     if (content.IsNotNull()
-                     && !footnotes.Elements().Any(x => x == content)) {
+                     && !footnotes.Elements().Any(x => XNode.DeepEquals(x, content))) {
                         footnotes.Add(content);
                     }
                 }
