@@ -148,7 +148,7 @@ namespace Solmeren.Zipx.Common
         public string ExtractNumberFormAttachment() {
             string number;
             // When Xml is set, only its nr attribute is used and the stored number is ignored. The
-            // stored field is returned, so a nr read here is not stored.
+            // value found is returned, but a nr read here is not stored.
             if (this.Xml.IsNotNull()) {
                 number = this.Xml.Attribute("nr").Value();
             } else {
@@ -166,7 +166,7 @@ namespace Solmeren.Zipx.Common
                 }
             }
 
-            return this.number;
+            return number;
         }
 
         /// <summary>
