@@ -516,7 +516,7 @@ namespace Ionic.Zip
                     foreach (ZipEntry entry in zip)
                     {
                         //extract only needed items, in this case only nessassery directory
-                        if (entry.FileName.Contains(internalPath))
+                        if (entry.FileName.Contains(internalPath) && !entry.IsDirectory)
                         {
                             //need \ to make sure we extract subfolders if we have such
                             string fileName = entry.FileName.Replace(internalPath, string.Empty).Replace(INTERNAL_SEPARATOR, WINDOWS_SEPARATOR);
@@ -852,10 +852,10 @@ namespace Ionic.Zip
 
             // Where is lazy, so it is turned into an array in removeEntries before the collection
             // is changed.
-            var entriesInDirectory = zip.Where(xe => xe.FileName.Contains(internalPath) && !xe.IsDirectory);
+            var entriesInDirectory = zip.Where(xe => (xe.FileName.StartsWith(internalPath) || xe.FileName.Contains(INTERNAL_SEPARATOR + internalPath)) && !xe.IsDirectory);
             removeEntries(zip, entriesInDirectory, false);
             
-            var directory = zip.Where(xe => xe.FileName.Contains(internalPath) && xe.IsDirectory);
+            var directory = zip.Where(xe => (xe.FileName.StartsWith(internalPath) || xe.FileName.Contains(INTERNAL_SEPARATOR + internalPath)) && xe.IsDirectory);
             removeEntries(zip, directory, false);
         }
 
@@ -877,10 +877,10 @@ namespace Ionic.Zip
 
             using (ZipFile zip = new ZipFile(zipFilePath)) 
             {
-                var entriesInDirectory = zip.Where(xe => xe.FileName.Contains(internalPath) && !xe.IsDirectory);
+                var entriesInDirectory = zip.Where(xe => (xe.FileName.StartsWith(internalPath) || xe.FileName.Contains(INTERNAL_SEPARATOR + internalPath)) && !xe.IsDirectory);
                 removeEntries(zip, entriesInDirectory, true);
 
-                var directory = zip.Where(xe => xe.FileName.Contains(internalPath) && xe.IsDirectory);
+                var directory = zip.Where(xe => (xe.FileName.StartsWith(internalPath) || xe.FileName.Contains(INTERNAL_SEPARATOR + internalPath)) && xe.IsDirectory);
                 // Each of the two removals saves on its own, so the package may be rewritten
                 // twice.
                 removeEntries(zip, directory, true);

@@ -545,7 +545,7 @@ namespace Ionic.Zip
                 {
                     foreach (var e in module)
                     {
-                        if (e.FileName.Contains(internalPath))
+                        if (e.FileName.Contains(internalPath) && !e.IsDirectory)
                         {
                             //repair Internal Path
                             var internalPathRepaired = e.FileName.Replace(internalPath, String.Empty).Replace(INTERNAL_SEPARATOR, WINDOWS_SEPARATOR);
@@ -914,11 +914,11 @@ namespace Ionic.Zip
             }
 
             {
-                var files = zip.Where(xe => xe.FileName.Contains(internalPath) && !xe.IsDirectory);
+                var files = zip.Where(xe => (xe.FileName.StartsWith(internalPath) || xe.FileName.Contains(INTERNAL_SEPARATOR + internalPath)) && !xe.IsDirectory);
                 removeEntries(zip, files, false);
 
                 //usunięcie katalogów wewnetrznych i zewnetrznych o nazwie danego katalogu
-                var folders = zip.Where(xe => xe.FileName.Contains(internalPath) && xe.IsDirectory);
+                var folders = zip.Where(xe => (xe.FileName.StartsWith(internalPath) || xe.FileName.Contains(INTERNAL_SEPARATOR + internalPath)) && xe.IsDirectory);
                 removeEntries(zip, folders, false);
             }
         }
@@ -941,11 +941,11 @@ namespace Ionic.Zip
 
             using (var zip = new ZipFile(zipFilePath))
             {
-                var files = zip.Where(xe => xe.FileName.Contains(internalPath) && !xe.IsDirectory);
+                var files = zip.Where(xe => (xe.FileName.StartsWith(internalPath) || xe.FileName.Contains(INTERNAL_SEPARATOR + internalPath)) && !xe.IsDirectory);
                 removeEntries(zip, files, true);
 
                 //usunięcie katalogów wewnetrznych i zewnetrznych o nazwie danego katalogu
-                var folders = zip.Where(xe => xe.FileName.Contains(internalPath) && xe.IsDirectory);
+                var folders = zip.Where(xe => (xe.FileName.StartsWith(internalPath) || xe.FileName.Contains(INTERNAL_SEPARATOR + internalPath)) && xe.IsDirectory);
                 removeEntries(zip, folders, true);
             }
         }
