@@ -109,14 +109,21 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
             if (xs.Serialize(this))
             {
                 // DescendantsAndSelf matches configFile itself too, so passing a bare
-                // DocumentOptionsData element replaces that root element.
+                // DocumentOptionsData element replaces the content of that root element.
                 var xeTemplates = configFile.DescendantsAndSelf().Where(xe => xe.Name.LocalName == DocumentOptionsData.NAME);
 
                 if (xeTemplates.Count() > 0)
                 {
                     if (xeTemplates.First().HasElements)
                     {
-                        xeTemplates.First().ReplaceWith(xs.SerializedObject);
+                        if (xeTemplates.First().Parent == null)
+                        {
+                            xeTemplates.First().ReplaceAll(xs.SerializedObject.Attributes(), xs.SerializedObject.Nodes());
+                        }
+                        else
+                        {
+                            xeTemplates.First().ReplaceWith(xs.SerializedObject);
+                        }
                     }
                 }
                 else
