@@ -54,11 +54,16 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
 
         /// <summary>
         /// Follows the chain up from parent and returns true if it reaches id. A loop that does not
-        /// include id itself (A→B→C→B, checked for A) would recurse without end.
+        /// include id itself (A→B→C→B, checked for A) stops once a parent is met a second time.
         /// </summary>
         private bool IsChildAsParent(string id, string parent)
         {
-            if (parent.IsNotNullOrEmpty())
+            return IsChildAsParent(id, parent, new HashSet<string>());
+        }
+
+        private bool IsChildAsParent(string id, string parent, HashSet<string> visited)
+        {
+            if (parent.IsNotNullOrEmpty() && visited.Add(parent))
             {
                 var p = this.Where(x => x.Id == parent).FirstOrDefault();
                 if (p.IsNotNull())
@@ -66,7 +71,7 @@ namespace Solmeren.Zipx.Package.Properties.RelationsElements
                     if (p.Parent == id)
                         return true;
 
-                    return IsChildAsParent(id, p.Parent);
+                    return IsChildAsParent(id, p.Parent, visited);
                 }
             }
             return false;

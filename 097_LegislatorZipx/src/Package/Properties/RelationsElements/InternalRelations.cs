@@ -70,11 +70,16 @@ namespace Legislator.Zipx.Package.Properties.RelationsElements
 
         /// <summary>
         /// Walks up from parent and returns true if the chain reaches id again. It stops with false
-        /// at an empty parent or at an id that is not in the collection.
+        /// at an empty parent, at an id that is not in the collection or at a parent met before.
         /// </summary>
         bool IsChildAsParent(string id, string parent)
         {
-            if (parent.IsNotNullOrEmpty())
+            return IsChildAsParent(id, parent, new HashSet<string>());
+        }
+
+        bool IsChildAsParent(string id, string parent, HashSet<string> visited)
+        {
+            if (parent.IsNotNullOrEmpty() && visited.Add(parent))
             {
                 var parentItem = this.Where(x => x.Id == parent).FirstOrDefault();
                 if (parentItem.IsNotNull())
@@ -82,7 +87,7 @@ namespace Legislator.Zipx.Package.Properties.RelationsElements
                     if (parentItem.Parent == id)
                         return true;
                     else
-                        return IsChildAsParent(id, parentItem.Parent);
+                        return IsChildAsParent(id, parentItem.Parent, visited);
                 }
             }
             return false;
