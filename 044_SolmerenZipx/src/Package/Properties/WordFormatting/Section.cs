@@ -24,9 +24,9 @@ public class Section : BaseFormattingElement
 	[XmlIgnore]
 	public IEnumerable<Paragraph> Paragraphs
 	{
-		// Unlike Formatting.Sections, this does not check Items for null and throws when the
+		// Like Formatting.Sections, this checks Items for null and yields an empty sequence when the
 		// section has no paragraphs.
-		get { return Items.Where(x => x.GetType().Name.Equals(typeof(Paragraph).Name)).Cast<Paragraph>(); }
+		get { return Items?.Where(x => x.GetType().Name.Equals(typeof(Paragraph).Name)).Cast<Paragraph>() ?? Enumerable.Empty<Paragraph>(); }
 	}
 
 	/// <summary>
