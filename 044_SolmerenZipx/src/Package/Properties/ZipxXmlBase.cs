@@ -196,7 +196,7 @@ namespace Solmeren.Zipx.Package.Properties
                     }
                     main.Add(itemElement);
                 }
-                else if (property.PropertyType.BaseType.Name == typeof(ZipxXmlBase).Name) // ZipxXmlBase
+                else if (typeof(ZipxXmlBase).IsAssignableFrom(property.PropertyType)) // ZipxXmlBase
                 {
                     var itemElement = (value as ZipxXmlBase).GetXml();
                     itemElement.Name = XName.Get(property.Name, itemElement.Name.NamespaceName);

@@ -245,7 +245,7 @@ namespace Legislator.Zipx.Package.Properties
                                     root.Add(xList);
                                 }
                                 // If property is another Zipx Base
-                                else if (xmlItem.PropertyType.BaseType.Name == typeof(ZipxXmlBase).Name)
+                                else if (typeof(ZipxXmlBase).IsAssignableFrom(xmlItem.PropertyType))
                                 {
                                     XElement xBase = (value as ZipxXmlBase).GetXml();
                                     xBase.Name = XName.Get(xmlItem.Name, xBase.Name.NamespaceName);
