@@ -127,9 +127,8 @@ public abstract class ZipxXmlBaseCollection<T> : ZipxXmlBase, IEnumerable<T>, IL
 	/// </param>
 	public void AddRange(IEnumerable<ZipxXmlBase> items)
 	{
-		// If the sequence is not an IEnumerable<T>, the cast yields null and List.AddRange throws
-		// ArgumentNullException.
-		list.AddRange(items as IEnumerable<T>);
+		// Each element is cast to T; an element of another type throws InvalidCastException.
+		list.AddRange(items.Cast<T>());
 	}
 
 	/// <summary>
@@ -279,14 +278,14 @@ public abstract class ZipxXmlBaseCollection<T> : ZipxXmlBase, IEnumerable<T>, IL
 	/// </returns>
 	public bool Remove(T item)
 	{
-		// The same instance is removed first, without calling BeforeRemove.
+		// The same instance is removed first, after BeforeRemove.
 		if (list.Contains(item))
 		{
-			list.Remove(item);
+			BeforeRemove(item);
+			return list.Remove(item);
 		}
 
-		// Afterwards any other item with the same Id is removed too, after BeforeRemove, so one
-		// call can remove two items; the result reports only this second step.
+		// Otherwise the first item with the same Id is removed, after BeforeRemove.
 		if (this.Contains(item))
 		{
 			BeforeRemove(item);

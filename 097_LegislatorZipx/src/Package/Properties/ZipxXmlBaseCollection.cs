@@ -137,9 +137,8 @@ namespace Legislator.Zipx.Package.Properties
         /// <param name="items">The items.</param>
         public void AddRange(IEnumerable<ZipxXmlBase> items)
         {
-            // The cast is null unless the sequence really is an IEnumerable<T>, and AddRange then
-            // throws.
-            this.list.AddRange(items as IEnumerable<T>);
+            // Each element is cast to T; an element of another type throws InvalidCastException.
+            this.list.AddRange(items.Cast<T>());
         }
 
         /// <summary>
@@ -285,13 +284,13 @@ namespace Legislator.Zipx.Package.Properties
         /// <returns></returns>
         public bool Remove(T item)
         {
-            // This removes the same instance without calling BeforeRemove.
+            // The same instance is removed first, after BeforeRemove.
             if (this.list.Contains(item))
             {
-                this.list.Remove(item);
+                this.BeforeRemove(item);
+                return this.list.Remove(item);
             }
-            // Then a different item with the same Id, if any, is removed by Id after BeforeRemove
-            // has run.
+            // Otherwise the first item with the same Id is removed, after BeforeRemove.
             if (this.Contains(item) && item.IsNotNull())
             {
                 this.BeforeRemove(item);
