@@ -79,7 +79,7 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
         }
 
         /// <summary>
-        /// Cached after the first check; signatures removed later still leave this true.
+        /// Cached after the first check; RemoveSingnatures clears the cached value.
         /// </summary>
         public bool IsSigned 
         {
@@ -211,6 +211,7 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
             {
                 signature.Remove();
             }
+            isSigned = null;
         }
         
         /// <summary>
@@ -326,15 +327,19 @@ namespace Solmeren.Zipx.Package.RootElements.XmlFiles
 
         #region IEnumerable<LegalActAttachment>
         /// <summary>
-        /// Enumerates the binary list directly; it is null until BinaryAttachments has been read.
+        /// Enumerates the binary list directly; it is built on first use if not yet read.
         /// </summary>
         public IEnumerator<LegalActXmlAttachment> GetEnumerator()
         {
+            if (binaryAttachments == null)
+            {
+                SetBinaryAttachments();
+            }
             return binaryAttachments.GetEnumerator();
         }
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return binaryAttachments.GetEnumerator();
+            return GetEnumerator();
         }
         #endregion
     }
