@@ -156,6 +156,15 @@ public class LegislatorWordTests : IDisposable
     }
 
     [Fact]
+    public void Only_a_bracketed_run_at_the_start_of_an_article_is_its_title()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach",
+            "Art. 1. Ustawa stosuje się do [wybranych] spraw.", "Art. 2. [Zakres] Ustawa określa zasady.");
+        Assert.Null(act.Node(4).Key.Text.MainUnitTitle);
+        Assert.Equal("[Zakres]", act.Node(5).Key.Text.MainUnitTitle);
+    }
+
+    [Fact]
     public void A_paragraph_that_fits_no_unit_stays_undefined()
     {
         var act = new ActInWord("§§§");
