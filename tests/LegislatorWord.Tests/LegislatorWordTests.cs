@@ -100,6 +100,16 @@ public class LegislatorWordTests : IDisposable
     }
 
     [Fact]
+    public void The_draft_date_header_is_written_without_the_typed_line_before_it()
+    {
+        var act = new ActInWord("Projekt z dnia 12 marca 2024 r.", "USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. Tekst.");
+        Assert.Equal("projekt", act.Symbol(1));
+        var node = act.Node(1);
+        var written = node.Key.GetWordParagraph(node, act.Main.Tree, act.Main.DocumentType, 0f);
+        Assert.Equal("Projekt z dnia  ........... " + DateTime.Now.Year + " r.", ActInWord.Label(written));
+    }
+
+    [Fact]
     public void A_letter_straight_after_an_article_is_a_structure_error_and_a_missing_full_stop_a_punctuation_error()
     {
         var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. Ustawa określa:", "a) litera;", "Art. 2. Drugi");
