@@ -292,6 +292,21 @@ namespace VELVENEX.UI.Tests
         }
 
         [Fact]
+        public void AnEzdDocumentWhoseModelGivesNoJobTitleIsMadeAndUploaded()
+        {
+            using (var ezdServer = new Solmeren.StandIns.Ezd.EzdServer(0, Path.Combine(Root, "ezd-y"), "X-EZD"))
+            {
+                var ezd = new { FileId = "EZD-44", Token = "ezd-token", TokenName = "X-EZD", UploadApiUrl = ezdServer.UploadUrl, DownloadApiUrl = ezdServer.DownloadUrl, PersonName = "Ewa Zych", JobTitle = (string)null, DepartmentName = "Kancelaria" };
+
+                var created = Send("createNewDocument", "ezd", ezd);
+
+                Assert.Equal("", (string)created["ErrorText"]);
+                Assert.True(File.Exists(ezdServer.GetFilePath("EZD-44")));
+                Assert.Contains("<UserName>Ewa Zych</UserName>", File.ReadAllText(ConfigFilePath));
+            }
+        }
+
+        [Fact]
         public void AnEzdDocumentTheApiRefusesIsNotOpened()
         {
             var ezd = new { FileId = "EZD-43", Token = "ezd-token", TokenName = "X-INNY", UploadApiUrl = Ezd.UploadUrl, DownloadApiUrl = Ezd.DownloadUrl, PersonName = "Ewa Zych", JobTitle = "Sekretarz", DepartmentName = "Kancelaria" };
