@@ -134,7 +134,7 @@ namespace VELVENEX.UI.Tests
             Assert.Contains("Tekst dopisany.", System.Text.Encoding.GetEncoding(1252).GetString(print.GetPageContent(1)));
             // The act's own layout (VELVENEX.Export): a PDF of its own, beside the package.
             Assert.True(new iTextSharp.text.pdf.PdfReader(exported).NumberOfPages >= 1);
-            Assert.Equal(Path.ChangeExtension(editor.FileName, "pdf"), exported);
+            Assert.Equal(Path.ChangeExtension(editor.FileName, "FULL_PDF.pdf"), exported);
             Assert.False(editor.Modified);
         }
 
