@@ -72,6 +72,25 @@ namespace Solmeren.OfficeMailbox.Tests
         }
 
         [Fact]
+        public void APackageDownloadedAgainOverTheEarlierFileIsThePackageAlone()
+        {
+            string package = Package(700 * 1024), downloaded = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");
+            int issueId;
+            using (OfficeMailboxServiceProxy proxy = LogIn())
+            {
+                issueId = proxy.CreateIssue().Value;
+                Assert.True(proxy.SendPackage(issueId, package).Success);
+            }
+            using (OfficeMailboxServiceProxy proxy = LogIn())
+            {
+                Assert.True(proxy.GetPackageForIssue(issueId, downloaded).Success);
+                Assert.True(proxy.GetPackageForIssue(issueId, downloaded).Success);
+            }
+
+            Assert.Equal(File.ReadAllBytes(package), File.ReadAllBytes(downloaded));
+        }
+
+        [Fact]
         public void WrongPasswordIsRefused()
         {
             using (var proxy = new OfficeMailboxServiceProxy(new ProxySettingsBase()))
