@@ -41,6 +41,23 @@ namespace Legislator.Core.Tests
         }
 
         [Fact]
+        public void AConfigurationReadInPartKeepsTheSectionsItSkippedWhenSaved()
+        {
+            var controller = new ConfigFileControllerSingleton();
+            controller.LoadConfigFile();
+            controller.ConfigFile.Proxy = new ProxyData { UseProxy = true, CustomProxy = true, Address = "proxy.local", Port = 3128 };
+            controller.SaveAs(controller.GetDefaultFilePath());
+
+            var partial = new ConfigFileControllerSingleton();
+            partial.LoadConfigFile(null, false);
+            partial.Save();
+
+            var reader = new ConfigFileControllerSingleton();
+            reader.LoadConfigFile();
+            Assert.Equal(3128, ((WebProxy)reader.ConfigFile.Proxy.GetProxy()).Address.Port);
+        }
+
+        [Fact]
         public void ThePointerFileChoosesTheConfigurationOnlyWhileItsFileExists()
         {
             var controller = new ConfigFileControllerSingleton();
