@@ -76,7 +76,7 @@ namespace GALRIZO.BestiaPlugin.Tests
             Assert.Contains("Na podstawie art. 18 ust. 2 pkt. 4", act);                      // the legal basis of the act's skeleton
             Assert.Contains("Rada Gminy Przykładowo", act);
             Assert.Contains("Zmniejsza się plan dochodów budżetu o kwotę", act);
-            Assert.Contains("-38 000,00 zł", act);
+            Assert.Contains("Zmniejsza się plan dochodów budżetu o kwotę|38 000,00 zł", act);
             Assert.Contains("Zmniejsza się plan wydatków budżetu o kwotę", act);
             Assert.Contains("-60 000,00 zł", act);                                           // capital expenditure
             var parts = Encoding.UTF8.GetString(Editor.GetFile(zipx, "Properties/internal.xml"));
