@@ -3,10 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
+using GALRIZO.BestiaPlugin.CommonServices;
 using GALRIZO.BestiaPlugin.Enums;
 using GALRIZO.BestiaPlugin.Forms;
 using GALRIZO.BestiaPlugin.Forms.Budged;
 using GALRIZO.BestiaPlugin.Model.UnifiedBudged;
+using GALRIZO.BestiaPlugin.Model.UnifiedBudged.ReportModel;
 using GALRIZO.BestiaPlugin.Model.ZipxXML;
 using GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices;
 using GALRIZO.BestiaPlugin.Service;
@@ -96,6 +98,21 @@ namespace GALRIZO.BestiaPlugin.Tests
             Assert.Equal(0m, added.Value.DecimalValue);
             Assert.Equal(12000m, added.Changes.FinalValueAfter);
             Assert.Single(result.Source.Document.Changes.Documents);
+        }
+
+        [Fact]
+        public void PositionWithoutTaskKindCountsOnceInTheTotals()
+        {
+            var result = Choice(ActionCreateUnifiedBudgetFromScratchWizardFormResultType.Last);
+            result.Amendings[0].Document.Attachments.Gainings.Positions[0].Kind = null;         // 75601 001: +50 000
+            result.Amendings[0].Document.Attachments.Expenses.Positions[1].Kind = null;         // 80101 426: +30 000
+            Unify(result);
+            var income = new GainingsTable(new ParagraphGroupService(), result.Type, result.Source, result.Options.GainingsOptions);
+            income.Sum();
+            var expenses = new ExpensesTable(new ParagraphGroupService(), result.Type, result.Source, result.Options.ExpensesOptions);
+            expenses.Sum();
+            Assert.Equal(-38000m, income.Summary.AfterValue - income.Summary.BeforeValue);
+            Assert.Equal(-38000m, expenses.SummaryRow.Column5.AfterValue - expenses.SummaryRow.Column5.BeforeValue);
         }
 
         [Fact]
