@@ -24,10 +24,10 @@ namespace GALRIZO.BestiaPlugin.Tests
     /// </summary>
     public class BudgetTests : PluginTestBase
     {
-        private string SingleReport(BudgedReportSingleMode mode, BudgedCreatorReportElement element, object settings)
+        private string SingleReport(BudgedReportSingleMode mode, BudgedCreatorReportElement element, object settings, string budget = "budzet.xml")
         {
             var importer = new BudgedImporter();
-            var model = importer.GetImportedAndProcesedModel(Data("budzet.xml"), new List<ParagrafGroupMappingItem>());
+            var model = importer.GetImportedAndProcesedModel(Data(budget), new List<ParagrafGroupMappingItem>());
             Assert.True(model.ValidatinResult.IsValid, model.ValidatinResult.Message);
             var positions = importer.GetFilteredBugedPositionsForSingleReport(mode, model.Positions);
             Assert.NotEmpty(positions);
@@ -104,6 +104,18 @@ namespace GALRIZO.BestiaPlugin.Tests
         {
             var text = SingleReport(BudgedReportSingleMode.CapitalExpenditures, BudgedCreatorReportElement.CapitalExpenditures, new GenerateReportFormOptionsExpense { ShowParagraphColumn = true });
             Assert.Contains("Budowa sieci wodociągowej", text);
+        }
+
+        [Fact]
+        public void CapitalTaskWithoutAParagraphStaysInTheReport()
+        {
+            var xml = XElement.Load(Data("budzet.xml"));
+            xml.Descendants("WydatkiInwestycyjne").Single().Elements("Pozycja").Last().Element("Paragraf").Remove();     // Budowa boiska
+            string budget = Path.Combine(Folder, "budzet.xml");
+            xml.Save(budget);
+            var text = SingleReport(BudgedReportSingleMode.CapitalExpenditures, BudgedCreatorReportElement.CapitalExpenditures, new GenerateReportFormOptionsExpense { ShowParagraphColumn = true }, budget);
+            Assert.Contains("Budowa sieci wodociągowej", text);
+            Assert.Contains("Budowa boiska", text);
         }
     }
 }
