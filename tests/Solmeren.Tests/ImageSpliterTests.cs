@@ -145,6 +145,15 @@ namespace Solmeren.Tests
             Assert.Empty(result.Parts);
         }
 
+        [Fact]
+        public void AnImageLeftUnsplitCanBeSavedOverAfterwards()
+        {
+            var path = MakeImage(1200, 1500);
+            Assert.True(Split(path, preview => preview.CancelButton.PerformClick()).IsUserCanceledAction);
+            using (var stream = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                Assert.True(stream.CanWrite);
+        }
+
         private static string Nearest(Color c)
         {
             var named = new[] { Color.Red, Color.Lime, Color.Blue, Color.Yellow };
