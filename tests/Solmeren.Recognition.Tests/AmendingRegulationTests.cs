@@ -106,6 +106,14 @@ namespace Solmeren.Recognition.Tests
             Assert.Equal(new[] { "2", "4" }, act.Regulations.Select(x => x.SubParagraph_Value).ToArray());
         }
 
+        [Fact]
+        public void FootnoteEffectiveFromDayGivesTheDate()
+        {
+            var act = new FootnotesRecognitionService(null).GetAmendingActsWithUnits("Art. 5 ust. 2 dodany ustawą z dnia 10 maja 2018 r. (Dz. U. poz. 1000) od dnia 25 maja 2018 r.").Single();
+
+            Assert.Equal(new DateTime(2018, 5, 25), act.ValidFrom);
+        }
+
         [Theory]
         [InlineData("Art. 3 pkt 4 uchylony przez art. 1 pkt 2 ustawy z dnia 10 maja 2018 r. o zmianie ustawy o samorządzie gminnym (Dz. U. poz. 1000), która weszła w życie z dniem 25 maja 2018 r.", LegalActUnitStatus.Annuled, "art. 3 pkt 4")]
         [InlineData("Art. 5 ust. 2 zmieniony przez art. 1 pkt 3 ustawy z dnia 10 maja 2018 r. o zmianie ustawy o samorządzie gminnym (Dz. U. poz. 1000), która weszła w życie z dniem 25 maja 2018 r.", LegalActUnitStatus.ChangeContent, "art. 5 ust. 2")]
