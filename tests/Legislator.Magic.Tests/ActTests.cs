@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using DocumentFormat.OpenXml.Packaging;
 using Xunit;
 using WordApi = Microsoft.Office.Interop.Word;
@@ -119,6 +120,23 @@ namespace Legislator.Magic.Tests
 
                 Assert.Equal(new[] { NoDocument }, word.Shown);
             }
+        }
+
+        [Fact]
+        public void ArticleHoldingItsFirstParagraph_IsSplitIntoNumberedParagraphs()
+        {
+            XNamespace w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
+            var body = new XElement(w + "body",
+                new XElement(w + "p", new XElement(w + "pPr", new XElement(w + "pStyle", new XAttribute(w + "val", "ARTartustawynprozporzdzenia"))),
+                    new XElement(w + "r", new XElement(w + "t", "Art. 5. 1. Zgodnie z ust. 1. pkt 2 opłatę pobiera wójt."))),
+                new XElement(w + "p", new XElement(w + "r", new XElement(w + "t", "2. Opłatę wnosi się w kasie."))));
+
+            new Legislator.Magic.Document.Model.LayoutAPI.Controllers.WordmlController(null).RepairElements(body.Elements().ToList());
+
+            var paragraphs = body.Elements().ToArray();
+            Assert.Equal(new[] { "Art. 5.", "1. Zgodnie z ust. 1. pkt 2 opłatę pobiera wójt.", "2. Opłatę wnosi się w kasie." }, paragraphs.Select(p => p.Value).ToArray());
+            Assert.Equal(new[] { "1", "2", "3" }, paragraphs.Select(p => (string)p.Attribute(w + "nr")).ToArray());
+            Assert.All(paragraphs, p => Assert.NotNull(p.Attribute(w + "id")));
         }
     }
 }
