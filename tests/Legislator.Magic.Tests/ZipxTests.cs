@@ -105,5 +105,23 @@ namespace Legislator.Magic.Tests
                 Assert.Contains("w sprawie opłat targowych", word.Text);
             }
         }
+
+        [Fact]
+        public void RecentList_APathWithAnAmpersand_IsListedAndOpens()
+        {
+            using (var word = new Word())
+            {
+                word.Start();
+                SaveNewAct(word, word.File("opłaty & podatki.zipx"));
+                word.Close();
+
+                word.Start();
+                word.CloseDocuments();
+
+                word.Press("FileButton0");
+
+                Assert.Contains("w sprawie opłat targowych", word.Text);
+            }
+        }
     }
 }
