@@ -1,10 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using CommonShared.Enumerations;
 using Solmeren.Zipx;
+using Solmeren.Zipx.Common;
 using Solmeren.Zipx.Package;
+using Solmeren.Zipx.Package.Properties.RelationsElements;
 using Xunit;
 
 namespace Solmeren.Zipx.Tests
@@ -122,6 +125,25 @@ namespace Solmeren.Zipx.Tests
             {
                 Assert.True(zipx.IsFrozen);
                 Assert.True(zipx.IsBlocked);
+            }
+        }
+
+        [Fact]
+        public void RemovingAFolderKeepsAFolderWhoseNameEndsTheSame()
+        {
+            var path = NewPath("pliki.zip");
+            using (var zip = new Ionic.Zip.ZipFile())
+            {
+                zip.AddEntry("zalaczniki/a.txt", "a");
+                zip.AddEntry("stare_zalaczniki/b.txt", "b");
+                zip.Save(path);
+            }
+
+            Ionic.Zip.ArchiveHelper.RemoveDirectory(path, "zalaczniki");
+
+            using (var zip = Ionic.Zip.ZipFile.Read(path))
+            {
+                Assert.Equal(new[] { "stare_zalaczniki/b.txt" }, zip.Where(e => !e.IsDirectory).Select(e => e.FileName).ToArray());
             }
         }
     }
