@@ -146,5 +146,21 @@ namespace Solmeren.Zipx.Tests
                 Assert.Equal(new[] { "stare_zalaczniki/b.txt" }, zip.Where(e => !e.IsDirectory).Select(e => e.FileName).ToArray());
             }
         }
+
+        [Fact]
+        public void SplittingASignedActWithAnAttachmentKeepsItsSignature()
+        {
+            XNamespace ds = "http://www.w3.org/2000/09/xmldsig#";
+            var act = Act(Edap);
+            act.Add(new XElement(Edap + "zalaczniki", new XElement(Edap + "zalacznik", new XAttribute("nr", "1"),
+                    new XElement(Edap + "paragraf", "Treść załącznika."))),
+                new XElement(ds + "Signature", new XAttribute("Id", "S1")));
+
+            using (var controller = new GetXmlInfoListBasedXmlFileController())
+            {
+                var main = controller.GetXmlInfoListBasedXmlFile(act).Single(x => x.RelationType == InternalRelationType.Main);
+                Assert.Single(main.Xml.Elements(ds + "Signature"));
+            }
+        }
     }
 }
