@@ -162,5 +162,16 @@ namespace Solmeren.Zipx.Tests
                 Assert.Single(main.Xml.Elements(ds + "Signature"));
             }
         }
+
+        [Fact]
+        public void AttachmentsAreOrderedByTheirNumbers()
+        {
+            var list = new[] { "10", "2", "3a", "3" }.Select(n => (IXmlInfo)new XmlInfo { Number = n }).ToList();
+
+            using (var sorter = new AttachmentOrderSorter())
+            {
+                Assert.Equal(new[] { "2", "3", "3a", "10" }, sorter.SetAttachmentsOrder(list).Select(x => x.Number).ToArray());
+            }
+        }
     }
 }
