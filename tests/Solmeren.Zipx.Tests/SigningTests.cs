@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
+using System.Xml.Linq;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Generators;
@@ -179,6 +180,25 @@ namespace Solmeren.Zipx.Tests
                 Assert.Contains(zipx.GetXml().Descendants(), x => x.Name.LocalName == "EncapsulatedTimeStamp");
                 var result = SecurityFormController.Verify(zipx, false);
                 Assert.True(result.Result == VerifyResult.vrOk, result.ResultText);
+            }
+        }
+
+        [Fact]
+        public void ActWithALinkWithoutTypeSignsWithAttachmentReferences()
+        {
+            var path = ZipxPackageTests.CreateAct();
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                var act = zipx.GetFilePath(ZipxFiles.XML);
+                var xml = XElement.Load(act);
+                xml.Element(ZipxPackageTests.Edap + "paragraf").Add(new XElement(ZipxPackageTests.Edap + "link", new XAttribute("cel", "https://bip.testowo.pl"), "BIP"));
+                xml.Save(act);
+                var settings = signer.Settings(XadesType.BES);
+                settings.AddAttachmentReferences = true;
+
+                Assert.True(new SignSynchronouslyController().Sign(act, act, true, false, CounterSignOption.First, Tsa(signer.Server.Url), settings));
+                zipx.Save(ZipxFiles.XML, act, true);
+                Assert.Equal(VerifyResult.vrOk, SecurityFormController.Verify(zipx, false).Result);
             }
         }
     
