@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using CommonShared.Enumerations;
 using Solmeren.Recognition.LegalBasis;
 using Xunit;
@@ -108,6 +109,15 @@ namespace Solmeren.Recognition.Tests
             var signatures = new RecognitionController(null).GetSignatures("Wyrok WSA w Warszawie z dnia 5 marca 2024 r., sygn. akt II SA/Wa 1234/23, oraz sygn. akt III OSK 45/24");
 
             Assert.Equal(new[] { "II SA/Wa 1234/23", "III OSK 45/24" }, signatures.Select(x => x.SignatureSymbol).ToArray());
+        }
+
+        [Fact]
+        public void SignatureFollowedByAnAccountNumberIsReadAtOnce()
+        {
+            var reading = Task.Run(() => new RecognitionController(null).GetSignatures("Wyrok WSA, sygn. akt wpłata na rachunek 12345678901234567890123456 z dnia 5 marca 2024 r."));
+
+            Assert.True(reading.Wait(TimeSpan.FromSeconds(20)));
+            Assert.Empty(reading.Result);
         }
     }
 }
