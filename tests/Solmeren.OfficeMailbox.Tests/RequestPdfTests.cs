@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using Solmeren.Common.Enumerations;
+using Solmeren.OfficeMailbox.Request.Content;
 using Solmeren.OfficeMailbox.RequestPdf.Model;
 using Solmeren.OfficeMailbox.RequestPdf.Services;
 using Solmeren.OfficeMailbox.RequestPdf.Services.ModelGenerators;
@@ -49,6 +50,16 @@ namespace Solmeren.OfficeMailbox.Tests
 
             Assert.Equal("W związku z art. 78 ustawy z dnia 5 czerwca 1998 r. o samorządzie powiatowym (Dz. U. z 2020 r. poz. 920 z późn. zm.) , "
                          + "niniejszym przekazuję celem ogłoszenia w Wojewódzkim Dzienniku Urzędowym niżej wymienione akty normatywne / inne akty prawne.", model.RequestText);
+        }
+
+        [Fact]
+        public void RequestContentKeepsItsKindWhenReadBack()
+        {
+            var written = new XDocumentContent { Kind = XDocumentContentKind.wniosek, Format = "text/xml" }.GetXml().Single();
+
+            var read = (XDocumentContent)new XDocumentContent().SetXml(written);
+
+            Assert.Equal(XDocumentContentKind.wniosek, read.Kind);
         }
 
         [Fact]
