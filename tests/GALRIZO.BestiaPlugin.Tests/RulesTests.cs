@@ -5,7 +5,9 @@ using System.Linq;
 using System.Xml.Linq;
 using GALRIZO.BestiaPlugin.Enums;
 using GALRIZO.BestiaPlugin.Forms.Budged;
+using GALRIZO.BestiaPlugin.Model;
 using GALRIZO.BestiaPlugin.Model.Config;
+using GALRIZO.BestiaPlugin.Model.ExpenseModel;
 using GALRIZO.BestiaPlugin.Model.UnifiedBudged;
 using GALRIZO.BestiaPlugin.ReportsBudged.UnifiedBudgetServices;
 using GALRIZO.BestiaPlugin.ReportsStatemants.Model;
@@ -86,6 +88,15 @@ namespace GALRIZO.BestiaPlugin.Tests
             Assert.False(model.ValidatinResult.IsValid);
             Assert.Equal("Uchwała budżetowa, o kategorii Uchwała Zmieniająca nie jest obsługiwana przez ten dodatek", model.ValidatinResult.Message);
             Assert.NotEmpty(model.Positions);                     // read all the same
+        }
+
+        [Fact]
+        public void SharePurchaseIsNotCountedAsAnInvestment()
+        {
+            var shares = new BudgedPosition { Group = "M2ZAU", SymbolParagraph = "601", BudgetYear = 2026 };
+
+            Assert.False(new RuleColumn15_M1IUZ_M1IWL { BudgetYear = 2026 }.IsPositionInGroup(shares));
+            Assert.True(new RuleColumn17_M2ZAU { BudgetYear = 2026 }.IsPositionInGroup(shares));
         }
 
         private static DocumentChangeGroupedPosition IncomeTaxAfterTwoAmendments(ActionCreateUnifiedBudgetFromScratchWizardFormResultType type)
