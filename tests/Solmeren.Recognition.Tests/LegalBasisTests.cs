@@ -84,6 +84,14 @@ namespace Solmeren.Recognition.Tests
         }
 
         [Fact]
+        public void CivilCodeAbbreviationIsAStatute()
+        {
+            var act = new RecognitionController(null).GetLegalBasis("Na podstawie art. 415 kc sąd zasądza odszkodowanie").Single();
+
+            Assert.Equal(LegalActType.ustawa, act.Type);
+        }
+
+        [Fact]
         public void SingleUnitsAreTheLeavesOfTheUnitTree()
         {
             var act = new RecognitionController(null).GetLegalBasisWithSingleUnits("Na podstawie art. 5 ust. 1 i 2 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym (Dz. U. z 2023 r. poz. 40) uchwala się").Single();
