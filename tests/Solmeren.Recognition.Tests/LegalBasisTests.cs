@@ -92,6 +92,15 @@ namespace Solmeren.Recognition.Tests
         }
 
         [Fact]
+        public void ArticleAfterAnActWithoutUnitsKeepsItsPlaceInTheText()
+        {
+            const string text = "W wykonaniu uchwały nr X/50/2019 Rady Gminy Wiązowna z dnia 12 czerwca 2019 r. w sprawie zasad udzielania dotacji oraz na podstawie art. 18 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym (Dz. U. z 2023 r. poz. 40) zarządza się, co następuje:";
+            var act = new RecognitionController(null).GetLegalBasis(text).Last();
+
+            Assert.Equal(text.IndexOf("art. 18"), act.Units.Single().StartIndexOfUnitText);
+        }
+
+        [Fact]
         public void SingleUnitsAreTheLeavesOfTheUnitTree()
         {
             var act = new RecognitionController(null).GetLegalBasisWithSingleUnits("Na podstawie art. 5 ust. 1 i 2 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym (Dz. U. z 2023 r. poz. 40) uchwala się").Single();
