@@ -47,6 +47,14 @@ namespace Solmeren.Recognition.Tests
         }
 
         [Fact]
+        public void UnitTextInTheReportKeepsAmpersandsAndLessThanSigns()
+        {
+            var paragraph = new XElement(Act().Name.Namespace + "paragraf", new XAttribute("nr", "1"), "Opłaty za wodę & ścieki < 5 zł.");
+
+            Assert.Equal("§ 1. Opłaty za wodę & ścieki < 5 zł.", Solmeren.XmlParser.Parser.Utils.GetTextOfElement(paragraph));
+        }
+
+        [Fact]
         public void ZtpReportIsWrittenWithTheErrorCount()
         {
             var path = Path.Combine(Path.GetTempPath(), "ztp" + Guid.NewGuid().ToString("N") + ".docx");
