@@ -107,6 +107,27 @@ namespace VELVENEX.Tests
         }
 
         [Fact]
+        public void ACopySavedUnderThePackageNameIsMergedToo()
+        {
+            string folder = TestFiles.NewFolder();
+            string copy = CommentedCopy(folder, "kopia.zipx", "Jan Skarbnik", CommentType.Default, "Uwaga.");
+            string name;
+            using (var zipx = ZipxFileController.Open(copy))
+                name = zipx.GetMark().GetPredefinedZipxFileName(true);
+            File.Move(copy, Path.Combine(folder, name));
+            var files = new FilesListControl { FilesMustBeLocked = true };
+            files.Add(new[] { Path.Combine(folder, name), CommentedCopy(folder, "kopia-radcy.zipx", "Ewa Radca", CommentType.Default, "Zgoda.") });
+
+            string merged;
+            using (var service = DependencyInjectionController.Instance.GetInstance<IMergeCommentsInNewZipxFileService>())
+                merged = service.MergeCommentsInNewZipxFile(files.Files);
+
+            Assert.Equal(Path.Combine(folder, "Scalony - " + name), merged);
+            using (var zipx = ZipxFileController.Open(merged, forceExtractAll: true))
+                Assert.Equal(new[] { "Jan Skarbnik", "Ewa Radca" }, Assert.Single(zipx.GetConfigFile<UnitAnnotations>()).Comments.Select(c => c.Author));
+        }
+
+        [Fact]
         public void OnlyLockedCopiesAreTakenForTheMergeOfLockedDocuments()
         {
             string folder = TestFiles.NewFolder();
