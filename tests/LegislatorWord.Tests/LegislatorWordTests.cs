@@ -110,6 +110,15 @@ public class LegislatorWordTests : IDisposable
     }
 
     [Fact]
+    public void The_heading_of_an_annex_to_a_body_gives_its_number_body_and_date()
+    {
+        var act = new ActInWord("ANEKS DO POROZUMIENIA NR 1 ZARZĄDU POWIATU z dnia 5 marca 2024 r.", "§ 1. Treść aneksu.");
+        var attributes = act.Node(1).Key.Attributes.ToDictionary(a => a.Attribute.Symbol, a => a.Value);
+        Assert.Equal("1", attributes["nr_dokumentu"]);
+        Assert.Equal("5 marca 2024", attributes["data_dokumentu"]);
+    }
+
+    [Fact]
     public void A_letter_straight_after_an_article_is_a_structure_error_and_a_missing_full_stop_a_punctuation_error()
     {
         var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. Ustawa określa:", "a) litera;", "Art. 2. Drugi");
