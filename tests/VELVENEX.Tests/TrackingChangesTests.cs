@@ -127,6 +127,30 @@ namespace VELVENEX.Tests
         }
 
         [Fact]
+        public void AnAcceptedDeletionOfAnAdditionWhoseAuthorIsUnknownRemovesTheTextAndIsRecordedForTheDeleter()
+        {
+            TestFiles.StartEditor();
+            var (editor, _) = EditorWithChanges();
+            // "nie " added by an author not among the document's users, then deleted by "Inny Autor"
+            var properties = editor.Document.BeginUpdateCharacters(editor.Document.CreateRange(8, 4));
+            properties.UnderlineColor = Color.Orange;
+            properties.Strikeout = StrikeoutType.Single;
+            editor.Document.EndUpdateCharacters(properties);
+            var item = new TrackingChangesBarItem(null, new LegislatorRichEditBarController { RichEditControl = editor })
+            {
+                AcceptanceType = new Legislator.Configuration.Models.AcceptanceTypeData { Name = "Akceptuj", Kind = UnitTrackingChangeStatus.Accepted }
+            };
+            editor.Document.CaretPosition = editor.Document.CreatePosition(9);
+
+            item.OnHyperLinkClick(null);
+
+            Assert.Equal("Dotacja wynosi 100 zł.", editor.Text);
+            var accepted = editor.ZipxConf.UnitTrackingChanges.Single().Changes.Single(c => c.Added && c.Deleted);
+            Assert.Equal(UnitTrackingChangeStatus.Accepted, accepted.Status);
+            Assert.Equal("Inny Autor", accepted.AuthorKey);
+        }
+
+        [Fact]
         public void ARejectedDeletionKeepsTheTextWithTheReasonGiven()
         {
             TestFiles.StartEditor();
