@@ -914,6 +914,7 @@ namespace Solmeren.Zipx.Package
                     destFilePath = Path.Combine(Path.GetTempPath(), string.Empty.GenerateId() + ".zipx");
                 }
 
+                File.WriteAllBytes(destFilePath, b);
                 return ZipxController.Open(destFilePath, false, false);
             }
             return null;
