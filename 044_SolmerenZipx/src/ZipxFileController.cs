@@ -1324,6 +1324,7 @@ namespace Solmeren.Zipx
                     if (password.IsNotNull() && password.Equals(pass))
                     {
                         ctrl.UnprotectFile(password);
+                        Passwords.Where(x => x.FileName == FilePath).ToList().ForEach(x => Passwords.Remove(x));
                         return;
                     }
 
@@ -1333,6 +1334,7 @@ namespace Solmeren.Zipx
                     }
 
                     ctrl.UnprotectFile(pass);
+                    Passwords.Where(x => x.FileName == FilePath).ToList().ForEach(x => Passwords.Remove(x));
                 }
             }
         }
