@@ -36,9 +36,9 @@ namespace Legislator.Editor.Commands
 				int runLen = -1;
 				if (ed != null)
 				{
-					// The caret is captured before the paste, since the pasted run is measured as
-					// the caret's movement.
-					start = ed.Document.CaretPosition.ToInt();
+					// The selection start is captured before the paste, since the pasted run is
+					// measured from there to the caret after the paste.
+					start = ed.Document.Selection.Start.ToInt();
 					ed.RaiseBeforePaste(e);
 				}
 				if (!e.Cancel)
