@@ -23,7 +23,7 @@ namespace Legislator.Editor.Commands
 
 			var le = Control as ILegislatorEditor;
 
-			return !le.TrackingChanges;
+			return !le.TrackingChanges && base.CanExecute();
 		}
 
 		public override void Execute()
@@ -50,7 +50,7 @@ namespace Legislator.Editor.Commands
 			{
 				var ed = Control as ILegislatorEditor;
 				// This keeps the button disabled while tracking, matching CanExecute.
-				state.Enabled = !ed.TrackingChanges;
+				state.Enabled = state.Enabled && !ed.TrackingChanges;
 			}
 		}
 
