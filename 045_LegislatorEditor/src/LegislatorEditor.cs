@@ -237,8 +237,8 @@ namespace Legislator.Editor
             DevExpress.XtraRichEdit.API.Native.SubDocument subDoc;
             if (subDocument.IsNull())
             {
-                // When no sub-document is given, the caret document is opened here but not closed
-                // here. AfterMarkAs opens it again in the same way.
+                // When no sub-document is given, the caret document is opened here and closed once
+                // the DocumentModel has been read. AfterMarkAs does the same.
                 subDoc = Document.CaretPosition.BeginUpdateDocument();
             }
             else
@@ -251,6 +251,10 @@ namespace Legislator.Editor
             {
                 docModel.History.BeginTransaction();
                 InHistoryTransaction = true;
+            }
+            if (subDocument.IsNull())
+            {
+                Document.CaretPosition.EndUpdateDocument(subDoc);
             }
         }
 
@@ -271,6 +275,10 @@ namespace Legislator.Editor
             {
                 docModel.History.EndTransaction();
                 InHistoryTransaction = false;
+            }
+            if (subDocument.IsNull())
+            {
+                Document.CaretPosition.EndUpdateDocument(subDoc);
             }
         }
 
@@ -368,11 +376,15 @@ namespace Legislator.Editor
         }
 
         /// <summary>
-        /// The start of -1 means the caret position, but only in the fallback branch. CreateRange
-        /// itself receives the raw value.
+        /// The start of -1 means the caret position. It is resolved before CreateRange is
+        /// called.
         /// </summary>
         public IEditorCharacterProperties GetCharacterProperties(int start = -1, int length = 1)
         {
+            if (start < 0)
+            {
+                start = Document.CaretPosition.ToInt();
+            }
             var range = Document.CreateRange(start, length);
             var runVisitor = new EditorCharacterPropertiesDocumentVisitor();
             var iterator = new DocumentIterator(range, true);
