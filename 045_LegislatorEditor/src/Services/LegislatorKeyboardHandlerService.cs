@@ -110,7 +110,7 @@ namespace Legislator.Editor.Services {
                                         ? Editor.Document.CaretPosition.ToInt()
                                         : Editor.Document.CaretPosition.ToInt() - 1;
 
-                        var hyperlink = list.Where(x => x.Range.Start.ToInt() <= index && x.Range.End.ToInt() >= index)
+                        var hyperlink = list.Where(x => x.Range.Start.ToInt() <= index && x.Range.End.ToInt() > index)
                                             .FirstOrDefault();
 
                         // A selection that overlaps a link without touching the caret's character
@@ -279,13 +279,17 @@ namespace Legislator.Editor.Services {
                             try {
                                 Editor.Document.Copy();
                                 Editor.BeforeMarkAs();
-                                MarkAsDeleted(Editor.Document.Selection, e, subdoc);
+                                MarkAsDeleted(Editor.Document.Selection, new KeyEventArgs(Keys.Delete), subdoc);
 
                                 e.Handled = true;
                                 return;
                             } finally {
                                 Editor.AfterMarkAs();
                             }
+
+                        } else if (Editor.Document.Selection.Length > 0 && e.Shift == false && e.Control && !e.Alt && !IsNavigateKey(e)) {
+                            base.OnKeyDown(e);
+                            return;
 
                         } else if (Editor.Document.Selection.Length > 0 && e.Shift == false && !IsNavigateKey(e)) {
                             try {
@@ -301,7 +305,12 @@ namespace Legislator.Editor.Services {
                         }
 
                         // Any remaining key is inserted as text from its key code and marked as
-                        // added.
+                        // added, except Polish AltGr keys, which pass so that OnKeyPress inserts
+                        // their character.
+                        if (IsPolishKey(e)) {
+                            base.OnKeyDown(e);
+                            return;
+                        }
                         MarkKeyAsAdded(e, subdoc);
                     }
 
@@ -612,8 +621,7 @@ namespace Legislator.Editor.Services {
                                                     ? (rangeParagraph.Start.ToInt() + lastWhiteSpaceIndex)
                                                     : (rangeParagraph.Start.ToInt() + lastWhiteSpaceIndex + 1);
 
-                            int length = Editor.Document.CaretPosition.ToInt() - rangeParagraph.Start.ToInt() -
-                                         lastWhiteSpaceIndex;
+                            int length = Editor.Document.CaretPosition.ToInt() - startPosition;
 
                             // A single trailing space after one word takes the whole stretch back
                             // to the paragraph start, so "ab " is removed as a unit.
