@@ -652,10 +652,14 @@ namespace Legislator.BackstageViewControls.ContentControls
             };
             recentPinItemEDziennik.ItemClick += (object sender, RecentItemEventArgs e) =>
             {
-                // The gazette link is built from the default institution's tax id. Unlike the
-                // institution label in MostNeededTabItem, this does not check whether a default
+                // The gazette link is built from the default institution's tax id. Like the
+                // institution label in MostNeededTabItem, nothing is opened when no default
                 // institution exists.
-                Process.Start($"https://dziennikiwojewodzkie.pl/institution/nip/{ConfigFileController.ConfigFile.Institutions.GetDefault().TaxId}");
+                var institution = ConfigFileController.ConfigFile.Institutions.GetDefault();
+                if (institution.IsNotNull())
+                {
+                    Process.Start($"https://dziennikiwojewodzkie.pl/institution/nip/{institution.TaxId}");
+                }
             };
             modulesTabItem.TabPanel.Items.Add(recentPinItemEDziennik);
 
