@@ -130,5 +130,14 @@ namespace Legislator.BackstageViewControls.Controls
         {
             this.ItemColor = ItemColor;
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                UserLookAndFeel.Default.StyleChanged -= Default_StyleChanged;
+            }
+            base.Dispose(disposing);
+        }
     }
 }
