@@ -158,8 +158,27 @@ namespace Legislator.BackstageViewControls.Controls
 
             GlyphAlignment = RecentPinItemGlyphAlignment.Default;
 
-            // Static event; each item stays subscribed, so its colour follows later skin changes.
-            UserLookAndFeel.Default.StyleChanged += Default_StyleChanged;
+            // Static event, held weakly; each live item's colour follows later skin changes.
+            SubscribeStyleChanged(this);
+        }
+
+        private static void SubscribeStyleChanged(RecentPinItem<T> item)
+        {
+            WeakReference weakItem = new WeakReference(item);
+            EventHandler handler = null;
+            handler = (sender, e) =>
+            {
+                RecentPinItem<T> target = weakItem.Target as RecentPinItem<T>;
+                if (target != null)
+                {
+                    target.Default_StyleChanged(sender, e);
+                }
+                else
+                {
+                    UserLookAndFeel.Default.StyleChanged -= handler;
+                }
+            };
+            UserLookAndFeel.Default.StyleChanged += handler;
         }
 
         public RecentPinItem(T tag)
