@@ -40,12 +40,12 @@ namespace Legislator.Structures
             AddOverlays = 0x000000020
         }
 
-        [StructLayout(LayoutKind.Explicit, Size = 264)]
+        [StructLayout(LayoutKind.Sequential, Size = 272)]
         public struct STRRET
         {
-            [FieldOffset(0)] public uint uType;
-            [FieldOffset(4)] public IntPtr pOleStr;
-            [FieldOffset(4)] public uint uOffset;
+            public uint uType;
+            public IntPtr pOleStr;
+            public uint uOffset => unchecked((uint)pOleStr.ToInt64());
         }
 
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
