@@ -409,7 +409,7 @@ namespace CommonShared.Helpers
 
                 foreach (char znak in l)
                 {
-                    string nliczba = NextValueOfLetter(znak.ToString(), upperLetter);
+                    string nliczba = NextValueOfLetterLikeWord(znak.ToString(), upperLetter);
                     if (znak != l.Last() && nliczba.Length > 1)
                     {
                         nliczba = nliczba.FirstLetterOfText();

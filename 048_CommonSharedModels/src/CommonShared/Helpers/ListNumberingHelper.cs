@@ -173,7 +173,7 @@ namespace CommonShared.Helpers
         {
             if (string.IsNullOrEmpty(l))
             {
-                return "a";
+                return upperLetter ? "A" : "a";
             }
 
             if (l.Length == 1)
@@ -276,7 +276,7 @@ namespace CommonShared.Helpers
                 string result = string.Empty;
                 foreach (char c in l)
                 {
-                    var next = NextValueOfLetter(c.ToString(), upperLetter);
+                    var next = NextValueOfLetterLikeWord(c.ToString(), upperLetter);
                     if (c != l.Last() && next.Length > 1)
                     {
                         next = next.FirstLetterOfText();
