@@ -103,7 +103,7 @@ namespace Solmeren.Common.Crm
         private bool emailIsValid(string email)
         {
             string expression;
-            expression = "^([\\w\\-\\.]+)@((\\[([0-9]{1,3}\\.){3}[0-9]{1,3}\\])|(([\\w\\-]+\\.)+)([a-zA-Z]{2,4}))$";
+            expression = "^([\\w\\-\\.]+)@((\\[([0-9]{1,3}\\.){3}[0-9]{1,3}\\])|(([\\w\\-]+\\.)+)([a-zA-Z]{2,}))$";
             // A new Regex is built on every call. IgnoreCase makes the letter ranges accept upper
             // case too.
             Regex reg = new Regex(expression, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture | RegexOptions.CultureInvariant);
