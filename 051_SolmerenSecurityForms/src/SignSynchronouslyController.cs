@@ -199,7 +199,7 @@ namespace Solmeren.Security.Forms
                         }
 
                         // The file is written only when signing reports success; otherwise nothing
-                        // is saved and the method still returns true.
+                        // is saved and the method returns false.
                         if (SignDocument(document, isSigned, lastSignature, signer))
                         {
                             DoProgress("Zapisywanie podpisanego pliku...");
@@ -217,6 +217,10 @@ namespace Solmeren.Security.Forms
                             {
                                 AfterSign(this, EventArgs.Empty);
                             }
+                        }
+                        else
+                        {
+                            return false;
                         }
                     }
                 }
@@ -284,10 +288,12 @@ namespace Solmeren.Security.Forms
             catch (SBSimpleSSL.EElSimpleSSLClientError)
             {
                 SocketExceptionHandling(signer);
+                isSigned = false;
             }
             catch (SocketException)
             {
                 SocketExceptionHandling(signer);
+                isSigned = false;
             }
 
             return isSigned;
