@@ -85,7 +85,7 @@ namespace Solmeren.Security.Forms.SignatureInfos
                                 int avGrIndex2 = lv.Groups.Add(gr2);
                                 AppendListViewItem(lv, "Wersja", "V" + tst.TimeStampInfo.SerialNumber.SignValue.ToString(), avGrIndex2);
                                 AppendListViewItem(lv, "Numer seryjny", BitConverter.ToString(tst.TimeStampInfo.SerialNumber.ToByteArray()).Replace("-", " "), avGrIndex2);
-                                AppendListViewItem(lv, "Token transakcji", BitConverter.ToString(tst.TimeStampInfo.Nonce.ToByteArray()), avGrIndex2);
+                                AppendListViewItem(lv, "Token transakcji", (tst.TimeStampInfo.Nonce == null) ? string.Empty : BitConverter.ToString(tst.TimeStampInfo.Nonce.ToByteArray()), avGrIndex2);
                                 // When the token has no TSA name, the issuer from the signer
                                 // identifier is shown instead.
                                 AppendListViewItem(lv, "Urząd znakowania czasem", (tst.TimeStampInfo.Tsa == null) ? (tst.SignerID as X509CertStoreSelector).Issuer.ToString() : tst.TimeStampInfo.Tsa.Name.ToString(), avGrIndex2);
