@@ -609,7 +609,20 @@ namespace Solmeren.Security.Forms
                                 {
                                     // signer.Save writes the new signature into the document's
                                     // root element.
-                                    signer.Save(ref node);
+                                    try
+                                    {
+                                        signer.Save(ref node);
+                                    }
+                                    catch (EElSimpleSSLClientError)
+                                    {
+                                        socketExceptionHandling(signer);
+                                        signer.Save(ref node);
+                                    }
+                                    catch (System.Net.Sockets.SocketException)
+                                    {
+                                        socketExceptionHandling(signer);
+                                        signer.Save(ref node);
+                                    }
                                 }
 
                             }
