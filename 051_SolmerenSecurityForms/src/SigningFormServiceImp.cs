@@ -19,12 +19,11 @@ namespace Solmeren.Security.Forms
             // Settings are passed by ref, so a settings object chosen or replaced during signing
             // ends up in this local copy and not in args.Settings.
             SignSettings signSetting = args.Settings;
-            SigningFormController.SignAsync(args.sourceFilePath, args.destFilePath,
+            bool result = SigningFormController.SignAsync(args.sourceFilePath, args.destFilePath,
                  args.overwriteDestFile, args.qualifiedOnly, args.couterSign, args.proxy,
                  ref signSetting, null, null, args.documentDate, false, true);
-            // The result of SigningFormController.SignAsync is not read here, so this method
-            // returns false whatever happens.
-            return false;
+            // The result of SigningFormController.SignAsync is returned to the caller.
+            return result;
         }
     }
 }
