@@ -81,11 +81,11 @@ namespace Solmeren.Common.Logger
             {
                 string loggerLevel = ConfigurationManager.AppSettings["loggerLevel"].ToLower();
 
-                foreach (ErrorLevels level in Enum.GetValues(typeof(ErrorLevels)))
+                foreach (string name in Enum.GetNames(typeof(ErrorLevels)))
                 {
-                    if (level.ToString().ToLower() == loggerLevel)
+                    if (name.ToLower() == loggerLevel)
                     {
-                        threshold = level;
+                        threshold = (ErrorLevels)Enum.Parse(typeof(ErrorLevels), name);
                         break;
                     }
                 }
