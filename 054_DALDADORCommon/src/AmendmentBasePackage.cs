@@ -215,16 +215,15 @@ namespace DALDADOR.Common
 
                 {
 
-                    if (entry != null)
+                    if (entry != null && !entry.IsDirectory)
 
                     {
 
-                        // Only the second path segment is kept, so "part/x.xml" lands as "x.xml"
-                        // and deeper nesting is flattened, with a directory entry giving an empty
-                        // name.
+                        // The part folder segment is dropped, so "part/x.xml" lands as "x.xml"
+                        // and deeper nesting keeps its subfolders; directory entries are skipped.
                         string[] fileName = entry.FileName.Split('/');
 
-                        var pathFiles = Path.Combine(directoryPath, fileName[1]);
+                        var pathFiles = Path.Combine(directoryPath, string.Join(Path.DirectorySeparatorChar.ToString(), fileName.Skip(1).ToArray()));
 
 
 
@@ -247,6 +246,8 @@ namespace DALDADOR.Common
                             entry.Extract(extractStream);
 
                             byte[] bytes = extractStream.ToArray();
+
+                            Directory.CreateDirectory(Path.GetDirectoryName(pathFiles));
 
                             // FileMode.Create replaces any existing file of the same name.
                             using (BinaryWriter writer = new BinaryWriter(File.Open(pathFiles, FileMode.Create)))
