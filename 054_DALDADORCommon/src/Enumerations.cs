@@ -59,7 +59,7 @@ namespace DALDADOR.Common
         Committee = 11,
         [Description("Rada dzielnicy"), OrganizationalStructureElementAttributes.IsFixed, Accusative("Radę dzielnicy"), Genitive("Rady dzielnicy"), OrganizationalStructureElementAttributes.Children(OrganizationalStructureElementType.PrecinctTerm)]
         PrecinctCouncil = 12,
-        [Description("Rada sołectwa"), OrganizationalStructureElementAttributes.IsFixed, Accusative("Radę sołectwa"), Genitive("Rady sołectwa"), OrganizationalStructureElementAttributes.Children(OrganizationalStructureElementType.Council)]
+        [Description("Rada sołectwa"), OrganizationalStructureElementAttributes.IsFixed, Accusative("Radę sołectwa"), Genitive("Rady sołectwa"), OrganizationalStructureElementAttributes.Children(OrganizationalStructureElementType.ParishTerm)]
         ParishCouncil = 13,
         [Description("Dzielnice"), OrganizationalStructureElementAttributes.IsFixed, Accusative("Dzielnice"), Genitive("Dzielnic"), OrganizationalStructureElementAttributes.Children(OrganizationalStructureElementType.Precinct), SortingIndex(4)]
         Precincts = 14,
