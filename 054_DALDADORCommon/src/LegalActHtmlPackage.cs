@@ -208,6 +208,14 @@ namespace DALDADOR.Common
 
 
 
+                        if (entry.IsDirectory)
+                        {
+                            Directory.CreateDirectory(pathFiles);
+                            continue;
+                        }
+
+                        Directory.CreateDirectory(Path.GetDirectoryName(pathFiles));
+
                         using (MemoryStream extractStream = new MemoryStream())
 
                         {
@@ -216,9 +224,8 @@ namespace DALDADOR.Common
 
                             byte[] bytes = extractStream.ToArray();
 
-                            // File.Open does not create missing subdirectories, so an entry in an
-                            // archive subfolder whose directory is not yet present makes this
-                            // throw.
+                            // File.Open does not create missing subdirectories, so the entry's
+                            // parent directory is created before this.
                             using (BinaryWriter writer = new BinaryWriter(File.Open(pathFiles, FileMode.Create)))
 
                             {
