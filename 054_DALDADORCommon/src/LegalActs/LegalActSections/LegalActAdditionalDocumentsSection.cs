@@ -164,14 +164,14 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
         {
             foreach (var additionalDocument in GetElements(xml))
             {
-                var attachment = LegalActAttachmentSectionManager.GetAttachment(additionalDocument);
-                if (attachment != null)
+                var document = LegalActAdditionalDocumentsSectionManager.GetAdditionalDocument(additionalDocument);
+                if (document != null)
                 {
                     LegalActMarkModification mark = new LegalActMarkModification(
                         Section,
                         "additional-document",
                         "Dodatkowy dokument",
-                        attachment.DisplayName,
+                        document.DisplayName,
                         string.Empty);
                     yield return mark;
                 }
@@ -185,15 +185,15 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
         {
             foreach (var additionalDocument in GetElements(xml))
             {
-                var attachment = LegalActAttachmentSectionManager.GetAttachment(additionalDocument);
-                if (attachment != null)
+                var document = LegalActAdditionalDocumentsSectionManager.GetAdditionalDocument(additionalDocument);
+                if (document != null)
                 {
                     LegalActMarkModification mark = new LegalActMarkModification(
                         Section,
                         "additional-document",
                         "Dodatkowy dokument",
                         string.Empty,
-                        attachment.DisplayName);
+                        document.DisplayName);
                     yield return mark;
                 }
             }
