@@ -97,7 +97,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
         }
 
         /// <summary>
-        /// Renaming rebuilds the element with the same guid, parent-guid and child elements, then
+        /// Renaming rebuilds the element with the same guid, parent-guid, type and child elements, then
         /// adds it under the same parent. Because of this, the renamed keyword moves to the end of
         /// its siblings.
         /// </summary>
@@ -110,6 +110,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
                 XElement newElement = new XElement("keyword", name);
                 newElement.Add(new XAttribute("guid", guid));
                 if (element.Attribute("parent-guid") != null) newElement.Add(element.Attribute("parent-guid"));
+                if (element.Attribute("type") != null) newElement.Add(element.Attribute("type"));
                 newElement.Add(element.Elements());
 
                 if (element.Parent != null) element.Parent.Add(newElement);
@@ -222,13 +223,13 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
         }
 
         /// <summary>
-        /// LeavesWithoutMerged is not reset here, so it keeps its previous value when the section
-        /// has no XML.
+        /// LeavesWithoutMerged is reset here as well, so it is empty when the section has no XML.
         /// </summary>
         protected override void SetDefault()
         {
             Leafs = new List<LegalActSectionKeyword>().AsReadOnly();
             Keywords = new List<LegalActSectionKeyword>().AsReadOnly();
+            LeavesWithoutMerged = new List<LegalActSectionKeyword>().AsReadOnly();
         }
 
         /// <summary>
