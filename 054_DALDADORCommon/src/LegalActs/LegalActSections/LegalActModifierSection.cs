@@ -63,7 +63,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
         }
 
         /// <summary>
-        /// Only the first modifier element is read, so entries added later by Add are not picked up
+        /// Only the first modifier element is read; Add keeps a single one so its values are picked up
         /// on load. InstitutionUserId keeps its previous value when the attribute is absent.
         /// </summary>
         private void LoadEntries(XElement collection)
@@ -79,7 +79,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
         }
 
         /// <summary>
-        /// Appends a new modifier element each time instead of replacing the old one.
+        /// Replaces any existing modifier element with a new one.
         /// </summary>
         public void Add(string login, int institutionUserId)
         {
@@ -88,6 +88,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 
             var element = new XElement("modifier", login);
             element.Add(new XAttribute("institutionUserId", institutionUserId));
+            Xml.Elements("modifier").Remove();
             Xml.Add(element);
             Load();
         }
