@@ -154,15 +154,14 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 		}
 
 		/// <summary>
-		/// Lists the element names from the ElementName attributes on T's public properties, so a
-		/// property without that attribute is left out of every change report.
+		/// Lists the element names from the ElementName attributes on T's public properties, each
+		/// name once, so a property without that attribute is left out of every change report.
 		/// </summary>
 		private IEnumerable<string> GetElementsName()
 		{
 			PropertyInfo[] properties = typeof(T).GetProperties();
-			foreach (var property in properties)
+			foreach (string elementName in properties.Select(x => x.GetElementName()).Distinct())
 			{
-				string elementName = property.GetElementName();
 				if (!string.IsNullOrEmpty(elementName))
 				{
 					yield return elementName;

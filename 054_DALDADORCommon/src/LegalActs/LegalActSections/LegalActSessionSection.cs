@@ -14,7 +14,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
     /// <summary>
     /// Holds the council session that passed the act.
     /// </summary>
-    public class LegalActSessionSection : LegalActSectionBase<LegalActHistorySection>, ILegalActSessionSection
+    public class LegalActSessionSection : LegalActSectionBase<LegalActSessionSection>, ILegalActSessionSection
     {
         [ElementName("id")]
         public int? Id { get; private set; }
