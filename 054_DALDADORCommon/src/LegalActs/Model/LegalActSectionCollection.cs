@@ -58,11 +58,11 @@ namespace DALDADOR.Common.LegalActs.Model
         }
 
         /// <summary>
-        /// The hash stays reference-based, so equal collections may hash differently.
+        /// The hash is based on Id, so equal collections hash the same.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.Id.GetHashCode();
         }
 
     }
