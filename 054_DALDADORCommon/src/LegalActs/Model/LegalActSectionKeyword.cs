@@ -50,7 +50,7 @@ namespace DALDADOR.Common.LegalActs.Model
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Guid.GetHashCode();
         }
 
         /// <summary>
