@@ -46,12 +46,12 @@ namespace DALDADOR.Common.LegalActs.Model
         }
 
         /// <summary>
-        /// Hash code stays reference-based, so equal recipients can hash differently in hash-based
+        /// Hash code is derived from Email, so equal recipients hash alike in hash-based
         /// collections.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Email == null ? 0 : Email.GetHashCode();
         }
 
     }
