@@ -149,7 +149,13 @@ int? institutionId, string legalActName, DateTime? validFrom)
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = Type.GetHashCode();
+                hash = (hash * 397) ^ LegalActId;
+                hash = (hash * 397) ^ LegalActInstitutionId.GetHashCode();
+                return hash;
+            }
         }
     }
 }
