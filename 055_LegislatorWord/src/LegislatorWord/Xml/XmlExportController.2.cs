@@ -245,7 +245,10 @@ namespace LegislatorWord.Xml
                 SetProgress("Kończenie...", 0, 100);
                 xmlDocument = LegislatorInfoController.ApiController.RemoveFragmentsFromXml(xmlDocument);
 
-                SetPageBreaksOfAttachments(xmlDocument, Tree);
+                if (xmlDocument != null)
+                {
+                    SetPageBreaksOfAttachments(xmlDocument, Tree);
+                }
                 return xmlDocument;
 
             }
@@ -399,9 +402,9 @@ namespace LegislatorWord.Xml
             var attachmentsNode = xEl.Elements().Where(x => x.Name.LocalName == "zalaczniki").FirstOrDefault();
             if (attachmentsNode.IsNotNull())
             {
-                // This takes the first sibling before "zalaczniki" in document order. Its page
+                // This takes the sibling right before "zalaczniki" in document order. Its page
                 // breaks are removed, and it is removed too if that leaves it with no nodes.
-                var nodeBefore = attachmentsNode.ElementsBeforeSelf().FirstOrDefault();
+                var nodeBefore = attachmentsNode.ElementsBeforeSelf().LastOrDefault();
                 if (nodeBefore.IsNotNull())
                 {
                     nodeBefore.DescendantsAndSelf().Where(x => x.Name.LocalName == "podzial-strony").Remove();
