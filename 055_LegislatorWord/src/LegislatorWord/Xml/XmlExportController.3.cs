@@ -121,8 +121,8 @@ namespace LegislatorWord.Xml
 				}
 				else
 				{
-					var elemInAkapit = lastLeafOfXml.Elements().Last();
-					if (elemInAkapit.Name == G("podzial-strony"))
+					var elemInAkapit = lastLeafOfXml.Elements().LastOrDefault();
+					if (elemInAkapit != null && elemInAkapit.Name == G("podzial-strony"))
 					{
 						return elemInAkapit;
 					}
@@ -261,10 +261,10 @@ namespace LegislatorWord.Xml
 							}
 							else if (conf.ElementName == "strona-porozumienia")
 							{
-								if (xml.Element("strony-porozumienia").IsNull())
+								if (mark.Element(N("strony-porozumienia")).IsNull())
 								{
 									// The group is added to mark, not to xml. The check above
-									// looks only at direct children of xml.
+									// looks only at direct children of mark.
 									mark.Add(new XElement(N(localName: "strony-porozumienia")));
 								}
 							}
