@@ -119,7 +119,10 @@ namespace LegislatorWord.Xml
 								break;
 							}
 
-							attachment.Add(att);
+							if (att.Parent == null)
+							{
+								attachment.Add(att);
+							}
 							break;
 						}
 
@@ -322,10 +325,10 @@ namespace LegislatorWord.Xml
 				var p1 = c.Key.ParagraphTextInWord.ParagraphTextInWord.Paragraphs.First;
 				object x = 1;
 				var range = p1.Next(ref x).Range;
-				// The table is looked up by the number of the paragraph after the attachment node.
+				// The table is looked up by the number of its first paragraph, the one after the child.
 				// The returned array may contain nested arrays for tables that follow directly.
 				object[] elements =
-					CreateTable(range.Tables[1], node.ParagraphNumberInWord + 1, xml,
+					CreateTable(range.Tables[1], c.ParagraphNumberInWord + 1, xml,
 						node.Key.ParagraphTextInWord.ParagraphTextInWord.Document, sections);
 
 				attachment.Add(elements);
