@@ -248,14 +248,15 @@ namespace LegislatorWord.Xml
             cellElement.Add(new XAttribute("szerokosc", rozmiarKomorki));
 
             var rozmiescenieKomorkiWPionie = cellProperties.Elements(GW("vAlign")).FirstOrDefault();
-            // No vAlign means top; any vAlign other than "bottom", including "top", becomes
+            // No vAlign or "top" means top; "bottom" means bottom; any other vAlign becomes
             // "wysrodkowane".
             var positionV = "do-gory";
             if (rozmiescenieKomorkiWPionie != null)
             {
-                positionV = rozmiescenieKomorkiWPionie.Attribute(GW("val")).Value == "bottom"
+                var vAlignValue = rozmiescenieKomorkiWPionie.Attribute(GW("val")).Value;
+                positionV = vAlignValue == "bottom"
                     ? "do-dolu"
-                    : "wysrodkowane";
+                    : vAlignValue == "top" ? "do-gory" : "wysrodkowane";
             }
             cellElement.Add(new XAttribute("wyrownanie-w-pionie", positionV));
 
@@ -293,10 +294,9 @@ namespace LegislatorWord.Xml
                         }
                         else
                         {
-                            var noBorderAttr = tableBorderAttr;
-                            // XAttribute is a reference type, so this sets "nie" on the
-                            // table-level attribute itself; every later cell of the same table
-                            // that falls back to it also gets "nie".
+                            var noBorderAttr = new XAttribute(tableBorderAttr.Name, tableBorderAttr.Value);
+                            // A separate attribute is used, so the table-level attribute
+                            // shared by other cells of the same table keeps its value.
                             noBorderAttr.Value = "nie";
                             cellBordersAttributesAfterChange.Add(noBorderAttr);
                         }
