@@ -130,9 +130,8 @@ namespace LegislatorWord.Xml
 
 		private static Element CreateIslandOfRange(Microsoft.Office.Interop.Word.Range rangeToExport)
 		{
-			// Every island uses the same file name. A later export in the same directory writes to
-			// the same path, and the path is added to the attachment list again.
-			String islandName = "AttachmentDescData.dat";
+			// Every island gets its own file name, so each island is written to a separate path.
+			String islandName = "AttachmentDescData_" + Guid.NewGuid().ToString("N") + ".dat";
 			String islandPath = Path.Combine(xmlDirectory, islandName);
 			rangeToExport.ExportFragment(islandPath, WdSaveFormat.wdFormatDocumentDefault);
 			attachmentsFilesOfDocument.Add(islandPath);
@@ -463,8 +462,9 @@ namespace LegislatorWord.Xml
 				Element chartr = null;
 				if (r.Name == GW("drawing"))
 					chartr = r.Descendants(XName.Get("chart", NAMESPACE_CHART)).FirstOrDefault();
-				// This takes any inline drawing element, even when the run is not a drawing.
+				// This takes an inline drawing element only when it holds a chart.
 				if (chartr.IsNull()) chartr = (Element) r.Descendants(XName.Get("inline", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing"))
+					.Where(x => x.Descendants(XName.Get("chart", NAMESPACE_CHART)).Any())
 					.FirstOrDefault();
 				if (chartr != null)
 				{
@@ -474,9 +474,8 @@ namespace LegislatorWord.Xml
 					// extent element to be present under the drawing.
 					Int32 height = EMU2Pixels(Convert.ToInt64(elementExtent.Attribute("cy").Value));
 					Int32 width = EMU2Pixels(Convert.ToInt64(elementExtent.Attribute("cx").Value));
-					// Only the first entry of ChartsOfRange is used. If its file path is already
-					// listed as an attachment, null is returned, so a chart is emitted only once
-					// per export.
+					// The first entry of ChartsOfRange whose file path is not yet listed as an
+					// attachment is used, so each chart is emitted only once per export.
 					foreach (XmlPicture xmlPicture in ChartsOfRange)
 					{
 						Element element = new Element(N("link"),
@@ -494,7 +493,7 @@ namespace LegislatorWord.Xml
 						}
 						else
 						{
-							return null;
+							continue;
 						}
 					}
 				}
@@ -719,7 +718,7 @@ namespace LegislatorWord.Xml
 						content =
 							new Element(N("link"),
 								new XAttribute("typ", "hiperlink"),
-								new XAttribute("cel", adress),
+								adress.IsNotNull() ? new XAttribute("cel", adress) : null,
 								paragraphContent
 							);
 					}
