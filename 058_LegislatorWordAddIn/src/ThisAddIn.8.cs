@@ -250,8 +250,8 @@ namespace LegislatorWord.AddIn
                 {
                     if (c.LockContents)
                     {
-                        var tag = c.Tag.ToLower();
-                        if (tag.StartsWith("zal_bin"))
+                        var tag = c.Tag?.ToLower();
+                        if (tag != null && tag.StartsWith("zal_bin"))
                         {
                             var hash = tag.Split(new[] { '_' }, 3)[2];
                             var fileName = "";

@@ -203,8 +203,8 @@ namespace LegislatorWord.DocTree
                                 {
                                     // ToLower uses the current culture, so tag matching can depend
                                     // on the user's locale.
-                                    string tag = cContr.Tag.ToLower();
-                                    if (tag.StartsWith("zal_bin"))
+                                    string tag = cContr.Tag?.ToLower();
+                                    if (tag != null && tag.StartsWith("zal_bin"))
                                     {
                                         return true;
                                     }

@@ -491,8 +491,8 @@ namespace LegislatorWord.Xml
 			{
 				if (item.LockContents == true)
 				{
-					string tag = item.Tag.ToLower();
-					if (tag.StartsWith("zal_bin"))
+					string tag = item.Tag?.ToLower();
+					if (tag != null && tag.StartsWith("zal_bin"))
 					{
 						// The tag is split into at most 3 parts, and the third part is the
 						// internal file name. For example, "zal_bin_plik_a.pdf" gives

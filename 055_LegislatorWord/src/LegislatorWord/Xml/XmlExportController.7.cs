@@ -352,9 +352,9 @@ namespace LegislatorWord.Xml
                 // faster by searching hex instead of ascii, but doing the search
                 // this way keeps it simple while still working.
                 int offset = -1;
-                // The bytes are decoded as UTF-8 text so that "%PDF" can be found with IndexOf.
+                // The bytes are decoded as Latin-1 text, one char per byte, so that "%PDF" can be found with IndexOf.
                 // The index found is then used as the byte offset to cut at.
-                string dataString = Encoding.UTF8.GetString(fileData);
+                string dataString = Encoding.GetEncoding(28591).GetString(fileData);
 
                 if (dataString.IndexOf("%PDF") != -1)
                     {
@@ -443,17 +443,20 @@ namespace LegislatorWord.Xml
                         break;
                         }
                     }
-                element = new XElement(N("link"),
-                    new XAttribute("cel", picEl.FileName),
-                    new XAttribute("typ", "zalacznik"),
-                    new XAttribute("mime", picEl.Mime),
-                    new XAttribute("wysokosc", height),
-                    new XAttribute("szerokosc", width));
-                // Every linked file is also recorded in attachmentsFilesOfDocument under the
-                // export directory.
-                attachmentsFilesOfDocument.Add(Path.Combine(xmlDirectory, picEl.FileName));
+                if (picEl.IsNotNull())
+                    {
+                    element = new XElement(N("link"),
+                        new XAttribute("cel", picEl.FileName),
+                        new XAttribute("typ", "zalacznik"),
+                        new XAttribute("mime", picEl.Mime),
+                        new XAttribute("wysokosc", height),
+                        new XAttribute("szerokosc", width));
+                    // Every linked file is also recorded in attachmentsFilesOfDocument under the
+                    // export directory.
+                    attachmentsFilesOfDocument.Add(Path.Combine(xmlDirectory, picEl.FileName));
+                    }
                 }
-            // The result is null when neither a blip nor VML image data was found.
+            // The result is null when neither a blip nor VML image data was found, or when no saved picture matches the id.
             return element;
             }
 
@@ -479,7 +482,7 @@ namespace LegislatorWord.Xml
                     bool contentControlFound = true;
                     foreach (Word.ContentControl cC in binAttPar.Range.ContentControls)
                         {
-                        var tag = cC.Tag.ToLower();
+                        var tag = cC.Tag?.ToLower();
                         if (tag != null && tag.StartsWith("zal_bin"))
                             {
                             contentControlFound = false;
