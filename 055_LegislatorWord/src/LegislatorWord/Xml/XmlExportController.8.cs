@@ -113,6 +113,17 @@ namespace LegislatorWord.Xml
             return "pionowa";
         }
 
+        private static bool IsMarkOn(XElement mark)
+        {
+            if (mark == null)
+            {
+                return false;
+            }
+
+            XAttribute val = mark.Attribute(GW("val"));
+            return val == null || (val.Value != "false" && val.Value != "0" && val.Value != "off" && val.Value != "none");
+        }
+
         /// <summary>
         /// The first mark found becomes the returned root, in the order b, i, u, strike, caps,
         /// sub/sup. Each later mark is added as a direct child of that root and is not nested
@@ -121,11 +132,11 @@ namespace LegislatorWord.Xml
         private static XElement GetFormatting(XElement format, out XElement lastChild)
         {
             XElement last = null;
-            // Only presence anywhere below format is tested. Attributes on b, i, u, strike and
-            // caps are not read.
-            bool isB = format.Descendants(GW("b")).FirstOrDefault() != null;
-            bool isI = format.Descendants(GW("i")).FirstOrDefault() != null;
-            bool isU = format.Descendants(GW("u")).FirstOrDefault() != null;
+            // For b, i and u the first one below format is tested, and a val that switches it off
+            // is honoured. For strike and caps only presence is tested.
+            bool isB = IsMarkOn(format.Descendants(GW("b")).FirstOrDefault());
+            bool isI = IsMarkOn(format.Descendants(GW("i")).FirstOrDefault());
+            bool isU = IsMarkOn(format.Descendants(GW("u")).FirstOrDefault());
             bool isStrike = format.Descendants(GW("strike")).FirstOrDefault() != null;
             bool isCaps = format.Descendants(GW("caps")).FirstOrDefault() != null;
             bool isSub = false;
