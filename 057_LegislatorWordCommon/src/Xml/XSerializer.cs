@@ -244,7 +244,7 @@ namespace LegislatorWord.Common.Xml
                         }
                         foreach (PropertyInfo mi in list)
                         {
-                            if (!mi.HasXmlIgnore())
+                            if (!mi.HasXmlIgnore() && mi.GetIndexParameters().Length == 0)
                             {
                                 String miName = mi.Name.StripNonValidXMLCharacters();
                                 Type miType = mi.PropertyType;
