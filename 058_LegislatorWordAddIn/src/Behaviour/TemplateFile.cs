@@ -51,7 +51,17 @@ namespace LegislatorWord.AddIn.Behaviour {
 
         #region public methods
         public static bool Validate() {
-            return Validate(DEFAULT_FILE_PATH);
+            return File.Exists(DEFAULT_FILE_PATH) && IsZipPackage(DEFAULT_FILE_PATH);
+        }
+
+        private static bool IsZipPackage(string path) {
+            try {
+                using (FileStream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) {
+                    return stream.ReadByte() == 0x50 && stream.ReadByte() == 0x4B && stream.ReadByte() == 0x03 && stream.ReadByte() == 0x04;
+                }
+            } catch {
+                return false;
+            }
         }
 
         /// <summary>
