@@ -58,8 +58,8 @@ namespace LegislatorWord.AddIn.Behaviour
         }
 
         /// <summary>
-        /// Of the controls inside r, returns the one whose range ends first. Returns null when none
-        /// is inside.
+        /// Of the controls that hold r, returns the one whose range ends first. Returns null when no
+        /// control holds r.
         /// </summary>
         public static ContentControl GetFirstContentControlOfRange(Document doc, Range r)
         {
@@ -126,7 +126,7 @@ namespace LegislatorWord.AddIn.Behaviour
                     }
                 }
                 //Z końca adjustujemy indeks zakończenia
-                int j = r.Characters.Count;
+                int j = rr.Characters.Count;
                 finded = false;
                 for (; !finded && j >= 1; j--)
                 {
@@ -690,8 +690,9 @@ namespace LegislatorWord.AddIn.Behaviour
         /// </summary>
         public static void RemoveAllContentControlsOFAttribute(IDocGroupAttribute attr, Document document)
         {
-            foreach (ContentControl cc in document.ContentControls)
+            for (int i = document.ContentControls.Count; i >= 1; i--)
             {
+                ContentControl cc = document.ContentControls[i];
                 if (GetAttributeSymbolByTag(cc.Tag, true) == attr.Symbol)
                 {
                     cc.Delete(false);
