@@ -512,8 +512,8 @@ namespace LegislatorWord.AddIn
 
                 case "btnCloseGeopolisRedactionWork":
                     // The document is saved first, then closed with saveChanges false. That avoids
-                    // a second save prompt once the task panes are gone. A failed save is ignored
-                    // and the document is still closed without saving.
+                    // a second save prompt once the task panes are gone. A failed save is reported
+                    // and the document is left open.
                     if (Globals.ThisAddIn.CloseGeopolisRedactionWork(Document))
                     {
                         Globals.ThisAddIn.SetMessageText("Pomyślnie zamknięto prace redakcyjne Geopolis.");
@@ -521,7 +521,11 @@ namespace LegislatorWord.AddIn
                         {
                             Document.Save();
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            Globals.ThisAddIn.SetErrorText(true, "", ex);
+                            break;
+                        }
                         Globals.ThisAddIn.CloseErrorTaskpane(Document);
                         Globals.ThisAddIn.CloseTreeTaskpane(Document);
                         object saveChanges = false;
