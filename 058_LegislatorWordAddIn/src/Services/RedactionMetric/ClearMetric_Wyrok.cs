@@ -32,8 +32,11 @@ namespace LegislatorWord.AddIn.Services.RedactionMetric
 
             
             // Start - 1 leaves the paragraph mark just before the court-name paragraph in place.
-            document.Application.Selection.SetRange(0, legislativeBodyNameParagraph.Range.Start - 1);
-            document.Application.Selection.Delete();
+            if (legislativeBodyNameParagraph.Range.Start > 1)
+            {
+                document.Application.Selection.SetRange(0, legislativeBodyNameParagraph.Range.Start - 1);
+                document.Application.Selection.Delete();
+            }
             this.isCleared = true;
 
         }
