@@ -51,10 +51,9 @@ namespace LegislatorWord.AddIn
                     // second time.
                     nodeswithUnitError = new List<ITreeElem<IDocumentElement>>();
                     legalBasisNode = null;
-                    // The tree is refreshed only when the user was asked, because a silent call is
-                    // expected to come after a refresh that already filled nodeswithUnitError.
-                    if (ask && !TreeRefreshed(activeDoc))
-                        RefreshTree(false, false, false, ActiveDoc, false, false, false, false, true, true, false);
+                    // The tree is refreshed on every call, also a silent one or one on a refreshed
+                    // tree, because only this refresh fills nodeswithUnitError.
+                    RefreshTree(false, false, false, ActiveDoc, false, false, false, false, showWaitForm, true, false);
                     if (showWaitForm)
                         ShowWaitFormOnLoad("Usuwanie znaków końca akapitu");
                     int counter = 1;
@@ -274,7 +273,7 @@ namespace LegislatorWord.AddIn
                             else
                             {
                                 // This flag stays set while paragraphs are split, and is put back
-                                // to -1 both at the end and in the outer catch.
+                                // to -1 at the end and in both catches.
                                 paragraphsAsEmpty = 1;
                                 bool NoteReferenceExist = this.NoteReferenceExist(doc.Content);
                                 List<int> list3 = null;
@@ -403,6 +402,7 @@ namespace LegislatorWord.AddIn
                 }
                 catch (Exception ex)
                 {
+                    paragraphsAsEmpty = -1;
                     SetErrorText(false, ex.Message, ex);
                 }
                 finally
