@@ -145,6 +145,7 @@ namespace LegislatorWord.AddIn
                 if (app.Selection.Paragraphs.First.Range.Tables.Count > 0)
                 {
                     SetMessageText("Ustaw kursor poza tabelą!");
+                    paragraphChanging = false;
                     return;
                 }
 
@@ -187,7 +188,10 @@ namespace LegislatorWord.AddIn
                 if (imageAttachment)
                 {
                     if (symbol == null || attachment.IsNullOrEmpty())
+                    {
+                        paragraphChanging = false;
                         return;
+                    }
                 }
 
                 if (binary && symbol.IsNotNullOrEmpty())
@@ -260,6 +264,7 @@ namespace LegislatorWord.AddIn
 
                 if (string.IsNullOrWhiteSpace(attachment))
                 {
+                    paragraphChanging = false;
                     return;
                 }
 
