@@ -85,12 +85,12 @@ namespace LegislatorWord.AddIn {
                     }
 
                     // Nested fields of this attribute inside the outer field are queued as well,
-                    // so one control may appear twice in ccToDelete.
+                    // unless the same control is already in ccToDelete.
                     if (parentCC is not null)
                     {
                         foreach (Word.ContentControl ccChild in parentCC.Range.ContentControls)
                         {
-                            if (Utils.GetAttributeSymbolByTag(ccChild.Tag, true) == Attribute.Symbol)
+                            if (Utils.GetAttributeSymbolByTag(ccChild.Tag, true) == Attribute.Symbol && !ccToDelete.Exists(c => c.ID == ccChild.ID))
                                 ccToDelete.Add(ccChild);
                         }
                     }
