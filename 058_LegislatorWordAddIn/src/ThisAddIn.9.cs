@@ -140,6 +140,7 @@ namespace LegislatorWord.AddIn
 
         private void app_DocumentBeforeClose_SaveAgreementChanges(Microsoft.Office.Interop.Word.Document Doc)
         {
+            bool saving = false;
             try
             {
                 //sprawdzić czy umowa
@@ -150,6 +151,7 @@ namespace LegislatorWord.AddIn
                     // archive untouched.
                     if (info.ZipxFilePath.FileExists() && SetQuestionText("Czy zapisać zmiany w pliku XML, tak aby możliwa była jego dalsza edycja w programie Legislator?"))
                     {
+                        saving = true;
                         List<IWordSection> tableTree = new List<IWordSection>();
                         List<IDocGroupAttribute> documentAttributes = new List<IDocGroupAttribute>();
                         // A new id is generated for each save so the XML file gets a unique name
@@ -183,11 +185,16 @@ namespace LegislatorWord.AddIn
                     }
                 }
             }
-            catch { }
+            catch (Exception e)
+            {
+                // Only a failed save the user asked for is reported; a failed check is not.
+                if (saving)
+                    SetErrorText(false, "Wystąpił błąd podczas zapisywania zmian porozumienia. " + e.Message, e);
+            }
             finally
             {
                 // The wait form is hidden even when the user declines or an exception is
-                // swallowed.
+                // caught.
                 HideWaitForm();
             }
         }
