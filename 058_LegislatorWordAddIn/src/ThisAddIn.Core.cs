@@ -228,6 +228,7 @@ namespace LegislatorWord.AddIn
                 SetErrorText(true, "", ex);
                 eventSelectionChanged = true;
                 paragraphChanging = false;
+                refreshingTree = false;
 
             }
 

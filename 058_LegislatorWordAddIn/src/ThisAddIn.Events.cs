@@ -671,6 +671,7 @@ namespace LegislatorWord.AddIn
                 SetErrorText(true, "", ex);
                 eventSelectionChanged = true;
                 paragraphChanging = false;
+                refreshingTree = false;
             }
         }
 
