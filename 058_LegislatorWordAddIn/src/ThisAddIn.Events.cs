@@ -352,8 +352,10 @@ namespace LegislatorWord.AddIn
                 Word.Paragraph p;
                 var n = Utils.GetWordParagraphNr(e.Entity.ParagraphNumberOnTree, ActiveDoc, out p, true);
                 if (p != null) p.Range.Select();
-                else
+                else if (n <= ActiveDoc.Paragraphs.Count)
                     ActiveDoc.Paragraphs[n].Range.Select();
+                else
+                    ActiveDoc.Paragraphs.Last.Range.Select();
 
                 ActiveParagraphNr = n;
 
