@@ -145,7 +145,7 @@ namespace LegislatorWord.AddIn
                 var b = WordMain.SetNewTemplateMetadata(docTemplate, doc, out metadata);
                 // The setup can be declined. In that case nothing is copied and the empty new
                 // document is left open.
-                if (!b) { return; }
+                if (!b) { paragraphChanging = false; return; }
                 doc.Range(ref missing, ref missing).Copy();
                 docTemplate.Range(ref missing, ref missing).Paste();
                 
