@@ -178,9 +178,12 @@ namespace LegislatorWord.AddIn
 
         private void ClearKeyBindings(Word.AddIn template)
         {
-            foreach (Word.KeyBinding binding in app.KeyBindings)
+            for (int i = app.KeyBindings.Count; i >= 1; i--)
+            {
+                Word.KeyBinding binding = app.KeyBindings[i];
                 if (binding.Command != null && binding.Command.StartsWith("LegislatorKeys."))
                     binding.Clear();
+            }
             keyBindings = false;
         }
 
