@@ -34,7 +34,12 @@ namespace LegislatorWord.AddIn
             {
                 enterPressed = true;
                 if (sel.Start != sel.End)
+                {
+                    SetActiveParagraphNumberAndCount(activeDoc);
                     sel.Delete();
+                    if (Utils.GetParagraphsCount(activeDoc) < ParagraphsCount)
+                        ParagraphsRemoved(true);
+                }
                 SetActiveParagraphNumberAndCount(activeDoc);
                 int nr = ActiveParagraphNr;
                 // the paragraph's label may change in the parse; the text after the cursor does not
