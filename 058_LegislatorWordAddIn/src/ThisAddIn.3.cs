@@ -264,7 +264,7 @@ namespace LegislatorWord.AddIn
                                         // The paragraph mark is replaced with an empty string,
                                         // which joins this paragraph to the next one.
                                         paragraph.Range.Find.Execute("\r", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value,
-                                                Missing.Value, Missing.Value, Missing.Value, "", Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+                                                Missing.Value, Missing.Value, Missing.Value, "", Word.WdReplace.wdReplaceOne, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 
                                         #endregion
                                     }

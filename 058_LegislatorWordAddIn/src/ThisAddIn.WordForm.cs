@@ -33,7 +33,7 @@ namespace LegislatorWord.AddIn
                         string replaceText = "";
                         if (!r.Text.EndsWith(" \r"))
                             replaceText = " ";
-                        if (r.Find.Execute(FindText: "\r", ReplaceWith: replaceText))
+                        if (r.Find.Execute(FindText: "\r", ReplaceWith: replaceText, Replace: WdReplace.wdReplaceOne))
                         {
                             r.Select();
                         }
