@@ -26,9 +26,9 @@ namespace Solmeren.Domain.LegalActs.Parsers
                 }
             }
 
-            // An invalid day such as 31 for a 30-day month makes the DateTime constructor throw;
-            // this method has no catch.
-            if (dayValue > 0 && monthValue.HasValue && yearValue > 0)
+            // An invalid day such as 31 for a 30-day month gives null.
+            if (dayValue > 0 && monthValue.HasValue && yearValue > 0 &&
+                dayValue <= DateTime.DaysInMonth(yearValue, monthValue.ToInt()))
                 return new DateTime(yearValue, monthValue.ToInt(), dayValue);
             return null;
         }
@@ -39,7 +39,8 @@ namespace Solmeren.Domain.LegalActs.Parsers
             var yearValue = year.ToInt();
             var monthValue = GetMonth(month);
 
-            if (dayValue > 0 && monthValue.HasValue && yearValue > 0)
+            if (dayValue > 0 && monthValue.HasValue && yearValue > 0 &&
+                dayValue <= DateTime.DaysInMonth(yearValue, monthValue.ToInt()))
                 return new DateTime(yearValue, monthValue.ToInt(), dayValue);
             return null;
         }

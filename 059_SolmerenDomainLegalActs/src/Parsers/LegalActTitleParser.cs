@@ -285,8 +285,8 @@ namespace Solmeren.Domain.LegalActs.Parsers
 
         /// <summary>
         /// The month is written as a Polish genitive name, for example "12 marca 2010" gives day
-        /// 12, March and year 2010. Any missing or unknown part gives null, and an impossible date
-        /// such as 31 February throws inside new DateTime.
+        /// 12, March and year 2010. Any missing or unknown part gives null, and so does an impossible
+        /// date such as 31 February.
         /// </summary>
         private DateTime? GetDate(string day, string month, string year)
         {
@@ -305,7 +305,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
                 }
             }
 
-            if (d > 0 && m != null && y > 0)
+            if (d > 0 && m != null && y > 0 && d <= DateTime.DaysInMonth(y, m.ToInt()))
                 return new DateTime(y, m.ToInt(), d);
             
             return null;

@@ -472,9 +472,8 @@ namespace Solmeren.Domain.LegalActs.Parsers
                 }
             }
 
-            // DateTime throws for impossible days like 31 February; that exception is caught by
-            // the public method, which returns null.
-            if (iDay > 0 && m.HasValue && iYear > 0)
+            // An impossible day like 31 February gives null.
+            if (iDay > 0 && m.HasValue && iYear > 0 && iDay <= DateTime.DaysInMonth(iYear, m.ToInt()))
             {
                 return new DateTime(iYear, m.ToInt(), iDay);
             }
