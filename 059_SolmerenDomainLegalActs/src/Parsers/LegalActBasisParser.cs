@@ -63,8 +63,8 @@ namespace Solmeren.Domain.LegalActs.Parsers
             // backslash-u-00A0. The \s+ collapse below handles real non-breaking spaces.
             string correctedText = text.Replace("\\u00A0", " ");
             correctedText = correctedText.Replace("\r\n", " ");
-            correctedText = correctedText.Replace("\n", "");
-            correctedText = correctedText.Replace("\r", "");
+            correctedText = correctedText.Replace("\n", " ");
+            correctedText = correctedText.Replace("\r", " ");
             // Joins the text into one line so the pattern can span line breaks, since "." does not
             // match a new line.
             correctedText = Regex.Replace(correctedText, @"\s+", " ");
