@@ -348,7 +348,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
         }
 
         /// <summary>
-        /// Cuts the text at each "art", case-insensitively, into one piece per article. The input
+        /// Cuts the text at each word that starts with "art", case-insensitively, into one piece per article. The input
         /// must contain "art", otherwise Substring is given -1 and throws; the callers' patterns
         /// ensure it does.
         /// </summary>
@@ -358,12 +358,12 @@ namespace Solmeren.Domain.LegalActs.Parsers
             bool isExit = false;
             do
             {
-                int countArt = artsWithContents.ToLower().IndexOf(ART);
+                int countArt = IndexOfArt(artsWithContents);
                 string firstArt = artsWithContents.Substring(countArt, ART.Length);
                 // The first "art" is removed before looking for the next, so the search does not
                 // find the same one again.
                 artsWithContents = artsWithContents.Remove(countArt, ART.Length);
-                int indexOfSecond = artsWithContents.ToLower().IndexOf(ART);                
+                int indexOfSecond = IndexOfArt(artsWithContents);                
                 if (indexOfSecond == -1)
                 {
                     firstArt = string.Format("{0}{1}", firstArt, artsWithContents);
@@ -382,6 +382,12 @@ namespace Solmeren.Domain.LegalActs.Parsers
             while (!isExit);
 
             return result;
+        }
+
+        private static int IndexOfArt(string text)
+        {
+            Match artMatch = Regex.Match(text, "(?i)\\b" + ART);
+            return artMatch.Success ? artMatch.Index : -1;
         }
 
         /// <summary>
@@ -413,9 +419,10 @@ namespace Solmeren.Domain.LegalActs.Parsers
                     {
                         string oldCorrectedArt = string.Format("{0}. {1}", ART, correctedArt);
                         artionFinal.Remove(oldCorrectedArt);
-                        // Uses the first place the number's text occurs, which may fall inside an
-                        // earlier number, e.g. "1" inside "12".
-                        int indexOfCorrectArt = artWithContentes.IndexOf(correctedArt);
+                        // Uses the first place the number stands on its own, not inside a longer
+                        // number, e.g. "1" inside "12".
+                        Match correctArtMatch = Regex.Match(artWithContentes, "(?<![0-9])" + Regex.Escape(correctedArt) + "(?![0-9])");
+                        int indexOfCorrectArt = correctArtMatch.Success ? correctArtMatch.Index : -1;
                         if (indexOfCorrectArt != -1)
                         {
                             string correctedArtWithContents = artWithContentes.Substring(indexOfCorrectArt);
