@@ -558,7 +558,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
                     {
                         if (HasNumber && !char.IsDigit(item[i]))
                         {
-                            return item.Remove(i + 1);
+                            return item.Remove(item[i] == '(' ? i : i + 1);
                         }
                     }
                 }

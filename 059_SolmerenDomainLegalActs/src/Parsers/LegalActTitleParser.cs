@@ -156,7 +156,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
 
                     if (numberFlag && !char.IsDigit(item[i]))
                     {
-                        return item.Remove(i + 1);
+                        return item.Remove(item[i] == '(' ? i : i + 1);
                     }
                 }
             }

@@ -185,8 +185,8 @@ namespace Solmeren.Domain.LegalActs.Parsers
         }
 
         /// <summary>
-        /// Cuts a trailing footnote mark like "(12)" but keeps the "(": "Gminy(12)" becomes
-        /// "Gminy(".
+        /// Cuts a trailing footnote mark like "(12)": "Gminy(12)" becomes
+        /// "Gminy".
         /// </summary>
         private string RemoveFootnote(string item)
         {
@@ -202,7 +202,7 @@ namespace Solmeren.Domain.LegalActs.Parsers
                     if (char.IsDigit(item[i]))
                         isDigit = true;
                     else if (isDigit && item[i] == '(')
-                        return item.Remove(i + 1);
+                        return item.Remove(i);
                 }
             }
             return item;
