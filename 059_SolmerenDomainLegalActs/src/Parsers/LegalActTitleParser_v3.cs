@@ -145,8 +145,8 @@ namespace Solmeren.Domain.LegalActs.Parsers
                     // earlier values.
                     pattern = pattern + getLegalActDatePattern() + getLegalActRegulationPattern();
                     regexOrgan = new Regex(pattern, RegexOptions.IgnoreCase);
-                    // Subject may be null here, and Regex.Match throws on null.
-                    matchCollection = regexOrgan.Match(legalActTitle.Subject);
+                    // Subject may be null here, so an empty string is matched instead.
+                    matchCollection = regexOrgan.Match(legalActTitle.Subject ?? string.Empty);
 
                     if (matchCollection.Groups[LEGISLATIVEBODY].IsNotNull() &&
                         matchCollection.Groups[LEGISLATIVEBODY].Success)
