@@ -144,10 +144,10 @@ namespace Solmeren.Domain.LegalActs.Parsers
         private const string DATE_PATTERN_FOR_PROTOCOLS = @"(?<date_day>([0]?[1-9| ]{1,3}|[1|2| ][0-9|]|[3][0|1]))[\s,\.]{0,}(?<date_month>(([a-zA-ZąćęłńóśźżĄĆĘŁŃÓŚŹŻ\s*]+)|([0]?[1-9]|[1][0|1|2])))[\s,\.]{0,}(?<date_year>([\d ]+))";
 
         /// <summary>
-        /// The year group is left open here. It is closed by the first ")" of DATE_POSTFIX_PATTERN,
-        /// so this constant only works concatenated directly with that postfix.
+        /// The year group is closed here, as in DATE_PATTERN_FOR_PROTOCOLS, so DATE_POSTFIX_PATTERN
+        /// closes the groups opened by the date prefix.
         /// </summary>
-        private const string DATE_PATTERN_FOR_PROTOCOLS2 = @"(?<date_day>([0]?[1-9| ]{1,3}|[1|2| ][0-9|]|[3][0|1]))[\s,\.]{0,}(?<date_month>(([a-zA-ZąćęłńóśźżĄĆĘŁŃÓŚŹŻ]{3,})|([\.]{0,})|([0]?[1-9]|[1][0|1|2])))[\s,\.]{0,}(?<date_year>([\d ]+";
+        private const string DATE_PATTERN_FOR_PROTOCOLS2 = @"(?<date_day>([0]?[1-9| ]{1,3}|[1|2| ][0-9|]|[3][0|1]))[\s,\.]{0,}(?<date_month>(([a-zA-ZąćęłńóśźżĄĆĘŁŃÓŚŹŻ]{3,})|([\.]{0,})|([0]?[1-9]|[1][0|1|2])))[\s,\.]{0,}(?<date_year>([\d ]+))";
 
         /// <summary>
         /// Opens the "subject" group and turns on case-insensitivity. SUBJECT_POSTFIX_PATTERN
@@ -695,10 +695,15 @@ namespace Solmeren.Domain.LegalActs.Parsers
             {
                 if (!string.IsNullOrEmpty(lb.Name) || !string.IsNullOrEmpty(lb.NameInGenetive))
                 {
+                    if (lbPattern.Length > 1)
+                    {
+                        lbPattern.Append("|");
+                    }
+
                     lbPattern.Append(@"(");
                     if (!string.IsNullOrEmpty(lb.Name))
                     {
-                        lbPattern.AppendFormat("({0})|", lb.Name);
+                        lbPattern.AppendFormat(string.IsNullOrEmpty(lb.NameInGenetive) ? "({0})" : "({0})|", lb.Name);
                     }
 
                     if (!string.IsNullOrEmpty(lb.NameInGenetive))
