@@ -146,6 +146,8 @@ namespace Solmeren.Core.RepositoryFramework
             // after the first, except on imports that bring no UpdatedOn.
             SetLog();
             SaveActivityLog();
+            if (entityClone != null)
+                entityClone = Clone();
         }
         private void SaveActivityLog()
         {
@@ -239,9 +241,14 @@ namespace Solmeren.Core.RepositoryFramework
                     if (property.PropertyType.BaseType != null && property.PropertyType.BaseType.Name == "XPBaseCollection")
                     {
                         // Collections that had no items when the snapshot was taken have no entry
-                        // here and are skipped, so items added to them are not detected.
+                        // here; any item they hold now counts as added.
                         if (!entityCloneCollections.ContainsKey(property.Name))
+                        {
+                            var currentCollection = property.GetValue(this, null) as XPBaseCollection;
+                            if (currentCollection != null && currentCollection.Count > 0)
+                                return true;
                             continue;
+                        }
 
                         var baseCollection = property.GetValue(this, null) as XPBaseCollection;
                         // Items are matched by Oid only; unsaved items can share an Oid and then
