@@ -298,7 +298,7 @@ namespace Solmeren.Recognition.DocumentFragment.Services
             // that use the same words without limiting scope. Examples are "§1. stwierdza",
             // "zmiany załącznika" and "w zakresie budżetu".
             Regex regEx = new Regex(@"\s+("
-                                      + @"§([0-9]+|\s+[0-9]+)(?!\s*\.\s*(stwierdzić|stwierdza|uchwała\s+wchodzi\s+w\s+życie))" //§1
+                                      + @"§([0-9]+|\s+[0-9]+)(?![0-9]|\s*\.\s*(stwierdzić|stwierdza|uchwała\s+wchodzi\s+w\s+życie))" //§1
                                       + @"|paragraf(u)?\s+"  //paragraf, paragrafu     
                                       + @"|(?<!zmiany\s+)załącznik(a)?\s+"            //załącznik, załącznika
                                       + @"|(?<!przez\s+)część\s+"
