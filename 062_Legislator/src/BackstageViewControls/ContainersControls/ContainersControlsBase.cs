@@ -21,8 +21,9 @@ namespace Legislator.BackstageViewControls.ContainersControls
         public ContainersControlsBase()
         {
             // Subscribes to the process-wide default look-and-feel, so every panel instance stays
-            // referenced by that static event.
+            // referenced by that static event until it is disposed.
             DevExpress.LookAndFeel.UserLookAndFeel.Default.StyleChanged += Default_StyleChanged;
+            Disposed += (s, e) => DevExpress.LookAndFeel.UserLookAndFeel.Default.StyleChanged -= Default_StyleChanged;
         }
 
         void Default_StyleChanged(object sender, EventArgs e)
