@@ -104,6 +104,7 @@ namespace Legislator.BackstageViewControls.ContainersControls
 
                     //test czy pobieranie klucza prywatnego nie rzuci wyjątku
                     var privateKey = cert.PrivateKey;
+                    if (privateKey == null) throw new InvalidOperationException();
 
                     var config = ConfigFileController.ConfigFile;
                     config.Epuap.ThumbPrint = value;
