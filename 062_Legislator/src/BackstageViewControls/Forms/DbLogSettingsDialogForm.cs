@@ -299,12 +299,19 @@ namespace Legislator.BackstageViewControls.Forms
         #region Test Button Events
         private void btnTest_Click(Object sender, EventArgs e)
         {
-            var password = DbLogPassword.Text.IsNullOrEmpty() ? Data.DbLogPassword : DbLogPassword.Text;
-            using (var conn = new SqlConnection(System.CommonSharedStringExtensions.Remove(MSSqlConnectionProvider.GetConnectionString(DbLogDataSource.Text, DbLogLogin.Text, password, DbLogDbName.Text), "XpoProvider=MSSqlServer;")))
+            try
             {
-                // The success message is shown only when Open returns without throwing.
-                conn.Open();
-                MessageBoxController.ShowInformation("Ustawienia połączenia są poprawne.");
+                var password = DbLogPassword.Text.IsNullOrEmpty() ? Data.DbLogPassword : DbLogPassword.Text;
+                using (var conn = new SqlConnection(System.CommonSharedStringExtensions.Remove(MSSqlConnectionProvider.GetConnectionString(DbLogDataSource.Text, DbLogLogin.Text, password, DbLogDbName.Text), "XpoProvider=MSSqlServer;")))
+                {
+                    // The success message is shown only when Open returns without throwing.
+                    conn.Open();
+                    MessageBoxController.ShowInformation("Ustawienia połączenia są poprawne.");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBoxController.ShowException(ex, $"Błąd! Sprawdź ustawienia połaczenia. {ex.Message}");
             }
         }
         #endregion
