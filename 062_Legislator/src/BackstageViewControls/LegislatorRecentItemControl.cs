@@ -102,9 +102,9 @@ namespace Legislator.BackstageViewControls
         {
             try
             {
-                // Returns early when nothing is present; an exception while counting falls through
-                // and clears anyway.
-                if (this.GetControls<RecentControlItemControlContainer>().Count() + base.MainPanel.Items.Count == 0) return;
+                // Returns early when nothing is present and no reload is requested; an exception while
+                // counting falls through and clears anyway.
+                if (this.GetControls<RecentControlItemControlContainer>().Count() + base.MainPanel.Items.Count + base.DefaultContentPanel.Items.Count == 0 && !loadData) return;
             }
             catch
             {
