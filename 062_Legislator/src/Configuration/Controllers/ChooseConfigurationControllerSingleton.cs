@@ -65,9 +65,8 @@ namespace Legislator.Configuration.Controllers
             }
             else if (files.Length == 1)
             {
-                // With a single file the fixed name Legislator.Data.conf is used, not the file
-                // found, so any other single name gives a null item.
-                configurationItem = this.CreateItem(Path.Combine(this.ConfigFileController.DefaultDirectory, "Legislator.Data.conf"));
+                // With a single file that file is used, whatever its name.
+                configurationItem = this.CreateItem(files[0]);
             }
             else
             {
