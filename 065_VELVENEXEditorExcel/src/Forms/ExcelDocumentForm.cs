@@ -132,9 +132,11 @@ namespace VELVENEX.Editor.Excel.Forms
                 DialogResult result = MessageBoxController.ShowQuestionWithCancel(message);
                 if (result == System.Windows.Forms.DialogResult.Yes)
                 {
-                    // A document with no file name has no target path; whatever this call does in
-                    // that case, the close still goes ahead.
-                    spreadsheetControl.SaveDocument();
+                    // If the save does not complete (cancelled or failed), the form stays open.
+                    if (!spreadsheetControl.SaveDocument())
+                    {
+                        e.Cancel = true;
+                    }
                 }
                 else if (result == System.Windows.Forms.DialogResult.Cancel)
                 {
