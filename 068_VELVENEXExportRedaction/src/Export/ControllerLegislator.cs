@@ -324,9 +324,9 @@ namespace VELVENEX.Export
                 else if (name == "table")
                 {
                     builder.StartTable();
-                    foreach (var row in child.Descendants("tr"))
+                    foreach (var row in child.Descendants("tr").Where(r => r.Ancestors("table").FirstOrDefault() == child))
                     {
-                        foreach (var cell in row.Elements("td").Concat(row.Elements("th")))
+                        foreach (var cell in row.ChildNodes.Where(e => e.Name.ToLowerInvariant() == "td" || e.Name.ToLowerInvariant() == "th"))
                         {
                             builder.InsertCell();
                             WriteHtml(builder, cell);
@@ -353,7 +353,7 @@ namespace VELVENEX.Export
                     WriteHtml(builder, child);
                     builder.Writeln();
                 }
-                else if (child.NodeType == HtmlNodeType.Element)
+                else if (child.NodeType == HtmlNodeType.Element && name != "head" && name != "title" && name != "style" && name != "script")
                     WriteHtml(builder, child);
             }
         }
