@@ -131,12 +131,14 @@ namespace Aspose.Words
                 WriteBlock(element, level, null, ParagraphAlignment.Center, level, true);
             else if (name == "zalacznik" || name == "zalacznik-opisowy")
             {
+                WriteFootnotes();
                 StartNewPage();
                 WriteLine(AttachmentTitle(element), ParagraphAlignment.Right, false);
                 WriteChildren(element, level);
             }
             else if (name == "uzasadnienie")
             {
+                WriteFootnotes();
                 StartNewPage();
                 WriteLine("Uzasadnienie", ParagraphAlignment.Center, true);
                 WriteChildren(element, level);
