@@ -46,7 +46,7 @@ namespace VELVENEX.Export.Stampers
             int line = 0;
             foreach (var value in text.Split(new[] { Environment.NewLine }, StringSplitOptions.None))
             {
-                var stamp = new TextStamp(value) { TopMargin = top + line++ * LineHeight, LeftMargin = width / 2 };
+                var stamp = new TextStamp(value) { TopMargin = top + line++ * LineHeight, LeftMargin = width / 2, HorizontalAlignment = HorizontalAlignment.Left, VerticalAlignment = VerticalAlignment.Top };
                 stamp.TextState.FontSize = 10;
                 document.Pages[1].AddStamp(stamp);
             }
@@ -69,7 +69,7 @@ namespace VELVENEX.Export.Stampers
             double top = documentOptions?.PageSetup?.Margins?.Top * 72 / 2.54 ?? 36;
             double width = PageSize.A4.Width;
             // Centred by the title's length, at about half the font size a character.
-            var stamp = new TextStamp(title) { TopMargin = top + 60, LeftMargin = Math.Max(0, (width - title.Length * 6) / 2) };
+            var stamp = new TextStamp(title) { TopMargin = top + 60, LeftMargin = Math.Max(0, (width - title.Length * 6) / 2), HorizontalAlignment = HorizontalAlignment.Left, VerticalAlignment = VerticalAlignment.Top };
             stamp.TextState.FontSize = 12;
             document.Pages[1].AddStamp(stamp);
         }
