@@ -44,9 +44,9 @@ namespace VELVENEX.Export.Redaction.PDF
             try
             {
                 string destFilePath = Path.Combine(tempFolder, originalName);
-                // The PDF is written next to the source under the same base name, so "umowa.docx"
-                // becomes "umowa.pdf" in the temp folder and overwrites any file already there.
-                string resultFileName = Path.Combine(tempFolder, Path.GetFileNameWithoutExtension(originalName) + ".pdf");
+                // The PDF is written next to the source under the full source name, so "umowa.docx"
+                // becomes "umowa.docx.pdf" in the temp folder and overwrites any file already there.
+                string resultFileName = Path.Combine(tempFolder, originalName + ".pdf");
 
                 // The attachment must already have been copied into tempFolder under its original
                 // name before this call.
