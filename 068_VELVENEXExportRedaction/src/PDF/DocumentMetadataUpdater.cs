@@ -25,6 +25,7 @@ namespace VELVENEX.Export.Redaction.PDF
             docInfo.Title = model.Title;
             docInfo.Author = model.Author;
             doc.Save(pdfPath);
+            doc.Dispose();
 
         }
 
