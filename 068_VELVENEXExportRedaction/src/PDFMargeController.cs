@@ -51,7 +51,7 @@ namespace VELVENEX.Export.Redaction
                         streams.Add(new FileStream(finfo.FullName, FileMode.Open));
                     }
                 }
-                using (FileStream stream = new FileStream(pathToConvetedFile, FileMode.OpenOrCreate))
+                using (FileStream stream = new FileStream(pathToConvetedFile, FileMode.Create))
                 {
                     fileEditor.Concatenate(streams.ToArray(), stream);
                 }
