@@ -63,7 +63,7 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.AsposeDrawer
         private static void DrawLine(PdfFileMend mend, PageInformation page, PageHaderDrawingHelper drawHelper, string drawText, float offsetY = 0)
         {
             float startPointX = drawHelper.getDrawingLeftStartPosition().X;
-            // Unlike the stamp version, this adds the offset to y, so the first line's placement
+            // Like the stamp version, this adds the offset to y, so the first line's placement
             // depends on PdfFileMend's coordinates.
             float startPointY = drawHelper.GetTopMargin + offsetY;
 
@@ -114,9 +114,9 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.AsposeDrawer
 
             float startPointX = drawPosition.X;
 
-            // Stamp coordinates use a bottom-based y, so subtracting the offset moves the line up
+            // Stamp coordinates use a bottom-based y, so adding the offset moves the line up
             // the page.
-            float startPointY = drawPosition.Y - offsetY;
+            float startPointY = drawPosition.Y + offsetY;
 
             var textStamp = new Aspose.Pdf.TextStamp(drawText)
             {
