@@ -30,14 +30,16 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer
         /// <returns>System.Single.</returns>
         public static float GetFontWidth(string text, float fontSize, string fontFamily)
         {
-            var font = new System.Drawing.Font(fontFamily, fontSize);
-            // A TextBox is created only to get a Graphics object for measuring; neither is
-            // disposed here.
-            var textBox1 = new TextBox();
-            var grpahicsObj = textBox1.CreateGraphics();
-            var textFormatFlags = TextFormatFlags.NoPrefix | TextFormatFlags.PreserveGraphicsClipping | TextFormatFlags.NoPadding;
-            var width = TextRenderer.MeasureText(grpahicsObj, text, font, new Size(System.Int16.MaxValue, System.Int16.MaxValue), textFormatFlags);
-            return width.Width;
+            using (var font = new System.Drawing.Font(fontFamily, fontSize))
+            // A TextBox is created only to get a Graphics object for measuring; both are
+            // disposed after use.
+            using (var textBox1 = new TextBox())
+            using (var grpahicsObj = textBox1.CreateGraphics())
+            {
+                var textFormatFlags = TextFormatFlags.NoPrefix | TextFormatFlags.PreserveGraphicsClipping | TextFormatFlags.NoPadding;
+                var width = TextRenderer.MeasureText(grpahicsObj, text, font, new Size(System.Int16.MaxValue, System.Int16.MaxValue), textFormatFlags);
+                return width.Width;
+            }
         }
 
         /// <summary>
