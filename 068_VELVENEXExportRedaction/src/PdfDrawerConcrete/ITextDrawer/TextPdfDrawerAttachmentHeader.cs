@@ -81,6 +81,7 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer
                             }
                         }
                     }
+                    document.Save(outputFileName.FullName);
                 }
             }
 
