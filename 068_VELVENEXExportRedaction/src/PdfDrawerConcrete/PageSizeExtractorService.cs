@@ -141,9 +141,13 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete
             }
             catch (Exception ex)
             {
-                // Any other failure is only written to the console; the method still returns the
-                // partial list with hasErro unchanged.
+                // Any other failure is written to the console; the method still returns the
+                // partial list and sets hasErro, unless the export was cancelled.
                 Console.WriteLine(ex.Message);
+                if (!redactionSettings.CancellationToken.IsCancellationRequested)
+                {
+                    hasErro = true;
+                }
             }
             finally
             {
