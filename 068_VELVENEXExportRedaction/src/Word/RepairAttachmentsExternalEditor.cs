@@ -68,10 +68,10 @@ namespace VELVENEX.Export.Redaction.Word
                     }
                     else
                     {
-                        // In both branches "nr" is written from xmlInfo.Number; the counter value
-                        // is not used.
+                        // Without a number from the name or the "nr" attribute, "nr" is written from the
+                        // sequential counter.
                         string numer = counter.ToString();
-                        binaryAttachment.SetAttributeValue("nr", xmlInfo.Number);
+                        binaryAttachment.SetAttributeValue("nr", string.IsNullOrEmpty(xmlInfo.Number) ? numer : xmlInfo.Number);
 
                         counter++;
                     }
