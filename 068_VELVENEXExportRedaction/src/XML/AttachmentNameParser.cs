@@ -52,13 +52,18 @@ namespace VELVENEX.Export.Redaction.XML
         }
 
         /// <summary>
-        /// Assumes the name contains "_", because LastIndexOf returns -1 otherwise and Substring
-        /// would throw. Non-numeric or non-positive text gives 0.
+        /// A null or empty name, or a name without "_", gives 0.
+        /// Non-numeric or non-positive text gives 0.
         /// </summary>
         public static int GetAttachmentNumberSingleUnderline(string filename)
         {
             //Wyciągnij secwencje znaków ostanni ciąg linaj między ostatnim wystąpieniem _ a końcem stringa
-            string numberText = filename.Substring(filename.LastIndexOf("_")).Remove("_");
+            var underscoreIndex = string.IsNullOrEmpty(filename) ? -1 : filename.LastIndexOf("_");
+            if (underscoreIndex < 0)
+            {
+                return 0;
+            }
+            string numberText = filename.Substring(underscoreIndex).Remove("_");
             var numberInt = numberText.ToInt();
             if (numberInt > 0)
             {
