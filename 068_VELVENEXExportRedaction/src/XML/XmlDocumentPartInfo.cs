@@ -82,9 +82,12 @@ namespace VELVENEX.Export.Redaction.XML
                         string ss = fn.Substring(podkreslenie);
                         // The dot is searched for again within the substring. A dot that comes
                         // before the last underscore is not found there, so the index is -1 and
-                        // Substring throws.
+                        // the result stays empty.
                         kropka = ss.LastIndexOf(".");
-                        result = ss.Substring(0, kropka);
+                        if (kropka >= 0)
+                        {
+                            result = ss.Substring(0, kropka);
+                        }
                     }
                 }
                 return result;
