@@ -173,7 +173,7 @@ namespace VELVENEX.Export.Redaction.XML
 
                             // The id goes on the first child of the first "wyspa" element, so this
                             // throws if that element has no children.
-                            wyspa.Elements().First().Add(new XAttribute("id", islandFileName));
+                            wyspa.Elements().First().SetAttributeValue("id", islandFileName);
                             // The island content is converted only when the package has no file
                             // with this name yet, which keeps existing island data.
                             if (!fOryginal.FileExists(ZipxFiles.GetContentFilePath(islandFileName)))
