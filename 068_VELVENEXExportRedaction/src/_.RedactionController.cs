@@ -74,15 +74,15 @@ namespace VELVENEX.Export.Redaction
 
          GenerartionResult result = new GenerartionResult();
          RedactionController_DocumentGenrationProgress("Rozpoczęto generowanie dokumentu");
-         // The configuration's temp folder replaces the one given to the constructor, so cleanup
-         // in the finally block works on this folder.
-         TempFolder = configuration.TempFolder;         
-         string outputPdfPath = Path.Combine(TempFolder, string.Empty.GenerateId() + ".pdf");
-         // The token is stored on the settings so that code further down, such as attachment
-         // generation, can check it without taking it as a parameter.
-         configuration.RedactionSettings.CancellationToken = cancellationToken;            
          try
          {
+            // The configuration's temp folder replaces the one given to the constructor, so cleanup
+            // in the finally block works on this folder.
+            TempFolder = configuration.TempFolder;
+            string outputPdfPath = Path.Combine(TempFolder, string.Empty.GenerateId() + ".pdf");
+            // The token is stored on the settings so that code further down, such as attachment
+            // generation, can check it without taking it as a parameter.
+            configuration.RedactionSettings.CancellationToken = cancellationToken;
             // When no justification is wanted, amendments are removed from the act XML and the XML
             // file on disk is overwritten before any PDF is built from it.
             if (configuration.RedactionSettings.GenerateJustification == false)
@@ -127,7 +127,8 @@ namespace VELVENEX.Export.Redaction
             // Runs on success, failure and cancel alike: every file in the temp folder is deleted
             // except result.OutputPath, which is null when the run fails.
             RedactionController_DocumentGenrationProgress("Usuwanie plików tymczasowych");
-            CleanTempFolder(result.OutputPath);
+            if (TempFolder != null)
+               CleanTempFolder(result.OutputPath);
          }
 
       }
@@ -314,6 +315,7 @@ namespace VELVENEX.Export.Redaction
                controller.ExportAttachment(ExportSaveFormat.PDF,
                   attachmenPart.XML, TempFolder, documentOptionsData, attachmentPath,
                   generatePdfDocuments, landscapeSupport, viewType, configuration.LegalActXml, configuration.RedactionSettings);
+               footnoteManager.CalculateNextFootnoteNumber(attachmenPart.XML);
 
 
                return new FileInfo(attachmentPath);
