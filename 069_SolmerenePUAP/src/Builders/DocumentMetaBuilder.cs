@@ -32,7 +32,7 @@ namespace Solmeren.ePUAP.Builders
         {
             if (DocumentDescription.Identyfikator is null || DocumentDescription.Identyfikator.Length == 0)
             {
-                DocumentDescription.Identyfikator = new IdentyfikatorTyp[1];
+                DocumentDescription.Identyfikator = new IdentyfikatorTyp[0];
             }
 
             // Identifiers are copied to a list and rebuilt as an array, so each call appends one
@@ -55,7 +55,7 @@ namespace Solmeren.ePUAP.Builders
         {
             if (DocumentDescription.Identyfikator is null || DocumentDescription.Identyfikator.Length == 0)
             {
-                DocumentDescription.Identyfikator = new IdentyfikatorTyp[1];
+                DocumentDescription.Identyfikator = new IdentyfikatorTyp[0];
             }
 
             List<IdentyfikatorTyp> list = DocumentDescription.Identyfikator.ToList();
@@ -72,7 +72,7 @@ namespace Solmeren.ePUAP.Builders
         {
             if (DocumentDescription.Identyfikator is null || DocumentDescription.Identyfikator.Length == 0)
             {
-                DocumentDescription.Identyfikator = new IdentyfikatorTyp[1];
+                DocumentDescription.Identyfikator = new IdentyfikatorTyp[0];
             }
 
             List<IdentyfikatorTyp> list = DocumentDescription.Identyfikator.ToList();
