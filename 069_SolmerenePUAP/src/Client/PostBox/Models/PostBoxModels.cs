@@ -56,7 +56,7 @@ namespace Solmeren.ePUAP.Client.PostBox.Models
     /// "nadajAny": the same send with the document given as any file.
     /// </summary>
     [XmlRoot("ReqNadajAny", Namespace = EpuapClient.TypesNamespace)]
-    public class NadajAnyRequest : NadajRequest
+    public class NadajAnyRequest : NadajRequest, IRequest
     {
         [XmlIgnore]
         public new string SOAPAction => "nadajAny";
