@@ -312,8 +312,7 @@ namespace Solmeren.OfficeMailbox.RequestPdf.Services {
         protected virtual void WriteTechnicalAttachments( IEnumerable<AttachmentModel> attachments, bool writeName = false) {
             Builder.StartTable();
             // The font shrinks by 2 pt for the header row and a further 3 pt for the data rows,
-            // and it is not restored here. WriteAttachments adds back only 1 pt, so later text
-            // stays 5 pt smaller.
+            // and both are added back after the table ends.
             Builder.Font.Size -= 2;
             Builder.CurrentParagraph.ParagraphFormat.SpaceBefore = 0;
             Builder.CurrentParagraph.ParagraphFormat.SpaceAfter = 0;
@@ -388,6 +387,7 @@ namespace Solmeren.OfficeMailbox.RequestPdf.Services {
                 ++row;
             }
             Builder.EndTable();
+            Builder.Font.Size += 5;
         }
         /// <summary>
         /// Recurses into nested attachments one list level deeper. Nested calls go through the
