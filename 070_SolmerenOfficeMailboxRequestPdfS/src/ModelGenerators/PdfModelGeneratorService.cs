@@ -119,9 +119,9 @@ namespace Solmeren.OfficeMailbox.RequestPdf.Services.ModelGenerators
                 City = receiverPart.Descendants().Where(x => x.Name.LocalName == "Miejscowosc").FirstOrDefault().Value(),
                 DistrictType = new DistrictType()
                 {
-                    Description = districtreceiver.Attribute("Description").Value(),
-                    Id = districtreceiver.Attribute("ID").Value().ToInt(),
-                    Name = districtreceiver.Attribute("Nazwa").Value()
+                    Description = (districtreceiver?.Attribute("Description")).Value(),
+                    Id = (districtreceiver?.Attribute("ID")).Value().ToInt(),
+                    Name = (districtreceiver?.Attribute("Nazwa")).Value()
                 },
                 InstitutionName = receiverPart.Descendants().Where(x => x.Name.LocalName == "NazwaInstytucji").FirstOrDefault().Value(),
                 ZipCode = receiverPart.Descendants().Where(x => x.Name.LocalName == "KodPocztowy").FirstOrDefault().Value(),
