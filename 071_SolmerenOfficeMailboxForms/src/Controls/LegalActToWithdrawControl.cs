@@ -147,6 +147,7 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
                 {
                     SetComboBoxPages(0);
                     _presenter.HideProgress();
+                    _complete = true;
                 }
                 if (pagesID != null && pagesID.Count > 0)
                 {
