@@ -212,11 +212,10 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
         public event SaveSenderSettingsHandler SaveSenderSettings;
         private void btnSaveSenderSettings_Click(object sender, EventArgs e)
         {
-            // Only the position is passed to the handler. Both name arguments are always empty
-            // strings.
+            // The stored first and last name and the position are passed to the handler.
             if (SaveSenderSettings.IsNotNull())
             {
-                SaveSenderSettings.Invoke(string.Empty, string.Empty, this.txtPosition.Text);
+                SaveSenderSettings.Invoke(this.FirstName, this.LastName, this.txtPosition.Text);
             }
         }
     }
