@@ -238,7 +238,7 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
         {
             if(ShowRequest != null)
             {
-                var args = new global::Solmeren.Common.Interfeces.EventArgs<GeneratePrevieArgs>(new GeneratePrevieArgs { Showsignature = cbHidePreviewSignature.Checked,ShowNotSendedStatus = showNotSendedStatus});
+                var args = new global::Solmeren.Common.Interfeces.EventArgs<GeneratePrevieArgs>(new GeneratePrevieArgs { Showsignature = !cbHidePreviewSignature.Checked,ShowNotSendedStatus = showNotSendedStatus});
                 ShowRequest(this, args);
             }
         }
