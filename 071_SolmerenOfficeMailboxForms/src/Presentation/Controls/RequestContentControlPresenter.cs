@@ -117,7 +117,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
 
             // Duplicates are matched by main file path, not by act id, so two acts sharing one
             // file are refused.
-            var containsAlreadyAct = Master.LegalActs.Where(la => la.MainFile.FilePath == legalAct.MainFile.FilePath)
+            var containsAlreadyAct = Master.LegalActs.Where(la => legalAct.MainFile != null && la.MainFile != null && la.MainFile.FilePath == legalAct.MainFile.FilePath)
                     .FirstOrDefault();
             if (containsAlreadyAct != null)
             {
