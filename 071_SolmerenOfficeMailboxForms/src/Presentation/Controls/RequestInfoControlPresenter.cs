@@ -264,6 +264,11 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
                     {
                         throw new Exception("Błąd pobrania numeru wniosku na MINERO!");
                     }
+
+                    if (GetEmployee() == null)
+                    {
+                        throw new Exception("Błąd pobrania danych pracownika!");
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -291,7 +296,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
                 AsyncProcessDelegate process = () =>
                 {
                     Setup();
-                    isInitialized = true;
+                    isInitialized = requestInfo != null;
                 };
                 Master.AsyncPrecess(process, AsyncSources.GetInfo);
             }
@@ -299,7 +304,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
 
         private void Master_AsyncProcessCompleted(object sender, EventArgs<AsyncSources> e)
         {
-            if (e.Entity == AsyncSources.GetInfo)
+            if (e.Entity == AsyncSources.GetInfo && requestInfo != null)
             {
                 SetView();
                 ValidateInput();
