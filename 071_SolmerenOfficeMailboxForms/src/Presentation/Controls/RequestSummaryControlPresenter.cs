@@ -53,7 +53,7 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.Controls
         protected override bool IsValid()
         {
             IBaseRequest request = Master.GetRequest();
-            var signed = request.IsSigned;
+            var signed = request != null && request.IsSigned;
             View.SetSignVisibility(!signed);
             return signed;
         }
