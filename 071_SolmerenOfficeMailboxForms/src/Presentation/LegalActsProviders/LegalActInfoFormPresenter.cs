@@ -183,11 +183,12 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation.LegalActsProviders
             {
                 int index = files.IndexOf(file);
                 // Only the main file is guarded, and only while attachments exist. The method
-                // returns with no refresh, so files removed earlier in the same loop are gone but
-                // the view is not updated until the next SetFilesView.
+                // refreshes before returning, so files removed earlier in the same loop are
+                // renumbered and shown.
                 if (index == 0 && files.Count() > 1)
                 {
                     View.ShowErrorMessage("Nie można usunąć pliku głównego, gdyż posiada on załączniki!");
+                    SetFilesView();
                     return;
                 }
                 files.Remove(file);
