@@ -564,6 +564,8 @@ namespace Solmeren.OfficeMailbox.Forms.Presentation
     {
       try
       {
+        this.ArchivePackageFileInfo.Delete();
+        this.ArchivePackageFileInfo.Refresh();
         this.View.RequestInfoControl.RequestInfo.UserAdnotation = UserAdnotations;
         BuildRequestModel model = new BuildRequestModel();
         model._requestInfo = this.View.RequestInfoControl.RequestInfo;
