@@ -154,6 +154,10 @@ namespace Legislator.ePUAP.UI.Controllers
                     // use backslashes.
                     ArchiveHelper.AppendFile(packagePath, "Dokumenty/Wniosek/Wniosek.xml", filePath, null, true, null);
                 }
+                else
+                {
+                    returnValue = ActionResult.CreateError("Nie udało sie podpisać");
+                }
             }
             catch (Exception ex)
             {

@@ -115,12 +115,12 @@ namespace Solmeren.OfficeMailbox.Forms.Security
         }
 
         /// <summary>
-        /// Starts as success, so when SignAsync returns false with no exception, success is still
-        /// reported. Only exceptions turn into errors, carrying their message.
+        /// Starts as an error, so when SignAsync returns false with no exception, an error is
+        /// reported. Exceptions turn into errors, carrying their message.
         /// </summary>
         private ActionResult SignInCurrentThread(string filePath, IProxySettings proxy)
         {
-            ActionResult result = ActionResult.CreateSuccess();
+            ActionResult result = ActionResult.CreateError("Nie udało sie podpisać");
 
             try
             {
