@@ -423,7 +423,7 @@ namespace Solmeren.WindowsForms.Splash.Controls
         base.BackColor = m_BackColor;
         label.BackColor = m_BackColor;
         label.ForeColor = m_ForeColor;
-        label.Image = GrayScale(new Bitmap(m_Image));
+        label.Image = m_Image != null ? GrayScale(new Bitmap(m_Image)) : null;
       }
       IsHover = false;
       Invalidate();
