@@ -92,12 +92,16 @@ namespace Solmeren.WindowsForms.Splash.Extensions
         // The cross-thread check is off while OpenForms is read and Owner is assigned, then it is
         // set back to true whatever it was before.
         Control.CheckForIllegalCrossThreadCalls = false;
-
-        Form mainForm = MainForm(form);
-        if (mainForm.IsNotNull())
-          form.Owner = mainForm;
-
-        Control.CheckForIllegalCrossThreadCalls = true;
+        try
+        {
+          Form mainForm = MainForm(form);
+          if (mainForm.IsNotNull() && mainForm != form)
+            form.Owner = mainForm;
+        }
+        finally
+        {
+          Control.CheckForIllegalCrossThreadCalls = true;
+        }
       }
     }
 

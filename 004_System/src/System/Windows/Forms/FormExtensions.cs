@@ -214,14 +214,19 @@ namespace System.Windows.Forms
             if (form.IsNotNull())
             {
                 Control.CheckForIllegalCrossThreadCalls = false;
-                var master = form.MainForm();
-
-                if (master.IsNotNull())
+                try
                 {
-                    form.Owner = master;
-                }
+                    var master = form.MainForm();
 
-                Control.CheckForIllegalCrossThreadCalls = true;
+                    if (master.IsNotNull() && master != form)
+                    {
+                        form.Owner = master;
+                    }
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = true;
+                }
             }
         }
 
