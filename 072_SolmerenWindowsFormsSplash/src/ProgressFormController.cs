@@ -63,6 +63,12 @@ namespace Solmeren.WindowsForms.Splash
         {
             CreateWorker();
 
+            // A window that is still closing is allowed to finish before a new one starts.
+            while (ProgressThread.IsBusy && ProgressThread.CancellationPending)
+            {
+                Application.DoEvents();
+            }
+
             // Only one wait window runs at a time; calls while busy only change the stored values.
             if (!ProgressThread.IsBusy)
             {
