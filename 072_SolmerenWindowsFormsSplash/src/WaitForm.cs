@@ -46,7 +46,12 @@ namespace Solmeren.WindowsForms.Splash
             if (!IsDisabled())
             {
                 ClientAbortButtonClicked = false;
+                var waitFormOldIsVisible = IsVisible();
+
                 Solmeren.WindowsForms.Splash.ProgressFormController.Show(messageText);
+
+                if (!waitFormOldIsVisible && VisibleChanged != null)
+                    VisibleChanged.Invoke(true, EventArgs.Empty);
 
                 if (WaitFormShow != null)
                     WaitFormShow.Invoke(null, EventArgs.Empty);
@@ -58,7 +63,12 @@ namespace Solmeren.WindowsForms.Splash
             if (!IsDisabled())
             {
                 ClientAbortButtonClicked = false;
+                var waitFormOldIsVisible = IsVisible();
+
                 Solmeren.WindowsForms.Splash.ProgressFormController.Show(headerText, messageText);
+
+                if (!waitFormOldIsVisible && VisibleChanged != null)
+                    VisibleChanged.Invoke(true, EventArgs.Empty);
 
                 if (WaitFormShow != null)
                     WaitFormShow.Invoke(null, EventArgs.Empty);
@@ -70,9 +80,14 @@ namespace Solmeren.WindowsForms.Splash
             if (!IsDisabled())
             {
                 ClientAbortButtonClicked = false;
+                var waitFormOldIsVisible = IsVisible();
+
                 // Position is stored first, then header and message.
                 Solmeren.WindowsForms.Splash.ProgressFormController.Show(position);
                 Solmeren.WindowsForms.Splash.ProgressFormController.Show(headerText, messageText);
+
+                if (!waitFormOldIsVisible && VisibleChanged != null)
+                    VisibleChanged.Invoke(true, EventArgs.Empty);
 
                 if (WaitFormShow != null)
                     WaitFormShow.Invoke(null, EventArgs.Empty);
