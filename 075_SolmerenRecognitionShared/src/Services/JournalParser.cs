@@ -275,7 +275,7 @@ namespace Solmeren.Recognition.Shared.Services
                 return match.Value;
             }
 
-            regExp = @"jedn(.|olity)\s+tekst:?\s*(z\s+[0-9]{4}\s*(r\.?)?\s*)?";
+            regExp = @"jedn(.|olity)\s+tekst:?\s*(z\s+[0-9]{4}\s*(r\.?)?\s*)?$";
             regex = new Regex(regExp, regOptions);
             match = regex.Match(basisTextBefore);
             if (match.Success)
@@ -535,7 +535,7 @@ namespace Solmeren.Recognition.Shared.Services
                 return JournalType.DzUrzWojMalopolskiego;
             }
 
-            regex = new Regex("maz(\\.|owiecki(ego)?)", RegexOptions.IgnoreCase);
+            regex = new Regex("(?<!war(\\.|mińsko(\\s*" + RegulationPatterns.pauza + ")?)\\s*)maz(\\.|owiecki(ego)?)", RegexOptions.IgnoreCase);
             if (regex.IsMatch(nameGroup))
             {
                 return JournalType.DzUrzWojMazowieckiego;
