@@ -90,6 +90,10 @@ namespace LegislatorWord.Templates
                 {
                     SetLegislatorInfoUsingWordApplication(filePath, info);
                 }
+                else
+                {
+                    LegislatorInfoController.AddLegislatorInfoToList(filePath, info);
+                }
             }
         }
 
