@@ -101,7 +101,7 @@ namespace LegislatorWord.Templates
 
         /// <summary>
         /// Sets one value for a document type, adding the type element or attribute as needed. When
-        /// the file does not exist it is only created empty, and this value is not written. All
+        /// the file does not exist it is created holding this value. All
         /// errors are swallowed.
         /// </summary>
         public static void SaveDocumentTypeSettings(string docTypeSymbol, string structureElemSymbol, string structureElemValue)
@@ -115,7 +115,7 @@ namespace LegislatorWord.Templates
                 {
                     FileStream fs = File.Create(path);
                     fs.Close();
-                    XElement docType = new XElement(DOCUMENT_TYPE_NAME);
+                    XElement docType = new XElement(DOCUMENT_TYPE_NAME, new XElement(docTypeSymbol, new XAttribute(structureElemSymbol, structureElemValue)));
 
                     docType.Save(path);
                 }

@@ -178,14 +178,13 @@ namespace LegislatorWord.Document.UserSettings
                 templateId = prefix + templateId;
 
                 string filePath = DEFAULT_FILE_PATH;
-                // On a missing file only the empty root is written and this call's value is not
-                // stored; it is kept only from the next call on.
+                // On a missing file the root is written holding this call's value.
                 if (!File.Exists(filePath)) //nie ma filu
                 {
                     File.Create(filePath).Close();
 
                     //Dodanie główengo noda
-                    XElement mainnode = new XElement(TEMPLATE_ID);
+                    XElement mainnode = new XElement(TEMPLATE_ID, new XElement(templateId, new XAttribute(structureElemSymbol, structureElemValue)));
                     mainnode.Save(filePath);
                     return;
                 }
