@@ -128,9 +128,11 @@ namespace System.Drawing
       double width = image.Width, height = image.Height;
       var radians = (angle * Math.PI) / 180.0;
       var radian = radians;
-      // Normalises negative angles into [0, 2π) so the quadrant tests below hold.
+      // Normalises the angle into [0, 2π) so the quadrant tests below hold.
       while (radian < 0)
         radian += 2 * Math.PI;
+      while (radian >= 2 * Math.PI)
+        radian -= 2 * Math.PI;
 
       double newWidth;
       double bound_Height;
