@@ -6,7 +6,7 @@ namespace System.IO
     {
       try
       {
-        // Every exception is swallowed, so a failure part-way leaves a partial copy with no error.
+        // Exceptions reach the caller, so a failure part-way is reported rather than hidden.
         if (source == null || destination == null)
           return;
 
@@ -27,6 +27,7 @@ namespace System.IO
       }
       catch
       {
+        throw;
       }
     }
 
@@ -49,6 +50,7 @@ namespace System.IO
       }
       catch
       {
+        throw;
       }
     }
 
