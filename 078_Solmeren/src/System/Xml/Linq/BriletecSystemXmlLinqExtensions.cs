@@ -97,8 +97,8 @@ namespace System.Xml.Linq
         string result = string.Empty;
         if (Element != null)
         {
-          // Throws NullReferenceException when the element has no nr attribute.
-          if (Element.Attribute("nr").Value != string.Empty && Element.Attribute("nr").Value != "-")
+          // Falls back to the sibling position when the element has no nr attribute.
+          if (Element.Attribute("nr") != null && Element.Attribute("nr").Value != string.Empty && Element.Attribute("nr").Value != "-")
           {
             return Element.Attribute("nr").Value;
           }
