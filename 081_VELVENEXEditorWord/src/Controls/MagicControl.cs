@@ -314,7 +314,7 @@ namespace VELVENEX.Editor.Word.Controls
         // names still match. A category whose name is contained in another will also match that
         // other category.
         IOrderedEnumerable<string> distinctTypes = this.ViewController.ActiveView.Templates
-                                             .Where(x => x.Category.Contains(this.currentCategory))
+                                             .Where(x => x.Category.IsNotNullOrEmpty() && x.Category.Contains(this.currentCategory))
                                              .Select(x => x.Type)
                                              .Distinct()
                                              .OrderBy(x => x);
@@ -461,8 +461,9 @@ namespace VELVENEX.Editor.Word.Controls
           buttonsGallery.Gallery.ItemSize = new Size((int)(60), (int)(80));
         }
       }
-      catch
+      catch (Exception ex)
       {
+        this.MessageBoxController.ShowException(ex);
       }
       finally
       {

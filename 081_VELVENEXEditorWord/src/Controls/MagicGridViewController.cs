@@ -41,7 +41,7 @@ namespace VELVENEX.Editor.Word.Controls
       // case-insensitive substring.
       var templates = GetAllTemplates().Where(x => (!UserTemplatesOnly || !x.Predefined)
         && (!FavouriteOnly || x.Favourite)
-        && (ByCategory.IsNotNullOrEmpty() ? x.Category.ToLower().Contains(ByCategory.Trim().ToLower()) : true)
+        && (ByCategory.IsNotNullOrEmpty() ? x.Category.IsNotNullOrEmpty() && x.Category.ToLower().Contains(ByCategory.Trim().ToLower()) : true)
         && (ByType.IsNotNullOrEmpty() ? x.Type.ToLower().Contains(ByType.Trim().ToLower()) : true)).ToList();
       // The list must be loaded before Filter runs, because Filter only narrows what the control
       // already holds.

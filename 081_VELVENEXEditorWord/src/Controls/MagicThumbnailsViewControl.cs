@@ -135,7 +135,7 @@ namespace VELVENEX.Editor.Word.Controls
           flowLayoutPanel.Controls.Each<MagicThumbnailsControl>(x =>
           {
             if ((!userTemplate || !x.Template.Predefined) && (!favourite || x.Template.Favourite)
-            && (category.IsNotNullOrEmpty() ? x.Template.Category.ToLower().Contains(category.Trim().ToLower()) : true)
+            && (category.IsNotNullOrEmpty() ? x.Template.Category.IsNotNullOrEmpty() && x.Template.Category.ToLower().Contains(category.Trim().ToLower()) : true)
             && (type.IsNotNullOrEmpty() ? x.Template.Type.ToLower().Contains(type.Trim().ToLower()) : true))
             {
               x.Visible = true;
@@ -172,7 +172,7 @@ namespace VELVENEX.Editor.Word.Controls
         || x.Template.Type.ContainsInTable(false, words))
         && (!userTemplate || !x.Template.Predefined)
         && (!favourite || x.Template.Favourite)
-        && (category.IsNotNullOrEmpty() ? x.Template.Category.ToLower().Contains(category.Trim().ToLower()) : true)
+        && (category.IsNotNullOrEmpty() ? x.Template.Category.IsNotNullOrEmpty() && x.Template.Category.ToLower().Contains(category.Trim().ToLower()) : true)
         && (type.IsNotNullOrEmpty() ? x.Template.Type.ToLower().Contains(type.Trim().ToLower()) : true))
         {
           x.Visible = true;
