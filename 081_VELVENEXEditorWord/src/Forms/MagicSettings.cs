@@ -48,14 +48,17 @@ namespace VELVENEX.Editor.Word.Forms
                 // With no parent, only the file is refreshed.
                 parent?.Reload();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBoxController.ShowException(ex);
+            }
             finally
             {
                 // Hidden in finally so the wait form closes even when install or refresh fails.
                 Solmeren.WindowsForms.Splash.WaitForm.Hide();
             }
 
-            // Errors are swallowed, so the dialog closes on success and failure alike.
+            // Errors are reported, and the dialog closes on success and failure alike.
             Close();
         }
     }
