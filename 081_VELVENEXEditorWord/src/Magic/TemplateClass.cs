@@ -94,7 +94,8 @@ namespace VELVENEX.Editor.Word.Magic
                     using (XmlReader reader = XmlReader.Create(LegislatorTemplatesXMLFilePath))
                     {
                         reader.MoveToContent();
-                        while (reader.Read())
+                        reader.Read();
+                        while (!reader.EOF)
                         {
                             // Matches on local name only, so LegislatorTemplateInfo elements in
                             // any namespace are read.
@@ -104,6 +105,8 @@ namespace VELVENEX.Editor.Word.Magic
                                 if (xElement.IsNotNull())
                                     templates.Add(LoadTemplate(xElement));
                             }
+                            else
+                                reader.Read();
                         }
                     }
                 }
