@@ -18,16 +18,21 @@ namespace VELVENEX.Editor.Word
             if (templatePath.FileExists())
             {
                 var app = GetWordApplication();
-
-                Microsoft.Office.Interop.Word.Documents docs = app.Documents;
-                Document doc = docs.Open(FileName: docx, Visible: false);
+                try
+                {
+                    Microsoft.Office.Interop.Word.Documents docs = app.Documents;
+                    Document doc = docs.Open(FileName: docx, Visible: false);
                 
-                // The template is attached only if its file exists in the user's templates folder.
-                doc.AttachedTemplate = templatePath;
-                doc.Save();
-                doc.Close(ref saveChanges);
-                // Quitting closes the hidden Word instance started for this call.
-                app.Quit(ref saveChanges);
+                    // The template is attached only if its file exists in the user's templates folder.
+                    doc.AttachedTemplate = templatePath;
+                    doc.Save();
+                    doc.Close(ref saveChanges);
+                }
+                finally
+                {
+                    // Quitting closes the hidden Word instance started for this call.
+                    app.Quit(ref saveChanges);
+                }
             }
         }
 
