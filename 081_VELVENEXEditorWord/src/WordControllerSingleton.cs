@@ -738,12 +738,15 @@ namespace VELVENEX.Editor.Word
                     {
                         var proc = new Process();
                         proc.StartInfo.FileName = docxFilePath;
-                        proc.Start();
+                        bool started = proc.Start();
                         this.ActivateAddIn();
 
                         // Unlike CreateWordDocument, this blocks until the process started for the
-                        // docx exits.
-                        proc.WaitForExit();
+                        // docx exits, when the shell started a new one.
+                        if (started)
+                        {
+                            proc.WaitForExit();
+                        }
                     }
                     finally
                     {
