@@ -42,7 +42,7 @@ namespace VELVENEX.Editor.Word
                 {
                     // Each keyword, including the last, is followed by a line break, e.g. "a,b"
                     // gives "a<br/>b<br/>".
-                    result += keyword + "<br/>";
+                    result += System.Net.WebUtility.HtmlEncode(keyword) + "<br/>";
                 }
                 return result;
             }
