@@ -165,6 +165,8 @@ namespace Solmeren.WindowsForms.XmlControls.XmlTreeControl
                 Xml = null;
             }
 
+            m_AttachmentsCount = 0;
+
             // Merging comes first because the entity list is built from Xml, not from the
             // argument. Passing null without clearXml redraws the current document.
             MergeXml(xml);
@@ -376,8 +378,8 @@ namespace Solmeren.WindowsForms.XmlControls.XmlTreeControl
                 {
                     if (unit != RedactionalUnit.ZnacznikNowelizacyjny.GetElementName())
                     {
-                        // m_AttachmentsCount is never reset in this class. Each Populate adds the
-                        // attachments again on top of the earlier count.
+                        // m_AttachmentsCount is reset at the start of each Populate, so it counts
+                        // the attachments of the current document.
                         m_AttachmentsCount++;
                     }
 
