@@ -45,7 +45,8 @@ namespace Solmeren.Tls.Client.Services
             var o = xml.Descendants().Where(p => p.Name.LocalName == "OtherTSLPointer");
             for (int i = 0; i < o.Count(); i++)
             {
-                if (o.ElementAt(i).Elements().Where(p => p.Name.LocalName == "AdditionalInformation").Descendants().Where(p => p.Name.LocalName == "SchemeTerritory").SingleOrDefault().Value.Equals(schemeTerritoryName))
+                if (o.ElementAt(i).Elements().Where(p => p.Name.LocalName == "AdditionalInformation").Descendants().Where(p => p.Name.LocalName == "SchemeTerritory").SingleOrDefault().Value.Equals(schemeTerritoryName)
+                    && !o.ElementAt(i).Descendants().Where(p => p.Name.LocalName == "MimeType").Any(p => p.Value.Contains("pdf")))
                 {
                     url = o.ElementAt(i).Elements().Where(p => p.Name.LocalName == "TSLLocation").SingleOrDefault().Value;
                     break;

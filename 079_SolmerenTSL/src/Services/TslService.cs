@@ -84,7 +84,10 @@ namespace Solmeren.TSL.Services
                     .Where(p => p.Name.LocalName == "AdditionalInformation");
                 var schemeTerritory = additionalInfo.Descendants()
                     .Where(p => p.Name.LocalName == "SchemeTerritory");
-                if (schemeTerritory.SingleOrDefault().Value.Equals(schemeTerritoryName))
+                var mimeType = otherTSLPointer.ElementAt(i).Descendants()
+                    .Where(p => p.Name.LocalName == "MimeType").FirstOrDefault();
+                if (schemeTerritory.SingleOrDefault().Value.Equals(schemeTerritoryName)
+                    && (mimeType == null || !mimeType.Value.Contains("pdf")))
                 {
                     locationValue = otherTSLPointer.ElementAt(i).Elements()
                         .SingleOrDefault(p => p.Name.LocalName == "TSLLocation").Value;

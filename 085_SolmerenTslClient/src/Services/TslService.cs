@@ -53,7 +53,10 @@ namespace Solmeren.Tsl.Client.Services
                 var schemeTerritory = otherTSLPointerList.ElementAt(i).Elements()
                 .Where(x => x.Name.LocalName == "AdditionalInformation").Descendants()
                 .Where(x => x.Name.LocalName == "SchemeTerritory").SingleOrDefault();
-                if (schemeTerritory.Value.Equals(schemeTerritoryName))
+                var mimeType = otherTSLPointerList.ElementAt(i).Descendants()
+                    .Where(x => x.Name.LocalName == "MimeType").FirstOrDefault();
+                if (schemeTerritory.Value.Equals(schemeTerritoryName)
+                    && (mimeType == null || !mimeType.Value.Contains("pdf")))
                 {
                     urlForChosenList = otherTSLPointerList.ElementAt(i).Elements()
                          .Where(x => x.Name.LocalName == "TSLLocation").SingleOrDefault().Value;
