@@ -168,12 +168,12 @@ namespace System
 
         public static bool ContainsAll(this string text, bool ignoreCase, params string[] keywords)
         {
-            ValidateBeforeContainsAny(text, ignoreCase, keywords);
+            string source = ValidateBeforeContainsAny(text, ignoreCase, keywords);
             using (StringSearch ss = new StringSearch() { Keywords = keywords })
             {
                 // Counts all occurrences, not distinct keywords, so one keyword found twice can
                 // satisfy two keywords.
-                return ss.FindAll(text).Count() >= keywords.Length;
+                return ss.FindAll(source).Count() >= keywords.Length;
             }
         }
 
@@ -218,19 +218,19 @@ namespace System
 
         public static StringSearchResult[] FindAll(this string text, bool ignoreCase = false, params string[] keywords)
         {
-            ValidateBeforeContainsAny(text, ignoreCase, keywords);
+            string source = ValidateBeforeContainsAny(text, ignoreCase, keywords);
             using (StringSearch ss = new StringSearch() { Keywords = keywords })
             {
-                return ss.FindAll(text);
+                return ss.FindAll(source);
             }
         }
 
         public static StringSearchResult FindFirst(this string text, bool ignoreCase = false, params string[] keywords)
         {
-            ValidateBeforeContainsAny(text, ignoreCase, keywords);
+            string source = ValidateBeforeContainsAny(text, ignoreCase, keywords);
             using (StringSearch ss = new StringSearch() { Keywords = keywords })
             {
-                return ss.FindFirst(text);
+                return ss.FindFirst(source);
             }
         }
 
