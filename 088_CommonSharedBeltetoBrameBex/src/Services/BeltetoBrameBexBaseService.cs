@@ -35,8 +35,8 @@ namespace CommonShared.BeltetoBrameBex.Services
         /// <returns></returns>
         public async Task<bool> EnsureClientIsLogged(HttpClient client)
         {
-            // Returns true whenever a bearer header is present. The token is not re-validated, so
-            // once set it is reused for the HttpClient's lifetime.
+            // Returns true whenever a bearer header is present. The token is not re-validated here;
+            // the data calls clear it when the server rejects it.
             var isLogged = false;
 
             if (client.DefaultRequestHeaders.Authorization == null)
@@ -121,6 +121,13 @@ namespace CommonShared.BeltetoBrameBex.Services
 
             var result = await client.PostAsync(CHECK_UNIT, requestModelString);
 
+            if (result.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+            {
+                client.DefaultRequestHeaders.Authorization = null;
+                await EnsureClientIsLogged(client);
+                result = await client.PostAsync(CHECK_UNIT, new StringContent(JsonConvert.SerializeObject(requestModel), Encoding.UTF8, "application/json"));
+            }
+
             if (result.IsSuccessStatusCode)
             {
                 var resultString = await result.Content.ReadAsStringAsync();
@@ -160,6 +167,13 @@ namespace CommonShared.BeltetoBrameBex.Services
             var requestModelString = new StringContent(JsonConvert.SerializeObject(requestModel), Encoding.UTF8, "application/json");
 
             var result = await client.PostAsync(CHECK_UNIT, requestModelString);
+
+            if (result.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+            {
+                client.DefaultRequestHeaders.Authorization = null;
+                await EnsureClientIsLogged(client);
+                result = await client.PostAsync(CHECK_UNIT, new StringContent(JsonConvert.SerializeObject(requestModel), Encoding.UTF8, "application/json"));
+            }
 
             if (result.IsSuccessStatusCode)
             {

@@ -125,6 +125,12 @@ namespace CommonShared.BrameBex.Services.BeltetoSolmeren
             // The path is relative, so the client must already have a BaseAddress set. A
             // non-success status gives null, not an exception.
             var response = await client.PostAsync(CHECK_UNIT, stringContent);
+            if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+            {
+                client.DefaultRequestHeaders.Authorization = null;
+                await EnsureClientIsLogged(client);
+                response = await client.PostAsync(CHECK_UNIT, new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json"));
+            }
             if (response.IsSuccessStatusCode)
             {
                 LegalActUnitBaseBeltetoModel u = JsonConvert.DeserializeObject<LegalActUnitBaseBeltetoModel>(await response.Content.ReadAsStringAsync());
@@ -143,6 +149,12 @@ namespace CommonShared.BrameBex.Services.BeltetoSolmeren
             var data = new { unit = unitModel, documentDate, journal, checkInDetails = true };
             var stringContent = new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json");
             var response = await client.PostAsync(CHECK_UNIT, stringContent);
+            if (response.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+            {
+                client.DefaultRequestHeaders.Authorization = null;
+                await EnsureClientIsLogged(client);
+                response = await client.PostAsync(CHECK_UNIT, new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json"));
+            }
             if (response.IsSuccessStatusCode)
             {
                 LegalActUnitBaseBeltetoModel u = JsonConvert.DeserializeObject<LegalActUnitBaseBeltetoModel>(await response.Content.ReadAsStringAsync());
