@@ -240,7 +240,7 @@ namespace CommonShared.BeltetoBrameBex.Services
                     var nextValuesOfValueToCheck = new List<string>();
                     LegalActUnitBaseBeltetoModel result = null;
                     // Keeps stepping through index 1 candidates while the service answers. It
-                    // stops on a null result or on reaching lastNr.
+                    // stops on a null result, on reaching lastNr or once the numeric part passes it.
                     do
                     {
                         switch (type)
@@ -297,7 +297,7 @@ namespace CommonShared.BeltetoBrameBex.Services
                         }
 
                     }
-                    while (result != null && valueToCheck != lastNr);
+                    while (result != null && valueToCheck != lastNr && GetGroupValue(numVal.Match(valueToCheck).Groups, "NUM").FastToInteger() <= lastNrInt);
 
                     if (valueToCheck == lastNr)
                     {
@@ -362,11 +362,15 @@ namespace CommonShared.BeltetoBrameBex.Services
             values.Add(firstLetter);
             
 
-            // Stops only on an exact match with lastLetter. If the sequence never produces that
-            // value, the loop does not end.
+            // Stops on an exact match with lastLetter, or once the sequence is longer than
+            // lastLetter or sorts after it.
             while (nextVal != lastLetter)
             {
                 nextVal = ListNumberingHelper.GetNextLetterListValue(nextVal, false);
+                if (nextVal.Length > lastLetter.Length || (nextVal.Length == lastLetter.Length && string.Compare(nextVal, lastLetter, StringComparison.OrdinalIgnoreCase) > 0))
+                {
+                    break;
+                }
                 values.Add(nextVal);
             }
 
