@@ -171,7 +171,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Consts.RegularExpressionPatte
         /// </summary>
         public static string EntryIntoForceDayNextMonthAfterAnnouncementPattern => new StringBuilder("(?<")
                                                            .Append("DAY_NEXT_MONTH_AFTER_ANNOUNCEMENT")
-                                                           .Append(">(pierwszego|ostatniego)\\s+dnia\\s+((drugiego|trzeciego|szóstego)\\s)?miesiąca\\s+nast[eę]puj[aą]cego\\s+po\\s+(dniu|miesiącu)\\s+(og[lł]oszenia|opublikowania))")
+                                                           .Append(">(z\\s+dniem\\s+)?(pierwszego|ostatniego)\\s+dnia\\s+((drugiego|trzeciego|szóstego)\\s)?miesiąca\\s+nast[eę]puj[aą]cego\\s+po\\s+(dniu|miesiącu)\\s+(og[lł]oszenia|opublikowania))")
                                                            .ToString();
 
         /// <summary>
@@ -179,7 +179,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Consts.RegularExpressionPatte
         /// </summary>
         public static string EntryIntoForceDayNextMonthAfterMonthAnnouncementPattern => new StringBuilder("(?<")
                                                            .Append("DAY_NEXT_MONTH_AFTER_MONTH_ANNOUNCEMENT")
-                                                           .Append(">(pierwszego|ostatniego)\\s+dnia\\s+((drugiego|trzeciego|szóstego)\\s)?miesiąca\\s+nast[eę]puj[aą]cego\\s+po\\s+upływie\\s+(dnia|miesiąca)\\s+od(\\s+dnia)?\\s+(og[lł]oszenia|opublikowania))")
+                                                           .Append(">(z\\s+dniem\\s+)?(pierwszego|ostatniego)\\s+dnia\\s+((drugiego|trzeciego|szóstego)\\s)?miesiąca\\s+nast[eę]puj[aą]cego\\s+po\\s+upływie\\s+(dnia|miesiąca)\\s+od(\\s+dnia)?\\s+(og[lł]oszenia|opublikowania))")
                                                            .ToString();
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Consts.RegularExpressionPatte
         /// </summary>
         public static string EntryIntoForceDayNextMonthAfterMonthActDatePattern => new StringBuilder("(?<")
                                                            .Append("DAY_NEXT_MONTH_AFTER_MONTH_ACT_DATE")
-                                                           .Append(">(pierwszego|ostatniego)\\s+dnia\\s+((drugiego|trzeciego|szóstego)\\s)?miesiąca\\s+nast[eę]puj[aą]cego\\s+po\\s+upływie\\s+(.+?)(dni|miesięcy)\\s+od(\\s+dnia)?(\\s+je(j|go))?\\s+(uchwalenia|podpisania|podjęcia))")
+                                                           .Append(">(z\\s+dniem\\s+)?(pierwszego|ostatniego)\\s+dnia\\s+((drugiego|trzeciego|szóstego)\\s)?miesiąca\\s+nast[eę]puj[aą]cego\\s+po\\s+upływie\\s+(.+?)(dni|miesięcy)\\s+od(\\s+dnia)?(\\s+je(j|go))?\\s+(uchwalenia|podpisania|podjęcia))")
                                                            .ToString();
 
         /// <summary>
