@@ -468,8 +468,8 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       Match match = new Regex("(art(\\.|ykuł)|§|par(agraf)?|ust(\\.|ęp)|pkt|punkt|lit(\\.|era))", this.regOptions).Match(regulationValue);
       if (match.Success)
       {
-        int num = prevRegulationValue.IndexOf(match.Value);
-        string correctChangedElementUnitMark = this.GetCorrectChangedElementUnitMark(prevRegulationValue.Substring(0, num));
+        int num = prevRegulationValue.IndexOf(match.Value, StringComparison.OrdinalIgnoreCase);
+        string correctChangedElementUnitMark = num < 0 ? string.Empty : this.GetCorrectChangedElementUnitMark(prevRegulationValue.Substring(0, num));
         if (correctChangedElementUnitMark.IsNotNullOrEmpty())
         {
           if (changedElementParentMark.IsNotNullOrEmpty())
@@ -969,14 +969,14 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       match = new Regex("\\.[0-9]", this.regOptions).Match(value);
       if (match.Success)
         value = value.Insert(match.Index + 1, " ");
-      // "załączniku nr 2" becomes "zał. nr 2" and then "zał. 2". The leading space is consumed by
+      // "załączniku nr 2" becomes "zał. nr 2" and then "zał. 2". The leading space is kept by
       // the replacement. Quoted or "pt." titles after the word are cut off. Without "nr", every
       // "zał." gets the number 1, so a bare "załącznik" becomes "zał. 1".
       regex = new Regex("(\\s|^\\s*)załącznik(u|a)?", this.regOptionsWithSingleLine);
       match = regex.Match(value);
       if (match.Success)
       {
-        value = regex.Replace(value, "zał.");
+        value = regex.Replace(value, " zał.");
         match = new Regex("(pt\\.|\"|„|,,).+?$", this.regOptionsWithSingleLine).Match(value);
         if (match.Success)
           value = value.Substring(0, match.Index);
@@ -1062,7 +1062,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
         string groupValue = this.GetGroupValue(match.Groups, "NR");
         string str = groupValue.RomanToArabicString();
         if (str != "0")
-          value = value.Replace(groupValue, str);
+          value = value.Remove(match.Groups["NR"].Index, match.Groups["NR"].Length).Insert(match.Groups["NR"].Index, str);
       }
       return value;
     }
