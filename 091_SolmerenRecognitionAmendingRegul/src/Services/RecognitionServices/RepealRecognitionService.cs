@@ -101,17 +101,18 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
                     // Multiline lets a list item starting on its own line match an anchored
                     // pattern; the full-act pattern is tried before the shorter law pattern, and
                     // only one of the two is ever used.
+                    var repealIndex = match.Index;
                     var regex2 = new Regex(BasePatterns.FullLegalActInfoPattern, this.regOptions | RegexOptions.Multiline);
-                    match = regex2.Match(text);
+                    match = regex2.Match(text, repealIndex);
 
                     if (!match.Success)
                     {
                         var regexAct = new Regex(BasePatterns.FullLawInfo, this.regOptions | RegexOptions.Multiline);
-                        match = regexAct.Match(text);
+                        match = regexAct.Match(text, repealIndex);
                     }
 
-                    // Every match in the whole text is added, including acts mentioned before the
-                    // repeal phrase.
+                    // Every match from the repeal phrase onwards is added; acts mentioned before the
+                    // repeal phrase are skipped.
                     while (match.Success)
                     {
                         this.AddLegalActToRecognizeModel(recognizeModel, match, legalActType, true);
