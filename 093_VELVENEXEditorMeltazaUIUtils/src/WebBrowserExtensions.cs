@@ -16,9 +16,9 @@ namespace VELVENEX.Editor.Meltaza.UI.Utils
             // default mode.
             try
             {
-                // The calling assembly's file name without extension is the key the emulation
+                // The entry assembly's file name without extension is the key the emulation
                 // entries are stored under.
-                var appName = Path.GetFileNameWithoutExtension(Assembly.GetCallingAssembly().Location);
+                var appName = Path.GetFileNameWithoutExtension(Assembly.GetEntryAssembly().Location);
                 if (Solmeren.Common.Utils.GetOSVersion() == WindowsVersion.Win10)
                 {
                     FixBrowserVersion(appName, 0x2EE1);
