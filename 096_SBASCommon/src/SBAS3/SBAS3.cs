@@ -257,6 +257,9 @@ namespace SBAS3
 			FClient.ModeZ = Source.FClient.ModeZ;
 			FClient.ModeZLevel = Source.FClient.ModeZLevel;
 			FClient.Options = Source.FClient.Options;
+			FClient.PassiveMode = Source.FClient.PassiveMode;
+			FClient.Password = Source.FClient.Password;
+			FClient.RemoteCharset = Source.FClient.RemoteCharset;
 			FClient.TransferType = Source.FClient.TransferType;
 			FClient.UseFEATCmd = Source.FClient.UseFEATCmd;
 			FClient.Username = Source.FClient.Username;
