@@ -59,10 +59,13 @@ namespace SBASCommon
                         // cancel requested from the progress event stops the copy and sets
                         // FCancelled.
                         SBASUtils.__Global.CopyStream(bs, src, 0, Size, false, InternalProgressHandler);
-                        // On cancel the method returns without decrypting; the finally block at
-                        // the end still releases the temporary stream.
+                        // On cancel the method releases the temporary stream and returns without
+                        // decrypting.
                         if (FCancelled)
+                        {
+                            (FOwner as TElASMessage).ReleaseTempStream(ref src, relt);
                             return;
+                        }
 
                         bs.Flush();
                     }
@@ -129,7 +132,8 @@ namespace SBASCommon
             }
             finally
             {
-                (FOwner as TElASMessage).ReleaseTempStream(ref src, relt);
+                if (FOwner != null && FOwner is TElASMessage)
+                    (FOwner as TElASMessage).ReleaseTempStream(ref src, relt);
             }
         }
         protected internal override void DisassembleHeader(TElMessageHeader Header, ref UInt16 Scopes)

@@ -161,7 +161,9 @@ public class TElASSMIMECompression : TElASCompression {
 				TheComp = null;
 			}
 		} finally {
-			(FOwner as TElASMessage).ReleaseTempStream(ref TempIn, TempFileUsed);
+			if ((FOwner != null) && (FOwner is TElASMessage)) {
+				(FOwner as TElASMessage).ReleaseTempStream(ref TempIn, TempFileUsed);
+			}
 		}
 	}
 
