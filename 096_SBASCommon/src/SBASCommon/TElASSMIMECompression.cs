@@ -115,6 +115,7 @@ public class TElASSMIMECompression : TElASCompression {
 				try {
 					SBASUtils.CopyStream(DecStream, TempIn, 0L, Size, false, new SBUtils.TSBProgressEvent(InternalProgressHandler));
 					if (FCancelled) {
+						(FOwner as TElASMessage).ReleaseTempStream(ref TempIn, TempFileUsed);
 						return;
 					}
 					DecStream.Flush();
