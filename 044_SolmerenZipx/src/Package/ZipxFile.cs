@@ -59,17 +59,17 @@ namespace Solmeren.Zipx.Package
                         throw bpe;
                     }
                     string password = string.Empty;
-                    // A password remembered earlier for the same path is reused, so the user is
-                    // asked only once per file. The path match is an exact string comparison.
+                    // A password remembered earlier for the same path is reused while it still
+                    // opens the file. The path match is an exact string comparison.
                     var zwp= ZipxController.ZipxWithPasswordList.Where(x=>x.FileName==FileName).FirstOrDefault();
-                    if(zwp.IsNotNull())
+                    if(zwp.IsNotNull() && CheckPassword(zwp.Password))
                     {
                         password = zwp.Password;
                     }
                     else
                     {
-                        // Only asked when no stored password exists. An empty or null answer
-                        // leaves Password unset, and later reads go ahead without it.
+                        // Asked when no stored password exists or it no longer opens the file. An
+                        // empty or null answer leaves Password unset, and later reads go ahead without it.
                         password = ZipxController.OnInputPasswordNeeded(this);
                     }
                     if (password.IsNotNullOrEmpty())
@@ -80,10 +80,15 @@ namespace Solmeren.Zipx.Package
                         {
                             Password = password;
                             // The password is added to the shared list only when the path is not
-                            // already registered, which keeps one entry per file.
+                            // already registered, which keeps one entry per file; an entry already
+                            // there is updated.
                             if(ZipxController.IsProtected(FileName).IsNull())
                             {
                                 ZipxController.ZipxWithPasswordList.Add(new ZipxWithPassword { FileName = FileName, Password = password });
+                            }
+                            else if(zwp.IsNotNull())
+                            {
+                                zwp.Password = password;
                             }
                         }
                         else

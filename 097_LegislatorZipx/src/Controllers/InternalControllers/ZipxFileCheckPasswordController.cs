@@ -43,7 +43,7 @@ namespace Legislator.Zipx.Controllers.InternalControllers
             {
                 // A password stored earlier for this file is tried before asking the user again.
                 var pass = this.OpenController.PasswordList.GetByFileName(this.OpenController.FileName);
-                if (pass.IsNotNull())
+                if (pass.IsNotNull() && this.CheckPassword(pass.Password))
                 {
                     result = pass.Password;
                 }
@@ -56,11 +56,15 @@ namespace Legislator.Zipx.Controllers.InternalControllers
                 {
                     if (this.CheckPassword(result))
                     {
-                        // Only a password typed by the user is stored; one taken from the list is
-                        // already there.
+                        // A password typed by the user is stored; an existing entry for this file is
+                        // updated instead of adding another one.
                         if (pass.IsNull())
                         {
                             this.OpenController.PasswordList.Add(new ZipxWithPassword() { FileName = this.OpenController.FileName, Password = result });
+                        }
+                        else
+                        {
+                            pass.Password = result;
                         }
                     }
                     else
