@@ -211,10 +211,17 @@ namespace Legislator.Zipx.Package
         {
             // Short-circuits, so the archive is never touched when the package is missing or the
             // path is empty.
-            return this.OpenController.FileName.IsNotNullOrEmpty() && 
-                   this.OpenController.FileName.FileExists() && 
-                   internalPath.IsNotNullOrEmpty() && 
-                   ArchiveHelper.ExtractEntryTo(this.OpenController.FileName, internalPath, destFileName);
+            if (!(this.OpenController.FileName.IsNotNullOrEmpty() && 
+                  this.OpenController.FileName.FileExists() && 
+                  internalPath.IsNotNullOrEmpty()))
+                return false;
+            if (string.IsNullOrEmpty(this.Password))
+                return ArchiveHelper.ExtractEntryTo(this.OpenController.FileName, internalPath, destFileName);
+            byte[] data = ArchiveHelper.GetFileData(this.OpenController.FileName, internalPath, this.Password);
+            if (data.IsNull())
+                return false;
+            File.WriteAllBytes(destFileName, data);
+            return true;
         }
 
         /// <summary>
@@ -270,16 +277,15 @@ namespace Legislator.Zipx.Package
                            folder = null;
                     if (x.ContainsAny(new string[] { "/", "\\" }))
                     {
-                        // Only the first two segments are used: "a/b/c.xml" gives folder "a" and
-                        // file "b", so a subfolder is lost.
+                        // The last segment is the file name; everything before it is the folder.
                         string[] splits = x.Split('/');
                         // Falls back to '\' only when the name contains no '/' at all.
                         if (splits.Length == 1)
                             splits = x.Split('\\');
                         if (splits.Length > 1)
                         {
-                            folder = splits[0];
-                            filename = splits[1];
+                            filename = splits[splits.Length - 1];
+                            folder = x.Substring(0, x.Length - filename.Length - 1);
                         }
                         else
                             filename = x;
