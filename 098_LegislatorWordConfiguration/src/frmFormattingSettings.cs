@@ -105,6 +105,8 @@ namespace LegislatorWord.Configuration
                 dto.GlobalLeftIndentInCm = (float)numGlobalLeftIndent.Value;
                 dto.AutoAttachment = chkAttachment.Checked;
                 dto.AutoAttachments = chkAttachments.Checked;
+                dto.AutoAttachmentBreak = chkAttachmentBreak.Checked && chkAttachment.Checked;
+                dto.AutoAttachmentsBreak = chkAttachmentsBreak.Checked && chkAttachments.Checked;
                 dto.FormatUnitErrors = chkUnitErrors.Checked;
                 dto.RemoveOrphansAndWidows = chkWidows.Checked;
 
