@@ -39,11 +39,22 @@ namespace Legislator.SpellCheck
 
         #region Public methods
 
+        private string spellCheckerFolderPath;
         /// <summary>
-        /// Only read while the constructor runs, so setting it on an existing instance does not
-        /// move already loaded dictionaries.
+        /// Setting it on an existing instance reloads the dictionaries from the given folder.
         /// </summary>
-        public string SpellCheckerFolderPath { get; set; }
+        public string SpellCheckerFolderPath
+        {
+            get { return spellCheckerFolderPath; }
+            set
+            {
+                spellCheckerFolderPath = value;
+                SpellChecker.Dictionaries.Clear();
+                ExtractSpellCheckFiles();
+                CreateHunspellDic();
+                CreateCustomDic();
+            }
+        }
         public void Dummy()
         {
         }
