@@ -42,11 +42,10 @@ namespace CommonShared.Attributes
             var colors = TrackingChangesColorNameAttributeExtensions.RgbLinearInterpolate(start, end, TrackingChangesColorNameAttribute.COUNT);
             // color jest ograniczony (jeżeli trwają nadposowe zmiany)
             // możliwe jest pobranie kolejnego koloru
-            if (changeNumber > 49)
-                changeNumber = 49;
+            if (changeNumber > colors.Count - 1)
+                changeNumber = colors.Count - 1;
 
-            // A negative number, or a range with repeated steps that makes the list shorter than
-            // 50, throws here.
+            // A negative number throws here.
             return colors[changeNumber];
         }
     }
