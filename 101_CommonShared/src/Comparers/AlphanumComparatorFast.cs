@@ -75,10 +75,14 @@ namespace CommonShared.Comparers
 
                 if (char.IsDigit(space1[0]) && char.IsDigit(space2[0]))
                 {
-                    // A digit run longer than an int holds makes int.Parse throw.
-                    int thisNumericChunk = int.Parse(str1);
-                    int thatNumericChunk = int.Parse(str2);
-                    result = thisNumericChunk.CompareTo(thatNumericChunk);
+                    // Digit runs are compared by length without leading zeros, then digit by digit.
+                    string thisNumericChunk = new string(space1, 0, loc1).TrimStart('0');
+                    string thatNumericChunk = new string(space2, 0, loc2).TrimStart('0');
+                    result = thisNumericChunk.Length.CompareTo(thatNumericChunk.Length);
+                    if (result == 0)
+                    {
+                        result = string.CompareOrdinal(thisNumericChunk, thatNumericChunk);
+                    }
                 }
                 else
                 {
