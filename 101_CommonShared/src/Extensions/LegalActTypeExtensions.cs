@@ -296,9 +296,9 @@ namespace CommonShared.Extensions
                                 retVal += "o zmianie ";
                                 break;
                             case AmendmentTitleStartTextType.Invalid1:
-                                // Unlike the other phrases this one has no trailing space, so it
-                                // runs straight into the appended genitive name.
-                                retVal += "w sprawie zmiany";
+                                // Like the other phrases this one ends with a space, so it stays
+                                // apart from the appended genitive name.
+                                retVal += "w sprawie zmiany ";
                                 break;
                         }
                     }
@@ -314,7 +314,7 @@ namespace CommonShared.Extensions
                                 retVal += "o zmianie ";
                                 break;
                             case AmendmentTitleStartTextType.Invalid1:
-                                retVal += "w sprawie zmiany";
+                                retVal += "w sprawie zmiany ";
                                 break;
                         }
                     }
@@ -330,7 +330,7 @@ namespace CommonShared.Extensions
                                 retVal += "o zmianie ";
                                 break;
                             case AmendmentTitleStartTextType.Invalid1:
-                                retVal += "w sprawie zmiany";
+                                retVal += "w sprawie zmiany ";
                                 break;
                         }
                     }
