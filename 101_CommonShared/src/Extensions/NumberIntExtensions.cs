@@ -305,11 +305,11 @@ namespace CommonShared.Extensions
                 return string.Empty;
             }
 
-            // The tens words and 100 with the flag set are single words; other 100 cases and all
+            // The tens words and 100 are single words, and the cardinal "sto" keeps its form; all
             // missing values go to the compound path.
-            if (start != null && ((number == 100) ? isEqual : true))
+            if (start != null)
             {
-                if (isFeminine || isNeuther)
+                if ((isFeminine || isNeuther) && (number != 100 || isEqual))
                 {
                     // Endings: "pierwszy" becomes "pierwsza" or "pierwsze"; "drugi" becomes
                     // "druga" but "drugie"; "trzeci" becomes "trzecia" or "trzecie" by appending a
