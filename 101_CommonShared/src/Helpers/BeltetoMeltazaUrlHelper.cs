@@ -50,8 +50,8 @@ namespace CommonShared.Helpers
         /// <returns></returns>
         public static string AddArticleUnitToLink(string articleUnit, string urlToLegalBasisAct, string urlPrefix = null)
         {
-            string newUrl = string.Empty;
-            if (articleUnit.IsNotNullOrEmpty())
+            string newUrl = urlToLegalBasisAct ?? string.Empty;
+            if (articleUnit.IsNotNullOrEmpty() && urlToLegalBasisAct.IndexOf("&PIT=") >= 0)
             {
                 var pitIndex = urlToLegalBasisAct.IndexOf("&PIT=");
                 var firsUrlPart = urlToLegalBasisAct.Substring(0, pitIndex);
