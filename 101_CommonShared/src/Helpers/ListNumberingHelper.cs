@@ -54,7 +54,7 @@ namespace CommonShared.Helpers
         {
             if (string.IsNullOrEmpty(l))
             {
-                return "a";
+                return upperLetter ? "A" : "a";
             }
             else if (l.Length == 1)
             {
@@ -225,7 +225,7 @@ namespace CommonShared.Helpers
         {
             if (string.IsNullOrEmpty(l))
             {
-                return "a";
+                return upperLetter ? "A" : "a";
             }
             else if (l.Length == 1)
             {

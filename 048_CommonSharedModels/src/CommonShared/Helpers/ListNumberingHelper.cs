@@ -64,10 +64,10 @@ namespace CommonShared.Helpers
         /// </summary>
         private static string NextValueOfLetter(string l, bool upperLetter)
         {
-            // Null or empty gives "a" in lower case, whatever upperLetter says.
+            // Null or empty gives "a", or "A" when upperLetter is set.
             if (string.IsNullOrEmpty(l))
             {
-                return "a";
+                return upperLetter ? "A" : "a";
             }
 
             if (l.Length == 1)
