@@ -198,9 +198,9 @@ namespace CommonShared.Services.XElements
                 {
                     if (node.NodeType == XmlNodeType.Text)
                     {
-                        // Offsets are counted over the text nodes' serialized form, so escaped
-                        // characters count as their entity length.
-                        var text = node.ToString();
+                        // Offsets are counted over the text nodes' unescaped values, so escaped
+                        // characters count as one character each.
+                        var text = ((XText)node).Value;
                         //dokłądny indeks na danej ramce
                         var startIndex = startRange - charCount;
                         var endIndex = startIndex + count;
@@ -278,7 +278,7 @@ namespace CommonShared.Services.XElements
                             primCount++;
                         }
 
-                        var text = node.ToString();
+                        var text = ((XText)node).Value;
                         text = text.Replace("\u200B", "");
                         //dokłądny indeks na danej ramce
                         var startIndex = startRange - charCount;
@@ -390,7 +390,7 @@ namespace CommonShared.Services.XElements
                             }
                         }
 
-                        var text = node.ToString();
+                        var text = ((XText)node).Value;
                         text = text.Replace("\u200B", "");
                         //dokłądny indeks na danej ramce
                         var startIndex = startRange - charCount;
@@ -469,7 +469,7 @@ namespace CommonShared.Services.XElements
                 {
                     if (node.NodeType == XmlNodeType.Text)
                     {
-                        var text = node.ToString();
+                        var text = ((XText)node).Value;
                         //dokłądny indeks usunięcia na danej ramce
                         var startIndex = startRange - charCount;
                         var endIndex = startIndex + count;
@@ -560,6 +560,12 @@ namespace CommonShared.Services.XElements
             for (int i = lstElementsWithZeroWitdh.Count() - 1; i >= 0; i--)
             {
                 var elementCurrent = lstElementsWithZeroWitdh[i].Parent;
+                if (elementCurrent.Parent == null)
+                {
+                    var textCurrent = (XText)lstElementsWithZeroWitdh[i];
+                    textCurrent.Value = textCurrent.Value.Replace("\u200B", "");
+                    continue;
+                }
                 string elementCurrentCorrectValue = elementCurrent.ToString();
                 elementCurrentCorrectValue = elementCurrentCorrectValue.Replace("\u200B", "");
                 elementCurrent.AddBeforeSelf(XElement.Parse(elementCurrentCorrectValue));
@@ -610,7 +616,7 @@ namespace CommonShared.Services.XElements
                         }
                         if (node.NodeType == XmlNodeType.Text)
                         {
-                            count += node.ToString().Length;
+                            count += ((XText)node).Value.Length;
                         }
                     }
                     if (elementCurrent.Parent == mainElement)
@@ -641,8 +647,8 @@ namespace CommonShared.Services.XElements
             {
                 styleValueElement = element.Attribute(STYLE).Value;
 
-                // Matched by substring, so "left:" also matches inside "margin-left:".
-                var index = styleValueElement.IndexOf(styleName + ":");
+                // Matched only at the start of a declaration, so "left:" does not match inside "margin-left:".
+                var index = IndexOfStyleName(styleValueElement, styleName);
                 if (index != -1)
                 {
                     var stylePrevious = styleValueElement.Substring(index);
@@ -651,7 +657,7 @@ namespace CommonShared.Services.XElements
                     {
                         stylePrevious = stylePrevious.Substring(0, stylePosition + 1);
                     }
-                    styleValueElement = styleValueElement.Replace(stylePrevious, "");
+                    styleValueElement = styleValueElement.Remove(index, stylePrevious.Length);
                 }
             }
             styleValueElement = string.Format("{0}{1}:{2};", styleValueElement, styleName, styleValue);
@@ -668,7 +674,7 @@ namespace CommonShared.Services.XElements
             {
                 styleValueElement = element.Attribute(STYLE).Value;
 
-                var index = styleValueElement.IndexOf(styleName + ":");
+                var index = IndexOfStyleName(styleValueElement, styleName);
                 if (index != -1)
                 {
                     var stylePrevious = styleValueElement.Substring(index);
@@ -682,6 +688,16 @@ namespace CommonShared.Services.XElements
                 }
             }
             return string.Empty;
+        }
+
+        private int IndexOfStyleName(string styleValue, string styleName)
+        {
+            var index = styleValue.IndexOf(styleName + ":");
+            while (index > 0 && styleValue[index - 1] != ';' && !char.IsWhiteSpace(styleValue[index - 1]))
+            {
+                index = styleValue.IndexOf(styleName + ":", index + 1);
+            }
+            return index;
         }
 
         /// <summary>
@@ -1031,7 +1047,7 @@ namespace CommonShared.Services.XElements
             {
                 return;
             }
-            var value = textNode.ToString();
+            var value = ((XText)textNode).Value;
             var v1 = value.Substring(0, startIndex);
             var v2 = value.Substring(startIndex, endIndex - startIndex);
             var v3 = value.Substring(endIndex);
