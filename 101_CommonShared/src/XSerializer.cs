@@ -100,15 +100,16 @@ namespace CommonShared
 
                 if (oType != null)
                 {
-                    // SetProperty does not exclude read-only properties, so a matched read-only
-                    // property makes SetValue throw.
+                    // SetProperty does not exclude read-only properties, so read-only properties are
+                    // skipped unless they hold a class object that can be filled in place.
                     PropertyInfo[] miPis = oType.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.SetProperty);
                     if (miPis != null && miPis.Length > 0)
                     {
                         foreach (PropertyInfo mi in miPis)
                         {
 
-                            if (Attribute.IsDefined(mi, typeof(XmlIgnoreAttribute)) == false)
+                            if (Attribute.IsDefined(mi, typeof(XmlIgnoreAttribute)) == false
+                                && (mi.CanWrite || (mi.PropertyType.IsClass && mi.PropertyType != typeof(string))))
                             {
                                 Type prt = mi.PropertyType;
 
@@ -201,7 +202,7 @@ namespace CommonShared
                         foreach (PropertyInfo mi in miPis)
                         {
                             //najpierw sprawdzam czy atrybut nie pochodzi od XmlIgnore
-                            if (Attribute.IsDefined(mi, typeof(XmlIgnoreAttribute)) == false)
+                            if (Attribute.IsDefined(mi, typeof(XmlIgnoreAttribute)) == false && mi.GetIndexParameters().Length == 0)
                             {
 
                                 Type prt = mi.PropertyType;

@@ -126,7 +126,8 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
                     {
                         foreach (var mi in bi)
                         {
-                            if (!Attribute.IsDefined(mi, typeof(XmlIgnoreAttribute)))
+                            if (!Attribute.IsDefined(mi, typeof(XmlIgnoreAttribute))
+                                && (mi.CanWrite || (mi.PropertyType.IsClass && mi.PropertyType != typeof(string))))
                             {
                                 var type = mi.PropertyType;
 
@@ -219,7 +220,7 @@ namespace Solmeren.Zipx.Package.Properties.Formatting
 
                         foreach (var mi in bi)
                         {
-                            if (!Attribute.IsDefined(mi, typeof(XmlIgnoreAttribute)))
+                            if (!Attribute.IsDefined(mi, typeof(XmlIgnoreAttribute)) && mi.GetIndexParameters().Length == 0)
                             {
                                 Type type = mi.PropertyType;
 
