@@ -46,13 +46,15 @@ namespace Legislator.Magic.WordAddin.Controllers
 
 				using (var zipxFileOpenController = new ZipxFileOpenController())
 				{
-					var zipxFile = zipxFileOpenController.Execute(fileName);
-					var xml = zipxFile.GetFile(ZipxFiles.EXTERNAL).ToXElement();
-
-					if (externalRelations.IsNotNull())
+					using (var zipxFile = zipxFileOpenController.Execute(fileName))
 					{
-						externalRelations.LoadXml(xml);
-						return externalRelations;
+						var xml = zipxFile.GetFile(ZipxFiles.EXTERNAL).ToXElement();
+
+						if (externalRelations.IsNotNull())
+						{
+							externalRelations.LoadXml(xml);
+							return externalRelations;
+						}
 					}
 				}
 			}
