@@ -73,9 +73,9 @@ namespace Legislator.Magic.WordAddin.Controllers
 					{
 						var fileName = Path.GetFileNameWithoutExtension(model.AttachmentFilePath);
 						var name = Path.Combine(Path.GetTempPath(), @"Legislator\" + fileName);
-						// Unlike the overload above, this copy does not overwrite, so a leftover
-						// staging file makes it throw.
-						File.Copy(model.AttachmentFilePath, name);
+						// Like the overload above, this copy overwrites any leftover
+						// staging file.
+						File.Copy(model.AttachmentFilePath, name, true);
 						zipxFile.AppendFile(Path.GetFileNameWithoutExtension(model.AttachmentFilePath), name);
 						File.Delete(name);
 						return true;
