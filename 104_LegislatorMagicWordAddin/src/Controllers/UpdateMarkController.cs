@@ -41,6 +41,10 @@ namespace Legislator.Magic.WordAddin.Controllers
 				using (var zipxFileOpenController = new ZipxFileOpenController())
 				{
 					var zipxFile = zipxFileOpenController.Execute(fileName);
+					if (zipxFile.IsNull())
+					{
+						return;
+					}
 					var zipxXml = zipxFile.GetFile(ZipxFiles.XML).ToXElement();
 
 					var mark = new Mark();
