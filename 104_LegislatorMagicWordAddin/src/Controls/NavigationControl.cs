@@ -55,6 +55,7 @@ namespace Legislator.Magic.WordAddin.Controls
         public event EventHandler LegalBasisRecognized;
         private List<string> unitsNames;
         private IProgressForm progress;
+        private EventHandler rebuildLegalBasisHandler;
 
         
         #region Constructors
@@ -624,7 +625,29 @@ namespace Legislator.Magic.WordAddin.Controls
                             });
                         }
                     }
+
+                    if (t.Exception.IsNotNull() || t.Result.IsNull())
+                    {
+                        this.SafeInvoke(f =>
+                        {
+                            f.legislatorAsistantTreeList.HideLoadingPanel();
+                            f.DetachRebuildLegalBasisHandler();
+                        });
+                    }
                 });
+            }
+            else
+            {
+                DetachRebuildLegalBasisHandler();
+            }
+        }
+
+        private void DetachRebuildLegalBasisHandler()
+        {
+            if (rebuildLegalBasisHandler.IsNotNull())
+            {
+                LegalBasisRecognized -= rebuildLegalBasisHandler;
+                rebuildLegalBasisHandler = null;
             }
         }
 
@@ -797,19 +820,18 @@ namespace Legislator.Magic.WordAddin.Controls
 
             if (!HasDefaultLegalBasisText(externalRelations))
             {
-                LegalBasisRecognized += (object er, EventArgs eventArgs) =>
+                DetachRebuildLegalBasisHandler();
+                rebuildLegalBasisHandler = (object er, EventArgs eventArgs) =>
                 {
+                    //deregister subscription
+                    DetachRebuildLegalBasisHandler();
                     externalRelations = er as ExternalRelations;
                     if (HasDefaultLegalBasisText(externalRelations))
                     {
                         SetLegalBasisText(externalRelations.SolmerenLegalBasis.DefaultLegalBasisText);
                     }
-                    //deregister subscription
-                    foreach (Delegate del in LegalBasisRecognized.GetInvocationList())
-                    {
-                        LegalBasisRecognized -= (EventHandler)del;
-                    }
                 };
+                LegalBasisRecognized += rebuildLegalBasisHandler;
                 RecognizeLegalBasis();
             }
             else
@@ -1004,6 +1026,8 @@ namespace Legislator.Magic.WordAddin.Controls
                     Globals.ThisAddIn.Logger.Execute(t.Exception);
                     this.SafeInvoke(f =>
                     {
+                        f.legislatorAsistantTreeList.HideLoadingPanel();
+                        f.additionalLinksTreeList.HideLoadingPanel();
                         XtraMessageBox.Show(t.Exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     });
                 }
