@@ -306,7 +306,7 @@ namespace Legislator.Magic.WordAddin.Controls
             this.tablePanel.Name = "tablePanel";
             this.tablePanel.Rows.AddRange(new DevExpress.Utils.Layout.TablePanelRow[] {
             new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 26F),
-            new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 26F)});
+            new DevExpress.Utils.Layout.TablePanelRow(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F)});
             this.tablePanel.Size = new System.Drawing.Size(1202, 646);
             this.tablePanel.TabIndex = 2;
             // 
