@@ -1606,9 +1606,9 @@ namespace Legislator.Magic.WordAddin
             FilesPathsModel filePathsModel = new SignWithDevelopSignatureAndBlockDocumentService(wordmlControllerWithDocumentWhichIsBeingSigned).SignAndSaveZipxWithXmlAndPdf();
             Globals.ThisAddIn.AddinEvent = true;
             DeleteCustomPanelsForActiveDocument();
-            WordmlController.Document.Close();
+            wordmlControllerWithDocumentWhichIsBeingSigned.Document.Close();
             File.Copy(filePathsModel.DestinationFilePath, filePathsModel.SourceFilePath, true);
-            var document = Globals.ThisAddIn.OpenDocument(filePathsModel.DestinationFilePath, readOnly: true);
+            var document = Globals.ThisAddIn.OpenDocument(filePathsModel.SourceFilePath, readOnly: true);
             wordmlControllerWithDocumentWhichIsBeingSigned.Document = document;
         }
 
