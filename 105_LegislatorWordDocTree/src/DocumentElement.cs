@@ -173,7 +173,7 @@ namespace LegislatorWord.DocTree
             var sElemClear = sElem.ChangingLevelOnEnter_ClearParagraph;
             if (sElem.ChangingLevelOnEnter_ClearParagraph != null)
             {
-                this.ChangeLevelOnEnter = Convert.ToBoolean(sElem.ChangingLevelOnEnter_ClearParagraph);
+                this.ChangingLevelOnEnter_ClearParagraph = Convert.ToBoolean(sElem.ChangingLevelOnEnter_ClearParagraph);
             }
             if (!this.LevelUp && sElem.MainBaseStructureElem != null)
             {
