@@ -73,11 +73,11 @@ namespace LegislatorWord.DocTree.Logic.Paragraph
         }
 
         /// <summary>
-        /// Does not chain to the parameterless constructor, but that constructor only sets defaults
-        /// that C# gives anyway, so Type is still NumericValueInPoints; the value is stored as
-        /// given, without the sign split.
+        /// Chains to the parameterless constructor, so Type is NumericValueInPoints; the value is
+        /// stored as given, without the sign split.
         /// </summary>
         public Paragraph_Indent(float indentIdPoints, bool minus)
+            : this()
         {
             IdentInPoints = indentIdPoints;
             Minus = minus;
