@@ -228,6 +228,7 @@ namespace LegislatorWord.DocTree.Logic.Paragraph
 
             }
             catch { }
+            textString = wordRange.Text;
             // List paragraphs return early, so trailing notes are not split off from them.
             string str = CheckLists(wordRange);
             if (str != null) return str;
