@@ -53,6 +53,17 @@ namespace Solmeren.OfficeMailbox.Tests
         }
 
         [Fact]
+        public void ReceiverWithoutInstitutionTypeIsReadToo()
+        {
+            XElement request = Request();
+            request.Descendants().First(e => e.Name.LocalName == "Adresaci").Descendants().First(e => e.Name.LocalName == "TypInstytucji").Remove();
+
+            DocumentModel model = new PdfModelGeneratorService().GenerateModel(Bytes(request), false);
+
+            Assert.Equal("Urząd Wojewódzki w Opolu", model.ReceiverAddress.Single().InstitutionName);
+        }
+
+        [Fact]
         public void RequestContentKeepsItsKindWhenReadBack()
         {
             var written = new XDocumentContent { Kind = XDocumentContentKind.wniosek, Format = "text/xml" }.GetXml().Single();
