@@ -74,6 +74,24 @@ namespace Solmeren.Recognition.Tests
         }
 
         [Fact]
+        public void WarminskoMazurskieJournalAbbreviatedWithMazIsNotMazowieckie()
+        {
+            var act = new RecognitionController(null).GetLegalBasis("Na podstawie § 5 uchwały nr X/50/2019 Rady Gminy Barczewo z dnia 12 czerwca 2019 r. w sprawie zasad udzielania dotacji (Dz. Urz. Woj. Warmińsko-Maz. z 2019 r. poz. 7890) zarządza się, co następuje:").Single();
+
+            Assert.Equal(JournalType.DzUrzWojWarminskoMazurskiego, act.Journal.Type);
+            Assert.Equal(7890, act.Journal.Position);
+        }
+
+        [Fact]
+        public void UnifiedTextPhraseEarlierInTheTextIsNotTakenIntoTheJournal()
+        {
+            var act = new RecognitionController(null).GetLegalBasis("Na podstawie art. 18 ust. 2 pkt 15 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym, której jednolity tekst ogłoszono w Dz. U. z 2023 r. poz. 40, Rada Gminy uchwala, co następuje:").Single();
+
+            Assert.Equal(JournalType.DzU, act.Journal.Type);
+            Assert.Equal(40, act.Journal.Position);
+        }
+
+        [Fact]
         public void RegulationInMonitorPolskiIsRead()
         {
             var act = new RecognitionController(null).GetLegalBasis("Na podstawie art. 5 ust. 2 rozporządzenia Ministra Finansów z dnia 2 marca 2010 r. w sprawie klasyfikacji dochodów (M.P. z 2010 r. poz. 100) zarządzam, co następuje:").Single();
