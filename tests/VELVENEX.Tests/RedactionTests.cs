@@ -90,6 +90,22 @@ namespace VELVENEX.Tests
         }
 
         [Fact]
+        public void TheFootnotesOfTheActsBodyComeBeforeItsJustification()
+        {
+            var act = XElement.Parse("<akt><paragraf nr=\"1\">Ustala się regulamin targowiska<przypis>Regulamin ogłasza się na tablicy ogłoszeń.</przypis>.</paragraf>"
+                + "<uzasadnienie><akapit>Targowisko potrzebuje regulaminu.</akapit></uzasadnienie></akt>");
+            string folder = TestFiles.NewFolder();
+            using (var controller = new RedactionController(folder, message => { }))
+            {
+                var result = controller.ExportToWord(Configuration(folder, act));
+
+                Assert.True(result.Success, result.ErrorMessage);
+                string text = new Aspose.Words.Document(result.OutputPath).GetText();
+                Assert.InRange(text.IndexOf("Regulamin ogłasza się"), 0, text.IndexOf("Uzasadnienie"));
+            }
+        }
+
+        [Fact]
         public void TheNumberOfAnArticleWhoseTextIsOnlyUstepyComesBeforeThem()
         {
             var act = XElement.Parse("<akt><artykul nr=\"1\">Ustala się regulamin targowiska.</artykul><artykul nr=\"2\"><ustep nr=\"1\">Targowisko jest czynne:"
