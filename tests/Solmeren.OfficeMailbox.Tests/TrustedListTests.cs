@@ -56,6 +56,24 @@ namespace Solmeren.OfficeMailbox.Tests
                 Assert.False(install.InstallCertificateInRootCertificatesStore(qualified));
         }
 
+        [Fact]
+        public void ChoosesTheXmlListOfTerritoryWhenItsPdfEditionIsListedFirst()
+        {
+            XNamespace tsl = "http://uri.etsi.org/02231/v2#";
+            XNamespace additional = "http://uri.etsi.org/02231/v2/additionaltypes#";
+            Func<string, string, XElement> pointer = (location, mimeType) => new XElement(tsl + "OtherTSLPointer",
+                new XElement(tsl + "TSLLocation", location),
+                new XElement(tsl + "AdditionalInformation",
+                    new XElement(tsl + "OtherInformation", new XElement(tsl + "SchemeTerritory", "PL")),
+                    new XElement(tsl + "OtherInformation", new XElement(additional + "MimeType", mimeType))));
+            var listOfLists = new XDocument(new XElement(tsl + "TrustServiceStatusList", new XElement(tsl + "SchemeInformation", new XElement(tsl + "PointersToOtherTSL",
+                pointer("tl-PL.pdf", "application/pdf"),
+                pointer("tl-PL.xml", "application/vnd.etsi.tsl+xml")))));
+
+            using (var service = new TslService())
+                Assert.Equal("tl-PL.xml", service.GetUrlForChosenList("PL", listOfLists));
+        }
+
         public void Dispose()
         {
             lists.Dispose();
