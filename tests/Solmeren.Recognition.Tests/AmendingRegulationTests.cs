@@ -71,6 +71,7 @@ namespace Solmeren.Recognition.Tests
         [InlineData("Zarządzenie wchodzi w życie z dniem 1 kwietnia 2023 r.", EntryIntoForceType.ExactDate, "2023-04-01")]
         [InlineData("Uchwała wchodzi w życie z dniem podjęcia.", EntryIntoForceType.DayOfAdopting, "2023-02-28")]
         [InlineData("Uchwała wchodzi w życie z dniem ogłoszenia.", EntryIntoForceType.DayOfAnnouncement, "2023-03-10")]
+        [InlineData("Uchwała wchodzi w życie z dniem pierwszego dnia miesiąca następującego po dniu ogłoszenia.", EntryIntoForceType.DayNextMonthAfterAnnouncement, "2023-04-01")]
         public void EntryIntoForceGivesItsTypeAndDate(string text, EntryIntoForceType type, string date)
         {
             var service = new EntryIntoForceRecognitionService(null);
