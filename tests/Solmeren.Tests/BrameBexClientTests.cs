@@ -73,6 +73,17 @@ namespace Solmeren.Tests
         }
 
         [Fact]
+        public async Task AUnitCheckWithATokenTheServerNoLongerKnowsLogsInAgain()
+        {
+            using (var client = Client())
+            {
+                client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", "expired");
+                await new BeltetoBrameBexUnitsService(null).CheckUnit(client, new JournalBeltetoModel(JournalType.DzU, 2023, null, 40), new LegalActUnitBeltetoModel { ArticleUnit = "18" }, new DateTime(2024, 1, 1));
+            }
+            Assert.Equal(1, server.Logins);
+        }
+
+        [Fact]
         public async Task ARefusedLoginThrowsAndLeavesTheClientLoggedOut()
         {
             using (var stranger = new BrameBexServer.BrameBexServer(new BrameBexServer.ServerData { Secrets = { "<ANOTHER_SECRET>" } }))
