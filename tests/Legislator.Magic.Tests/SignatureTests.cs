@@ -95,6 +95,35 @@ namespace Legislator.Magic.Tests
         }
 
         [Fact]
+        public void Sign_CertificateNotChosen_BlocksTheActAgainInItsOwnFile()
+        {
+            using (var word = new Word())
+            {
+                word.Start();
+                string zipx = word.File("opłaty.zipx");
+                word.AnswerMetric("15", "w sprawie opłat targowych");
+                word.Press("btnCreateSimpleLegalAct2");
+                word.Press("btnArticle");
+                word.AnswerFile(zipx);
+                word.Press("btnSaveAsZipx2");
+                word.AnswerButton("Yes");
+                word.Press("btnBlockDocument");
+                string blocked = null;
+                word.Do(() => blocked = word.App.ActiveDocument.FullName);
+                // The signer says it did not sign and ends with a failure.
+                var closed = Task.Run(() => X11.Close("Wybierz certyfikat") == null ? null : X11.PressEnter("Legislator (x64)"));
+
+                word.Press(SignButton);
+
+                Assert.NotNull(closed.Result);
+                Assert.Contains("Operacja podpisu nie powiodła się!", word.Shown);
+                string reopened = null;
+                word.Do(() => reopened = word.App.ActiveDocument.FullName);
+                Assert.Equal(blocked, reopened);
+            }
+        }
+
+        [Fact]
         public void RemoveSignatures_Declined_KeepsTheSignature()
         {
             using (var word = SignedAct(out string zipx))
