@@ -274,7 +274,7 @@ namespace Ionic.Zip
                         {
                             // The root gets a trailing "\" so the Replace below also strips the
                             // separator, e.g. "c:\temp\files" becomes "files".
-                            string relativePath = dirToCompress;        //eg. c:\temp
+                            string relativePath = dir.FullName;        //eg. c:\temp
 
                             if (!relativePath.EndsWith(WINDOWS_SEPARATOR))
                             {

@@ -352,7 +352,7 @@ namespace Ionic.Zip
                         var dirInfo = new System.IO.DirectoryInfo(dirToCompress);
                         foreach (System.IO.DirectoryInfo d in dirInfo.GetDirectories())
                         {
-                            string pth = dirToCompress;
+                            string pth = dirInfo.FullName;
                             if (!pth.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                             {
                                 pth = pth + System.IO.Path.DirectorySeparatorChar;
