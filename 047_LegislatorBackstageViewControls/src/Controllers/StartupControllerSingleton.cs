@@ -322,6 +322,12 @@ namespace Legislator.BackstageViewControls.Controllers
             WaitForm.SetProgress(0);
             WaitForm.Hide();
             string updateLegislatorPath = Path.Combine(ConfigFileController.DefaultDirectory, "legislator.zip");
+            if (e.Cancelled || e.Error.IsNotNull())
+            {
+                updateLegislatorPath.FileDelete();
+                MessageBoxController.ShowWarning("Nie udało się pobrać najnowszej wersji programu.");
+                return;
+            }
             if (e.Error == null && !e.Cancelled && updateLegislatorPath.FileExistsAndIsNotEmpty())
             {
                 string startFileName = ConfigFileController.GetGlobalInstallerPath();
