@@ -101,6 +101,24 @@ namespace Solmeren.Zipx.Tests
         }
 
         [Fact]
+        public void APackageProtectedAgainWithAnotherPasswordCanBeUnprotected()
+        {
+            var path = CreateAct();
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                zipx.ProtectFile("tajne");
+                zipx.UnprotectFile();
+                zipx.ProtectFile("inne");
+                zipx.UnprotectFile();
+                Assert.Null(zipx.IsProtected());
+            }
+            using (var zipx = ZipxFileController.Open(path, forceExtractAll: true))
+            {
+                Assert.Equal("uchwala", zipx.GetXml().Name.LocalName);
+            }
+        }
+
+        [Fact]
         public void OpeningWithValidationRefusesAnActOutsideTheEdapNamespace()
         {
             var path = NewPath("obcy.zipx");
