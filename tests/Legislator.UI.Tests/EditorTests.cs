@@ -99,6 +99,21 @@ namespace Legislator.UI.Tests
         }
 
         [Fact]
+        public void CuttingASelectionMarksItDeletedAndTypesNothing()
+        {
+            using (var editor = SimpleEditor("Ala ma kota"))
+            {
+                editor.Document.Selection = editor.Document.CreateRange(4, 2);
+                editor.GetService<IKeyboardHandlerService>().OnKeyDown(new KeyEventArgs(Keys.X | Keys.Control));
+
+                Assert.Equal("Ala ma kota", Text(editor));
+                var deleted = Assert.Single(Changes(editor));
+                Assert.Equal("ma", deleted.Text);
+                Assert.True(deleted.Strikeout);
+            }
+        }
+
+        [Fact]
         public void ALinkToAnotherUnitCannotBeDeletedWithBackspace()
         {
             using (var editor = SimpleEditor(string.Empty))
