@@ -114,6 +114,25 @@ namespace Legislator.UI.Tests
         }
 
         [Fact]
+        public void APolishLetterTypedWithAltGrIsInsertedOnceAndMarkedAdded()
+        {
+            using (var editor = SimpleEditor("Ala ma kota"))
+            {
+                var keyboard = editor.GetService<IKeyboardHandlerService>();
+                editor.Document.CaretPosition = editor.Document.CreatePosition(3);
+                var key = new KeyEventArgs(Keys.A | Keys.Control | Keys.Alt);
+                keyboard.OnKeyDown(key);
+                // As the control does, the character comes only after a key that was not handled.
+                if (!key.Handled) keyboard.OnKeyPress(new KeyPressEventArgs('ą'));
+
+                Assert.Equal("Alaą ma kota", Text(editor));
+                var added = Assert.Single(Changes(editor));
+                Assert.Equal("ą", added.Text);
+                Assert.True(added.Underline && !added.Strikeout);
+            }
+        }
+
+        [Fact]
         public void ALinkToAnotherUnitCannotBeDeletedWithBackspace()
         {
             using (var editor = SimpleEditor(string.Empty))
