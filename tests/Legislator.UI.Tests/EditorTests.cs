@@ -99,6 +99,22 @@ namespace Legislator.UI.Tests
         }
 
         [Fact]
+        public void TextPastedOverASelectionIsMarkedAddedWhole()
+        {
+            using (var editor = SimpleEditor("Ala ma kota"))
+            {
+                Clipboard.SetText("psa");
+                editor.Document.Selection = editor.Document.CreateRange(7, 4);
+                editor.GetService<IKeyboardHandlerService>().OnKeyDown(new KeyEventArgs(Keys.V | Keys.Control));
+
+                Assert.Equal("Ala ma psa", Text(editor));
+                var added = Assert.Single(Changes(editor));
+                Assert.Equal("psa", added.Text);
+                Assert.True(added.Underline);
+            }
+        }
+
+        [Fact]
         public void CuttingASelectionMarksItDeletedAndTypesNothing()
         {
             using (var editor = SimpleEditor("Ala ma kota"))
