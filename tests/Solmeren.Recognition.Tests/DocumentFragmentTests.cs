@@ -82,5 +82,13 @@ namespace Solmeren.Recognition.Tests
             Assert.Equal(LegalActType.uchwala, act.LegalActType);
             Assert.Equal("Rady Gminy Wiązowna", act.LegislativeBodyName);
         }
+
+        [Fact]
+        public void AnEntryIntoForceInATwoDigitParagraphLeavesTheAnnulmentWhole()
+        {
+            var conclusion = new ConclusionFragmentRecognitionService(null).RecognizeAnnulLegalActConclusion("Na podstawie art. 91 ust. 1 ustawy o samorządzie gminnym stwierdzam nieważność uchwały nr XII/98/2023 Rady Gminy Wiązowna z dnia 28 lutego 2023 r. w sprawie określenia zasad udzielania dotacji celowych. § 10. Uchwała wchodzi w życie z dniem podjęcia.");
+
+            Assert.Equal(ConclusionType.AnnulWhole, conclusion.ConclusionType);
+        }
     }
 }
