@@ -49,6 +49,19 @@ namespace WordAddInTests
         }
 
         [Fact]
+        public void EnterOverTwoParagraphsTakesTheJoinedOneOutOfTheTree()
+        {
+            var doc = word.OpenAct(Paragraphs);
+            word.Host.Cursor(doc.Paragraphs[5].Range.End - 11 + "");
+            word.Host.App.Selection.SetRange(doc.Paragraphs[5].Range.End - 11, doc.Paragraphs[6].Range.Start + 13);
+
+            word.Host.Key(1);
+
+            Assert.Equal("wchodzi w życie z dniem podjęcia.", word.Paragraphs().Last());
+            Assert.Equal(1, word.Tree().Count(n => n.Trim().StartsWith("§")));
+        }
+
+        [Fact]
         public void BackspaceAtTheStartOfAParagraphJoinsItToThePreviousOne()
         {
             var doc = word.OpenAct(Paragraphs);
