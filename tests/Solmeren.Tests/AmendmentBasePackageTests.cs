@@ -46,6 +46,27 @@ namespace Solmeren.Tests
         }
 
         [Fact]
+        public void APartWithAFolderEntryAndASubfolderIsExtractedWhole()
+        {
+            string package = Path.Combine(NewFolder(), "baza.zip");
+            using (var zip = new Ionic.Zip.ZipFile())
+            {
+                zip.AddDirectoryByName("zmiana1");
+                zip.AddEntry("zmiana1/tekst.xml", "<zmiana/>");
+                zip.AddEntry("zmiana1/rysunki/mapa.txt", "Mapa");
+                zip.Save(package);
+            }
+
+            string target = NewFolder();
+            using (var read = new AmendmentBasePackage(package))
+            {
+                Assert.True(read.Extract(target, "zmiana1").Success);
+            }
+            Assert.Equal("<zmiana/>", System.IO.File.ReadAllText(Path.Combine(target, "tekst.xml")));
+            Assert.Equal("Mapa", System.IO.File.ReadAllText(Path.Combine(target, "rysunki", "mapa.txt")));
+        }
+
+        [Fact]
         public void AnEntryLeavingTheTargetFolderIsRefused()
         {
             string package = Path.Combine(NewFolder(), "baza.zip");
