@@ -340,6 +340,15 @@ public class LegislatorWordTests : IDisposable
     }
 
     [Fact]
+    public void The_PDF_of_an_embedded_object_is_cut_out_at_its_header()
+    {
+        byte[] header = { 0xD0, 0xCF, 0x11, 0xE0, 0xC3, 0xA9, 0xE2, 0x82, 0xAC, 0x00 };
+        byte[] pdf = System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n");
+        byte[] result = LegislatorWord.Xml.XmlExportController.StripOleHeader(header.Concat(pdf).ToArray());
+        Assert.Equal(pdf, result);
+    }
+
+    [Fact]
     public void The_act_is_exported_to_a_JALTAVEL_document_with_the_template_styles()
     {
         var act = new ActInWord(Act);
