@@ -399,15 +399,17 @@ namespace LegislatorWord.DocTree.Logic
         public List<IStructureElement> AllBaseElements { get; set; }
 
         /// <summary>
-        /// When there is a base element, its conditions replace this element's own entirely.
-        /// Anything added through AddDisableOnEnterCondition is then never returned.
+        /// When there is a base element, this element's own conditions come first, followed by
+        /// those of the base element.
         /// </summary>
         public List<ICondition> DisableOnEnterConditions
         {
             get
             {
                 if (this.BaseStructureElem != null)
-                    return this.BaseStructureElem.DisableOnEnterConditions;
+                    return this.disableOnEnterConditions.Count > 0
+                        ? this.disableOnEnterConditions.Concat(this.BaseStructureElem.DisableOnEnterConditions).ToList()
+                        : this.BaseStructureElem.DisableOnEnterConditions;
                 else
                     return this.disableOnEnterConditions;
             }
