@@ -832,12 +832,11 @@ namespace LegislatorWord.DocTree
             }
 
             ITreeElem<T> n = GetLastChild();
-            // When the child has siblings, the search goes down from the last of them. Otherwise
-            // it goes down from the only child, and falls back to that child when it has no
-            // children.
+            // When the child has siblings, the search goes down from the last of them, otherwise
+            // from the only child; it falls back to that child when it has no children.
             if (n != child)
             {
-                return n.GetLastChildLeaf();
+                return n.GetLastChildLeaf() ?? n;
             }
             n = n.GetLastChildLeaf();
             if (n != null)
@@ -1042,9 +1041,9 @@ namespace LegislatorWord.DocTree
             if (child != null)
             {
                 // lastInChild is the last sibling of the grandchild chain. The removed node's
-                // children are spliced in where it stood, and their Parent still points to the
-                // removed node until ClearNode breaks that link.
-                lastInChild = child.GetLastChild();
+                // children are spliced in where it stood, and their Parent is set to this node.
+                lastInChild = child.GetLastNextElemOfNode();
+                child.SetParentOfNodeAndNextNodes(this);
             }
             if (prev == null)
             {
