@@ -122,7 +122,7 @@ namespace LegislatorWord.LegalActs.Formatting
             Regex pattern;
             // rozdziel artykuł i ustępy
             pattern = new Regex(@"^(?<BEFORE>.*?)\s*,\s*(?<AFTER>ust.*)$", regOptions);
-            correcttext = pattern.Replace(correcttext, "${BEFORE}  ${AFTER}");
+            correcttext = pattern.Replace(correcttext, "${BEFORE} ${AFTER}");
 
             pattern = new Regex(@"^(?<BEFORE>.*),\s*(?<AFTER>pkt.*)$", regOptions);
             correcttext = pattern.Replace(correcttext, "${BEFORE} ${AFTER}");
