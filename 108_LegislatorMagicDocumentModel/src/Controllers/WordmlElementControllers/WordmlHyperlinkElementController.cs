@@ -33,7 +33,7 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
             {
                 // GetRelationships can return null, and then this line throws.
                 var xRel = WordmlController.GetRelationships().Elements()
-                    .Where(x => CommonSharedXAttributeExtensions.Value(x.Attribute("id")) == rId)
+                    .Where(x => CommonSharedXAttributeExtensions.Value(x.Attribute("Id")) == rId)
                     .FirstOrDefault();
 
                 if (xRel != null)
