@@ -236,16 +236,21 @@ namespace LegislatorWord.Xml
         /// <summary>
         /// Builds a "komorka" element: width, vertical alignment, merged borders, horizontal and
         /// vertical merge, text direction, alignment and font size from the first paragraph, then
-        /// the content. A cell without tcPr or tcW throws.
+        /// the content. A cell without tcPr is read as one with empty properties, and one without
+        /// tcW gets no width.
         /// </summary>
         private static XElement GetCellElement(XElement cell, IEnumerable<XAttribute> bordersOfTable, bool bordersOfTableExistInWordXml, XElement xmlRoot, Microsoft.Office.Interop.Word.Document document, List<IWordSection> sections, string fontSize)
         {
             var cellElement = new XElement(N("komorka"));
-            var cellProperties = cell.Element(GW("tcPr"));
+            var cellProperties = cell.Element(GW("tcPr")) ?? new XElement(GW("tcPr"));
 
-            var rozmiarKomorkiRzeczywisty = (float)Convert.ToDouble(cellProperties.Elements(GW("tcW")).FirstOrDefault().Attribute(GW("w")).Value);
-            var rozmiarKomorki = GetSizeInPoints(rozmiarKomorkiRzeczywisty);
-            cellElement.Add(new XAttribute("szerokosc", rozmiarKomorki));
+            var cellWidth = cellProperties.Elements(GW("tcW")).FirstOrDefault();
+            if (cellWidth != null)
+            {
+                var rozmiarKomorkiRzeczywisty = (float)Convert.ToDouble(cellWidth.Attribute(GW("w")).Value);
+                var rozmiarKomorki = GetSizeInPoints(rozmiarKomorkiRzeczywisty);
+                cellElement.Add(new XAttribute("szerokosc", rozmiarKomorki));
+            }
 
             var rozmiescenieKomorkiWPionie = cellProperties.Elements(GW("vAlign")).FirstOrDefault();
             // No vAlign or "top" means top; "bottom" means bottom; any other vAlign becomes

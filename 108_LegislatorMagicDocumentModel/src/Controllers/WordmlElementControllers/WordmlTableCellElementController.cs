@@ -37,8 +37,7 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
             var xml = new List<XNode>();
             var tableCell = new XElement(N("komorka"));
             var cellProperties = WordmlElementXml.Element(W("tcPr"));
-            // A cell without tcPr yields an empty cell element: no attributes and none of its
-            // paragraphs are copied.
+            // A cell without tcPr gets no attributes; only its paragraphs are copied.
             if (cellProperties.IsNotNull())
             {
                 var merged = false;
@@ -52,6 +51,10 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
                 // Content is added after all attributes so the attributes are set before the child
                 // paragraphs.
                 SetAlignAndFontSize(tableCell, merged);
+                AddCellContent(tableCell);
+            }
+            else
+            {
                 AddCellContent(tableCell);
             }
             xml.Add(tableCell);
@@ -229,9 +232,12 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
 
         private void SetCellWidth(XElement cell, XElement wordCellProperties)
         {
-            // Assumes every cell has tcW with a w attribute; the width is stored in twips and
+            // A cell without tcW gets no width; the width is stored in twips and
             // converted to points, so 1440 twips is 72 points.
-            string width = wordCellProperties.Elements(W("tcW")).FirstOrDefault().Attribute(W("w")).Value();
+            var widthElement = wordCellProperties.Elements(W("tcW")).FirstOrDefault();
+            if (widthElement == null)
+                return;
+            string width = widthElement.Attribute(W("w")).Value();
             float pointWidth = UnitConverter.TwipsToPoints(width.ToFloat());
 
             cell.Add(new XAttribute("szerokosc", pointWidth));
