@@ -84,30 +84,30 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
             var topAdded = false;
             var bottomAdded = false;
 
-            // A border whose val is nil or none is written as true and every other value as false,
-            // so the attribute holds whether the border is absent.
+            // A border whose val is nil or none is written as no and every other value as yes,
+            // so the attribute holds whether the border is present.
             var tstValues = new List<string>(new[] { "nil", "none" });
 
             foreach (var border in wordTableBorders.Elements())
             {
                 if (border.Name == W("top"))
                 {
-                    attributes.Add(new XAttribute("obramowanie-gorne", (tstValues.Contains(border.Attribute(W("val")).Value))));
+                    attributes.Add(new XAttribute("obramowanie-gorne", (tstValues.Contains(border.Attribute(W("val")).Value) ? "nie" : "tak")));
                     topAdded = true;
                 }
                 else if (border.Name == W("left"))
                 {
-                    attributes.Add(new XAttribute("obramowanie-lewe", (tstValues.Contains(border.Attribute(W("val")).Value))));
+                    attributes.Add(new XAttribute("obramowanie-lewe", (tstValues.Contains(border.Attribute(W("val")).Value) ? "nie" : "tak")));
                     leftAdded = true;
                 }
                 else if (border.Name == W("right"))
                 {
-                    attributes.Add(new XAttribute("obramowanie-prawe", (tstValues.Contains(border.Attribute(W("val")).Value))));
+                    attributes.Add(new XAttribute("obramowanie-prawe", (tstValues.Contains(border.Attribute(W("val")).Value) ? "nie" : "tak")));
                     rightAdded = true;
                 }
                 else if (border.Name == W("bottom"))
                 {
-                    attributes.Add(new XAttribute("obramowanie-dolne", (tstValues.Contains(border.Attribute(W("val")).Value))));
+                    attributes.Add(new XAttribute("obramowanie-dolne", (tstValues.Contains(border.Attribute(W("val")).Value) ? "nie" : "tak")));
                     bottomAdded = true;
                 }
             }
