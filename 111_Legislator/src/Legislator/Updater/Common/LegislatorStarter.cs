@@ -64,7 +64,7 @@ namespace Legislator.Updater.Common
         /// <summary>
         /// Builds the command line: the joined arguments are tried first as one file path, because
         /// a path with spaces may arrive split into several arguments. For example "C:\My" and
-        /// "Doc.docx" join to "C:\MyDoc.docx" (no space is put back); if that file exists it is
+        /// "Doc.docx" join to "C:\My Doc.docx" (a space is put back); if that file exists it is
         /// passed quoted as a single argument.
         /// </summary>
         private void Start(string[] args, string exePath)
@@ -74,7 +74,7 @@ namespace Legislator.Updater.Common
             {
                 string fileName = string.Empty;
                 args.Each((x) => {
-                    fileName += x;
+                    fileName = fileName.Length == 0 ? x : fileName + " " + x;
                 });
 
                 if (File.Exists(fileName))
@@ -290,15 +290,17 @@ namespace Legislator.Updater.Common
             // copy runs only once.
             if (isLoading) return;
 
+            bool copied = false;
             try
             {
                 isLoading = true;
                 Application.DoEvents();
                 copyToLocal(sender as Form);
+                copied = true;
             }
             finally
             {
-                (sender as Form).DialogResult = DialogResult.OK;
+                (sender as Form).DialogResult = copied ? DialogResult.OK : DialogResult.Cancel;
             }
 
         }
