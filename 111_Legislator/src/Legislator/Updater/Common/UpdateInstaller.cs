@@ -84,6 +84,10 @@ namespace Legislator.Updater.Common
                     process.StartInfo = new ProcessStartInfo(copyistPath, "\"" + tempDir + "\" \"" + installDir + "\"") { UseShellExecute = true };
                     process.Start();
                     process.WaitForExit();
+                    if (process.ExitCode != 0)
+                    {
+                        return false;
+                    }
                 }
                 else if (MustDirCopy != null)
                 {

@@ -249,9 +249,9 @@ namespace Legislator.Updater.Forms
                                     UpdateInstaller.SaveLog(row, patch, log);
                                 }
                             }
-
-                            BeforeClose(true, DialogResult.OK);
                         }
+
+                        BeforeClose(true, DialogResult.OK);
                     }
                     else
                     {
