@@ -78,6 +78,10 @@ namespace Legislator.Updater.Common
             if (e.Error != null)
             {
                 Program.ShowException(e.Error);
+                if (DownloadFileCompleted != null)
+                {
+                    DownloadFileCompleted(sender, new AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                }
                 return;
             }
 
