@@ -106,6 +106,13 @@ namespace Legislator.Updater.Forms
 
         void UpdatePackageDownloader_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            // The downloader has shown the error; the update stops and the editor is started.
+            if (e.Error != null || e.Cancelled)
+            {
+                this.BeforeClose(true, DialogResult.OK);
+                return;
+            }
+
             if (this.downloader.UpdateInfo != null)
             {
                 try
