@@ -411,11 +411,15 @@ namespace VELVENEX.UI.CommandLine
                     _Invoker = new Invoker(this.LegislatorDirectory);
                 }
 
-                // A blank preferred path gives a fresh file in the temp folder. That folder is not
-                // created here, so it must already exist for the write to succeed.
+                // A blank preferred path gives a fresh file in the temp folder, which is created
+                // here if it does not exist yet.
                 var outFileName = !string.IsNullOrWhiteSpace(prefferedFilePath)
                     ? prefferedFilePath
                     : Path.Combine(DEFAULT_TEMP_DIRECTORY, StringEx.GenerateId(string.Empty) + ".pdf");
+                if (string.IsNullOrWhiteSpace(prefferedFilePath))
+                {
+                    Directory.CreateDirectory(DEFAULT_TEMP_DIRECTORY);
+                }
 
                 // The document is opened through the editor's own libraries, called by name
                 // through reflection; the returned object must be IDisposable or this cast throws.
@@ -483,6 +487,10 @@ namespace VELVENEX.UI.CommandLine
                 var outFileName = !string.IsNullOrWhiteSpace(prefferedFilePath)
                     ? prefferedFilePath
                     : Path.Combine(DEFAULT_TEMP_DIRECTORY, StringEx.GenerateId(string.Empty) + ".html");
+                if (string.IsNullOrWhiteSpace(prefferedFilePath))
+                {
+                    Directory.CreateDirectory(DEFAULT_TEMP_DIRECTORY);
+                }
 
                 // The dynamically opened document is disposed when the export ends, whether it
                 // succeeded or threw.
