@@ -144,10 +144,10 @@ namespace VELVENEX.UI.CommandLine.Utils
                                     {
                                         if (delegateParameters.Length != parameters.Length)
                                         {
-                                            // The argument array has the same type as a trailing
-                                            // array parameter. It is passed whole as that single
-                                            // argument, not spread over the parameters.
-                                            if (delegateParameters.Length != 0
+                                            // The argument array has the same type as the only
+                                            // parameter, an array. It is passed whole as that
+                                            // single argument.
+                                            if (delegateParameters.Length == 1
                                                 && parameters.GetType().IsArray
                                                 && delegateParameters[delegateParameters.Length - 1].ParameterType.IsArray
                                                 && delegateParameters[delegateParameters.Length - 1].ParameterType == parameters.GetType())
@@ -166,8 +166,8 @@ namespace VELVENEX.UI.CommandLine.Utils
                                                 continue;
                                             }
                                             // Too few arguments are padded with defaults only when
-                                            // every missing parameter has a non-null default
-                                            // value.
+                                            // none is missing before the first optional parameter
+                                            // with a non-null default value.
                                             int reqParamsLength = GetRequriedParametersLength(delegateParameters);
                                             if (delegateParameters.Length <= reqParamsLength || parameters.Length < reqParamsLength)
                                             {
@@ -229,13 +229,11 @@ namespace VELVENEX.UI.CommandLine.Utils
                                                             }
                                                         }
 
-                                                        // The break here leaves the argument loop early, so
-                                                        // the arguments after a base-class match are not
-                                                        // checked.
+                                                        // A base-class match accepts this argument; the
+                                                        // following arguments are still checked.
                                                         if (!isParamOK && isInInheritanceHierarchy(paramType, delegateParameters[i].ParameterType))
                                                         {
                                                             isParamOK = true;
-                                                            break;
                                                         }
                                                         if (!isParamOK)
                                                         {
@@ -280,9 +278,8 @@ namespace VELVENEX.UI.CommandLine.Utils
                 if (classType != null)
                 {
                     object oClass = assembly.CreateInstance(classType.FullName, false, BindingFlags.CreateInstance, null, null, null, null);
-                    // The return value of the instance call is dropped; the non-static path always
-                    // returns null.
-                    InvokeMethod(oClass, methodName, parameters);
+                    // The return value of the instance call is returned to the caller.
+                    return InvokeMethod(oClass, methodName, parameters);
                 }
                 else
                 {
@@ -621,7 +618,7 @@ namespace VELVENEX.UI.CommandLine.Utils
             for (int i = 0; i < mip.Length; i++)
             {
                 // Only positions beyond the supplied arguments are filled, in parameter order.
-                if (i > parameters.Length - 1 && mip[i].IsOptional && mip[i].DefaultValue != null)
+                if (i > parameters.Length - 1 && mip[i].IsOptional)
                 {
                     objs.Add(mip[i].DefaultValue);
                 }
@@ -705,9 +702,9 @@ namespace VELVENEX.UI.CommandLine.Utils
             {
                 return addAssembly(fileName);
             }
-            // A dependency missing from the folder raises here instead of returning null, which
-            // stops any other resolve handlers from trying.
-            throw new System.Exception("Nie znaleziono powiązanej biblioteki " + args.Name + "!");
+            // A dependency missing from the folder returns null, so other resolve handlers and
+            // the default probing can try.
+            return null;
         }
 
         /// <summary>
