@@ -142,7 +142,7 @@ namespace VELVENEX.UI.CommandLine.Utils
                                     // parameters; methods with parameters are never matched then.
                                     if (delegateParameters.Length == 0 || parameters != null)
                                     {
-                                        if (delegateParameters.Length != parameters.Length)
+                                        if (delegateParameters.Length != (parameters != null ? parameters.Length : 0))
                                         {
                                             // The argument array has the same type as the only
                                             // parameter, an array. It is passed whole as that

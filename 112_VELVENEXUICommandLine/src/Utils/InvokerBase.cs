@@ -67,11 +67,11 @@ namespace VELVENEX.UI.CommandLine.Utils
                     {
                         bool interference = false;
                         ParameterInfo[] methodParameterInfo = method.GetParameters();
-                        // A null parameters array matches only parameterless methods; the
-                        // short-circuit keeps parameters.Length from being read when it is null.
+                        // A null parameters array matches only parameterless methods; its
+                        // Length is then not read.
                         if (methodParameterInfo.Length == 0 || parameters != null)
                         {
-                            if (methodParameterInfo.Length == parameters.Length)
+                            if (methodParameterInfo.Length == (parameters != null ? parameters.Length : 0))
                             {
                                 if (methodParameterInfo.Length > 0)
                                 {
