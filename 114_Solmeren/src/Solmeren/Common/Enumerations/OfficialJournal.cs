@@ -261,7 +261,7 @@ namespace Solmeren.Common.Enumerations
         [CommonShared.Attributes.GenetiveName("Dziennik SOLMEREN Pro")]
         [JournalName("Dz. Urz. SOLMEREN PRO")]
         [System.ComponentModel.Description("Testowy Dziennik SOLMEREN Pro")]
-        [PublishAddress("https://edziennik.cyvera.example")]
+        [PublishAddress("https://edziennik.cyvera.example/")]
         [PublishAddressParams("legalact/{0}/{1}/")]
         [Voivodeship(Voivodeship.MAZOWIECKIE)]
         [TaxNumber("1234567890")]
