@@ -26,7 +26,7 @@ namespace Solmeren.Common.LegalActXml.Enumerations
         /// Members are numbered from Left = 0 to None = 4. None is last, so the default(enum) value
         /// is Left and not None.
         /// </summary>
-        [XmlEnum(Name = "do-prawej")]
+        [XmlEnum(Name = "wyjustowane")]
         [Description("wyjustowane")]
         [System.ComponentModel.Category("justify")]
         Justify = 2,
