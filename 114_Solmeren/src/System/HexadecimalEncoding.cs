@@ -46,8 +46,9 @@ namespace System
 			{
 				Int32 start = strSource.IndexOf(strStart, 0) + strStart.Length;
 				// The search for strEnd starts after strStart, so an end marker that only occurs
-				// earlier gives -1 and Substring throws.
+				// earlier gives -1 and an empty string is returned.
 				Int32 end = strSource.IndexOf(strEnd, start);
+				if (end < 0) return "";
 				return strSource.Substring(start, end - start);
 			}
 			return "";
