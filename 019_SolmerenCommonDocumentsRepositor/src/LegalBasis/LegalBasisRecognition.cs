@@ -1639,7 +1639,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
             System.Xml.Linq.XElement[] allElements = xml.Descendants().Where(x => x.Name.LocalName == "link" 
                                                                                  && x.Attribute("cel") != null 
                                                                                  && x.Attribute("cel").Value.Contains("lex.online.wolterskluwer.pl")).ToArray();
-            for (int i = 0; i < allElements.Length; i++)
+            for (int i = allElements.Length - 1; i >= 0; i--)
             {
                 // The link element is replaced by its child nodes, so its text stays in the flow
                 // of the surrounding text.

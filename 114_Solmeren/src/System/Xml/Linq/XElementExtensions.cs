@@ -792,8 +792,8 @@ namespace System.Xml.Linq
 
 
         /// <summary>
-        /// The recursion climbs from inside the loop over names, so only the first name is compared
-        /// before moving up the tree. The next name is tried only at the root.
+        /// Every name is compared against the element and its direct parent before the search
+        /// moves up the tree.
         /// </summary>
         public static XElement GetParent(this XElement element, params string[] localNames)
         {
@@ -808,10 +808,11 @@ namespace System.Xml.Linq
                     {
                         if (element.Parent.Name.LocalName == localName)
                             return element.Parent;
-
-                        return element.Parent.GetParent(localNames);
                     }
                 }
+
+                if (element.Parent != null)
+                    return element.Parent.GetParent(localNames);
             }
             return null;
         }
@@ -927,8 +928,8 @@ namespace System.Xml.Linq
         }
 
         /// <summary>
-        /// The removal result is discarded, so the returned element always has the same content as
-        /// the input; the only difference is that it is detached, being reparsed.
+        /// The given strings are removed from the XML text, and the returned element is detached,
+        /// being reparsed.
         /// </summary>
         public static XElement CloneAndRemoveText(this XElement x, params string[] stringToRemove)
         {
@@ -936,7 +937,7 @@ namespace System.Xml.Linq
             {
                 var xmlClean = x.ToString();
                 if (stringToRemove != null)
-                    xmlClean.Remove(stringToRemove);
+                    xmlClean = xmlClean.Remove(stringToRemove);
 
                 return XElement.Parse(xmlClean.Trim());
             }
@@ -1249,10 +1250,22 @@ namespace System.Xml.Linq
                                     }
                                     else
                                     {
-                                        if (isAfter)
-                                            list.Add(child);
+                                        // The siblings after element's parent are listed already.
+                                        if (isAfter && !list.Contains(x))
+                                        {
+                                            list.Add(x);
+                                            if (x.HasElement(true, endElement))
+                                            {
+                                                foundEnd = true;
+                                                break;
+                                            }
+                                        }
                                     }
                                 }
+
+                                if (foundEnd)
+                                    break;
+                                continue;
                             }
 
                             if (hasFirst)
@@ -1354,7 +1367,7 @@ namespace System.Xml.Linq
 
                 var linkElements = workClone.Descendants().Where(aa => aa.Name.LocalName == elementNameToReplace).ToArray();
 
-                for (int i = 0; i < linkElements.Length; i++)
+                for (int i = linkElements.Length - 1; i >= 0; i--)
                 {
                     // An element whose text starts with a space or no-break space is unwrapped
                     // only where neighbouring text exists. Otherwise it is kept, so a leading
