@@ -232,6 +232,17 @@ public class LegislatorWordTests : IDisposable
     }
 
     [Fact]
+    public void A_point_moved_down_after_a_letter_with_indents_continues_the_letters()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. 1. Ustawa określa:", "1) pierwsze:",
+            "a) litera a:", "– tiret pierwsze,", "– tiret drugie;", "2) drugie.");
+        var p = act.Paragraph(9);
+        List<ITreeElem<IDocumentElement>> changedValues;
+        var written = act.Main.ChangeLevelOfParagraph(p, false, out changedValues, new List<IWordParagraph> { p });
+        Assert.Equal("b) ", ActInWord.Label(written.Single()));
+    }
+
+    [Fact]
     public void A_letter_moved_one_level_up_becomes_the_next_point()
     {
         var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. 1. Ustawa określa:", "1) pierwsze:", "a) litera a,", "b) litera b.");
