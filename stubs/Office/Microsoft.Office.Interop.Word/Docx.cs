@@ -649,6 +649,10 @@ namespace Microsoft.Office.Interop.Word
                     new W.InsideHorizontalBorder { Val = Border(t.Borders[WdBorderType.wdBorderHorizontal]), Size = 4 },
                     new W.InsideVerticalBorder { Val = Border(t.Borders[WdBorderType.wdBorderVertical]), Size = 4 });
                 x.Append(new W.TableProperties(new W.TableWidth { Type = W.TableWidthUnitValues.Auto, Width = "0" }, borders));
+                // as Word does, a grid column per column: the columns' width, else the text width split evenly
+                var ps = doc.PageSetup;
+                float colWidth = t.Columns.Width > 0 ? t.Columns.Width : (ps.PageWidth - ps.LeftMargin - ps.RightMargin) / t.columns;
+                x.Append(new W.TableGrid(Enumerable.Range(0, t.columns).Select(c => new W.GridColumn { Width = ((int)(colWidth * 20)).ToString() })));
                 var cells = t.CellRanges();
                 for (int r = 0; r < t.rows; r++)
                 {
