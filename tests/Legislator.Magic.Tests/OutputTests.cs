@@ -93,6 +93,29 @@ namespace Legislator.Magic.Tests
         }
 
         [Fact]
+        public void Xml_OfAnActWithATable_KeepsTheTextOfItsCells()
+        {
+            string subject = "w sprawie opłat " + Guid.NewGuid().ToString("N");
+            using (var word = NewAct(subject))
+            {
+                word.Do(() =>
+                {
+                    word.App.Selection.TypeParagraph();
+                    var table = word.App.ActiveDocument.Tables.Add(word.App.Selection.Range, 1, 2);
+                    table.Cell(1, 1).Range.Text = "stoisko";
+                    table.Cell(1, 2).Range.Text = "10 zł";
+                });
+                var before = Directory.GetFiles(Path.GetTempPath(), "*.xml");
+
+                word.Press("CreateXml");
+
+                var xml = Directory.GetFiles(Path.GetTempPath(), "*.xml").Except(before)
+                    .Select(XElement.Load).Single(x => x.Value.Contains(subject));
+                Assert.Equal(new[] { "stoisko", "10 zł" }, xml.Descendants().Where(e => e.Name.LocalName == "komorka").Select(c => c.Value));
+            }
+        }
+
+        [Fact]
         public void PdfFromXml_PrintsEachNumberOnce_AndTheSubject()
         {
             string subject = "w sprawie opłat targowych";
