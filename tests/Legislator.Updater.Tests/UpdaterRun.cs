@@ -43,6 +43,9 @@ namespace Legislator.Updater.Tests
         public string Errors { get; private set; }
         public bool Exited { get; private set; }
 
+        /// <summary>An error text after which the run presses Enter on the updater's windows, as a user answers its message box.</summary>
+        public string Dismiss { get; set; }
+
         /// <summary>Sets UpdateFileUrl in the installed Legislator.exe.config.</summary>
         public void PointAt(string url)
         {
@@ -121,8 +124,12 @@ namespace Legislator.Updater.Tests
                 {
                     activated = activated || X11.Activate("Updater");
                     lock (errors)
+                    {
                         if (until != null && errors.ToString().Contains(until))
                             break;
+                        if (Dismiss != null && errors.ToString().Contains(Dismiss))
+                            X11.PressEnter("Updater");
+                    }
                 }
                 Exited = process.HasExited;
                 if (!Exited)
@@ -147,7 +154,10 @@ namespace Legislator.Updater.Tests
             return Path.Combine(dir, "bin");
         }
 
-        /// <summary>The one step of a window manager that the run needs: EWMH's _NET_ACTIVE_WINDOW on the root window.</summary>
+        /// <summary>
+        /// The steps of a window manager and a user that the run needs: EWMH's _NET_ACTIVE_WINDOW on the root window, and
+        /// Enter pressed on the updater's windows, which a message box takes as OK.
+        /// </summary>
         private static class X11
         {
             [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
@@ -156,19 +166,53 @@ namespace Legislator.Updater.Tests
             [DllImport("libX11.so.6")] private static extern int XFetchName(IntPtr display, IntPtr window, out IntPtr name);
             [DllImport("libX11.so.6")] private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
             [DllImport("libX11.so.6")] private static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, ref IntPtr data, int count);
+            [DllImport("libX11.so.6")] private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+            [DllImport("libX11.so.6")] private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, IntPtr xevent);
             [DllImport("libX11.so.6")] private static extern int XFree(IntPtr data);
             [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
 
             public static bool Activate(string title)
             {
+                return OnWindows(title, (display, window) => XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, ref window, 1), true);
+            }
+
+            public static void PressEnter(string title)
+            {
+                IntPtr xevent = Marshal.AllocHGlobal(192);
+                try
+                {
+                    OnWindows(title, (display, window) =>
+                    {
+                        foreach (int type in new[] { 2, 3 }) // KeyPress, KeyRelease (XKeyEvent)
+                        {
+                            for (int i = 0; i < 192; i += 8)
+                                Marshal.WriteInt64(xevent, i, 0);
+                            Marshal.WriteInt32(xevent, 0, type);
+                            Marshal.WriteIntPtr(xevent, 32, window);
+                            Marshal.WriteIntPtr(xevent, 40, XDefaultRootWindow(display));
+                            Marshal.WriteInt32(xevent, 84, XKeysymToKeycode(display, (IntPtr)0xff0d)); // Return
+                            Marshal.WriteInt32(xevent, 88, 1);
+                            XSendEvent(display, window, true, (IntPtr)type - 1, xevent); // KeyPressMask 1, KeyReleaseMask 2
+                        }
+                    }, false);
+                }
+                finally
+                {
+                    Marshal.FreeHGlobal(xevent);
+                }
+            }
+
+            /// <summary>Does the step on the top-level windows of the title (on the first only when asked); false when there is none.</summary>
+            private static bool OnWindows(string title, Action<IntPtr, IntPtr> step, bool firstOnly)
+            {
                 IntPtr display = XOpenDisplay(IntPtr.Zero);
                 if (display == IntPtr.Zero)
                     return false;
+                bool found = false;
                 try
                 {
-                    IntPtr root = XDefaultRootWindow(display);
-                    XQueryTree(display, root, out _, out _, out IntPtr children, out int count);
-                    for (int i = 0; i < count; i++)
+                    XQueryTree(display, XDefaultRootWindow(display), out _, out _, out IntPtr children, out int count);
+                    for (int i = 0; i < count && !(found && firstOnly); i++)
                     {
                         IntPtr window = Marshal.ReadIntPtr(children, i * IntPtr.Size);
                         if (XFetchName(display, window, out IntPtr name) == 0 || name == IntPtr.Zero)
@@ -177,14 +221,13 @@ namespace Legislator.Updater.Tests
                         XFree(name);
                         if (text == title)
                         {
-                            XChangeProperty(display, root, XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, ref window, 1);
-                            XFree(children);
-                            return true;
+                            step(display, window);
+                            found = true;
                         }
                     }
                     if (children != IntPtr.Zero)
                         XFree(children);
-                    return false;
+                    return found;
                 }
                 finally
                 {

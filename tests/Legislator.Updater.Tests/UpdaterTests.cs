@@ -106,6 +106,25 @@ namespace Legislator.Updater.Tests
         }
 
         [Fact]
+        public void APatchThatFailsToDownloadIsReportedOnceAndStopsTheChainAndTheUpdaterEnds()
+        {
+            using (var run = new UpdaterRun())
+            {
+                run.WriteInstalledEditor(new DateTime(2030, 1, 1));
+                run.WritePackage("patch2.zip", ("Legislator.Data.conf", "<Register Patch=\"2\" />"));
+                run.WriteUpdateList("2029-12-31", "4.1.0", "legislator.zip", run.Patch("2030-02-01", "1", "missing.zip", "ConfigurationDir"), run.Patch("2030-03-01", "2", "patch2.zip", "ConfigurationDir"));
+
+                run.Dismiss = "(404)";
+                run.Run();
+
+                Assert.True(run.Exited);
+                Assert.Single(run.Errors.Split('\n').Where(x => x.Contains("(404)")));
+                Assert.False(File.Exists(Path.Combine(run.App, "Configuration", "Legislator.Data.conf")));
+                Assert.False(File.Exists(Path.Combine(run.ConfigDir, "InstallLog.xml")));
+            }
+        }
+
+        [Fact]
         public void APackageGivenIsInstalledWithoutTheDateCheckAndADocumentGivenSkipsTheCheck()
         {
             using (var run = new UpdaterRun())
