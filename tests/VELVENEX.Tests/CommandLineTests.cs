@@ -61,5 +61,18 @@ namespace VELVENEX.Tests
             Assert.Equal(zipx, forTheEditor.ExistingFilePath);
             Assert.Throws<FileNotFoundException>(() => controller.CreateHtml(zipx + ".missing", null, false, false));
         }
+
+        [Fact]
+        public void PdfAndHtmlWithoutAPathAreMadeInANewTempFolder()
+        {
+            string zipx = Zipx.Create(Path.Combine(TestFiles.NewFolder(), "uchwala.zipx"), XElement.Load(TestFiles.Data("uchwala.xml")));
+            string temp = Path.Combine(Path.GetTempPath(), "VELVENEX");
+            var controller = new CommandLineFileController(LegislatorDirectory);
+
+            if (Directory.Exists(temp)) Directory.Delete(temp, true);
+            Assert.True(File.Exists(controller.CreatePdf(zipx, null, false, false).PrefferedFilePath));
+            Directory.Delete(temp, true);
+            Assert.True(File.Exists(controller.CreateHtml(zipx, " ", false, false).PrefferedFilePath));
+        }
     }
 }
