@@ -49,13 +49,13 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Gene
         private static string GetPositionValue(IWpfValueSelectorService sumField, List<PositionWPF> positionsReport, string item)
         {
             PositionWPF positionWPF = positionsReport.Where((PositionWPF s) => s.Symbol == item).FirstOrDefault();
-            string empty = string.Empty;
+            string value = string.Empty;
             if (positionWPF != null)
             {
-                empty = sumField.GetValue(positionWPF);
+                value = sumField.GetValue(positionWPF);
             }
 
-            return empty;
+            return value;
         }
 
         /// <summary>
@@ -74,29 +74,29 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Gene
                 if (!(item == "9.7") && !(item == "9.7.1"))
                 {
                     PositionWPF positionWPF = positionsReport.Where((PositionWPF s) => s.Symbol == item).FirstOrDefault();
-                    string text = string.Empty;
+                    string forecastValue = string.Empty;
                     if (positionWPF != null)
                     {
                         Forecast forecast = positionWPF.Forecasts.Where((Forecast f) => f.Rok == year).FirstOrDefault();
                         if (forecast != null)
                         {
-                            text = forecast.Value;
+                            forecastValue = forecast.Value;
                         }
                     }
-                    string text2 = ValueFormater.GetValueText(item, text, false);
-                    XElement element2 = base.htmlGenerator.CreateColumn(text2, GetAlignByValue(formatCenter, formatRight, text2), 0, 0, 0.0);
+                    string colText = ValueFormater.GetValueText(item, forecastValue, false);
+                    XElement element2 = base.htmlGenerator.CreateColumn(colText, GetAlignByValue(formatCenter, formatRight, colText), 0, 0, 0.0);
                     xElement.Add(element2);
                 }
             }
-            string valueFromPositionSymbol = GetValueFromPositionSymbol(year, positionsReport, "9.7");
-            string valueFromPositionSymbol2 = GetValueFromPositionSymbol(year, positionsReport, "9.7.1");
+            string value97 = GetValueFromPositionSymbol(year, positionsReport, "9.7");
+            string value971 = GetValueFromPositionSymbol(year, positionsReport, "9.7.1");
             // "TAK" when the value is zero or above, "NIE" when below. An empty value is passed to
             // ValueDecimal, so the result depends on how that converts empty text.
-            string by = (XmlHelper.ValueDecimal(valueFromPositionSymbol) >= 0m) ? "TAK" : "NIE";
-            XElement element3 = base.htmlGenerator.CreateColumn(by, formatCenter, 0, 0, 0.0);
+            string check97 = (XmlHelper.ValueDecimal(value97) >= 0m) ? "TAK" : "NIE";
+            XElement element3 = base.htmlGenerator.CreateColumn(check97, formatCenter, 0, 0, 0.0);
             xElement.Add(element3);
-            string by2 = (XmlHelper.ValueDecimal(valueFromPositionSymbol2) >= 0m) ? "TAK" : "NIE";
-            XElement element4 = base.htmlGenerator.CreateColumn(by2, formatCenter, 0, 0, 0.0);
+            string check971 = (XmlHelper.ValueDecimal(value971) >= 0m) ? "TAK" : "NIE";
+            XElement element4 = base.htmlGenerator.CreateColumn(check971, formatCenter, 0, 0, 0.0);
             xElement.Add(element4);
             return xElement;
         }
@@ -120,36 +120,36 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Attachment1Forecast.ColumnsReport.Gene
                 // gives "TAK".
                 if (symbol.Equals("9.7"))
                 {
-                    PositionWPF positionWPF2 = positionsReport.Where((PositionWPF s) => s.Symbol == "9.6").FirstOrDefault();
-                    PositionWPF positionWPF3 = positionsReport.Where((PositionWPF s) => s.Symbol == "9.4").FirstOrDefault();
-                    if (__Extensions.IsNotNull(positionWPF2) && __Extensions.IsNotNull(positionWPF3))
+                    PositionWPF position96 = positionsReport.Where((PositionWPF s) => s.Symbol == "9.6").FirstOrDefault();
+                    PositionWPF position94 = positionsReport.Where((PositionWPF s) => s.Symbol == "9.4").FirstOrDefault();
+                    if (__Extensions.IsNotNull(position96) && __Extensions.IsNotNull(position94))
                     {
-                        Forecast forecast2 = positionWPF2.Forecasts.Where((Forecast f) => f.Rok == year).FirstOrDefault();
-                        Forecast forecast3 = positionWPF3.Forecasts.Where((Forecast f) => f.Rok == year).FirstOrDefault();
-                        if (__Extensions.IsNotNull(forecast2) && __Extensions.IsNotNull(forecast3))
+                        Forecast forecast96 = position96.Forecasts.Where((Forecast f) => f.Rok == year).FirstOrDefault();
+                        Forecast forecast94 = position94.Forecasts.Where((Forecast f) => f.Rok == year).FirstOrDefault();
+                        if (__Extensions.IsNotNull(forecast96) && __Extensions.IsNotNull(forecast94))
                         {
-                            string value = forecast2.Value;
-                            string value2 = forecast3.Value;
+                            string value96 = forecast96.Value;
+                            string value94 = forecast94.Value;
                             // The difference is formatted with the current culture, so the decimal
                             // separator follows the thread culture.
-                            return (XmlHelper.ValueDecimal(value) - XmlHelper.ValueDecimal(value2)).ToString();
+                            return (XmlHelper.ValueDecimal(value96) - XmlHelper.ValueDecimal(value94)).ToString();
                         }
                     }
                 }
                 else if (symbol.Equals("9.7.1"))
                 {
                     // 9.7.1 uses the same rule with 9.6.1 in place of 9.6.
-                    PositionWPF positionWPF2 = positionsReport.Where((PositionWPF s) => s.Symbol == "9.6.1").FirstOrDefault();
-                    PositionWPF positionWPF3 = positionsReport.Where((PositionWPF s) => s.Symbol == "9.4").FirstOrDefault();
-                    if (__Extensions.IsNotNull(positionWPF2) && __Extensions.IsNotNull(positionWPF3))
+                    PositionWPF position961 = positionsReport.Where((PositionWPF s) => s.Symbol == "9.6.1").FirstOrDefault();
+                    PositionWPF position94 = positionsReport.Where((PositionWPF s) => s.Symbol == "9.4").FirstOrDefault();
+                    if (__Extensions.IsNotNull(position961) && __Extensions.IsNotNull(position94))
                     {
-                        Forecast forecast2 = positionWPF2.Forecasts.Where((Forecast f) => f.Rok == year).FirstOrDefault();
-                        Forecast forecast3 = positionWPF3.Forecasts.Where((Forecast f) => f.Rok == year).FirstOrDefault();
-                        if (__Extensions.IsNotNull(forecast2) && __Extensions.IsNotNull(forecast3))
+                        Forecast forecast961 = position961.Forecasts.Where((Forecast f) => f.Rok == year).FirstOrDefault();
+                        Forecast forecast94 = position94.Forecasts.Where((Forecast f) => f.Rok == year).FirstOrDefault();
+                        if (__Extensions.IsNotNull(forecast961) && __Extensions.IsNotNull(forecast94))
                         {
-                            string value = forecast2.Value;
-                            string value2 = forecast3.Value;
-                            return (XmlHelper.ValueDecimal(value) - XmlHelper.ValueDecimal(value2)).ToString();
+                            string value961 = forecast961.Value;
+                            string value94 = forecast94.Value;
+                            return (XmlHelper.ValueDecimal(value961) - XmlHelper.ValueDecimal(value94)).ToString();
                         }
                     }
                 }
