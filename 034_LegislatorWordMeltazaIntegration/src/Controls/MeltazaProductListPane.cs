@@ -242,48 +242,48 @@ namespace LegislatorWord.MeltazaIntegration.Controls
                 if (model.LegalBasisActsTree.IsNotNull())
                 {
                     result.LegalBasisActsTree = new SolmerenLegalBasisActs();
-                    foreach (var ddd in model.LegalBasisActsTree)
+                    foreach (var sourceAct in model.LegalBasisActsTree)
                     {
                         var act = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisAct()
                         {
-                            IsInternal = ddd.IsInternal,
-                            Display = ddd.Display,
-                            Title = ddd.Title,
-                            ShortTitle = ddd.ShortTitle,
-                            Status = ddd.Status,
-                            SolmerenBeltetoId = ddd.SolmerenBeltetoId,
-                            Link = ddd.Link,
-                            RelationKind = ddd.RelationKind,
-                            Type = ddd.Type,
-                            Date = ddd.Date
+                            IsInternal = sourceAct.IsInternal,
+                            Display = sourceAct.Display,
+                            Title = sourceAct.Title,
+                            ShortTitle = sourceAct.ShortTitle,
+                            Status = sourceAct.Status,
+                            SolmerenBeltetoId = sourceAct.SolmerenBeltetoId,
+                            Link = sourceAct.Link,
+                            RelationKind = sourceAct.RelationKind,
+                            Type = sourceAct.Type,
+                            Date = sourceAct.Date
                         };
                         // The act itself is the collection of its top-level units, and DrillUnits
                         // fills it recursively.
-                        this.DrillUnits(act, ddd.Units);
-                        if (ddd.InternalActInfo.IsNotNull())
+                        this.DrillUnits(act, sourceAct.Units);
+                        if (sourceAct.InternalActInfo.IsNotNull())
                         {
                             act.InternalActInfo = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisActInternal()
                             {
-                                LegislativeBody = ddd.InternalActInfo.LegislativeBody,
-                                Number = ddd.InternalActInfo.Number
+                                LegislativeBody = sourceAct.InternalActInfo.LegislativeBody,
+                                Number = sourceAct.InternalActInfo.Number
                             };
                         }
                         // External info is copied only when a journal is present. An external
                         // record without a journal is dropped.
-                        if (ddd.ExternalActInfo.IsNotNull() && ddd.ExternalActInfo.Journal.IsNotNull())
+                        if (sourceAct.ExternalActInfo.IsNotNull() && sourceAct.ExternalActInfo.Journal.IsNotNull())
                         {
                             act.ExternalActInfo = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisActExternal()
                             {
                                 Journal = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenJournal()
                                 {
-                                    Number = ddd.ExternalActInfo.Journal.Number,
-                                    Position = ddd.ExternalActInfo.Journal.Position,
-                                    Type = ddd.ExternalActInfo.Journal.Type,
-                                    Year = ddd.ExternalActInfo.Journal.Year
+                                    Number = sourceAct.ExternalActInfo.Journal.Number,
+                                    Position = sourceAct.ExternalActInfo.Journal.Position,
+                                    Type = sourceAct.ExternalActInfo.Journal.Type,
+                                    Year = sourceAct.ExternalActInfo.Journal.Year
                                 },
-                                PrimaryLegalActBeltetoSolmerenId = ddd.ExternalActInfo.PrimaryLegalActBeltetoSolmerenId,
-                                Status = ddd.ExternalActInfo.Status,
-                                StatusDetails = ddd.ExternalActInfo.StatusDetails
+                                PrimaryLegalActBeltetoSolmerenId = sourceAct.ExternalActInfo.PrimaryLegalActBeltetoSolmerenId,
+                                Status = sourceAct.ExternalActInfo.Status,
+                                StatusDetails = sourceAct.ExternalActInfo.StatusDetails
                             };
                         }
 
@@ -294,30 +294,30 @@ namespace LegislatorWord.MeltazaIntegration.Controls
                 if (model.CorrectLegalBasisFragments.IsNotNull())
                 {
                     result.CorrectLegalBasisFragments = new SolmerenCorrectLegalBasisTextFragments();
-                    foreach (CorrectLegalBasisTextFragment ddd in model.CorrectLegalBasisFragments)
+                    foreach (CorrectLegalBasisTextFragment sourceFragment in model.CorrectLegalBasisFragments)
                     {
                         var fragment = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenCorrectLegalBasisTextFragment()
                         {
-                            IsConsolidationText = ddd.IsConsolidationText,
-                            Text = ddd.Text
+                            IsConsolidationText = sourceFragment.IsConsolidationText,
+                            Text = sourceFragment.Text
                         };
-                        if (ddd.LegalBasisJournal.IsNotNull())
+                        if (sourceFragment.LegalBasisJournal.IsNotNull())
                         {
                             fragment.LegalBasisJournal = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenJournal()
                             {
-                                Number = ddd.LegalBasisJournal.Number,
-                                Position = ddd.LegalBasisJournal.Position,
-                                Type = ddd.LegalBasisJournal.Type,
-                                Year = ddd.LegalBasisJournal.Year
+                                Number = sourceFragment.LegalBasisJournal.Number,
+                                Position = sourceFragment.LegalBasisJournal.Position,
+                                Type = sourceFragment.LegalBasisJournal.Type,
+                                Year = sourceFragment.LegalBasisJournal.Year
                             };
                         }
-                        if (ddd.JournalReferences.IsNotNull())
+                        if (sourceFragment.JournalReferences.IsNotNull())
                         {
                             if (fragment.JournalReferences.IsNull())
                             {
                                 fragment.JournalReferences = new SolmerenJournals();
                             }
-                            foreach (var journal in ddd.JournalReferences)
+                            foreach (var journal in sourceFragment.JournalReferences)
                             {
                                 var val = new SolmerenJournal()
                                 {
@@ -345,83 +345,83 @@ namespace LegislatorWord.MeltazaIntegration.Controls
         {
             if (units.IsNotNull())
             {
-                foreach (var ddd in units)
+                foreach (var sourceUnit in units)
                 {
                     var unit = new Solmeren.Zipx.Package.Properties.RelationsElements.SolmerenLegalBasisUnit()
                     {
-                        Display = ddd.Display,
-                        SolmerenBeltetoId = ddd.SolmerenBeltetoId,
-                        Link = ddd.Link,
-                        RelationKind = ddd.RelationKind,
-                        IsGroupUnit = ddd.IsGroupUnit,
-                        FullUnitMark = ddd.FullUnitMark,
-                        UnitValue = ddd.UnitValue,
-                        Status = ddd.Status
+                        Display = sourceUnit.Display,
+                        SolmerenBeltetoId = sourceUnit.SolmerenBeltetoId,
+                        Link = sourceUnit.Link,
+                        RelationKind = sourceUnit.RelationKind,
+                        IsGroupUnit = sourceUnit.IsGroupUnit,
+                        FullUnitMark = sourceUnit.FullUnitMark,
+                        UnitValue = sourceUnit.UnitValue,
+                        Status = sourceUnit.Status
                     };
-                    if (ddd.BeltetoUnitModel.IsNotNull())
+                    if (sourceUnit.BeltetoUnitModel.IsNotNull())
                     {
                         unit.BeltetoUnitModel = new BeltetoLegalActUnit()
                         {
-                            Identifier = ddd.BeltetoUnitModel.Identifier,
-                            IsCommonPart = ddd.BeltetoUnitModel.IsCommonPart,
-                            Status = ddd.BeltetoUnitModel.Status,
-                            ArticleUnit = ddd.BeltetoUnitModel.ArticleUnit,
-                            DoubleTiretUnit = ddd.BeltetoUnitModel.DoubleTiretUnit,
-                            EditorialTitle = ddd.BeltetoUnitModel.EditorialTitle,
-                            FromRange = ddd.BeltetoUnitModel.FromRange,
-                            LetterUnit = ddd.BeltetoUnitModel.LetterUnit,
-                            ParagraphUnit = ddd.BeltetoUnitModel.ParagraphUnit,
-                            PointUnit = ddd.BeltetoUnitModel.PointUnit,
-                            StatusDetails = ddd.BeltetoUnitModel.StatusDetails,
-                            SubParagraphUnit = ddd.BeltetoUnitModel.SubParagraphUnit,
-                            TiretUnit = ddd.BeltetoUnitModel.TiretUnit
+                            Identifier = sourceUnit.BeltetoUnitModel.Identifier,
+                            IsCommonPart = sourceUnit.BeltetoUnitModel.IsCommonPart,
+                            Status = sourceUnit.BeltetoUnitModel.Status,
+                            ArticleUnit = sourceUnit.BeltetoUnitModel.ArticleUnit,
+                            DoubleTiretUnit = sourceUnit.BeltetoUnitModel.DoubleTiretUnit,
+                            EditorialTitle = sourceUnit.BeltetoUnitModel.EditorialTitle,
+                            FromRange = sourceUnit.BeltetoUnitModel.FromRange,
+                            LetterUnit = sourceUnit.BeltetoUnitModel.LetterUnit,
+                            ParagraphUnit = sourceUnit.BeltetoUnitModel.ParagraphUnit,
+                            PointUnit = sourceUnit.BeltetoUnitModel.PointUnit,
+                            StatusDetails = sourceUnit.BeltetoUnitModel.StatusDetails,
+                            SubParagraphUnit = sourceUnit.BeltetoUnitModel.SubParagraphUnit,
+                            TiretUnit = sourceUnit.BeltetoUnitModel.TiretUnit
                         };
                     }
-                    if (ddd.Package.IsNotNull())
+                    if (sourceUnit.Package.IsNotNull())
                     {
                         unit.Package = new SolmerenSimilarLegalActUnit()
                         {
-                            ArticleId = ddd.Package.ArticleId,
-                            ArticleNumber = ddd.Package.ArticleNumber,
-                            JournalName = ddd.Package.JournalName,
-                            LegalActBaseId = ddd.Package.LegalActBaseId,
-                            LegalActBaseTitle = ddd.Package.LegalActBaseTitle,
-                            LegalActs = this.GetSolmerenSimilarLegalActs(ddd.Package.LegalActs),
-                            Publisher = ddd.Package.Publisher,
-                            Symbol = ddd.Package.Symbol,
-                            TotalCount = ddd.Package.TotalCount,
-                            Url = ddd.Package.Url,
+                            ArticleId = sourceUnit.Package.ArticleId,
+                            ArticleNumber = sourceUnit.Package.ArticleNumber,
+                            JournalName = sourceUnit.Package.JournalName,
+                            LegalActBaseId = sourceUnit.Package.LegalActBaseId,
+                            LegalActBaseTitle = sourceUnit.Package.LegalActBaseTitle,
+                            LegalActs = this.GetSolmerenSimilarLegalActs(sourceUnit.Package.LegalActs),
+                            Publisher = sourceUnit.Package.Publisher,
+                            Symbol = sourceUnit.Package.Symbol,
+                            TotalCount = sourceUnit.Package.TotalCount,
+                            Url = sourceUnit.Package.Url,
                             Type = SimilarLegalActUnitType.Similar
                         };
                     }
-                    if (ddd.DecisionPackage.IsNotNull())
+                    if (sourceUnit.DecisionPackage.IsNotNull())
                     {
                         unit.DecisionPackage = new SolmerenSimilarLegalActUnit()
                         {
-                            ArticleId = ddd.DecisionPackage.ArticleId,
-                            ArticleNumber = ddd.DecisionPackage.ArticleNumber,
-                            JournalName = ddd.DecisionPackage.JournalName,
-                            LegalActBaseId = ddd.DecisionPackage.LegalActBaseId,
-                            LegalActBaseTitle = ddd.DecisionPackage.LegalActBaseTitle,
-                            LegalActs = this.GetSolmerenSimilarLegalActs(ddd.DecisionPackage.LegalActs),
-                            Publisher = ddd.DecisionPackage.Publisher,
-                            Symbol = ddd.DecisionPackage.Symbol,
-                            TotalCount = ddd.DecisionPackage.TotalCount,
-                            Url = ddd.DecisionPackage.Url,
+                            ArticleId = sourceUnit.DecisionPackage.ArticleId,
+                            ArticleNumber = sourceUnit.DecisionPackage.ArticleNumber,
+                            JournalName = sourceUnit.DecisionPackage.JournalName,
+                            LegalActBaseId = sourceUnit.DecisionPackage.LegalActBaseId,
+                            LegalActBaseTitle = sourceUnit.DecisionPackage.LegalActBaseTitle,
+                            LegalActs = this.GetSolmerenSimilarLegalActs(sourceUnit.DecisionPackage.LegalActs),
+                            Publisher = sourceUnit.DecisionPackage.Publisher,
+                            Symbol = sourceUnit.DecisionPackage.Symbol,
+                            TotalCount = sourceUnit.DecisionPackage.TotalCount,
+                            Url = sourceUnit.DecisionPackage.Url,
                             Type = SimilarLegalActUnitType.Decision
                         };
                     }
                     container.Add(unit);
 
-                    if (ddd.Units.IsNotNull())
+                    if (sourceUnit.Units.IsNotNull())
                     {
-                        var fst = ddd.Units.FirstOrDefault();
+                        var fst = sourceUnit.Units.FirstOrDefault();
                         // gdy plik wejściowy jest źle zbudowany i brakuje poziomu artykułu
                         if (unit.SolmerenBeltetoId == 0 && fst.IsNotNull() && fst.SolmerenBeltetoId != 0)
                         {
                             unit.SolmerenBeltetoId = fst.SolmerenBeltetoId;
                         }
-                        this.DrillUnits(unit, ddd.Units);
+                        this.DrillUnits(unit, sourceUnit.Units);
                     }
 
                 }
@@ -433,36 +433,36 @@ namespace LegislatorWord.MeltazaIntegration.Controls
             var result = new SolmerenSimilarLegalActs();
             if (model.IsNotNull())
             {
-                foreach (var ddd in model)
+                foreach (var legalAct in model)
                 {
                     var act = new SolmerenSimilarLegalAct()
                     {
-                        Id = ddd.Id.ToString(),
-                        AdditionalUnitNumber = ddd.AdditionalUnitNumber,
-                        PublicationText = ddd.GetPublicationText(),
-                        DecisionRelationText = ddd.GetDecisionRelationText(),
-                        Mark = ddd.Mark.IsNull() ? null : new SolmerenSimilarLegalActMark()
+                        Id = legalAct.Id.ToString(),
+                        AdditionalUnitNumber = legalAct.AdditionalUnitNumber,
+                        PublicationText = legalAct.GetPublicationText(),
+                        DecisionRelationText = legalAct.GetDecisionRelationText(),
+                        Mark = legalAct.Mark.IsNull() ? null : new SolmerenSimilarLegalActMark()
                         {
-                            Date = ddd.Mark.Date,
-                            LegislativeBodyGenitive = ddd.Mark.LegislativeBodyGenitive,
-                            LegislativeBodyNominative = ddd.Mark.LegislativeBodyNominative,
-                            Number = ddd.Mark.Number,
-                            Title = ddd.Mark.Title,
-                            Type = ddd.Mark.Type
+                            Date = legalAct.Mark.Date,
+                            LegislativeBodyGenitive = legalAct.Mark.LegislativeBodyGenitive,
+                            LegislativeBodyNominative = legalAct.Mark.LegislativeBodyNominative,
+                            Number = legalAct.Mark.Number,
+                            Title = legalAct.Mark.Title,
+                            Type = legalAct.Mark.Type
                         },
-                        Publication = ddd.Publication.IsNull() ? null : new SolmerenSimilarLegalActPublication()
+                        Publication = legalAct.Publication.IsNull() ? null : new SolmerenSimilarLegalActPublication()
                         {
-                            Date = ddd.Publication.Date,
-                            JournalNumber = ddd.Publication.JournalNumber,
-                            Position = ddd.Publication.Position,
-                            Symbol = ddd.Publication.Symbol,
-                            Year = ddd.Publication.Year
+                            Date = legalAct.Publication.Date,
+                            JournalNumber = legalAct.Publication.JournalNumber,
+                            Position = legalAct.Publication.Position,
+                            Symbol = legalAct.Publication.Symbol,
+                            Year = legalAct.Publication.Year
                         }
                     };
-                    if (ddd.Relations.IsNotNull())
+                    if (legalAct.Relations.IsNotNull())
                     {
                         act.Relations = new SolmerenSimilarLegalActRelations();
-                        foreach (var rel in ddd.Relations)
+                        foreach (var rel in legalAct.Relations)
                         {
                             var relation = new SolmerenSimilarLegalActRelation()
                             {
@@ -519,9 +519,9 @@ namespace LegislatorWord.MeltazaIntegration.Controls
                         TreeNode pNode = null;
                         var aNode = this.CreateNode(akt.Title, pNode);
                         aNode.Tag = akt;
-                        foreach (var ddd in akt)
+                        foreach (var unit in akt)
                         {
-                            this.AddArtNode(aNode, ddd);
+                            this.AddArtNode(aNode, unit);
                         }
                     }
                     
@@ -554,9 +554,9 @@ namespace LegislatorWord.MeltazaIntegration.Controls
 
             if (art.Count > 0)
             {
-                foreach (var ddd in art)
+                foreach (var childUnit in art)
                 {
-                    this.AddArtNode(child, ddd);
+                    this.AddArtNode(child, childUnit);
                 }
             }
         }
