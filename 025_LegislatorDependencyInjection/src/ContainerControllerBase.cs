@@ -43,24 +43,24 @@ namespace Legislator.DependencyInjection
             CreateContainer();
 
             // InitializeAssemblyList never returns null, so the early return of 0 is not reached.
-            var c = InitializeAssemblyList(asm, classNameEndsWith);
+            var suffixes = InitializeAssemblyList(asm, classNameEndsWith);
 
-            if (c != null)
+            if (suffixes != null)
             {
-                classNameEndsWith = c;
+                classNameEndsWith = suffixes;
             }
             else
             {
                 return 0;
             }
 
-            IEnumerable<Type> al = GetExportedTypes(asm, classNameEndsWith);
+            IEnumerable<Type> exportedTypes = GetExportedTypes(asm, classNameEndsWith);
 
             // The assembly is only recorded after something from it is registered, so an empty
             // assembly goes through the default-suffix handling again on the next call.
-            if (al.Count() > 0)
+            if (exportedTypes.Count() > 0)
             {
-                count = RegisterExportedTypes(al, classNameEndsWith);
+                count = RegisterExportedTypes(exportedTypes, classNameEndsWith);
 
                 AssemblyList.Add(asm.FullName);
             }
@@ -68,9 +68,9 @@ namespace Legislator.DependencyInjection
             {
                 // The log message is in Polish and says that no classes were found in the named
                 // library.
-                var s = $@"Nie znaleziono klas w bibliotece {asm.GetName().Name}";
+                var message = $@"Nie znaleziono klas w bibliotece {asm.GetName().Name}";
 
-                WriteLogEntry(s, Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Legislator\Legislator.log"));
+                WriteLogEntry(message, Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"Legislator\Legislator.log"));
             }
 
             return count;
