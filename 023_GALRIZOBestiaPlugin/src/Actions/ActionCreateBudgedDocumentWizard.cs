@@ -135,7 +135,7 @@ namespace GALRIZO.BestiaPlugin.Actions
      // Cancelling the metadata form returns this, unlike the forecast chooser, which returns null
      // on cancel.
      if(legalActMetricResponse.IsCanceledAction){
-      return (object) this;
+      return this;
      }
 
      // The paragraph options from the plugin settings decide how the imported data is processed,

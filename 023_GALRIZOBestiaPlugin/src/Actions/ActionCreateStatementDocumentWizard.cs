@@ -130,7 +130,7 @@ namespace GALRIZO.BestiaPlugin.Actions
      MetricCreatorFormDataServiceImp metricDataFormMenagger = new MetricCreatorFormDataServiceImp();
      MetricCreatorFormResponse legalActMetricResponse = metricDataFormMenagger.GetMetricData(metricFormsDataArg);
      if(legalActMetricResponse.IsCanceledAction){
-      return (object) this;
+      return this;
      }
      LicenseValidatorService licenseValidatorService = new LicenseValidatorService();
      // The dialog changes the report part selection held by this manager, which is why the parts

@@ -107,7 +107,7 @@ namespace GALRIZO.BestiaPlugin.Actions
         public object Execute()
         {
             System.Diagnostics.Process.Start("http://files.vendor.example/download/doc/FinansePubliczne.pdf");
-            return (object) this;
+            return this;
         }
     }
 }
