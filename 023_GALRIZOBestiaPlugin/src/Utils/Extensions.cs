@@ -21,7 +21,7 @@ namespace GALRIZO.BestiaPlugin.Utils
         {
             if (isi.InvokeRequired)
             {
-                var result = isi.BeginInvoke((Delegate)call, new Object[] { isi });
+                var result = isi.BeginInvoke(call, new Object[] { isi });
                 return (TResult)isi.EndInvoke(result);
             }
             return call(isi);
@@ -35,7 +35,7 @@ namespace GALRIZO.BestiaPlugin.Utils
         where T : ISynchronizeInvoke
         {
             if (isi.InvokeRequired)
-                isi.BeginInvoke((Delegate)call, new Object[] { isi });
+                isi.BeginInvoke(call, new Object[] { isi });
             else call(isi);
         }
 
