@@ -43,8 +43,7 @@ namespace GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage
 			if (obj.IsNull())
 				return 1;
 
-			int index = this.GetHashCode().CompareTo(obj.GetHashCode());
-			return index;
+			return this.GetHashCode().CompareTo(obj.GetHashCode());
 		}
 	} // ParagraphsInGroups
 }
@@ -167,8 +166,7 @@ namespace GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage
 				return 1;
 
 			// The ordering follows hash codes, and a null argument sorts before this instance.
-			int index = this.GetHashCode().CompareTo(obj.GetHashCode());
-			return index;
+			return this.GetHashCode().CompareTo(obj.GetHashCode());
 		}
 	} // Regulation
 
@@ -224,8 +222,7 @@ namespace GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage
 			if (obj.IsNull())
 				return 1;
 
-			int index = this.GetHashCode().CompareTo(obj.GetHashCode());
-			return index;
+			return this.GetHashCode().CompareTo(obj.GetHashCode());
 		}
 	} // Regulations
 
@@ -291,8 +288,7 @@ namespace GALRIZO.BestiaPlugin.Model.BudgetClassificationDictionariesPackage
 
 			// The ordering follows hash codes. Because the hash is built from content, items with
 			// the same field values compare as 0.
-			int index = this.GetHashCode().CompareTo(obj.GetHashCode());
-			return index;
+			return this.GetHashCode().CompareTo(obj.GetHashCode());
 		}
 
 		/// <summary>

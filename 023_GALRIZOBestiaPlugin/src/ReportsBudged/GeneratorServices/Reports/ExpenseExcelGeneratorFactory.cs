@@ -105,8 +105,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports
 
             // Rows are numbered only after every section is added, so positions run through the
             // whole sheet.
-            var a = result.RenumerateRows();
-            return a;
+            return result.RenumerateRows();
         }
 
         /// <summary>
@@ -538,8 +537,7 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.GeneratorServices.Reports
                 result.Add(this.GetGeneralSummaryRow(all));
             }
 
-            var a = result.RenumerateRows();
-            return a;
+            return result.RenumerateRows();
         }
 
         private ExcelRowModel GetGeneralSummaryRow(ExpenseTaskKindSection section)

@@ -14,8 +14,7 @@ namespace GALRIZO.BestiaPlugin.ReportsStatemants.Services.DataFilters
         {
             // Paragraph codes are compared exactly as strings, so a code with different padding,
             // such as "76" for "076", does not match. A null paragraph never matches.
-            bool test = FilterPositionDefinitionIncomeAsset.AssetParagraphs.Any(excludesItem => excludesItem == source.Paragraph);
-            return test;
+            return FilterPositionDefinitionIncomeAsset.AssetParagraphs.Any(excludesItem => excludesItem == source.Paragraph);
         }
         /// <summary>
         /// Sprawdza czy dany paragraf mieści się w definicji paragrafów dla sprawozdania Rb-27s, Rb-28s, w pozycji Wydatki
