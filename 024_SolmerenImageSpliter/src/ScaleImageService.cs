@@ -13,13 +13,13 @@ namespace Solmeren.ImageSpliter
             double ratio = ratioX < ratioY ? ratioX : ratioY;
             int newHeight = Convert.ToInt32(originalHeight * ratio);
             int newWidth = Convert.ToInt32(originalWidth * ratio);
-            var path2 = FilePathExtension.GetTempPathWithoutExtension(path);
-            path2 = path2 + "thumb.jpg";
-            var temp = image.GetThumbnailImage(newWidth, newHeight, delegate() { return false; }, System.IntPtr.Zero);
-            temp.Save(path2);
+            var thumbPath = FilePathExtension.GetTempPathWithoutExtension(path);
+            thumbPath = thumbPath + "thumb.jpg";
+            var thumbnail = image.GetThumbnailImage(newWidth, newHeight, delegate() { return false; }, System.IntPtr.Zero);
+            thumbnail.Save(thumbPath);
             var tempSource = new ImagePart()
             {
-                Path = path2,
+                Path = thumbPath,
                 NR = 0
             };
             return tempSource;

@@ -38,15 +38,15 @@ namespace Solmeren.ImageSpliter
 
         private static int CalculateWholeParts(int orgiginalSize, int maxSize)
         {
-            float fnum = (float)orgiginalSize / (float)maxSize;
-            double xnum2 = Math.Floor(Math.Abs(fnum));
+            float ratio = (float)orgiginalSize / (float)maxSize;
+            double wholeParts = Math.Floor(Math.Abs(ratio));
 
-            if (xnum2 != fnum)
+            if (wholeParts != ratio)
             {
-                xnum2 += 1;
+                wholeParts += 1;
             }
 
-            return (Int32)xnum2;
+            return (Int32)wholeParts;
         }
     }
 }
