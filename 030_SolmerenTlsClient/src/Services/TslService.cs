@@ -42,13 +42,13 @@ namespace Solmeren.Tls.Client.Services
         {
             var url = "";
 
-            var o = xml.Descendants().Where(p => p.Name.LocalName == "OtherTSLPointer");
-            for (int i = 0; i < o.Count(); i++)
+            var otherTslPointers = xml.Descendants().Where(p => p.Name.LocalName == "OtherTSLPointer");
+            for (int i = 0; i < otherTslPointers.Count(); i++)
             {
-                if (o.ElementAt(i).Elements().Where(p => p.Name.LocalName == "AdditionalInformation").Descendants().Where(p => p.Name.LocalName == "SchemeTerritory").SingleOrDefault().Value.Equals(schemeTerritoryName)
-                    && !o.ElementAt(i).Descendants().Where(p => p.Name.LocalName == "MimeType").Any(p => p.Value.Contains("pdf")))
+                if (otherTslPointers.ElementAt(i).Elements().Where(p => p.Name.LocalName == "AdditionalInformation").Descendants().Where(p => p.Name.LocalName == "SchemeTerritory").SingleOrDefault().Value.Equals(schemeTerritoryName)
+                    && !otherTslPointers.ElementAt(i).Descendants().Where(p => p.Name.LocalName == "MimeType").Any(p => p.Value.Contains("pdf")))
                 {
-                    url = o.ElementAt(i).Elements().Where(p => p.Name.LocalName == "TSLLocation").SingleOrDefault().Value;
+                    url = otherTslPointers.ElementAt(i).Elements().Where(p => p.Name.LocalName == "TSLLocation").SingleOrDefault().Value;
                     break;
                 }
             }
