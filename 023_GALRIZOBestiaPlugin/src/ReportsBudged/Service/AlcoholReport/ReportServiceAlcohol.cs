@@ -95,9 +95,9 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.AlcoholReport
             foreach (var grouped in pos)
             {
 
-                var b7 = new List<BudgedPosition>(grouped);
+                var divisionPositions = new List<BudgedPosition>(grouped);
                 var colSummary = new ExpenseUnitColumnSum();
-                colSummary.RecalculateRecordSummary(b7.AsEnumerable());
+                colSummary.RecalculateRecordSummary(divisionPositions.AsEnumerable());
                 var args = new AlcoholReportRecordArguments();
                 args.Division = grouped.Key.Symbol;
                 args.Description = grouped.Key.Text;
@@ -113,11 +113,11 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.AlcoholReport
 
                 XElement rowDivision = htmlService.AddRow(args);
                 tableStruct.Add(rowDivision);
-                var g8 = from chap in grouped
+                var chapterGroups = from chap in grouped
                          group chap by chap.ChapterUnit into gg
                          orderby gg.Key.Symbol
                          select gg;
-                foreach (var groupedChptter in g8)
+                foreach (var groupedChptter in chapterGroups)
                 {
                     var colSummaryChapter = new ExpenseUnitColumnSum();
                     IEnumerable<BudgedPosition> budgedPositionsChapter = groupedChptter.AsEnumerable();
