@@ -23,7 +23,7 @@ namespace GALRIZO.BestiaPlugin.Forms
             Enabled = hasData;
             Title.Text = title;
             OutputKind.Items.AddRange(excelAllowed ? new object[] { "Paragraf", "Załącznik", "Załącznik Excel" } : new object[] { "Paragraf", "Załącznik" });
-            OutputKind.SelectedIndex = kind == GenerateOutputKind.BinaryAtachmentExcel && !excelAllowed ? 1 : (int)kind;
+            OutputKind.SelectedIndex = kind == GenerateOutputKind.BinaryAtachmentExcel && !excelAllowed ? (int)GenerateOutputKind.Attachment : (int)kind;
             Controls.AddRange(new Control[] { Generate, Title, OutputKind });
             Height = 74;
             if (options != null)
