@@ -154,7 +154,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
         change.NewWording = this.GetCorrectElementFromCitation(citationElement);
         if (!change.NewWording.IsNotNull())
           return;
-        change.NotCorrectChangeMessage = (string) null;
+        change.NotCorrectChangeMessage = null;
       }
       else
         this.CheckNewWordingInChildern(change, elementRecognitionModel.RecognizedElements, unitMark);
@@ -184,7 +184,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
               change.NewWording = this.GetCorrectElementFromCitation(citationElement, change.ChangedUnitFullMark);
               if (change.NewWording.IsNotNull())
               {
-                change.NotCorrectChangeMessage = (string) null;
+                change.NotCorrectChangeMessage = null;
                 break;
               }
             }
@@ -324,7 +324,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
         // to those unit changes. The formula model then gets none, so it does not report a missing
         // citation or claim the cited text.
         if (match1.Success || amendmentRegulationChangePattern.Success)
-          citationElement1 = (ElementRecognitionModel) null;
+          citationElement1 = null;
         ChangeRegulationRecognitionModel changeRegulationModel = this.GetAmendingFormulaChangeRegulationModel(element, currentElementMark, citationElement1, changedElementParentMark);
         regulationRecognitionModelList.Add(changeRegulationModel);
         if (match1.Success)
@@ -608,7 +608,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       string groupValue1 = this.GetGroupValue(match.Groups, "BEFORE");
       string groupValue2 = this.GetGroupValue(match.Groups, "MAIN_REGULATION");
       string input = this.GetGroupValue(match.Groups, "REGULATION");
-      List<ILegalBasisActUnit> recognitionResult1 = (List<ILegalBasisActUnit>) null;
+      List<ILegalBasisActUnit> recognitionResult1 = null;
       // A regulation given only as a number takes its unit type from the text before it. Otherwise
       // that text is parsed separately, so it can be merged with the units below.
       if (Solmeren.Recognition.Shared.Helpers.UnitMarkHelper.IsUnitValueOnlyNumber(input))
@@ -1095,7 +1095,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
           }
         }
       }
-      return (ElementRecognitionModel) null;
+      return null;
     }
 
     /// <summary>
@@ -1310,7 +1310,7 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
         List<LegalActTitleRecognitionModel> legalActs;
         return this._legalActRecognitionService.GetLegalActRecognitionModel(match3, LegalActType.rozporzadzenie, out legalActs);
       }
-      return (LegalActTitleRecognitionModel) null;
+      return null;
     }
 
     private bool CheckElementFirstChildIsAmendment(XElement element)
@@ -1357,22 +1357,22 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
       XElement xelement2 = new XElement(xelement1.Name);
       IEnumerable<XElement> source = xelement1.Descendants().Where<XElement>((Func<XElement, bool>) (x => x.Name.LocalName == "przypis"));
       foreach (XElement xelement3 in source)
-        xelement3.AddAfterSelf((object) " ");
+        xelement3.AddAfterSelf(" ");
       source.Remove<XElement>();
       foreach (XNode xnode in xelement1.Nodes())
       {
         if (xnode.NodeType == XmlNodeType.Text)
         {
           XText xtext = (XText) xnode;
-          xelement2.Add((object) xtext.Value);
+          xelement2.Add(xtext.Value);
         }
         else if (xnode.NodeType == XmlNodeType.Element)
         {
           XElement xelement3 = (XElement) xnode;
           if (xelement3.Name.LocalName == "fragment" || xelement3.Name.LocalName == "link" || xelement3.Name.LocalName == "podkreslenie" || xelement3.Name.LocalName == "kursywa" || xelement3.Name.LocalName == "wytluszczenie")
-            xelement2.Add((object) this.GetElementTextWithoutChildElements(xelement3));
+            xelement2.Add(this.GetElementTextWithoutChildElements(xelement3));
           else if (xelement3.Name.LocalName == "nbsp")
-            xelement2.Add((object) " ");
+            xelement2.Add(" ");
         }
       }
       // Value joins all added text pieces into one string.
