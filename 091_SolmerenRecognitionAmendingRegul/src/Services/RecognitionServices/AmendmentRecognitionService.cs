@@ -212,11 +212,11 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
           // Worked example: for the changed mark "art. 5 ust. 2" the prefix is "2. ". A citation
           // "„Nowa treść.”" loses its opening quote here and its closing quote below, so "2. Nowa
           // treść." is parsed again as a unit.
-          string str1 = this.GetGroupValue(new Regex("^\\s*(\\n|,,|\"|„|«)\\s*\\n*(?<VALUE>.+)$", this.regOptionsWithSingleLine).Match(citationElement.OriginalText).Groups, "VALUE");
-          Match endMatch = new Regex("(\"|”|»)(?!.+?(\"|”|»)).+?\\s*\\n*$", this.regOptions).Match(str1);
+          string citedText = this.GetGroupValue(new Regex("^\\s*(\\n|,,|\"|„|«)\\s*\\n*(?<VALUE>.+)$", this.regOptionsWithSingleLine).Match(citationElement.OriginalText).Groups, "VALUE");
+          Match endMatch = new Regex("(\"|”|»)(?!.+?(\"|”|»)).+?\\s*\\n*$", this.regOptions).Match(citedText);
           if (endMatch.Success)
-            str1 = str1.Substring(0, str1.Length - endMatch.Length);
-          string text = new StringBuilder(unitNumberFromUnitMark).Append(str1).ToString();
+            citedText = citedText.Substring(0, citedText.Length - endMatch.Length);
+          string text = new StringBuilder(unitNumberFromUnitMark).Append(citedText).ToString();
           citationElement.RecognizedElements = this._legalActContentTextRecognitionService.FindUnits(text, elementRecognitionModel.StartIndex);
         }
       }
@@ -1282,33 +1282,33 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
     /// </summary>
     private LegalActTitleRecognitionModel GetChangedLegalActModel(string simpleElementValue)
     {
-      Match match1 = new Regex(Solmeren.Recognition.Shared.Patterns.AmendmentPatterns.IsAmendmentRegulationPattern, this.regOptionsWithSingleLine).Match(simpleElementValue);
-      if (match1.Success)
-        simpleElementValue = match1.Value;
+      Match amendmentMatch = new Regex(Solmeren.Recognition.Shared.Patterns.AmendmentPatterns.IsAmendmentRegulationPattern, this.regOptionsWithSingleLine).Match(simpleElementValue);
+      if (amendmentMatch.Success)
+        simpleElementValue = amendmentMatch.Value;
       Match match2 = new Regex(BasePatterns.FullLegalActInfoWithLocativeTypePattern, this.regOptionsWithSingleLine).Match(simpleElementValue);
-      Match match3 = match2;
+      Match bestMatch = match2;
       match2 = new Regex(BasePatterns.FullLegalActInfoWithLocativeTypeWithoutNumberPattern, this.regOptionsWithSingleLine).Match(simpleElementValue);
-      if (match2.Success && (!match3.Success || match2.Index < match3.Index || this.GetGroupValue(match2.Groups, "DATE").IsNotNullOrEmpty() && this.GetGroupValue(match3.Groups, "DATE").IsNullOrEmpty()))
-        match3 = match2;
+      if (match2.Success && (!bestMatch.Success || match2.Index < bestMatch.Index || this.GetGroupValue(match2.Groups, "DATE").IsNotNullOrEmpty() && this.GetGroupValue(bestMatch.Groups, "DATE").IsNullOrEmpty()))
+        bestMatch = match2;
       Match match4 = new Regex(BasePatterns.FullLegalActInfoWithOptionalTypeWithLocativeOneCharNumberPattern, this.regOptionsWithSingleLine).Match(simpleElementValue);
-      if (match4.Success && (!match3.Success || match4.Index < match3.Index))
-        match3 = match4;
+      if (match4.Success && (!bestMatch.Success || match4.Index < bestMatch.Index))
+        bestMatch = match4;
       Match match5 = new Regex(BasePatterns.FullLegalActInfoWithOptionalTypeWithLocativePattern, this.regOptionsWithSingleLine).Match(simpleElementValue);
-      if (match5.Success && (!match3.Success || match5.Index < match3.Index))
-        match3 = match5;
+      if (match5.Success && (!bestMatch.Success || match5.Index < bestMatch.Index))
+        bestMatch = match5;
       Match match6 = new Regex(BasePatterns.FullLegalActInfoAdoptedByResolutionPattern, this.regOptionsWithSingleLine).Match(simpleElementValue);
-      if (match6.Success && (!match3.Success || match6.Index < match3.Index))
-        match3 = match6;
+      if (match6.Success && (!bestMatch.Success || match6.Index < bestMatch.Index))
+        bestMatch = match6;
       Match match7 = new Regex(BasePatterns.FullLawInfo, this.regOptionsWithSingleLine).Match(simpleElementValue);
-      if (match7.Success && (!match3.Success || match7.Index < match3.Index))
-        match3 = match7;
+      if (match7.Success && (!bestMatch.Success || match7.Index < bestMatch.Index))
+        bestMatch = match7;
       Match match8 = new Regex(BasePatterns.FullLegalActInfoWithGenitiveTypePattern, this.regOptionsWithSingleLine).Match(simpleElementValue);
-      if (match8.Success && (!match3.Success || match8.Index < match3.Index))
-        match3 = match8;
-      if (match3.Success)
+      if (match8.Success && (!bestMatch.Success || match8.Index < bestMatch.Index))
+        bestMatch = match8;
+      if (bestMatch.Success)
       {
         List<LegalActTitleRecognitionModel> legalActs;
-        return this._legalActRecognitionService.GetLegalActRecognitionModel(match3, LegalActType.rozporzadzenie, out legalActs);
+        return this._legalActRecognitionService.GetLegalActRecognitionModel(bestMatch, LegalActType.rozporzadzenie, out legalActs);
       }
       return null;
     }
@@ -1353,30 +1353,30 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
     /// </summary>
     public string GetElementTextWithoutChildElements(XElement element)
     {
-      XElement xelement1 = new XElement(element);
-      XElement xelement2 = new XElement(xelement1.Name);
-      IEnumerable<XElement> source = xelement1.Descendants().Where<XElement>((Func<XElement, bool>) (x => x.Name.LocalName == "przypis"));
-      foreach (XElement xelement3 in source)
-        xelement3.AddAfterSelf(" ");
+      XElement elementCopy = new XElement(element);
+      XElement textElement = new XElement(elementCopy.Name);
+      IEnumerable<XElement> source = elementCopy.Descendants().Where<XElement>((Func<XElement, bool>) (x => x.Name.LocalName == "przypis"));
+      foreach (XElement footnote in source)
+        footnote.AddAfterSelf(" ");
       source.Remove<XElement>();
-      foreach (XNode xnode in xelement1.Nodes())
+      foreach (XNode xnode in elementCopy.Nodes())
       {
         if (xnode.NodeType == XmlNodeType.Text)
         {
           XText xtext = (XText) xnode;
-          xelement2.Add(xtext.Value);
+          textElement.Add(xtext.Value);
         }
         else if (xnode.NodeType == XmlNodeType.Element)
         {
-          XElement xelement3 = (XElement) xnode;
-          if (xelement3.Name.LocalName == "fragment" || xelement3.Name.LocalName == "link" || xelement3.Name.LocalName == "podkreslenie" || xelement3.Name.LocalName == "kursywa" || xelement3.Name.LocalName == "wytluszczenie")
-            xelement2.Add(this.GetElementTextWithoutChildElements(xelement3));
-          else if (xelement3.Name.LocalName == "nbsp")
-            xelement2.Add(" ");
+          XElement childElement = (XElement) xnode;
+          if (childElement.Name.LocalName == "fragment" || childElement.Name.LocalName == "link" || childElement.Name.LocalName == "podkreslenie" || childElement.Name.LocalName == "kursywa" || childElement.Name.LocalName == "wytluszczenie")
+            textElement.Add(this.GetElementTextWithoutChildElements(childElement));
+          else if (childElement.Name.LocalName == "nbsp")
+            textElement.Add(" ");
         }
       }
       // Value joins all added text pieces into one string.
-      return xelement2.Value;
+      return textElement.Value;
     }
   }
 }
