@@ -1032,9 +1032,9 @@ namespace CommonShared.Services.XElements
             {
                 return value;
             }
-            var value1 = value.Substring(0, startIndex);
-            var value2 = value.Substring(endIndex);
-            var valueToReturn = string.Format("{0}{1}", value1, value2);
+            var textBefore = value.Substring(0, startIndex);
+            var textAfter = value.Substring(endIndex);
+            var valueToReturn = string.Format("{0}{1}", textBefore, textAfter);
             return valueToReturn;
         }
         /// <summary>
@@ -1048,23 +1048,23 @@ namespace CommonShared.Services.XElements
                 return;
             }
             var value = ((XText)textNode).Value;
-            var v1 = value.Substring(0, startIndex);
-            var v2 = value.Substring(startIndex, endIndex - startIndex);
-            var v3 = value.Substring(endIndex);
+            var textBefore = value.Substring(0, startIndex);
+            var wrappedText = value.Substring(startIndex, endIndex - startIndex);
+            var textAfter = value.Substring(endIndex);
 
-            cloneElement.Value = v2;
-            if (!string.IsNullOrEmpty(v1))
+            cloneElement.Value = wrappedText;
+            if (!string.IsNullOrEmpty(textBefore))
             {
-                textNode.AddBeforeSelf(v1);
+                textNode.AddBeforeSelf(textBefore);
             }
-            if (!string.IsNullOrEmpty(v2))
+            if (!string.IsNullOrEmpty(wrappedText))
             {
                 textNode.AddBeforeSelf(cloneElement);
             }
 
-            if (!string.IsNullOrEmpty(v3))
+            if (!string.IsNullOrEmpty(textAfter))
             {
-                textNode.ReplaceWith(v3);
+                textNode.ReplaceWith(textAfter);
             }
             else
             {
