@@ -25,7 +25,7 @@ namespace CommonShared.Helpers
                 prims[i].AddBeforeSelf(newText);
                 prims[i].Remove();
             }
-            return (string)elementCopy.Value;
+            return elementCopy.Value;
         }
 
         #endregion

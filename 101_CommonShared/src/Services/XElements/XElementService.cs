@@ -1034,8 +1034,7 @@ namespace CommonShared.Services.XElements
             }
             var textBefore = value.Substring(0, startIndex);
             var textAfter = value.Substring(endIndex);
-            var valueToReturn = string.Format("{0}{1}", textBefore, textAfter);
-            return valueToReturn;
+            return string.Format("{0}{1}", textBefore, textAfter);
         }
         /// <summary>
         /// Splits the text node into before, wrapped and after parts, e.g. "abcdef" with 1 and 4
