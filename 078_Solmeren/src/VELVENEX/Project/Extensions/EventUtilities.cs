@@ -36,13 +36,13 @@ namespace VELVENEX.Project.Extensions
                 throw new ArgumentNullException("eventName");
             FieldInfo eventField = EventUtilities.GetField(eventName, obj.GetType());
             if (eventField == (FieldInfo)null)
-                return (Delegate[])null;
+                return null;
             // Success means the field exists; a null result with success true means no handler is
             // attached.
             success = true;
             MulticastDelegate eventDelegate = eventField.GetValue(obj) as MulticastDelegate;
             if (eventDelegate == null)
-                return (Delegate[])null;
+                return null;
             else
                 return eventDelegate.GetInvocationList();
         }
@@ -60,7 +60,7 @@ namespace VELVENEX.Project.Extensions
             return false;
           // Setting the backing field to null detaches every handler at once, without calling
           // remove accessors.
-          eventField.SetValue(obj, (object)null);
+          eventField.SetValue(obj, null);
 
           return true;
         }
@@ -72,14 +72,14 @@ namespace VELVENEX.Project.Extensions
           // base class is not found and the lookup returns null.
           FieldInfo fieldInfo = type.GetField(eventName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy);
           if (fieldInfo == (FieldInfo) null)
-            return (FieldInfo) null;
+            return null;
           // Only fields of a delegate type count, so a non-delegate field with the same name is
           // treated as missing.
           if (fieldInfo.FieldType == typeof (MulticastDelegate))
             return fieldInfo;
           if (fieldInfo.FieldType.IsSubclassOf(typeof (MulticastDelegate)))
             return fieldInfo;
-          return (FieldInfo) null;
+          return null;
         }
     }
 }
