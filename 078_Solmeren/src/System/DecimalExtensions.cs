@@ -18,8 +18,7 @@ namespace System
             {
                 // Convert.ToInt32 rounds to even, so 2.5m gives 2 and 3.5m gives 4; values outside
                 // the int range become 0 instead of throwing.
-                int val = Convert.ToInt32(value);
-                return val;
+                return Convert.ToInt32(value);
             }
             catch
             {

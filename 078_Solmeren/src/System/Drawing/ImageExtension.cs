@@ -57,8 +57,7 @@ namespace System.Drawing
           {
             // The stream is left open because GDI+ needs it for the Image's lifetime; it is
             // released with the image.
-            var result = Image.FromStream(new MemoryStream(bytes));
-            return result;
+            return Image.FromStream(new MemoryStream(bytes));
           }
         }
       }

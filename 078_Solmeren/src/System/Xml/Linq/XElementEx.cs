@@ -37,8 +37,7 @@ namespace System.Xml.Linq
       {
         try
         {
-          XElement loaded = XElement.Load(uri);
-          return loaded;
+          return XElement.Load(uri);
         }
         catch
         {
