@@ -49,8 +49,7 @@ namespace Legislator.Magic.Templates
         string GetFifthElementOfLocation(string location)
         {
             var splitLocation = location.Split('.');
-            var result = splitLocation.ElementAt(splitLocation.Count() - 3);
-            return result;
+            return splitLocation.ElementAt(splitLocation.Count() - 3);
         }
 
         TemplateResources SetTemplateResourcePathInApplication(TemplateResources resource, List<string> listOfResources)
