@@ -388,8 +388,7 @@ namespace Solmeren.Spartakus.XmlServices
                 {
                     // Convert.ToDateTime parses with the current culture, so the same string can
                     // give a different date or fail on another machine; a failure yields null.
-                    var result = Convert.ToDateTime(date);
-                    return result;
+                    return Convert.ToDateTime(date);
                 }
                 catch
                 {
@@ -406,8 +405,7 @@ namespace Solmeren.Spartakus.XmlServices
             {
                 try
                 {
-                    var result = Convert.ToDateTime(date);
-                    return result;
+                    return Convert.ToDateTime(date);
                 }
                 catch
                 {
