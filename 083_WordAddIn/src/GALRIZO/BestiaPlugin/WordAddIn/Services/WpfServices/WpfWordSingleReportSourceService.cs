@@ -16,8 +16,7 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services.WpfServices
         
         public WpfDataSourceModel GetOptionsWizzardReport()
         {
-            var result = GetOptionsSingleReport();
-            return result;
+            return GetOptionsSingleReport();
         }
 
     }

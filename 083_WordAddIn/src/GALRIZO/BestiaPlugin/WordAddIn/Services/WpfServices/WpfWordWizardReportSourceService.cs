@@ -15,8 +15,7 @@ namespace GALRIZO.BestiaPlugin.WordAddIn.Services.WpfServices
 
         public WpfDataSourceModel GetOptionsWizzardReport()
         {
-            var result = GetOptionsWizzardReportResult();
-            return result;
+            return GetOptionsWizzardReportResult();
         }
     }
 }
