@@ -436,10 +436,9 @@ namespace System
         {
             string tmp = string.Empty;
             string invalid = GetInvalidFileNameChars();
-            string t = source;
-            for (int i = 0; i < t.Length; i++)
+            for (int i = 0; i < source.Length; i++)
             {
-                char c = t[i];
+                char c = source[i];
                 // Each invalid character becomes one dot, so "a/b:c" gives "a.b.c" and the length
                 // is kept. A null source throws.
                 if (invalid.Contains(c))
@@ -468,10 +467,9 @@ namespace System
             {
                 if (source.HasPolishChars())
                 {
-                    string t = source;
-                    for (int i = 0; i < t.Length; i++)
+                    for (int i = 0; i < source.Length; i++)
                     {
-                        char c = t[i];
+                        char c = source[i];
                         switch (c)
                         {
                             case 'ą':
