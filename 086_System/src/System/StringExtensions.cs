@@ -434,7 +434,7 @@ namespace System
         /// </summary>
         public static string ReplaceInvalidFileNameChars(this string source)
         {
-            string tmp = string.Empty;
+            string result = string.Empty;
             string invalid = GetInvalidFileNameChars();
             for (int i = 0; i < source.Length; i++)
             {
@@ -443,15 +443,15 @@ namespace System
                 // is kept. A null source throws.
                 if (invalid.Contains(c))
                 {
-                    tmp += ".";
+                    result += ".";
                 }
                 else
                 {
-                    tmp += c.ToString();
+                    result += c.ToString();
                 }
             }
 
-            return tmp;
+            return result;
         }
 
         /// <summary>
