@@ -454,11 +454,11 @@ namespace VELVENEX.Editor.Word.Controls
         // Gallery item size depends on DpiScaling and replaces the 95x100 set in the designer.
         if (DpiScaling())
         {
-          buttonsGallery.Gallery.ItemSize = new Size((int)(95), (int)(100));
+          buttonsGallery.Gallery.ItemSize = new Size(95, 100);
         }
         else
         {
-          buttonsGallery.Gallery.ItemSize = new Size((int)(60), (int)(80));
+          buttonsGallery.Gallery.ItemSize = new Size(60, 80);
         }
       }
       catch (Exception ex)
