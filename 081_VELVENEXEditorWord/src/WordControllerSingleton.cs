@@ -972,15 +972,15 @@ namespace VELVENEX.Editor.Word
 
                         if (path.IsNotNull())
                         {
-                            string s = path.ToString();
+                            string installRoot = path.ToString();
 
-                            if (Path.Combine(s, "Winword.exe").FileExists())
+                            if (Path.Combine(installRoot, "Winword.exe").FileExists())
                             {
                                 return versionEnum;
                             }
                             else
                             {
-                                log += "Nie znaleziono na ścieżce " + s + "\r\n";
+                                log += "Nie znaleziono na ścieżce " + installRoot + "\r\n";
                             }
                         }
                         else
@@ -998,10 +998,10 @@ namespace VELVENEX.Editor.Word
             try
             {
                 // As a last resort, Word is started through COM and asked for its version.
-                var version2 = this.GetOfficeVersion();
-                if (version2 != WordVersion.NotInstalled)
+                var officeVersion = this.GetOfficeVersion();
+                if (officeVersion != WordVersion.NotInstalled)
                 {
-                    return version2;
+                    return officeVersion;
                 }
                 else
                 {
