@@ -102,8 +102,8 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
                     // pattern; the full-act pattern is tried before the shorter law pattern, and
                     // only one of the two is ever used.
                     var repealIndex = match.Index;
-                    var regex2 = new Regex(BasePatterns.FullLegalActInfoPattern, this.regOptions | RegexOptions.Multiline);
-                    match = regex2.Match(text, repealIndex);
+                    var regexLegalAct = new Regex(BasePatterns.FullLegalActInfoPattern, this.regOptions | RegexOptions.Multiline);
+                    match = regexLegalAct.Match(text, repealIndex);
 
                     if (!match.Success)
                     {
@@ -139,9 +139,9 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
                     // Cutting the text at the act type ensures that acts cited before the repeal
                     // phrase (for example, the legal basis) are not taken as the repealed act.
                     text = text.Substring(legalActTypeGroup.Index);
-                    var regex2 = new Regex(BasePatterns.FullLegalActInfoPattern, regOptionsWithSingleLine);
+                    var regexLegalAct = new Regex(BasePatterns.FullLegalActInfoPattern, regOptionsWithSingleLine);
 
-                    match = regex2.Match(text);
+                    match = regexLegalAct.Match(text);
 
                     if (!match.Success)
                     {
@@ -214,14 +214,14 @@ namespace Solmeren.Recognition.AmendingRegulations.Services.RecognitionServices
 
             if (match.Success)
             {
-                var regex2 = new Regex(RepealPatterns.NoRepealPattern, regOptionsWithSingleLine);
+                var noRepealRegex = new Regex(RepealPatterns.NoRepealPattern, regOptionsWithSingleLine);
 
-                var match2 = regex2.Match(text);
+                var noRepealMatch = noRepealRegex.Match(text);
 
                 // A no-repeal phrase such as "z dniem wejścia w życie ... tracą moc ... wydane na
                 // podstawie" only cancels a repeal match that comes after it; a repeal found
                 // earlier still counts.
-                if (match2.Success && (match.Index > match2.Index))
+                if (noRepealMatch.Success && (match.Index > noRepealMatch.Index))
                 {
                     return false;
                 }
