@@ -277,11 +277,11 @@ namespace System
       return result;
     }
 
-    private static void GetMemberDescription(Dictionary<string, string> t, MemberInfo member)
+    private static void GetMemberDescription(Dictionary<string, string> descriptions, MemberInfo member)
     {
       var attr = (DescriptionAttribute[])member.GetCustomAttributes(typeof(DescriptionAttribute), false);
       if (attr.Length > 0)
-        t.Add(member.Name, attr[0].Description);
+        descriptions.Add(member.Name, attr[0].Description);
     }
   }
 }
