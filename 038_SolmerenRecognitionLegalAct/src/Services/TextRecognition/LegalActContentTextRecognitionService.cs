@@ -1246,8 +1246,8 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                 ElementRecognitionModel citationElement = CreateCitationElement(startIndex, citationGroup);
                 amendmentFormuleElement.RecognizedElements.Add(citationElement);
 
-                int ictionEndIndex = citationGroup.Index + citationGroup.Length;
-                string textAfterCitation = introductionText.Substring(ictionEndIndex);
+                int citationEndIndex = citationGroup.Index + citationGroup.Length;
+                string textAfterCitation = introductionText.Substring(citationEndIndex);
 
                 Group citationGroup1 = GetGroup(groups, "CITATION_2");
 
@@ -1255,10 +1255,10 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                 {
                     // With a second citation, the text after the first citation stops where the
                     // second one begins.
-                    textAfterCitation = textAfterCitation.Substring(0, (citationGroup1.Index - ictionEndIndex));
+                    textAfterCitation = textAfterCitation.Substring(0, (citationGroup1.Index - citationEndIndex));
                 }
 
-                unrecognizedBeforeElement = CreateRecognizedLegalActElement(LegalActElementType.IntroductionAmendmentFormulaCommon, textAfterCitation, ictionEndIndex, ictionEndIndex + textAfterCitation.Length - 1, startIndex);
+                unrecognizedBeforeElement = CreateRecognizedLegalActElement(LegalActElementType.IntroductionAmendmentFormulaCommon, textAfterCitation, citationEndIndex, citationEndIndex + textAfterCitation.Length - 1, startIndex);
                 amendmentFormuleElement.RecognizedElements.Add(unrecognizedBeforeElement);
 
                 if (citationGroup1.IsNotNull() && citationGroup1.Success)
@@ -1266,12 +1266,12 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
                     citationElement = CreateCitationElement(startIndex, citationGroup1);
                     amendmentFormuleElement.RecognizedElements.Add(citationElement);
 
-                    ictionEndIndex = citationGroup1.Index + citationGroup1.Length;
-                    string textAfterCitation1 = introductionText.Substring(ictionEndIndex);
+                    citationEndIndex = citationGroup1.Index + citationGroup1.Length;
+                    string textAfterCitation1 = introductionText.Substring(citationEndIndex);
 
                     if (textAfterCitation1.IsNotNullOrEmpty())
                     {
-                        unrecognizedBeforeElement = CreateRecognizedLegalActElement(LegalActElementType.IntroductionAmendmentFormulaCommon, textAfterCitation1, ictionEndIndex, ictionEndIndex + textAfterCitation1.Length - 1, startIndex);
+                        unrecognizedBeforeElement = CreateRecognizedLegalActElement(LegalActElementType.IntroductionAmendmentFormulaCommon, textAfterCitation1, citationEndIndex, citationEndIndex + textAfterCitation1.Length - 1, startIndex);
                         amendmentFormuleElement.RecognizedElements.Add(unrecognizedBeforeElement);
                     }
                 }
