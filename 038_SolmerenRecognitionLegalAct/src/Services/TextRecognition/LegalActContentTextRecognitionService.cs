@@ -902,7 +902,7 @@ namespace Solmeren.Recognition.LegalAct.Services.TextRecognition
 
                 // Reference comparison: the formula must be the very same instance that is last,
                 // not just an equal one.
-                if (amendmentFormule.IsNotNull() && amendmentFormule.RecognizedElements.Any() && (object)amendmentFormule == (object)intro.RecognizedElements.Last())
+                if (amendmentFormule.IsNotNull() && amendmentFormule.RecognizedElements.Any() && amendmentFormule == intro.RecognizedElements.Last())
                 {
                     ElementRecognitionModel citation = amendmentFormule.RecognizedElements.Last();
 
