@@ -248,9 +248,9 @@ namespace Solmeren.Security.SBXML.Signing
 
 										if (att.HasAttributes())
 										{
-											for (int i1 = 0; i1 < att.Attributes.Length; i1++)
+											for (int attributeIndex = 0; attributeIndex < att.Attributes.Length; attributeIndex++)
 											{
-												var atribute = att.Attributes.get_ItemDefault(i1);
+												var atribute = att.Attributes.get_ItemDefault(attributeIndex);
 												if (atribute.LocalName == "id")
 												{
 													attachmentIdAttritute = atribute.NodeValue;

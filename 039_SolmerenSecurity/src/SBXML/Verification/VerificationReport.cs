@@ -222,16 +222,16 @@ namespace Solmeren.Security.SBXML.Verification
       {
         foreach (var s in ver.Signatures)
         {
-          var data1 = @"Certyfikat wydany dla """;
+          var signerPrefix = @"Certyfikat wydany dla """;
 
           // The signer name is cut out of the result text between the prefix and the next double
           // quote; for "Certyfikat wydany dla "Jan"" it yields Jan. Without the prefix IndexOf
           // gives -1, so the search starts at offset 21 of the text.
-          int mid1 = s.ResultText.IndexOf(data1) + data1.Length;
-          int end1 = s.ResultText.IndexOf(@"""", mid1);
-          string data2 = s.ResultText.Substring(mid1, end1 - mid1);
+          int nameStart = s.ResultText.IndexOf(signerPrefix) + signerPrefix.Length;
+          int nameEnd = s.ResultText.IndexOf(@"""", nameStart);
+          string signerName = s.ResultText.Substring(nameStart, nameEnd - nameStart);
 
-          result.Add(data2);
+          result.Add(signerName);
         }
       }
 
