@@ -77,8 +77,7 @@ namespace Solmeren.Security.SBXML.Signing
 
         private static TElOfficeOpenXMLSignatureHandler CreateHandler()
         {
-            var handler = new TElOfficeOpenXMLSignatureHandler();
-            return handler;
+            return new TElOfficeOpenXMLSignatureHandler();
         }
 
         public void Dispose()
