@@ -287,8 +287,7 @@ namespace Solmeren.Zipx
         {
             XElement xml = CatchBadPasswordException(throwExceptionOnBadPassword);
 
-            var result = GetDirectoryName(xml);
-            return result;
+            return GetDirectoryName(xml);
         }
 
         /// <summary>
