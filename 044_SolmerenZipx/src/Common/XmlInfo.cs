@@ -199,12 +199,12 @@ namespace Solmeren.Zipx.Common
                     if (x is XText) {
                         title += (x as XText).Value;
                     } else if (x is XElement) {
-                        XElement xx = (x as XElement);
-                        if (xx.Name.LocalName == "nl") {
+                        XElement element = (x as XElement);
+                        if (element.Name.LocalName == "nl") {
                             title += "\r\n";
-                        } else if (xx.Name.LocalName != "przypis"
-                                && xx.Name.LocalName != "przypis-nowelizacyjny") {
-                            title += xx.Value;
+                        } else if (element.Name.LocalName != "przypis"
+                                && element.Name.LocalName != "przypis-nowelizacyjny") {
+                            title += element.Value;
                         }
                     }
                 }

@@ -61,10 +61,10 @@ namespace Solmeren.Zipx.Package
                     string password = string.Empty;
                     // A password remembered earlier for the same path is reused while it still
                     // opens the file. The path match is an exact string comparison.
-                    var zwp= ZipxController.ZipxWithPasswordList.Where(x=>x.FileName==FileName).FirstOrDefault();
-                    if(zwp.IsNotNull() && CheckPassword(zwp.Password))
+                    var rememberedEntry= ZipxController.ZipxWithPasswordList.Where(x=>x.FileName==FileName).FirstOrDefault();
+                    if(rememberedEntry.IsNotNull() && CheckPassword(rememberedEntry.Password))
                     {
-                        password = zwp.Password;
+                        password = rememberedEntry.Password;
                     }
                     else
                     {
@@ -86,9 +86,9 @@ namespace Solmeren.Zipx.Package
                             {
                                 ZipxController.ZipxWithPasswordList.Add(new ZipxWithPassword { FileName = FileName, Password = password });
                             }
-                            else if(zwp.IsNotNull())
+                            else if(rememberedEntry.IsNotNull())
                             {
-                                zwp.Password = password;
+                                rememberedEntry.Password = password;
                             }
                         }
                         else
