@@ -334,7 +334,7 @@ namespace Solmeren.Security.SBXML.Common
     public sealed class CertificatePathTreeNode
     {
         private TElX509Certificate m_Certificate;
-        int flag = 0;
+        int imageIndex = 0;
 
         public TElX509Certificate GetCertificate()
         {
@@ -345,7 +345,7 @@ namespace Solmeren.Security.SBXML.Common
         {
             get
             {
-                return flag;
+                return imageIndex;
             }
         }
 
@@ -392,9 +392,9 @@ namespace Solmeren.Security.SBXML.Common
             m_Certificate = cert;
         }
 
-        public void SetValidationFlag(bool b)
+        public void SetValidationFlag(bool isValid)
         {
-            flag = b ? 0 : 1;
+            imageIndex = isValid ? 0 : 1;
         }
 
         public static bool ValidateCertificate(TElX509Certificate cert)

@@ -46,14 +46,14 @@ namespace Solmeren.Security.SBXML.Signing
                     throw new Exception("Cannot sign document using XML signature handler");
                 }
 
-                var o = CreateHandler();
+                var handler = CreateHandler();
                 // The handler is attached to the document before AddDocument and GenerateXAdES,
                 // and Sign comes last; this order follows the steps of the signing flow.
-                doc.AddSignature(o, true);
-                o.AddDocument();
-                o.GenerateXAdES(SB_OFFICE_XADES_BES, Settings.Certificate);
+                doc.AddSignature(handler, true);
+                handler.AddDocument();
+                handler.GenerateXAdES(SB_OFFICE_XADES_BES, Settings.Certificate);
 
-                o.Sign(Settings.Certificate);
+                handler.Sign(Settings.Certificate);
             }
         }
 
