@@ -956,7 +956,7 @@ namespace Legislator.BackstageViewControls.ContentControls
         /// </summary>
         private RecentPinItem<global::Solmeren.Zipx.IRecentlyUsedFileInfo>[] DoInjectZipxInformationsToItems(RecentPinItem<global::Solmeren.Zipx.IRecentlyUsedFileInfo>[] items)
         {
-            bool flag = false;
+            bool anyTitleMissing = false;
             try
             {
                 if (items.IsNotNull())
@@ -968,9 +968,9 @@ namespace Legislator.BackstageViewControls.ContentControls
                             global::Solmeren.Zipx.IRecentlyUsedFileInfo recentlyUsedFileInfo = items[i].Tag;
                             if (recentlyUsedFileInfo.IsNotNull() && recentlyUsedFileInfo.FilePath.FileExists())
                             {
-                                if (!flag && recentlyUsedFileInfo.Title.IsNullOrEmpty())
+                                if (!anyTitleMissing && recentlyUsedFileInfo.Title.IsNullOrEmpty())
                                 {
-                                    flag = true;
+                                    anyTitleMissing = true;
                                 }
                                 using (global::Solmeren.Zipx.RecentlyUsedFileInfoController recentlyUsedFileInfoController = new global::Solmeren.Zipx.RecentlyUsedFileInfoController())
                                 {

@@ -512,7 +512,7 @@ namespace Legislator.BackstageViewControls.ContentControls
 
             if (!ConfigFileController.ConfigFile.Register.IsFreeVersion)
             {
-                var recentPinItem11 = new RecentPinItem
+                var recentPinTemplatesItem = new RecentPinItem
                 {
                     Caption = "Szablony dokumentów",
                     Description = "Twórz i zarządzaj szablonami dokumentów.",
@@ -520,7 +520,7 @@ namespace Legislator.BackstageViewControls.ContentControls
                     Glyph = Resources.NewBasedOnTemplate32,
                     PinButtonVisibility = RecentPinButtonVisibility.Hovered
                 };
-                recentPinItem11.ItemClick += (object sender, RecentItemEventArgs e) =>
+                recentPinTemplatesItem.ItemClick += (object sender, RecentItemEventArgs e) =>
                 {
                     try
                     {
@@ -554,7 +554,7 @@ namespace Legislator.BackstageViewControls.ContentControls
                         EndUpdateBackstageView();
                     }
                 };
-                modulesTabItem.TabPanel.Items.Add(recentPinItem11);
+                modulesTabItem.TabPanel.Items.Add(recentPinTemplatesItem);
 
                 var recentPinSollalorItem = new RecentPinItem
                 {
