@@ -415,9 +415,9 @@ namespace Legislator.Editor
                 }
                 catch
                 {
-                    var cp1 = Document.BeginUpdateCharacters(Document.CreateRange(start, length));
-                    cp = new EditorCharacterProperties(cp1, start, length);
-                    Document.EndUpdateCharacters(cp1);
+                    var rangeProperties = Document.BeginUpdateCharacters(Document.CreateRange(start, length));
+                    cp = new EditorCharacterProperties(rangeProperties, start, length);
+                    Document.EndUpdateCharacters(rangeProperties);
                 }
                 // When the collected run has no font name, the document's default character
                 // properties are returned for the same range.
@@ -441,10 +441,10 @@ namespace Legislator.Editor
 
             var cTor = typeof(NativeCharacterProperties).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance
                 , null, new[] { typeof(NativeSubDocument), typeof(DocumentLogPosition), typeof(int) }, null);
-            object obj = cTor.Invoke(new object[] { nativeSubDoc, logPosition, length });
-            if (obj != null && obj is CharacterProperties)
+            object nativeProperties = cTor.Invoke(new object[] { nativeSubDoc, logPosition, length });
+            if (nativeProperties != null && nativeProperties is CharacterProperties)
             {
-                retValue = new EditorCharacterProperties(obj as CharacterProperties, start, length);
+                retValue = new EditorCharacterProperties(nativeProperties as CharacterProperties, start, length);
             }
 
             return retValue;

@@ -59,26 +59,26 @@ namespace Legislator.Editor.Commands
                 // Reads the internal selection item list through reflection. The comment spans
                 // from the first item's start to the last item's end.
                 List<SelectionItem> items = ClassHelper.GetInternalProperty<List<SelectionItem>>(this.DocumentModel.Selection, "Items");
-                DocumentLogPosition documentLogPosition = items[0].NormalizedStart;
-                DocumentLogPosition documentLogPosition2 = items[items.Count - 1].NormalizedEnd;
+                DocumentLogPosition commentStart = items[0].NormalizedStart;
+                DocumentLogPosition commentEnd = items[items.Count - 1].NormalizedEnd;
                 // When the caret is already inside a comment, the new comment covers the same
                 // range as that comment, and editing returns to the main text first.
                 if (this.ActivePieceTable.IsComment)
                 {
-                    int num = FindActiveCommentIndex();
-                    documentLogPosition2 = CalculateCommentEnd(num);
-                    documentLogPosition = this.MainPieceTable.Comments[num].Start;
-                    ChangeActivePieceTableViaHistory(documentLogPosition2);
+                    int commentIndex = FindActiveCommentIndex();
+                    commentEnd = CalculateCommentEnd(commentIndex);
+                    commentStart = this.MainPieceTable.Comments[commentIndex].Start;
+                    ChangeActivePieceTableViaHistory(commentEnd);
                 }
 
-                int length = documentLogPosition2 - documentLogPosition;
+                int length = commentEnd - commentStart;
                 
-                DevExpress.XtraRichEdit.Model.Comment comment = CreateComment(documentLogPosition, length, commentAuthor);
+                DevExpress.XtraRichEdit.Model.Comment comment = CreateComment(commentStart, length, commentAuthor);
                 // Stores the index that SetTextAndFont needs. It stays -1 until a comment has been
                 // created.
                 CreatedCommentIndex = comment.Index;
 
-                ChangeActivePieceTable(comment.Content.PieceTable, CalculateCommentSection(documentLogPosition));
+                ChangeActivePieceTable(comment.Content.PieceTable, CalculateCommentSection(commentStart));
             }
             finally
             {
