@@ -31,45 +31,45 @@ namespace Solmeren.Security.Forms.SignatureInfos
 		{
 			using (DigitalSignatures digitalSignatures = new DigitalSignatures(document))
 			{
-				int num = 1;
+				int tabNumber = 1;
 				if (digitalSignatures.DigitalSignatureCollection == null)
 				{
 					throw new SignatureNotFoundException("Dokument nie jest podpisany");
 				}
-				foreach (DigitalSignature digitalSignatureCollection in digitalSignatures.DigitalSignatureCollection)
+				foreach (DigitalSignature signature in digitalSignatures.DigitalSignatureCollection)
 				{
 					DevExpress.XtraTab.XtraTabPage xtraTabPage = this.TabControl.TabPages.Add();
-					xtraTabPage.Text = string.Format(" {0}) {1}", num, digitalSignatureCollection.CnSubjectName);
+					xtraTabPage.Text = string.Format(" {0}) {1}", tabNumber, signature.CnSubjectName);
 					// Image 0 marks the first signer's tab and image 1 marks every later one, in
 					// the order of the image collection set up in the designer.
-					xtraTabPage.ImageIndex = (num == 1 ? 0 : 1);
+					xtraTabPage.ImageIndex = (tabNumber == 1 ? 0 : 1);
 					DevExpress.XtraEditors.PanelControl panelControl = new DevExpress.XtraEditors.PanelControl();
 					panelControl.Height = 35;
 					panelControl.Dock = DockStyle.Bottom;
 					panelControl.BorderStyle =  DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-					DevExpress.XtraEditors.SimpleButton simpleButton = new DevExpress.XtraEditors.SimpleButton();
-					simpleButton.Text = "Szczegóły certyfikatu";
-					simpleButton.Tag = digitalSignatureCollection.Certificate;
-					simpleButton.Click += new EventHandler(this.btnShowCert_Click);
-					simpleButton.Width = 150;
-					simpleButton.Location = new Point(10, 5);
-					panelControl.Controls.Add(simpleButton);
-					DevExpress.XtraEditors.SimpleButton simpleButton1 = new DevExpress.XtraEditors.SimpleButton();
-					simpleButton1.Text = "Pokaż sygnaturę";
+					DevExpress.XtraEditors.SimpleButton certificateButton = new DevExpress.XtraEditors.SimpleButton();
+					certificateButton.Text = "Szczegóły certyfikatu";
+					certificateButton.Tag = signature.Certificate;
+					certificateButton.Click += new EventHandler(this.btnShowCert_Click);
+					certificateButton.Width = 150;
+					certificateButton.Location = new Point(10, 5);
+					panelControl.Controls.Add(certificateButton);
+					DevExpress.XtraEditors.SimpleButton signatureButton = new DevExpress.XtraEditors.SimpleButton();
+					signatureButton.Text = "Pokaż sygnaturę";
 					// The signature button and the timestamp button carry the same ds:Signature
 					// element. The timestamp form searches inside it for the encapsulated token.
-					simpleButton1.Tag = digitalSignatureCollection.DSSignatureElement;
-					simpleButton1.Click += new EventHandler(this.btnShowSignature_Click);
-					simpleButton1.Width = 150;
-					simpleButton1.Location = new Point(170, 5);
-					panelControl.Controls.Add(simpleButton1);
-					DevExpress.XtraEditors.SimpleButton simpleButton2 = new DevExpress.XtraEditors.SimpleButton();
-					simpleButton2.Text = "Pokaż znacznik czasu";
-					simpleButton2.Tag = digitalSignatureCollection.DSSignatureElement;
-					simpleButton2.Click += new EventHandler(this.btnShowTS_Click);
-					simpleButton2.Width = 150;
-					simpleButton2.Location = new Point(330, 5);
-					panelControl.Controls.Add(simpleButton2);
+					signatureButton.Tag = signature.DSSignatureElement;
+					signatureButton.Click += new EventHandler(this.btnShowSignature_Click);
+					signatureButton.Width = 150;
+					signatureButton.Location = new Point(170, 5);
+					panelControl.Controls.Add(signatureButton);
+					DevExpress.XtraEditors.SimpleButton timestampButton = new DevExpress.XtraEditors.SimpleButton();
+					timestampButton.Text = "Pokaż znacznik czasu";
+					timestampButton.Tag = signature.DSSignatureElement;
+					timestampButton.Click += new EventHandler(this.btnShowTS_Click);
+					timestampButton.Width = 150;
+					timestampButton.Location = new Point(330, 5);
+					panelControl.Controls.Add(timestampButton);
 					xtraTabPage.Controls.Add(panelControl);
 					ListView listView = new ListView();
 					listView.View = View.Details;
@@ -86,53 +86,53 @@ namespace Solmeren.Security.Forms.SignatureInfos
 					listView.Columns.Add("Wartość", 400);
 					// Add returns the group's index, which is used below to attach each item to
 					// its group.
-					int num2 = listView.Groups.Add(new ListViewGroup("Wystawiony dla", HorizontalAlignment.Left));
-					foreach (KeyValuePair<string, string> keyValuePair in digitalSignatureCollection.X509SubjectName)
+					int subjectGroup = listView.Groups.Add(new ListViewGroup("Wystawiony dla", HorizontalAlignment.Left));
+					foreach (KeyValuePair<string, string> keyValuePair in signature.X509SubjectName)
 					{
 						ListViewItem listViewItem = listView.Items.Add(this.translateKey(keyValuePair.Key.Trim()));
 						listViewItem.SubItems.Add(keyValuePair.Value.Trim());
-						listViewItem.Group = listView.Groups[num2];
+						listViewItem.Group = listView.Groups[subjectGroup];
 					}
-					int num3 = listView.Groups.Add(new ListViewGroup("Wystawiony przez", HorizontalAlignment.Left));
-					foreach (KeyValuePair<string, string> keyValuePair1 in digitalSignatureCollection.X509IssuerName)
+					int issuerGroup = listView.Groups.Add(new ListViewGroup("Wystawiony przez", HorizontalAlignment.Left));
+					foreach (KeyValuePair<string, string> keyValuePair1 in signature.X509IssuerName)
 					{
 						ListViewItem listViewItem1 = listView.Items.Add(this.translateKey(keyValuePair1.Key.Trim()));
 						listViewItem1.SubItems.Add(keyValuePair1.Value.Trim());
-						listViewItem1.Group = listView.Groups[num3];
+						listViewItem1.Group = listView.Groups[issuerGroup];
 					}
-					int num4 = listView.Groups.Add(new ListViewGroup("Inne", HorizontalAlignment.Left));
+					int otherGroup = listView.Groups.Add(new ListViewGroup("Inne", HorizontalAlignment.Left));
 					ListViewItem listViewItem2 = listView.Items.Add("Data podpisania");
 					// Uses the short date and time patterns of the current culture.
-					listViewItem2.SubItems.Add(string.Format("{0} {1}", digitalSignatureCollection.SigningTime.ToShortDateString(), digitalSignatureCollection.SigningTime.ToShortTimeString()));
-					listViewItem2.Group = listView.Groups[num4];
+					listViewItem2.SubItems.Add(string.Format("{0} {1}", signature.SigningTime.ToShortDateString(), signature.SigningTime.ToShortTimeString()));
+					listViewItem2.Group = listView.Groups[otherGroup];
 					ListViewItem listViewItem3 = listView.Items.Add("Zakres podpisu");
-					string str = string.Empty;
+					string parentScope = string.Empty;
 					// For a countersignature, the scope comes from its parent signature, matched
 					// on equal Id attribute values.
-					if (digitalSignatureCollection.IsCounterSignature && digitalSignatureCollection.ParentDSSignatureElement.IsNotNull())
+					if (signature.IsCounterSignature && signature.ParentDSSignatureElement.IsNotNull())
 					{
-						DigitalSignature digitalSignature = digitalSignatures.DigitalSignatureCollection.Where<DigitalSignature>((DigitalSignature x) => CommonSharedXAttributeExtensions.Value(x.DSSignatureElement.Attribute("Id")) == CommonSharedXAttributeExtensions.Value(digitalSignatureCollection.ParentDSSignatureElement.Attribute("Id"))).FirstOrDefault<DigitalSignature>();
-						if (digitalSignature.IsNotNull())
+						DigitalSignature parentSignature = digitalSignatures.DigitalSignatureCollection.Where<DigitalSignature>((DigitalSignature x) => CommonSharedXAttributeExtensions.Value(x.DSSignatureElement.Attribute("Id")) == CommonSharedXAttributeExtensions.Value(signature.ParentDSSignatureElement.Attribute("Id"))).FirstOrDefault<DigitalSignature>();
+						if (parentSignature.IsNotNull())
 						{
-							str = (digitalSignature.WithoutDateAndNumber ? "Bez daty i numeru aktu prawnego" : "Cały dokument");
+							parentScope = (parentSignature.WithoutDateAndNumber ? "Bez daty i numeru aktu prawnego" : "Cały dokument");
 						}
 					}
-					// If this is not a countersignature, or no parent matched, str stays empty and
+					// If this is not a countersignature, or no parent matched, parentScope stays empty and
 					// the signature's own flag decides the scope.
-					if (!str.IsNotNullOrEmpty())
+					if (!parentScope.IsNotNullOrEmpty())
 					{
-						listViewItem3.SubItems.Add((digitalSignatureCollection.WithoutDateAndNumber ? "Bez daty i numeru aktu prawnego" : "Cały dokument"));
+						listViewItem3.SubItems.Add((signature.WithoutDateAndNumber ? "Bez daty i numeru aktu prawnego" : "Cały dokument"));
 					}
 					else
 					{
-						listViewItem3.SubItems.Add(str);
+						listViewItem3.SubItems.Add(parentScope);
 					}
-					listViewItem3.Group = listView.Groups[num4];
+					listViewItem3.Group = listView.Groups[otherGroup];
 					ListViewItem listViewItem4 = listView.Items.Add("Typ zobowiązania");
-					listViewItem4.SubItems.Add(digitalSignatureCollection.CommitmentTypeIndication);
-					listViewItem4.Group = listView.Groups[num4];
+					listViewItem4.SubItems.Add(signature.CommitmentTypeIndication);
+					listViewItem4.Group = listView.Groups[otherGroup];
 					xtraTabPage.Controls.Add(listView);
-					num++;
+					tabNumber++;
 				}
 			}
 		}
