@@ -75,7 +75,7 @@ namespace Solmeren.Security.Forms.SignatureInfos
 					listView.View = View.Details;
 					listView.ShowGroups = true;
 					listView.FullRowSelect = true;
-					listView.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+					listView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 					listView.Width = xtraTabPage.Width;
 					// The 35 matches the height of the docked button panel, so the list ends above
 					// the buttons.
