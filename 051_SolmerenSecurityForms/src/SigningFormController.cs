@@ -919,7 +919,7 @@ namespace Solmeren.Security.Forms
             }
             catch
             {
-                string TmpX= Path.Combine(Path.GetTempPath(),"Legislator", string.Concat(string.Empty.GenerateId(), ".pdf"));
+                string signedPdfPath= Path.Combine(Path.GetTempPath(),"Legislator", string.Concat(string.Empty.GenerateId(), ".pdf"));
                 PdfSignatureLocation loc = PdfSignatureLocation.BottomRight;
 
                 byte[] logo = Properties.Resources.legislator.ToByteArray(System.Drawing.Imaging.ImageFormat.Png);
@@ -952,10 +952,10 @@ namespace Solmeren.Security.Forms
                     pdfSigner.SignPdfFile(filename, settings.Certificate.ToX509Certificate2(false),
                                           Solmeren.Nes.Xades.Signature.Parameters.
                                               CommitmentTypeId.ProofOfIntegrity, String.IsNullOrEmpty( location)?settings.Location:location, true,
-                                          string.IsNullOrEmpty(settings.TsaUrl) ? SigningController.DefaultTsaUrl : settings.TsaUrl, logo, loc, logoX, logoY, 220, 50, 10,TmpX, !doNotShowPadesInPdf);
-                    if (TmpX.FileExists())
+                                          string.IsNullOrEmpty(settings.TsaUrl) ? SigningController.DefaultTsaUrl : settings.TsaUrl, logo, loc, logoX, logoY, 220, 50, 10,signedPdfPath, !doNotShowPadesInPdf);
+                    if (signedPdfPath.FileExists())
                     {
-                        TmpX.FileCopy(filename);
+                        signedPdfPath.FileCopy(filename);
                     }
                 }
             }
