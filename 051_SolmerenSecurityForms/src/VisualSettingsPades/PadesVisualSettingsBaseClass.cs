@@ -33,19 +33,16 @@ namespace Solmeren.Security.Forms.VisualSettingsPades
 
         public virtual Point pointText1Start()
         {
-            Point pointStart = new Point(2, 40);
-            return pointStart;
+            return new Point(2, 40);
         }
         public virtual Point pointText2Start()
         {
 
-            Point pointStart = new Point(4, 30);
-            return pointStart;
+            return new Point(4, 30);
         }
         public virtual Point pointText3Start()
         {
-            Point pointStart = new Point(4, 20);
-            return pointStart;
+            return new Point(4, 20);
         }
 
         /// <summary>

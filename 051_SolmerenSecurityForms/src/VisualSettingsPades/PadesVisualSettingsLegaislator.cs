@@ -29,8 +29,7 @@ namespace Solmeren.Security.Forms.VisualSettingsPades
 
         public override int Widged_Height()
         {
-            int height = 60;
-            return height;
+            return 60;
         }
 
 
