@@ -23,7 +23,7 @@ namespace Legislator.Cleaner
         {
             // Allows up to 10 retries after the first attempt, each preceded by a one-second
             // pause, so about eleven attempts over at least ten seconds.
-            int t1 = 10;
+            int retriesLeft = 10;
 
         _t_DeleteTemp:
 
@@ -44,11 +44,11 @@ namespace Legislator.Cleaner
                         }
                     }
 
-                    DirectoryInfo DIR = new DirectoryInfo(dir);
+                    DirectoryInfo directory = new DirectoryInfo(dir);
 
                     // Each subfolder is deleted recursively on its own, so one locked subfolder
                     // doesn't stop the others; failures are left for the next pass.
-                    foreach (var d in DIR.GetDirectories())
+                    foreach (var d in directory.GetDirectories())
                     {
                         try
                         {
@@ -65,18 +65,18 @@ namespace Legislator.Cleaner
                     System.Threading.Thread.Sleep(1000);
                 }
 
-                if (dir.DirectoryExists() && t1 > 0)
+                if (dir.DirectoryExists() && retriesLeft > 0)
                 {
-                    t1--;
+                    retriesLeft--;
                     System.Threading.Thread.Sleep(1000);
                     goto _t_DeleteTemp;
                 }
             }
             catch
             {
-                if (dir.DirectoryExists() && t1 > 0)
+                if (dir.DirectoryExists() && retriesLeft > 0)
                 {
-                    t1--;
+                    retriesLeft--;
                     System.Threading.Thread.Sleep(1000);
                     goto _t_DeleteTemp;
                 }
