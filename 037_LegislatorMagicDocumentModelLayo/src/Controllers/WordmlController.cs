@@ -320,11 +320,11 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
             var text = paragraph.Range.Text;
 
             // pobierz wcześniejszy numer z serii
-            var previou = GetPreviousSameElement(paragraph, unit, style);
+            var previousElement = GetPreviousSameElement(paragraph, unit, style);
             // Numbering starts at 1 when there is no earlier unit of the same kind.
             var number = 1;
-            if (previou.IsNotNull()) {
-                text = previou.Range.Text;
+            if (previousElement.IsNotNull()) {
+                text = previousElement.Range.Text;
                 var numberStr = unit.GetUnitNumber(text);
                 if (style.IsLetter) {
                     number = numberStr.LetterToArabic();
