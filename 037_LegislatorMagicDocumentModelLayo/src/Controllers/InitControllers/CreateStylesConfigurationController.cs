@@ -153,7 +153,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
         /// </summary>
         private string GetStyleId(string value)
         {
-            var tmp = string.Empty;
+            var styleId = string.Empty;
             // The class holds only A–Z, a–z and 0–9, so accented letters split runs rather than
             // being kept.
             var matchString = @"[A-Za-z0-9]+";
@@ -162,10 +162,10 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.InitControllers
             {
                 // Repeated string concatenation is used; it is fine for short style names but
                 // grows quadratically with the number of runs.
-                tmp += m.Value;
+                styleId += m.Value;
             }
 
-            return tmp;
+            return styleId;
             
         }
 
