@@ -703,23 +703,23 @@ namespace Solmeren.Security.SBXML.Signing
 			{
 				if (Text.Length > 64)
 				{
-					string str = "\n";
+					string wrappedText = "\n";
 					while (Text.Length > 0)
 					{
 						if (Text.Length > 64)
 						{
-							str = str + Text.Substring(0, 64) + "\n";
+							wrappedText = wrappedText + Text.Substring(0, 64) + "\n";
 							Text = Text.Remove(0, 64);
 						}
 						else
 						{
-							str = str + Text + "\n";
+							wrappedText = wrappedText + Text + "\n";
 							Text = "";
 						}
 					}
 
 					// Level below 2 gives a negative count, and new string then throws.
-					Text = str + new string('\t', Level - 2);
+					Text = wrappedText + new string('\t', Level - 2);
 				}
 			}
 		}
