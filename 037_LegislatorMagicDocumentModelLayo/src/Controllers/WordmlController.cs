@@ -390,7 +390,7 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers {
                     AllCaps = (TriState)style.Font.AllCaps,
                     Bold = (TriState)style.Font.Bold,
                     Italic = (TriState)style.Font.Italic,
-                    Underline = (TriState)(style.Font.Underline != 0 ? TriState.True : 0),
+                    Underline = style.Font.Underline != 0 ? TriState.True : TriState.False,
                     Sup = (TriState)style.Font.Superscript,
                     Sub = (TriState)style.Font.Subscript,
                     Kerning = style.Font.Kerning,
