@@ -337,8 +337,8 @@ namespace Solmeren.Zipx
         {
             if (zipx.IsNotNull())
             {
-                var x = ExtractFileAs(zipx, internalPath.Path, filePath);
-                if (!x)
+                var extracted = ExtractFileAs(zipx, internalPath.Path, filePath);
+                if (!extracted)
                 {
                     var data = zipx.GetFile(internalPath);
                     if (data.IsNotNull() && data.Length > 0)
@@ -349,7 +349,7 @@ namespace Solmeren.Zipx
                     }
                 }
                 else
-                    return x;
+                    return extracted;
             }
 
             return false;

@@ -776,26 +776,26 @@ namespace Solmeren.Zipx.Package
             var paths = new List<string>();
 
             var pattern = @"^Zalacznik";
-            var tmp = FindPattern(pattern);
-            if (tmp != null)
+            var matches = FindPattern(pattern);
+            if (matches != null)
             {
-                paths.AddRange(tmp);
+                paths.AddRange(matches);
             }
 
             //Załączniki Zap-a osrodka
             pattern = @"^Osr[0-9]+\.(docx|doc|pdf)";
-            tmp = FindPattern(pattern);
-            if (tmp != null)
+            matches = FindPattern(pattern);
+            if (matches != null)
             {
-                paths.AddRange(tmp);
+                paths.AddRange(matches);
             }
 
             //uzasadnienia
             pattern = @"^Uzasadnienie[0-9]+\.(docx|doc|pdf)";
-            tmp = FindPattern(pattern);
-            if (tmp != null)
+            matches = FindPattern(pattern);
+            if (matches != null)
             {
-                paths.AddRange(tmp);
+                paths.AddRange(matches);
             }
             return paths;
         }
