@@ -2,7 +2,7 @@ namespace LegislatorWord.AddIn
 {
     /// <summary>
     /// The designer half of the add-in class: the host objects that VSTO's generated code in
-    /// ThisAddIn.8.cs sets and uses. The class attributes stand once, in ThisAddIn.cs.
+    /// ThisAddIn.ApplicationEvents.cs sets and uses. The class attributes stand once, in ThisAddIn.cs.
     /// </summary>
     public sealed partial class ThisAddIn : Microsoft.Office.Tools.AddInBase
     {
