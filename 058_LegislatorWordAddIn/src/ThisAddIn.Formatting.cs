@@ -231,16 +231,16 @@ namespace LegislatorWord.AddIn
                             #region Tree
 
                             ShowWaitFormOnLoad("Przeformatowywanie jednostek");
-                            List<int> list2 = Tree.WordMain.FormatUnits_Paragraphs(parentelements, asEmpty);
+                            List<int> paragraphNrs = Tree.WordMain.FormatUnits_Paragraphs(parentelements, asEmpty);
                             if (!asEmpty)
                             {
                                 // Paragraphs are edited from the last to the first, so inserting
                                 // or removing paragraph marks does not shift the Word numbers of
                                 // paragraphs still to be handled.
-                                for (int i = list2.Count - 1; i >= 0; i--)
+                                for (int i = paragraphNrs.Count - 1; i >= 0; i--)
                                 {
-                                    int num = list2[i];
-                                    Word.Paragraph paragraph = ActiveDoc.Paragraphs[Behaviour.Utils.GetWordParagraphNr(num, doc)];
+                                    int paragraphNr = paragraphNrs[i];
+                                    Word.Paragraph paragraph = ActiveDoc.Paragraphs[Behaviour.Utils.GetWordParagraphNr(paragraphNr, doc)];
 
                                     if (paragraph != null)
                                     {
@@ -276,16 +276,16 @@ namespace LegislatorWord.AddIn
                                 // to -1 at the end and in both catches.
                                 paragraphsAsEmpty = 1;
                                 bool NoteReferenceExist = this.NoteReferenceExist(doc.Content);
-                                List<int> list3 = null;
+                                List<int> nextParagraphsToParse = null;
                                 bool renumberFromHere = false;
-                                for (int i = list2.Count - 1; i >= 0; i--)
+                                for (int i = paragraphNrs.Count - 1; i >= 0; i--)
                                 {
-                                    int num = list2[i];
-                                    int wordParagraphNr = Behaviour.Utils.GetWordParagraphNr(num, doc);
+                                    int paragraphNr = paragraphNrs[i];
+                                    int wordParagraphNr = Behaviour.Utils.GetWordParagraphNr(paragraphNr, doc);
                                     Word.Paragraph paragraph = ActiveDoc.Paragraphs[wordParagraphNr];
                                     if (paragraph != null)
                                     {
-                                        IWordParagraph wordParagraph = new WordParagraph(Behaviour.Utils.GetParagraphText(app, doc, wordParagraphNr), num, wordParagraphNr);
+                                        IWordParagraph wordParagraph = new WordParagraph(Behaviour.Utils.GetParagraphText(app, doc, wordParagraphNr), paragraphNr, wordParagraphNr);
 
                                         IParsingArgs parsingArgs = new ParsingArgs();
                                         parsingArgs.parseNextParagraphs = false;
@@ -298,7 +298,7 @@ namespace LegislatorWord.AddIn
                                         parsingArgs.parsingDuringRemoving = true;
                                         parsingArgs.checkNoteReferences = NoteReferenceExist;
 
-                                        var elementNumberOffset = Tree.WordMain.ParagraphChanged(wordParagraph, out list3, out renumberFromHere, parsingArgs);
+                                        var elementNumberOffset = Tree.WordMain.ParagraphChanged(wordParagraph, out nextParagraphsToParse, out renumberFromHere, parsingArgs);
 
 
                                         if (elementNumberOffset != null)
