@@ -159,8 +159,7 @@ namespace LegislatorWord.AddIn
                         CreateTemplateContentControl(docTemplate, contentControl, tree);
                     }
                 }
-                bool b1 = WordMain.SaveAsTemplate(docTemplate);
-                if (b1)
+                if (WordMain.SaveAsTemplate(docTemplate))
                 {
                     // Template mode is set only after a successful save. HideWaitForm runs early
                     // here so the tree pane is added without the wait form on top.
