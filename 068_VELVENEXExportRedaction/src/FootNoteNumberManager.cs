@@ -31,10 +31,10 @@ namespace VELVENEX.Export.Redaction {
             // With continuous numbering off the counter never moves, so every part starts from the
             // same number. With it on, a part with 3 footnotes moves the counter from 1 to 4.
             if(footNoteElementFormatting.ContinuousNumbering) {
-                var xElement1 = xElement.GetChildElement("tresc-przypisow");
-                if(xElement1.IsNotNull())
+                var footnoteContents = xElement.GetChildElement("tresc-przypisow");
+                if(footnoteContents.IsNotNull())
                 {
-                    CurrentPdfFootnoteNumber += xElement1.Elements().Count();
+                    CurrentPdfFootnoteNumber += footnoteContents.Elements().Count();
                 }
             }
         }
