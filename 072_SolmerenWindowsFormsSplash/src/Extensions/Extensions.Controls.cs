@@ -121,8 +121,7 @@ namespace Solmeren.WindowsForms.Splash.Extensions
         // EndInvoke blocks the caller until the UI thread has run the call, so the result can be
         // returned.
         var result = isi.BeginInvoke(call, new object[] { isi });
-        object endResult = isi.EndInvoke(result);
-        return (TResult)endResult;
+        return (TResult)isi.EndInvoke(result);
       }
       return call(isi);
     }
