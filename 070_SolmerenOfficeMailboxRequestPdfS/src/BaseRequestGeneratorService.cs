@@ -368,7 +368,7 @@ namespace Solmeren.OfficeMailbox.RequestPdf.Services {
                 // The number cell inherits the cell format left by the previous row's last cell,
                 // 45 pt wide.
                 Builder.InsertCell();
-                Builder.Write(string.Format("{0}.", (object)row));
+                Builder.Write(string.Format("{0}.", row));
                 Builder.InsertCell();
                 Builder.CellFormat.VerticalAlignment = CellVerticalAlignment.Center;
                 Builder.CellFormat.PreferredWidth = PreferredWidth.FromPercent((double)50);
