@@ -158,7 +158,7 @@ namespace Solmeren.WindowsForms.Splash.Forms
     { 
       // Weighted brightness in integer math, in the range 0..255. For example, (0,122,204) gives
       // 94870 / 1000 = 94, which is dark, so the text is WhiteSmoke.
-      int color = (((int)colorToContrast.R * 299) + ((int)(int)colorToContrast.G * 587) + ((int)(int)colorToContrast.B * 114)) / 1000;
+      int color = (((int)colorToContrast.R * 299) + ((int)colorToContrast.G * 587) + ((int)colorToContrast.B * 114)) / 1000;
 
       if (color < 128)
         return Color.WhiteSmoke;
