@@ -144,15 +144,13 @@ namespace Solmeren.Domain.LegalActs.ActXml
         {
             IEnumerable<XElement> xmlElements = xml.Descendants(Name(XNames.LEGAL_ACT_BASIS));
             
-            XElement res = xmlElements.FirstOrDefault();
-            return res;
+            return xmlElements.FirstOrDefault();
         }
 
         private XElement GetMarkXElement(XElement xml)
         {
             var elements = xml.Descendants(Name(XNames.MARK));
-            XElement xMark = elements.FirstOrDefault();
-            return xMark;
+            return elements.FirstOrDefault();
         }
 
         /// <summary>

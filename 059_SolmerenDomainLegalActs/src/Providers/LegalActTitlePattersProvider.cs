@@ -70,8 +70,7 @@ namespace Solmeren.Domain.LegalActs.Providers
 
         private string GetLegalActNameToRelation(LegalActType type)
         {
-            string res = string.Format("(({0})|({1})|({2}))", type.GetCategory(), type.GetDescription(), type.GetAccusativeName());
-            return res;
+            return string.Format("(({0})|({1})|({2}))", type.GetCategory(), type.GetDescription(), type.GetAccusativeName());
         }
 
         /// <summary>
