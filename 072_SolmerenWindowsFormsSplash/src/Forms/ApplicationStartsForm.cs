@@ -770,8 +770,7 @@ internal class ApplicationStartsForm : Form
     /// </summary>
     protected override void DefWndProc(ref Message m)
     {
-        int num = m.Msg;
-        if (num == 33)
+        if (m.Msg == 33)
         {
             m.Result = (IntPtr)3;
         }
