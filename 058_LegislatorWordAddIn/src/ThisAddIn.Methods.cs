@@ -309,7 +309,7 @@ namespace LegislatorWord.AddIn
 
                 if (LegislatorInfoExists())
                 {
-                    aaa = true;
+                    attributeMenuReady = true;
                     if (!DocumentProtected)
                     {
 
@@ -1007,12 +1007,12 @@ namespace LegislatorWord.AddIn
 
         void attribute_Click(CommandBarButton Ctrl, ref bool CancelDefault)
         {
-            // The aaa flag is set by the right-click handler and cleared here. Only the first
+            // The attributeMenuReady flag is set by the right-click handler and cleared here. Only the first
             // click after a menu build is handled. A later click arriving before the menu is
             // rebuilt is ignored.
-            if (!aaa) { return; }
+            if (!attributeMenuReady) { return; }
 
-            aaa = false;
+            attributeMenuReady = false;
             string symbol = Ctrl.Tag;
             bool delAttr = symbol.Contains("_DEL_");
             // The tag is parsed as "ATTRIBUTES_" + optional "DEL_" + symbol + "_" + suffix. Both

@@ -120,7 +120,7 @@ namespace LegislatorWord.AddIn
         private bool treeItemClicked;
         private bool errorItemClicked;
         private bool nodeFromWordClicked;
-        private bool aaa;
+        private bool attributeMenuReady;
         #endregion
 
         #region the key-binding template
