@@ -124,8 +124,7 @@ namespace LegislatorWord.AddIn
                         {
                             appDocumentChanging = false;
                             addingTree = false;
-                            string pomstr="";
-                            SetErrorText(false, pomstr, ex);
+                            SetErrorText(false, "", ex);
                         }
                     }
                     finally
