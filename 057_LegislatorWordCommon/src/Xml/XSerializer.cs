@@ -285,11 +285,11 @@ namespace LegislatorWord.Common.Xml
                                 }
                                 else
                                 {
-                                    object pom = mi.GetValue(o, null);
-                                    if (pom.IsNotNull())
+                                    object value = mi.GetValue(o, null);
+                                    if (value.IsNotNull())
                                     {
-                                        string pomString = pom.ToString().StripNonValidXMLCharacters();
-                                        parent.Add(new XElement(miName, pomString));
+                                        string valueText = value.ToString().StripNonValidXMLCharacters();
+                                        parent.Add(new XElement(miName, valueText));
                                     }
                                     else
                                     {
