@@ -85,7 +85,7 @@ namespace VELVENEX.UI.CommandLine.Utils
 
             if (obj != null)
             {
-                return (T)((object)obj);
+                return (T)obj;
             }
 
             return new T();
