@@ -81,11 +81,11 @@ namespace VELVENEX.UI.CommandLine.Utils
         /// </summary>
         public T InvokeMethod<T>(string assemblyName, string className, bool isStaticClass, string methodName, params object[] parameters) where T : struct
         {
-            var obj = InvokeMethod(assemblyName, className, isStaticClass, methodName, parameters);
+            var result = InvokeMethod(assemblyName, className, isStaticClass, methodName, parameters);
 
-            if (obj != null)
+            if (result != null)
             {
-                return (T)obj;
+                return (T)result;
             }
 
             return new T();

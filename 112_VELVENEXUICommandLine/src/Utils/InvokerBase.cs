@@ -45,9 +45,9 @@ namespace VELVENEX.UI.CommandLine.Utils
         /// </summary>
         public T InvokeMethod<T>(object instance, string methodName, params object[] parameters)
         {
-            object obj = InvokeMethod(instance, methodName, parameters);
+            object result = InvokeMethod(instance, methodName, parameters);
 
-            return obj != null ? (T)obj : default(T);
+            return result != null ? (T)result : default(T);
         }
 
         /// <summary>
@@ -171,9 +171,9 @@ namespace VELVENEX.UI.CommandLine.Utils
         /// A null value yields default(T); a value of another type throws InvalidCastException.
         /// </summary>
         public T GetPropertyValue<T>(object instance, string propertyName) { 
-            object obj = GetPropertyValue(instance, propertyName);
+            object value = GetPropertyValue(instance, propertyName);
 
-            return obj != null ? (T)obj : default(T);
+            return value != null ? (T)value : default(T);
         }
 
         /// <summary>
