@@ -49,15 +49,15 @@ namespace LegislatorWord.LegalActs.Formatting
                 {
                     GroupCollection groups = matchRecognition.Groups;
                     List<Capture> list = new List<Capture>();
-                    foreach (string text2 in patternRecognition.GetGroupNames())
+                    foreach (string groupName in patternRecognition.GetGroupNames())
                     {
                         // Only captures of the ARTICLES group become candidates. Other named
                         // groups in the pattern are ignored.
-                        if (!(text2 == "ARTICLES"))
+                        if (!(groupName == "ARTICLES"))
                         {
                             continue;
                         }
-                        foreach (Capture item in groups[text2].Captures)
+                        foreach (Capture item in groups[groupName].Captures)
                         {
                             list.Add(item);
                         }
