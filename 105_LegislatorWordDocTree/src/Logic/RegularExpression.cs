@@ -338,16 +338,16 @@ namespace LegislatorWord.DocTree.Logic
         /// Editor types other than Word and HTML yield null. Callers that read StartRangeOfText
         /// from the result would then fail.
         /// </summary>
-        private IEditorRange GetNewRangeOfText(string text1, IParagraphTextInEditor rangeFromEditor, int startRangeOfFootNoteAtTheEnd)
+        private IEditorRange GetNewRangeOfText(string text, IParagraphTextInEditor rangeFromEditor, int startRangeOfFootNoteAtTheEnd)
         {
             switch (rangeFromEditor.Type)
             {
-                case ParagraphTextInEditor.EditorType.MSWord: return GetNewRangeOfText(text1, rangeFromEditor.ParagraphTextInWord, startRangeOfFootNoteAtTheEnd);
-                case ParagraphTextInEditor.EditorType.Html: return GetNewRangeOfTextFromHtml(text1, rangeFromEditor.Text, rangeFromEditor, startRangeOfFootNoteAtTheEnd);
+                case ParagraphTextInEditor.EditorType.MSWord: return GetNewRangeOfText(text, rangeFromEditor.ParagraphTextInWord, startRangeOfFootNoteAtTheEnd);
+                case ParagraphTextInEditor.EditorType.Html: return GetNewRangeOfTextFromHtml(text, rangeFromEditor.Text, rangeFromEditor, startRangeOfFootNoteAtTheEnd);
                 default: return null;
             }
         }
-        private IEditorRange GetNewRangeOfText(string text1, Microsoft.Office.Interop.Word.Range rangeFromEditor, int startRangeOfFootNoteAtTheEnd)
+        private IEditorRange GetNewRangeOfText(string text, Microsoft.Office.Interop.Word.Range rangeFromEditor, int startRangeOfFootNoteAtTheEnd)
         {
             try
             {
@@ -361,14 +361,14 @@ namespace LegislatorWord.DocTree.Logic
                 int start = 0;
                 // The captured text is normalised the same way as the range text before comparing,
                 // so both sides use the same characters.
-                text1 = EditorRange.SetText(text1);
-                int longText1 = text1.Length;
+                text = EditorRange.SetText(text);
+                int textLength = text.Length;
                 int startRangeOfEditor2 = rangeFromEditor.Start;
-                if (!string.IsNullOrEmpty(text1))
+                if (!string.IsNullOrEmpty(text))
                 {
-                    string xtext001 = text1.ToUpper();
+                    string upperText = text.ToUpper();
 
-                    if (longText1 > 0)
+                    if (textLength > 0)
                     {
 
                         // Moves the start forward until the rest of the range no longer contains
@@ -379,7 +379,7 @@ namespace LegislatorWord.DocTree.Logic
                         {
                             Microsoft.Office.Interop.Word.Range dublicateRange1 = rangeFromEditor.Duplicate;
                             dublicateRange1.SetRange(i, rangeFromEditor.End);
-                            if (!(dublicateRange1.Text.ToUpper().Contains(xtext001)))
+                            if (!(dublicateRange1.Text.ToUpper().Contains(upperText)))
                             {
                                 start = i - 1;
                                 string t2 = dublicateRange1.Characters[1].Text;
@@ -388,7 +388,7 @@ namespace LegislatorWord.DocTree.Logic
                         }
 
                         int endCorr = 0;
-                        bool notFound = false;
+                        bool found = false;
                         // Shrinks the end backwards from the range end, keeping the smallest end
                         // where [start, end) equals the text. Once equality has been seen and then
                         // lost, the scan stops. If equality is never found, endCorr stays 0.
@@ -407,12 +407,12 @@ namespace LegislatorWord.DocTree.Logic
                             {
                                 break;
                             }
-                            if (dublicateRange1.Text.ToUpper() == xtext001)
+                            if (dublicateRange1.Text.ToUpper() == upperText)
                             {
                                 endCorr = i1;
-                                notFound = true;
+                                found = true;
                             }
-                            else if (notFound == true)
+                            else if (found == true)
                             {
                                 break;
                             }
@@ -439,28 +439,28 @@ namespace LegislatorWord.DocTree.Logic
         /// The HTML form of the Word search, on plain string indices, with the paragraph starting
         /// at 0.
         /// </summary>
-        private IEditorRange GetNewRangeOfTextFromHtml(string text1, string rangeFromEditor, IParagraphTextInEditor editorText, int startRangeOfFootNoteAtTheEnd)
+        private IEditorRange GetNewRangeOfTextFromHtml(string text, string rangeFromEditor, IParagraphTextInEditor editorText, int startRangeOfFootNoteAtTheEnd)
         {
             try
             {
                 IEditorRange returnRange = new EditorRange();
                 int start = 0;
-                text1 = EditorRange.SetText(text1);
-                int longText1 = text1.Length;
+                text = EditorRange.SetText(text);
+                int textLength = text.Length;
                 int startRangeOfEditor2 = 0;
-                if (!string.IsNullOrEmpty(text1))
+                if (!string.IsNullOrEmpty(text))
                 {
-                    string xtext001 = text1.ToUpper();
+                    string upperText = text.ToUpper();
 
 
-                    if (longText1 > 0)
+                    if (textLength > 0)
                     {
                         int endCorr=0;
-                        bool notFound = false;
+                        bool found = false;
                         for (int i = 0; i < rangeFromEditor.Length; i++)
                         {
                             string textInRange = rangeFromEditor.Substring(i, rangeFromEditor.Length - i);
-                            if (!(textInRange.ToUpper().Contains(xtext001)))
+                            if (!(textInRange.ToUpper().Contains(upperText)))
                             {
                                 // If the text is found at index 0, start becomes -1 and the
                                 // Substring below throws. The exception is rewrapped by the catch.
@@ -474,12 +474,12 @@ namespace LegislatorWord.DocTree.Logic
                         for (int i1 = rangeFromEditor.Length; i1 >= start; i1--)
                         {
                             string textInRange = rangeFromEditor.Substring(start, i1 - start);
-                            if (textInRange.ToUpper() == xtext001)
+                            if (textInRange.ToUpper() == upperText)
                             {
                                 endCorr = i1;
-                                notFound = true;
+                                found = true;
                             }
-                            else if (notFound == true)
+                            else if (found == true)
                             {
                                 break;
                             }
