@@ -206,13 +206,13 @@ namespace Legislator.Enumerations.Extensions
                                                 // A Roman number group is converted to Arabic, so
                                                 // "IV" is stored as "4". Other groups keep their raw
                                                 // text.
-                                                var value1 = group.Value;
-                                                if (value1.IsNotNullOrWhiteSpace() &&
-                                                    value1.IsRoman())
+                                                var number = group.Value;
+                                                if (number.IsNotNullOrWhiteSpace() &&
+                                                    number.IsRoman())
                                                 {
-                                                    value1 = value1.RomanToArabic().ToString();
+                                                    number = number.RomanToArabic().ToString();
                                                 }
-                                                AddIfDoesNotExist(result, name, value1);
+                                                AddIfDoesNotExist(result, name, number);
                                             }
                                             else
                                             {
@@ -278,12 +278,12 @@ namespace Legislator.Enumerations.Extensions
 
                                 if (match.Groups[numberGroupName] != null && match.Groups[numberGroupName].Success)
                                 {
-                                    var value1 = match.Groups[numberGroupName].Value;
-                                    if (value1.IsNotNullOrWhiteSpace() && value1.IsRoman())
+                                    var number = match.Groups[numberGroupName].Value;
+                                    if (number.IsNotNullOrWhiteSpace() && number.IsRoman())
                                     {
-                                        value1 = value1.RomanToArabic().ToString();
+                                        number = number.RomanToArabic().ToString();
                                     }
-                                    return value1;
+                                    return number;
                                 }
                             }
                         }
