@@ -121,12 +121,12 @@ namespace Legislator.Magic.WordAddin.Controllers
 
                 ManagementObjectSearcher win32OsInformation = new ManagementObjectSearcher("SELECT * FROM Win32_OperatingSystem");
 
-                object obj = (from ManagementObject os in win32OsInformation.Get().OfType<ManagementObject>()
+                object caption = (from ManagementObject os in win32OsInformation.Get().OfType<ManagementObject>()
                                         select os.GetPropertyValue("Caption")).FirstOrDefault();
 
-                if (obj.IsNotNull())
+                if (caption.IsNotNull())
                 {
-                    var name = obj.ToString();
+                    var name = caption.ToString();
                     // Order matters: "Windows 8.1" must be tested before "Windows 8", because the
                     // shorter text also matches 8.1 captions.
                     if (name.Contains("Windows 10")) return WindowsVersion.Win10;
