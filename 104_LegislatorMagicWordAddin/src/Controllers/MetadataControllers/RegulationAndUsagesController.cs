@@ -113,8 +113,7 @@ namespace Legislator.Magic.WordAddin.Controllers.MetadataControllers
         /// </summary>
         public async Task<LegalBasisFullCheckModel> LegalBasisFullCheck(string legalBasis, DateTime validFrom)
         {
-            LegalBasisFullCheckModel res = await this.LegalBasisRecognitionService.LegalBasisFullCheck(this.BrameBex, legalBasis, validFrom, null, false, false);
-            return res;
+            return await this.LegalBasisRecognitionService.LegalBasisFullCheck(this.BrameBex, legalBasis, validFrom, null, false, false);
         }
 
 
