@@ -661,8 +661,7 @@ namespace LegislatorWord.DocTree
                         val += wrangeText;
                     }
                 }
-                IWordParagraphRange wordRange = new WordParagraphRange(val, f);
-                return wordRange;
+                return new WordParagraphRange(val, f);
             }
             return null;
         }

@@ -678,9 +678,7 @@ namespace LegislatorWord.DocTree
                 vv = docElem.Value.Value;
             }
             catch { }
-            string s = ss + vv;
-
-            return s;
+            return ss + vv;
         }
 
         /// <summary>
