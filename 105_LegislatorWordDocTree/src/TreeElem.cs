@@ -648,8 +648,8 @@ namespace LegislatorWord.DocTree
 
         private string GetSymbolAndValue(IStructureElement sElem, IDocumentElement docElem, ITreeElem<IDocumentElement> node)
         {
-            string ss = "";
-            string vv = "";
+            string symbol = "";
+            string value = "";
 
             IStructureElement SElem = sElem.MainBaseStructureElem;
             if (SElem == null)
@@ -660,8 +660,8 @@ namespace LegislatorWord.DocTree
             {
                 // With no DisplaySymbol2, the tree display text of the element is returned in its
                 // place, without the value.
-                ss = SElem.DisplaySymbol2;
-                if (ss == null)
+                symbol = SElem.DisplaySymbol2;
+                if (symbol == null)
                 {
                     try
                     {
@@ -675,10 +675,10 @@ namespace LegislatorWord.DocTree
             try
             {
                 // A missing value leaves only the symbol; the exception is swallowed.
-                vv = docElem.Value.Value;
+                value = docElem.Value.Value;
             }
             catch { }
-            return ss + vv;
+            return symbol + value;
         }
 
         /// <summary>
