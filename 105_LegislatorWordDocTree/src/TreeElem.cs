@@ -1257,9 +1257,7 @@ namespace LegislatorWord.DocTree
 
                 
 
-                List<ITreeElem<T>> r2 = new List<ITreeElem<T>>();
-                r2 = Next.SetNextValueForNextElems(elemTypeSymbol, prevElemOfTheSameSymbol);
-                renumNodes = renumNodes.Concat(r2).ToList();
+                renumNodes = renumNodes.Concat(Next.SetNextValueForNextElems(elemTypeSymbol, prevElemOfTheSameSymbol)).ToList();
             }
             return renumNodes;
         }
@@ -1283,9 +1281,7 @@ namespace LegislatorWord.DocTree
 
                 }
 
-                List<ITreeElem<T>> r2 = new List<ITreeElem<T>>();
-                r2 = Next.GetNodesToRenumber(elemTypeSymbol, prevElemOfTheSameSymbol);
-                renumNodes = renumNodes.Concat(r2).ToList();
+                renumNodes = renumNodes.Concat(Next.GetNodesToRenumber(elemTypeSymbol, prevElemOfTheSameSymbol)).ToList();
             }
             return renumNodes;
         }
