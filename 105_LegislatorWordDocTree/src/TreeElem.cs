@@ -2254,8 +2254,8 @@ namespace LegislatorWord.DocTree
                             {
                                 if (!withoutChildsOfMainElemSymbol.Contains(Child.Key.StructureElem.GetMainBaseElementSymbol()))
                                 {
-                                    List<ITreeElem<T>> r3 = Child.GetAllElemsOfMainSymbol(withoutChildsOfMainElemSymbol, symbols, true, onlyTheSameSymbol);
-                                    foreach (ITreeElem<T> e in r3)
+                                    List<ITreeElem<T>> childElems = Child.GetAllElemsOfMainSymbol(withoutChildsOfMainElemSymbol, symbols, true, onlyTheSameSymbol);
+                                    foreach (ITreeElem<T> e in childElems)
                                     {
                                         if (!ret.Contains(e))
                                         {
@@ -2275,8 +2275,8 @@ namespace LegislatorWord.DocTree
                 ITreeElem<T> n = Next;
                 if (n != null)
                 {
-                    List<ITreeElem<T>> r2 = n.GetAllElemsOfMainSymbol(withoutChildsOfMainElemSymbol, symbols, true, onlyTheSameSymbol);
-                    foreach (ITreeElem<T> e in r2)
+                    List<ITreeElem<T>> nextElems = n.GetAllElemsOfMainSymbol(withoutChildsOfMainElemSymbol, symbols, true, onlyTheSameSymbol);
+                    foreach (ITreeElem<T> e in nextElems)
                     {
                         if (!ret.Contains(e))
                         {
@@ -2337,8 +2337,8 @@ namespace LegislatorWord.DocTree
                             {
                                 if (!withoutChildsOfMainElemSymbol.Contains(Child.Key.StructureElem.GetMainBaseElementSymbol()))
                                 {
-                                    List<ITreeElem<T>> r3 = Child.GetAllElemsOfMainSymbol(textOfElemIsNull, withoutChildsOfMainElemSymbol, symbols, true);
-                                    foreach (ITreeElem<T> e in r3)
+                                    List<ITreeElem<T>> childElems = Child.GetAllElemsOfMainSymbol(textOfElemIsNull, withoutChildsOfMainElemSymbol, symbols, true);
+                                    foreach (ITreeElem<T> e in childElems)
                                     {
 
                                         if (!ret.Contains(e))
@@ -2382,8 +2382,8 @@ namespace LegislatorWord.DocTree
                 ITreeElem<T> n = Next;
                 if (n != null)
                 {
-                    List<ITreeElem<T>> r2 = n.GetAllElemsOfMainSymbol(textOfElemIsNull, withoutChildsOfMainElemSymbol, symbols, true);
-                    foreach (ITreeElem<T> e in r2)
+                    List<ITreeElem<T>> nextElems = n.GetAllElemsOfMainSymbol(textOfElemIsNull, withoutChildsOfMainElemSymbol, symbols, true);
+                    foreach (ITreeElem<T> e in nextElems)
                     {
                         if (!ret.Contains(e))
                         {
