@@ -185,24 +185,24 @@ namespace Legislator.Updater.Common
         {
             if (!File.Exists(filePath))
                 return DateTime.MinValue;
-            byte[] b = new byte[2048];
-            Stream s = null;
+            byte[] header = new byte[2048];
+            Stream stream = null;
 
             try
             {
-                s = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-                s.Read(b, 0, 2048);
+                stream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
+                stream.Read(header, 0, 2048);
             }
             finally
             {
-                if (s != null)
+                if (stream != null)
                 {
-                    s.Close();
+                    stream.Close();
                 }
             }
 
-            int i = BitConverter.ToInt32(b, 0x3c);
-            int secondsSince1970 = BitConverter.ToInt32(b, i + 0x8);
+            int peHeaderOffset = BitConverter.ToInt32(header, 0x3c);
+            int secondsSince1970 = BitConverter.ToInt32(header, peHeaderOffset + 0x8);
             DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0);
             dt = dt.AddSeconds(secondsSince1970);
             dt = dt.AddHours(TimeZone.CurrentTimeZone.GetUtcOffset(dt).Hours);
