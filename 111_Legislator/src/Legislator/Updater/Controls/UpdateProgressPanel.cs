@@ -153,9 +153,9 @@ namespace Legislator.Updater.Controls
             return fonts.Where(x => x.ToLower().Trim() == fontName.ToLower().Trim()).Count() > 0;
         }
 
-        public bool CopyDir(string dir1, string dir2)
+        public bool CopyDir(string sourceDir, string targetDir)
         {
-            return CopyDir(dir1, dir2, false);
+            return CopyDir(sourceDir, targetDir, false);
         }
 
         /// <summary>
@@ -163,9 +163,9 @@ namespace Legislator.Updater.Controls
         /// either directory is missing, in which case nothing is copied. Per-file copy errors are
         /// shown and skipped, so the loop continues.
         /// </summary>
-        public bool CopyDir(string dir1, string dir2, bool clearBeforeInstall)
+        public bool CopyDir(string sourceDir, string targetDir, bool clearBeforeInstall)
         {
-            if (Directory.Exists(dir1) && Directory.Exists(dir2))
+            if (Directory.Exists(sourceDir) && Directory.Exists(targetDir))
             {
                 if (!CloseAllLegislatorAndWordInstances())
                 {
@@ -173,14 +173,14 @@ namespace Legislator.Updater.Controls
                 }
                 if (clearBeforeInstall)
                 {
-                    ClearDirectory(dir2);
+                    ClearDirectory(targetDir);
                 }
 
                 // Runs before copying so that the new DevExpress assemblies replace the old ones
                 // instead of sitting beside them.
-                ClearDevExpress(dir1, dir2);
+                ClearDevExpress(sourceDir, targetDir);
                 int i = 0;
-                var files = Directory.GetFiles(dir1, "*.*", SearchOption.AllDirectories);
+                var files = Directory.GetFiles(sourceDir, "*.*", SearchOption.AllDirectories);
                 foreach (string file in files)
                 {
                     i++;
@@ -195,7 +195,7 @@ namespace Legislator.Updater.Controls
                     }
                     try
                     {
-                        string pathToCopy = file.Remove(0, dir1.Length);
+                        string pathToCopy = file.Remove(0, sourceDir.Length);
                         if (pathToCopy.StartsWith(Path.DirectorySeparatorChar.ToString()))
                         {
                             pathToCopy = pathToCopy.Substring(1);
@@ -205,7 +205,7 @@ namespace Legislator.Updater.Controls
                         int progressPercentagleValue = Convert.ToInt32(i * 100 / files.Length);
                         this.ProgressPercentagleValue = progressPercentagleValue;
                         this.ProgressText = "Kopiowanie pliku " + pathToCopy + "...";
-                        string destinationPath = System.IO.Path.Combine(dir2, pathToCopy);
+                        string destinationPath = System.IO.Path.Combine(targetDir, pathToCopy);
                         if (!Directory.Exists(System.IO.Path.GetDirectoryName(destinationPath)))
                         {
                             Directory.CreateDirectory(System.IO.Path.GetDirectoryName(destinationPath));
@@ -274,15 +274,15 @@ namespace Legislator.Updater.Controls
             return true;
         }
 
-        private void ClearDevExpress(string dir1, string dir2)
+        private void ClearDevExpress(string sourceDir, string targetDir)
         {
             // Only the top level of the source directory is searched. Old DevExpress files are
             // removed from the top level of the target only when the source ships at least one.
-            string[] devExpressDllPaths = Directory.GetFiles(dir1, "*DevExpress*");
+            string[] devExpressDllPaths = Directory.GetFiles(sourceDir, "*DevExpress*");
             if (devExpressDllPaths.Length > 0)
             {
                 //Usuwanie wszystkich Dll-i DevExpress zeby uniknac konfliktu wersji
-                string[] oldDevexpress = Directory.GetFiles(dir2, "*DevExpress*");
+                string[] oldDevexpress = Directory.GetFiles(targetDir, "*DevExpress*");
                 foreach (string file in oldDevexpress)
                 {
                     try
