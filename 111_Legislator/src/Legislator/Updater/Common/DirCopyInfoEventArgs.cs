@@ -4,7 +4,7 @@ namespace Legislator.Updater.Common
 {
 	public class DirCopyInfoEventArgs : EventArgs
 	{
-		public string Dir1 { get; set; }
-		public string Dir2 { get; set; }
+		public string SourceDir { get; set; }
+		public string TargetDir { get; set; }
 	}
 }

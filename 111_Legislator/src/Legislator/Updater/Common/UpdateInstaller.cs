@@ -91,7 +91,7 @@ namespace Legislator.Updater.Common
                 }
                 else if (MustDirCopy != null)
                 {
-                    MustDirCopy(zip, new DirCopyInfoEventArgs { Dir1 = tempDir, Dir2 = installDir });
+                    MustDirCopy(zip, new DirCopyInfoEventArgs { SourceDir = tempDir, TargetDir = installDir });
                 }
 
                 SaveLog(buildInfo, patchInfo, log);

@@ -382,7 +382,7 @@ namespace Legislator.Updater.Forms
         void UpdateInstaller_MustDirCopy(object sender, DirCopyInfoEventArgs e)
         {
             Application.DoEvents();
-            Panel.CopyDir(e.Dir1, e.Dir2);
+            Panel.CopyDir(e.SourceDir, e.TargetDir);
         }
 
         /// <summary>
