@@ -144,8 +144,8 @@ namespace Legislator.Updater.Common
                         }
                     }
                 }
-                var files1 = Directory.GetFiles(confDir, "*.*", SearchOption.AllDirectories);
-                foreach (var item in files1)
+                var configFiles = Directory.GetFiles(confDir, "*.*", SearchOption.AllDirectories);
+                foreach (var item in configFiles)
                 {
                     if (item.FileExists())
                     {
