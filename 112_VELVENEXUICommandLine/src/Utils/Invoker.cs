@@ -219,9 +219,9 @@ namespace VELVENEX.UI.CommandLine.Utils
 
                                                         if (!isParamOK && delegateParameters[i].ParameterType.IsInterface)
                                                         {
-                                                            foreach (Type type2 in parameters[i].GetType().GetInterfaces())
+                                                            foreach (Type interfaceType in parameters[i].GetType().GetInterfaces())
                                                             {
-                                                                if (delegateParameters[i].ParameterType == type2)
+                                                                if (delegateParameters[i].ParameterType == interfaceType)
                                                                 {
                                                                     isParamOK = true;
                                                                     break;
