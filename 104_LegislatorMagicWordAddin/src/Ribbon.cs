@@ -1072,9 +1072,9 @@ namespace Legislator.Magic.WordAddin
                         filePath = Path.Combine(Path.GetTempPath(), CommonSharedStringExtensions.GenerateId() + ".pdf");
                         if (savePdf)
                         {
-                            using (var controller2 = new SaveAsPdfFileDialogController())
+                            using (var dialogController = new SaveAsPdfFileDialogController())
                             {
-                                filePath = controller2.Execute(null);
+                                filePath = dialogController.Execute(null);
                                 File.WriteAllBytes(filePath, pdf);
                             }
                         }

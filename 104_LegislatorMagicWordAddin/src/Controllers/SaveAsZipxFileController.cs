@@ -99,9 +99,9 @@ namespace Legislator.Magic.WordAddin.Controllers
 				}
 			}
 
-			var temp = System.IO.Path.Combine(folder, $"{System.IO.Path.GetFileNameWithoutExtension(fileName)}.docx");
+			var docxPath = System.IO.Path.Combine(folder, $"{System.IO.Path.GetFileNameWithoutExtension(fileName)}.docx");
 			// Non-short-circuit & only evaluates both sides; the result is the same as &&.
-			if (document.FullName.FileExists() & saveAsNewFile) { temp = document.FullName; }
+			if (document.FullName.FileExists() & saveAsNewFile) { docxPath = document.FullName; }
 
 			if (fileName.IsNotNullOrEmpty())
 			{
@@ -115,7 +115,7 @@ namespace Legislator.Magic.WordAddin.Controllers
 
 			using (var saveDocumentController = new SaveDocumentController())
 			{
-				saveDocumentController.SaveDocument(document, temp, fileName);
+				saveDocumentController.SaveDocument(document, docxPath, fileName);
 			}
 
 			using (var zipxFileCreateController = new ZipxFileCreateController())
@@ -124,10 +124,10 @@ namespace Legislator.Magic.WordAddin.Controllers
 
 				// The document is copied under a generated name before being appended, so the open
 				// .docx file itself is never handed to the package.
-				var temp2 = System.IO.Path.Combine(folder, $"{"".GenerateId()}.docx");
-				temp.FileCopy(temp2);
-				zipx.AppendFile(ZipxFiles.JALTAVEL, temp2);
-				temp2.FileDelete();
+				var docxCopyPath = System.IO.Path.Combine(folder, $"{"".GenerateId()}.docx");
+				docxPath.FileCopy(docxCopyPath);
+				zipx.AppendFile(ZipxFiles.JALTAVEL, docxCopyPath);
+				docxCopyPath.FileDelete();
 			}
 
 			var templateName = default(string);
