@@ -361,14 +361,14 @@ namespace Solmeren.Common {
                     adPath.DirectoryCreate();
 
                 // For CRM this gives %LOCALAPPDATA%\SOLMEREN PRO CRM\Solmeren.Crm.UI.log.
-                string adPath2 = Path.Combine(adPath, filename + ".log");
-                if (createIfNotExists && !File.Exists(adPath2))
-                    File.WriteAllText(adPath2, string.Empty, Encoding.UTF8);
+                string logPath = Path.Combine(adPath, filename + ".log");
+                if (createIfNotExists && !File.Exists(logPath))
+                    File.WriteAllText(logPath, string.Empty, Encoding.UTF8);
 
                 // Without createIfNotExists, a log that does not exist yet gives null rather than
                 // a path.
-                if (File.Exists(adPath2))
-                    return adPath2;
+                if (File.Exists(logPath))
+                    return logPath;
             }
             return null;
         }
