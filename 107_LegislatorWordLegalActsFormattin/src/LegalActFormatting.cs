@@ -104,11 +104,11 @@ namespace LegislatorWord.LegalActs.Formatting
         /// <summary>
         /// Zwraca poprawiony tekst jednostki.
         /// </summary>
-        /// <param name="p">Oryginalny tekst jednostki.</param>
+        /// <param name="unitText">Oryginalny tekst jednostki.</param>
         /// <returns>Poprawiony tekst.</returns>
-        private static string GetCorrectTextOfUnit(string p)
+        private static string GetCorrectTextOfUnit(string unitText)
         {
-            string correcttext = p;
+            string correcttext = unitText;
             // Trailing whitespace is trimmed so the end-anchored patterns see the last token. It
             // is restored afterwards as exactly one ordinary space, whatever it was before.
             bool wasEndSpace = false;
@@ -191,11 +191,11 @@ namespace LegislatorWord.LegalActs.Formatting
         /// <summary>
         /// Zwraca poprawiony tekst adresu publikacji.
         /// </summary>
-        /// <param name="p">Oryginalny adres publikacji.</param>
+        /// <param name="address">Oryginalny adres publikacji.</param>
         /// <returns>Poprawiony adres publikacji.</returns>
-        private static string GetCorrectTextOfPublicationAddress(string p)
+        private static string GetCorrectTextOfPublicationAddress(string address)
         {
-            string correcttext = p;
+            string correcttext = address;
             Regex pattern;
             pattern = new Regex(@"\s+", regOptions);
             // Runs of whitespace are collapsed first, so the later patterns only ever meet single
