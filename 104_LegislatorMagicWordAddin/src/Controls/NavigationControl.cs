@@ -1626,19 +1626,19 @@ namespace Legislator.Magic.WordAddin.Controls
             return false;
         }
 
-        private void NavigateBeltetoUrl(SolmerenLegalBasisAct r)
+        private void NavigateBeltetoUrl(SolmerenLegalBasisAct act)
         {
-            if(r.Link.IsNotNullOrEmpty())
+            if(act.Link.IsNotNullOrEmpty())
             {
-                NavigateBeltetoUrl(r.Link);
+                NavigateBeltetoUrl(act.Link);
             }
         }
 
-        private void NavigateBeltetoUrl(SolmerenLegalBasisUnit r)
+        private void NavigateBeltetoUrl(SolmerenLegalBasisUnit unit)
         {
-            if (r.Link.IsNotNullOrEmpty())
+            if (unit.Link.IsNotNullOrEmpty())
             {
-                NavigateBeltetoUrl(r.Link);
+                NavigateBeltetoUrl(unit.Link);
             }
         }
 
