@@ -15,7 +15,7 @@ namespace LegislatorWord.Document.Main
 			// The symbol "organWydajacy" is the key other elements use to refer to this one. The
 			// display name is shown to the user, so renaming either one changes different things.
 			LegislatorWord.DocTree.Logic.StructureElement structureElement = new LegislatorWord.DocTree.Logic.StructureElement("organWydajacy", "organ wydający", docType);
-			structureElement.ElemType = (StructureElement.StructureElementType)3;
+			structureElement.ElemType = StructureElement.StructureElementType.attr;
 			structureElement.SaveInUserSettingsFileAsDocumentTypeAttribute = true;
 			structureElement.SemanticError = false;
 			structureElement.NotCreateAttributeIfHasParent = true;
@@ -26,27 +26,27 @@ namespace LegislatorWord.Document.Main
 			// needs one more AddRegEx of this same shape.
 			structureElement.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression(organWydajacyRada, new RegExAttribute("organ_wydajacy", new List<IPartOfAttributeValue>
 			{
-				new PartOfAttributeValue((PartOfAttributeValue.PartOfAttributeValueType)2)
+				new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr)
 			}, true)));
 			structureElement.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression(organWydajacyZarzad, new RegExAttribute("organ_wydajacy", new List<IPartOfAttributeValue>
 			{
-				new PartOfAttributeValue((PartOfAttributeValue.PartOfAttributeValueType)2)
+				new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr)
 			}, true)));
 			structureElement.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression(organWydajacyKomisja, new RegExAttribute("organ_wydajacy", new List<IPartOfAttributeValue>
 			{
-				new PartOfAttributeValue((PartOfAttributeValue.PartOfAttributeValueType)2)
+				new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr)
 			}, true)));
 			structureElement.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression(organWydajacySejmik, new RegExAttribute("organ_wydajacy", new List<IPartOfAttributeValue>
 			{
-				new PartOfAttributeValue((PartOfAttributeValue.PartOfAttributeValueType)2)
+				new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr)
 			}, true)));
 			structureElement.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression(organWydajacyWojewoda, new RegExAttribute("organ_wydajacy", new List<IPartOfAttributeValue>
 			{
-				new PartOfAttributeValue((PartOfAttributeValue.PartOfAttributeValueType)2)
+				new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr)
 			}, true)));
 			structureElement.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression(organWydajacyPozostale, new RegExAttribute("organ_wydajacy", new List<IPartOfAttributeValue>
 			{
-				new PartOfAttributeValue((PartOfAttributeValue.PartOfAttributeValueType)2)
+				new PartOfAttributeValue(PartOfAttributeValue.PartOfAttributeValueType.attr)
 			}, true)));
 			// One rule lists two candidate successors at once. Its condition below limits it to
 			// the five listed type symbols, so OBWIESZCZENIE and ROZSTRZYG_NADZ do not get this
@@ -56,7 +56,7 @@ namespace LegislatorWord.Document.Main
 				"dataDokumentu",
 				"przedmiotRegulacji"
 			});
-			nextElement.AddCondition(new Condition((Condition.ConditionType)8, new List<string>
+			nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string>
 			{
 				"UCHWAŁA",
 				"ZARZĄDZENIE",
@@ -67,8 +67,8 @@ namespace LegislatorWord.Document.Main
 			structureElement.AddNextElement(nextElement);
 			// This entry also targets "dataDokumentu". It is the only one here built with true as
 			// its last argument, and its type list is wider than the rule above it.
-			nextElement = new NextElement((NextElement.NextElementType)5, "dataDokumentu", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, true);
-			nextElement.AddCondition(new Condition((Condition.ConditionType)8, new List<string>
+			nextElement = new NextElement(NextElement.NextElementType.newElement, "dataDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, true);
+			nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string>
 			{
 				"UCHWAŁA",
 				"ROZSTRZYG_NADZ",
@@ -90,18 +90,18 @@ namespace LegislatorWord.Document.Main
 				"uzasadnienie",
 				"trescUzasadnienia"
 			});
-			nextElement.AddCondition(new Condition((Condition.ConditionType)8, new List<string> { "ROZSTRZYG_NADZ" }));
+			nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "ROZSTRZYG_NADZ" }));
 			structureElement.AddNextElement(nextElement);
 			// This entry and the next one have no condition, so "przedmiotRegulacji" and
 			// "dataDokumentu" are offered whatever the document type is.
-			nextElement = new NextElement((NextElement.NextElementType)5, "przedmiotRegulacji", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false);
+			nextElement = new NextElement(NextElement.NextElementType.newElement, "przedmiotRegulacji", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			structureElement.AddNextElement(nextElement);
-			nextElement = new NextElement((NextElement.NextElementType)5, "dataDokumentu", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false);
+			nextElement = new NextElement(NextElement.NextElementType.newElement, "dataDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
 			structureElement.AddNextElement(nextElement);
 			// Unlike the previous entry, "podstawaPrawna" is conditional. KOMUNIKAT is not in this
 			// list, although it does appear in the lists above.
-			nextElement = new NextElement((NextElement.NextElementType)5, "podstawaPrawna", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false);
-			nextElement.AddCondition(new Condition((Condition.ConditionType)8, new List<string>
+			nextElement = new NextElement(NextElement.NextElementType.newElement, "podstawaPrawna", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+			nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string>
 			{
 				"UCHWAŁA",
 				"ROZSTRZYG_NADZ",
@@ -114,11 +114,11 @@ namespace LegislatorWord.Document.Main
 			// The two annex-title successors are added only when the condition holds for
 			// "zalacznik" or "zalacznik_zalacznika". This condition uses a different ConditionType
 			// from the document-type checks above.
-			nextElement = new NextElement((NextElement.NextElementType)9, "zalacznik_tytulParagrafowy", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false);
-			nextElement.AddCondition(new Condition((Condition.ConditionType)4, new List<string> { "zalacznik", "zalacznik_zalacznika" }));
+			nextElement = new NextElement(NextElement.NextElementType.nextEnterElementOfElem, "zalacznik_tytulParagrafowy", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+			nextElement.AddCondition(new Condition(Condition.ConditionType.hasFirstParentOfType, new List<string> { "zalacznik", "zalacznik_zalacznika" }));
 			structureElement.AddNextElement(nextElement);
-			nextElement = new NextElement((NextElement.NextElementType)9, "zalacznik_tytul", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false);
-			nextElement.AddCondition(new Condition((Condition.ConditionType)4, new List<string>
+			nextElement = new NextElement(NextElement.NextElementType.nextEnterElementOfElem, "zalacznik_tytul", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+			nextElement.AddCondition(new Condition(Condition.ConditionType.hasFirstParentOfType, new List<string>
 			{
 				"zalacznik",
 				"zalacznik_zalacznika"
@@ -126,32 +126,32 @@ namespace LegislatorWord.Document.Main
 			structureElement.AddNextElement(nextElement);
 			// This allows a jump straight to the document body. The type list comes from the
 			// shared textOfDocument field, so editing that field changes this rule too.
-			nextElement = new NextElement((NextElement.NextElementType)5, "trescDokumentu", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false);
-			nextElement.AddCondition(new Condition((Condition.ConditionType)8, textOfDocument));
+			nextElement = new NextElement(NextElement.NextElementType.newElement, "trescDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+			nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentType, textOfDocument));
 			structureElement.AddNextElement(nextElement);
-			structureElement.Paragraph_Alignment = new Paragraph_Alignment((Paragraph_Alignment.AlignmentType)1);
+			structureElement.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.center);
 			structureElement.SpaceBefore = 12f;
 			structureElement.SpaceAfter = 12f;
 			// The element's own paragraph format and the display range's format below are separate
 			// objects with the same settings. Change them together, or the rendered text and the
 			// element formatting will disagree.
 			IRangeFormat rangeFormat = new RangeFormat(true, false);
-			rangeFormat.UpperCase = (RangeFormat.UpperCaseType)1;
+			rangeFormat.UpperCase = RangeFormat.UpperCaseType.all;
 			rangeFormat.Spacing = documentTypeSpacing;
 			structureElement.FormatOfParagraph = rangeFormat;
 			structureElement.DisplaySymbol = "organ wydający";
 			IParagraphRange paragraphRange = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
-			IParagraphElement paragraphElement = new ParagraphElement("organ_wydajacy", (LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType)32);
+			IParagraphElement paragraphElement = new ParagraphElement("organ_wydajacy", LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.defaultValueIfValueNotExists);
 			paragraphRange.AddParElem(paragraphElement);
 			// This flag is set on the element after it has been added to the range. It must stay
 			// on the same instance that paragraphRange holds.
 			paragraphElement.NotCreateNextEnterOfManyParagraphsIfPargraphElementIsEmpty = true;
 			paragraphRange.Format = new RangeFormat(true, false);
-			paragraphRange.Format.UpperCase = (RangeFormat.UpperCaseType)1;
+			paragraphRange.Format.UpperCase = RangeFormat.UpperCaseType.all;
 			paragraphRange.Format.Spacing = documentTypeSpacing;
 			structureElement.DocDisplayValue.Add(paragraphRange);
 			paragraphRange = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
-			paragraphRange.AddParElem(new ParagraphElement((LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType)11));
+			paragraphRange.AddParElem(new ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.attr1));
 			structureElement.TreeDisplayValue = paragraphRange;
 			docType.AddStructureElement(structureElement);
 		}
@@ -163,15 +163,15 @@ namespace LegislatorWord.Document.Main
 		public static void TekstPublikacja(LegislatorWord.DocTree.Logic.DocumentGroup docType)
 		{
 			LegislatorWord.DocTree.Logic.StructureElement structureElement = new LegislatorWord.DocTree.Logic.StructureElement("rodzajTekstu_publikacja", "rodzaj tekstu i publikacja", docType);
-			structureElement.ElemType = (StructureElement.StructureElementType)1;
+			structureElement.ElemType = StructureElement.StructureElementType.value_simple;
 			structureElement.NotCreateAttributeIfHasParent = true;
 			structureElement.WithoutFormatting = true;
 			structureElement.SemanticError = false;
 			structureElement.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression(publikacja));
 			structureElement.MainRootElement = true;
 			structureElement.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression(rodzajTekstu));
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)1, (StructureElement.Levels)2, (StructureElement.CountingTypes)3, false));
-			structureElement.Paragraph_Alignment = new Paragraph_Alignment((Paragraph_Alignment.AlignmentType)1);
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
+			structureElement.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.center);
 			// Entering a new paragraph after this element starts from "przedmiotRegulacji".
 			// Preambula uses the same base.
 			structureElement.BaseNextEnterElementSymbol = "przedmiotRegulacji";
@@ -180,7 +180,7 @@ namespace LegislatorWord.Document.Main
 			structureElement.DisplaySymbol = "tekst_publikacja";
 			IParagraphRange paragraphRange = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
 			paragraphRange = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
-			paragraphRange.AddParElem(new ParagraphElement((LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType)3));
+			paragraphRange.AddParElem(new ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.elemDisplaySymbol));
 			structureElement.TreeDisplayValue = paragraphRange;
 			docType.AddStructureElement(structureElement);
 		}
@@ -192,29 +192,29 @@ namespace LegislatorWord.Document.Main
 		public static void Preambula(LegislatorWord.DocTree.Logic.DocumentGroup docType)
 		{
 			LegislatorWord.DocTree.Logic.StructureElement structureElement = new LegislatorWord.DocTree.Logic.StructureElement("preambula", "preambuła", docType);
-			structureElement.ElemType = (StructureElement.StructureElementType)3;
+			structureElement.ElemType = StructureElement.StructureElementType.attr;
 			structureElement.SemanticError = false;
 			structureElement.NotCreateAttributeIfHasParent = true;
 			structureElement.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression(dowolnyTekst));
 			structureElement.MainRootElement = true;
-			structureElement.Paragraph_Alignment = new Paragraph_Alignment((Paragraph_Alignment.AlignmentType)0);
+			structureElement.Paragraph_Alignment = new Paragraph_Alignment(Paragraph_Alignment.AlignmentType.left);
 			structureElement.BaseNextEnterElementSymbol = "przedmiotRegulacji";
 			structureElement.SpaceBefore = 12f;
 			structureElement.SpaceAfter = 12f;
 			structureElement.Paragraph_LeftIndent = new Paragraph_Indent();
 			// The left indent uses the default constructor, while the first-line indent uses an
 			// explicit type. This gives a first-line indent only.
-			structureElement.Paragraph_FirstLineIndent = new Paragraph_Indent((Paragraph_Indent.ParagraphIndentType)2);
+			structureElement.Paragraph_FirstLineIndent = new Paragraph_Indent(Paragraph_Indent.ParagraphIndentType.GlobalLeftIndent);
 			structureElement.DisplaySymbol = "preambuła";
 			IParagraphRange paragraphRange = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
 			// Unlike the issuing authority, this format is built with (false, false) and a
 			// different UpperCaseType.
 			IRangeFormat rangeFormat = new RangeFormat(false, false);
-			rangeFormat.UpperCase = (RangeFormat.UpperCaseType)2;
+			rangeFormat.UpperCase = RangeFormat.UpperCaseType.firstLetter;
 			rangeFormat.Spacing = documentTypeSpacing;
 			structureElement.FormatOfParagraph = rangeFormat;
 			paragraphRange = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
-			paragraphRange.AddParElem(new ParagraphElement((LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType)3));
+			paragraphRange.AddParElem(new ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.elemDisplaySymbol));
 			structureElement.TreeDisplayValue = paragraphRange;
 			docType.AddStructureElement(structureElement);
 		}
@@ -226,40 +226,40 @@ namespace LegislatorWord.Document.Main
 		public static void TrescMetrykowa(LegislatorWord.DocTree.Logic.DocumentGroup docType)
 		{
 			LegislatorWord.DocTree.Logic.StructureElement structureElement = new LegislatorWord.DocTree.Logic.StructureElement("trescMetrykowa", "treść metrykowa", docType);
-			structureElement.ElemType = (StructureElement.StructureElementType)1;
+			structureElement.ElemType = StructureElement.StructureElementType.value_simple;
 			structureElement.SemanticError = false;
 			structureElement.WithoutFormatting = true;
 			structureElement.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression(dowolnyTekst_przynajmniejJedenZnak_bezArtPar));
 			// "uzasadnienie" appears twice: once here, limited to ROZSTRZYG_NADZ, and once
 			// unconditionally further down. Removing the later entry leaves justification
 			// reachable only for that type.
-			INextElement nextElement = new NextElement((NextElement.NextElementType)5, "uzasadnienie", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false);
-			nextElement.AddCondition(new Condition((Condition.ConditionType)8, new List<string> { "ROZSTRZYG_NADZ" }));
+			INextElement nextElement = new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+			nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "ROZSTRZYG_NADZ" }));
 			structureElement.AddNextElement(nextElement);
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)5, "zalacznik", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false));
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)5, "zalacznik_zalacznika", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false));
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)5, "zalaczniki_zalacznika", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false));
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)5, "uzasadnienie", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
 			// The two successors of NextElementType 6 use a different successor kind from the
 			// type-5 entries around them.
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)6, "typDokumentu", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false));
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)6, "podstawaPrawna", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.nextEnterElementOfElemAndBaseElemsOfElem, "typDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.nextEnterElementOfElemAndBaseElemsOfElem, "podstawaPrawna", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
 			// The "pomiedzy" part is offered only for POROZUMIENIE and ANEKS documents.
-			nextElement = new NextElement((NextElement.NextElementType)5, "pomiedzy", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false);
-			nextElement.AddCondition(new Condition((Condition.ConditionType)8, new List<string> { "POROZUMIENIE", "ANEKS" }));
+			nextElement = new NextElement(NextElement.NextElementType.newElement, "pomiedzy", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+			nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "POROZUMIENIE", "ANEKS" }));
 			structureElement.AddNextElement(nextElement);
-			nextElement = new NextElement((NextElement.NextElementType)6, "dataDokumentu", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false);
-			nextElement.AddCondition(new Condition((Condition.ConditionType)8, new List<string> { "ROZSTRZYG_NADZ" }));
+			nextElement = new NextElement(NextElement.NextElementType.nextEnterElementOfElemAndBaseElemsOfElem, "dataDokumentu", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false);
+			nextElement.AddCondition(new Condition(Condition.ConditionType.isDocumentType, new List<string> { "ROZSTRZYG_NADZ" }));
 			structureElement.AddNextElement(nextElement);
 			// The closing entry has no target symbol. It uses CountingTypes 3, the same as the
 			// last entry in TrescDokumentu and TekstPublikacja.
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)1, (StructureElement.Levels)2, (StructureElement.CountingTypes)3, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 			structureElement.SpaceBefore = 12f;
 			structureElement.SpaceAfter = 12f;
 			structureElement.DisplaySymbol = "treść metrykowa";
 			IParagraphRange paragraphRange = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
 			paragraphRange = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
-			paragraphRange.AddParElem(new ParagraphElement((LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType)3));
+			paragraphRange.AddParElem(new ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.elemDisplaySymbol));
 			structureElement.TreeDisplayValue = paragraphRange;
 			docType.AddStructureElement(structureElement);
 		}
@@ -271,15 +271,15 @@ namespace LegislatorWord.Document.Main
 		public static void TrescDokumentu(LegislatorWord.DocTree.Logic.DocumentGroup docType)
 		{
 			LegislatorWord.DocTree.Logic.StructureElement structureElement = new LegislatorWord.DocTree.Logic.StructureElement("trescDokumentu", "treść dokumentu", docType);
-			structureElement.ElemType = (StructureElement.StructureElementType)1;
+			structureElement.ElemType = StructureElement.StructureElementType.value_simple;
 			structureElement.SemanticError = false;
 			structureElement.WithoutFormatting = true;
 			structureElement.AddRegEx(new LegislatorWord.DocTree.Logic.RegularExpression(dowolnyTekst_przynajmniejJedenZnak));
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)5, "zalacznik", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false));
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)5, "zalacznik_zalacznika", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false));
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)5, "zalaczniki_zalacznika", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false));
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)5, "uzasadnienie", (StructureElement.Levels)2, (StructureElement.CountingTypes)1, false));
-			structureElement.AddNextElement(new NextElement((NextElement.NextElementType)1, (StructureElement.Levels)2, (StructureElement.CountingTypes)3, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalacznik_zalacznika", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "zalaczniki_zalacznika", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.newElement, "uzasadnienie", StructureElement.Levels.zero, StructureElement.CountingTypes.newValue, false));
+			structureElement.AddNextElement(new NextElement(NextElement.NextElementType.sameElement, StructureElement.Levels.zero, StructureElement.CountingTypes.plus, false));
 			structureElement.SpaceBefore = 12f;
 			structureElement.SpaceAfter = 12f;
 			structureElement.DisplaySymbol = "treść dokumentu";
@@ -287,7 +287,7 @@ namespace LegislatorWord.Document.Main
 			paragraphRange = new LegislatorWord.DocTree.Logic.Paragraph.ParagraphRange();
 			// The tree shows this element with ParElemType 30, while the other text elements here
 			// use 3.
-			paragraphRange.AddParElem(new ParagraphElement((LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType)30));
+			paragraphRange.AddParElem(new ParagraphElement(LegislatorWord.DocTree.Logic.Paragraph.ParagraphElementType.ParElemType.first30characters));
 			structureElement.TreeDisplayValue = paragraphRange;
 			docType.AddStructureElement(structureElement);
 		}
