@@ -209,7 +209,7 @@ namespace LegislatorWord.Document.Main.Providers
                 // note's start position is stored on the single element.
                 if (newDocElems.Count == 1 && newDocElems[0].Text.LengthOfText == 0 && startRangeOfFootNoteAtTheEnd > 0)
                 {
-                    newDocElems[0].Text.StartRangeOfNoteAtTheEnd = startRangeOfFootNoteAtTheEnd - ((int)paragraphTextFromWord.Type == 0 ? paragraphTextFromWord.ParagraphTextInWord.Start : 1);
+                    newDocElems[0].Text.StartRangeOfNoteAtTheEnd = startRangeOfFootNoteAtTheEnd - (paragraphTextFromWord.Type == ParagraphTextInEditor.EditorType.MSWord ? paragraphTextFromWord.ParagraphTextInWord.Start : 1);
                 }
                 return newDocElems;
             }
