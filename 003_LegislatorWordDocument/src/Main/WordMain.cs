@@ -3612,7 +3612,7 @@ namespace LegislatorWord.Document.Main
                                     // new sibling directory with a generated id. This keeps it
                                     // apart from the previous package's working files.
                                     docxFileInfo = new FileInfo(legislatorInfo.DocxFilePath);
-                                    string dir = Path.Combine(docxFileInfo.Directory.Parent.FullName, (string)string.Empty.GenerateId());
+                                    string dir = Path.Combine(docxFileInfo.Directory.Parent.FullName, string.Empty.GenerateId());
                                     new DirectoryInfo(dir).Create();
                                     string newDocx = Path.Combine(dir, zipxName + ".docx");
                                     legislatorInfo.DocxFilePath = newDocx;

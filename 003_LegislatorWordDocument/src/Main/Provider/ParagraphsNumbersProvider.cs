@@ -28,7 +28,7 @@ namespace LegislatorWord.Document.Main.Provider
             try
             {
                 int result;
-                ITreeElem<IDocumentElement> elemOfParagraph = tree.GetTreeElemOfParagraph((int)paragraphNr);
+                ITreeElem<IDocumentElement> elemOfParagraph = tree.GetTreeElemOfParagraph(paragraphNr);
                 string elemSymbol = elemOfParagraph?.Key.StructureElem.GetMainBaseElementSymbol();
 
                 if (elemOfParagraph != null)
@@ -92,7 +92,7 @@ namespace LegislatorWord.Document.Main.Provider
             try
             {
                 int result;
-                ITreeElem<IDocumentElement> elemOfParagraph = Tree.GetTreeElemOfParagraph((int)paragraphNr);
+                ITreeElem<IDocumentElement> elemOfParagraph = Tree.GetTreeElemOfParagraph(paragraphNr);
                 string elemSymbol = elemOfParagraph?.Key.StructureElem.GetMainBaseElementSymbol();
 
                 if (elemOfParagraph != null)
@@ -129,7 +129,7 @@ namespace LegislatorWord.Document.Main.Provider
             childParagraphNodesToRenumber = new List<int>();
             firstChildNewValue = null;
 
-            ITreeElem<IDocumentElement> elemOfParagraph = Tree.GetTreeElemOfParagraph((int)paragraphNr);
+            ITreeElem<IDocumentElement> elemOfParagraph = Tree.GetTreeElemOfParagraph(paragraphNr);
             if (elemOfParagraph != null)
             {
                 List<ITreeElem<IDocumentElement>> nodesToRenumber = new List<ITreeElem<IDocumentElement>>();
@@ -311,7 +311,7 @@ namespace LegislatorWord.Document.Main.Provider
 
                 if (paragraphNrOnTree > 0)
                 {
-                    pElement = tree.GetTreeElemOfParagraph((int)paragraphNrOnTree);
+                    pElement = tree.GetTreeElemOfParagraph(paragraphNrOnTree);
                 }
                 else
                 {
@@ -375,7 +375,7 @@ namespace LegislatorWord.Document.Main.Provider
         /// </summary>
         public int GetPreviousParagraphNrOnTree(int paragraphNr, ITreeElem<IDocumentElement> tree)
         {
-            ITreeElem<IDocumentElement> node = tree.GetTreeElemOfParagraph((int)paragraphNr);
+            ITreeElem<IDocumentElement> node = tree.GetTreeElemOfParagraph(paragraphNr);
             if (node != null && node.Previous != null)
             {
                 return node.Previous.ParagraphNumberOnTree;

@@ -140,7 +140,7 @@ namespace LegislatorWord.Document.Main.Provider
                 // skipped when clearing.
                 for (int i = fromParagraphNr; i < paragraphsCount + fromParagraphNr; i++)
                 {
-                    ITreeElem<IDocumentElement> treeElem1 = tree.GetTreeElemOfParagraph((int)i);
+                    ITreeElem<IDocumentElement> treeElem1 = tree.GetTreeElemOfParagraph(i);
                     elementsToRemove.Add(treeElem1);
                     if (treeElem1 != null)
                     {
@@ -158,7 +158,7 @@ namespace LegislatorWord.Document.Main.Provider
 
                 // The anchor is the paragraph just before the range, moved into its child for
                 // parent-child units.
-                FirstParent = tree.GetTreeElemOfParagraph((int)(fromParagraphNr - 1));
+                FirstParent = tree.GetTreeElemOfParagraph(fromParagraphNr - 1);
                 if (FirstParent != null)
                 {
                     if (FirstParent.Key.ParentChildStructureElem != null)
@@ -167,7 +167,7 @@ namespace LegislatorWord.Document.Main.Provider
                     }
                 }
 
-                LastNext = tree.GetTreeElemOfParagraph((int)(fromParagraphNr + paragraphsCount));
+                LastNext = tree.GetTreeElemOfParagraph(fromParagraphNr + paragraphsCount);
                 int nodeLevel = FirstParent != null ? FirstParent.GetLevelOfNode() : 0;
 
                 List<ITreeElem<IDocumentElement>> childToChangeErrors = new List<ITreeElem<IDocumentElement>>();
