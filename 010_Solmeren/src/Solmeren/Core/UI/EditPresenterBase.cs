@@ -183,18 +183,18 @@ namespace Solmeren.Core.UI
             }
         }
 
-        private delegate void HandleReopenDelegate(bool flag);
-        private void Reopen(bool flag)
+        private delegate void HandleReopenDelegate(bool reopen);
+        private void Reopen(bool reopen)
         {
             if (View != null)
             {
                 if (View.InvokeRequired)
                 {
-                    View.Invoke(new HandleReopenDelegate(Reopen), flag);
+                    View.Invoke(new HandleReopenDelegate(Reopen), reopen);
                 }
                 else
                 {
-                    View.Reopen = flag;
+                    View.Reopen = reopen;
                 }
             }
         }
