@@ -30,9 +30,9 @@ namespace DevExpress.XtraGrid
 			int[] selectedRows = view.GetSelectedRows();
 			if (selectedRows == null || selectedRows.Count() == 0)
 				return default(T);
-			object obj = view.GetRow(selectedRows[0]);
-			if (obj != null)
-				return (T)obj;
+			object row = view.GetRow(selectedRows[0]);
+			if (row != null)
+				return (T)row;
 			else
 				return default(T);
 		}
