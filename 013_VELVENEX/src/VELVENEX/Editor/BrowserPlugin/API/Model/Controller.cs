@@ -738,9 +738,9 @@ namespace VELVENEX.Editor.BrowserPlugin.API.Model
                 return sha2;
             }
 
-            using (var obj = new SHA256CryptoServiceProvider())
+            using (var sha256 = new SHA256CryptoServiceProvider())
             {
-                sha2 = Convert.ToBase64String(obj.ComputeHash(fileBytes));
+                sha2 = Convert.ToBase64String(sha256.ComputeHash(fileBytes));
             }
             return sha2;
         }
