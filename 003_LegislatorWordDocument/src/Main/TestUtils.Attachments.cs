@@ -134,28 +134,28 @@ namespace LegislatorWord.Document.Main
 			structureElementPoczatkuZalacznikadodo.Paragraph_LeftIndent = new Paragraph_Indent();
 
 			//dodaj element w wcięciu
-			List<IParagraphElement> list1 = new List<IParagraphElement>();
-			list1.Add(new ParagraphElement(ParagraphElementType.ParElemType.elemParentValue));
-			list1.Add(new ParagraphElement(ParagraphElementType.ParElemType.elemChildValue));
+			List<IParagraphElement> valueTexts = new List<IParagraphElement>();
+			valueTexts.Add(new ParagraphElement(ParagraphElementType.ParElemType.elemParentValue));
+			valueTexts.Add(new ParagraphElement(ParagraphElementType.ParElemType.elemChildValue));
 
 			List<List<IParagraphElement>> textIEnteredtoinIndentDodo = new List<List<IParagraphElement>>();
-			textIEnteredtoinIndentDodo.Add(list1);
+			textIEnteredtoinIndentDodo.Add(valueTexts);
 
-			List<IParagraphElement> list2 = new List<IParagraphElement>();
+			List<IParagraphElement> organTexts = new List<IParagraphElement>();
 			IParagraphElement nowy = new ParagraphElement("organ_wydajacy", "", "", ParagraphElementType.ParElemType.textBeforeAttributeValuePlusAttributeValue);
 
-			list2.Add(nowy);
-			textIEnteredtoinIndentDodo.Add(list2);
+			organTexts.Add(nowy);
+			textIEnteredtoinIndentDodo.Add(organTexts);
 
 			//dodawanie opcjonalnej daty do wcięcia
-			List<IParagraphElement> list3 = new List<IParagraphElement>();
-			list3.Add(new ParagraphElement("data_dokumentu", "z dnia ", "", ParagraphElementType.ParElemType.textBeforeAttributeValuePlusAttributeValue));
-			textIEnteredtoinIndentDodo.Add(list3);
+			List<IParagraphElement> dateTexts = new List<IParagraphElement>();
+			dateTexts.Add(new ParagraphElement("data_dokumentu", "z dnia ", "", ParagraphElementType.ParElemType.textBeforeAttributeValuePlusAttributeValue));
+			textIEnteredtoinIndentDodo.Add(dateTexts);
 
-			ITextType_Indent item2 = new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent, false);
-			item2.TextsOfIndent = textIEnteredtoinIndentDodo;
+			ITextType_Indent leftIndent = new TextType_Indent(TextType_Indent.TextType.ParentLeftIndent, false);
+			leftIndent.TextsOfIndent = textIEnteredtoinIndentDodo;
 
-			structureElementPoczatkuZalacznikadodo.Paragraph_LeftIndent.AddTextTypeIndent(item2);
+			structureElementPoczatkuZalacznikadodo.Paragraph_LeftIndent.AddTextTypeIndent(leftIndent);
 
 			// The combined entry offers the issuing body and the date together. Its condition
 			// lists the same six group names as the single issuing-body entries in this file, so
