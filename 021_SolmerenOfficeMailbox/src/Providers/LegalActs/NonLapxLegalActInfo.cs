@@ -70,7 +70,7 @@ namespace Solmeren.OfficeMailbox.Providers.LegalActs
         public void SetFiles(IEnumerable<Interfaces.ILegalActFileInfo> files)
         {
             MainFile = null;
-            List<Interfaces.ILegalActFileInfo> list2 = new List<Interfaces.ILegalActFileInfo>();
+            List<Interfaces.ILegalActFileInfo> attachments = new List<Interfaces.ILegalActFileInfo>();
 
             var filesList = files.ToList();
 
@@ -82,11 +82,11 @@ namespace Solmeren.OfficeMailbox.Providers.LegalActs
                 }
                 else
                 {
-                    list2.Add(filesList[i]);
+                    attachments.Add(filesList[i]);
                 }
             }
 
-            Attachments = list2;
+            Attachments = attachments;
         }
     }
 }
