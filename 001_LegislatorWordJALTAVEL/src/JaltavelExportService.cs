@@ -51,9 +51,7 @@ namespace LegislatorWord.JALTAVEL
             List<UnitElement> listMEtod = this.treeService.CalculateJaltavelStyleForDocumentTree(documentTree, templeteType);
 
             DocumentProcess documentProcess = new DocumentProcess();
-            Document ddoc = documentProcess.ApplayStyleToDocument(listMEtod, tempDoc);
-            
-            return ddoc;
+            return documentProcess.ApplayStyleToDocument(listMEtod, tempDoc);
         }
 
         /// <summary>
