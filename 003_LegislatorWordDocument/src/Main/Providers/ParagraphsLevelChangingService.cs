@@ -59,8 +59,7 @@ namespace LegislatorWord.Document.Main.Providers
 
         public List<IWordParagraph> ChangeLevel(List<IWordParagraph> paragraphs, bool levelUp)
         {
-            var changedParagraphs = new List<IWordParagraph>();
-            return changedParagraphs;
+            return new List<IWordParagraph>();
         }
 
         /// <summary>
