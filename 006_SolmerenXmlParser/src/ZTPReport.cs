@@ -440,8 +440,7 @@ namespace Solmeren.XmlParser
         /// <returns>Zwraca informacje o sugerowanej zmianie numeru</returns>
         private static string GetNumberingErrorSolutionInfoText(XmlError err)
         {
-            string t = "prawidłowy numer elementu to: " + err.ErrorSolution;
-            return t;
+            return "prawidłowy numer elementu to: " + err.ErrorSolution;
         }
 
         /// <summary>

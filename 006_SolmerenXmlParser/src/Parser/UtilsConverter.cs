@@ -49,8 +49,7 @@ namespace Solmeren.XmlParser.Parser
 
             // The single space is added only when there is a unit label, so unlabelled elements do
             // not start with a space.
-            string elementText = $"{unitName}{ (string.IsNullOrEmpty(unitName) ? "" : " ")}{unitText}";
-            return elementText;
+            return $"{unitName}{ (string.IsNullOrEmpty(unitName) ? "" : " ")}{unitText}";
         }
 
         static string GetUnitText(XElement element)
