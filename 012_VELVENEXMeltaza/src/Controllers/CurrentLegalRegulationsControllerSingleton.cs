@@ -52,9 +52,7 @@ namespace VELVENEX.Meltaza.Controllers
         {
             // The two trailing false flags are passed unchanged on every call, so callers cannot
             // switch them through this method.
-            var fullCheckResult = await legalBasisRecognitionClientService.LegalBasisFullCheck(brameBex, legalBasis, validFrom, journalSymbolToCheckInSpartakus, false, false);
-
-            return fullCheckResult;
+            return await legalBasisRecognitionClientService.LegalBasisFullCheck(brameBex, legalBasis, validFrom, journalSymbolToCheckInSpartakus, false, false);
         }
         /// <summary>
         /// Returns null when the dialog closes with anything other than OK, so callers must
@@ -181,9 +179,7 @@ namespace VELVENEX.Meltaza.Controllers
 
         public async Task<LegalActWithStatusBeltetoModel> AddLegalActToQueue(string title, DateTime date)
         {
-            var addLegalActToQueueResult = await beltetoSolmerenService.GetPrimaryLegalactTheSameTitle(beltetoBrameBex, title, date);
-
-            return addLegalActToQueueResult;
+            return await beltetoSolmerenService.GetPrimaryLegalactTheSameTitle(beltetoBrameBex, title, date);
         }
 
         public async Task<List<LegalActUnitBeltetoModel>> FullCheckUnit(int year, int position, string articles, DateTime date)
@@ -207,9 +203,7 @@ namespace VELVENEX.Meltaza.Controllers
 
         public async Task<List<LegalActBeltetoModel>> SearchByTitle(string title, DateTime date)
         {
-            var result = await beltetoSolmerenService.SearchByTitle(beltetoBrameBex, title, date);
-
-            return result;
+            return await beltetoSolmerenService.SearchByTitle(beltetoBrameBex, title, date);
         }
 
         public Task<LegalActUnitBaseBeltetoModel> CheckUnitInDetails(JournalBeltetoModel journal, LegalActUnitBeltetoModel unitModel, DateTime documentDate)
@@ -224,15 +218,12 @@ namespace VELVENEX.Meltaza.Controllers
 
         public async Task<List<MeltazaCalendarResultModel>> GetMeltazaCalendarForDate(DateTime date)
         {
-            var result = await beltetoSolmerenService.GetMeltazaCalendarForDate(beltetoBrameBex, date);
-
-            return result;
+            return await beltetoSolmerenService.GetMeltazaCalendarForDate(beltetoBrameBex, date);
         }
 
         public async Task<string> GetUnitHistoryHtmlForAmendmentId(int amendmentId, bool ignoreChanges = false, bool darkMode = false)
         {
-            var result = await beltetoSolmerenService.GetUnitHistoryHtmlForAmendmentId(beltetoBrameBex, amendmentId, ignoreChanges, darkMode);
-            return result;
+            return await beltetoSolmerenService.GetUnitHistoryHtmlForAmendmentId(beltetoBrameBex, amendmentId, ignoreChanges, darkMode);
         }
     }
 }
