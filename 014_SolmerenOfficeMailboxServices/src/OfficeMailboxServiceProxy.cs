@@ -808,9 +808,7 @@ namespace Solmeren.OfficeMailbox.Services
         public Institution[] FindInstitutionByName(string institutionName)
         {
 
-            var result = proxy.FindInstitutionsByName(token, institutionName);
-
-            return result;
+            return proxy.FindInstitutionsByName(token, institutionName);
         }
 
         public void UpdateInstitutionData(Institution institution)
