@@ -134,8 +134,7 @@ namespace Legislator.Configuration.Controllers
 
         public IZipxConfiguration CreateZipxConf()
         {
-            var zipxConfiguration = new ZipxConfiguration(this, ConfigFileController);
-            return zipxConfiguration;
+            return new ZipxConfiguration(this, ConfigFileController);
         }
 
         /// <summary>
