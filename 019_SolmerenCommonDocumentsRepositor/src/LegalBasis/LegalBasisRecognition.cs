@@ -319,8 +319,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
         {
             get
             {
-                string podstawaPrawnaPojeduncza = "((?<LEGALBASIS_VALUE>(" + podstawaPrawnaPierwsza + ")))";
-                return podstawaPrawnaPojeduncza;
+                return "((?<LEGALBASIS_VALUE>(" + podstawaPrawnaPierwsza + ")))";
             }
         }
 
@@ -333,8 +332,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
             {
                 // The enacting verb and everything after it are optional, so a basis with no
                 // enacting clause still matches up to $.
-                string text = @"([\s,;\:]*(((uchwala|zarz[aą]dza(m|\s+|$)|postanawia(m|\s+|$)|ustala(m|\s+|$))[,\s]*).*(nast[eę]puje)?(:,\.)*\s*)?)";
-                return text;
+                return @"([\s,;\:]*(((uchwala|zarz[aą]dza(m|\s+|$)|postanawia(m|\s+|$)|ustala(m|\s+|$))[,\s]*).*(nast[eę]puje)?(:,\.)*\s*)?)";
             }
         }
 
@@ -639,8 +637,7 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
         {
             get
             {
-                string podstawaPrawnaPojeduncza = "((?<LEGALBASIS_VALUE>(" + podstawaPrawnaPierwszaNaruszenia + ")))";
-                return podstawaPrawnaPojeduncza;
+                return "((?<LEGALBASIS_VALUE>(" + podstawaPrawnaPierwszaNaruszenia + ")))";
             }
         }
         #endregion Wyrażenia Raport z delegacji
