@@ -76,9 +76,7 @@ namespace Legislator.ePUAP.UI.Controllers
             var xmlPath = Path.Combine(extractDir, "Dokumenty\\Wniosek\\Wniosek.xml");
             var path = Path.Combine(extractDir, "Dokumenty\\Wniosek");
             var requestXml = XElement.Load(xmlPath);
-            var epuapModel = GenerateDocumentModel(requestXml, path,  requestType, concerns);
-                
-            return epuapModel;
+            return GenerateDocumentModel(requestXml, path,  requestType, concerns);
         }
 
         // ReSharper disable once CyclomaticComplexity
@@ -240,8 +238,7 @@ namespace Legislator.ePUAP.UI.Controllers
             // characters. Upper-casing and stripping everything except hex digits gives the form
             // used by X509Certificate2.Thumbprint; for example "ab cd:12" becomes "ABCD12".
             thumbprint = Regex.Replace(thumbprint.ToUpper(), "[^0-9A-F]+", string.Empty);
-            var certificate = LookupX509Certificate2(thumbprint);
-            return certificate;
+            return LookupX509Certificate2(thumbprint);
         }
 
         // ReSharper disable once CyclomaticComplexity
