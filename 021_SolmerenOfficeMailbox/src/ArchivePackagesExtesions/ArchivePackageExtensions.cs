@@ -117,8 +117,7 @@ namespace Solmeren.OfficeMailbox.ArchivePackagesExtesions
         {
             XElement t = indentityCodeElement.Descendants().Where(xe => xe.Name.LocalName == "Identyfikator" && xe.Attribute("typIdentyfikatora").Value == "TypPismaNadzoru").First();
             string typeOfLetter = (t.FirstNode as XElement).Value;
-            var letterType = EnumExtensions.GetEnumByDescription<Solmeren.Common.Enumerations.OfficeMailbox.SupervisionLetterType>(typeOfLetter);
-            return letterType;
+            return EnumExtensions.GetEnumByDescription<Solmeren.Common.Enumerations.OfficeMailbox.SupervisionLetterType>(typeOfLetter);
         }
 
         public static SignaturesVerifyInfo VerifyRequest(this ArchivePackage package)

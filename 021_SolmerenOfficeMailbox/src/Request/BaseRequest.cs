@@ -513,9 +513,7 @@ namespace Solmeren.OfficeMailbox.Request
             }
 
 
-            var toReturn = result.ToArray();
-
-            return toReturn;
+            return result.ToArray();
         }
         private XName N(string name)
         {

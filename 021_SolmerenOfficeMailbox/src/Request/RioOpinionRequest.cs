@@ -35,8 +35,7 @@ namespace Solmeren.OfficeMailbox.Request
         {
             get
             {
-                string statement = "Dotyczy:";
-                return statement;
+                return "Dotyczy:";
             }
         }
 

@@ -17,13 +17,9 @@ namespace Solmeren.OfficeMailbox.Services
 
                 // This is a substring match, so the combined value "RDU; Nadzor" selects the file
                 // for both receivers.
-                var filesForRdu = br.Content.Attachments.AsEnumerable<XAttachment>().Where(a => a.AdditionalReceiver != null && a.AdditionalReceiver.Contains("RDU")).ToList();
-
-                return filesForRdu;
+                return br.Content.Attachments.AsEnumerable<XAttachment>().Where(a => a.AdditionalReceiver != null && a.AdditionalReceiver.Contains("RDU")).ToList();
             }
-            var filesForRduV1 = br.Content.Attachments.AsEnumerable<XAttachment>().Where(a => !string.IsNullOrEmpty(a.AdditionalReceiver)).ToList();
-
-            return filesForRduV1;
+            return br.Content.Attachments.AsEnumerable<XAttachment>().Where(a => !string.IsNullOrEmpty(a.AdditionalReceiver)).ToList();
         }
 
         public static IEnumerable<XAttachment> GetFilesForSupervision(this IBaseRequest br)
@@ -31,12 +27,9 @@ namespace Solmeren.OfficeMailbox.Services
             var version = br.Content.RequestVersion;
             if (version > 0)
             {
-                var filesForSup = br.Content.Attachments.AsEnumerable<XAttachment>().Where(a => a.AdditionalReceiver != null && a.AdditionalReceiver.Contains("Nadzor")).ToList();
-
-                return filesForSup;
+                return br.Content.Attachments.AsEnumerable<XAttachment>().Where(a => a.AdditionalReceiver != null && a.AdditionalReceiver.Contains("Nadzor")).ToList();
             }
-            var filesForSup1 = br.Content.Attachments.AsEnumerable<XAttachment>().ToList();
-            return filesForSup1;
+            return br.Content.Attachments.AsEnumerable<XAttachment>().ToList();
         }
 
 

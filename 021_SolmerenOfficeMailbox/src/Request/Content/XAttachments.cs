@@ -137,8 +137,7 @@ namespace Solmeren.OfficeMailbox.Request.Content
         /// </summary>
         public List<XAttachment> GetAttachmentToCustomVerification()
         {
-            var result = attachments.Where(item => !String.IsNullOrEmpty(item.ShCode)).ToList();
-            return result;
+            return attachments.Where(item => !String.IsNullOrEmpty(item.ShCode)).ToList();
         }
 
         public List<XAttachment> GetAttachmentAll()

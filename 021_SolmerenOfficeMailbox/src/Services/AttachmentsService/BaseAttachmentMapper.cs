@@ -78,8 +78,7 @@ namespace Solmeren.OfficeMailbox.Services.AttachmentsService
         {
             // Only the extension zipx counts as a printable document; every other main file is
             // marked as XML.
-            var format = legalAct.MainFile.FileName.FileGetExt(true) == "zipx" ?  XAttachmentFormat.PrintableDocument : XAttachmentFormat.XML;
-            return format;
+            return legalAct.MainFile.FileName.FileGetExt(true) == "zipx" ?  XAttachmentFormat.PrintableDocument : XAttachmentFormat.XML;
         }
     }
 }
