@@ -17,8 +17,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
     }
     public Journal GetJournalFromBasisText(string basisText)
     {
-      var journal = _journalParser.GetJournal(basisText);
-      return journal;
+      return _journalParser.GetJournal(basisText);
     }
 
     /// <summary>
@@ -27,8 +26,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
     /// </summary>
     public JournalWithText GetJournalFromBasisText(string basisText, int index)
     {
-      var journal = _journalParser.GetJournalWithText(basisText, index);
-      return journal;
+      return _journalParser.GetJournalWithText(basisText, index);
     }
   }
 }

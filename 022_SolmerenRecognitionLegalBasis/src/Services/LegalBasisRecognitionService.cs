@@ -102,8 +102,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
 
         public List<ILegalBasisAct> GetLegalBasis(string text)
         {
-            var result = GetLegalBasis(text, 0);
-            return result;
+            return GetLegalBasis(text, 0);
         }
 
         public List<ILegalBasisAct> GetLegalBasisWithSingleUnits(string text, bool parseRange = false)
@@ -1240,8 +1239,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
         /// <returns>Zwraca przygotowany tekst.</returns>
         private string PrepareLegalBasisText(string text)
         {
-            var preparedText = CutLegalBasisActTitle(text, false);
-            return preparedText;
+            return CutLegalBasisActTitle(text, false);
         }
 
         /// <summary>

@@ -322,9 +322,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
 
       if (result.Success)
       {
-        var retValue = result.Value;
-
-        return retValue;
+        return result.Value;
       }
 
       return string.Empty;
@@ -339,9 +337,7 @@ namespace Solmeren.Recognition.LegalBasis.Services
 
       if (result.Success)
       {
-        var retInvalue = result.Value.FastToInteger();
-
-        return retInvalue;
+        return result.Value.FastToInteger();
       }
 
       return 0;
