@@ -123,7 +123,7 @@ namespace System.Windows.Forms
                 try
                 {
                     galleryControl.Gallery.ImageSize = Sizes.Where(x => x.Width == (int)buttonImageSize).FirstOrDefault();
-                    if ((int)value == 0)
+                    if (value == GalleryItemButtonSize.None)
                     {
                         galleryControl.Gallery.DistanceItemImageToText = 0;
                     }
