@@ -954,7 +954,7 @@ namespace LegislatorWord.Document.ZTP
             AddDescription(ref b, "formatowanie/tekst jednostek redakcyjnych:", " formatowanie przy użyciu zbędnych spacji, wymuszanie nowej linii przy użyciu 'miękkiego znaku ENTER'.");
         }
 
-        private static void AddDescription(ref DocumentBuilder b, string p1, string p2)
+        private static void AddDescription(ref DocumentBuilder b, string title, string details)
         {
             var p = b.InsertParagraph();
             p.ParagraphFormat.SpaceAfter = 6;
@@ -970,14 +970,14 @@ namespace LegislatorWord.Document.ZTP
             informationRun.Font.Size = 11;
             informationRun.Font.Italic = true;
             informationRun.Font.Bold = true;
-            informationRun.Text = p1;
+            informationRun.Text = title;
             p.AppendChild(informationRun);
 
             informationRun = new AR(b.Document);
             informationRun.Font.Size = 11;
             informationRun.Font.Italic = true;
             informationRun.Font.Bold = false;
-            informationRun.Text = p2;
+            informationRun.Text = details;
             p.AppendChild(informationRun);
         }
 

@@ -554,7 +554,7 @@ namespace LegislatorWord.Document.Main.Providers
                                 }
                                 if ((prevNodePrevNode != null) && (prevNodePrevNode.Key.StructureElem.Symbol == prevNode.Key.StructureElem.Symbol))
                                 {
-                                    bool dupa1 = false;
+                                    bool runEnded = false;
                                     var treeElem = prevNodePrevNode;
 
                                     // This loop walks back through siblings, and then at most one
@@ -562,7 +562,7 @@ namespace LegislatorWord.Document.Main.Providers
                                     // komorkiSameInLevel count as the same here. Reaching a parent
                                     // sets noExistsPrevNodePrevNode, and that flag ends the walk
                                     // after the current step.
-                                    while (dupa1 == false && noExistsPrevNodePrevNode == false)
+                                    while (runEnded == false && noExistsPrevNodePrevNode == false)
                                     {
                                         if (treeElem.Previous != null)
                                         {
@@ -592,14 +592,14 @@ namespace LegislatorWord.Document.Main.Providers
                                                 if (treeElem != null)
                                                     continue;
                                                 else
-                                                    dupa1 = true;
+                                                    runEnded = true;
                                             }
                                             else
-                                                dupa1 = true;
+                                                runEnded = true;
                                         }
                                         else
                                         {
-                                            dupa1 = true;
+                                            runEnded = true;
 
                                         }
                                     }
