@@ -946,7 +946,7 @@ namespace Solmeren.XmlParser
             AddDescription(ref b, "prawidłowość numeracji:", " zachowanie ciągłości numeracji jednostek redakcyjnych w obrębie całego aktu, prawidłowość numeracji dla wyliczeń – punktami oraz literami,");
         }
 
-        private static void AddDescription(ref DocumentBuilder b, string p1, string p2)
+        private static void AddDescription(ref DocumentBuilder b, string title, string details)
         {
             Paragraph p = b.InsertParagraph();
             p.ParagraphFormat.SpaceAfter = 6;
@@ -962,14 +962,14 @@ namespace Solmeren.XmlParser
             r.Font.Size = 11;
             r.Font.Italic = true;
             r.Font.Bold = true;
-            r.Text = p1;
+            r.Text = title;
             p.AppendChild(r);
 
             r = new Aspose.Words.Run(b.Document);
             r.Font.Size = 11;
             r.Font.Italic = true;
             r.Font.Bold = false;
-            r.Text = p2;
+            r.Text = details;
             p.AppendChild(r);
         }
 
