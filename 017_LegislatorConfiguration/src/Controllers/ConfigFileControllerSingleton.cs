@@ -210,12 +210,12 @@ namespace Legislator.Configuration.Controllers
 
         public bool IsRunFromNetworkShare()
         {
-            string runnigDir1 = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            string runnigDir2 = Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Legislator\\app\\");
+            string assemblyDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            string appDir = Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Legislator\\app\\");
 
             // The comparison ignores case. True means this assembly sits in the per-user app
             // folder.
-            if ((Path.Combine(runnigDir1, "Legislator.exe")).ToUpper().Equals((Path.Combine(runnigDir2, "Legislator.exe")).ToUpper()))
+            if ((Path.Combine(assemblyDir, "Legislator.exe")).ToUpper().Equals((Path.Combine(appDir, "Legislator.exe")).ToUpper()))
             {
                 return true;
             }
