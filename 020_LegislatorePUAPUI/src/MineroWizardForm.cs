@@ -1274,12 +1274,12 @@ namespace Legislator.ePUAP.UI
                 try
                 {
                     string pathFolder = savedialog.FileName;
-                    string pathFolder2 = savedialog.FileName;
+                    string zipPath = savedialog.FileName;
                     // The same chosen path is passed for both arguments. Explorer then selects
                     // that file.
-                    EpuapControllerSingleton.SaveIssueData(pathFolder, pathFolder2);
+                    EpuapControllerSingleton.SaveIssueData(pathFolder, zipPath);
                     MessageBoxController.ShowInformation("Zapisywanie plików wniosku przebiegło pomyślnie.");
-                    var argument = "/select, \"" + pathFolder2 + "\"";
+                    var argument = "/select, \"" + zipPath + "\"";
                     System.Diagnostics.Process.Start("explorer.exe", argument);
                 }
                 catch (Exception)
