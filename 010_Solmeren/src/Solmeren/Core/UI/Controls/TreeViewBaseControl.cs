@@ -1400,7 +1400,7 @@ namespace Solmeren.Core.UI.Controls
 			List<ITree<T, V>> found = new List<ITree<T, V>>();
 			foreach (var words in groupsOfAllWords)
 			{
-				var words2 = words.Split(' ');
+				var splitWords = words.Split(' ');
 				foreach (var item in this.entities)
 				{
 					if (found.Contains(item))
@@ -1409,9 +1409,9 @@ namespace Solmeren.Core.UI.Controls
 					}
 
 					bool isFound = false;
-					for (int i = 0; i < words2.Count(); i++)
+					for (int i = 0; i < splitWords.Count(); i++)
 					{
-						if (!item.Name.ToLower().Contains(words2[i]))
+						if (!item.Name.ToLower().Contains(splitWords[i]))
 						{
 							isFound = false;
 							break;
@@ -1543,24 +1543,24 @@ namespace Solmeren.Core.UI.Controls
 			var temp = new List<ITree<T, V>>();
 			if (input != null)
 			{
-				var input2 = input.ToArray();
-				int n = input2.Length;
+				var items = input.ToArray();
+				int n = items.Length;
 				for (int i = n - 1; i >= 0; i--)
 				{
 					for (int j = 1; j <= i; j++)
 					{
 						// Only a CompareTo result of exactly 1 swaps, so an implementation
 						// returning other positive values leaves those pairs unsorted.
-						if (input2[j - 1].CompareTo(input2[j]) == 1)
+						if (items[j - 1].CompareTo(items[j]) == 1)
 						{
-							var aTemp = input2[j - 1];
-							input2[j - 1] = input2[j];
-							input2[j] = aTemp;
+							var aTemp = items[j - 1];
+							items[j - 1] = items[j];
+							items[j] = aTemp;
 						}
 					}
 				}
 
-				foreach (var item in input2)
+				foreach (var item in items)
 				{
 					temp.Add((ITree<T, V>)item);
 				}
