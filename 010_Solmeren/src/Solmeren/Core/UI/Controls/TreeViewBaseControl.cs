@@ -1562,7 +1562,7 @@ namespace Solmeren.Core.UI.Controls
 
 				foreach (var item in items)
 				{
-					temp.Add((ITree<T, V>)item);
+					temp.Add(item);
 				}
 			}
 
