@@ -51,7 +51,7 @@ namespace Legislator.Configuration.Controllers
                 {
                     // The user name goes to the UserName column, and the machine name to
                     // ComputerName.
-                    var computerName = Environment.UserName;
+                    var userName = Environment.UserName;
                     var machineName = Environment.MachineName;
 
                     // Only engine 0 is handled here. Any other value writes nothing.
@@ -119,7 +119,7 @@ namespace Legislator.Configuration.Controllers
                                 sbInsert.Append("[" + cf.DbLogTableFieldUserName + "], ");
 
                                 sbInsertValues.Append("@UserName, ");
-                                parameters.Add(new SqlParameter("@UserName", computerName));
+                                parameters.Add(new SqlParameter("@UserName", userName));
                             }
 
                             // SessionId is the last column, so it has no trailing comma. If it is
