@@ -39,7 +39,7 @@ namespace Legislator.Configuration.Controllers
             LogToDatabase(DbLogOperationType.Info, message);
         }
 
-        private void LogToDatabase(DbLogOperationType o, string description)
+        private void LogToDatabase(DbLogOperationType operation, string description)
         {
             try
             {
@@ -111,7 +111,7 @@ namespace Legislator.Configuration.Controllers
                                 sbInsert.Append("[" + cf.DbLogTableFieldOperation + "], ");
 
                                 sbInsertValues.Append("@Operation, ");
-                                parameters.Add(new SqlParameter("@Operation", o.ToString()));
+                                parameters.Add(new SqlParameter("@Operation", operation.ToString()));
                             }
 
                             if (cf.DbLogTableFieldUserName.IsNotNullOrEmpty())
