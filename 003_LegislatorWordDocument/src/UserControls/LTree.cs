@@ -664,13 +664,13 @@ namespace LegislatorWord.Document.UserControls {
 			return true;
 		}
 
-		private void SetLevels(int l) {
+		private void SetLevels(int levelCount) {
 			try {
 
 				List<ToolStripItem> lstToRemove = new List<ToolStripItem>();
 				for (int i = 0; i < toolStrip.Items.Count; i++) {
 					// Only text and image-and-text items are treated as level buttons. The
-					// image-only refresh, expand and collapse buttons stay, and levels 1..l are
+					// image-only refresh, expand and collapse buttons stay, and levels 1..levelCount are
 					// appended after them.
 					if (toolStrip.Items[i].DisplayStyle == ToolStripItemDisplayStyle.ImageAndText || toolStrip.Items[i].DisplayStyle == ToolStripItemDisplayStyle.Text) {
 						lstToRemove.Add(toolStrip.Items[i]);
@@ -680,7 +680,7 @@ namespace LegislatorWord.Document.UserControls {
 					toolStrip.Items.Remove(lstToRemove[0]);
 					lstToRemove.RemoveAt(0);
 				}
-				for (int i = 1; i <= l; i++) {
+				for (int i = 1; i <= levelCount; i++) {
 					toolStrip.Items.Add(i.ToString());
 				}
 			} catch {
