@@ -32,7 +32,7 @@ namespace Solmeren.OfficeMailbox.Request.Meta
                 Value = string.Empty;
             }
             XElement Ulica = new XElement(A("Ulica"), new XText(Value));
-            if (Type != 0)
+            if (Type != StreetSymbol.none)
             {
                 Ulica.Add(new XAttribute("rodzajUlicy", this.Type.ToString()));
             }
