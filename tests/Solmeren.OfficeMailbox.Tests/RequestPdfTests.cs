@@ -1,13 +1,21 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Security.Cryptography.Xml;
 using System.Text;
+using System.Xml;
 using System.Xml.Linq;
+using Solmeren.ArchivePackages;
 using Solmeren.Common.Enumerations;
+using Solmeren.OfficeMailbox.ArchivePackagesExtesions;
 using Solmeren.OfficeMailbox.Request.Content;
 using Solmeren.OfficeMailbox.RequestPdf.Model;
 using Solmeren.OfficeMailbox.RequestPdf.Services;
 using Solmeren.OfficeMailbox.RequestPdf.Services.ModelGenerators;
+using Solmeren.Security.SBXML.Verification;
+using Solmeren.StandIns;
 using Xunit;
 
 namespace Solmeren.OfficeMailbox.Tests
@@ -82,6 +90,54 @@ namespace Solmeren.OfficeMailbox.Tests
 
             var error = Assert.Throws<Exception>(() => new PdfServiceController().GenerateRequestPdf(model));
             Assert.Equal("Generator not found for request XYZ!", error.Message);
+        }
+
+        [Fact]
+        public void ChangedAttachmentOfASignedRequestWithAnUnnamedDigestFailsVerification()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "RequestTests", Path.GetRandomFileName())).FullName;
+            XElement request = Request();
+            XElement symbol = request.Descendants().First(e => (string)e.Attribute("typIdentyfikatora") == "Symbol");
+            symbol.ReplaceNodes(new XElement(symbol.Name.Namespace + "Wartosc", symbol.Value));
+            var files = new List<string> { Path.Combine(dir, "Wniosek.xml") };
+            foreach (XElement attachment in request.Descendants().Where(e => e.Name.LocalName == "Zalacznik"))
+            {
+                // An earlier request: the SHA-1 digest of the file, with no algorithm named.
+                string file = Path.Combine(dir, (string)attachment.Attribute("nazwaPliku"));
+                File.WriteAllText(file, (string)attachment.Element(attachment.Name.Namespace + "DaneZalacznika"));
+                using (var sha1 = SHA1.Create())
+                    attachment.SetAttributeValue("Sh1Code", Convert.ToBase64String(sha1.ComputeHash(File.ReadAllBytes(file))));
+                attachment.SetAttributeValue(XAttachment.HASH_ALGORITM_NAME, null);
+                files.Add(file);
+            }
+            var xml = new XmlDocument { PreserveWhitespace = true };
+            xml.LoadXml(request.ToString());
+            var certificate = SelfSignedCertificate.Create("Wójt Gminy Dobrzeń Wielki");
+            var signed = new SignedXml(xml) { SigningKey = certificate.PrivateKey };
+            var reference = new Reference("");
+            reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
+            signed.AddReference(reference);
+            signed.KeyInfo.AddClause(new KeyInfoX509Data(certificate));
+            signed.ComputeSignature();
+            xml.DocumentElement.AppendChild(xml.ImportNode(signed.GetXml(), true));
+            xml.Save(files[0]);
+            File.AppendAllText(files[1], " (zmieniona)");
+
+            string action = Path.Combine(dir, "sprawa.xml"), package = Path.Combine(dir, "paczka.zip");
+            new XElement("sprawa", new XAttribute("znak", "OR.0050.12.2024")).Save(action);
+            using (var archive = new ArchivePackages.ArchivePackage(package))
+            {
+                archive.AddDocument(new ArchivePackageDocument("Wniosek", new List<string> { action }, action, files));
+                archive.CreatePackage();
+            }
+            using (var read = ArchivePackages.ArchivePackage.ExtractPackage(package))
+            {
+                SignaturesVerifyInfo result = read.VerifyRequest();
+
+                Assert.Contains("Referencja do pliku uchwala_12.zipx zweryfikowana negatywnie", result.ResultText);
+                Assert.Contains("Referencja do pliku uchwala_13.zipx zweryfikowana poprawnie", result.ResultText);
+                Assert.NotEqual(VerifyResult.vrOk, result.Result);
+            }
         }
     }
 }

@@ -197,7 +197,7 @@ namespace Solmeren.OfficeMailbox.ArchivePackagesExtesions
                 }
             }
 
-            if (verifiModel.HashAlgoritm == HashAlgoritm.SH1)
+            if (verifiModel.HashAlgoritm == HashAlgoritm.SH1 || verifiModel.HashAlgoritm == HashAlgoritm.NONE)
             {
                 if (attachment.ShCode != verifiModel.hashCode)
                 {

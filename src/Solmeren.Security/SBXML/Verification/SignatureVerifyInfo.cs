@@ -120,7 +120,10 @@ namespace Solmeren.Security.SBXML.Verification
         /// <returns></returns>
         public SignatureVerifyInfo AddVerifyResult(VerifyResult result, string resultText)
         {
-            this.Result = result;
+            if (result != VerifyResult.vrOk)
+            {
+                this.Result = result;
+            }
             this.ResultText = ResultText + resultText;
             return this;
         }
