@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography.Xml;
+using System.Xml;
 using System.Xml.Linq;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto;
@@ -151,6 +153,35 @@ namespace Solmeren.Zipx.Tests
             {
                 Assert.False(zipx.IsSigned);
             }
+        }
+
+        [Fact]
+        public void ActSignedWithoutItsMetricFailsVerificationOnceItsTextChanges()
+        {
+            // An act signed, as earlier signers did, with the XPath filter that leaves out the metric.
+            var act = ZipxPackageTests.NewPath("uchwala.xml");
+            var xml = new XmlDocument { PreserveWhitespace = true };
+            xml.LoadXml(ZipxPackageTests.Act(ZipxPackageTests.Edap).ToString());
+            var parameters = new XmlDocument();
+            var filter = (XmlElement)parameters.AppendChild(parameters.CreateElement("XPath", SignedXml.XmlDsigNamespaceUrl));
+            filter.SetAttribute("xmlns:a", ZipxPackageTests.Edap.NamespaceName);
+            filter.InnerText = SigningController.COUNTER_SIGNED_OPTION;
+            var xpath = new XmlDsigXPathTransform();
+            xpath.LoadInnerXml(parameters.ChildNodes);
+            var reference = new Reference("");
+            reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
+            reference.AddTransform(xpath);
+            var certificate = Solmeren.StandIns.SelfSignedCertificate.Create("Jan Kowalski");
+            var signed = new SignedXml(xml) { SigningKey = certificate.PrivateKey };
+            signed.AddReference(reference);
+            signed.KeyInfo.AddClause(new KeyInfoX509Data(certificate));
+            signed.ComputeSignature();
+            xml.DocumentElement.AppendChild(xml.ImportNode(signed.GetXml(), true));
+            xml.Save(act);
+            Assert.Equal(VerifyResult.vrOk, VerificationController.Verify(act).Signatures[0].References[0].Result);
+
+            File.WriteAllText(act, File.ReadAllText(act).Replace("podjęcia", "podjęciu"));
+            Assert.Equal(VerifyResult.vrInvalid, VerificationController.Verify(act).Signatures[0].References[0].Result);
         }
 
         [Fact]

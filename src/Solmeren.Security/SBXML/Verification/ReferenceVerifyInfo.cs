@@ -123,24 +123,7 @@ namespace Solmeren.Security.SBXML.Verification
                 {
                     try
                     {
-                        var isSigningWithoutMetric = false;
-                        for(var i = 0; i < reference.TransformChain.Count; i++)
-                        {
-                            if(reference.TransformChain.get_TransformsDefault(i) is TElXMLXPathTransform &&
-                                (reference.TransformChain.get_TransformsDefault(i) as TElXMLXPathTransform).XPath == "not(ancestor-or-self::a:metryka)")
-                            {
-                                isSigningWithoutMetric = true;
-                                break;
-                            }
-                        }
-
-                        if(!isSigningWithoutMetric)
-                        {
-                            reference.UpdateDigestValue();
-
-                        }
-                       
-
+                        reference.UpdateDigestValue();
                     }
                     catch (Exception ex)
                     {
@@ -151,7 +134,7 @@ namespace Solmeren.Security.SBXML.Verification
                         }
                     }
 
-                    if (global::SBUtils.__Global.CompareMem(reference.DigestValue, digestValue))
+                    if (Result != VerifyResult.vrInvalid && global::SBUtils.__Global.CompareMem(reference.DigestValue, digestValue))
                     {
                         Result = VerifyResult.vrOk;
                         ResultText += " - <color=green>" + System.Net.WebUtility.HtmlEncode(ReferenceDescription) + " zweryfikowana poprawnie.</color><br>";
