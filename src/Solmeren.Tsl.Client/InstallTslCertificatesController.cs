@@ -1,6 +1,8 @@
 using Solmeren.Tsl.Client.Model;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
 
 namespace Solmeren.Tsl.Client
 {
@@ -20,7 +22,9 @@ namespace Solmeren.Tsl.Client.Controllers
             {
                 foreach (TslCertificate tslCertificate in tslCertificates)
                 {
-                    foreach (var cert in tslCertificate.CertificateList)
+                    // Only CA certificates go to the trusted Root store; a service's own certificate
+                    // (a time-stamp or OCSP signer's) issues no others.
+                    foreach (var cert in tslCertificate.CertificateList.Where(c => c.Extensions.OfType<X509BasicConstraintsExtension>().Any(b => b.CertificateAuthority)))
                     {
                         using (var installCert = new InstallCertificateInRootCertificatesStoreController())
                         {

@@ -3,6 +3,13 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml.Linq;
+using Org.BouncyCastle.Asn1.X509;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Generators;
+using Org.BouncyCastle.Crypto.Operators;
+using Org.BouncyCastle.Math;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.X509;
 using Solmeren.StandIns;
 using Solmeren.StandIns.TrustedList;
 using Solmeren.Tsl.Client.Controllers;
@@ -54,6 +61,38 @@ namespace Solmeren.OfficeMailbox.Tests
             Assert.True(Directory.EnumerateFiles(Path.Combine(servers.Profile, ".mono", "certs", "Trust")).Count() >= 2);
             using (var install = new InstallCertificateInRootCertificatesStoreController())
                 Assert.False(install.InstallCertificateInRootCertificatesStore(qualified));
+        }
+
+        [Fact]
+        public void LeavesServiceCertificatesThatAreNoAuthorityOutOfTheRootStore()
+        {
+            // A time-stamp signer's own certificate, without the CA constraint.
+            var keys = new RsaKeyPairGenerator();
+            keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
+            AsymmetricCipherKeyPair pair = keys.GenerateKeyPair();
+            var generator = new X509V3CertificateGenerator();
+            generator.SetSerialNumber(BigInteger.ValueOf(DateTime.UtcNow.Ticks));
+            generator.SetIssuerDN(new X509Name("CN=Znacznik Czasu Test"));
+            generator.SetSubjectDN(new X509Name("CN=Znacznik Czasu Test"));
+            generator.SetNotBefore(DateTime.UtcNow.AddDays(-1));
+            generator.SetNotAfter(DateTime.UtcNow.AddYears(1));
+            generator.SetPublicKey(pair.Public);
+            generator.AddExtension(X509Extensions.KeyUsage, true, new KeyUsage(KeyUsage.DigitalSignature | KeyUsage.NonRepudiation));
+            var signer = new X509Certificate2(generator.Generate(new Asn1SignatureFactory("SHA256WITHRSA", pair.Private)).GetEncoded());
+            lists.AddService("PL", "Dostawca Testowy S.A.", signer);
+
+            using (var service = new TslService())
+            using (var install = new InstallTslCertificatesController())
+            {
+                XDocument list = service.GetTslXmlListBySchemeTerritory("PL", service.GetUrlForChosenList("PL", service.GetTslXmlList("tls-tl-mp.xml", lists.ListOfListsUrl)));
+                Assert.True(install.InstallTslCertificates(service.GetTslCertificates(list)));
+            }
+
+            var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            Assert.True(store.Certificates.Contains(qualified));
+            Assert.False(store.Certificates.Contains(signer));
+            store.Close();
         }
 
         [Fact]

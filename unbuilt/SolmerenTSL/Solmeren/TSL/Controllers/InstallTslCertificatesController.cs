@@ -1,6 +1,7 @@
 using Solmeren.TSL.Model;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 
 namespace Solmeren.TSL.Controllers
@@ -22,7 +23,9 @@ namespace Solmeren.TSL.Controllers
             {
                 foreach (TslCertificate provider in tslCertificates)
                 {
-                    foreach (X509Certificate2 cert in provider.CertificateList)
+                    // Only CA certificates go to the trusted Root store; a service's own certificate
+                    // (a time-stamp or OCSP signer's) issues no others.
+                    foreach (X509Certificate2 cert in provider.CertificateList.Where(c => c.Extensions.OfType<X509BasicConstraintsExtension>().Any(b => b.CertificateAuthority)))
                     {
                         using (InstallCertificateInRootCertificatesStoreController controller
                             = new InstallCertificateInRootCertificatesStoreController())
