@@ -175,8 +175,8 @@ namespace System.Drawing
         }
         /// <summary>
         /// Splits "file,index" at the first comma. "app.exe,2" gives FileName "app.exe" and
-        /// IconIndex 2. "app.dll,-5" gives index 0, since negatives are clamped. "app.dll" alone
-        /// also gives index 0. Empty input leaves FileName null.
+        /// IconIndex 2. "app.dll,-5" gives index -5, which ExtractIconEx takes as the resource
+        /// identifier 5. "app.dll" alone gives index 0. Empty input leaves FileName null.
         /// </summary>
         EmbeddedIconInfo getEmbeddedIconInfo(string fileAndParam)
         {
@@ -206,8 +206,6 @@ namespace System.Drawing
             {
                 // A non-numeric index throws FormatException here, which the caller wraps.
                 resIdx = int.Parse(resIdxString);
-                if (resIdx < 0)
-                    resIdx = 0;//游标小于零的时候赋值为零。
             }
 
             embeddedIconInfo.FileName = resPath;
