@@ -41,11 +41,11 @@ namespace VELVENEX.Editor.Process.TrackingChanges.Commands.UI
 
         protected override void OnClick(BarItemLink link)
         {
+            // Ignores repeated clicks while a run is in progress; the finally block clears the
+            // flag.
+            if (IsBusy) return;
             try
             {
-                // Ignores repeated clicks while a run is in progress; the finally block clears the
-                // flag.
-                if (IsBusy) return;
                 IsBusy = true;
 
                 base.OnClick(link);
