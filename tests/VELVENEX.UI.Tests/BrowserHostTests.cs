@@ -159,6 +159,7 @@ namespace VELVENEX.UI.Tests
 
             AssertReplyTo(reply, "createNewDocument");
             Assert.NotEqual("", (string)reply["ErrorText"]);
+            Assert.False((bool)reply["IsSuccess"]);
             Assert.False(Directory.Exists(Path.Combine(Root, "TMPDIR", "Legislator")) && Directory.GetFiles(Path.Combine(Root, "TMPDIR", "Legislator"), "*.zipx").Any());
         }
 

@@ -145,9 +145,9 @@ namespace Infrastructure.Models
             catch (Exception e)
             {
                 string info = string.Format("CreateNewDocument");
-                // Error replies echo the request arguments, carry IsSuccess true and rely on
-                // ErrorText to mark failure.
-                NativeMessage nativeMessage = new NativeMessage(message, message.FunctionArguments, info, "", true);
+                // Error replies echo the request arguments, carry IsSuccess false and give the
+                // failure in ErrorText.
+                NativeMessage nativeMessage = new NativeMessage(message, message.FunctionArguments, info, "", false);
                 nativeMessage.ErrorText = e.Message;
                 sendMessage(JsonConvert.SerializeObject(nativeMessage));
             }
@@ -187,7 +187,7 @@ namespace Infrastructure.Models
             {
 
                 string info = string.Format("OpenDocument");
-                NativeMessage nativeMessage = new NativeMessage(message, message.FunctionArguments, info, "", true);
+                NativeMessage nativeMessage = new NativeMessage(message, message.FunctionArguments, info, "", false);
 
                 nativeMessage.ErrorText = e.Message;
                 sendMessage(JsonConvert.SerializeObject(nativeMessage));
@@ -215,7 +215,7 @@ namespace Infrastructure.Models
             catch (Exception e)
             {
                 string info = string.Format("OpenDocument");
-                NativeMessage nativeMessage = new NativeMessage(message, message.FunctionArguments, info, "", true);
+                NativeMessage nativeMessage = new NativeMessage(message, message.FunctionArguments, info, "", false);
                 nativeMessage.ErrorText = e.Message;
                 sendMessage(JsonConvert.SerializeObject(nativeMessage));
             }
@@ -243,7 +243,7 @@ namespace Infrastructure.Models
             catch (Exception e)
             {
                 string info = string.Format("SignDocument");
-                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", true);
+                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", false);
                 nativeMessage.ErrorText = e.Message;
                 sendMessage(JsonConvert.SerializeObject(nativeMessage));
             }
@@ -281,7 +281,7 @@ namespace Infrastructure.Models
             catch (Exception e)
             {
                 string info = string.Format("CreateNewEmptyDocument");
-                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", true);
+                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", false);
                 nativeMessage.ErrorText = e.Message;
                 sendMessage(JsonConvert.SerializeObject(nativeMessage));
             }
@@ -303,7 +303,7 @@ namespace Infrastructure.Models
             catch (Exception e)
             {
                 string info = string.Format("PublishInActsDatabase");
-                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", true);
+                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", false);
                 nativeMessage.ErrorText = e.Message;
                 sendMessage(JsonConvert.SerializeObject(nativeMessage));
             }
@@ -321,7 +321,7 @@ namespace Infrastructure.Models
             catch (Exception e)
             {
                 string info = string.Format("Ping");
-                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", true);
+                NativeMessage nativeMessage = new NativeMessage(message, new List<object>(), info, "", false);
                 nativeMessage.ErrorText = e.Message;
                 sendMessage(JsonConvert.SerializeObject(nativeMessage));
             }
