@@ -211,8 +211,8 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
             string val = ValuePrefix + GetValue(unit.Value) + ValuePostfix;
             string valPrim = string.IsNullOrEmpty(unit.ValuePrim) ? "" : "[" + GetValue(unit.ValuePrim) + "]";
             val = val + valPrim;
-            // Point renders as "lit." and Letter as "pkt"; the labels follow the text the citation
-            // needs, not the enum names. Undefined or other types add no label, only nested units.
+            // Point renders as "pkt" and Letter as "lit.". Undefined or other types add no label,
+            // only nested units.
             switch (unit.Type)
             {
                 case LegalActUnitType.Article:
@@ -225,10 +225,10 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                     s = s + " ust. " + val;
                     break;
                 case LegalActUnitType.Point:
-                    s = s + " lit. " + val;
+                    s = s + " pkt " + val;
                     break;
                 case LegalActUnitType.Letter:
-                    s = s + " pkt " + val;
+                    s = s + " lit. " + val;
                     break;
                 case LegalActUnitType.Dash:
                     s = s + " tir. " + val;

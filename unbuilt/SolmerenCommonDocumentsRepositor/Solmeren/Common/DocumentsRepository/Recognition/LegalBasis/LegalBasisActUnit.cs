@@ -192,10 +192,10 @@ namespace Solmeren.Common.DocumentsRepository.Recognition.LegalBasis
                     s = s + " ust. " + val;
                     break;
                 case LegalActUnitType.Point:
-                    s = s + " lit. " + val;
+                    s = s + " pkt " + val;
                     break;
                 case LegalActUnitType.Letter:
-                    s = s + " pkt " + val;
+                    s = s + " lit. " + val;
                     break;
                 case LegalActUnitType.Dash:
                     s = s + " tir. " + val;
