@@ -10,6 +10,8 @@ using System.Xml.Linq;
 using Solmeren.ArchivePackages;
 using Solmeren.Common.Enumerations;
 using Solmeren.OfficeMailbox.ArchivePackagesExtesions;
+using Solmeren.OfficeMailbox.Models;
+using Solmeren.OfficeMailbox.Request;
 using Solmeren.OfficeMailbox.Request.Content;
 using Solmeren.OfficeMailbox.RequestPdf.Model;
 using Solmeren.OfficeMailbox.RequestPdf.Services;
@@ -17,6 +19,9 @@ using Solmeren.OfficeMailbox.RequestPdf.Services.ModelGenerators;
 using Solmeren.Security.SBXML.Verification;
 using Solmeren.StandIns;
 using Xunit;
+using InstitutionModel = Solmeren.OfficeMailbox.Models.InstitutionsModels.InstitutionModel;
+using MailboxDistrictType = Solmeren.OfficeMailbox.Models.InstitutionsModels.DistrictType;
+using MailboxEmployeeModel = Solmeren.OfficeMailbox.Models.InstitutionsModels.EmployeeModel;
 
 namespace Solmeren.OfficeMailbox.Tests
 {
@@ -58,6 +63,24 @@ namespace Solmeren.OfficeMailbox.Tests
 
             Assert.Equal("W związku z art. 78 ustawy z dnia 5 czerwca 1998 r. o samorządzie powiatowym (Dz. U. z 2020 r. poz. 920 z późn. zm.) , "
                          + "niniejszym przekazuję celem ogłoszenia w Wojewódzkim Dzienniku Urzędowym niżej wymienione akty normatywne / inne akty prawne.", model.RequestText);
+        }
+
+        /// <summary>A supervision request of 5 March 2024 as the mailbox wizard creates it, from a sender of the type given.</summary>
+        private static LegalSupervisionRequest SupervisionRequest(TerritorialDistrictType senderType)
+        {
+            var sender = new InstitutionModel { Name = "Gmina Dobrzeń Wielki", InstitutionTypeId = (int)senderType, DistrictType = new MailboxDistrictType() };
+            var receiver = new InstitutionModel { Name = "Urząd Wojewódzki w Opolu", DistrictType = new MailboxDistrictType() };
+            var request = new LegalSupervisionRequest();
+            request.Create(new ProposalRequestModel(new MailboxEmployeeModel { FirstName = "Anna", LastName = "Nowak" }, sender, receiver) { Date = new DateTime(2024, 3, 5) }, new XAttachment[0]);
+            return request;
+        }
+
+        [Fact]
+        public void SupervisionRequestOfAMunicipalityCitesTheMunicipalAct()
+        {
+            LegalSupervisionRequest request = SupervisionRequest(TerritorialDistrictType.GminaWMPOWInternal);
+
+            Assert.StartsWith("W związku z art. 90 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym", request.Content.Information.Data.Single());
         }
 
         [Fact]

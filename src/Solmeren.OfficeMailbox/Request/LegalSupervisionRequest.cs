@@ -33,7 +33,7 @@ namespace Solmeren.OfficeMailbox.Request
             {
                 string statement = string.Empty;
                 string text = "przekazuję do nadzoru prawnego niżej wymienione akty normatywne / inne akty prawne:";
-                // The legal basis sentence depends on the sender's district type. Both Gmina
+                // The legal basis sentence depends on the sender's district type. Both voivodeship
                 // variants share one wording. Every other type, including unrecognised ones, gets
                 // the default text.
                 switch (SenderInstType)
@@ -41,8 +41,8 @@ namespace Solmeren.OfficeMailbox.Request
                     case TerritorialDistrictType.PowiatInternal:
                         statement = "W związku z art. 78 ustawy z dnia 5 czerwca 1998 r. o samorządzie powiatowym (t.j. Dz. U. z 2013 r. poz. 595, poz. 645) " + text;
                         break;
-                    case TerritorialDistrictType.GminaZPOWInternal:
-                    case TerritorialDistrictType.GminaWMPOWInternal:
+                    case TerritorialDistrictType.WojewodztwoSejmik:
+                    case TerritorialDistrictType.WojewodztwoUrząd:
                         statement = "W związku z art. 81 ustawy z dnia 5 czerwca 1998 r. o samorządzie województwa (t.j. Dz. U. z 2013 r. poz. 596, poz. 645) " + text;
                         break;
                     default:
