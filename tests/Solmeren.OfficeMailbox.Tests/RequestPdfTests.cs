@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Xml;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
 using Solmeren.ArchivePackages;
@@ -13,6 +15,7 @@ using Solmeren.OfficeMailbox.ArchivePackagesExtesions;
 using Solmeren.OfficeMailbox.Models;
 using Solmeren.OfficeMailbox.Request;
 using Solmeren.OfficeMailbox.Request.Content;
+using Solmeren.OfficeMailbox.Services;
 using Solmeren.OfficeMailbox.RequestPdf.Model;
 using Solmeren.OfficeMailbox.RequestPdf.Services;
 using Solmeren.OfficeMailbox.RequestPdf.Services.ModelGenerators;
@@ -81,6 +84,24 @@ namespace Solmeren.OfficeMailbox.Tests
             LegalSupervisionRequest request = SupervisionRequest(TerritorialDistrictType.GminaWMPOWInternal);
 
             Assert.StartsWith("W związku z art. 90 ustawy z dnia 8 marca 1990 r. o samorządzie gminnym", request.Content.Information.Data.Single());
+        }
+
+        [Fact]
+        public void RequestDateIsReadAlikeUnderAnotherCalendar()
+        {
+            LegalSupervisionRequest request = SupervisionRequest(TerritorialDistrictType.GminaWMPOWInternal);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+            try
+            {
+                DocumentModel model = new PdfDataModelService().GetModel(request);
+
+                Assert.Equal(new DateTime(2024, 3, 5), model.RequestCreateDate);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -337,9 +337,9 @@ namespace Solmeren.OfficeMailbox.Services
             var date = DateTime.MinValue;
 
             var unProccessDate = (XDateTime)requst.DocumentData.Date.Value;
-            // Parsed with the current culture, so the stored date text has to match the culture of
-            // the machine running this.
-            date = DateTime.Parse(unProccessDate.Value);
+            // Parsed with the Polish culture the date text is written in, whatever the machine's
+            // culture.
+            date = DateTime.Parse(unProccessDate.Value, new System.Globalization.CultureInfo("pl-PL"));
             return date;
         }
     }
