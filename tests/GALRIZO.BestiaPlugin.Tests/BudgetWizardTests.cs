@@ -77,6 +77,13 @@ namespace GALRIZO.BestiaPlugin.Tests
         }
 
         [Fact]
+        public void ResolutionIsMadeWithTheRootGeneratorGiven()
+        {
+            var act = new VelvenexDocumentXMLCreatorService(new Service.VELVENEXCreator.RootDocumentGenerator(Editor), Editor).GetXMLDocument(Parts(), Metric()).Xml;
+            Assert.Contains(act.Descendants(), x => x.Name.LocalName == "zalacznik");
+        }
+
+        [Fact]
         public void AttachmentsOfElevenPartsFollowTheirNumbers()
         {
             // the parts with data as attachments, chosen again until there are eleven, numbered 1..11 as the dialog numbers them

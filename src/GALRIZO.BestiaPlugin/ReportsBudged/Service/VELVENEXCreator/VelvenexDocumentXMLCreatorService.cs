@@ -51,13 +51,10 @@ namespace GALRIZO.BestiaPlugin.ReportsBudged.Service.VELVENEXCreator
             this.reportFactory = new BudgedReportFactory(apiController);
         }
 
-        /// <summary>
-        /// This constructor leaves reportFactory unset, so GetXMLDocument and both table-adding
-        /// steps throw NullReferenceException when built this way.
-        /// </summary>
-        public VelvenexDocumentXMLCreatorService(IRootDocumentGenerator rootDocumentGenerator) : this()
+        public VelvenexDocumentXMLCreatorService(IRootDocumentGenerator rootDocumentGenerator, IController apiController) : this()
         {
             this.rootDocumentGenerator = rootDocumentGenerator;
+            this.reportFactory = new BudgedReportFactory(apiController);
         }
         /// <summary>
         /// Get generated XMLDocument
