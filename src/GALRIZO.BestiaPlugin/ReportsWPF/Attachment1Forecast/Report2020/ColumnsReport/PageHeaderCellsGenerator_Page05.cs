@@ -39,7 +39,7 @@ public class PageHeaderCellsGenerator_Page05 : PageHeaderCellsGenerator
         // the closing words. The appended text starts with a space because the two parts are
         // joined without one.
         PageHeaderCellTitle pct9 = new("Różnica między dochodami bieżącymi, skorygowanymi o środki", true, true,
-            "8", "W pozycji należy ująć w szczególności przychody pochodzące z prywatyzacji majątku jednostki samorządu terytorialnego.")
+            "8", "Skorygowanie o środki dotyczy określonego w art. 242 ustawy powiększenia w szczególności o przychody określone w art. 217 ust. 2 pkt 5 ustawy.")
         {
             new PageHeaderCellTitleElement(" a wydatkami bieżącymi")
         };
