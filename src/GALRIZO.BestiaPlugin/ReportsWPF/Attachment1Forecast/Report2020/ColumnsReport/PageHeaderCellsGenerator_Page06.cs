@@ -28,9 +28,8 @@ public class PageHeaderCellsGenerator_Page06 : PageHeaderCellsGenerator
         // cell affects all of them.
         TableColumnFormatOptions tco = GetDefaultHeaderFormating();
 
-        // The cell at column 2 in row 1 (and "8.2" in row 2) has a ColSpan of 2, so it reaches
-        // into column 3, where another cell also begins. The layout therefore depends on how the
-        // grid builder treats cells that overlap.
+        // The cell at column 2 in row 1 (and "8.2" in row 2) has a ColSpan of 2, so it covers
+        // column 3 and the next cell begins at column 4.
         return new List<PageHeaderCell>(
             new[]
             {
@@ -81,7 +80,7 @@ public class PageHeaderCellsGenerator_Page06 : PageHeaderCellsGenerator
                 new PageHeaderCell
                 {
                     Format = tco,
-                    ColIndex = 3,
+                    ColIndex = 4,
                     RowIndex = 1,
                     Title = new PageHeaderCellTitle(
                         "Dopuszczalny limit spłaty zobowiązań określony po prawej stronie nierówności we wzorze, o którym mowa w art. 243 ustawy, po uwzględnieniu ustawowych wyłączeń, obliczony w oparciu o plan 3. kwartału roku poprzedzającego pierwszy rok prognozy (wskaźnik ustalony w oparciu o średnią arytmetyczną z poprzednich lat)",
@@ -90,7 +89,7 @@ public class PageHeaderCellsGenerator_Page06 : PageHeaderCellsGenerator
                 new PageHeaderCell
                 {
                     Format = tco,
-                    ColIndex = 4,
+                    ColIndex = 5,
                     RowIndex = 1,
                     Title = new PageHeaderCellTitle(
                         "Dopuszczalny limit spłaty zobowiązań określony po prawej stronie nierówności we wzorze, o którym mowa w art. 243 ustawy, po uwzględnieniu ustawowych wyłączeń, obliczony w oparciu o wykonanie roku poprzedzającego pierwszy rok prognozy (wskaźnik ustalony w oparciu o średnią arytmetyczną z poprzednich lat)",
@@ -99,7 +98,7 @@ public class PageHeaderCellsGenerator_Page06 : PageHeaderCellsGenerator
                 new PageHeaderCell
                 {
                     Format = tco,
-                    ColIndex = 5,
+                    ColIndex = 6,
                     RowIndex = 1,
                     Title = new PageHeaderCellTitle(
                         "Informacja o spełnieniu wskaźnika spłaty zobowiązań określonego w art. 243 ustawy, po uwzględnieniu zobowiązań związku współtworzonego przez jednostkę samorządu terytorialnego oraz po uwzględnieniu ustawowych wyłączeń, obliczonego w oparciu o plan 3 kwartałów roku poprzedzającego rok budżetowy",
@@ -108,7 +107,7 @@ public class PageHeaderCellsGenerator_Page06 : PageHeaderCellsGenerator
                 new PageHeaderCell
                 {
                     Format = tco,
-                    ColIndex = 6,
+                    ColIndex = 7,
                     RowIndex = 1,
                     Title = new PageHeaderCellTitle(
                         "Informacja o spełnieniu wskaźnika spłaty zobowiązań określonego w art. 243 ustawy, po uwzględnieniu zobowiązań związku współtworzonego przez jednostkę samorządu terytorialnego oraz po uwzględnieniu ustawowych wyłączeń, obliczonego w oparciu o wykonanie roku poprzedzającego rok budżetowy",
@@ -139,28 +138,28 @@ public class PageHeaderCellsGenerator_Page06 : PageHeaderCellsGenerator
                 new PageHeaderCell
                 {
                     Format = tco,
-                    ColIndex = 3,
+                    ColIndex = 4,
                     RowIndex = 2,
                     Title = new PageHeaderCellTitle("8.3")
                 },
                 new PageHeaderCell
                 {
                     Format = tco,
-                    ColIndex = 4,
+                    ColIndex = 5,
                     RowIndex = 2,
                     Title = new PageHeaderCellTitle("8.3.1")
                 },
                 new PageHeaderCell
                 {
                     Format = tco,
-                    ColIndex = 5,
+                    ColIndex = 6,
                     RowIndex = 2,
                     Title = new PageHeaderCellTitle("8.4")
                 },
                 new PageHeaderCell
                 {
                     Format = tco,
-                    ColIndex = 6,
+                    ColIndex = 7,
                     RowIndex = 2,
                     Title = new PageHeaderCellTitle("8.4.1")
                 }
