@@ -360,6 +360,21 @@ public class LegislatorWordTests : IDisposable
     }
 
     [Fact]
+    public void A_quoted_letter_right_under_an_amending_point_takes_the_letter_amendment_style_of_JALTAVEL()
+    {
+        var grammar = new LegislatorWord.Document.Main.Providers.StructureElementsManager();
+        var group = grammar.LoadDocumentGroups()[0];
+        grammar.LoadDocumentTypes(group);
+        var root = new TreeElem<IDocumentElement>(new DocumentElement(StructureElement.CreateUndefined(group)), 1);
+        var point = root.AddChildNode(new DocumentElement(grammar.GetStructureElement(group, "pkt_zm"), "1"), 2);
+        point.AddChildNode(new DocumentElement(grammar.GetStructureElement(group, "lit"), "c"), 3);
+        var units = new LegislatorWord.JALTAVEL.TreeProcess.TreeProcessService().CalculateJaltavelStyleForDocumentTree(root, LegislatorWord.JALTAVEL.Templete.TemplateType.Standard);
+        var letter = units.Single(u => u.Name == "lit");
+        Assert.True(letter.InCitation);
+        Assert.Equal(JaltavelStyles.Style_054_Z_LIT_zm_lit_artykulem_punktem, letter.GetJaltavelStyle());
+    }
+
+    [Fact]
     public void The_act_is_exported_to_a_JALTAVEL_document_with_the_template_styles()
     {
         var act = new ActInWord(Act);

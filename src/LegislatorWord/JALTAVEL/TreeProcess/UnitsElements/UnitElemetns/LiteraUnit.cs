@@ -8,9 +8,8 @@ namespace LegislatorWord.JALTAVEL.TreeProcess.UnitsElements.UnitElemetns {
         public override JaltavelStyles GetJaltavelStyle() {
 
             if (this.InCitation){
-                // Checks the unit type only, not the parent's name or quotation state, unlike the
-                // nesting service.
-                if (Parent is PunktUnit) {
+                // Like the nesting service, only a quoted point counts as the letter's point.
+                if (Parent is PunktUnit && Parent.InCitation) {
                     switch (this.CitationElementType) {
                         case CitationElementType.CitationByLetter:
                             return JaltavelStyles.Style_084_Z_LIT_LIT_w_PKT_zm_lit_w_pkt_litera;
