@@ -190,6 +190,16 @@ public class LegislatorWordTests : IDisposable
         Assert.True(act.Node(1).Key.IsUndefinedElement(), act.Symbol(1));
     }
 
+    [Fact]
+    public void The_tree_stored_in_the_document_is_read_back_into_WordMain()
+    {
+        var act = new ActInWord(Act);
+        Assert.True(act.Main.SerializeTree(act.Doc, act.Main.Tree));
+        act.Main.InitTree();
+        Assert.True(act.Main.DeserializeTree(act.Doc));
+        Assert.Equal("art", act.Main.Tree.GetTreeElemOfParagraph(14)?.StructureElementSymbol);
+    }
+
     // ---- renumbering ----
 
     [Fact]

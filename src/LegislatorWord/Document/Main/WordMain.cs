@@ -3764,7 +3764,7 @@ namespace LegislatorWord.Document.Main
 
         public bool DeserializeTree(Document doc)
         {
-            return _treeSerializer.DeserializeTree(doc, Tree);
+            return _treeSerializer.DeserializeTree(doc, ref _wordMainTree);
         }
         #endregion "serialization}
 

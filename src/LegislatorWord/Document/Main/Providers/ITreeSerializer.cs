@@ -20,6 +20,6 @@ namespace LegislatorWord.Document.Main.Providers
         /// <param name="doc">Dokument Word</param>
         /// <param name="tree">Drzewo do wczytania - najpierw musi być utworzony root</param>
         /// <returns></returns>
-        bool DeserializeTree(Word.Document doc, ITreeElem<IDocumentElement> tree);
+        bool DeserializeTree(Word.Document doc, ref ITreeElem<IDocumentElement> tree);
     }
 }

@@ -75,10 +75,9 @@ namespace LegislatorWord.Document.Main.Providers
         }
         
         /// <summary>
-        /// The tree parameter is not passed by ref, so the deserialized tree is set only in a local
-        /// copy and the caller's reference is unchanged.
+        /// The tree is passed by ref, so on success the caller's reference gets the deserialized tree.
         /// </summary>
-        public bool DeserializeTree(Microsoft.Office.Interop.Word.Document doc, ITreeElem<IDocumentElement> tree)
+        public bool DeserializeTree(Microsoft.Office.Interop.Word.Document doc, ref ITreeElem<IDocumentElement> tree)
         {
             try
             {
