@@ -47,6 +47,20 @@ namespace Solmeren.Recognition.Tests
         }
 
         [Fact]
+        public void ZtpCheckLeavesTheQuotesOfTheCheckedAct()
+        {
+            XNamespace ns = "http://www.crd.gov.pl/xml/schematy/edap/2010/01/02";
+            var act = new XElement(ns + "akt",
+                new XElement(ns + "artykul", new XAttribute("nr", "1"), new XAttribute("akapit_nr", "4"), "W ustawie z dnia 5 maja 2020 r. o sprawach art. 5 otrzymuje brzmienie:",
+                    new XElement(ns + "cytowanie", new XElement(ns + "artykul", new XAttribute("nr", "5"), new XAttribute("akapit_nr", "5"), "Nowy przepis."))),
+                new XElement(ns + "artykul", new XAttribute("nr", "2"), new XAttribute("akapit_nr", "6"), "Ustawa wchodzi w życie po upływie 14 dni od dnia ogłoszenia."));
+
+            Solmeren.XmlParser.Parser.XmlParser.GetErrorsOfXml(act);
+
+            Assert.Single(act.Descendants(ns + "cytowanie"));
+        }
+
+        [Fact]
         public void UnitTextInTheReportKeepsAmpersandsAndLessThanSigns()
         {
             var paragraph = new XElement(Act().Name.Namespace + "paragraf", new XAttribute("nr", "1"), "Opłaty za wodę & ścieki < 5 zł.");

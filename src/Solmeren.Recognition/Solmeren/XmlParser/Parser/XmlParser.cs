@@ -245,12 +245,12 @@ namespace Solmeren.XmlParser.Parser
         }
 
         /// <summary>
-        /// Removes every cytowanie element under the given root from the tree itself, so quoted
-        /// units are excluded from this and every later lookup on that document.
+        /// Removes every cytowanie element from a copy of the given root, so quoted units are
+        /// excluded from this lookup while the checked document keeps them.
         /// </summary>
         private static IEnumerable<XElement> GetAllDescendatsOfName(XElement parent, string name, int maxParNr)
         {
-            XElement rootPar = parent;
+            XElement rootPar = new XElement(parent);
             List<XElement> ds = rootPar.Descendants().ToList();
             for (int i = ds.Count-1; i >= 0; i--)
             {
