@@ -99,6 +99,14 @@ namespace GALRIZO.BestiaPlugin.Tests
         }
 
         [Fact]
+        public void VenturesTableIsTaggedAsTheProjectAttachment()
+        {
+            var source = Source(Data("wpf.xml"), o => o.WpfForecast.ShowInRaport = false);
+            var table = new WpfReportToHtmlTablesService().GetHtmlReport(source.DocumentModel, source.UserOptions).Single();
+            Assert.Equal(WPFRaportCodeName.WpfProject.ToString(), table.RaportCodeName);
+        }
+
+        [Fact]
         public void ForecastWithoutTheTemplatesLineIsRefused()
         {
             var source = Source(Forecast(x => RemovePositions(x, s => s == "5.1.1.3")));

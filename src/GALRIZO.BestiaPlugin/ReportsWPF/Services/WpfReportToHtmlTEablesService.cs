@@ -115,8 +115,8 @@ namespace GALRIZO.BestiaPlugin.ReportsWPF.Services
         private TableContentOutput GetProjectWpf(PlaningDocumentModel documentModel, WpfReportOptions userOptions)
         {
             TableContentOutput result = new TableContentOutput();
-            // The project table is labelled with the forecast code name and is always part 1.
-            result.RaportCodeName = WPFRaportCodeName.WpfForecast.ToString();
+            // The project table is labelled with the project code name and is always part 1.
+            result.RaportCodeName = WPFRaportCodeName.WpfProject.ToString();
             result.AttachmentPartNumber = 1;
             result.IsLandscape = true;
             var reportGenerator = new SplitTableProjectWpfService(htmlGenerator);
