@@ -76,6 +76,19 @@ namespace GALRIZO.BestiaPlugin.Tests
         }
 
         [Fact]
+        public void HorizontalExpenseReportStaysHtmlAfterItsXml()
+        {
+            var importer = new BudgedImporter();
+            var model = importer.GetImportedAndProcesedModel(Data("budzet.xml"), new List<ParagrafGroupMappingItem>());
+            var positions = importer.GetFilteredBugedPositionsForSingleReport(BudgedReportSingleMode.Expense, model.Positions);
+            var options = new GenerateReportFormOptionsExpense { ShowParagraphColumn = true };
+            var html = new ExpenseReportHorizontalService(positions).GetHtmlReportForOptions(options);
+            var service = new ExpenseReportHorizontalService(positions);
+            service.GetReportVELVENEX(options);
+            Assert.Equal(html.ToString(), service.GetHtmlReportForOptions(options).ToString());
+        }
+
+        [Fact]
         public void RevenueAndExpenditureReportGoesIntoTheEditor()
         {
             var text = SingleReport(BudgedReportSingleMode.RevenueExpenditaries, BudgedCreatorReportElement.RevenueExpenditaries, new GenerateReportFormOptionsRevenueAndExpenditaries

@@ -20,9 +20,8 @@ namespace GALRIZO.BestiaPlugin.Service
 
     {
         /// <summary>
-        /// Starts as the HTML generator, but GetReportVELVENEX replaces it with the editor XML generator
-        /// and never switches back, so any HTML call made after an VELVENEX call on the same instance
-        /// produces XML.
+        /// GetHtmlReportForOptions sets the HTML generator and GetReportVELVENEX the editor XML
+        /// generator, so each call renders in its own format whatever came before it.
         /// </summary>
         private ExpenseGenHorizontalBase htmlHelper = new ExpenseHtmlGenHorizontal()
             ;
@@ -67,6 +66,7 @@ namespace GALRIZO.BestiaPlugin.Service
         /// </summary>
         public XElement GetHtmlReportForOptions(IGenerateReportFormOptionsExpense reportOptions)
         {
+            htmlHelper = new ExpenseHtmlGenHorizontal();
 
             if (reportOptions.GroupByTaskKindAndParagraphGroupType)
             {
