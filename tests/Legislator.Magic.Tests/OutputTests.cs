@@ -116,6 +116,31 @@ namespace Legislator.Magic.Tests
         }
 
         [Fact]
+        public void Xml_OfAContentControlInTheText_KeepsItsTextWithItsAliasAndTag()
+        {
+            string subject = "w sprawie opłat " + Guid.NewGuid().ToString("N");
+            using (var word = NewAct(subject))
+            {
+                word.Do(() =>
+                {
+                    var document = word.App.ActiveDocument;
+                    int end = word.App.Selection.Start;
+                    var control = document.ContentControls.Add(Microsoft.Office.Interop.Word.WdContentControlType.wdContentControlText, document.Range(end - "ogłoszenia.".Length, end));
+                    control.Title = "Termin";
+                    control.Tag = "termin";
+                });
+                var before = Directory.GetFiles(Path.GetTempPath(), "*.xml");
+
+                word.Press("CreateXml");
+
+                var xml = Directory.GetFiles(Path.GetTempPath(), "*.xml").Except(before)
+                    .Select(XElement.Load).Single(x => x.Value.Contains(subject));
+                var fragment = xml.Descendants().Single(e => e.Attribute("tag") != null);
+                Assert.Equal(new[] { "ogłoszenia.", "Termin", "termin" }, new[] { fragment.Value, (string)fragment.Attribute("alias"), (string)fragment.Attribute("tag") });
+            }
+        }
+
+        [Fact]
         public void PdfFromXml_PrintsEachNumberOnce_AndTheSubject()
         {
             string subject = "w sprawie opłat targowych";

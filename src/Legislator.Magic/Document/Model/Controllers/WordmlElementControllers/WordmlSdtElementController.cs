@@ -62,7 +62,7 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
         {
             if (nodes.IsNotNull() && nodes.Length > 0)
             {
-                XElement rPr = WordmlElementXml.Element(W(""));
+                XElement rPr = WordmlElementXml.Element(W("sdtPr"));
                 if (rPr.IsNotNull())
                 {
                     XElement alias = rPr.Element(W("alias"));
