@@ -141,6 +141,26 @@ namespace Legislator.Magic.Tests
         }
 
         [Fact]
+        public void WordOpenXml_ReadInChunks_IsTheWholePackageWithOneSectionPropertiesAtTheBodysEnd()
+        {
+            using (var word = NewAct("w sprawie opłat targowych"))
+            {
+                XElement package = null;
+                word.Do(() =>
+                {
+                    word.App.Selection.TypeText(string.Join(" ", Enumerable.Repeat("Opłata targowa wynosi 10 zł za stoisko.", 60)));
+                    var getter = new Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers.WordOpenXmlGetterController();
+                    package = XElement.Parse((string)getter.GetType().GetMethod("GetByCustomWayFromParts", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(getter, new object[] { word.App.ActiveDocument }));
+                });
+
+                Assert.Equal("package", package.Name.LocalName);
+                var body = package.Descendants().Single(e => e.Name.LocalName == "body");
+                Assert.Equal(new[] { body.Elements().Last() }, body.Elements().Where(e => e.Name.LocalName == "sectPr"));
+            }
+        }
+
+        [Fact]
         public void PdfFromXml_PrintsEachNumberOnce_AndTheSubject()
         {
             string subject = "w sprawie opłat targowych";

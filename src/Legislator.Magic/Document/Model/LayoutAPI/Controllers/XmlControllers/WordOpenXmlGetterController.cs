@@ -35,7 +35,8 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
 
         /// <summary>
         /// The first chunk supplies the w:document element, and the body nodes of every later chunk
-        /// are appended after its last body node, in order. An empty list leaves wholeXml null and
+        /// are appended after its last body node, in order, once the body's w:sectPr is dropped, so
+        /// the body ends with the last chunk's w:sectPr alone. An empty list leaves wholeXml null and
         /// throws.
         /// </summary>
         private XElement MergePartsAndGetWholeXml(List<string> chunkXmlStringList)
@@ -50,13 +51,14 @@ namespace Legislator.Magic.Document.Model.LayoutAPI.Controllers.XmlControllers
                 else
                 {
                     var chunkBody = XElement.Parse(chunkXmlStringList[i]).Descendants(OfficeConsts.W("body")).FirstOrDefault();
+                    wholeXml.Element(OfficeConsts.W("body")).Elements(OfficeConsts.W("sectPr")).Remove();
                     wholeXml.Element(OfficeConsts.W("body")).LastNode.AddAfterSelf(chunkBody.Nodes());
                 }
             }
 
-            // Returns the parent of w:document, the package-level element of the first chunk, so
-            // the merged result keeps that chunk's surrounding parts.
-            return wholeXml.Parent;
+            // Returns the package element around w:document, so the merged result keeps the first
+            // chunk's other parts.
+            return wholeXml.Ancestors().Last();
         }
 
         private List<string> GetXmlPartsString(Microsoft.Office.Interop.Word.Document document)
