@@ -57,5 +57,14 @@ namespace Solmeren.Zipx.Tests
                 Assert.Equal("RG.0002.1.2024", XElement.Load(document.Action.FullName).Attribute("znak").Value);
             }
         }
+
+        [Fact]
+        public void LanguageOfTheMetadataKeepsItsCode()
+        {
+            XNamespace ndap = "http://www.melberel.gov.pl/standardy/ndap";
+            var language = new ArchivePackages.Metadata.LanguageElement(new XElement(ndap + "jezyk", new XAttribute("kod", "pol"), "polski"));
+
+            Assert.Equal("pol", (string)language.GetXml().Attribute("kod"));
+        }
     }
 }

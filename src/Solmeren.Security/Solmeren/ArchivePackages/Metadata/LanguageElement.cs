@@ -36,18 +36,26 @@ namespace Solmeren.ArchivePackages.Metadata
         {
             if (Code != null) Attributes.Add(Code);
         }
+
+        protected override void SetAttributes(XElement xml)
+        {
+            var xAttribute = xml.Attribute(LanguageCodeAttribute.NAME);
+            if (xAttribute != null) Code = new LanguageCodeAttribute { Value = xAttribute.Value };
+        }
     }
 
     /// <summary>
-    /// The attribute's XML name is the literal "Name", as returned below.
+    /// The schema's "kod" attribute of the language element.
     /// </summary>
     public class LanguageCodeAttribute : XmlAttributeBase
     {
+        public const string NAME = "kod";
+
         public override string Name
         {
             get
             {
-                return "Name";
+                return NAME;
             }
         }
 
