@@ -200,6 +200,15 @@ namespace Solmeren.Zipx.Tests
         }
 
         [Fact]
+        public void SignatureTreeOfAnUnsignedActIsEmpty()
+        {
+            using (var signatures = new Solmeren.Security.SignatureInfos.DigitalSignatures(ZipxPackageTests.Act(ZipxPackageTests.Edap)))
+            {
+                Assert.Empty(signatures.GetDigitalSignatureTreeItems());
+            }
+        }
+
+        [Fact]
         public void TimestampedSignatureTakesItsTimestampFromTheServer()
         {
             var path = ZipxPackageTests.CreateAct();

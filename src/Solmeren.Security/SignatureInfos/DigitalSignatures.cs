@@ -17,8 +17,7 @@ namespace Solmeren.Security.SignatureInfos
       var dsSignatures = document.Descendants().Where(x => x.Name == XName.Get("Signature", "http://www.w3.org/2000/09/xmldsig#"));
       if (dsSignatures.Count() > 0)
       {
-        // With no signatures the collection stays null, so GetDigitalSignatureTreeItems throws on
-        // a document without signatures.
+        // With no signatures the collection stays null; callers take that as an unsigned document.
         DigitalSignatureCollection = new Collection<DigitalSignature>();
 
         foreach (var item in dsSignatures)
@@ -31,6 +30,8 @@ namespace Solmeren.Security.SignatureInfos
     public List<DigitalSignatureTreeItem> GetDigitalSignatureTreeItems()
     {
       var items = new List<DigitalSignatureTreeItem>();
+      if (this.DigitalSignatureCollection == null)
+        return items;
       // Roots are the signatures that have no parent signature element.
       var signatures = this.DigitalSignatureCollection.Where(x => x.ParentDSSignatureElement.IsNull());
 
@@ -58,7 +59,7 @@ namespace Solmeren.Security.SignatureInfos
 
     public void Dispose()
     {
-      // Disposing only drops the collection reference; later tree calls will throw.
+      // Disposing only drops the collection reference; later tree calls return an empty list.
       DigitalSignatureCollection = null;
     }
   }
