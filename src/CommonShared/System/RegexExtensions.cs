@@ -68,8 +68,9 @@ namespace System
         public static bool StartWith(string pattern, string text, bool ignoreCase = true)
         {
             var regex = new Regex(pattern, ignoreCase? RegexOptions.IgnoreCase: RegexOptions.None);
-            // Not anchored: the pattern matches anywhere unless it starts with ^ itself.
-            return regex.IsMatch(text);
+            // The leftmost match decides: it must begin at the start of the text.
+            var match = regex.Match(text);
+            return match.Success && match.Index == 0;
         }
 
         public static RegexGroup[] GetGroups(string pattern, string text, bool ignoreCase = true)
