@@ -182,6 +182,17 @@ namespace Solmeren.Zipx.Tests
         }
 
         [Fact]
+        public void AnAmendmentsCitationIsReadBackFromTheSavedItem()
+        {
+            var item = new Solmeren.Zipx.Package.Properties.AmendmentElements.AmendmentsItem { CitationElement = new XElement(Edap + "cytowanie", "„Art. 1. Treść.”") };
+
+            var read = new Solmeren.Zipx.Package.Properties.AmendmentElements.AmendmentsItem();
+            read.LoadXml(item.GetXml());
+
+            Assert.Equal("„Art. 1. Treść.”", read.CitationElement?.Value);
+        }
+
+        [Fact]
         public void AttachmentsAreOrderedByTheirNumbers()
         {
             var list = new[] { "10", "2", "3a", "3" }.Select(n => (IXmlInfo)new XmlInfo { Number = n }).ToList();

@@ -204,7 +204,8 @@ namespace Solmeren.Zipx.Package.Properties
                 }
                 else if (property.PropertyType == typeof(XElement)) // XElement
                 {
-                    main.Add(value as XElement);
+                    // Written under the property name, where LoadXml looks for it.
+                    main.Add(new XElement(this.N(property.Name), (value as XElement).Attributes(), (value as XElement).Nodes()));
                 }
                 else if (property.PropertyType.IsEnum) // Enums
                 {
