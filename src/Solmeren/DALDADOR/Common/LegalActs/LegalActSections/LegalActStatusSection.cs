@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Xml.Linq;
 
+using CommonShared.Attributes;
 using CommonShared.Extensions;
 using DALDADOR.Common.LegalActs.LegalActSections;
 
@@ -14,6 +15,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
     {
         #region Public Properties
 
+        [ElementName("type")]
         public LegalActStatus? Status
         {
             get;
