@@ -52,5 +52,21 @@ namespace Solmeren.Tests
                 Assert.NotNull(toc.GetTableOfContentTreeElement("a1p1"));
             }
         }
+
+        [Fact]
+        public void ListsTheNamedJustificationOfTheAct()
+        {
+            var act = new XElement(Edap + "akt",
+                new XElement(Edap + "artykul", new XAttribute("nr", "1"), new XAttribute("id", "a1"), "Ustawa wchodzi w życie."),
+                new XElement(Edap + "uzasadnienie", new XAttribute("id", "u1"), new XAttribute("nazwa", "Uzasadnienie")));
+
+            using (var toc = new TableOfContentControl())
+            {
+                toc.Populate(act);
+
+                Assert.Equal(new[] { "Art. 1. Ustawa wchodzi w życie.", "Uzasadnienie" }, toc.Entities.Cast<TableOfContentTreeElement>().Select(e => e.Name));
+                Assert.Equal(0, toc.AttachmentsCount);
+            }
+        }
     }
 }

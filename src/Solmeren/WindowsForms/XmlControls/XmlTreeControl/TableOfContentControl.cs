@@ -363,9 +363,9 @@ namespace Solmeren.WindowsForms.XmlControls.XmlTreeControl
 
         /// <summary>
         /// Handles direct children of "zalaczniki" and top-level tab elements. Only the two
-        /// attachment kinds and amendment markers become nodes; anything else is skipped together with its
-        /// subtree. Their own id is passed down so that nested units know which attachment they
-        /// belong to.
+        /// attachment kinds, amendment markers and the "uzasadnienie" and "osr" tabs become nodes;
+        /// anything else is skipped together with its subtree. Their own id is passed down so that
+        /// nested units know which attachment they belong to.
         /// </summary>
         private void AddTabUnits(IEnumerable<XElement> elements, List<TableOfContentTreeElement> entities, TableOfContentTreeElement parent)
         {
@@ -374,9 +374,11 @@ namespace Solmeren.WindowsForms.XmlControls.XmlTreeControl
                 String unit = element.Name.LocalName;
                 if (unit == RedactionalUnit.Zalacznik.GetElementName() ||
                     unit == RedactionalUnit.ZalacznikBinarny.GetElementName() ||
-                    unit == RedactionalUnit.ZnacznikNowelizacyjny.GetElementName())
+                    unit == RedactionalUnit.ZnacznikNowelizacyjny.GetElementName() ||
+                    unit == RedactionalUnit.Uzasadnienie.GetElementName() ||
+                    unit == RedactionalUnit.Osr.GetElementName())
                 {
-                    if (unit != RedactionalUnit.ZnacznikNowelizacyjny.GetElementName())
+                    if (unit == RedactionalUnit.Zalacznik.GetElementName() || unit == RedactionalUnit.ZalacznikBinarny.GetElementName())
                     {
                         // m_AttachmentsCount is reset at the start of each Populate, so it counts
                         // the attachments of the current document.
