@@ -138,6 +138,25 @@ namespace Legislator.UI.Tests
         }
 
         [Fact]
+        public void AKeyDialogLeftWithoutAPasswordKeepsTheStoredMeltazaKey()
+        {
+            ConfigFileController.ConfigFile.EditorSettings.ShowMeltaza = true;
+            ConfigFileController.ConfigFile.EditorSettings.MeltazaKey = "klucz";
+            using (var form = Open(out var view))
+            {
+                var page = ShowOptionsPage(view, "beltetoOptionsTabItem", "BeltetoOptionsContainerControl");
+                var titles = new List<string>();
+                using (Answer("jan", titles))
+                {
+                    All<SimpleButton>(page).Single(b => b.Name == "btnGenerateKey").PerformClick();
+                    Pump();
+                }
+                Assert.NotEmpty(titles);
+                Assert.Equal("klucz", ConfigFileController.ConfigFile.EditorSettings.MeltazaKey);
+            }
+        }
+
+        [Fact]
         public void WithoutAValidKeyTheFreeViewerHasNoNewDocuments()
         {
             ConfigFileController.ConfigFile.StandardKey.Key = "12345678123456781234567812345678123456781234567812345678";

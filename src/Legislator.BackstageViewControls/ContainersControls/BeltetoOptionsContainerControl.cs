@@ -231,14 +231,12 @@ namespace Legislator.BackstageViewControls.ContainersControls
 
 		private void btnGenerateKey_Click( object sender, EventArgs e )
 		{
-			// A cancelled login or an empty user name or password yields null, which clears the
-			// key box; the change handler then stores the empty key too.
+			// A cancelled login or an empty user name or password yields null, which leaves the
+			// key box and the stored key as they were.
 			MeltazaKeyInfo keyInfo = GenerateKey();
 
 			if ( keyInfo.IsNotNull() )
 				MeltazaKey.Text = keyInfo.Key;
-			else
-				MeltazaKey.Text = string.Empty;
 		}
 
 		/// <summary>
