@@ -21,7 +21,7 @@ namespace VELVENEX.Editor.Meltaza.UI.Utils
                 var appName = Path.GetFileNameWithoutExtension(Assembly.GetEntryAssembly().Location);
                 if (Solmeren.Common.Utils.GetOSVersion() == WindowsVersion.Win10)
                 {
-                    FixBrowserVersion(appName, 0x2EE1);
+                    FixBrowserVersion(appName, 11001);
                 }
                 else
                 {
