@@ -25,6 +25,14 @@ namespace Legislator.BackstageViewControls.ContainersControls
 
         public bool CanDuplex { get; set; }
 
+        private PrinterSettings settings;
+
+        /// <summary>
+        /// The settings the printer settings dialog edits and the print job starts from, kept while
+        /// the printer stays listed.
+        /// </summary>
+        public PrinterSettings Settings => settings ?? (settings = new PrinterSettings { PrinterName = Name });
+
         /// <summary>
         /// The icon name is built from Index, so each printer needs a distinct Index to get its own
         /// image.
@@ -71,11 +79,11 @@ namespace Legislator.BackstageViewControls.ContainersControls
 
         #region Public
         /// <summary>
-        /// The handle becomes the owner window of the dialog.
+        /// The handle becomes the owner window of the dialog. The dialog starts from the given
+        /// settings and writes the confirmed choices back into them.
         /// </summary>
-        public static void ShowDialog(IntPtr handle, string printerName)
+        public static void ShowDialog(IntPtr handle, PrinterSettings printerSettings)
         {
-            var printerSettings = new PrinterSettings { PrinterName = printerName };
             var hDevmode = IntPtr.Zero;
             var pDevmode = IntPtr.Zero;
             {
@@ -106,14 +114,17 @@ namespace Legislator.BackstageViewControls.ContainersControls
                     // call above.
                     pDevmode = Marshal.AllocHGlobal(iNeeded);
 
-                    DocumentProperties(hwnd, IntPtr.Zero, printerSettings.PrinterName, pDevmode, pDevmodeInput, fMode);
+                    var result = DocumentProperties(hwnd, IntPtr.Zero, printerSettings.PrinterName, pDevmode, pDevmodeInput, fMode);
 
                     GlobalUnlock(hDevmode);
 
-                    // Copies the edited DEVMODE back to both the printer and the page settings so
-                    // they agree.
-                    printerSettings.SetHdevmode(pDevmode);
-                    printerSettings.DefaultPageSettings.SetHdevmode(pDevmode);
+                    // Only a confirmed dialog (IDOK, 1) copies the edited DEVMODE back to both the
+                    // printer and the page settings so they agree.
+                    if (result == 1)
+                    {
+                        printerSettings.SetHdevmode(pDevmode);
+                        printerSettings.DefaultPageSettings.SetHdevmode(pDevmode);
+                    }
                 }
                 finally
                 {

@@ -277,12 +277,12 @@ namespace Legislator.BackstageViewControls.ContainersControls
 				for (int i = txtPageFrom.Value.ToInt(); i <= txtPageTo.Value.ToInt(); i++)
 					selectedPrintPages.Add(i);
 
-				pdfViewer.Print(new DevExpress.Pdf.PdfPrinterSettings(new PrinterSettings
-				{
-					Copies = txtCopies.Value.ToShort(),
-					PrinterName = printerInfo.Name,
-					Duplex = printerInfo.CanDuplex ? (Duplex)btnDuplex.Tag.ToInt() : Duplex.Default
-				}) { PageNumbers = selectedPrintPages.ToArray() });
+				// Starts from the printer's settings, so the choices confirmed in its settings dialog
+				// are printed with.
+				var printerSettings = printerInfo.Settings;
+				printerSettings.Copies = txtCopies.Value.ToShort();
+				printerSettings.Duplex = printerInfo.CanDuplex ? (Duplex)btnDuplex.Tag.ToInt() : Duplex.Default;
+				pdfViewer.Print(new DevExpress.Pdf.PdfPrinterSettings(printerSettings) { PageNumbers = selectedPrintPages.ToArray() });
 			}
 			else
 				throw new Exception("Nie wybrano żadnej drukarki!");
@@ -404,7 +404,7 @@ namespace Legislator.BackstageViewControls.ContainersControls
 		{
 			var printerInfo = btnPrinter.Tag as PrinterInfo;
 			if (printerInfo.IsNotNull())
-				PrinterPropertiesDialog.ShowDialog(this.Handle, printerInfo.Name);
+				PrinterPropertiesDialog.ShowDialog(this.Handle, printerInfo.Settings);
 		}
 
 		private void btnSimplex_ItemClick(object sender, ItemClickEventArgs e)
