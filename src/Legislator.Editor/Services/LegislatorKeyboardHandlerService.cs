@@ -429,8 +429,8 @@ namespace Legislator.Editor.Services {
                 }
 
 
-                // Inserts KeysConvert's name for the key, which is not a locale-aware character.
-                // That is why the Polish characters go through OnKeyPress instead.
+                // Inserts the character KeysConvert gives for the key on a plain (US) layout, which
+                // is not locale-aware. That is why the Polish characters go through OnKeyPress instead.
                 var range = subdoc.InsertText(Editor.Document.CaretPosition, KeysConvert.ToString(e.KeyCode));
 
                 Editor.MarkAsAdded(range, subdoc);
