@@ -6,6 +6,7 @@ using System.Threading;
 using System.Xml.Linq;
 using Solmeren.Zipx.Package.Properties.Formatting;
 using VELVENEX.Export.Redaction;
+using VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer;
 using Xunit;
 
 namespace VELVENEX.Tests
@@ -71,6 +72,30 @@ namespace VELVENEX.Tests
                 Assert.Contains("(– 56 –)", second);
                 Assert.Contains("(Poz. 1234)", second);
             }
+        }
+
+        [Fact]
+        public void APageTallerThanA4TakesTheNextJournalPageNumber()
+        {
+            string folder = TestFiles.NewFolder(), input = Path.Combine(folder, "act.pdf");
+            var document = new iTextSharp.text.Document(iTextSharp.text.PageSize.A4);
+            var pdf = new MemoryStream();
+            iTextSharp.text.pdf.PdfWriter.GetInstance(document, pdf);
+            document.Open();
+            foreach (var size in new[] { iTextSharp.text.PageSize.A4, new iTextSharp.text.Rectangle(595, 1000), iTextSharp.text.PageSize.A4 })
+            {
+                document.SetPageSize(size);
+                document.NewPage();
+                document.Add(new iTextSharp.text.Paragraph("Tekst aktu"));
+            }
+            document.Close();
+            File.WriteAllBytes(input, pdf.ToArray());
+
+            string output = new ItextPDFDrawer().AddHeaderPieceAndPageNumberToPdf(input, Path.Combine(folder, "out.pdf"), out _, Configuration(folder).RedactionSettings);
+
+            string text = Legislator.Magic.Tests.Pdf.Text(output);
+            Assert.Contains("– 56 –", text);
+            Assert.Contains("– 57 –", text);
         }
 
         [Fact]

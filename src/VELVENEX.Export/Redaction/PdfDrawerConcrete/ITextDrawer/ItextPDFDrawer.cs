@@ -123,14 +123,14 @@ namespace VELVENEX.Export.Redaction.PdfDrawerConcrete.ITextDrawer
                 if (pageInfo.PageNumber > 1)
                 {
                     // 842 points is the height of an A4 page. Taller pages are only marked here
-                    // and numbered, and the continue skips the increment at the end of the loop
-                    // because the counter was already advanced above.
+                    // and numbered, and the counter is advanced here because the continue skips
+                    // the increment at the end of the loop.
                     if (pageInfo.PageSize.Height > 842)
                     {
                         needDrawByAspose = true;
                         pageInfo.DrawByAspose = true;
-                        numberPage++;
                         pageInfo.StartNumberToDraw = numberPage;
+                        numberPage++;
                         continue;
                     }
                     // When the header is turned off the counter still advances, so the numbers on
