@@ -58,6 +58,14 @@ namespace Solmeren.Recognition.Tests
         }
 
         [Fact]
+        public void NoticeOfOpeningProceedingsKeepsItsWholeType()
+        {
+            var title = new LegalActTitleRecognitionService(null).GetLegalActRecognitionModelBasedOnAllActTypes("zawiadomienie o wszczęciu postępowania w sprawie zmiany planu miejscowego");
+
+            Assert.Equal(LegalActType.ZawiadomienieOWszczeciuPostepowania, title.LegalActType);
+        }
+
+        [Fact]
         public void PublisherIsTheLastSignatureWithItsPosition()
         {
             var text = "§ 4. Uchwała wchodzi w życie.\nPrzewodniczący Rady Gminy\n(-) Jan Kowalski";

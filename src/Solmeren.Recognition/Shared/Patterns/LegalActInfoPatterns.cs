@@ -351,9 +351,7 @@ namespace Solmeren.Recognition.Shared.Patterns
                 // Named group LEGAL_ACT_TYPE holds one act-type word, which must be followed by
                 // whitespace. Alternatives are tried in order, so a shorter word that is a prefix
                 // of a longer one must not come first. "status" comes after "statut", and
-                // "zawiadomienie" comes before "zawiadomienie o wszczęciu postępowania". For the
-                // second pair, the trailing \s+ means the whole phrase is matched only when a
-                // backtrack forces it.
+                // "zawiadomienie o wszczęciu postępowania" comes before "zawiadomienie".
                 legalActTypes.Append("(?<")
                     .Append("LEGAL_ACT_TYPE")
                     .Append(">(")
@@ -394,6 +392,7 @@ namespace Solmeren.Recognition.Shared.Patterns
                     .Append(apel).Append("|")
                     .Append(deklaracja).Append("|")
                     .Append(dekret).Append("|")
+                    .Append(zawiadomienie_o_wszczeciu_postepowania).Append("|")
                     .Append(zawiadomienie).Append("|")
                     .Append(orzeczenie).Append("|")
                     .Append(okolnik).Append("|")
@@ -412,7 +411,6 @@ namespace Solmeren.Recognition.Shared.Patterns
                     .Append(przewodnik).Append("|")
                     .Append(procedura).Append("|")
                     .Append(wskazanie_nadzorcze).Append("|")
-                    .Append(zawiadomienie_o_wszczeciu_postepowania).Append("|")
                     .Append(pelnomocnictwo).Append("|")
                     .Append(wniosek).Append("|")
                     .Append(polityka).Append("|")
