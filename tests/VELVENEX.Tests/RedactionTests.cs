@@ -115,6 +115,26 @@ namespace VELVENEX.Tests
         }
 
         [Fact]
+        public void TheDocxWithoutJustificationKeepsTheRepairedOrderOfBinaryAttachments()
+        {
+            var act = XElement.Parse("<akt xmlns=\"http://www.crd.gov.pl/xml/schematy/edap/2010/01/02\"><paragraf nr=\"1\">Ustala się granice targowiska.</paragraf>"
+                + "<zalacznik_bin nr=\"2\" nazwa=\"mapa.pdf\"><tytul>Mapa targowiska</tytul></zalacznik_bin><zalacznik_bin nr=\"1\" nazwa=\"wykaz.pdf\"><tytul>Wykaz stoisk</tytul></zalacznik_bin>"
+                + "<uzasadnienie><akapit>Targowisko potrzebuje granic.</akapit></uzasadnienie></akt>");
+            var redaction = XElement.Load(TestFiles.Data("redakcja.xml"));
+            redaction.Element("LegalAct").SetAttributeValue("GenerateJustification", false);
+            string folder = TestFiles.NewFolder();
+            using (var controller = new RedactionController(folder, message => { }))
+            {
+                var result = controller.ExportToWord(new ExportConfiguration(act, DocumentOptionsData.Default, redaction, folder));
+
+                Assert.True(result.Success, result.ErrorMessage);
+                string text = new Aspose.Words.Document(result.OutputPath).GetText();
+                Assert.InRange(text.IndexOf("Wykaz stoisk"), 0, text.IndexOf("Mapa targowiska"));
+                Assert.DoesNotContain("Targowisko potrzebuje granic.", text);
+            }
+        }
+
+        [Fact]
         public void TheFootnotesOfTheActsBodyComeBeforeItsJustification()
         {
             var act = XElement.Parse("<akt><paragraf nr=\"1\">Ustala się regulamin targowiska<przypis>Regulamin ogłasza się na tablicy ogłoszeń.</przypis>.</paragraf>"

@@ -2,6 +2,7 @@ using System;
 namespace VELVENEX.Export.Redaction.Word
 {
     using System.IO;
+    using System.Xml.Linq;
 
     using Solmeren.Common.Enumerations;
     using Solmeren.Domain;
@@ -53,9 +54,9 @@ namespace VELVENEX.Export.Redaction.Word
             if(!redactionSettings.GenerateJustification)
             {
                 var legislatorHelper = new LegalActXmlHelper();
-                // When justification is not generated, the temp file is overwritten with the
-                // in-memory act minus amendments, which replaces the repaired copy.
-                legislatorHelper.RemoveAmmendmentsFromXml(exportConfiguration.LegalActXml).Save(tempXmlFilePath);
+                // When justification is not generated, the amendments are removed from the
+                // repaired temp file, so the repair is kept.
+                legislatorHelper.RemoveAmmendmentsFromXml(XElement.Load(tempXmlFilePath)).Save(tempXmlFilePath);
             }
 
 
