@@ -119,6 +119,18 @@ public class LegislatorWordTests : IDisposable
     }
 
     [Fact]
+    public void A_quoted_article_with_a_wrong_double_ending_keeps_its_numbers_and_text()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o zmianie ustawy o sprawach",
+            "Art. 1. W ustawie z dnia 1 stycznia 2000 r. o sprawach (Dz. U. z 2020 r. poz. 1) wprowadza się następujące zmiany:",
+            "1) art. 5 otrzymuje brzmienie:", "„Art. 5. 1. Tekst ustępu.”;;");
+        Assert.Equal("ustep_kropka", act.Symbol(6));
+        Assert.Equal("1", act.Value(6));
+        Assert.Equal("5", act.Node(6).Parent.Key.Value?.Value);
+        Assert.Equal("Tekst ustępu", act.Node(6).Key.Text.Text);
+    }
+
+    [Fact]
     public void A_letter_straight_after_an_article_is_a_structure_error_and_a_missing_full_stop_a_punctuation_error()
     {
         var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. Ustawa określa:", "a) litera;", "Art. 2. Drugi");

@@ -1560,16 +1560,10 @@ namespace LegislatorWord.DocTree.Logic
                             endCharsWithError.Add(endCh);
                             specialEndChars.Add(endCh);
                             foundError = true;
+                            match1 = match2;
                         }
                     }
                 }
-            }
-            // Unlike the single-value overload, match1 is taken from match2 only after the loop.
-            // match2 holds the last attempt, which may have failed when an earlier end character
-            // succeeded.
-            if (foundError)
-            {
-                match1 = match2;
             }
             if (matched | foundError)
             {
