@@ -56,7 +56,7 @@ public class EditorApiDouble : ILegislatorApiController
     public DialogResult ShowWarningQuestion(string message) { throw new NotSupportedException("ShowWarningQuestion"); }
     public DialogResult ShowException(Exception ex) { throw new NotSupportedException("ShowException"); }
     public MarkInfo GetMarkInfo(string zipxFilePath) { return MarkInfo; }
-    public void SetMarkInfo(string zipxFilePath, MarkInfo markInfo) { throw new NotSupportedException("SetMarkInfo"); }
+    public void SetMarkInfo(string zipxFilePath, MarkInfo markInfo) { MarkInfo = markInfo; }
     public LegislativeBodyInfo[] GetLegislativeBodies() { throw new NotSupportedException("GetLegislativeBodies"); }
     public void GetLegislativeNameFromConfiguration(string text, out string nameNominative, out string nameGenetive) { throw new NotSupportedException("GetLegislativeNameFromConfiguration"); }
     public string GetVoivodeshipSymbol() { throw new NotSupportedException("GetVoivodeshipSymbol"); }
@@ -81,7 +81,7 @@ public class EditorApiDouble : ILegislatorApiController
     public bool CreateFirstPageJpgImage(string docxFilePath, string jpgFilePath) { throw new NotSupportedException("CreateFirstPageJpgImage"); }
     public string GetCommandLinePrefferedFilePath(string commandLineFilePath) { throw new NotSupportedException("GetCommandLinePrefferedFilePath"); }
     public void SaveCommandLineFilePath(string commandLineFilePath, string zipxFilePath, bool documentClosed) { throw new NotSupportedException("SaveCommandLineFilePath"); }
-    public void OnWordDocumentSave(object legislatorInfo, object attributes, bool autoSave) { throw new NotSupportedException("OnWordDocumentSave"); }
+    public void OnWordDocumentSave(object legislatorInfo, object attributes, bool autoSave) { }
     public void SaveZipxEditorFile(string zipxFilePath, bool finish, bool close) { throw new NotSupportedException("SaveZipxEditorFile"); }
     public void ShowDocumentOptionsEditForm(string zipxFilePath) { throw new NotSupportedException("ShowDocumentOptionsEditForm"); }
     public void ShowSimilarLegalActsDialog(SolmerenLegalBasisAct act, SolmerenLegalBasisUnit unit, SolmerenSimilarLegalActUnit similarLegalActUnit) { throw new NotSupportedException("ShowSimilarLegalActsDialog"); }

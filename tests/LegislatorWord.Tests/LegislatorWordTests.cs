@@ -277,6 +277,18 @@ public class LegislatorWordTests : IDisposable
         Assert.Equal("2", newElem.Value.Value);
     }
 
+    // ---- saving ----
+
+    [Fact]
+    public void A_document_type_that_names_no_known_act_type_goes_into_the_mark_as_typed()
+    {
+        var api = new EditorApiDouble { MarkInfo = new VELVENEX.Editor.Plugins.Core.API.MarkInfo() };
+        var type = new DocGroupAttribute(1, "Typ dokumentu", "typ_dokumentu", true, true) { ValueInDocument = "Memorandum " };
+        new LegislatorInfoControllerImp(api).OnDocumentSaved(new LegislatorInfo(), new List<IDocGroupAttribute> { type }, false, false);
+        Assert.Equal("Memorandum", api.MarkInfo.FullTitle.TypeText);
+        Assert.Equal("Memorandum", api.MarkInfo.FullTitle.Type);
+    }
+
     // ---- the ZTP control and its report ----
 
     [Fact]

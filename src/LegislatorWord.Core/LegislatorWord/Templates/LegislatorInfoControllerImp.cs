@@ -387,7 +387,7 @@ namespace LegislatorWord.Templates
                     {
                         // An unknown text falls back to storing the raw trimmed value as both the
                         // type and its description.
-                        CommonShared.Enumerations.LegalActType type = attribute.ValueInDocument.Trim().GetEnumByDescription<CommonShared.Enumerations.LegalActType>();
+                        CommonShared.Enumerations.LegalActType? type = attribute.ValueInDocument.Trim().GetEnumByDescriptionStrict<CommonShared.Enumerations.LegalActType>();
                         if (type.IsNotNull())
                         {
                             info.FullTitle.TypeText = CommonShared.Extensions.EnumExtensions.GetDescription(type);
