@@ -334,6 +334,29 @@ public class LegislatorWordTests : IDisposable
     }
 
     [Fact]
+    public void The_party_of_an_agreement_is_written_among_the_parties_and_not_as_the_title()
+    {
+        var act = new ActInWord("UCHWAŁA NR XII/12/2024", "RADY MIASTA PRZYKŁADOWO", "z dnia 5 marca 2024 r.", "w sprawie ochrony zieleni",
+            "§ 1. Uchwała wchodzi w życie z dniem podjęcia.", "Gmina Przykładowo");
+        UseEditorApi(new EditorApiDouble());
+        var party = LegislatorWord.Configuration.Attributes.LoadAllAttributes().Single(a => a.Symbol == "strona");
+        party.Paragraphs = new List<IWordParagraph> { act.Paragraph(6) };
+        party.Range = act.Doc.Paragraphs[6].Range;
+        string xmlFile, formattingFile;
+        List<string> attachments;
+        string dir = act.Main.CreateXML(Path.GetTempPath(), act.Main.Tree, new List<IDocGroupAttribute> { party }, new List<IWordSection>(),
+            out xmlFile, out attachments, act.Doc.Paragraphs.Count, new LegislatorInfo(), null, true, out formattingFile);
+        HideWaitForm();
+        try
+        {
+            var mark = XElement.Load(xmlFile).Elements().Single(e => e.Name.LocalName == "metryka");
+            Assert.Equal(new[] { "strony-porozumienia" }, mark.Elements().Select(e => e.Name.LocalName));
+            Assert.Equal("Gmina Przykładowo", mark.Elements().Single().Value.Trim());
+        }
+        finally { Directory.Delete(dir, true); }
+    }
+
+    [Fact]
     public void The_act_is_exported_to_EDAP_XML()
     {
         var act = new ActInWord(Act);

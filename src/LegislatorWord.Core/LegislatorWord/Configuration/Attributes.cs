@@ -63,11 +63,8 @@ namespace LegislatorWord.Configuration
             attribute.XmlConfigs.Add(xmlConfig);
             docGroupAttributes.Add(attribute);
 
-            // Two configs are added to this field: the one left in xmlConfig from the
-            // regulation-subject field above, then a new one for "strona-porozumienia".
             attribute = new DocGroupAttribute(sortOrderIndex++, attrForAllDocuments: false, "Strona porozumienia/umowy", "strona", true, "wprowadź stronę"); attribute.Multiple = 2;
             attribute.ClearAttributeInCreatingTemplate = true;
-            attribute.XmlConfigs.Add(xmlConfig);
             xmlConfig = new XmlConfig("strona-porozumienia");
             xmlConfig.ParentName = "strony-porozumienia"; xmlConfig.SaveOnlyAttributeValue = true;
             attribute.XmlConfigs.Add(xmlConfig);
