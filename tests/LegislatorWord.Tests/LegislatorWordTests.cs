@@ -357,6 +357,32 @@ public class LegislatorWordTests : IDisposable
     }
 
     [Fact]
+    public void Two_tables_of_the_signature_block_both_go_into_the_signatures_of_the_XML()
+    {
+        var act = new ActInWord("UCHWAŁA NR XII/12/2024", "RADY MIASTA PRZYKŁADOWO", "z dnia 5 marca 2024 r.", "w sprawie ochrony zieleni",
+            "§ 1. Uchwała wchodzi w życie z dniem podjęcia.", "Przewodniczący Rady", "podpis", "Wiceprzewodniczący Rady", "podpis");
+        var second = act.Doc.Tables.Add(act.Doc.Paragraphs[9].Range, 1, 2);
+        var first = act.Doc.Tables.Add(act.Doc.Paragraphs[7].Range, 1, 2);
+        first.Cell(1, 1).Range.Text = "Jan Kowalski";
+        second.Cell(1, 1).Range.Text = "Adam Nowak";
+        act.Main.SetTable(6, first, false, true);
+        act.Main.SetTable(8, second, false, true);
+        UseEditorApi(new EditorApiDouble());
+        string xmlFile, formattingFile;
+        List<string> attachments;
+        string dir = act.Main.CreateXML(Path.GetTempPath(), act.Main.Tree, new List<IDocGroupAttribute>(), new List<IWordSection>(),
+            out xmlFile, out attachments, act.Doc.Paragraphs.Count, new LegislatorInfo(), null, true, out formattingFile);
+        HideWaitForm();
+        try
+        {
+            var signatures = XElement.Load(xmlFile).Elements().Single(e => e.Name.LocalName == "podpisy");
+            Assert.Equal("tak", (string)signatures.Attribute("w-tabeli"));
+            Assert.Equal(new[] { "Jan Kowalski", "", "Adam Nowak", "" }, signatures.Descendants().Where(e => e.Name.LocalName == "komorka").Select(e => e.Value));
+        }
+        finally { Directory.Delete(dir, true); }
+    }
+
+    [Fact]
     public void The_act_is_exported_to_EDAP_XML()
     {
         var act = new ActInWord(Act);

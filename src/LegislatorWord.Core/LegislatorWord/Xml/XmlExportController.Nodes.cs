@@ -634,8 +634,9 @@ namespace LegislatorWord.Xml
 										{
 											// Signature tables are moved into the existing
 											// "podpisy" element and flagged as being in a table.
-											xml.Descendants(N("podpisy")).FirstOrDefault()
-												.Add(table, new XAttribute("w-tabeli", "tak"));
+											var signatures = xml.Descendants(N("podpisy")).FirstOrDefault();
+											signatures.Add(table);
+											signatures.SetAttributeValue("w-tabeli", "tak");
 										}
 									}
 								}

@@ -634,7 +634,9 @@ namespace LegislatorWord.Xml
                     else
                     {
                         // Tabela w bloku podpisu
-                        xml.Descendants(N("podpisy")).FirstOrDefault().Add(tableXml, new XAttribute("w-tabeli", "tak"));
+                        var signatures = xml.Descendants(N("podpisy")).FirstOrDefault();
+                        signatures.Add(tableXml);
+                        signatures.SetAttributeValue("w-tabeli", "tak");
                     }
                 }
             }
