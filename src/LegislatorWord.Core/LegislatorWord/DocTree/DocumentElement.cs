@@ -2153,7 +2153,7 @@ namespace LegislatorWord.DocTree
                     }
                     return true;
 
-                case Condition.ConditionType.disableNextEnter:
+                case Condition.ConditionType.isFirstChild:
                     if (node != null)
                     {
                         return node.Previous == null;

@@ -37,7 +37,7 @@ namespace LegislatorWord.DocTree.Logic
             nodeAfterNodeIsNOTOfMainBaseElemSymbol = 21,
             nodeAfterHasNOTNewValue = 22,
             disableNextEnter = 23,
-            isFirstChild = 23,
+            isFirstChild = 25,
             isNoDocumentType = 24,
         }
 
