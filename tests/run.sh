@@ -5,6 +5,9 @@
 # project is run again (at most five times in all), from a fresh profile. A failed test fails the run.
 set -uo pipefail
 cd "$(dirname "$0")/.."
+# Several projects copy the same package files into the one bin folder at once; MSBuild's copy deletes its target
+# first, so another project could find the file gone while it copied it on (MSB3030). Copy over it in place instead.
+export MSBUILDCOPYWITHOUTDELETE=1
 dotnet build Legislator.sln -nologo -v q "$@" || exit 1
 status=0
 for project in tests/*/*.csproj; do
