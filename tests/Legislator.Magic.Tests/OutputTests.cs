@@ -116,6 +116,25 @@ namespace Legislator.Magic.Tests
         }
 
         [Fact]
+        public void FormattingSection_OfAParagraphWithSectionProperties_TakesTheirPageMargins()
+        {
+            Func<string, XName> w = Legislator.Magic.Document.Model.OfficeConsts.W;
+            var paragraph = new XElement(w("p"), new XElement(w("pPr"), new XElement(w("sectPr"),
+                new XElement(w("pgSz"), new XAttribute(w("w"), 11906), new XAttribute(w("h"), 16838)),
+                new XElement(w("pgMar"), new XAttribute(w("top"), 1440), new XAttribute(w("right"), 1000), new XAttribute(w("bottom"), 720), new XAttribute(w("left"), 1700)))));
+            var formatting = new Legislator.Magic.Document.Model.Controllers.WordFormattingController();
+
+            using (var controller = new Legislator.Magic.Document.Model.Controllers.WordmlElementControllers.WordmlParagraphElementController(paragraph, null))
+            {
+                controller.AppendFormatting(formatting);
+                controller.AppendSectionProperties(formatting, new XElement("sekcja"));
+            }
+
+            var section = formatting.Last();
+            Assert.Equal(new[] { 85f, 50f, 72f, 36f }, new[] { section.LeftMargin, section.RightMargin, section.TopMargin, section.BottomMargin });
+        }
+
+        [Fact]
         public void Xml_OfAContentControlInTheText_KeepsItsTextWithItsAliasAndTag()
         {
             string subject = "w sprawie opłat " + Guid.NewGuid().ToString("N");

@@ -130,10 +130,11 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
         private void SetFormattingSectionAttributes(WordFormattingController formattingController, XElement sectPr)
         {
             var formattingSection = formattingController.Last();
-            formattingSection.LeftMargin = UnitConverter.TwipsToPoints(sectPr.Attribute(W("left")).Value("0").ToFloat());
-            formattingSection.RightMargin = UnitConverter.TwipsToPoints(sectPr.Attribute(W("right")).Value("0").ToFloat());
-            formattingSection.TopMargin = UnitConverter.TwipsToPoints(sectPr.Attribute(W("top")).Value("0").ToFloat());
-            formattingSection.BottomMargin = UnitConverter.TwipsToPoints(sectPr.Attribute(W("bottom")).Value("0").ToFloat());
+            var pgMar = sectPr.Element(W("pgMar")) ?? new XElement(W("pgMar"));
+            formattingSection.LeftMargin = UnitConverter.TwipsToPoints(pgMar.Attribute(W("left")).Value("0").ToFloat());
+            formattingSection.RightMargin = UnitConverter.TwipsToPoints(pgMar.Attribute(W("right")).Value("0").ToFloat());
+            formattingSection.TopMargin = UnitConverter.TwipsToPoints(pgMar.Attribute(W("top")).Value("0").ToFloat());
+            formattingSection.BottomMargin = UnitConverter.TwipsToPoints(pgMar.Attribute(W("bottom")).Value("0").ToFloat());
         }
 
         public void SetPaperKindAndOrientationAttributes(XElement xml, XElement sectPr)
