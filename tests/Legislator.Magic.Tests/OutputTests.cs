@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 using Xunit;
+using WordApi = Microsoft.Office.Interop.Word;
 
 namespace Legislator.Magic.Tests
 {
@@ -112,6 +113,30 @@ namespace Legislator.Magic.Tests
                 var xml = Directory.GetFiles(Path.GetTempPath(), "*.xml").Except(before)
                     .Select(XElement.Load).Single(x => x.Value.Contains(subject));
                 Assert.Equal(new[] { "stoisko", "10 zł" }, xml.Descendants().Where(e => e.Name.LocalName == "komorka").Select(c => c.Value));
+            }
+        }
+
+        [Fact]
+        public void Xml_OfATableWithoutBorders_MarksItWithoutBorders()
+        {
+            string subject = "w sprawie opłat " + Guid.NewGuid().ToString("N");
+            using (var word = NewAct(subject))
+            {
+                word.Do(() =>
+                {
+                    word.App.Selection.TypeParagraph();
+                    var table = word.App.ActiveDocument.Tables.Add(word.App.Selection.Range, 1, 2);
+                    foreach (var side in new[] { WordApi.WdBorderType.wdBorderTop, WordApi.WdBorderType.wdBorderLeft, WordApi.WdBorderType.wdBorderBottom, WordApi.WdBorderType.wdBorderRight })
+                        table.Borders[side].LineStyle = WordApi.WdLineStyle.wdLineStyleNone;
+                    table.Cell(1, 1).Range.Text = "stoisko";
+                });
+                var before = Directory.GetFiles(Path.GetTempPath(), "*.xml");
+
+                word.Press("CreateXml");
+
+                var xml = Directory.GetFiles(Path.GetTempPath(), "*.xml").Except(before)
+                    .Select(XElement.Load).Single(x => x.Value.Contains(subject));
+                Assert.Equal("nie", (string)xml.Descendants().Single(e => e.Name.LocalName == "tabela-word").Attribute("obramowanie"));
             }
         }
 

@@ -23,14 +23,14 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
         {
             var xml = new List<XNode>();
 
-            // The table's border flag is yes whenever any border attribute is produced, and the
-            // fallback path always produces four.
+            // The table's border flag is yes when any side's border attribute is yes, so a table
+            // whose sides are all none or nil gets no.
             var borders = GetBorderAttributes();
 
             var tableXml = new XElement(N("tabela-word"),
                 new XAttribute("id", WordmlElementXml.Attribute(W("id")).Value()),
                 new XAttribute("obramowanie",
-                    borders.Count() > 0 ? "tak" : "nie"), new XAttribute("odleglosc-akapitu", 0),
+                    borders.Any(b => b.Value == "tak") ? "tak" : "nie"), new XAttribute("odleglosc-akapitu", 0),
                 new XAttribute("szerokosc-krawedzi", 0), GetTableCols(), GetTableRows());
 
             xml.Add(tableXml);

@@ -64,14 +64,14 @@ namespace Legislator.Magic.Document.Model.Controllers.WordmlElementControllers
                     }
                 }
 
-                // On the style path four default border attributes are appended even when the
-                // style already supplied some, so names can repeat.
-                attributes.AddRange(new XAttribute[] {
-                    new XAttribute("obramowanie-dolne", "tak"),
-                    new XAttribute("obramowanie-gorne", "tak"),
-                    new XAttribute("obramowanie-lewe", "tak"),
-                    new XAttribute("obramowanie-prawe", "tak")
-                });
+                // Four default border attributes stand in only when the style supplied none.
+                if (attributes.Count == 0)
+                    attributes.AddRange(new XAttribute[] {
+                        new XAttribute("obramowanie-dolne", "tak"),
+                        new XAttribute("obramowanie-gorne", "tak"),
+                        new XAttribute("obramowanie-lewe", "tak"),
+                        new XAttribute("obramowanie-prawe", "tak")
+                    });
             }
 
             return attributes;
