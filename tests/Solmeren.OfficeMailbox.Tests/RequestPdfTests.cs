@@ -183,5 +183,74 @@ namespace Solmeren.OfficeMailbox.Tests
                 Assert.NotEqual(VerifyResult.vrOk, result.Result);
             }
         }
+
+        [Fact]
+        public void AttachmentThatCannotBeReadFailsVerificationOfASignedRequest()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "RequestTests", Path.GetRandomFileName())).FullName;
+            XElement request = Request();
+            XElement symbol = request.Descendants().First(e => (string)e.Attribute("typIdentyfikatora") == "Symbol");
+            symbol.ReplaceNodes(new XElement(symbol.Name.Namespace + "Wartosc", symbol.Value));
+            var files = new List<string> { Path.Combine(dir, "Wniosek.xml") };
+            foreach (XElement attachment in request.Descendants().Where(e => e.Name.LocalName == "Zalacznik"))
+            {
+                string file = Path.Combine(dir, (string)attachment.Attribute("nazwaPliku"));
+                File.WriteAllText(file, (string)attachment.Element(attachment.Name.Namespace + "DaneZalacznika"));
+                using (var sha1 = SHA1.Create())
+                    attachment.SetAttributeValue("Sh1Code", Convert.ToBase64String(sha1.ComputeHash(File.ReadAllBytes(file))));
+                attachment.SetAttributeValue(XAttachment.HASH_ALGORITM_NAME, null);
+                files.Add(file);
+            }
+            var xml = new XmlDocument { PreserveWhitespace = true };
+            xml.LoadXml(request.ToString());
+            var certificate = SelfSignedCertificate.Create("Wójt Gminy Dobrzeń Wielki");
+            var signed = new SignedXml(xml) { SigningKey = certificate.PrivateKey };
+            var reference = new Reference("");
+            reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
+            signed.AddReference(reference);
+            signed.KeyInfo.AddClause(new KeyInfoX509Data(certificate));
+            signed.ComputeSignature();
+            xml.DocumentElement.AppendChild(xml.ImportNode(signed.GetXml(), true));
+            xml.Save(files[0]);
+
+            string action = Path.Combine(dir, "sprawa.xml"), package = Path.Combine(dir, "paczka.zip");
+            new XElement("sprawa", new XAttribute("znak", "OR.0050.12.2024")).Save(action);
+            using (var archive = new ArchivePackages.ArchivePackage(package))
+            {
+                archive.AddDocument(new ArchivePackageDocument("Wniosek", new List<string> { action }, action, files));
+                archive.CreatePackage();
+            }
+            using (var read = ArchivePackages.ArchivePackage.ExtractPackage(package))
+            // The first attachment is held open by another program, so it cannot be read.
+            using (File.Open(Path.Combine(new FileInfo(read.GetRequestPath()).DirectoryName, "uchwala_12.zipx"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                SignaturesVerifyInfo result = read.VerifyRequest();
+
+                Assert.Equal(VerifyResult.vrInvalid, result.Signatures[0].Result);
+            }
+        }
+
+        [Fact]
+        public void RequestOfUnknownSymbolInAPackageIsVerifiedWithoutItsAttachments()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "RequestTests", Path.GetRandomFileName())).FullName;
+            XElement request = Request();
+            XElement symbol = request.Descendants().First(e => (string)e.Attribute("typIdentyfikatora") == "Symbol");
+            symbol.ReplaceNodes(new XElement(symbol.Name.Namespace + "Wartosc", "XYZ"));
+            string file = Path.Combine(dir, "Wniosek.xml"), action = Path.Combine(dir, "sprawa.xml"), package = Path.Combine(dir, "paczka.zip");
+            request.Save(file);
+            new XElement("sprawa", new XAttribute("znak", "OR.0050.12.2024")).Save(action);
+            using (var archive = new ArchivePackages.ArchivePackage(package))
+            {
+                archive.AddDocument(new ArchivePackageDocument("Wniosek", new List<string> { action }, action, new List<string> { file }));
+                archive.CreatePackage();
+            }
+            using (var read = ArchivePackages.ArchivePackage.ExtractPackage(package))
+            {
+                SignaturesVerifyInfo result = read.VerifyRequest();
+
+                Assert.Contains("Dokument nie jest podpisany", result.ResultText);
+            }
+        }
     }
 }

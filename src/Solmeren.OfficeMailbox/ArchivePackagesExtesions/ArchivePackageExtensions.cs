@@ -132,7 +132,7 @@ namespace Solmeren.OfficeMailbox.ArchivePackagesExtesions
                         SignaturesVerifyInfo verifyresult = VerificationController.Verify(path, false, false, false);
                         var request = GetRequest(package);
                         // load other files to verify
-                        var attachmentList = request.Content.Attachments.GetAttachmentToCustomVerification();
+                        var attachmentList = request != null ? request.Content.Attachments.GetAttachmentToCustomVerification() : new List<XAttachment>();
 
                         FileInfo file = new FileInfo(path);
                         
@@ -176,8 +176,7 @@ namespace Solmeren.OfficeMailbox.ArchivePackagesExtesions
             }
             catch (Exception ex)
             {
-                string test = "";
-                test += ex.Message;
+                verifyresult.Signatures[0].AddVerifyResult(VerifyResult.vrInvalid, ex.Message);
             }
         }
 
