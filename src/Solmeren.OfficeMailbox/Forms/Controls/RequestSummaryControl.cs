@@ -134,15 +134,15 @@ namespace Solmeren.OfficeMailbox.Forms.Controls
                 // during the call still reaches SignCompleted.
                 signingHelper.Signed += signingHelper_Signed;
                 SolmerenLogger.Log(ErrorLevels.Info, "Podpisuję async");
-                // The call blocks until Sign returns. Any exception is logged and swallowed, so
-                // callers learn the outcome only through SignCompleted, which is raised only when
-                // the helper raises Signed.
+                // The call blocks until Sign returns. Any exception is logged and raised as a
+                // failed result, so callers learn the outcome only through SignCompleted.
                 signingHelper.Sign(requestPath, proxy);
                 SolmerenLogger.Log(ErrorLevels.Info, "Skończyłem podpisywanie async");
             }
             catch (Exception e)
             {
                 SolmerenLogger.Log(ErrorLevels.Error, e);
+                signingHelper_Signed(this, new EventArgs<ActionResult>(ActionResult.CreateError(e.Message)));
             }
         }
 
