@@ -270,5 +270,31 @@ namespace Solmeren.Zipx.Tests
             File.WriteAllBytes(pdf, bytes);
             Assert.False(SigningFormController.VerifyPadesSignature(pdf));
         }
+
+        [Fact]
+        public void PadesVerifierChecksAgainstItsOwnStorage()
+        {
+            var pdf = ZipxPackageTests.NewPath("uchwala.pdf");
+            using (var file = File.Create(pdf))
+            {
+                var document = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(document, file);
+                document.Open();
+                document.Add(new iTextSharp.text.Paragraph("Uchwala wchodzi w zycie z dniem podjecia."));
+                document.Close();
+            }
+            Assert.True(SigningFormController.SignPades(pdf, signer.Settings(XadesType.BES), DateTime.Now, false));
+
+            var verifier = new Solmeren.Security.SBBPDF.Verification.PadesVerifier(new Solmeren.Security.Common.PrivateCertStorage());
+            // Another verifier whose CRL folder holds a list not yet downloaded (an empty file).
+            var crls = Path.GetDirectoryName(ZipxPackageTests.NewPath("crl"));
+            File.WriteAllBytes(Path.Combine(crls, "lista.crl"), new byte[0]);
+            new Solmeren.Security.SBBPDF.Verification.PadesVerifier(new Solmeren.Security.Common.PrivateCertStorage(string.Empty, crls));
+
+            using (var file = File.OpenRead(pdf))
+            {
+                Assert.True(verifier.ValidateSignature(file).SignatureJson.Single().CertificateValue);
+            }
+        }
     }
 }

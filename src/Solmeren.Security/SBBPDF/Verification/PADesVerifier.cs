@@ -18,10 +18,10 @@ namespace Solmeren.Security.SBBPDF.Verification
     public partial class PadesVerifier : IPadesVerifier
     {
         /// <summary>
-        /// Static, so the storage passed to the latest constructed instance is used by every
-        /// instance, including ones built with the parameterless constructor.
+        /// The storage passed to this instance's constructor; the parameterless constructor sets
+        /// none.
         /// </summary>
-        private static PrivateCertStorage customStorage;
+        private PrivateCertStorage customStorage;
 
         public PadesVerifier() { }
 
