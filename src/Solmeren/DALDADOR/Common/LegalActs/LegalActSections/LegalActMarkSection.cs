@@ -172,8 +172,8 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 		{
 			if (date.HasValue)
 			{
-				// Stored as text via ToShortDateStringPL and read back with DateTime.Parse, so
-				// both must agree on the format under the current culture.
+				// Stored as text via ToShortDateStringPL and read back with DateTime.Parse in the
+				// Polish culture, so both must agree on the format.
 				this.Xml.Add(new XElement("date", date.Value.ToShortDateStringPL()));
 			}
 		}

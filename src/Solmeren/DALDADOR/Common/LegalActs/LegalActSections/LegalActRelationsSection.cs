@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using System.Collections.ObjectModel;
@@ -393,7 +394,7 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
                 // A missing institution-id defaults to this act's own institution.
                 var controlledInstitutionId = r.Element("legal-act").Attribute("institution-id") != null ? int.Parse(r.Element("legal-act").Attribute("institution-id").Value) : LegalActMark.InstitutionId;
                 var name = r.Element("legal-act").Value;
-                var validFrom = r.Element("legal-act").Attribute("valid-from") != null ? DateTime.Parse(r.Element("legal-act").Attribute("valid-from").Value) : default(DateTime?);
+                var validFrom = r.Element("legal-act").Attribute("valid-from") != null ? DateTime.Parse(r.Element("legal-act").Attribute("valid-from").Value, CultureInfo.GetCultureInfo("pl-PL")) : default(DateTime?);
                 var relation = new LegalActSectionRelation((LegalActRelationType)typeId, controlledIsMaster, controlledActId, controlledInstitutionId, name, validFrom);
                 result.Add(relation);
             }

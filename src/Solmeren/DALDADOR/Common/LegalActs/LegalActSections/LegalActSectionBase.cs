@@ -3,6 +3,7 @@ using CommonShared.Attributes;
 using CommonShared.Extensions;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
@@ -135,8 +136,10 @@ namespace DALDADOR.Common.LegalActs.LegalActSections
 			{
 				return null;
 			}
-			// Parses with the current culture; an empty or malformed date element throws here.
-			return DateTime.Parse(xml.Element(name).Value);
+			// Parses with the Polish culture, whose yyyy-MM-dd form the sections write, so the
+			// machine's culture and calendar do not change the date; an empty or malformed date
+			// element throws here.
+			return DateTime.Parse(xml.Element(name).Value, CultureInfo.GetCultureInfo("pl-PL"));
 		}
 
 		protected bool GetBool(string name)
