@@ -141,6 +141,40 @@ public class LegislatorWordTests : IDisposable
         Assert.Empty(act.Node(4).GetAllErrors());
     }
 
+    // ---- special start and end characters ----
+
+    [Fact]
+    public void A_point_ending_with_an_end_character_that_has_no_exception_pattern_is_recognised_with_it()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. 1. Ustawa określa:", "1) pierwsze;”");
+        var group = act.Grammar.LoadDocumentGroups()[0];
+        act.Grammar.LoadDocumentTypes(group);
+        var quote = new SpecialEndChar(Condition.ConditionType.hasParentOfType, "pkt", "”", new List<string>());
+        IDocElemValue value;
+        IEditorRange text;
+        List<ISpecialEndChar> found, errors;
+        Assert.True(act.Grammar.GetStructureElement(group, "pkt").RegEx[0].IsMatch(new ParagraphTextInEditor(act.Doc.Paragraphs[5].Range), "1) pierwsze;”", 0,
+            null, null, new List<ISpecialEndChar> { quote }, out value, out text, out found, null, out errors));
+        Assert.Equal("1", value.Value);
+        Assert.Same(quote, found.Single());
+    }
+
+    [Fact]
+    public void An_article_with_its_first_section_ending_with_an_end_character_that_has_no_exception_pattern_is_recognised_with_it()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. 1. Tekst.”");
+        var group = act.Grammar.LoadDocumentGroups()[0];
+        act.Grammar.LoadDocumentTypes(group);
+        var quote = new SpecialEndChar(Condition.ConditionType.hasParentOfType, "art", "”", new List<string>());
+        IDocElemValue article, section;
+        IEditorRange text, text2;
+        List<ISpecialEndChar> found, errors;
+        Assert.True(act.Grammar.GetStructureElement(group, "art_ustep_pierwszy_kropka").RegEx[0].IsMatch(new ParagraphTextInEditor(act.Doc.Paragraphs[4].Range),
+            "Art. 1. 1. Tekst.”", 0, null, null, new List<ISpecialEndChar> { quote }, out article, out text, out section, out text2, out found, null, out errors));
+        Assert.Equal(new[] { "1", "1" }, new[] { article.Value, section.Value });
+        Assert.Same(quote, found.Single());
+    }
+
     // ---- parsing again after a change ----
 
     [Fact]

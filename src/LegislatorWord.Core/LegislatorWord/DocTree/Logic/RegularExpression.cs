@@ -1363,9 +1363,8 @@ namespace LegislatorWord.DocTree.Logic
 
             if (endChars.Count > 0)
             {
-                // Only end characters whose ExceptRegExText is set and does not match the text are
-                // tried. An end character with an empty ExceptRegExText is never added to
-                // newESpCList, so it never matches here.
+                // End characters whose ExceptRegExText matches the text are left out. An end
+                // character with an empty ExceptRegExText has no exception and is always tried.
                 foreach (ISpecialEndChar endCh in endChars)
                 {
                     string newExpr = SetExpression(Expression, startChar, otherStartChars, endCh.EndChar, endCh.OtherAsEndChars);
@@ -1376,6 +1375,10 @@ namespace LegislatorWord.DocTree.Logic
                         {
                             newESpCList.Add(endCh);
                         }
+                    }
+                    else
+                    {
+                        newESpCList.Add(endCh);
                     }
                 }
                 // Every candidate is tried and the last successful match wins. specialEndChars
@@ -1520,6 +1523,10 @@ namespace LegislatorWord.DocTree.Logic
                         {
                             newESpCList.Add(endCh);
                         }
+                    }
+                    else
+                    {
+                        newESpCList.Add(endCh);
                     }
                 }
                 foreach (ISpecialEndChar endCh in newESpCList)
