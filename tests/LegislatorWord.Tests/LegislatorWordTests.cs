@@ -175,6 +175,19 @@ public class LegislatorWordTests : IDisposable
         Assert.Same(quote, found.Single());
     }
 
+    [Fact]
+    public void Parsing_quoted_units_leaves_the_other_start_characters_of_the_grammar_as_they_are()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o zmianie ustawy o sprawach",
+            "Art. 1. W ustawie z dnia 1 stycznia 2000 r. o sprawach (Dz. U. z 2020 r. poz. 1) wprowadza się następujące zmiany:",
+            "1) art. 5 otrzymuje brzmienie:", "„Art. 5. Tekst artykułu.”.");
+        var group = act.Grammar.LoadDocumentGroups()[0];
+        act.Grammar.LoadDocumentTypes(group);
+        var quoted = act.Grammar.GetStructureElement(group, "art_zm").NextElems.First(n => n.SymbolOfNewElem == "art_zm");
+        Assert.Equal("„", quoted.SpecialStartChar);
+        Assert.Equal(new[] { "”", "“", "\"" }, quoted.OtherAsSpecialStartChars);
+    }
+
     // ---- parsing again after a change ----
 
     [Fact]

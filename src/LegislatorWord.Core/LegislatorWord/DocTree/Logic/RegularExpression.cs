@@ -1245,13 +1245,12 @@ namespace LegislatorWord.DocTree.Logic
             textToParse = textToParse.Replace(" ", "");
             textToParse = textToParse.Replace(_space2, "");
 
-            // allSstart refers to the same list object as otherStartChars, so adding startChar
-            // below also changes the caller's list. Repeated calls with the same list keep adding
-            // startChar to it.
-            List<string> allSstart = otherStartChars;
+            // allSstart is a copy of otherStartChars, so adding startChar below leaves the
+            // caller's list as it was.
+            List<string> allSstart = new List<string>(otherStartChars);
             if (!string.IsNullOrWhiteSpace(startChar))
             {
-                otherStartChars.Add(startChar);
+                allSstart.Add(startChar);
             }
 
             foreach (string st in allSstart)
