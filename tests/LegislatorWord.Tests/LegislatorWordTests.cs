@@ -324,6 +324,15 @@ public class LegislatorWordTests : IDisposable
         Assert.Equal("2", newElem.Value.Value);
     }
 
+    // ---- typographic fixes of references ----
+
+    [Fact]
+    public void A_range_in_a_reference_to_units_is_joined_by_a_non_breaking_hyphen()
+    {
+        var fix = LegislatorWord.LegalActs.Formatting.LegalActFormatting.GetErrorUnitsOfText("Na podstawie art. 5 ust. 1 – 3 ustawy z dnia 1 marca 2000 r.").Single();
+        Assert.Equal("art.\u00a05 ust.\u00a01\u001e3 ", fix.Correcttext);
+    }
+
     // ---- saving ----
 
     [Fact]

@@ -151,7 +151,7 @@ namespace LegislatorWord.LegalActs.Formatting
 
             // Any of the listed dash characters, with surrounding spaces, is replaced by
             // lacznikNierozdzielajacy. As above, only the last one is affected.
-            pattern = new Regex(@"^(?<BEFORE>.*)\s*[\–\-\−\-\−\—]\s*(?<AFTER>.*)$", regOptions);
+            pattern = new Regex(@"^(?<BEFORE>.*\S)\s*[\–\-\−\-\−\—]\s*(?<AFTER>.*)$", regOptions);
             correcttext = pattern.Replace(correcttext, "${BEFORE}" + lacznikNierozdzielajacy + "${AFTER}");
 
             if (wasEndSpace)
@@ -383,7 +383,8 @@ namespace LegislatorWord.LegalActs.Formatting
         /// </summary>
         public static System.Text.RegularExpressions.RegexOptions regOptions =
 System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.IgnorePatternWhitespace;
-        private static string lacznikNierozdzielajacy = "-";
+        // Word holds a non-breaking hyphen as character 30 in the text of a range.
+        private static string lacznikNierozdzielajacy = "\u001E";
         private static string hardSpace = HARD_SPACE.ToString();
     }
 
