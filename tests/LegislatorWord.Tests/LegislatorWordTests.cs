@@ -259,6 +259,25 @@ public class LegislatorWordTests : IDisposable
         Assert.Equal("art", act.Main.Tree.GetTreeElemOfParagraph(14)?.StructureElementSymbol);
     }
 
+    [Fact]
+    public void An_attachment_read_back_from_the_stored_tree_keeps_its_properties_without_a_list_of_parents()
+    {
+        var act = new ActInWord("USTAWA", "z dnia 1 stycznia 2024 r.", "o sprawach", "Art. 1. Tekst.", "Załącznik nr 1");
+        var field = act.Doc.Paragraphs[5].Range;
+        field.ContentControls.Add(Word.WdContentControlType.wdContentControlRichText, field).Tag = "prop_attPar_level0";
+        act.Doc.Paragraphs[5].Range.Text = "Załącznik nr 2";
+        List<int> next;
+        bool undefined;
+        act.Main.ParagraphChanged(act.Paragraph(5), out next, out undefined, new ParsingArgs { checkNoteReferences = true });
+        Assert.Null(act.Node(5).Key.AttachmentProperties.Parents);
+        Assert.True(act.Main.SerializeTree(act.Doc, act.Main.Tree));
+        act.Main.InitTree();
+        Assert.True(act.Main.DeserializeTree(act.Doc));
+        var properties = act.Main.Tree.GetTreeElemOfParagraph(5).Key.AttachmentProperties;
+        Assert.True(properties.ParagraphAttachment);
+        Assert.Null(properties.Parents);
+    }
+
     // ---- renumbering ----
 
     [Fact]

@@ -138,15 +138,25 @@ namespace LegislatorWord.Common.Xml
                                     }
                                     else if (miType.IsClass) 
                                     {
-                                        Object oo = mi.GetValue(o, null);
-                                        if (oo == null)
+                                        // An empty element with no children is what serialize
+                                        // writes for null, so the property is set back to null.
+                                        if (!xmiXml.HasElements && value.IsNullOrEmpty())
                                         {
-                                            oo = Activator.CreateInstance(miType);
                                             if (mi.CanWrite)
-                                                mi.SetValue(o, oo, null);
+                                                mi.SetValue(o, null, null);
                                         }
+                                        else
+                                        {
+                                            Object oo = mi.GetValue(o, null);
+                                            if (oo == null)
+                                            {
+                                                oo = Activator.CreateInstance(miType);
+                                                if (mi.CanWrite)
+                                                    mi.SetValue(o, oo, null);
+                                            }
 
-                                        deserialize(xmiXml, mi.GetValue(o, null));
+                                            deserialize(xmiXml, mi.GetValue(o, null));
+                                        }
                                     }
                                     else if (miType.IsInterface)
                                     { 
