@@ -51,16 +51,39 @@ namespace VELVENEX.Tests
                 pkcs12.Save(file, "haslo".ToCharArray(), new SecureRandom());
             string cer = Path.Combine(folder, "podpisujacy.cer");
             File.WriteAllBytes(cer, issued.GetEncoded());
-            Certmgr("-add -c -p haslo My", pfx);
-            Certmgr("-add -c Trust", cer);
             certificate = new X509Certificate2(issued.GetEncoded());
+            // certmgr is run again while the personal store lacks the certificate with its key; a third miss is reported
+            // with what certmgr printed.
+            for (int attempt = 1; ; attempt++)
+            {
+                string printed = Certmgr("-add -c -p haslo My", pfx);
+                if (InStore(certificate)) break;
+                if (attempt == 3) throw new InvalidOperationException("certmgr did not install the signer's certificate: " + printed);
+            }
+            Certmgr("-add -c Trust", cer);
         }
 
-        private static void Certmgr(string arguments, string file)
+        private static bool InStore(X509Certificate2 certificate)
         {
-            var process = Process.Start(new ProcessStartInfo("certmgr", arguments + " \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            process.StandardOutput.ReadToEnd();
+            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            try
+            {
+                return store.Certificates.Find(X509FindType.FindByThumbprint, certificate.Thumbprint, false).Cast<X509Certificate2>().Any(c => c.HasPrivateKey);
+            }
+            finally
+            {
+                store.Close();
+            }
+        }
+
+        private static string Certmgr(string arguments, string file)
+        {
+            var process = Process.Start(new ProcessStartInfo("certmgr", arguments + " \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            var error = process.StandardError.ReadToEndAsync();
+            string printed = process.StandardOutput.ReadToEnd() + error.Result;
             process.WaitForExit();
+            return printed;
         }
 
         public void Dispose()

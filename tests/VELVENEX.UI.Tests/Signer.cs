@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using Org.BouncyCastle.Asn1.X509;
 using Org.BouncyCastle.Crypto;
@@ -48,9 +49,16 @@ namespace VELVENEX.UI.Tests
             }
             string cer = Path.Combine(folder, "podpisujacy.cer");
             File.WriteAllBytes(cer, certificate.GetEncoded());
-            Certmgr("-add -c -p haslo My", pfx);
-            Certmgr("-add -c Trust", cer);
             var installed = new X509Certificate2(certificate.GetEncoded());
+            // certmgr is run again while the personal store lacks the certificate with its key; a third miss is reported
+            // with what certmgr printed.
+            for (int attempt = 1; ; attempt++)
+            {
+                string printed = Certmgr("-add -c -p haslo My", pfx);
+                if (InStore(installed)) break;
+                if (attempt == 3) throw new InvalidOperationException("certmgr did not install the signer's certificate: " + printed);
+            }
+            Certmgr("-add -c Trust", cer);
             AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
             {
                 foreach (var name in new[] { StoreName.My, StoreName.Root })
@@ -71,13 +79,29 @@ namespace VELVENEX.UI.Tests
             return installed;
         }
 
-        private static void Certmgr(string arguments, string file)
+        private static bool InStore(X509Certificate2 certificate)
         {
-            var start = new ProcessStartInfo("certmgr", arguments + " \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
+            try
+            {
+                return store.Certificates.Find(X509FindType.FindByThumbprint, certificate.Thumbprint, false).Cast<X509Certificate2>().Any(c => c.HasPrivateKey);
+            }
+            finally
+            {
+                store.Close();
+            }
+        }
+
+        private static string Certmgr(string arguments, string file)
+        {
+            var start = new ProcessStartInfo("certmgr", arguments + " \"" + file + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             using (var process = Process.Start(start))
             {
-                process.StandardOutput.ReadToEnd();
+                var error = process.StandardError.ReadToEndAsync();
+                string printed = process.StandardOutput.ReadToEnd() + error.Result;
                 process.WaitForExit();
+                return printed;
             }
         }
     }
